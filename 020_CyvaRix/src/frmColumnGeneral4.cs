@@ -1,0 +1,208 @@
+using ZendeLia;
+using System;
+using System.Windows.Forms;
+using System.Xml;
+namespace CyvaRix
+{
+    /// <summary>
+    /// Settings panel for the C4 column ("KWH Used"): picks facility, location and parameter plus
+    /// decimal places and writes them back to CyvaRix/Data/C4.
+    /// </summary>
+    public class frmColumnGeneral4 : baseReportDialog
+    {
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Label lblColumn;
+        private ZendeLiaTextBox atbLocationParameter;
+        private System.Windows.Forms.Label lblLocationParameter;
+        private System.Windows.Forms.Button btnReset;
+        private System.Windows.Forms.Label lblDecimal;
+        private System.Windows.Forms.NumericUpDown nupdnDecimal;
+        private FLP _flp = new FLP();
+        public frmColumnGeneral4()
+        {
+            InitializeComponent();
+            // Both controls mark the panel dirty on change; LoadData suppresses this through
+            // IsLoadingData.
+            atbLocationParameter.TextChanged += new System.EventHandler(OnUpdate);
+            nupdnDecimal.ValueChanged += new System.EventHandler(OnUpdate);
+        }
+        public override void LoadData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                // Set before any control is filled so the TextChanged and ValueChanged events
+                // raised while loading do not mark the report dirty.
+                this.IsLoadingData = true;
+                lblColumn.Text = "KWH Used";
+                XmlNode n = null;
+                n = ReportSource.SelectSingleNode("CyvaRix/Data/C4");
+                if (n != null)
+                {
+                    this._flp = new FLP(n.SelectNodeTextOrReportError("FacName"), n.SelectNodeTextOrReportError("LocName"), n.SelectNodeTextOrReportError("ParName"));
+                    this.atbLocationParameter.Text = this._flp.ToString();
+                    int iDecimal;
+                    if (int.TryParse(n.SelectNodeTextOrReportError("Decimal"), out iDecimal))
+                    {
+                        nupdnDecimal.Value = iDecimal;
+                    }
+                    else
+                    {
+                        // A missing or non-numeric Decimal falls back to 0; a parsed value outside
+                        // 0..10 makes NumericUpDown throw.
+                        nupdnDecimal.Value = 0;
+                    }
+                }
+                // Left true if a node lookup throws, so later edits would not set IsDirty.
+                this.IsLoadingData = false;
+            }
+        }
+        public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                // Only existing child nodes are updated; absent FacName, LocName, ParName or
+                // Decimal elements are never created.
+                XmlNode n = ReportSource.SelectSingleNode("CyvaRix/Data/C4");
+                if (n != null)
+                {
+                    XmlNode nmFacName = n.SelectSingleNode("FacName");
+                    if (nmFacName != null)
+                    {
+                        nmFacName.InnerText = this._flp.FacName;
+                    }
+                    nmFacName = n.SelectSingleNode("LocName");
+                    if (nmFacName != null)
+                    {
+                        nmFacName.InnerText = this._flp.LocName;
+                    }
+                    nmFacName = n.SelectSingleNode("ParName");
+                    if (nmFacName != null)
+                    {
+                        nmFacName.InnerText = this._flp.ParName;
+                    }
+                    nmFacName = n.SelectSingleNode("Decimal");
+                    if (nmFacName != null)
+                    {
+                        nmFacName.InnerText = nupdnDecimal.Value.ToString();
+                    }
+                }
+            }
+            return ReportSource;
+        }
+        public override void Clear()
+        {
+            // A fresh FLP means UpdateData writes its default names, not the previous selection.
+            this._flp = new FLP();
+            this.atbLocationParameter.Text = null;
+            nupdnDecimal.Value = 0;
+        }
+        private void atbLocationParameter_OnButtonClick(object sender, System.EventArgs e)
+        {
+            FLP flpNew = base.GetFLP(this._flp);
+            if (flpNew != null)
+            {
+                this._flp = flpNew;
+                this.atbLocationParameter.Text = flpNew.ToString();
+                // Picking a new location also replaces the decimal count with the one carried by
+                // the selection.
+                nupdnDecimal.Value = flpNew.Decimal;
+            }
+        }
+        private void btnReset_Click(object sender, System.EventArgs e)
+        {
+            Clear();
+        }
+        private void OnUpdate(object sender, System.EventArgs e)
+        {
+            if (!this.IsLoadingData)
+            {
+                this.IsDirty = true;
+            }
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        private void InitializeComponent()
+        {
+            this.lblColumn = new System.Windows.Forms.Label();
+            this.atbLocationParameter = new ZendeLia.ZendeLiaTextBox();
+            this.lblLocationParameter = new System.Windows.Forms.Label();
+            this.btnReset = new System.Windows.Forms.Button();
+            this.lblDecimal = new System.Windows.Forms.Label();
+            this.nupdnDecimal = new System.Windows.Forms.NumericUpDown();
+            ((System.ComponentModel.ISupportInitialize)(this.nupdnDecimal)).BeginInit();
+            this.SuspendLayout();
+            // lblColumn
+            this.lblColumn.AutoSize = true;
+            this.lblColumn.Location = new System.Drawing.Point(12, 9);
+            this.lblColumn.Name = "lblColumn";
+            this.lblColumn.Size = new System.Drawing.Size(55, 13);
+            this.lblColumn.TabIndex = 0;
+            this.lblColumn.Text = "Parameter";
+            // atbLocationParameter
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Location;
+            this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
+            this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
+            this.atbLocationParameter.Name = "atbLocationParameter";
+            this.atbLocationParameter.ReadOnly = true;
+            this.atbLocationParameter.Size = new System.Drawing.Size(340, 20);
+            this.atbLocationParameter.TabIndex = 1;
+            this.atbLocationParameter.OnButtonClick += new System.EventHandler(this.atbLocationParameter_OnButtonClick);
+            // lblLocationParameter
+            this.lblLocationParameter.AutoSize = true;
+            this.lblLocationParameter.Location = new System.Drawing.Point(12, 75);
+            this.lblLocationParameter.Name = "lblLocationParameter";
+            this.lblLocationParameter.Size = new System.Drawing.Size(137, 13);
+            this.lblLocationParameter.TabIndex = 1;
+            this.lblLocationParameter.Text = "Facility:Location Parameter:";
+            // btnReset
+            this.btnReset.Location = new System.Drawing.Point(305, 37);
+            this.btnReset.Name = "btnReset";
+            this.btnReset.Size = new System.Drawing.Size(55, 23);
+            this.btnReset.TabIndex = 4;
+            this.btnReset.Text = "Reset";
+            this.btnReset.UseVisualStyleBackColor = true;
+            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
+            // lblDecimal
+            this.lblDecimal.AutoSize = true;
+            this.lblDecimal.Location = new System.Drawing.Point(12, 134);
+            this.lblDecimal.Name = "lblDecimal";
+            this.lblDecimal.Size = new System.Drawing.Size(48, 13);
+            this.lblDecimal.TabIndex = 2;
+            this.lblDecimal.Text = "Decimal:";
+            // nupdnDecimal
+            this.nupdnDecimal.Location = new System.Drawing.Point(20, 150);
+            this.nupdnDecimal.Maximum = new decimal(new int[] {
+            10,
+            0,
+            0,
+            0});
+            this.nupdnDecimal.Name = "nupdnDecimal";
+            this.nupdnDecimal.Size = new System.Drawing.Size(40, 20);
+            this.nupdnDecimal.TabIndex = 2;
+            // frmColumnGeneral4
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(372, 535);
+            this.ControlBox = false;
+            this.Controls.Add(this.nupdnDecimal);
+            this.Controls.Add(this.lblDecimal);
+            this.Controls.Add(this.btnReset);
+            this.Controls.Add(this.lblLocationParameter);
+            this.Controls.Add(this.atbLocationParameter);
+            this.Controls.Add(this.lblColumn);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "frmColumnGeneral4";
+            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.Text = "frmColumnGeneral4";
+            ((System.ComponentModel.ISupportInitialize)(this.nupdnDecimal)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

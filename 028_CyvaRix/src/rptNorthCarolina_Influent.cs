@@ -1,0 +1,842 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using ZendeLia;
+using combit.ListLabel20;
+using Context = ZendeLia.dataFormula.Context;
+using dataFormula = ZendeLia.dataFormula;
+using Cursor = System.Windows.Forms.Cursor;
+using Cursors = System.Windows.Forms.Cursors;
+
+namespace CyvaRix
+{
+	public class rptNorthCarolina_Influent : baseReport
+	{
+		/// <summary>
+		/// One slot per report column. Slot k-1 holds column k's daily values for the loaded month.
+		/// </summary>
+		private TypedDataArray[] tdaArrays = new TypedDataArray[15];
+		public override string ReportState => "NC";
+
+		public override string ReportDesc => "North Carolina Influent";
+
+		public override string ReportGroup => "";
+
+		public override string ReportEditor => "rptNorthCarolina_Influent.dll";
+
+		public override object ReportType => ReportTypeWastewater.NC_Influent;
+
+		public override int ReleaseNum => 2500;
+
+		public override bool IsCustom => false;
+
+		public override bool IsListStyle => false;
+
+		public override Size NavImageSize => new Size(300, 400);
+
+		public override byte[] GuidanceResource => Properties.Resources.Guidance;
+
+		public override Image NavImageResource => Properties.Resources.NavImage;
+
+		public rptNorthCarolina_Influent()
+		{
+		}
+
+		public rptNorthCarolina_Influent(bool InitListLabel)
+			: base(InitListLabel)
+		{
+		}
+
+		/// <summary>
+		/// The order of this list is the order of the setup pages. Page names must match the keys
+		/// used in GetNavigationRegions and GetToolTip.
+		/// </summary>
+		public override List<object> GetSetupDialogs()
+		{
+			return new List<object>
+			{
+				new frmGeneralProperties(),
+				new frmGeneralInformation(),
+				new frmCol1(),
+				new frmCol2(),
+				new frmCol3(),
+				new frmCol4(),
+				new frmCol5(),
+				new frmCol6(),
+				new frmCol7(),
+				new frmCol8(),
+				new frmCol9(),
+				new frmCol10(),
+				new frmCol11(),
+				new frmCol12(),
+				new frmCol13(),
+				new frmCol14(),
+				new frmCol15()
+			};
+		}
+
+		/// <summary>
+		/// Click regions on the 300x400 navigation image. Every x is shifted right by 50. Column
+		/// strips share their edges, so frmCol1 spans x 64 to 83 and frmCol2 starts at 83. All
+		/// strips run from y 47 to 355.
+		/// </summary>
+		public override Dictionary<string, Rectangle[]> GetNavigationRegions()
+		{
+			int num = 50;
+			int num2 = 0;
+			Dictionary<string, Rectangle[]> dictionary = new Dictionary<string, Rectangle[]>();
+			dictionary.Add("frmGeneralInformation", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(10 + num, 17 + num2), new Point(295 + num, 37 + num2))
+			});
+			dictionary.Add("frmCol1", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(14 + num, 47 + num2), new Point(33 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol2", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(33 + num, 47 + num2), new Point(51 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol3", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(51 + num, 47 + num2), new Point(70 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol4", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(70 + num, 47 + num2), new Point(89 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol5", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(89 + num, 47 + num2), new Point(108 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol6", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(108 + num, 47 + num2), new Point(126 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol7", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(126 + num, 47 + num2), new Point(145 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol8", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(145 + num, 47 + num2), new Point(163 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol9", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(163 + num, 47 + num2), new Point(182 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol10", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(182 + num, 47 + num2), new Point(200 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol11", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(200 + num, 47 + num2), new Point(220 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol12", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(220 + num, 47 + num2), new Point(238 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol13", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(238 + num, 47 + num2), new Point(257 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol14", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(257 + num, 47 + num2), new Point(275 + num, 355 + num2))
+			});
+			dictionary.Add("frmCol15", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(275 + num, 47 + num2), new Point(293 + num, 355 + num2))
+			});
+			// Covers the whole image and so overlaps every other region.
+			dictionary.Add("frmGeneralProperties", new Rectangle[1]
+			{
+				RectangleFromPoints(new Point(1 + num, 1 + num2), new Point(299 + num, 399 + num2))
+			});
+			return dictionary;
+		}
+
+		/// <summary>
+		/// Column pages show the saved header and, on a new line, the facility/location/parameter
+		/// text, or "[blank]" when that cannot be formed. Other unknown pages fall back to the page
+		/// name.
+		/// </summary>
+		public override string GetToolTip(XmlDocument ReportSource, string PageName, Point MousePosition)
+		{
+			string result = PageName;
+			int num = 0;
+			switch (PageName)
+			{
+				case "frmGeneralProperties":
+					result = "General Properties";
+					break;
+				case "frmGeneralInformation":
+					result = "General Information";
+					break;
+				case "frmCol1":
+					num = 1;
+					break;
+				case "frmCol2":
+					num = 2;
+					break;
+				case "frmCol3":
+					num = 3;
+					break;
+				case "frmCol4":
+					num = 4;
+					break;
+				case "frmCol5":
+					num = 5;
+					break;
+				case "frmCol6":
+					num = 6;
+					break;
+				case "frmCol7":
+					num = 7;
+					break;
+				case "frmCol8":
+					num = 8;
+					break;
+				case "frmCol9":
+					num = 9;
+					break;
+				case "frmCol10":
+					num = 10;
+					break;
+				case "frmCol11":
+					num = 11;
+					break;
+				case "frmCol12":
+					num = 12;
+					break;
+				case "frmCol13":
+					num = 13;
+					break;
+				case "frmCol14":
+					num = 14;
+					break;
+				case "frmCol15":
+					num = 15;
+					break;
+				case "CASEFORADDINGTEXT":
+					break;
+			}
+			if (ReportSource != null && num > 0)
+			{
+				XmlNode xmlNode = ReportSource.SelectSingleNode("CyvaRix/Data/Column" + num);
+				if (xmlNode != null)
+				{
+					result = "";
+					XmlNode xmlNode2 = xmlNode.SelectSingleNode("Header");
+					if (xmlNode2 != null && !string.IsNullOrWhiteSpace(xmlNode2.InnerText))
+					{
+						// Line breaks in multi-line headers become spaces so the tooltip header
+						// fits on one line.
+						result = StringEx.Replace(xmlNode2.InnerText, new string[2]
+						{
+							"\n",
+							"\r"
+						}, new string[1]
+						{
+							" "
+						}).Trim();
+					}
+					XmlNode node = xmlNode.SelectSingleNode("FacName");
+					XmlNode node2 = xmlNode.SelectSingleNode("LocName");
+					XmlNode node3 = xmlNode.SelectSingleNode("ParName");
+					if (node != null && node2 != null && node3 != null)
+					{
+						string text = new FLP(node.InnerText, node2.InnerText, node3.InnerText).ToString();
+						if (!string.IsNullOrWhiteSpace(text))
+						{
+							result = result + "\n" + text;
+						}
+						else
+						{
+							result += "\n[blank]";
+						}
+					}
+					else
+					{
+						result += "\n[blank]";
+					}
+				}
+				else
+				{
+					result += "\n[blank]";
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Builds the default settings for a new report. Columns 1 to 7 have preset headers and
+		/// units, columns 8 to 15 start blank, and all statistics flags start off ("0").
+		/// </summary>
+		public override XmlDocument GetNewReportSource()
+		{
+			XmlDocument xmlDocument = new XmlDocument();
+			XmlElement appendChild = (XmlElement)xmlDocument.AppendChild(xmlDocument.CreateElement("CyvaRix"));
+			XmlElement xmlElement = (XmlElement)appendChild.AppendChild(xmlDocument.CreateElement("Properties"));
+			XmlElement xmlElement2 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("ReportType"));
+			xmlElement2.InnerText = ReportDesc;
+			xmlElement2 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("ReleaseNumber"));
+			xmlElement2.InnerText = ReleaseNum.ToString();
+			xmlElement2 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("Editor"));
+			xmlElement2.InnerText = ReportEditor;
+			xmlElement2 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("Template"));
+			xmlElement2.InnerText = "rptNorthCarolina_Influent.lst";
+			xmlElement = (XmlElement)appendChild.AppendChild(xmlDocument.CreateElement("Data"));
+			XmlElement xmlElement3 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("GeneralProperties"));
+			xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("LessThanType"));
+			xmlElement2.InnerText = "0xFFFFFF3F";
+			xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("PageSizePercent"));
+			xmlElement2.InnerText = "100";
+			xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("PageXOffset"));
+			xmlElement2.InnerText = "0";
+			xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("PageYOffset"));
+			xmlElement2.InnerText = "0";
+			xmlElement3 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("GeneralInformation"));
+			xmlElement3.AppendChild(xmlDocument.CreateElement("PermitNumber"));
+			xmlElement3.AppendChild(xmlDocument.CreateElement("DischargeNumber"));
+			xmlElement3.AppendChild(xmlDocument.CreateElement("FacilityName"));
+			xmlElement3.AppendChild(xmlDocument.CreateElement("County"));
+			for (int i = 1; i <= 15; i++)
+			{
+				xmlElement3 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement($"Column{i}"));
+				xmlElement3.AppendChild(xmlDocument.CreateElement("FacName"));
+				xmlElement3.AppendChild(xmlDocument.CreateElement("LocName"));
+				xmlElement3.AppendChild(xmlDocument.CreateElement("ParName"));
+				xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Decimal"));
+				// Left empty so GetDecimalsForColumn reads 0 places until the user sets one.
+				xmlElement2.InnerText = "";
+				switch (i)
+				{
+					default:
+						xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
+						xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
+						break;
+					case 1:
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
+						xmlElement2.InnerText = "Time 2400 Clock";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
+						xmlElement2.InnerText = "HRS";
+						xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						break;
+					case 2:
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
+						xmlElement2.InnerText = "Composite Time";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
+						xmlElement2.InnerText = "HRS";
+						xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						break;
+					case 3:
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
+						xmlElement2.InnerText = "pH";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						xmlElement2.InnerText = "00400";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
+						xmlElement2.InnerText = "UNITS";
+						xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						break;
+					case 4:
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
+						// Header line breaks are kept as they are for the printed column heading.
+						xmlElement2.InnerText = "Temperature\r\n°Celsius";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						xmlElement2.InnerText = "00010";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
+						xmlElement2.InnerText = "°C";
+						break;
+					case 5:
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
+						xmlElement2.InnerText = "BOD5, 20 °C";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						xmlElement2.InnerText = "00310";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
+						xmlElement2.InnerText = "mg/L";
+						break;
+					case 6:
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
+						xmlElement2.InnerText = "Ammonia\r\nNitrogen as N";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						xmlElement2.InnerText = "00610";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
+						xmlElement2.InnerText = "mg/L";
+						break;
+					case 7:
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
+						xmlElement2.InnerText = "Total\r\nSuspended\r\nSolids";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						xmlElement2.InnerText = "00530";
+						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
+						xmlElement2.InnerText = "mg/L";
+						break;
+				}
+				xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ShowAvg"));
+				xmlElement2.InnerText = "0";
+				xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ShowMax"));
+				xmlElement2.InnerText = "0";
+				xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ShowMin"));
+				xmlElement2.InnerText = "0";
+				xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("SampType"));
+				xmlElement2.InnerText = "0";
+			}
+			return xmlDocument;
+		}
+
+		/// <summary>
+		/// Opens the template in the List &amp; Label designer with sample data for the current
+		/// month. Nothing happens without a report source.
+		/// </summary>
+		public override void DesignReport(IntPtr WindowHandle)
+		{
+			if (base.ReportSource == null)
+			{
+				return;
+			}
+			string path = Path.Combine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lst"), GetTemplate());
+			if (File.Exists(path))
+			{
+				try
+				{
+					Application.UseWaitCursor = true;
+					Cursor.Current = Cursors.WaitCursor;
+					// Loaded first so the designer sees real variable and field definitions.
+					// Position 0 below supplies placeholder daily values.
+					LoadDataArrays(DateTimeEx.FirstOfMonth(DateTime.Today));
+					LLDataItemCollection variables = GetVariables(DateTimeEx.FirstOfMonth(DateTime.Today), DateTime.Today);
+					AddVariablesToLL(variables, LL);
+					LLDataItemCollection fields = GetFields(DateTimeEx.FirstOfMonth(DateTime.Today), 0);
+					AddFieldsToLL(fields, LL);
+					LL.Core.LlDefineLayout(WindowHandle, $"Operator10® Reporting - {ReportDesc}", LlProject.List, path);
+					Cursor.Current = Cursors.Default;
+					Application.UseWaitCursor = false;
+				}
+				catch (Exception ex)
+				{
+					Cursor.Current = Cursors.Default;
+					Application.UseWaitCursor = false;
+					// A user cancel aborts the print job and is not reported. License and
+					// entry-point errors are also not shown to the user.
+					if (ex is LL_User_Aborted_Exception)
+					{
+						LL.Core.LlPrintAbort();
+					}
+					if (!(ex is LL_User_Aborted_Exception) && !(ex is LL_LicenseViolation_Exception) && !(ex is EntryPointNotFoundException))
+					{
+						ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Print, path.Replace('\\', '/')), ex);
+					}
+				}
+				finally
+				{
+					File.Delete(Path.ChangeExtension(path, ".~lst"));
+					File.Delete(Path.ChangeExtension(path, ".lsp"));
+					File.Delete(Path.ChangeExtension(path, ".lsv"));
+					File.Delete(Path.ChangeExtension(path, ".ll"));
+				}
+			}
+			else
+			{
+				ErrorHandler.WriteError($"{DateTime.Now}\tCannot print report, template file not found: {path}");
+				ErrorHandler.Show($"Cannot find the template file: {path}", "Cannot Print Report", null);
+			}
+		}
+
+		/// <summary>
+		/// Dates left at default fall back to today, and the report date is moved to the first of
+		/// its month. Any failure is only logged, so the caller may get a map without rows.
+		/// </summary>
+		public override ReportMap GetReportMap(DateTime ReportDate, DateTime PrintDate)
+		{
+			ReportMap reportMap = new ReportMap(ReportName);
+			if (base.ReportSource != null)
+			{
+				ReportDate = ((!(ReportDate == default(DateTime))) ? DateTimeEx.FirstOfMonth(ReportDate) : DateTimeEx.FirstOfMonth(DateTime.Today));
+				PrintDate = ((!(PrintDate == default(DateTime))) ? PrintDate : DateTime.Today);
+				try
+				{
+					string lSTPath = Path.Combine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lst"), GetTemplate());
+					reportMap.SetLSTPath(lSTPath);
+					LoadDataArrays(ReportDate);
+					reportMap.AddVariables(GetVariables(ReportDate, PrintDate));
+					// One field row is added per day. February 2024 gives 29 rows and July gives
+					// 31.
+					for (int i = 1; i <= DateTimeEx.LengthOfMonth(ReportDate); i++)
+					{
+						reportMap.AddFieldsRow(GetFields(ReportDate, i));
+					}
+					reportMap.FillToFooter = true;
+				}
+				catch (Exception ex)
+				{
+					ErrorHandler.WriteError($"Error in {"rptNorthCarolina_Influent"}::GetReportMap() - {ex.ToString()}");
+				}
+			}
+			return reportMap;
+		}
+
+		/// <summary>
+		/// Must run before GetFields with a day position, because GetFields reads tdaArrays. Each
+		/// call replaces all 15 arrays. A column without a valid facility, location and parameter
+		/// gets an empty TypedDataArray, never null.
+		/// </summary>
+		public void LoadDataArrays(DateTime ReportDate)
+		{
+			tdaArrays = new TypedDataArray[15];
+			for (int i = 1; i <= 15; i++)
+			{
+				tdaArrays[i - 1] = new TypedDataArray();
+				string innerText = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/FacName").InnerText;
+				string innerText2 = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/LocName").InnerText;
+				string innerText3 = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ParName").InnerText;
+				if (dataLP.IsValidLP(innerText, innerText2, innerText3))
+				{
+					Context context = new Context(innerText, innerText2, innerText3, ReportDate, TypedData.GenericMethod.MonthDailyValue);
+					// The cutoff is the first day of the next month. A March report gets PriorTo
+					// of April 1, so every day of March is included.
+					context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1.0);
+					tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Month, context, false, false);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Every column always adds ParamCode, Header, Units, SamType, Avg, Max and Min, so the
+		/// template sees the same variable names whatever is configured. A statistic stays empty
+		/// unless its Show flag is exactly "1" and the column's facility, location and parameter
+		/// are valid.
+		/// </summary>
+		public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
+		{
+			LLDataItemCollection lLDataItemCollection = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+			DateTime dateTime = new DateTime(ReportDate.Year, ReportDate.Month, 1);
+			lLDataItemCollection.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(dateTime).Substring(0, 8), LlFieldType.Date_yyyyMMdd));
+			lLDataItemCollection.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_yyyyMMdd));
+			lLDataItemCollection.Add(new LLDataItem("PermitNumber", XmlNodeEx.SelectNodeTextOrReportError(base.ReportSource, "CyvaRix/Data/GeneralInformation/PermitNumber")));
+			lLDataItemCollection.Add(new LLDataItem("DischargeNumber", XmlNodeEx.SelectNodeTextOrReportError(base.ReportSource, "CyvaRix/Data/GeneralInformation/DischargeNumber")));
+			lLDataItemCollection.Add(new LLDataItem("FacilityName", XmlNodeEx.SelectNodeTextOrReportError(base.ReportSource, "CyvaRix/Data/GeneralInformation/FacilityName")));
+			lLDataItemCollection.Add(new LLDataItem("County", XmlNodeEx.SelectNodeTextOrReportError(base.ReportSource, "CyvaRix/Data/GeneralInformation/County")));
+			TypedData typedData = null;
+			for (int i = 1; i <= 15; i++)
+			{
+				string innerText = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/FacName").InnerText;
+				string innerText2 = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/LocName").InnerText;
+				string innerText3 = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ParName").InnerText;
+				lLDataItemCollection.Add(new LLDataItem($"C{i}.ParamCode", base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ParamCode").InnerText));
+				lLDataItemCollection.Add(new LLDataItem($"C{i}.Header", base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/Header").InnerText));
+				lLDataItemCollection.Add(new LLDataItem($"C{i}.Units", base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/Units").InnerText));
+				lLDataItemCollection.Add(new LLDataItem($"C{i}.SamType", base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/SampType").InnerText));
+				if (dataLP.IsValidLP(innerText, innerText2, innerText3))
+				{
+					if (base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ShowAvg").InnerText.Equals("1"))
+					{
+						// Fecal parameters use a different last formula argument. The same switch
+						// is made for Max and Min below.
+						string formula = "M_AVG(LP(~,~),0,0,0,0)";
+						if (dataParameter.IsFecal(innerText3))
+						{
+							formula = "M_AVG(LP(~,~),0,0,0,1)";
+						}
+						TypedData.GenericMethod genericMethod = ReportHelpers.GetGenericMethod("0x0FFF001D");
+						typedData = dataFormula.GetValue(formula, new Context(innerText, innerText2, innerText3, ReportDate, genericMethod), true, false);
+						if (typedData != null)
+						{
+							typedData.DecimalPlaces = GetDecimalsForColumn(i);
+						}
+						// A null or blank result becomes an empty string, never a printed zero.
+						lLDataItemCollection.Add(new LLDataItem($"C{i}.Avg", (typedData == null) ? string.Empty : (typedData.IsBlank() ? string.Empty : typedData.ToString())));
+					}
+					else
+					{
+						lLDataItemCollection.Add(new LLDataItem($"C{i}.Avg", string.Empty));
+					}
+					if (base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ShowMax").InnerText.Equals("1"))
+					{
+						string formula2 = "M_MAX(LP(~,~),0,0,0,0)";
+						if (dataParameter.IsFecal(innerText3))
+						{
+							formula2 = "M_MAX(LP(~,~),0,0,0,1)";
+						}
+						TypedData.GenericMethod genericMethod2 = ReportHelpers.GetGenericMethod("0x0FFF001D");
+						typedData = dataFormula.GetValue(formula2, new Context(innerText, innerText2, innerText3, ReportDate, genericMethod2), true, false);
+						if (typedData != null)
+						{
+							typedData.DecimalPlaces = GetDecimalsForColumn(i);
+						}
+						lLDataItemCollection.Add(new LLDataItem($"C{i}.Max", (typedData == null) ? string.Empty : (typedData.IsBlank() ? string.Empty : typedData.ToString())));
+					}
+					else
+					{
+						lLDataItemCollection.Add(new LLDataItem($"C{i}.Max", string.Empty));
+					}
+					if (base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ShowMin").InnerText.Equals("1"))
+					{
+						string formula3 = "M_MIN(LP(~,~),0,0,0,0)";
+						if (dataParameter.IsFecal(innerText3))
+						{
+							formula3 = "M_MIN(LP(~,~),0,0,0,1)";
+						}
+						TypedData.GenericMethod genericMethod3 = ReportHelpers.GetGenericMethod("0x0FFF001D");
+						typedData = dataFormula.GetValue(formula3, new Context(innerText, innerText2, innerText3, ReportDate, genericMethod3), true, false);
+						if (typedData != null)
+						{
+							typedData.DecimalPlaces = GetDecimalsForColumn(i);
+						}
+						lLDataItemCollection.Add(new LLDataItem($"C{i}.Min", (typedData == null) ? string.Empty : (typedData.IsBlank() ? string.Empty : typedData.ToString())));
+					}
+					else
+					{
+						lLDataItemCollection.Add(new LLDataItem($"C{i}.Min", string.Empty));
+					}
+				}
+				else
+				{
+					lLDataItemCollection.Add(new LLDataItem($"C{i}.Avg", string.Empty));
+					lLDataItemCollection.Add(new LLDataItem($"C{i}.Max", string.Empty));
+					lLDataItemCollection.Add(new LLDataItem($"C{i}.Min", string.Empty));
+				}
+			}
+			return lLDataItemCollection;
+		}
+
+		/// <summary>
+		/// Position 0 gives a "0" placeholder for every column, used when the layout is opened in
+		/// the designer. Position -1 gives blanks. Any other value is a day of the month, from 1 to
+		/// the month's length.
+		/// </summary>
+		public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
+		{
+            LLDataItemCollection lLDataItemCollection = new LLDataItemCollection(LLDataItemCollectionType.Fields);
+			if (Position == 0)
+			{
+				for (int i = 1; i <= 15; i++)
+				{
+					lLDataItemCollection.Add(new LLDataItem($"C{i}.Daily", "0"));
+				}
+			}
+			else if (Position == -1)
+			{
+				for (int j = 1; j <= 15; j++)
+				{
+					lLDataItemCollection.Add(new LLDataItem($"C{j}.Daily", ""));
+				}
+			}
+			else
+			{
+				new DateTime(ReportDate.Year, ReportDate.Month, Position);
+				for (int k = 1; k <= 15; k++)
+				{
+					if (tdaArrays[k - 1] != null)
+					{
+						// Matches on day number only. This relies on LoadDataArrays having loaded
+						// just the report month.
+						TypedData typedData = tdaArrays[k - 1].FirstOrDefault((TypedData x) => x.Source.DateTime.Day.Equals(Position));
+						if (typedData != null)
+						{
+							string text = "";
+							switch (typedData.Type)
+							{
+								// String values go out unchanged, with no decimal formatting and
+								// no prefix.
+								case TypedData.DataType.String:
+									lLDataItemCollection.Add(new LLDataItem($"C{k}.Daily", typedData.ToString()));
+									continue;
+								case TypedData.DataType.LessThan:
+								case TypedData.DataType.LessThanNoLimit:
+									text = "<";
+									break;
+								case TypedData.DataType.GreaterThan:
+									text = ">";
+									break;
+							}
+							// The value is copied into a new TypedData so the column's decimal
+							// places can be applied. The "<" or ">" qualifier is kept only as the
+							// text prefix set above.
+							TypedData typedData2 = new TypedData(typedData.Value);
+							typedData2.DecimalPlaces = GetDecimalsForColumn(k);
+							text += ((!typedData2.IsBlank()) ? typedData2.ToString() : string.Empty);
+							lLDataItemCollection.Add(new LLDataItem($"C{k}.Daily", text));
+						}
+						else
+						{
+							lLDataItemCollection.Add(new LLDataItem($"C{k}.Daily", string.Empty));
+						}
+					}
+					else
+					{
+						lLDataItemCollection.Add(new LLDataItem($"C{k}.Daily", string.Empty));
+					}
+				}
+			}
+			return lLDataItemCollection;
+		}
+
+		/// <summary>
+		/// Returns 0 when the Decimal node is missing, empty or not a number, because TryParse
+		/// leaves 0 on failure. Negative settings are also raised to 0.
+		/// </summary>
+		private int GetDecimalsForColumn(int Column)
+		{
+			int result = 0;
+			XmlNode xmlNode = null;
+			xmlNode = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{Column}/Decimal");
+			if (xmlNode != null)
+			{
+				int.TryParse(xmlNode.InnerText, out result);
+			}
+			if (result < 0)
+			{
+				result = 0;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Copies settings saved in the older name/value record format into this report's XML. Each
+		/// value is copied only when both the target node and the old record exist, so missing old
+		/// records keep the defaults from GetNewReportSource. It always returns true.
+		/// </summary>
+		public override bool ConvertReport(string FacName, RptSrcRecColl OldReportSource)
+		{
+			bool result = true;
+			XmlNode xmlNode;
+			if ((xmlNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties")) != null)
+			{
+				XmlNode xmlNode2;
+				if ((xmlNode2 = xmlNode.SelectSingleNode("LessThanType")) != null && OldReportSource.ContainsName("_LTType"))
+				{
+					xmlNode2.InnerText = OldReportSource.GetRecByName("_LTType").Value;
+				}
+				if ((xmlNode2 = xmlNode.SelectSingleNode("PageSizePercent")) != null && OldReportSource.ContainsName("tPercent"))
+				{
+					xmlNode2.InnerText = OldReportSource.GetRecByName("tPercent").Value;
+				}
+				if ((xmlNode2 = xmlNode.SelectSingleNode("PageXOffset")) != null && OldReportSource.ContainsName("tOffsetX"))
+				{
+					xmlNode2.InnerText = OldReportSource.GetRecByName("tOffsetX").Value;
+				}
+				if ((xmlNode2 = xmlNode.SelectSingleNode("PageYOffset")) != null && OldReportSource.ContainsName("tOffsetY"))
+				{
+					xmlNode2.InnerText = OldReportSource.GetRecByName("tOffsetY").Value;
+				}
+			}
+			if ((xmlNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation")) != null)
+			{
+				XmlNode xmlNode2;
+				if ((xmlNode2 = xmlNode.SelectSingleNode("PermitNumber")) != null && OldReportSource.ContainsName("tNPDESNo"))
+				{
+					xmlNode2.InnerText = OldReportSource.GetRecByName("tNPDESNo").Value;
+				}
+				if ((xmlNode2 = xmlNode.SelectSingleNode("DischargeNumber")) != null && OldReportSource.ContainsName("tDischargeNo"))
+				{
+					xmlNode2.InnerText = OldReportSource.GetRecByName("tDischargeNo").Value;
+				}
+				if ((xmlNode2 = xmlNode.SelectSingleNode("FacilityName")) != null && OldReportSource.ContainsName("tFacility"))
+				{
+					xmlNode2.InnerText = OldReportSource.GetRecByName("tFacility").Value;
+				}
+				if ((xmlNode2 = xmlNode.SelectSingleNode("County")) != null && OldReportSource.ContainsName("tCounty"))
+				{
+					xmlNode2.InnerText = OldReportSource.GetRecByName("tCounty").Value;
+				}
+			}
+			// Old records are numbered one higher than the new columns. New Column3 reads
+			// _C4.Location, _C4.Parameter and _C4.ShowAvg, while its decimal setting comes from
+			// _C3.Format.
+			for (int i = 1; i <= 15; i++)
+			{
+				if ((xmlNode = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}")) != null)
+				{
+					XmlNode xmlNode2 = xmlNode.SelectSingleNode("FacName");
+					string name = $"_C{i + 1}.Parameter";
+					if (xmlNode2 != null && OldReportSource.ContainsName(name))
+					{
+						xmlNode2.InnerText = FacName;
+					}
+					xmlNode2 = xmlNode.SelectSingleNode("LocName");
+					name = $"_C{i + 1}.Location";
+					if (xmlNode2 != null && OldReportSource.ContainsName(name))
+					{
+						xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+					}
+					xmlNode2 = xmlNode.SelectSingleNode("ParName");
+					name = $"_C{i + 1}.Parameter";
+					if (xmlNode2 != null && OldReportSource.ContainsName(name))
+					{
+						xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+					}
+					xmlNode2 = xmlNode.SelectSingleNode("Decimal");
+					name = $"_C{i}.Format";
+					if (xmlNode2 != null && OldReportSource.ContainsName(name))
+					{
+						string value = OldReportSource.GetRecByName(name).Value;
+						// Only the digits of the old format string are kept, and the result goes
+						// into Decimal. An empty old format sets Decimal to "0".
+						if (!string.IsNullOrEmpty(value))
+						{
+							xmlNode2.InnerText = StringEx.RemoveAllExcept(value, "0123456789".ToCharArray());
+						}
+						else
+						{
+							xmlNode2.InnerText = "0";
+						}
+					}
+					// Columns 1 and 2 get no statistics flags from old records. Columns 3 to 7
+					// keep their built-in Header, ParamCode and Units, and take only the
+					// Avg/Max/Min flags. Columns 8 to 15 take their labels from old records as
+					// well.
+					if (i > 2)
+					{
+						if (i > 7)
+						{
+							xmlNode2 = xmlNode.SelectSingleNode("Header");
+							name = $"_C{i + 1}.Parameter";
+							if (xmlNode2 != null && OldReportSource.ContainsName(name))
+							{
+								xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+							}
+							xmlNode2 = xmlNode.SelectSingleNode("ParamCode");
+							name = $"_C{i + 1}.ParCode";
+							if (xmlNode2 != null && OldReportSource.ContainsName(name))
+							{
+								xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+							}
+							xmlNode2 = xmlNode.SelectSingleNode("Units");
+							name = $"_C{i + 1}.Units";
+							if (xmlNode2 != null && OldReportSource.ContainsName(name))
+							{
+								xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+							}
+						}
+						xmlNode2 = xmlNode.SelectSingleNode("ShowAvg");
+						name = $"_C{i + 1}.ShowAvg";
+						if (xmlNode2 != null && OldReportSource.ContainsName(name))
+						{
+							xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+						}
+						xmlNode2 = xmlNode.SelectSingleNode("ShowMax");
+						name = $"_C{i + 1}.ShowMax";
+						if (xmlNode2 != null && OldReportSource.ContainsName(name))
+						{
+							xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+						}
+						xmlNode2 = xmlNode.SelectSingleNode("ShowMin");
+						name = $"_C{i + 1}.ShowMin";
+						if (xmlNode2 != null && OldReportSource.ContainsName(name))
+						{
+							xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+						}
+					}
+				}
+			}
+			return result;
+		}
+	}
+}

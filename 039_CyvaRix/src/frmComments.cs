@@ -1,0 +1,61 @@
+using ZendeLia;
+using System;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace CyvaRix
+{
+	public partial class frmComments : baseReportDialog
+	{
+		public frmComments()
+		{
+			InitializeComponent();
+
+			txtComments.TextChanged += OnUpdate;
+		}
+
+		public override void LoadData(XmlDocument ReportSource, int ItemID)
+		{
+			if (ReportSource != null)
+			{
+				// Suppresses OnUpdate while the box is filled, so loading a report does not mark
+				// the page dirty.
+				base.IsLoadingData = true;
+				XmlNode node = ReportSource.SelectSingleNode("CyvaRix/Data/Comments");
+				if (node != null)
+				{
+					txtComments.Text = node.SelectNodeTextOrReportError("Comment");
+				}
+				base.IsLoadingData = false;
+			}
+		}
+
+		public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
+		{
+			if (ReportSource != null)
+			{
+				XmlNode commentNode = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+				// A missing Comment node is not created, so the edit is dropped.
+				if (commentNode != null)
+				{
+					commentNode.InnerText = txtComments.Text;
+				}
+			}
+
+			return ReportSource;
+		}
+
+		public override void Clear()
+		{
+			txtComments.Text = null;
+		}
+
+		private void OnUpdate(object sender, EventArgs e)
+		{
+			if (!IsLoadingData)
+			{
+				IsDirty = true;
+			}
+		}
+	}
+}

@@ -1,0 +1,248 @@
+namespace CyvaRix
+{
+    partial class frmRow6
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        private System.Windows.Forms.Label lblRowText;
+        private System.Windows.Forms.Label lblName;
+        private System.Windows.Forms.TextBox txtName;
+        private ZendeLia.ZendeLiaTextBox atbFacLocPar    ;
+        private System.Windows.Forms.Label lblFacLocPar;
+        private System.Windows.Forms.RadioButton rbAdds;
+        private System.Windows.Forms.RadioButton rbSubtracts;
+        private System.Windows.Forms.CheckBox chkbxCalcLoading;
+        private System.Windows.Forms.TextBox txtCalcLoading;
+        private System.Windows.Forms.Label lblLoading;
+        private System.Windows.Forms.CheckBox chkbxCalcIncrease;
+        private System.Windows.Forms.CheckBox chkbxCalcMultiplier;
+        private System.Windows.Forms.TextBox txtCalcIncrease;
+        private System.Windows.Forms.TextBox txtCalcMultiplier;
+        private System.Windows.Forms.Label lblIncrease;
+        private System.Windows.Forms.Label lblMultiplier;
+
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.lblRowText = new System.Windows.Forms.Label();
+            this.lblName = new System.Windows.Forms.Label();
+            this.txtName = new System.Windows.Forms.TextBox();
+            this.lblFacLocPar = new System.Windows.Forms.Label();
+            this.rbAdds = new System.Windows.Forms.RadioButton();
+            this.rbSubtracts = new System.Windows.Forms.RadioButton();
+            this.chkbxCalcLoading = new System.Windows.Forms.CheckBox();
+            this.txtCalcLoading = new System.Windows.Forms.TextBox();
+            this.lblLoading = new System.Windows.Forms.Label();
+            this.chkbxCalcIncrease = new System.Windows.Forms.CheckBox();
+            this.chkbxCalcMultiplier = new System.Windows.Forms.CheckBox();
+            this.txtCalcIncrease = new System.Windows.Forms.TextBox();
+            this.txtCalcMultiplier = new System.Windows.Forms.TextBox();
+            this.lblIncrease = new System.Windows.Forms.Label();
+            this.lblMultiplier = new System.Windows.Forms.Label();
+            this.atbFacLocPar = new ZendeLia.ZendeLiaTextBox();
+            this.SuspendLayout();
+            // 
+            // lblRowText
+            // 
+            this.lblRowText.AutoSize = true;
+            this.lblRowText.Location = new System.Drawing.Point(12, 9);
+            this.lblRowText.Name = "lblRowText";
+            this.lblRowText.Size = new System.Drawing.Size(93, 13);
+            this.lblRowText.TabIndex = 0;
+            this.lblRowText.Text = "Distribution Row 6";
+            // 
+            // lblName
+            // 
+            this.lblName.AutoSize = true;
+            this.lblName.Location = new System.Drawing.Point(12, 50);
+            this.lblName.Name = "lblName";
+            this.lblName.Size = new System.Drawing.Size(38, 13);
+            this.lblName.TabIndex = 1;
+            this.lblName.Text = "Name:";
+            // 
+            // txtName
+            // 
+            this.txtName.Location = new System.Drawing.Point(27, 66);
+            this.txtName.Name = "txtName";
+            this.txtName.Size = new System.Drawing.Size(200, 20);
+            this.txtName.TabIndex = 2;
+            // 
+            // lblFacLocPar
+            // 
+            this.lblFacLocPar.AutoSize = true;
+            this.lblFacLocPar.Location = new System.Drawing.Point(12, 99);
+            this.lblFacLocPar.Name = "lblFacLocPar";
+            this.lblFacLocPar.Size = new System.Drawing.Size(137, 13);
+            this.lblFacLocPar.TabIndex = 3;
+            this.lblFacLocPar.Text = "Facility:Location:Parameter:";
+            // 
+            // rbAdds
+            // 
+            this.rbAdds.AutoSize = true;
+            this.rbAdds.Location = new System.Drawing.Point(27, 155);
+            this.rbAdds.Name = "rbAdds";
+            this.rbAdds.Size = new System.Drawing.Size(70, 17);
+            this.rbAdds.TabIndex = 5;
+            this.rbAdds.TabStop = true;
+            this.rbAdds.Text = "Adds ( + )";
+            this.rbAdds.UseVisualStyleBackColor = true;
+            // 
+            // rbSubtracts
+            // 
+            this.rbSubtracts.AutoSize = true;
+            this.rbSubtracts.Location = new System.Drawing.Point(27, 173);
+            this.rbSubtracts.Name = "rbSubtracts";
+            this.rbSubtracts.Size = new System.Drawing.Size(88, 17);
+            this.rbSubtracts.TabIndex = 6;
+            this.rbSubtracts.TabStop = true;
+            this.rbSubtracts.Text = "Subtracts ( - )";
+            this.rbSubtracts.UseVisualStyleBackColor = true;
+            // 
+            // chkbxCalcLoading
+            // 
+            this.chkbxCalcLoading.AutoSize = true;
+            this.chkbxCalcLoading.Location = new System.Drawing.Point(27, 204);
+            this.chkbxCalcLoading.Name = "chkbxCalcLoading";
+            this.chkbxCalcLoading.Size = new System.Drawing.Size(114, 17);
+            this.chkbxCalcLoading.TabIndex = 7;
+            this.chkbxCalcLoading.Text = "Calculate Loading:";
+            this.chkbxCalcLoading.UseVisualStyleBackColor = true;
+            // 
+            // txtCalcLoading
+            // 
+            this.txtCalcLoading.Location = new System.Drawing.Point(180, 202);
+            this.txtCalcLoading.Name = "txtCalcLoading";
+            this.txtCalcLoading.ReadOnly = true;
+            this.txtCalcLoading.Size = new System.Drawing.Size(120, 20);
+            this.txtCalcLoading.TabIndex = 8;
+            // 
+            // lblLoading
+            // 
+            this.lblLoading.AutoSize = true;
+            this.lblLoading.Location = new System.Drawing.Point(306, 205);
+            this.lblLoading.Name = "lblLoading";
+            this.lblLoading.Size = new System.Drawing.Size(25, 13);
+            this.lblLoading.TabIndex = 9;
+            this.lblLoading.Text = "( L )";
+            // 
+            // chkbxCalcIncrease
+            // 
+            this.chkbxCalcIncrease.AutoSize = true;
+            this.chkbxCalcIncrease.Location = new System.Drawing.Point(27, 224);
+            this.chkbxCalcIncrease.Name = "chkbxCalcIncrease";
+            this.chkbxCalcIncrease.Size = new System.Drawing.Size(147, 17);
+            this.chkbxCalcIncrease.TabIndex = 10;
+            this.chkbxCalcIncrease.Text = "Calculate Increase Using:";
+            this.chkbxCalcIncrease.UseVisualStyleBackColor = true;
+            // 
+            // chkbxCalcMultiplier
+            // 
+            this.chkbxCalcMultiplier.AutoSize = true;
+            this.chkbxCalcMultiplier.Location = new System.Drawing.Point(27, 244);
+            this.chkbxCalcMultiplier.Name = "chkbxCalcMultiplier";
+            this.chkbxCalcMultiplier.Size = new System.Drawing.Size(147, 17);
+            this.chkbxCalcMultiplier.TabIndex = 11;
+            this.chkbxCalcMultiplier.Text = "Calculate Using Multiplier:";
+            this.chkbxCalcMultiplier.UseVisualStyleBackColor = true;
+            // 
+            // txtCalcIncrease
+            // 
+            this.txtCalcIncrease.Location = new System.Drawing.Point(180, 224);
+            this.txtCalcIncrease.Name = "txtCalcIncrease";
+            this.txtCalcIncrease.ReadOnly = true;
+            this.txtCalcIncrease.Size = new System.Drawing.Size(120, 20);
+            this.txtCalcIncrease.TabIndex = 12;
+            // 
+            // txtCalcMultiplier
+            // 
+            this.txtCalcMultiplier.Location = new System.Drawing.Point(180, 246);
+            this.txtCalcMultiplier.Name = "txtCalcMultiplier";
+            this.txtCalcMultiplier.ReadOnly = true;
+            this.txtCalcMultiplier.Size = new System.Drawing.Size(120, 20);
+            this.txtCalcMultiplier.TabIndex = 13;
+            // 
+            // lblIncrease
+            // 
+            this.lblIncrease.AutoSize = true;
+            this.lblIncrease.Location = new System.Drawing.Point(306, 225);
+            this.lblIncrease.Name = "lblIncrease";
+            this.lblIncrease.Size = new System.Drawing.Size(22, 13);
+            this.lblIncrease.TabIndex = 14;
+            this.lblIncrease.Text = "( I )";
+            // 
+            // lblMultiplier
+            // 
+            this.lblMultiplier.AutoSize = true;
+            this.lblMultiplier.Location = new System.Drawing.Point(306, 245);
+            this.lblMultiplier.Name = "lblMultiplier";
+            this.lblMultiplier.Size = new System.Drawing.Size(28, 13);
+            this.lblMultiplier.TabIndex = 15;
+            this.lblMultiplier.Text = "( M )";
+            // 
+            // atbFacLocPar
+            // 
+            this.atbFacLocPar.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.NormalAndButton;
+            this.atbFacLocPar.BackColor = System.Drawing.SystemColors.ButtonFace;
+            this.atbFacLocPar.Location = new System.Drawing.Point(27, 115);
+            this.atbFacLocPar.Name = "atbFacLocPar";
+            this.atbFacLocPar.ReadOnly = true;
+            this.atbFacLocPar.Size = new System.Drawing.Size(333, 20);
+            this.atbFacLocPar.TabIndex = 16;
+            this.atbFacLocPar.OnButtonClick += new System.EventHandler(this.atbFacLocPar_OnButtonClick);
+            // 
+            // frmRow6
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(372, 535);
+            this.ControlBox = false;
+            this.Controls.Add(this.atbFacLocPar);                    
+            this.Controls.Add(this.lblMultiplier);
+            this.Controls.Add(this.lblIncrease);
+            this.Controls.Add(this.txtCalcMultiplier);
+            this.Controls.Add(this.txtCalcIncrease);
+            this.Controls.Add(this.chkbxCalcMultiplier);
+            this.Controls.Add(this.chkbxCalcIncrease);
+            this.Controls.Add(this.lblLoading);
+            this.Controls.Add(this.txtCalcLoading);
+            this.Controls.Add(this.chkbxCalcLoading);
+            this.Controls.Add(this.rbSubtracts);
+            this.Controls.Add(this.rbAdds);
+            this.Controls.Add(this.lblFacLocPar);
+            this.Controls.Add(this.txtName);
+            this.Controls.Add(this.lblName);
+            this.Controls.Add(this.lblRowText);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "frmRow6";
+            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.Text = "frmRow";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,243 @@
+using System;
+using System.Xml;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using ZendeLia;
+
+namespace CyvaRix
+{
+/// <summary>
+/// Input panel for page scaling and offset under GeneralProperties in the report XML.
+/// </summary>
+public class frmGeneralProperties : baseReportDialog
+{
+    private System.ComponentModel.IContainer components;
+
+    private System.Windows.Forms.Label lblGeneralProperties;
+	private System.Windows.Forms.GroupBox grpbxAdjustPage;
+	private System.Windows.Forms.Label lblAdjustPage_Y;
+	private System.Windows.Forms.Label lblAdjustPage_X;
+	private System.Windows.Forms.TextBox txtAdjustPage_Y;
+	private System.Windows.Forms.TextBox txtAdjustPage_X;
+	private System.Windows.Forms.TextBox txtAdjustPage_Size;
+	private System.Windows.Forms.Label lblAdjustPage_Size;
+
+
+	public frmGeneralProperties()
+	{
+		//
+		// Required for Windows Form Designer support
+		//
+		InitializeComponent();
+
+        this.txtAdjustPage_Size.TextChanged += new System.EventHandler(OnUpdate);
+        this.txtAdjustPage_X.TextChanged += new System.EventHandler(OnUpdate);
+        this.txtAdjustPage_Y.TextChanged += new System.EventHandler(OnUpdate);
+	}
+
+    public override void LoadData(XmlDocument ReportSource, int ItemID)
+    {
+        if (ReportSource != null)
+        {
+            // Unlike the information panel, the flag is raised even when the GeneralProperties
+            // node is missing. It is cleared in either case.
+            this.IsLoadingData = true;
+
+            XmlNode rptNode = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
+            if (rptNode != null)
+            {
+                // The stored size has no percent sign, so the box shows a bare number such as 95
+                // after loading.
+                this.txtAdjustPage_Size.Text = rptNode.SelectNodeTextOrReportError("PageSizePercent");
+                this.txtAdjustPage_X.Text = rptNode.SelectNodeTextOrReportError("PageXOffset");
+                this.txtAdjustPage_Y.Text = rptNode.SelectNodeTextOrReportError("PageYOffset");
+            }
+
+            this.IsLoadingData = false;
+        }
+    }
+
+    public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
+    {
+        if (ReportSource != null)
+        {
+            XmlNode rptNode = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
+            if (rptNode != null)
+            {
+                XmlNode node;
+
+                node = rptNode.SelectSingleNode("PageSizePercent");
+                if (node != null)
+                {
+                    // Strips every percent sign so the element holds only the number, for example
+                    // "95%" becomes "95". No other cleanup or numeric check is done.
+                    node.InnerText = this.txtAdjustPage_Size.Text.Replace("%", String.Empty);
+                }
+
+                node = rptNode.SelectSingleNode("PageXOffset");
+                if (node != null)
+                {
+                    // Offsets are saved exactly as typed, including any blank value.
+                    node.InnerText = this.txtAdjustPage_X.Text;
+                }
+
+                node = rptNode.SelectSingleNode("PageYOffset");
+                if (node != null)
+                {
+                    node.InnerText = this.txtAdjustPage_Y.Text;
+                }
+            }
+        }
+
+        return ReportSource;
+    }
+
+    /// <summary>
+    /// Clearing raises TextChanged on each box and can set IsDirty when no load is running.
+    /// </summary>
+    public override void Clear()
+    {
+        this.txtAdjustPage_Size.Text = null;
+        this.txtAdjustPage_X.Text = null;
+        this.txtAdjustPage_Y.Text = null;
+        }
+
+    // PRIVATE METHODS *************************************************************************
+
+    private void OnUpdate(object sender, EventArgs e)
+	{
+		// Only edits made outside LoadData count as unsaved changes.
+		if (this.IsLoadingData == false)
+		{
+			this.IsDirty = true;
+		}
+	}
+
+// WINDOWS CODE ****************************************************************************
+
+#region Windows Form Designer generated code
+
+/// <summary>
+/// Clean up any resources being used.
+/// </summary>
+protected override void Dispose( bool disposing )
+{
+    if( disposing )
+    {
+            if (components != null)
+            {
+                components.Dispose();
+            }
+    }
+
+    base.Dispose( disposing );
+}
+    #endregion
+    private void InitializeComponent()
+    {
+        this.lblGeneralProperties = new System.Windows.Forms.Label();
+        this.grpbxAdjustPage = new System.Windows.Forms.GroupBox();
+        this.lblAdjustPage_Y = new System.Windows.Forms.Label();
+        this.lblAdjustPage_X = new System.Windows.Forms.Label();
+        this.txtAdjustPage_Y = new System.Windows.Forms.TextBox();
+        this.txtAdjustPage_X = new System.Windows.Forms.TextBox();
+        this.txtAdjustPage_Size = new System.Windows.Forms.TextBox();
+        this.lblAdjustPage_Size = new System.Windows.Forms.Label();
+        this.grpbxAdjustPage.SuspendLayout();
+        this.SuspendLayout();
+        // 
+        // lblGeneralProperties
+        // 
+        this.lblGeneralProperties.AutoSize = true;
+        this.lblGeneralProperties.Location = new System.Drawing.Point(12, 9);
+        this.lblGeneralProperties.Name = "lblGeneralProperties";
+        this.lblGeneralProperties.Size = new System.Drawing.Size(94, 13);
+        this.lblGeneralProperties.TabIndex = 0;
+        this.lblGeneralProperties.Text = "General Properties";
+        // 
+        // grpbxAdjustPage
+        // 
+        this.grpbxAdjustPage.Controls.Add(this.lblAdjustPage_Y);
+        this.grpbxAdjustPage.Controls.Add(this.lblAdjustPage_X);
+        this.grpbxAdjustPage.Controls.Add(this.txtAdjustPage_Y);
+        this.grpbxAdjustPage.Controls.Add(this.txtAdjustPage_X);
+        this.grpbxAdjustPage.Controls.Add(this.txtAdjustPage_Size);
+        this.grpbxAdjustPage.Controls.Add(this.lblAdjustPage_Size);
+        this.grpbxAdjustPage.Location = new System.Drawing.Point(15, 40);
+        this.grpbxAdjustPage.Name = "grpbxAdjustPage";
+        this.grpbxAdjustPage.Size = new System.Drawing.Size(180, 105);
+        this.grpbxAdjustPage.TabIndex = 1;
+        this.grpbxAdjustPage.TabStop = false;
+        this.grpbxAdjustPage.Text = "Adjust Page";
+        // 
+        // lblAdjustPage_Y
+        // 
+        this.lblAdjustPage_Y.AutoSize = true;
+        this.lblAdjustPage_Y.Location = new System.Drawing.Point(6, 77);
+        this.lblAdjustPage_Y.Name = "lblAdjustPage_Y";
+        this.lblAdjustPage_Y.Size = new System.Drawing.Size(17, 13);
+        this.lblAdjustPage_Y.TabIndex = 5;
+        this.lblAdjustPage_Y.Text = "Y:";
+        // 
+        // lblAdjustPage_X
+        // 
+        this.lblAdjustPage_X.AutoSize = true;
+        this.lblAdjustPage_X.Location = new System.Drawing.Point(6, 51);
+        this.lblAdjustPage_X.Name = "lblAdjustPage_X";
+        this.lblAdjustPage_X.Size = new System.Drawing.Size(17, 13);
+        this.lblAdjustPage_X.TabIndex = 4;
+        this.lblAdjustPage_X.Text = "X:";
+        // 
+        // txtAdjustPage_Y
+        // 
+        this.txtAdjustPage_Y.Location = new System.Drawing.Point(70, 74);
+        this.txtAdjustPage_Y.Name = "txtAdjustPage_Y";
+        this.txtAdjustPage_Y.Size = new System.Drawing.Size(100, 20);
+        this.txtAdjustPage_Y.TabIndex = 3;
+        // 
+        // txtAdjustPage_X
+        // 
+        this.txtAdjustPage_X.Location = new System.Drawing.Point(70, 48);
+        this.txtAdjustPage_X.Name = "txtAdjustPage_X";
+        this.txtAdjustPage_X.Size = new System.Drawing.Size(100, 20);
+        this.txtAdjustPage_X.TabIndex = 2;
+        // 
+        // txtAdjustPage_Size
+        // 
+        this.txtAdjustPage_Size.Location = new System.Drawing.Point(70, 22);
+        this.txtAdjustPage_Size.Name = "txtAdjustPage_Size";
+        this.txtAdjustPage_Size.Size = new System.Drawing.Size(100, 20);
+        this.txtAdjustPage_Size.TabIndex = 1;
+        // 
+        // lblAdjustPage_Size
+        // 
+        this.lblAdjustPage_Size.AutoSize = true;
+        this.lblAdjustPage_Size.Location = new System.Drawing.Point(6, 25);
+        this.lblAdjustPage_Size.Name = "lblAdjustPage_Size";
+        this.lblAdjustPage_Size.Size = new System.Drawing.Size(30, 13);
+        this.lblAdjustPage_Size.TabIndex = 0;
+        this.lblAdjustPage_Size.Text = "Size:";
+        // 
+        // frmGeneralProperties
+        // 
+        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.ClientSize = new System.Drawing.Size(372, 535);
+        this.ControlBox = false;
+        this.Controls.Add(this.grpbxAdjustPage);
+        this.Controls.Add(this.lblGeneralProperties);
+        this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+        this.Name = "frmGeneralProperties";
+        this.ShowIcon = false;
+        this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+        this.Text = "General Properties";
+        this.grpbxAdjustPage.ResumeLayout(false);
+        this.grpbxAdjustPage.PerformLayout();
+        this.ResumeLayout(false);
+        this.PerformLayout();
+
+}
+}
+}

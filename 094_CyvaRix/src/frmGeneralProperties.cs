@@ -1,0 +1,226 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+using ZendeLia;
+
+namespace CyvaRix
+{
+	public class frmGeneralProperties : baseReportDialog
+	{
+		public frmGeneralProperties()
+		{
+			// Handlers are attached only after InitializeComponent, because the textboxes exist
+			// only from then on.
+			InitializeComponent();
+
+			//Watch changes in textboxes
+			txtAdjustPage_Size.TextChanged += new EventHandler(OnUpdate);
+			txtAdjustPage_X.TextChanged += new EventHandler(OnUpdate);
+			txtAdjustPage_Y.TextChanged += new EventHandler(OnUpdate);
+		}
+
+		#region Methods
+
+		public override void LoadData(XmlDocument ReportSource, int ItemID)
+		{
+			if (ReportSource != null)
+			{
+				// Set flag so text changed events don't get triggered
+				IsLoadingData = true;
+
+				XmlNode propertyGroup = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
+				// If the group is missing, the boxes keep their previous text.
+				if (propertyGroup != null)
+				{
+					txtAdjustPage_Size.Text = XmlNodeEx.SelectNodeTextOrReportError(propertyGroup, "PageSizePercent");
+					txtAdjustPage_X.Text = XmlNodeEx.SelectNodeTextOrReportError(propertyGroup, "PageXOffset");
+					txtAdjustPage_Y.Text = XmlNodeEx.SelectNodeTextOrReportError(propertyGroup, "PageYOffset");
+				}
+
+				// We're done loading, so turn flag off
+				IsLoadingData = false;
+			}
+		}
+
+		public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
+		{
+			if (ReportSource != null)
+			{
+				XmlNode propertyGroup = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
+				// Missing nodes are skipped and never created, so their values are not saved.
+				if (propertyGroup != null)
+				{
+					XmlNode propertyNode = propertyGroup.SelectSingleNode("PageSizePercent");
+					if (propertyNode != null)
+						propertyNode.InnerText = txtAdjustPage_Size.Text.Replace("%", string.Empty);
+					propertyNode = propertyGroup.SelectSingleNode("PageXOffset");
+					if (propertyNode != null)
+						propertyNode.InnerText = txtAdjustPage_X.Text;
+					propertyNode = propertyGroup.SelectSingleNode("PageYOffset");
+					if (propertyNode != null)
+						propertyNode.InnerText = txtAdjustPage_Y.Text;
+				}
+			}
+
+			return ReportSource;
+		}
+
+		public override void Clear()
+		{
+			// Clear does not set IsLoadingData, so clearing counts as an edit and sets IsDirty.
+			txtAdjustPage_Size.Text = null;
+			txtAdjustPage_X.Text = null;
+			txtAdjustPage_Y.Text = null;
+		}
+
+		#endregion
+
+		#region Other Events
+
+		private void OnUpdate(object sender, EventArgs e)
+		{
+			// Edits made while LoadData is filling the boxes do not mark the page dirty.
+			if (!IsLoadingData)
+				IsDirty = true;
+		}
+
+		#endregion
+
+		#region Windows Form Designer generated code
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.lblGeneralProperties = new System.Windows.Forms.Label();
+			this.grpbxAdjustPage = new System.Windows.Forms.GroupBox();
+			this.lblAdjustPage_Y = new System.Windows.Forms.Label();
+			this.lblAdjustPage_X = new System.Windows.Forms.Label();
+			this.txtAdjustPage_Y = new System.Windows.Forms.TextBox();
+			this.txtAdjustPage_X = new System.Windows.Forms.TextBox();
+			this.txtAdjustPage_Size = new System.Windows.Forms.TextBox();
+			this.lblAdjustPage_Size = new System.Windows.Forms.Label();
+			this.grpbxAdjustPage.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// lblGeneralProperties
+			// 
+			this.lblGeneralProperties.AutoSize = true;
+			this.lblGeneralProperties.Location = new System.Drawing.Point(12, 9);
+			this.lblGeneralProperties.Name = "lblGeneralProperties";
+			this.lblGeneralProperties.Size = new System.Drawing.Size(94, 13);
+			this.lblGeneralProperties.TabIndex = 0;
+			this.lblGeneralProperties.Text = "General Properties";
+			// 
+			// grpbxAdjustPage
+			// 
+			this.grpbxAdjustPage.Controls.Add(this.lblAdjustPage_Y);
+			this.grpbxAdjustPage.Controls.Add(this.lblAdjustPage_X);
+			this.grpbxAdjustPage.Controls.Add(this.txtAdjustPage_Y);
+			this.grpbxAdjustPage.Controls.Add(this.txtAdjustPage_X);
+			this.grpbxAdjustPage.Controls.Add(this.txtAdjustPage_Size);
+			this.grpbxAdjustPage.Controls.Add(this.lblAdjustPage_Size);
+			this.grpbxAdjustPage.Location = new System.Drawing.Point(15, 40);
+			this.grpbxAdjustPage.Name = "grpbxAdjustPage";
+			this.grpbxAdjustPage.Size = new System.Drawing.Size(180, 105);
+			this.grpbxAdjustPage.TabIndex = 1;
+			this.grpbxAdjustPage.TabStop = false;
+			this.grpbxAdjustPage.Text = "Adjust Page";
+			// 
+			// lblAdjustPage_Y
+			// 
+			this.lblAdjustPage_Y.AutoSize = true;
+			this.lblAdjustPage_Y.Location = new System.Drawing.Point(6, 77);
+			this.lblAdjustPage_Y.Name = "lblAdjustPage_Y";
+			this.lblAdjustPage_Y.Size = new System.Drawing.Size(17, 13);
+			this.lblAdjustPage_Y.TabIndex = 3;
+			this.lblAdjustPage_Y.Text = "Y:";
+			// 
+			// lblAdjustPage_X
+			// 
+			this.lblAdjustPage_X.AutoSize = true;
+			this.lblAdjustPage_X.Location = new System.Drawing.Point(6, 51);
+			this.lblAdjustPage_X.Name = "lblAdjustPage_X";
+			this.lblAdjustPage_X.Size = new System.Drawing.Size(17, 13);
+			this.lblAdjustPage_X.TabIndex = 2;
+			this.lblAdjustPage_X.Text = "X:";
+			// 
+			// txtAdjustPage_Y
+			// 
+			this.txtAdjustPage_Y.Location = new System.Drawing.Point(70, 74);
+			this.txtAdjustPage_Y.Name = "txtAdjustPage_Y";
+			this.txtAdjustPage_Y.Size = new System.Drawing.Size(100, 20);
+			this.txtAdjustPage_Y.TabIndex = 3;
+			// 
+			// txtAdjustPage_X
+			// 
+			this.txtAdjustPage_X.Location = new System.Drawing.Point(70, 48);
+			this.txtAdjustPage_X.Name = "txtAdjustPage_X";
+			this.txtAdjustPage_X.Size = new System.Drawing.Size(100, 20);
+			this.txtAdjustPage_X.TabIndex = 2;
+			// 
+			// txtAdjustPage_Size
+			// 
+			this.txtAdjustPage_Size.Location = new System.Drawing.Point(70, 22);
+			this.txtAdjustPage_Size.Name = "txtAdjustPage_Size";
+			this.txtAdjustPage_Size.Size = new System.Drawing.Size(100, 20);
+			this.txtAdjustPage_Size.TabIndex = 1;
+			// 
+			// lblAdjustPage_Size
+			// 
+			this.lblAdjustPage_Size.AutoSize = true;
+			this.lblAdjustPage_Size.Location = new System.Drawing.Point(6, 25);
+			this.lblAdjustPage_Size.Name = "lblAdjustPage_Size";
+			this.lblAdjustPage_Size.Size = new System.Drawing.Size(30, 13);
+			this.lblAdjustPage_Size.TabIndex = 1;
+			this.lblAdjustPage_Size.Text = "Size:";
+			// 
+			// frmGeneralProperties
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(372, 535);
+			this.ControlBox = false;
+			this.Controls.Add(this.grpbxAdjustPage);
+			this.Controls.Add(this.lblGeneralProperties);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.Name = "frmGeneralProperties";
+			this.ShowIcon = false;
+			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+			this.Text = "General Properties";
+			this.grpbxAdjustPage.ResumeLayout(false);
+			this.grpbxAdjustPage.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+
+		#endregion
+
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.Label lblGeneralProperties;
+		private System.Windows.Forms.GroupBox grpbxAdjustPage;
+		private System.Windows.Forms.Label lblAdjustPage_Y;
+		private System.Windows.Forms.Label lblAdjustPage_X;
+		private System.Windows.Forms.TextBox txtAdjustPage_Y;
+		private System.Windows.Forms.TextBox txtAdjustPage_X;
+		private System.Windows.Forms.TextBox txtAdjustPage_Size;
+		private System.Windows.Forms.Label lblAdjustPage_Size;
+	}
+}

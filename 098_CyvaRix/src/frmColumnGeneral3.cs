@@ -1,0 +1,301 @@
+using System;
+using System.ComponentModel;
+using System.Data.OleDb;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+
+using OP10;
+
+using ZendeLia;
+
+namespace CyvaRix
+{
+	/// <summary>
+	/// Setup page for the third column. It reads and writes the FacName, LocName, ParName, Header1,
+	/// Header2 and SmHeader children of CyvaRix/Data/C3.
+	/// </summary>
+	public class frmColumnGeneral3 : baseReportDialog
+	{
+		private Container components = null;
+
+		private System.Windows.Forms.Label lblColumn;
+
+		private FLP _flp = new FLP();
+
+		private ZendeLia.ZendeLiaTextBox atbLocationParameter;
+		private System.Windows.Forms.Label lblLocationParameter;
+
+		private System.Windows.Forms.Button btnReset;
+		private System.Windows.Forms.Label lblHeader2;
+		private System.Windows.Forms.TextBox txtHeader2;
+		private System.Windows.Forms.Label lblSmHeader;
+		private System.Windows.Forms.TextBox txtSmHeader;
+		private ZendeLia.ZendeLiaTextBoxMultiLineLimit txtHeader1;
+		private System.Windows.Forms.Label lblHeader1;
+	
+		public frmColumnGeneral3()
+		{
+			InitializeComponent();
+
+			// Every editable field routes TextChanged to OnUpdate. A new field needs the same
+			// hookup, or its edits will not flag the page as changed.
+			atbLocationParameter.TextChanged += new System.EventHandler(OnUpdate);
+			txtHeader1.TextChanged += new System.EventHandler(OnUpdate);
+			txtHeader2.TextChanged += new System.EventHandler(OnUpdate);
+			txtSmHeader.TextChanged += new System.EventHandler(OnUpdate);
+		}
+
+
+		public override void LoadData(XmlDocument ReportSource, int ItemID) 
+		{
+			if (ReportSource!=null)
+			{
+				// While this flag is set, OnUpdate ignores the TextChanged events fired by filling
+				// the boxes, so loading alone leaves IsDirty untouched.
+				IsLoadingData = true; 
+
+				lblColumn.Text = "[User Defined]";
+
+				XmlNode parameter = null;
+				parameter = ReportSource.SelectSingleNode("CyvaRix/Data/C3");
+
+				if (parameter != null)
+				{
+					// The selection lives in _flp. The read-only box only shows _flp.ToString(),
+					// and UpdateData saves from _flp, not from the box text.
+					_flp = new FLP(parameter.SelectNodeTextOrReportError("FacName"),
+						parameter.SelectNodeTextOrReportError("LocName"),
+						parameter.SelectNodeTextOrReportError("ParName"));
+					atbLocationParameter.Text = _flp.ToString();
+
+					txtHeader1.Text = parameter.SelectNodeTextOrReportError("Header1");
+					txtHeader2.Text = parameter.SelectNodeTextOrReportError("Header2");
+					txtSmHeader.Text = parameter.SelectNodeTextOrReportError("SmHeader");
+				}
+
+				IsLoadingData = false;
+			}
+		}
+
+		public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
+		{
+			if (ReportSource!=null)
+			{
+				// Only elements that already exist are written. A missing C3 or child element is
+				// skipped without being created.
+				XmlNode container = ReportSource.SelectSingleNode("CyvaRix/Data/C3");
+				if (container != null)
+				{
+					XmlNode node = container.SelectSingleNode("FacName");
+					if (node != null)
+						node.InnerText = _flp.FacName;
+
+					node = container.SelectSingleNode("LocName");
+					if (node != null)
+						node.InnerText = _flp.LocName;
+
+					node = container.SelectSingleNode("ParName");
+					if (node != null)
+						node.InnerText = _flp.ParName;
+
+					node = container.SelectSingleNode("Header1");
+					if (node != null)
+						node.InnerText = txtHeader1.Text;
+
+					node = container.SelectSingleNode("Header2");
+					if (node != null)
+						node.InnerText = txtHeader2.Text;
+
+					node = container.SelectSingleNode("SmHeader");
+					if (node != null)
+						node.InnerText = txtSmHeader.Text;
+				}
+			}
+
+			return ReportSource;
+		}
+
+		public override void Clear()
+		{
+			// IsLoadingData is false here, so setting the boxes to null fires OnUpdate and marks
+			// the page dirty.
+			_flp = new FLP();
+			atbLocationParameter.Text = null;
+			txtHeader1.Text = null;
+			txtHeader2.Text = null;
+			txtSmHeader.Text = null;
+		}
+
+		private void atbLocationParameter_OnButtonClick(object sender, EventArgs e)
+		{
+			// A null result leaves the current selection and box text unchanged.
+			FLP flp = GetFLP(_flp);
+			if (flp != null)
+			{
+				_flp = flp;
+				atbLocationParameter.Text = _flp.ToString();
+			}
+		}
+
+		private void btnReset_Click(object sender, System.EventArgs e)
+		{
+			Clear();
+		}
+
+		private void OnUpdate(object sender, EventArgs e)
+		{
+			// Flags unsaved changes only for user edits, not for values set during LoadData.
+			if (!IsLoadingData)
+			{
+				IsDirty = true; 
+			}
+		}
+
+		// Clean up any resources being used.
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+
+		private void InitializeComponent()
+		{
+			this.lblColumn = new System.Windows.Forms.Label();
+			this.atbLocationParameter = new ZendeLia.ZendeLiaTextBox();
+			this.lblLocationParameter = new System.Windows.Forms.Label();
+			this.btnReset = new System.Windows.Forms.Button();
+			this.lblHeader2 = new System.Windows.Forms.Label();
+			this.txtHeader2 = new System.Windows.Forms.TextBox();
+			this.lblSmHeader = new System.Windows.Forms.Label();
+			this.txtSmHeader = new System.Windows.Forms.TextBox();
+			this.txtHeader1 = new ZendeLia.ZendeLiaTextBoxMultiLineLimit();
+			this.lblHeader1 = new System.Windows.Forms.Label();
+			this.SuspendLayout();
+			// 
+			// lblColumn
+			// 
+			this.lblColumn.AutoSize = true;
+			this.lblColumn.Location = new System.Drawing.Point(12, 9);
+			this.lblColumn.Name = "lblColumn";
+			this.lblColumn.Size = new System.Drawing.Size(55, 13);
+			this.lblColumn.TabIndex = 0;
+			this.lblColumn.Text = "Parameter";
+			// 
+			// atbLocationParameter
+			// 
+			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ParameterPicker;
+			this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
+			this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
+			this.atbLocationParameter.Name = "atbLocationParameter";
+			this.atbLocationParameter.ReadOnly = true;
+			this.atbLocationParameter.Size = new System.Drawing.Size(340, 20);
+			this.atbLocationParameter.TabIndex = 1;
+			this.atbLocationParameter.OnButtonClick += new System.EventHandler(this.atbLocationParameter_OnButtonClick);
+			// 
+			// lblLocationParameter
+			// 
+			this.lblLocationParameter.AutoSize = true;
+			this.lblLocationParameter.Location = new System.Drawing.Point(12, 75);
+			this.lblLocationParameter.Name = "lblLocationParameter";
+			this.lblLocationParameter.Size = new System.Drawing.Size(137, 13);
+			this.lblLocationParameter.TabIndex = 1;
+			this.lblLocationParameter.Text = "Facility:Location Parameter:";
+			// 
+			// btnReset
+			// 
+			this.btnReset.Location = new System.Drawing.Point(305, 37);
+			this.btnReset.Name = "btnReset";
+			this.btnReset.Size = new System.Drawing.Size(55, 23);
+			this.btnReset.TabIndex = 5;
+			this.btnReset.Text = "Reset";
+			this.btnReset.UseVisualStyleBackColor = true;
+			this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
+			// 
+			// lblHeader2
+			// 
+			this.lblHeader2.AutoSize = true;
+			this.lblHeader2.Location = new System.Drawing.Point(12, 213);
+			this.lblHeader2.Name = "lblHeader2";
+			this.lblHeader2.Size = new System.Drawing.Size(45, 13);
+			this.lblHeader2.TabIndex = 3;
+			this.lblHeader2.Text = "Header:";
+			// 
+			// txtHeader2
+			// 
+			this.txtHeader2.Location = new System.Drawing.Point(20, 229);
+			this.txtHeader2.Name = "txtHeader2";
+			this.txtHeader2.Size = new System.Drawing.Size(225, 20);
+			this.txtHeader2.TabIndex = 3;
+			// 
+			// lblSmHeader
+			// 
+			this.lblSmHeader.AutoSize = true;
+			this.lblSmHeader.Location = new System.Drawing.Point(12, 272);
+			this.lblSmHeader.Name = "lblSmHeader";
+			this.lblSmHeader.Size = new System.Drawing.Size(45, 13);
+			this.lblSmHeader.TabIndex = 4;
+			this.lblSmHeader.Text = "Header:";
+			// 
+			// txtSmHeader
+			// 
+			this.txtSmHeader.Location = new System.Drawing.Point(20, 288);
+			this.txtSmHeader.Name = "txtSmHeader";
+			this.txtSmHeader.Size = new System.Drawing.Size(130, 20);
+			this.txtSmHeader.TabIndex = 4;
+			// 
+			// txtHeader1
+			// 
+			this.txtHeader1.AcceptsReturn = true;
+			this.txtHeader1.Location = new System.Drawing.Point(20, 150);
+			this.txtHeader1.MaxLines = 2;
+			this.txtHeader1.Multiline = true;
+			this.txtHeader1.Name = "txtHeader1";
+			this.txtHeader1.Size = new System.Drawing.Size(225, 40);
+			this.txtHeader1.TabIndex = 2;
+			// 
+			// lblHeader1
+			// 
+			this.lblHeader1.AutoSize = true;
+			this.lblHeader1.Location = new System.Drawing.Point(12, 134);
+			this.lblHeader1.Name = "lblHeader1";
+			this.lblHeader1.Size = new System.Drawing.Size(45, 13);
+			this.lblHeader1.TabIndex = 2;
+			this.lblHeader1.Text = "Header:";
+			// 
+			// frmColumnGeneral3
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(372, 535);
+			this.ControlBox = false;
+			this.Controls.Add(this.lblHeader2);
+			this.Controls.Add(this.txtHeader2);
+			this.Controls.Add(this.lblSmHeader);
+			this.Controls.Add(this.txtSmHeader);
+			this.Controls.Add(this.txtHeader1);
+			this.Controls.Add(this.lblHeader1);
+			this.Controls.Add(this.btnReset);
+			this.Controls.Add(this.lblLocationParameter);
+			this.Controls.Add(this.atbLocationParameter);
+			this.Controls.Add(this.lblColumn);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.Name = "frmColumnGeneral3";
+			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+			this.Text = "frmColumnGeneral3";
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+		}
+
+		#endregion
+	}
+}

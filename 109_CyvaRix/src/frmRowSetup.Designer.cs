@@ -1,0 +1,140 @@
+namespace CyvaRix
+{
+	partial class frmRowSetup
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Windows Form Designer generated code
+
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.lblRow = new System.Windows.Forms.Label();
+			this.lblLocationParameter = new System.Windows.Forms.Label();
+			this.atbLocationParameter = new ZendeLia.ZendeLiaTextBox();
+			this.lblHeader = new System.Windows.Forms.Label();
+			this.txtHeader = new ZendeLia.ZendeLiaTextBoxMultiLineLimit();
+			this.btnHeaderBrowse = new System.Windows.Forms.Button();
+			this.btnHeaderCycle = new System.Windows.Forms.Button();
+			this.SuspendLayout();
+			// 
+			// lblRow
+			// 
+			this.lblRow.AutoSize = true;
+			this.lblRow.Location = new System.Drawing.Point(12, 9);
+			this.lblRow.Name = "lblRow";
+			this.lblRow.Size = new System.Drawing.Size(55, 13);
+			this.lblRow.TabIndex = 0;
+			this.lblRow.Text = "Parameter";
+			// 
+			// lblLocationParameter
+			// 
+			this.lblLocationParameter.AutoSize = true;
+			this.lblLocationParameter.Location = new System.Drawing.Point(15, 40);
+			this.lblLocationParameter.Name = "lblLocationParameter";
+			this.lblLocationParameter.Size = new System.Drawing.Size(137, 13);
+			this.lblLocationParameter.TabIndex = 1;
+			this.lblLocationParameter.Text = "Facility:Location:Parameter:";
+			// 
+			// atbLocationParameter
+			// 
+			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.WithButton;
+			this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
+			this.atbLocationParameter.Location = new System.Drawing.Point(23, 56);
+			this.atbLocationParameter.Name = "atbLocationParameter";
+			this.atbLocationParameter.ReadOnly = true;
+			this.atbLocationParameter.Size = new System.Drawing.Size(250, 20);
+			this.atbLocationParameter.TabIndex = 2;
+			this.atbLocationParameter.OnButtonClick += new System.EventHandler(this.atbLocationParameter_OnButtonClick);
+			// 
+			// lblHeader
+			// 
+			this.lblHeader.AutoSize = true;
+			this.lblHeader.Location = new System.Drawing.Point(15, 84);
+			this.lblHeader.Name = "lblHeader";
+			this.lblHeader.Size = new System.Drawing.Size(69, 13);
+			this.lblHeader.TabIndex = 3;
+			this.lblHeader.Text = "Header Text:";
+			// 
+			// txtHeader
+			// 
+			this.txtHeader.AcceptsReturn = true;
+			this.txtHeader.Location = new System.Drawing.Point(23, 100);
+			this.txtHeader.MaxLines = 4;
+			this.txtHeader.Multiline = true;
+			this.txtHeader.Name = "txtHeader";
+			this.txtHeader.Size = new System.Drawing.Size(200, 80);
+			this.txtHeader.TabIndex = 4;
+			// 
+			// btnHeaderBrowse
+			// 
+			this.btnHeaderBrowse.Location = new System.Drawing.Point(226, 100);
+			this.btnHeaderBrowse.Name = "btnHeaderBrowse";
+			this.btnHeaderBrowse.Size = new System.Drawing.Size(28, 23);
+			this.btnHeaderBrowse.TabIndex = 5;
+			this.btnHeaderBrowse.Text = "...";
+			this.btnHeaderBrowse.UseVisualStyleBackColor = true;
+			this.btnHeaderBrowse.Click += new System.EventHandler(this.btnHeaderBrowse_Click);
+			// 
+			// btnHeaderCycle
+			// 
+			this.btnHeaderCycle.Location = new System.Drawing.Point(226, 157);
+			this.btnHeaderCycle.Name = "btnHeaderCycle";
+			this.btnHeaderCycle.Size = new System.Drawing.Size(28, 23);
+			this.btnHeaderCycle.TabIndex = 6;
+			this.btnHeaderCycle.Text = "!";
+			this.btnHeaderCycle.UseVisualStyleBackColor = true;
+			this.btnHeaderCycle.Click += new System.EventHandler(this.btnHeaderCycle_Click);
+			// 
+			// frmRowSetup
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(372, 535);
+			this.ControlBox = false;
+			this.Controls.Add(this.btnHeaderCycle);
+			this.Controls.Add(this.btnHeaderBrowse);
+			this.Controls.Add(this.txtHeader);
+			this.Controls.Add(this.lblHeader);
+			this.Controls.Add(this.atbLocationParameter);
+			this.Controls.Add(this.lblLocationParameter);
+			this.Controls.Add(this.lblRow);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.Name = "frmRowSetup";
+			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+			this.Text = "frmRowSetup";
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+		}
+
+		#endregion
+
+		private System.Windows.Forms.Label lblRow;
+		private System.Windows.Forms.Label lblLocationParameter;
+		private ZendeLia.ZendeLiaTextBox atbLocationParameter;
+		private System.Windows.Forms.Label lblHeader;
+		private ZendeLia.ZendeLiaTextBoxMultiLineLimit txtHeader;
+		private System.Windows.Forms.Button btnHeaderBrowse;
+		private System.Windows.Forms.Button btnHeaderCycle;
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+namespace ZendeLia
+{
+    public enum JournalDocumentType
+    {
+        /// <summary>
+        /// Explicit values may be persisted, so keep existing numbers when adding members.
+        /// </summary>
+        Action = 0, Logged = 1, External = 2
+    }
+}

@@ -1,0 +1,31 @@
+using ZendeLia;
+using System;
+using System.Windows.Forms;
+
+namespace ZendeLia
+{
+    public static class SplitContainerEx
+    {
+        /// <summary>
+        /// The key joins the form name and the container name, so same-named splitters on different
+        /// forms stay apart. The container must already be on a form.
+        /// </summary>
+        public static bool SavePosition(this SplitContainer theValue)
+        {
+            return dataUserInfo.SetItemData(dataUserInfo.Category.ZendeLia_Framework, theValue.FindForm().Name + theValue.Name, theValue.SplitterDistance);
+        }
+
+        public static void LoadPosition(this SplitContainer theValue)
+        {
+            Object Value = dataUserInfo.GetItemData(dataUserInfo.Category.ZendeLia_Framework, theValue.FindForm().Name + theValue.Name);
+            if (Value != null && Value is int)
+            {
+                int iValue = (int)Value;
+                // Only a distance that fits the current size is applied. For example, with Width
+                // 500 and Panel2MinSize 25, values up to 475 are accepted.
+                if (iValue >= theValue.Panel1MinSize && iValue <= (theValue.Width - theValue.Panel2MinSize))
+                    theValue.SplitterDistance = (int)Value;
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using ZendeLia;
+using System.Windows.Forms;
+
+namespace ZendeLia
+{
+    public static class TreeNodeEx
+    {
+        /// <summary>
+        /// For a root node, returns its Name. Otherwise returns the first FullPath segment, which
+        /// requires the TreeView's PathSeparator to be a backslash.
+        /// </summary>
+        public static string GetRootNode(this TreeNode theNode)
+        {
+            if (theNode != null)
+            {
+                if (theNode.Parent == null)
+                    return theNode.Name;
+
+                return theNode.FullPath.Substring(0, theNode.FullPath.IndexOf('\\'));
+            }
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.WindowsAPICodePack.Shell;
+
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraBars;
+using C1.Win.C1TrueDBGrid;
+
+using Pervasive.Data.SqlClient;
+using Pervasive.Data.Common;
+
+using combit.ListLabel20;
+
+using SystemDirectory = System.IO.Directory;
+using Directory = System.IO.Directory;
+using Microsoft.Win32;
+using DevExpress.XtraSplashScreen;
+using DevExpress.XtraEditors.Controls;
+using ZendeLia.SharedResources.Properties;
+using C1.Win.C1Input;
+using System.Drawing.Imaging;
+using ZendeLia.Entities.Global.Emailing;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Columns;
+using System.Data.SqlClient;
+using ImageListView;
+
+namespace ZendeLia
+{
+	public partial class frmDatabase : DevExpress.XtraBars.Ribbon.RibbonForm
+	{
+		/// <summary>
+		/// Designer-backed form: all controls are created in InitializeComponent, so no control may
+		/// be touched before that call returns.
+		/// </summary>
+		public frmDatabase()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,287 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+using ZendeLia;
+
+namespace CyvaRix
+{
+    /// <summary>
+    /// Settings dialog for report column 4: picks the facility, location and parameter and the
+    /// decimal places, kept under CyvaRix/Data/Column4.
+    /// </summary>
+    public class frmCol4 : baseReportDialog
+    {
+        #region Private Member Variables
+        /// <summary>
+        /// Stays null until LoadData finds a Column4 node or Clear runs; UpdateData reads it
+        /// without a null check, so it must be set before saving.
+        /// </summary>
+        private FLP _flp = null;
+
+        #endregion
+
+
+        private IContainer components;
+        public frmCol4()
+        {
+            InitializeComponent();
+
+            // Wired after InitializeComponent so designer-time value changes do not mark the
+            // dialog dirty.
+            this.atbLocationParameter.TextChanged += new System.EventHandler(this.OnUpdate);
+            this.nupdnDecimal.ValueChanged += new System.EventHandler(this.OnUpdate);
+        }
+
+        #region Report Source
+        public override void LoadData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                // Keeps OnUpdate from setting IsDirty while the stored values are shown.
+                this.IsLoadingData = true;
+
+                lblColumn.Text = "Fluoride Reporting - Plant Lab Analysis";
+
+                lblColumn2.Text = "\"Plant Tap\"";
+
+                XmlNode columnNode = null;
+                columnNode = ReportSource.SelectSingleNode("CyvaRix/Data/Column4");
+                if (columnNode != null)
+                {
+                    _flp = new FLP(columnNode.SelectNodeTextOrReportError("FacName"), columnNode.SelectNodeTextOrReportError("LocName"), columnNode.SelectNodeTextOrReportError("ParName"));
+                    this.atbLocationParameter.Text = _flp.ToString();
+
+                    int temp;
+                    // A missing or non-numeric Decimal value falls back to 0 places.
+                    if (Int32.TryParse(columnNode.SelectNodeTextOrReportError("Decimal"), out temp))
+                    {
+                        // Values above the control's Maximum of 10 or below 0 throw on assignment.
+                        nupdnDecimal.Value = temp;
+                    }
+                    else
+                    {
+                        nupdnDecimal.Value = 0;
+                    }
+
+                }
+                // Not reached if loading throws, so later edits would go unflagged.
+                this.IsLoadingData = false;
+            }
+        }
+
+        public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                XmlNode columnNode = ReportSource.SelectSingleNode("CyvaRix/Data/Column4");
+                if (columnNode != null)
+                {
+                    // Only existing child elements are overwritten; none are added.
+                    XmlNode node = columnNode.SelectSingleNode("FacName");
+                    if (node != null)
+                    {
+                        node.InnerText = _flp.FacName;
+                    }
+
+                    node = columnNode.SelectSingleNode("LocName");
+                    if (node != null)
+                    {
+                        node.InnerText = _flp.LocName;
+                    }
+
+                    node = columnNode.SelectSingleNode("ParName");
+                    if (node != null)
+                    {
+                        node.InnerText = _flp.ParName;
+                    }
+
+                    node = columnNode.SelectSingleNode("Decimal");
+                    if (node != null)
+                    {
+                        node.InnerText = nupdnDecimal.Value.ToString();
+                    }
+                }
+            }
+
+            return ReportSource;
+        }
+
+        public override void Clear()
+        {
+            // An empty FLP instead of null keeps UpdateData able to read the names after a reset.
+            _flp = new FLP();
+            this.atbLocationParameter.Text = null;
+            nupdnDecimal.Value = 0;
+        }
+        #endregion
+
+        private void atbLocationParameter_OnButtonClick(object sender, EventArgs e)
+        {
+            // Null means the picker was cancelled, so the selection stays as it was.
+            FLP flp = GetFLP(_flp);
+            if (flp != null)
+            {
+                _flp = flp;
+                this.atbLocationParameter.Text = _flp.ToString();
+            }
+        }
+
+        private void btnReset_Click(object sender, EventArgs e)
+        {
+            this.Clear();
+        }
+
+        #region Update stuff
+        /// <summary>
+        /// Marks unsaved changes only for edits made after loading finished.
+        /// </summary>
+        private void OnUpdate(object sender, EventArgs e)
+        {
+            if (IsLoadingData == false)
+            {
+                IsDirty = true;
+            }
+        }
+        #endregion
+
+        #region Designer Generated Code
+        #region Dispose
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+        #region Windows Form Designer generated code
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+
+        private Label lblColumn;
+        private ZendeLiaTextBox atbLocationParameter;
+        private Label lblLocationParameter;
+        private Button btnReset;
+        private Label lblDecimal;
+        private Label lblColumn2;
+        private NumericUpDown nupdnDecimal;
+
+        /// <summary>
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.lblColumn = new System.Windows.Forms.Label();
+            this.atbLocationParameter = new ZendeLia.ZendeLiaTextBox();
+            this.lblLocationParameter = new System.Windows.Forms.Label();
+            this.btnReset = new System.Windows.Forms.Button();
+            this.lblDecimal = new System.Windows.Forms.Label();
+            this.lblColumn2 = new System.Windows.Forms.Label();
+            this.nupdnDecimal = new System.Windows.Forms.NumericUpDown();
+            ((System.ComponentModel.ISupportInitialize)(this.nupdnDecimal)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // lblColumn
+            // 
+            this.lblColumn.AutoSize = true;
+            this.lblColumn.Location = new System.Drawing.Point(12, 9);
+            this.lblColumn.Name = "lblColumn";
+            this.lblColumn.Size = new System.Drawing.Size(55, 13);
+            this.lblColumn.TabIndex = 0;
+            this.lblColumn.Text = "Parameter";
+            // 
+            // atbLocationParameter
+            // 
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
+            this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
+            this.atbLocationParameter.Name = "atbLocationParameter";
+            this.atbLocationParameter.ReadOnly = true;
+            this.atbLocationParameter.Size = new System.Drawing.Size(340, 20);
+            this.atbLocationParameter.TabIndex = 1;
+            this.atbLocationParameter.OnButtonClick += new System.EventHandler(this.atbLocationParameter_OnButtonClick);
+            // 
+            // lblLocationParameter
+            // 
+            this.lblLocationParameter.AutoSize = true;
+            this.lblLocationParameter.Location = new System.Drawing.Point(12, 75);
+            this.lblLocationParameter.Name = "lblLocationParameter";
+            this.lblLocationParameter.Size = new System.Drawing.Size(137, 13);
+            this.lblLocationParameter.TabIndex = 1;
+            this.lblLocationParameter.Text = "Facility:Location Parameter:";
+            // 
+            // btnReset
+            // 
+            this.btnReset.Location = new System.Drawing.Point(305, 37);
+            this.btnReset.Name = "btnReset";
+            this.btnReset.Size = new System.Drawing.Size(55, 23);
+            this.btnReset.TabIndex = 4;
+            this.btnReset.Text = "Reset";
+            this.btnReset.UseVisualStyleBackColor = true;
+            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
+            // 
+            // lblDecimal
+            // 
+            this.lblDecimal.AutoSize = true;
+            this.lblDecimal.Location = new System.Drawing.Point(12, 123);
+            this.lblDecimal.Name = "lblDecimal";
+            this.lblDecimal.Size = new System.Drawing.Size(48, 13);
+            this.lblDecimal.TabIndex = 6;
+            this.lblDecimal.Text = "Decimal:";
+            // 
+            // lblColumn2
+            // 
+            this.lblColumn2.AutoSize = true;
+            this.lblColumn2.Location = new System.Drawing.Point(22, 24);
+            this.lblColumn2.Name = "lblColumn2";
+            this.lblColumn2.Size = new System.Drawing.Size(55, 13);
+            this.lblColumn2.TabIndex = 7;
+            this.lblColumn2.Text = "Parameter";
+            // 
+            // nupdnDecimal
+            // 
+            this.nupdnDecimal.Location = new System.Drawing.Point(20, 139);
+            this.nupdnDecimal.Maximum = new decimal(new int[] {
+            10,
+            0,
+            0,
+            0});
+            this.nupdnDecimal.Name = "nupdnDecimal";
+            this.nupdnDecimal.Size = new System.Drawing.Size(40, 20);
+            this.nupdnDecimal.TabIndex = 2;
+            // 
+            // frmCol4
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(372, 535);
+            this.ControlBox = false;
+            this.Controls.Add(this.nupdnDecimal);
+            this.Controls.Add(this.lblColumn2);
+            this.Controls.Add(this.lblDecimal);
+            this.Controls.Add(this.btnReset);
+            this.Controls.Add(this.lblLocationParameter);
+            this.Controls.Add(this.atbLocationParameter);
+            this.Controls.Add(this.lblColumn);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "frmCol4";
+            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.Text = "frmColumnGeneral1";
+            ((System.ComponentModel.ISupportInitialize)(this.nupdnDecimal)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+        #endregion
+        #endregion
+
+    }
+}
