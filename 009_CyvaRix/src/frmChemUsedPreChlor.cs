@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
-using OP10_Net;
-using SharedResources;
 using ZendeLia;
 
 namespace CyvaRix

@@ -6,7 +6,6 @@ using System.Xml;
 using System.IO;
 using combit.ListLabel20;
 using ZendeLia;
-using OP10_Net;
 using ZendeLia.SharedResources;
 
 namespace CyvaRix

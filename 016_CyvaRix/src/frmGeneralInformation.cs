@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
 
-using OP10_Net;
 using ZendeLia;
 
 namespace CyvaRix

@@ -9,8 +9,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using combit.ListLabel20;
 using ZendeLia;
-using ZendeLia.dataData;
-using ZendeLia.dataFormula;
+using static ZendeLia.dataData;
+using static ZendeLia.dataFormula;
 using ZendeLia.SharedResources.Properties;
 
 namespace CyvaRix

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using combit.ListLabel20;
 using ZendeLia;
-using ZendeLia.dataFormula;
+using static ZendeLia.dataFormula;
 
 namespace CyvaRix
 {

@@ -713,7 +713,7 @@ namespace ZendeLia
             // (Evaluation)".
             switch (keyCodeMembers.ExpirationType)
             {
-                case ZendeLiaLicense.ExpirationType.Normal:
+                case ZendeLiaLicense.ExpirationType.Purchase:
                     //nothing
                     break;
                 case ZendeLiaLicense.ExpirationType.Renewable:
@@ -732,7 +732,7 @@ namespace ZendeLia
                     strExpType = "Expired)";
                     color = Color.Red;
                     break;
-                case ZendeLiaLicense.KeyCodeValidation.GracePeriod:
+                case ZendeLiaLicense.KeyCodeValidation.Grace:
                     strExpType = "Grace)";
                     color = Color.DarkOrange;
                     break;
@@ -858,7 +858,7 @@ namespace ZendeLia
                     }
                     #endregion
                     break;
-                case DBProviderType.MSSql:
+                case DBProviderType.SqlServer:
                     {
                         lblDBEngine.Text = "Sql Server Version:";
                         lblDBEngineData.ToolTip = "Sql Server Engine Version";

@@ -7,8 +7,6 @@ using C1.Win.C1TrueDBGrid;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.Utils;
-using OP10_Net;
-using SharedResources;
 
 namespace ZendeLia
 {

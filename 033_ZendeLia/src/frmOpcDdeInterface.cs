@@ -18,7 +18,6 @@ using DevExpress.XtraEditors.Repository;
 // ====== 3rd Party References ======
 using C1.Win.C1TrueDBGrid;
 using OP10_Classes;
-using SharedResources;
 
 namespace ZendeLia
 {

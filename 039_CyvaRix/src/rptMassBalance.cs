@@ -1,5 +1,5 @@
 using ZendeLia;
-using ZendeLia.dataFormula;
+using static ZendeLia.dataFormula;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Xml;
 
 using ZendeLia;
-using SharedResources;
 
 namespace CyvaRix
 {

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 using System.Xml;
 
 using ZendeLia;
-using ZendeLia.dataFormula;
-using ZendeLia.dataData;
+using static ZendeLia.dataFormula;
+using static ZendeLia.dataData;
 using CyvaRix.Properties;
 using combit.ListLabel20;
 

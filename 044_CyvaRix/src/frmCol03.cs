@@ -3,7 +3,6 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Drawing;
 using ZendeLia;
-using Sci;
 
 namespace CyvaRix
 {

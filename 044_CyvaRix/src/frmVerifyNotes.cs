@@ -2,7 +2,6 @@ namespace CyvaRix
 {
     using System;
     using System.Windows.Forms;
-    using OP10_Net;
     using System.Drawing.Imaging;
     using combit.ListLabel20;
     using ZendeLia;

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 using System.Xml;
 using combit.ListLabel20;
 using ZendeLia;
-using ZendeLia.dataData;
-using ZendeLia.dataFormula;
+using static ZendeLia.dataData;
+using static ZendeLia.dataFormula;
 
 namespace CyvaRix
 {

@@ -7,7 +7,7 @@ using System.Xml;
 using System.IO;
 using ZendeLia;
 
-using ZendeLia.dataFormula;
+using static ZendeLia.dataFormula;
 
 namespace CyvaRix
 {

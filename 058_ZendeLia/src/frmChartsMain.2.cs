@@ -82,7 +82,7 @@ namespace ZendeLia
 			if(!_didAppStartup)
 			{
 				bool doUpdateCheck = true;
-				string s = string.Format(@"Software\ZendeLiaSoftware\Operator10{0}\Options", ZendeLiaLicense.AppSplit());
+				string s = string.Format(@"Software\ZendeLiaSoftware\Operator10{0}\Options", ZendeLiaLicense.AppSplit(""));
 				using(RegistryKey key = Registry.CurrentUser.CreateSubKey(s))
 				{
 					if(key != null)
@@ -160,7 +160,7 @@ namespace ZendeLia
 					Environment.Exit(0);
 				}
 
-				if(userVars.SeatValidationResult == ZendeLiaLicense.SeatValidation.LicenseMaxUsersExceeded)
+				if(userVars.SeatValidationResult == ZendeLiaLicense.SeatValidation.Violation)
 				{
 					if(userVars.SendDebugOutput)
 					{
@@ -176,7 +176,7 @@ namespace ZendeLia
 
 				// Possibly disable GoTo_TechSupport_Resources functionality.
 
-				bool enableExtraControls = (userVars.SeatValidationResult != ZendeLiaLicense.SeatValidation.Expired);
+				bool enableExtraControls = (userVars.SeatValidationResult != ZendeLiaLicense.SeatValidation.Support_Expired);
 				rpageSupport.Text = enableExtraControls ? Resources.mnu_Support : Resources.mnu_SupportExpired;
 				rbtnFileVersions.Enabled = enableExtraControls;
 				rbtnGo2Tech.Enabled = enableExtraControls;
@@ -184,7 +184,7 @@ namespace ZendeLia
 				#region Keycode validation
 
 				bool justEnteredNewKeyCode = false;
-				string keyCodePrefix = ZendeLiaLicense.AppSplit().TrimStart('_');
+				string keyCodePrefix = ZendeLiaLicense.AppSplit("").TrimStart('_');
 				string buildVersion = string.Format("{0}.{1}.{2}", Assembly.GetExecutingAssembly().GetName().Version.Major, Assembly.GetExecutingAssembly().GetName().Version.Minor, Resources.Operator10Release);
 				// This loop runs again only after a new evaluation keycode is accepted
 				// ("continue"). Every other path ends with the break after the using block or with
@@ -248,9 +248,9 @@ namespace ZendeLia
 											$"This evaluation copy of Operator10 {buildVersion} will expire on {members.ExpirationDate.ToShortDateString()}.",
 											"Operator10 Evaluation", MessageBoxButtons.OK, MessageBoxIcon.Information);
 									}
-									else if(members.ExpirationType == ZendeLiaLicense.ExpirationType.Release)
+									else if(members.ExpirationType == ZendeLiaLicense.ExpirationType.License)
 									{
-										if(members.ValidationResult == ZendeLiaLicense.Validation.ExpiredLicense)
+										if(members.ValidationResult == ZendeLiaLicense.KeyCodeValidation.Expired)
 										{
 											string msg;
 											if(userVars.migrationState)
@@ -282,7 +282,7 @@ namespace ZendeLia
 											ZendeLiaMessageBox.Show(this, msg, "Operator10 License", MessageBoxButtons.OK, MessageBoxIcon.Information);
 										}
 									}
-									else if(justEnteredNewKeyCode && members.ExpirationType == ZendeLiaLicense.ExpirationType.UpgradeWindow)
+									else if(justEnteredNewKeyCode && members.ExpirationType == ZendeLiaLicense.ExpirationType.Purchase)
 									{
 										ZendeLiaMessageBox.Show(this,
 											$"Thank you for your purchase of Operator10!\n\n" +
@@ -293,9 +293,9 @@ namespace ZendeLia
 							}
 							else
 							{
-								// An unacceptable key with any result other than Expired falls
+								// An unacceptable key with any result other than Invalid falls
 								// through to the break, and startup goes on.
-								if(members.ValidationResult == ZendeLiaLicense.Validation.Expired)
+								if(members.ValidationResult == ZendeLiaLicense.KeyCodeValidation.Invalid)
 								{
 									if(members.ExpirationType == ZendeLiaLicense.ExpirationType.Evaluation)
 									{
@@ -334,7 +334,7 @@ namespace ZendeLia
 							// License does not exist.
 
 							string keyCode = "";
-							List<string> dbNameList = Sql.GetDatabaseNamesList(DatabaseType.Pervasive);
+							List<string> dbNameList = Sql.GetDatabaseNamesList(DatabaseType.License);
 							if(!dbNameList.Contains(licenseDbName))
 							{
 								string msg = $"The database '{userVars.dbName}' references the license '{licenseDbName}', but that license does not exist.\n\n" +
@@ -438,7 +438,7 @@ namespace ZendeLia
 												// If the keycode will not apply, the newly created
 												// license database is deleted so that a later start
 												// does not find a broken license.
-												dbNameList = Sql.GetDatabaseNamesList(DatabaseType.Pervasive);
+												dbNameList = Sql.GetDatabaseNamesList(DatabaseType.License);
 												if(dbNameList.Contains(licenseDbName))
 												{
 													new PervasiveDti().DeleteDbName(userVars.serverName, licenseDbName, true);
@@ -486,7 +486,7 @@ namespace ZendeLia
 			
 			try
 			{
-				string s = $@"Software\ZendeLiaSoftware\Operator10{ZendeLiaLicense.AppSplit()}\MRU_";
+				string s = $@"Software\ZendeLiaSoftware\Operator10{ZendeLiaLicense.AppSplit("")}\MRU_";
 				using(RegistryKey key = Registry.CurrentUser.OpenSubKey(s))
 				{
 					if(key != null)
@@ -660,7 +660,7 @@ namespace ZendeLia
 
 			try
 			{
-				string s = $@"Software\ZendeLiaSoftware\Operator10{ZendeLiaLicense.AppSplit()}\MRU_";
+				string s = $@"Software\ZendeLiaSoftware\Operator10{ZendeLiaLicense.AppSplit("")}\MRU_";
 				using(RegistryKey key = Registry.CurrentUser.CreateSubKey(s))
 				{
 					if(key != null)

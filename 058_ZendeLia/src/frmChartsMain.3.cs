@@ -393,9 +393,9 @@ namespace ZendeLia
 			string str_li_exprdate_expiration = "";
 			switch (validationResult.ExpirationType)
 			{
-				case ZendeLiaLicense.ExpirationType.AnnualRenewal:
+				case ZendeLiaLicense.ExpirationType.Purchase:
 					break;
-				case ZendeLiaLicense.ExpirationType.AnnualRenewalOrContract:
+				case ZendeLiaLicense.ExpirationType.Renewable:
 					str_li_exprdate_expiration = " (Renewable";
 					break;
 				case ZendeLiaLicense.ExpirationType.Evaluation:

@@ -165,7 +165,7 @@ namespace ZendeLia
             {
                 keycode = ZendeLiaLicense.AppSplit(userVars.strKeyCode.Substring(0, 6));
             }
-            ZendeLiaLicense.KeyCodeMembers keyCodeMembers = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.UserCount, 0);
+            ZendeLiaLicense.KeyCodeMembers keyCodeMembers = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.Any, 0);
             if (keyCodeMembers.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Invalid)
             {
                 // A user count of 255 is shown as unlimited. Any other count is shown in brackets,

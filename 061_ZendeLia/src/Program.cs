@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Threading;
 using System.Diagnostics;
-using SharedResources;
 
 namespace ZendeLia
 {

@@ -2,9 +2,7 @@ using System;
 using System.Xml;
 using System.Windows.Forms;
 using System.Drawing;
-using ComponentFactory.Krypton.Toolkit;
 
-using OP10_Net;
 using ZendeLia;
 
 namespace CyvaRix

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Windows.Forms;
-using OP10_Net;
 using ZendeLia;
 
 namespace CyvaRix

@@ -7,7 +7,7 @@ using System.Linq;
 using System.IO;
 
 using ZendeLia;
-using ZendeLia.dataFormula;
+using static ZendeLia.dataFormula;
 using ZendeLia.SharedResources.Properties;
 using combit.ListLabel20;
 

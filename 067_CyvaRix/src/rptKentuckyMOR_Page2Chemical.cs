@@ -8,8 +8,8 @@ namespace CyvaRix
     using System.Windows.Forms;
     using System.Xml;
     using combit.ListLabel20;
-    using ZendeLia.dataData;
-    using ZendeLia.dataFormula;
+    using static ZendeLia.dataData;
+    using static ZendeLia.dataFormula;
     using ZendeLia;
     using CyvaRix.Properties;
     using static ZendeLia.TypedData;

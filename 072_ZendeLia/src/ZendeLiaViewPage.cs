@@ -1507,7 +1507,7 @@ namespace ZendeLia
                     }
                     break;
 
-                case HotSpotType.Report:
+                case HotSpotType.ReportSet:
                     if (!string.IsNullOrEmpty(ActiveHotSpot.LinkText))
                     {
                         using (Sql db = new Sql())
@@ -1537,7 +1537,7 @@ namespace ZendeLia
                     }
                     break;
 
-                case HotSpotType.Link:
+                case HotSpotType.External:
                     if (!string.IsNullOrEmpty(ActiveHotSpot.LinkText))
                     {
                         // Link text is started through the shell only when it contains a web
@@ -1549,7 +1549,7 @@ namespace ZendeLia
                         }
                         else
                         {
-                            PromptForBadHotSpot(HotSpotType.Link, ActiveHotSpot.LinkText);
+                            PromptForBadHotSpot(HotSpotType.External, ActiveHotSpot.LinkText);
                         }
                     }
                     break;
@@ -1646,7 +1646,7 @@ namespace ZendeLia
             }
 
             string itemType;
-            if (HSType == HotSpotType.Link)
+            if (HSType == HotSpotType.External)
             {
                 // For a failed link, text with an extension is reported as a File and anything
                 // else as a Directory. Web addresses are reported the same way.

@@ -193,7 +193,7 @@ namespace ZendeLia
         {
           // Only SeatsExceededHard exits. Softer seat results fall through to the normal license
           // handling.
-          if (userVars.SeatValidationResult == ZendeLiaLicense.SeatValidation.SeatsExceededHard)
+          if (userVars.SeatValidationResult == ZendeLiaLicense.SeatValidation.Violation)
           {
             if (userVars.SendDebugOutput)
             {
@@ -209,7 +209,7 @@ namespace ZendeLia
           else
           {
             // Finalize form appearance based on licensing info.
-            bool enabled = userVars.SeatValidationResult != ZendeLiaLicense.SeatValidation.SupportExpired;
+            bool enabled = userVars.SeatValidationResult != ZendeLiaLicense.SeatValidation.Support_Expired;
             rpageSupport.Text = enabled ? Resources.mnu_Support : Resources.mnu_SupportExpired;
             rbtnUpdates.Enabled = enabled;
             rbtnFileVersions.Enabled = enabled;
@@ -340,7 +340,7 @@ namespace ZendeLia
                             MessageBoxIcon.Information);
                         }
                       }
-                      else if ((calledNewKeyCode) && (members.ExpirationType == ZendeLiaLicense.ExpirationType.Release))
+                      else if ((calledNewKeyCode) && (members.ExpirationType == ZendeLiaLicense.ExpirationType.Purchase))
                       {
                         // This is a First-Release of a Major Version of an application.
                         ZendeLiaMessageBox.Show(this,
@@ -353,7 +353,7 @@ namespace ZendeLia
                     else
                     {
                       // This keycode is invalid.
-                      if (members.ValidationResult == ZendeLiaLicense.KeyCodeValidation.Unacceptable)
+                      if (members.ValidationResult == ZendeLiaLicense.KeyCodeValidation.Invalid)
                       {
                         // The keycode is syntactically valid, but does not represent the product for which it was entered.
                         if (members.ExpirationType == ZendeLiaLicense.ExpirationType.Evaluation)
@@ -413,7 +413,7 @@ namespace ZendeLia
                     // exits.
                     string lzNewKeyCode = "";
 
-                    var dbNames = Sql.GetDatabaseNamesList(Sql.DatabaseType.License);
+                    var dbNames = Sql.GetDatabaseNamesList(DatabaseType.License);
                     if (!dbNames.Contains(strLicense))
                     {
                       string msg = string.Format("The database '{0}' references the license '{1}', but that license does not exist.\n\nDo you wish to enter a keycode and have the license created?",
@@ -540,7 +540,7 @@ namespace ZendeLia
                             }
                             else
                             {
-                              dbNames = Sql.GetDatabaseNamesList(Sql.DatabaseType.License);
+                              dbNames = Sql.GetDatabaseNamesList(DatabaseType.License);
                               if (dbNames.Contains(strLicense))
                               {
                                 new PervasiveDti().DeleteDbName(userVars.serverName, strLicense, true);
@@ -634,7 +634,7 @@ namespace ZendeLia
             {
               // PackageType.Invalid is passed here, unlike the startup validation. The result is
               // used only for the seat count shown below.
-              members = ZendeLiaLicense.KeyCodeValidate(keycode, ZendeLiaLicense.PackageType.Invalid, (ushort)ZendeLiaLicense.ActualReleaseMajor);
+              members = ZendeLiaLicense.KeyCodeValidate(keycode, ZendeLiaLicense.PackageType.Any, (ushort)ZendeLiaLicense.ActualReleaseMajor);
             }
           }
         }
@@ -654,17 +654,17 @@ namespace ZendeLia
 
       switch (ZendeLiaLicense.ActualPackageType)
       {
-        case ZendeLiaLicense.PackageType.WastewaterOnly:
+        case ZendeLiaLicense.PackageType.Wastewater:
           {
             Text = "Operator10\u00AE Wastewater";
             break;
           }
-        case ZendeLiaLicense.PackageType.WaterOnly:
+        case ZendeLiaLicense.PackageType.Water:
           {
             Text = "Operator10\u00AE Water";
             break;
           }
-        case ZendeLiaLicense.PackageType.PretreatmentOnly:
+        case ZendeLiaLicense.PackageType.Pretreatment:
           {
             Text = "Operator10\u00AE Pretreatment";
             break;

@@ -35,7 +35,6 @@ using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTab;
 
 using ZendeLiaAutoUpdate;
-using QuareRen;
 
 using DTD = System.DateTime;
 using TXT = System.String;
@@ -573,7 +572,7 @@ namespace ZendeLia
             string expiration = "";
             // Operator is the fallback package when the facility type matches none of the three
             // cases.
-            ZendeLiaLicense.PackageType packageType = ZendeLiaLicense.PackageType.Operator;
+            ZendeLiaLicense.PackageType packageType = ZendeLiaLicense.PackageType.None;
             switch (ZendeLiaLicense.AppSplit(false))
             {
                 case dataFacility.FacilityType.Wastewater: packageType = ZendeLiaLicense.PackageType.Wastewater; break;
@@ -592,7 +591,7 @@ namespace ZendeLia
             // result closes it.
             switch (kvm.ExpirationType)
             {
-                case ZendeLiaLicense.ExpirationType.None:
+                case ZendeLiaLicense.ExpirationType.Purchase:
                     // normal license
                     break;
                 case ZendeLiaLicense.ExpirationType.Renewable:
@@ -615,7 +614,7 @@ namespace ZendeLia
                     validationType = @"Grace)";
                     localColor = Color.DarkOrange;
                     break;
-                case ZendeLiaLicense.KeyCodeValidation.Secured:
+                case ZendeLiaLicense.KeyCodeValidation.Invalid:
                 case ZendeLiaLicense.KeyCodeValidation.Valid:
                     break;
             }

@@ -21,7 +21,6 @@ using ZendeLia.MiscClasses;
 using ZendeLiaAutoUpdate;
 using ZendeLia.Lims.DllWrapper;
 
-using UnhandledExceptionManager;
 using System.Diagnostics.CodeAnalysis;
 
 using ZendeLiaImportExport.Schedule;

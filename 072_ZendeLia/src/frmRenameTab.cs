@@ -60,7 +60,7 @@ namespace ZendeLia {
                         }
                     }
                     break;
-                case DBProviderType.SqlClient: {
+                case DBProviderType.SqlServer: {
                         using( Sql sql = new Sql() ) {
                             string strSql = "SELECT CHARACTER_MAXIMUM_LENGTH FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'ViewPages' AND COLUMN_NAME = 'PageName'";    //$NON-NLS-1$
                             int fieldSize = sql.ReadInt( strSql );

@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1Command;
 using Microsoft.Win32;
-using ZendeLiaIO;
-using QuareRen;
-using SharedResources;
+using ZendeLiaIO = ZendeLia;
 using System.Collections.Generic;
 using ZendeLiaAutoUpdate;
 

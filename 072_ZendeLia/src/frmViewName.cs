@@ -1,4 +1,3 @@
-using QuareRen;
 using DevExpress.Utils;
 using System;
 using System.Data;

@@ -1,4 +1,3 @@
-using QuareRen;
 using System;
 using System.Windows.Forms;
 using System.Drawing;

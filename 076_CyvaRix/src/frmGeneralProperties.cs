@@ -5,7 +5,6 @@ namespace CyvaRix
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using SharedResources;
     using System.Xml;
 
     /// <summary>

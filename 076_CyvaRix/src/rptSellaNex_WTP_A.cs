@@ -6,7 +6,7 @@ using System.Linq;
 
 using combit.ListLabel20;
 using ZendeLia;
-using ZendeLia.dataFormula;
+using static ZendeLia.dataFormula;
 using ZendeLia.SharedResources;
 using System.Drawing;
 using System.Windows.Forms;

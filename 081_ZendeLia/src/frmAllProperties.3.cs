@@ -1,5 +1,4 @@
 using ZendeLia.ColorPicker;
-using ZendeLiaHelp;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,8 +10,6 @@ using System.Linq;
 using System.Speech.Synthesis;
 using System.Text;
 using System.Windows.Forms;
-using UnhandledExceptionManager;
-using SharedResources;
 
 namespace ZendeLia
 {

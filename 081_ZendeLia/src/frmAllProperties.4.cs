@@ -8,7 +8,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using IMessageFilter = System.Windows.Forms.IMessageFilter;
-using NativeMethods = TelveRo.NativeMethods;
 using Point = System.Drawing.Point;
 
 namespace ZendeLia

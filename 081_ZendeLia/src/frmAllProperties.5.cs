@@ -13,7 +13,6 @@ using C1.Win.C1TrueDBGrid;
 using GridStyles = ZendeliaUtilities.GridUtils.GridStyles;
 using DevExpress.XtraEditors;
 using Zendelia_AutoUpdate_Lib;
-using SharedResources;
 
 
 namespace ZendeLia {

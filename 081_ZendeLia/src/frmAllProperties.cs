@@ -7,7 +7,6 @@ namespace ZendeLia {
     using System.Linq;
     using System.Windows.Forms;
     using ZendeLia.SharedAssoc;
-    using UnhandledExceptionManager;
 
     public partial class frmAllProperties : ZendeLiaForm, IMessageFilter {
         private string _facName;

@@ -140,7 +140,7 @@ namespace ZendeLia
                 bool fCheckNow = true;
 
                 //  get the registry subkey for this "environment"
-                string strPathOpt = $"Software\\ZendeLiaSoftware\\Operator10{ ZendeLiaLicense.AppSplit() }\\Options";
+                string strPathOpt = $"Software\\ZendeLiaSoftware\\Operator10{ ZendeLiaLicense.AppSplit("") }\\Options";
 
                 // CreateSubKey is used so that a missing options key is created rather than
                 // returned as null. An absent CheckForUpdates value leaves the check on by
@@ -218,7 +218,7 @@ namespace ZendeLia
                     Environment.Exit(0);
                 }
                 //
-                bool fSupportValid = (userVars.SeatValidationResult != ZendeLiaLicense.SeatValidation.Expired);
+                bool fSupportValid = (userVars.SeatValidationResult != ZendeLiaLicense.SeatValidation.Support_Expired);
                 rpageSupport.Text = (fSupportValid ? SharedResources.Properties.Resources.mnu_Support : SharedResources.Properties.Resources.mnu_SupportExpired);
                 rbtnFileVersions.Enabled = fSupportValid;
                 rbtnGo2Tech.Enabled = fSupportValid;
@@ -226,7 +226,7 @@ namespace ZendeLia
                 //  loop to obtain and store a valid keycode
                 //
                 bool fNewKeyCode = false;
-                string strAppSplit = ZendeLiaLicense.AppSplit().TrimStart('_');
+                string strAppSplit = ZendeLiaLicense.AppSplit("").TrimStart('_');
                 string strVersion = $"{ Assembly.GetExecutingAssembly().GetName().Version.Major }.{ Assembly.GetExecutingAssembly().GetName().Version.Minor }.{ SharedResources.Properties.Resources.Operator10Release }";
 
                 // Each pass reopens the licence named by the main database and validates its
@@ -281,7 +281,7 @@ namespace ZendeLia
                                             }
                                         case ZendeLiaLicense.ExpirationType.License:
                                             {
-                                                if (keyCode.ValidationResult == ZendeLiaLicense.KeyCodeChecker.Expired)
+                                                if (keyCode.ValidationResult == ZendeLiaLicense.KeyCodeValidation.Expired)
                                                 {
                                                     string strExp;
                                                     if (userVars.migrationState)
@@ -317,12 +317,12 @@ namespace ZendeLia
                                                 }
                                                 break;
                                             }
-                                        case ZendeLiaLicense.ExpirationType.SupportRenewal:
+                                        case ZendeLiaLicense.ExpirationType.Purchase:
                                             {
                                                 // The thank-you message appears only after a new
                                                 // keycode was entered during this startup. An
                                                 // existing support renewal keycode shows nothing.
-                                                if (fNewKeyCode && keyCode.ExpirationType == ZendeLiaLicense.ExpirationType.SupportRenewal)
+                                                if (fNewKeyCode && keyCode.ExpirationType == ZendeLiaLicense.ExpirationType.Purchase)
                                                 {
                                                     ZendeLiaMessageBox.Show(this, $"Thank you for your purchase of Operator10!\n\nYour support will expire on {keyCode.ExpirationDate.ToShortDateString()}.", "Operator10 Release", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                                 }
@@ -340,7 +340,7 @@ namespace ZendeLia
                                 // A key that is not acceptable and not Invalid passes through
                                 // without a message. The outer break then ends the loop, and
                                 // startup continues.
-                                if (keyCode.ValidationResult == ZendeLiaLicense.KeyCodeChecker.Invalid)
+                                if (keyCode.ValidationResult == ZendeLiaLicense.KeyCodeValidation.Invalid)
                                 {   //  keycode was not accepted
                                     if (keyCode.ExpirationType == ZendeLiaLicense.ExpirationType.Evaluation)
                                     {
@@ -376,7 +376,7 @@ namespace ZendeLia
                         else
                         {   //  could not open the license database!?
                             string strKeyCode = "";
-                            List<string> databases = Sql.GetDatabaseNamesList(DatabaseType.Pervasive);
+                            List<string> databases = Sql.GetDatabaseNamesList(DatabaseType.License);
                             //  check if, for some reason, the licence db isn't present
                             if (databases.Contains(strActiveLicense) == false)
                             {
@@ -475,7 +475,7 @@ namespace ZendeLia
                                                 // The server list is read again because the database
                                                 // may have been created above. It is deleted only if
                                                 // it is actually present.
-                                                databases = Sql.GetDatabaseNamesList(DatabaseType.Pervasive);
+                                                databases = Sql.GetDatabaseNamesList(DatabaseType.License);
                                                 if (databases.Contains(strActiveLicense))
                                                 {   //  try to delete the default license database
                                                     new PervasiveDti().DeleteDbName(userVars.serverName, strActiveLicense, true);
@@ -521,7 +521,7 @@ namespace ZendeLia
             {   //  determine the last position of DataView
                 ///  REGISTRY STRING
                 ///  DVWindowPosition=-1,3,-1,-1,-1,-1,263,65536,140,23,1631,897 -- 610x359
-                string rctKey = $"Software\\ZendeLiaSoftware\\Operator10{ ZendeLiaLicense.AppSplit() }\\MRU_";
+                string rctKey = $"Software\\ZendeLiaSoftware\\Operator10{ ZendeLiaLicense.AppSplit("") }\\MRU_";
                 using (RegistryKey regKeyMRU = Registry.CurrentUser.OpenSubKey(rctKey))
                 {
                     if (regKeyMRU != null)
@@ -706,7 +706,7 @@ namespace ZendeLia
 
             try
             {
-                using (RegistryKey regKeyMRU = Registry.CurrentUser.CreateSubKey($"Software\\ZendeLiaSoftware\\Operator10{ ZendeLiaLicense.AppSplit() }\\MRU_"))
+                using (RegistryKey regKeyMRU = Registry.CurrentUser.CreateSubKey($"Software\\ZendeLiaSoftware\\Operator10{ ZendeLiaLicense.AppSplit("") }\\MRU_"))
                 {
                     if (regKeyMRU != null)
                     {

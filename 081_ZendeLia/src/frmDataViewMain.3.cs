@@ -426,7 +426,7 @@ namespace ZendeLia
             {
                 // An Admin license adds no type text, so only the validation result, if any,
                 // follows the date.
-                case ZendeLiaLicense.ExpirationType.Admin: break;
+                case ZendeLiaLicense.ExpirationType.Purchase: break;
                 case ZendeLiaLicense.ExpirationType.Renewable: licenseTypeMsg = " (Renewable"; break;
                 case ZendeLiaLicense.ExpirationType.Evaluation: licenseTypeMsg = " (Evaluation"; break;
             }
@@ -444,8 +444,8 @@ namespace ZendeLia
                     sExpMsg = "Grace)";
                     supportColor = Color.DarkOrange;
                     break;
-                case ZendeLiaLicense.KeyCodeValidation.Nag:
-                case ZendeLiaLicense.KeyCodeValidation.Okay:
+                case ZendeLiaLicense.KeyCodeValidation.Invalid:
+                case ZendeLiaLicense.KeyCodeValidation.Valid:
                     break;
             }
 

@@ -197,7 +197,7 @@ namespace ZendeLia
             // Validation runs even when the key code is null or empty. The license text then stays
             // null unless the result is not Invalid, in which case only the user-count suffix is
             // appended.
-            ZendeLiaLicense.KeyCodeMembers keyMembers = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.All);
+            ZendeLiaLicense.KeyCodeMembers keyMembers = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.Any);
             if (keyMembers.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Invalid)
             {
                 // A user count of 0xFF is shown as "(unlimited)" rather than as the number 255.
@@ -255,7 +255,7 @@ namespace ZendeLia
             string appVer = null;
             if (!string.IsNullOrEmpty(userVars.strKeyCode))
                 appLicense = ZendeLiaLicense.AppSplit(userVars.strKeyCode.Substring(0, 6));
-            ZendeLiaLicense.KeyCodeMembers keyMembers = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.All);
+            ZendeLiaLicense.KeyCodeMembers keyMembers = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.Any);
             if (keyMembers.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Invalid)
             {
                 if (keyMembers.UserCount == 0xFF)

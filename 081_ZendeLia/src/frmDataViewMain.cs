@@ -15,7 +15,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1TrueDBGrid;
-using SharedResources;
 
 namespace ZendeLia
 {

@@ -1,8 +1,7 @@
 using ZendeLia;
-using ZendeLia.dataFormula;
+using static ZendeLia.dataFormula;
 using CyvaRix.Properties;
 using combit.ListLabel20;
-using OP10_Net;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Xml;
 using ZendeLia;
-using SharedResources;
 
 namespace CyvaRix
 {

@@ -1,5 +1,5 @@
 using ZendeLia;
-using ZendeLia.dataFormula;
+using static ZendeLia.dataFormula;
 using ZendeLia.SharedResources;
 using combit.ListLabel20;
 using combit.ListLabel20.DataProviders;
@@ -278,7 +278,7 @@ namespace CyvaRix
 							!(ex is LL_LicenseViolation_Exception) &&
 							!(ex is EntryPointNotFoundException))
 						{
-							ErrorHandler.Show(String.Format(SharedResources.Properties.Resources.err_Print, strTemplate.Replace('\\', '/')), ex);
+							ErrorHandler.Show(String.Format(ZendeLia.SharedResources.Properties.Resources.err_Print, strTemplate.Replace('\\', '/')), ex);
 						}
 					}
 					finally

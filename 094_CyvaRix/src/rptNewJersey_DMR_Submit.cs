@@ -249,7 +249,7 @@ namespace CyvaRix
                             && !(ex is LL_LicenseViolation_Exception)
                             && !(ex is EntryPointNotFoundException))
                         {
-                            ErrorHandler.Show(String.Format(SharedResources.Properties.Resources.err_Print, path.Replace('\\', '/')), ex);
+                            ErrorHandler.Show(String.Format(ZendeLia.SharedResources.Properties.Resources.err_Print, path.Replace('\\', '/')), ex);
                         }
                     }
                     finally

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.ComponentModel;
 using Op10;
 using ZendeLia;
-using SharedResources;
 
 namespace CyvaRix
 {

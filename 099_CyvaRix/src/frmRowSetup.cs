@@ -3,7 +3,6 @@ using System.Xml;
 using System.Windows.Forms;
 using Op10;
 using ZendeLia;
-using SharedResources;
 
 namespace CyvaRix
 {

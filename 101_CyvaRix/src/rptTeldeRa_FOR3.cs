@@ -8,7 +8,7 @@ using System.Xml;
 using combit.ListLabel20;
 using ZendeLia;
 using ZendeLia.SharedResources.Properties;
-using ZendeLia.dataFormula;
+using static ZendeLia.dataFormula;
 
 namespace CyvaRix
 {

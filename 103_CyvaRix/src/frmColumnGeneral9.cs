@@ -1,5 +1,4 @@
 using ZendeLia;
-using SharedResources;
 using System;
 using System.Linq;
 using System.Windows.Forms;

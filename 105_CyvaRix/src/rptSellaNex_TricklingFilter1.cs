@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Xml;
 using CyvaRix.Properties;
 using combit.ListLabel20;
-using OP10_Net;
 using static ZendeLia.dataData;
 
 namespace CyvaRix

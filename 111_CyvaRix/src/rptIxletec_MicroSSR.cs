@@ -8,8 +8,8 @@ using System.Windows.Forms;
 using System.Xml;
 
 using ZendeLia;
-using ZendeLia.dataData;
-using ZendeLia.dataFormula;
+using static ZendeLia.dataData;
+using static ZendeLia.dataFormula;
 using combit.ListLabel20;
 
 namespace CyvaRix {

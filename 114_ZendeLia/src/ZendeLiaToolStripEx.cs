@@ -1,5 +1,4 @@
 using ZendeLia.Win.Common.Properties;
-using SharedResources;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -714,11 +714,11 @@ namespace ZendeLia
         {
             switch (Package)
             {
-                case ZendeLiaLicense.PackageType.WAS:
+                case ZendeLiaLicense.PackageType.Wastewater:
                     return @"WAS";
-                case ZendeLiaLicense.PackageType.WTR:
+                case ZendeLiaLicense.PackageType.Water:
                     return @"WTR";
-                case ZendeLiaLicense.PackageType.PRE:
+                case ZendeLiaLicense.PackageType.Pretreatment:
                     return @"PRE";
                 case ZendeLiaLicense.PackageType.ANT:
                     return @"ANT";

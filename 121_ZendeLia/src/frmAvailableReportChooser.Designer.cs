@@ -1,4 +1,3 @@
-using QuareRen;
 namespace ZendeLia
 {
     partial class frmAvailableReportChooser

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ZendeLia.Update;
-using QuareRen;
 
 namespace ZendeLia
 {

@@ -56,7 +56,7 @@ namespace ZendeLia
         {
             switch (ZendeLiaLicense.ActualPackageType)
             {
-                case ZendeLiaLicense.PackageType.WasteWater:
+                case ZendeLiaLicense.PackageType.Wastewater:
                     Text = "Operator10® Reporting - Wastewater";
                     break;
                 case ZendeLiaLicense.PackageType.Water:
@@ -186,7 +186,7 @@ namespace ZendeLia
 
                 // The Support page caption switches to its expired text only when the seat
                 // validation result is Expired.
-                bool bExpired = (userVars.SeatValidationResult != ZendeLiaLicense.SeatValidation.Expired);
+                bool bExpired = (userVars.SeatValidationResult != ZendeLiaLicense.SeatValidation.Support_Expired);
                 rpageSupport.Text = bExpired ? Resources.mnu_Support : Resources.mnu_SupportExpired;
 
                 bool bFirstTime = false;
@@ -286,7 +286,7 @@ namespace ZendeLia
                                             }
                                         }
                                     }
-                                    else if (bFirstTime && lcm.ExpirationType == ZendeLiaLicense.ExpirationType.Paid)
+                                    else if (bFirstTime && lcm.ExpirationType == ZendeLiaLicense.ExpirationType.Purchase)
                                     {
                                         ZendeLiaMessageBox.Show(this, $"Thank you for your purchase of Operator10!\n\nYour support will expire on {lcm.ExpirationDate.ToShortDateString()}.", "Operator10 Release", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     }
@@ -295,7 +295,7 @@ namespace ZendeLia
                             }
                             else
                             {
-                                if (lcm.ValidationResult == ZendeLiaLicense.KeyCodeValidation.Expired)
+                                if (lcm.ValidationResult == ZendeLiaLicense.KeyCodeValidation.Invalid)
                                 {
                                     if (lcm.ExpirationType == ZendeLiaLicense.ExpirationType.Evaluation)
                                     {
@@ -1156,7 +1156,7 @@ namespace ZendeLia
             switch (ZendeLiaLicense.AppSplit(false))
             {
                 case dataFacility.FacilityType.Wastewater:
-                    pkg = ZendeLiaLicense.PackageType.WasteWater;
+                    pkg = ZendeLiaLicense.PackageType.Wastewater;
                     break;
                 case dataFacility.FacilityType.Water:
                     pkg = ZendeLiaLicense.PackageType.Water;
@@ -1175,7 +1175,7 @@ namespace ZendeLia
 
             switch (lcm.ExpirationType)
             {
-                case ZendeLiaLicense.ExpirationType.Paid:
+                case ZendeLiaLicense.ExpirationType.Purchase:
                     break;
                 case ZendeLiaLicense.ExpirationType.Renewable:
                     strExpiryType = " (Renewable";
@@ -1195,9 +1195,9 @@ namespace ZendeLia
                     strRemaining = "Grace)";
                     colorSupport = Color.DarkOrange;
                     break;
-                case ZendeLiaLicense.KeyCodeValidation.Acceptable:
+                case ZendeLiaLicense.KeyCodeValidation.Valid:
                     break;
-                case ZendeLiaLicense.KeyCodeValidation.Error:
+                case ZendeLiaLicense.KeyCodeValidation.Invalid:
                     break;
             }
 
@@ -1367,7 +1367,7 @@ namespace ZendeLia
                     }
                     break;
 
-                case DBProviderType.SqlClient:
+                case DBProviderType.SqlServer:
                     lblDBEngine.Text = "Sql Server Version:";
                     lblDBEngineData.ToolTip = "Sql Server Engine Version";
                     string strSqlVersion = aboutInfo.DbEngineVersion;
@@ -1551,7 +1551,7 @@ namespace ZendeLia
             ZendeLiaLicense.PackageType pckType = ZendeLiaLicense.PackageType.None;
             ZendeLiaLicense.KeyCodeMembers lcm = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, pckType, 0);
             // The seat count is appended only when the keycode validates without Error.
-            if (lcm.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Error)
+            if (lcm.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Invalid)
             {
                 if (lcm.UserCount == 255)
                 {
@@ -1676,7 +1676,7 @@ namespace ZendeLia
             }
             ZendeLiaLicense.PackageType pckType = ZendeLiaLicense.PackageType.None;
             ZendeLiaLicense.KeyCodeMembers lcm = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, pckType, 0);
-            if (lcm.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Error)
+            if (lcm.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Invalid)
             {
                 if (lcm.UserCount == 255)
                 {

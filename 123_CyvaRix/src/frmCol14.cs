@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
-using OP10_Net;
 using ZendeLia;
 
 namespace CyvaRix

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using ZendeLia;
 using combit.ListLabel20;
-using OP10_Net;
 using Resources = CyvaRix.Properties.Resources;
 
 namespace CyvaRix

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Xml;
 using ZendeLia;
 using ZendeLia.Data;
-using ZendeLia.DateTimeEx;
+using static ZendeLia.DateTimeEx;
 using ZendeLia.Extensions;
 
 namespace CyvaRix

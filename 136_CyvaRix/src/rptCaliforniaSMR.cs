@@ -6,8 +6,8 @@ using System.Xml;
 using combit.ListLabel20;
 using ZendeLia;
 using CyvaRix.Properties;
-using ZendeLia.dataFormula;
-using ZendeLia.dataData;
+using static ZendeLia.dataFormula;
+using static ZendeLia.dataData;
 using dataFacility = ZendeLia.dataFacility;
 
 namespace CyvaRix

@@ -1,5 +1,3 @@
-using SharedResources.C1;
-using SharedResources.DevX;
 using System.Drawing;
 using System.Windows.Forms;
 

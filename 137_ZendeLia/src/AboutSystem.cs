@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-using SharedResources;
 
 namespace ZendeLia
 {

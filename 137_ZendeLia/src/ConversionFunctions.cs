@@ -549,7 +549,7 @@ public static class ConversionFunctions
 						// underscore parameters below runs only for the PreTreatment package.
 						StringBuilder keyCode = new StringBuilder(255);
 						NativeMethods.GetPrivateProfileString("Options", "KeyCode", "", keyCode, 255u, Path + "\\op10.cfg");
-						if (ZendeLiaLicense.KeyCodeValidate(keyCode.ToString(), ZendeLiaLicense.PackageType.Any, 0).PackageType == ZendeLiaLicense.PackageType.PreTreatment)
+						if (ZendeLiaLicense.KeyCodeValidate(keyCode.ToString(), ZendeLiaLicense.PackageType.Any, 0).PackageType == ZendeLiaLicense.PackageType.Pretreatment)
 						{
 							// Every SamplingLoc row is scanned, not just this facility's, so rows
 							// converted for earlier facilities are looked at again.
@@ -850,7 +850,7 @@ public static class ConversionFunctions
 				{
 					StringBuilder keyCode = new StringBuilder(255);
 					NativeMethods.GetPrivateProfileString("Options", "KeyCode", "", keyCode, 255u, Path + "\\op10.cfg");
-					if (ZendeLiaLicense.KeyCodeValidate(keyCode.ToString(), ZendeLiaLicense.PackageType.Any, 0).PackageType == ZendeLiaLicense.PackageType.PreTreatment)
+					if (ZendeLiaLicense.KeyCodeValidate(keyCode.ToString(), ZendeLiaLicense.PackageType.Any, 0).PackageType == ZendeLiaLicense.PackageType.Pretreatment)
 					{
 						List<DataTable> reportSources = new List<DataTable>();
 						// Report sources whose tDefaultEditor is rpt~pt01, rpt~pt02 or rpt~pt03,

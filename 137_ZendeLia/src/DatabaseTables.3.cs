@@ -222,24 +222,10 @@ namespace ZendeLia
                                     }
                                 }
                                 success = true;
-                                ZendeLiaProgress.ShowDialog(null, null, (ref long pos, ref long max, ref string pos2, ref string max2, ref bool cancel, ref bool closeonexit) =>
-                                {
-                                    pos = 0;
-                                    max = 10000;
-                                    pos2 = "";
-                                    max2 = "Updating Database...Please Wait";
-                                    closeonexit = false;
-                                    // The dialog body spins until something outside this lambda
-                                    // changes max away from 10000; nothing shown here does, so the
-                                    // progress dialog only closes when max is changed elsewhere.
-                                    while (max == 10000)
-                                    {
-                                        if (max == 10000)
-                                            Thread.Sleep(1);
-                                    }
-                                    pos = 0;
-                                    closeonexit = true; ;
-                                });
+                                this.sql = sql; this.serverName = serverName; this.dbName = dbName; this.dbLicenseName = dbLicenseName;
+                                this.DbVersion = DbVersion; this.success = success;
+                                ZendeLiaProgress.ShowDialog(null, null, progress => UpdateDVSettings(progress));
+                                success = this.success;
                             }
                         }
                         if (success)

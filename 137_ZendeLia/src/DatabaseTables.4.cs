@@ -1961,7 +1961,7 @@ namespace ZendeLia
                                                 bool firstTabIcon9 = true;
 
                                                 ZendeLia.QuareRen.ZendeLiaImageContainer imageLibrary = new ZendeLia.QuareRen.ZendeLiaImageContainer();
-                                                ZendeLia.QuareRen.QuareRen.GetAllImages(new Size(32, 32), ref imageLibrary);
+                                                ZendeLia.QuareRen.QuareRen.GetAllImages(new Size(32, 32), out imageLibrary);
 
                                                 foreach (DataRow drIcons in dtIcons.Rows)
                                                 {

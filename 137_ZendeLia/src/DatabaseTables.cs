@@ -5,9 +5,14 @@ using ZendeLia.SharedResources.Properties;
 
 namespace ZendeLia
 {
-    public class DatabaseTables
+    public partial class DatabaseTables
     {
         public DataTable CreateTable;
+        // State of one upgrade run (RestructureDatabase -> UpdateDVSettings).
+        private Sql sql;
+        private bool success;
+        private double DbVersion;
+        private string serverName, dbName, dbLicenseName, sqlString;
         public DatabaseTables(Version sqlVersion = null)
         {
             CreateTable = new DataTable("CreateTable");

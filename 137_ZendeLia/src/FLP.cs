@@ -242,7 +242,7 @@ namespace ZendeLia
                     if (sql != null && sql.ConnectionOpen)
                     {
                         // Facility Direcory Name
-                        string dirName = BRARETEC.dataFacility.FacilityDir(_facName, sql);
+                        string dirName = dataFacility.FacilityDir(_facName, sql);
 
                         // Query Text
                         string queryText = "SELECT locTable.Description AS LocDesc, LP.Description AS ParDesc, Units, ParDecimal, locTable.LocType, Hourly, HourlyType, Formula, FormulaName, LowerLimit, UpperLimit, Protected FROM LP INNER JOIN {0}_Location AS locTable ON locTable.LocName = @locName WHERE LP.FacDir = @facDir AND LP.LocName = @locName AND LP.ParName = @parName";
@@ -354,7 +354,7 @@ namespace ZendeLia
                 {
                     if (!String.IsNullOrEmpty(_facName) && !String.IsNullOrEmpty(_locName) && !String.IsNullOrEmpty(_parName))
                     {
-                        string facDir = BRARETEC.dataFacility.FacilityDir(_facName, sql);
+                        string facDir = dataFacility.FacilityDir(_facName, sql);
 
                         string queryText = "SELECT 1 FROM LP WHERE FacDir = @facDir AND LocName = @locName AND ParName = @parName";
                         SqlParams queryParams = new SqlParams(new[]{
@@ -366,7 +366,7 @@ namespace ZendeLia
                     }
                     else if (!String.IsNullOrEmpty(_facName) && !String.IsNullOrEmpty(_locName))
                     {
-                        string facDir = BRARETEC.dataFacility.FacilityDir(_facName, sql);
+                        string facDir = dataFacility.FacilityDir(_facName, sql);
 
                         if (!String.IsNullOrEmpty(facDir))
                         {

@@ -180,7 +180,7 @@ namespace ZendeLia {
             // relative to the working directory.
             string DllPath = FindPervasivePath();
             if (!String.IsNullOrEmpty(DllPath)) {
-                DllPath += "\\";
+                DllPath += Path.DirectorySeparatorChar;
             }
             DllPath += "w3dbav78.dll";
             IntPtr hDll = IntPtr.Zero;
@@ -231,7 +231,7 @@ namespace ZendeLia {
         private static string FindPervasivePath() {
             // Only the machine-level PATH is searched, not the user or process PATH. If the
             // machine PATH variable is missing, Split is called on null and throws.
-            string[] pathSegments = Environment.GetEnvironmentVariable("PATH", EnvironmentVariableTarget.Machine).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] pathSegments = (Environment.GetEnvironmentVariable("PATH", EnvironmentVariableTarget.Machine) ?? AppDomain.CurrentDomain.BaseDirectory).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string SourcePath in pathSegments) {
                 string Dir = SourcePath.TrimEnd(new char[] { '\\' });
                 if (File.Exists(Path.Combine(Dir, "w3btrv7.dll"))) {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Ionic.Zip;
-using SharedResources;
 using C1.C1Pdf;
 using DevExpress.Images;
 

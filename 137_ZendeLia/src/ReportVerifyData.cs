@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using ZendeLia.Unit;
-using ReportControl;
 
 
 //Collection of Classes used for Sample Tracking Report Templates.

@@ -140,7 +140,7 @@ namespace ZendeLia
 
             if (!string.IsNullOrEmpty(userVars.strKeyCode)) Thisproduct = ZendeLiaLicense.AppSplit(userVars.strKeyCode.Substring(0, 6));
             ZendeLiaLicense.KeyCodeMembers results = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.Any);
-            if (results.ValidationResult != ZendeLiaLicense.ValidationResults.Invalid)
+            if (results.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Invalid)
             {
                 if (results.UserCount == 255)
                     Thisproduct += " (unlimited)";
@@ -201,7 +201,7 @@ namespace ZendeLia
 
             if (!string.IsNullOrEmpty(userVars.strKeyCode)) Thisproduct = ZendeLiaLicense.AppSplit(userVars.strKeyCode.Substring(0, 6));
             ZendeLiaLicense.KeyCodeMembers results = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.Any);
-            if (results.ValidationResult != ZendeLiaLicense.ValidationResults.Invalid)
+            if (results.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Invalid)
             {
                 if (results.UserCount == 255)
                     Thisproduct += " (unlimited)";

@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Linq;
 using System.Text;
 using Microsoft.Win32;
-using RTFParser;
 using System.Drawing;
 using C1.Win.C1Chart;
 using TaskScheduler;
@@ -1539,7 +1538,7 @@ namespace ZendeLia
 
             // Get the list of images in the library...just in case some old stuff was converted to use them.  16x16 is what has been used in the past
             List<string> images = new List<string>();
-            bResult = bResult && QuareRen.QuareRen.GetAllImageNames(new Size(16, 16), ref images);
+            bResult = bResult && QuareRen.QuareRen.GetAllImageNames(new Size(16, 16), out images);
             // Having no images counts as a failure, because group icons are looked up by index in
             // this list.
             bResult = bResult && images.Count > 0;

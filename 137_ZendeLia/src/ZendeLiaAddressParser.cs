@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Linq;
-using SharedResources;
 
 namespace ZendeLia
 {

@@ -330,13 +330,13 @@ namespace ZendeLia
 
                 switch (ZendeLiaLicense.ActualPackageType)
                 {
-                    case ZendeLiaLicense.PackageType.WasteWater:
+                    case ZendeLiaLicense.PackageType.Wastewater:
                         this._appName = "Operator10® Wastewater";
                         break;
                     case ZendeLiaLicense.PackageType.Water:
                         this._appName = "Operator10® Water";
                         break;
-                    case ZendeLiaLicense.PackageType.PreTreatment:
+                    case ZendeLiaLicense.PackageType.Pretreatment:
                         this._appName = "Operator10® Pretreatment";
                         break;
                     default:

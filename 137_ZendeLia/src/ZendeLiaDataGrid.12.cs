@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using AdvancedDataGridView;
 using C1.Win.C1Chart;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
@@ -18,7 +17,6 @@ using O10.Client.DataLayer.Enums;
 using O10.Client.UI.Common;
 using O10.Objects;
 using Op10ExcelHandler.Objects;
-using OP10_Net.Services.Api.Gateway.DataViews;
 using static O10.Client.Common.Enums.DataOutputType;
 using DataTable = System.Data.DataTable;
 

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Linq;
 using System.Media;
 using System.Speech.Synthesis;
-using System.Speech.AudioFormat;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;

@@ -8,7 +8,6 @@ using OP10.Data;
 using ZendeLiaCore;
 using ZendeLiaCore.Containers;
 using C1.Win.C1Chart;
-using ZendeLia.Properties;
 using static ZendeLiaCore.ProductionModelData;
 
 namespace ZendeLia

@@ -8,44 +8,9 @@ using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
 
-using AsReport;
 
 namespace ZendeLia
 {
-    #region Enumerations
-    public enum DVHourlyRange
-    {
-        OneDay,
-        OneWeek,
-        Custom
-    }
-
-    public enum DVDailyRange
-    {
-        OneDay,
-        OneWeek,
-        OneMonth,
-        TwelveMonth,
-        CalendarYear,
-        Custom
-    }
-
-    public enum DVSummaryRange
-    {
-        ThreeMonth,
-        SixMonth,
-        TwelveMonth,
-        CalendarYear,
-        Custom
-    }
-
-    public enum DVStartupOffset
-    {
-        CurrentPeriod,          // use current date as the start offset (current day, month, year)
-        PreviousPeriod,         // use preceding date as the start offset (yesterday, last month, last year)
-        Prompt                  // prompt the user for the start date
-    }
-    #endregion
 
     public partial class ZendeLiaDataGrid : C1FlexGrid, INotifyPropertyChanged, IDisposable
     {

@@ -1,5 +1,6 @@
 using ZendeLia.ColorPicker;
 using System;
+using EventHandler = System.EventHandler;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;

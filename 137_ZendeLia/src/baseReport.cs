@@ -4,7 +4,6 @@ using combit.ListLabel20;
 using DevExpress.XtraEditors;
 using DocumentFormat.OpenXml.VariantTypes;
 using Pervasive.AdoNetSql;
-using SharedResources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -701,7 +701,7 @@ namespace ZendeLia
 				// value.
 				if(td >= 0 && td < 100)
 				{
-					using(var registryKey = Registry.CurrentUser.CreateSubKey(@"Software\ZendeLiaSoftware\" + dataBaseClass.ZendeLiaLicense.AppSplit("Operator10") + @"\MRU_"))
+					using(var registryKey = Registry.CurrentUser.CreateSubKey(@"Software\ZendeLiaSoftware\" + ZendeLiaLicense.AppSplit("Operator10") + @"\MRU_"))
 					{
 						if(registryKey != null)
 						{

@@ -6,20 +6,6 @@ namespace ZendeLia
 {
     public partial class dataFormula : dataBaseClass
     {
-        /// <summary>
-        /// These fixed conversion factors back the matching numeric names in Constant.
-        /// </summary>
-        public const double D834 = 8.34; // lbs per gallon
-        public const double D453 = 0.45359; // kg per lbs
-        public const double D378 = 3.7853; // liter per gallon
-        public const double D247 = 2.47105; // acre per hectar
-        public const double PI = Math.PI;
-        public const double E = Math.E;
-        /// <summary>
-        /// rad is degrees per radian, so dividing degrees by rad gives radians.
-        /// </summary>
-        public const double rad = 180 / Math.PI;
-
         private static TypedData funcV_MAX(string strParameters, Context Context)
         {
             var list = SplitParameters(strParameters);

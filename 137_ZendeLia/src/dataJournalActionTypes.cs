@@ -7,7 +7,6 @@ using C1.Win.C1TrueDBGrid;
 
 namespace ZendeLia
 {
-    using MultiEdit = ZendeLiaGrid.MultiEdit;
 
     public class dataJournalActionTypes : dataBaseClass
     {

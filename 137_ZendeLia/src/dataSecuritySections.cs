@@ -501,7 +501,7 @@ namespace ZendeLia
                         readTbl.Columns.Remove("Pre_IndustryList");
                         readTbl.Columns.Remove("Pre_EventJournal");
                         {
-                            var keyInfo = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.WasteWater, (ushort) ZendeLiaLicense.ActualReleaseMajor);
+                            var keyInfo = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.Wastewater, (ushort) ZendeLiaLicense.ActualReleaseMajor);
                             if (keyInfo.Feature7)
                                 break;
                             readTbl.Columns.Remove("Bio_OwnerList");

@@ -298,7 +298,7 @@ namespace ZendeLia
 
 			// The license database name is the application prefix with its underscores trimmed,
 			// followed by the new key code's license number.
-			string dbname = ZendeLiaLicense.AppSplit().Trim( new char[] { '_' } ) + _keycodeMembers.LicenseNum;
+			string dbname = ZendeLiaLicense.AppSplit("").Trim( new char[] { '_' } ) + _keycodeMembers.LicenseNum;
 			using( Sql sql = new Sql( userVars.serverName, dbname, false ) )
 			{
 				if( sql != null && sql.ConnectionOpen )
@@ -406,7 +406,7 @@ namespace ZendeLia
 
 			// Gather info about DB's on this server for selection
 			string srvName = userVars.serverName;
-			string dbName = ZendeLiaLicense.AppSplit().Trim( new char[] { '_' } );
+			string dbName = ZendeLiaLicense.AppSplit("").Trim( new char[] { '_' } );
 			var dbNames = Sql.GetDatabaseNamesList( srvName, DatabaseType.Data );
 
 			// Get a list of DB names at the destination 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace ZendeLia {
-    public enum DVExportType { CSV, Excel, XMLText, XMLDB, eDVText, eDVXML, eDVXMLTemplate }
 
     /// <summary>
     /// Options dialog for DataView exports

@@ -2,7 +2,6 @@ using ZendeLia.SharedResources.Properties;
 using combit.ListLabel20;
 using DevExpress.XtraBars;
 using Ionic.Zip;
-using Microsoft.WindowsAPICodePack.Shell;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Windows.Forms;
-using Microsoft.WindowsAPICodePack.Shell;
 
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars;
@@ -23,19 +22,10 @@ using ZendeLia.Entities.Global.Emailing;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using System.Data.SqlClient;
-using ImageListView;
 
 namespace ZendeLia
 {
 	public partial class frmDatabase : DevExpress.XtraBars.Ribbon.RibbonForm
 	{
-		/// <summary>
-		/// Designer-backed form: all controls are created in InitializeComponent, so no control may
-		/// be touched before that call returns.
-		/// </summary>
-		public frmDatabase()
-		{
-			InitializeComponent();
-		}
 	}
 }

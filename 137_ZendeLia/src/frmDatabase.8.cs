@@ -648,7 +648,7 @@ namespace ZendeLia
 					if (progress.Continue)
 					{
 						progress.Status = "Checking Options table...";
-						if (mw.ProviderType == DBProviderType.PervasiveTDS)
+						if (mw.ProviderType == DBProviderType.Pervasive)
 						{
 							var dataFile = mw.ReadString("SELECT Xf$Loc FROM \"X$File\" WHERE Xf$Name = 'Options'").Trim();
 							if (!string.IsNullOrEmpty(dataFile) && dataFile.EndsWith("btr", StringComparison.OrdinalIgnoreCase))
@@ -699,7 +699,7 @@ namespace ZendeLia
 							mw.FieldExists("UserSecurity", "Backup") == false)
 						{
 							var cmd = "DROP TABLE UserSecurity";
-							if (userVars.providerType == DBProviderType.PervasiveTDS)
+							if (userVars.providerType == DBProviderType.Pervasive)
 							{ cmd += " IN DICTIONARY"; }
 							if (mw.Execute(cmd) == true)
 							{

@@ -99,7 +99,7 @@ namespace ZendeLia
                 // set it back to null.
                 if (ZendeLiaImages == null)
                 {
-                    success = QuareRen.QuareRen.GetAllImages(_imageSize, ref ZendeLiaImages);
+                    success = QuareRen.QuareRen.GetAllImages(_imageSize, out ZendeLiaImages);
                 }
                 if (success == true)
                 {
@@ -247,7 +247,7 @@ namespace ZendeLia
             {
                 ZendeLiaImages.Clear();
             }
-            if (!QuareRen.QuareRen.GetAllImages(_imageSize, ref ZendeLiaImages))
+            if (!QuareRen.QuareRen.GetAllImages(_imageSize, out ZendeLiaImages))
             {
                 ZendeLiaImages = null;
             }

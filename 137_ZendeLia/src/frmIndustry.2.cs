@@ -7,8 +7,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 
-using ZendeLiaImaging;
-using ZendeLia.Properties;
+using static ZendeLia.ZendeLiaImaging;
 
 using C1.Win.C1FlexGrid;
 using C1.Win.C1TrueDBGrid;

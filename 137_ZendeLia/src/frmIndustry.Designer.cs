@@ -1,7 +1,6 @@
 using C1.Win.C1Chart;
 
 using ZendeLia.Controls;
-using FormTool;
 
 namespace ZendeLia
 {

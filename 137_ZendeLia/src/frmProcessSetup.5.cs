@@ -6,21 +6,16 @@ using ZendeLia.Data.DataLogging;
 using ZendeLia.Data.Helpers;
 using ZendeLia.Data.Models;
 using ZendeLia.Data.Web;
-using Permissions;
 using Data = ZendeLia.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using C1.Win.C1Input;
 using ZendeLia.Report;
 using combit.ListLabel20.DataProviders;
-using bGroup32;
 using System.Xml.Serialization;
 using ZendeLia.Data.ZendeliaLicense;
-using Keys;
 using C1.Win.C1TrueDBGrid;
-using Shell32;
 using Microsoft.WindowsAPICodePack.Taskbar;
-using bGroup32.ActiveX;
 
 namespace ZendeLia
 {

@@ -13,7 +13,6 @@ using System.Drawing;
 namespace ZendeLia
 {
 using ZendeLiaData;
-using AAT_Win;
 
   public class frmQuickNoteEditor : ZendeLiaForm
   {

@@ -11,7 +11,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using AAT_Win;
 
 namespace ZendeLia
 {

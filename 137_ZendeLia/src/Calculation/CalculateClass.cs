@@ -6,8 +6,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 
-using ZendeLia.DatabaseFormulas;
-using ZendeLia.DatabaseFormulas.Formula;
 using ZendeLia.SharedResources;
 using ZendeLia.SharedResources.Properties;
 
@@ -599,7 +597,7 @@ namespace ZendeLia.Calculation
 
             // Access and SQL Server need differently built commands; exactly one of each pair is
             // created, and the pairs are merged further down.
-            if (sql.ProviderType == ZendeLiaSqlProvider.MSAccess)
+            if (sql.ProviderType == DBProviderType.Pervasive)
             {
                 updateCommand = sql.Connection.CreateCommand();
                 updateCommand.Parameters.Clear();
@@ -631,7 +629,7 @@ namespace ZendeLia.Calculation
                     new ZendeLiaSqlParam("@parName", "", SqlDbType.VarChar, false),
                     new ZendeLiaSqlParam("@dateTime", "", SqlDbType.VarChar, false));
 
-            if (sql.ProviderType == ZendeLiaSqlProvider.MSAccess)
+            if (sql.ProviderType == DBProviderType.Pervasive)
             {
                 deleteCommand = sql.Connection.CreateCommand();
                 deleteCommand.Parameters.Clear();
@@ -662,7 +660,7 @@ namespace ZendeLia.Calculation
                     new ZendeLiaSqlParam("@dateTime", "", SqlDbType.VarChar, false),
                     new ZendeLiaSqlParam("@value", 0.0, SqlDbType.Float, false));
 
-            if (sql.ProviderType == ZendeLiaSqlProvider.MSAccess)
+            if (sql.ProviderType == DBProviderType.Pervasive)
             {
                 insertCommand = sql.Connection.CreateCommand();
                 insertCommand.Parameters.Clear();

@@ -6,7 +6,7 @@ using ZendeLia;
 
 namespace ZendeLia.Calculation
 {
-    public class InspectorFunctions
+    public partial class InspectorFunctions
     {
         private static void mD_GAUGE(Function func)
         {

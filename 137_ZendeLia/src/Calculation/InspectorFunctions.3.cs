@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.ServiceProcess;
 using ZendeLia;
-using ZendeLiaIO;
 using ZendeLiaU;
 using ZendeLiaVar;
 using C1.Win.C1FlexGrid;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ZendeLia.TypedDataArray;
+using static ZendeLia.TypedDataArray;
 
 namespace ZendeLia.Calculation
 {

@@ -1,6 +1,6 @@
-using ZendeLia.TypedDataArray;
+using static ZendeLia.TypedDataArray;
 using ZendeLia.Utility;
-using dataFormula;
+using static ZendeLia.dataFormula;
 using System;
 using System.Collections.Generic;
 using System.Data;

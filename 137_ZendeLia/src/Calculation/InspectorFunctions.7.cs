@@ -11,8 +11,6 @@ using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using CalcEngine;
-using IMPORTINFO;
 
 
 

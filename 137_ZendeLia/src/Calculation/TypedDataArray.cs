@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using dataData     = ZendeLia.Data;
-using dataFormula  = ZendeLia.Formula;
-using dataFacility = ZendeLia.Data.Facility;
 
 using System.DirectoryServices;
 using System.ServiceProcess;

@@ -6,10 +6,9 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data;
-using dataFormula;
+using static ZendeLia.dataFormula;
 using dataFormulaActual;
 
-using AmEnums;
 
 namespace ZendeLia.Calculation
 {

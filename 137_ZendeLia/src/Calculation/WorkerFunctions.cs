@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace ZendeLia.Calculation
 {
-	public class WorkerFunctions
+	public partial class WorkerFunctions
 	{
 		#region Absolute
 

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Parameter = Calculation.Parameter;
-using dataParameter = Calculation.Parameter;
-using dataFormula = Calculation.Formula;
-using dataData = Calculation.Data;
 
 namespace ZendeLia.Calculation
 {

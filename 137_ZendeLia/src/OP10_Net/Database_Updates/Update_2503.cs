@@ -70,7 +70,7 @@ namespace ZendeLia.OP10_Net.Database_Updates
                 // The Btrieve and SQL Server paths do the same steps in the same order, but they
                 // need different SQL dialects. Any other provider type runs no steps at all and is
                 // still reported as a success.
-                if (userVars.providerType == DBProviderType.Btrieve)
+                if (userVars.providerType == DBProviderType.Pervasive)
                 {
                     try
                     {

@@ -1,0 +1,160 @@
+// Stand-in for the Pervasive PSQL ADO.NET provider's PsqlCommand, PsqlParameter and PsqlParameterCollection: the
+// statement is rewritten from the Pervasive dialect (Pervasive.Data.Common.PsqlDialect) and run by SQLite; '?'
+// takes the parameters in order, '@name' the parameter of that name (a name may repeat).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using Mono.Data.Sqlite;
+using Pervasive.Data.Common;
+
+namespace Pervasive.Data.SqlClient
+{
+    public sealed class PsqlCommand : DbCommand
+    {
+        private readonly PsqlParameterCollection _parameters = new PsqlParameterCollection();
+
+        public override string CommandText { get; set; } = "";
+        public override int CommandTimeout { get; set; } = 30;
+        public override CommandType CommandType { get; set; } = CommandType.Text;
+        public override bool DesignTimeVisible { get; set; }
+        public override UpdateRowSource UpdatedRowSource { get; set; }
+        protected override DbConnection DbConnection { get; set; }
+        protected override DbTransaction DbTransaction { get; set; }
+        protected override DbParameterCollection DbParameterCollection { get { return _parameters; } }
+
+        // The statement is prepared by SQLite each time it runs.
+        public override void Prepare() { }
+
+        // A statement runs to its end on the caller's thread; there is nothing to cancel from elsewhere.
+        public override void Cancel() { }
+
+        protected override DbParameter CreateDbParameter()
+        {
+            return new PsqlParameter();
+        }
+
+        public override int ExecuteNonQuery()
+        {
+            using (SqliteCommand cmd = Translate(null))
+                return Run(() => cmd.ExecuteNonQuery());
+        }
+
+        public override object ExecuteScalar()
+        {
+            using (DbDataReader reader = ExecuteDbDataReader(CommandBehavior.Default))
+                return reader.Read() ? reader.GetValue(0) : null;
+        }
+
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
+        {
+            Dictionary<string, string> castTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            SqliteCommand cmd = Translate(castTypes);
+            return new PsqlDataReader(cmd, Run(() => cmd.ExecuteReader(behavior)), castTypes);
+        }
+
+        internal static T Run<T>(Func<T> action)
+        {
+            try
+            {
+                return action();
+            }
+            catch (SqliteException ex)
+            {
+                throw new PsqlException(ex.Message, ex);
+            }
+        }
+
+        private SqliteCommand Translate(Dictionary<string, string> castTypes)
+        {
+            List<string> names = new List<string>();
+            SqliteCommand cmd = ((PsqlConnection)DbConnection).Inner.CreateCommand();
+            cmd.CommandText = PsqlDialect.ToSqlite(CommandText, names, castTypes ?? new Dictionary<string, string>());
+            cmd.CommandTimeout = CommandTimeout;
+            // A committed or rolled back transaction no longer applies (Sql keeps it on its command after Commit).
+            SqliteTransaction transaction = ((PsqlTransaction)DbTransaction)?.Inner;
+            cmd.Transaction = transaction?.Connection != null ? transaction : null;
+            int position = 0;
+            foreach (string name in names)
+            {
+                PsqlParameter p = name == null
+                    ? (position < _parameters.Count ? (PsqlParameter)_parameters[position++] : null)
+                    : _parameters.Find(name);
+                if (p == null)
+                {
+                    cmd.Dispose();
+                    throw new PsqlException("No value given for parameter " + (name ?? "?" + (position + 1)) + ".");
+                }
+                // A DateTime goes in as SQLite's date text whatever its DbType, so a DATETIME column reads it back.
+                cmd.Parameters.Add(new SqliteParameter { DbType = p.Value is DateTime ? DbType.DateTime : p.DbType, Value = p.Value ?? DBNull.Value });
+            }
+            return cmd;
+        }
+    }
+
+    public sealed class PsqlParameter : DbParameter
+    {
+        public override DbType DbType { get; set; } = DbType.Object;
+        public override ParameterDirection Direction { get; set; } = ParameterDirection.Input;
+        public override bool IsNullable { get; set; }
+        public override string ParameterName { get; set; } = "";
+        public override int Size { get; set; }
+        public override string SourceColumn { get; set; } = "";
+        public override bool SourceColumnNullMapping { get; set; }
+        public override DataRowVersion SourceVersion { get; set; } = DataRowVersion.Current;
+        public override object Value { get; set; }
+
+        public override void ResetDbType()
+        {
+            DbType = DbType.Object;
+        }
+    }
+
+    public sealed class PsqlParameterCollection : DbParameterCollection
+    {
+        private readonly List<PsqlParameter> _items = new List<PsqlParameter>();
+
+        // Names match with or without the leading '@', ignoring case; the first of a repeated name answers.
+        internal PsqlParameter Find(string name)
+        {
+            int i = IndexOf(name);
+            return i < 0 ? null : _items[i];
+        }
+
+        public override int Count { get { return _items.Count; } }
+        public override object SyncRoot { get { return ((ICollection)_items).SyncRoot; } }
+
+        public override int Add(object value)
+        {
+            _items.Add((PsqlParameter)value);
+            return _items.Count - 1;
+        }
+
+        public override void AddRange(Array values)
+        {
+            foreach (object value in values) Add(value);
+        }
+
+        public override void Clear() { _items.Clear(); }
+        public override bool Contains(object value) { return _items.Contains(value as PsqlParameter); }
+        public override bool Contains(string value) { return IndexOf(value) >= 0; }
+        public override void CopyTo(Array array, int index) { ((ICollection)_items).CopyTo(array, index); }
+        public override IEnumerator GetEnumerator() { return _items.GetEnumerator(); }
+        public override int IndexOf(object value) { return _items.IndexOf(value as PsqlParameter); }
+
+        public override int IndexOf(string parameterName)
+        {
+            return _items.FindIndex(p => string.Equals(p.ParameterName.TrimStart('@'), parameterName.TrimStart('@'), StringComparison.OrdinalIgnoreCase));
+        }
+
+        public override void Insert(int index, object value) { _items.Insert(index, (PsqlParameter)value); }
+        public override void Remove(object value) { _items.Remove(value as PsqlParameter); }
+        public override void RemoveAt(int index) { _items.RemoveAt(index); }
+        public override void RemoveAt(string parameterName) { _items.RemoveAt(IndexOf(parameterName)); }
+        protected override DbParameter GetParameter(int index) { return _items[index]; }
+        protected override DbParameter GetParameter(string parameterName) { return Find(parameterName); }
+        protected override void SetParameter(int index, DbParameter value) { _items[index] = (PsqlParameter)value; }
+        protected override void SetParameter(string parameterName, DbParameter value) { _items[IndexOf(parameterName)] = (PsqlParameter)value; }
+    }
+}

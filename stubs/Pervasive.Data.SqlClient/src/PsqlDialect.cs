@@ -1,0 +1,142 @@
+// Stand-in for the Pervasive PSQL engine's SQL reader (namespace Pervasive.Data.Common): rewrites the Pervasive forms
+// that SQLite reads otherwise, outside string literals and quoted names:
+//   SELECT TOP n ...          -> SELECT ... LIMIT n (at the end of its own SELECT, also in a subquery)
+//   ISNULL(a, b)              -> IFNULL(a, b);   LEFT(s, n), RIGHT(s, n) -> PSQL_LEFT, PSQL_RIGHT (functions)
+//   {fn f(...)}               -> f(...);         @@IDENTITY -> last_insert_rowid()
+//   IN DICTIONARY, USING 'f'  -> removed (the dictionary and the data are one SQLite file)
+//   SET ... (OWNER, TRUEBITCREATE, TRUENULLCREATE ...) -> nothing: the session settings mean nothing to SQLite
+//   in CREATE/ALTER TABLE: IDENTITY [PRIMARY KEY] -> INTEGER PRIMARY KEY AUTOINCREMENT, column attribute CASE ->
+//   COLLATE NOCASE;  NOW() -> (datetime('now','localtime'))
+//   ? and @name               -> ?, noting for each whether it takes the next parameter (null) or the named one.
+// It also notes the type of each CAST(... AS type) AS alias, the result's column type where Pervasive gives one.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace Pervasive.Data.Common
+{
+    internal static class PsqlDialect
+    {
+        internal static string ToSqlite(string sql, List<string> parameters, Dictionary<string, string> castTypes)
+        {
+            List<string> tokens = Tokens(sql ?? "");
+            StringBuilder result = new StringBuilder();
+            StringBuilder statement = new StringBuilder();
+            List<string> statementParameters = new List<string>();
+            List<string> words = new List<string>();          // the statement's tokens as kept, blanks left out
+            List<int[]> tops = new List<int[]>();             // { paren depth, n } of each TOP n still to place
+            Stack<KeyValuePair<int, string>> casts = new Stack<KeyValuePair<int, string>>();   // { paren depth, type }
+            int depth = 0, fn = 0;
+            string previous = null;
+
+            for (int i = 0; i <= tokens.Count; i++)
+            {
+                string t = i < tokens.Count ? tokens[i] : ";";
+                if (i == tokens.Count || (t == ";" && depth <= 0))
+                {
+                    foreach (int[] top in tops) statement.Append(" LIMIT " + top[1]);
+                    bool ddl = words.Count > 1 && Is(words[1], "TABLE");
+                    // A SET statement, or an ALTER TABLE left with nothing to alter, is not run.
+                    if (words.Count > 0 && !Is(words[0], "SET") && !(Is(words[0], "ALTER") && ddl && words.Count <= 3))
+                    {
+                        result.Append(statement).Append(i < tokens.Count ? ";" : "");
+                        parameters.AddRange(statementParameters);
+                    }
+                    statement.Clear(); statementParameters.Clear(); words.Clear(); tops.Clear(); casts.Clear();
+                    depth = 0; fn = 0; previous = null;
+                    continue;
+                }
+
+                int n1 = Next(tokens, i), n2 = Next(tokens, n1);
+                string next = n1 < tokens.Count ? tokens[n1] : "", after = n2 < tokens.Count ? tokens[n2] : "";
+                bool inTableDdl = words.Count > 1 && (Is(words[0], "CREATE") || Is(words[0], "ALTER")) && Is(words[1], "TABLE");
+
+                if (Is(t, "TOP") && (Is(previous, "SELECT") || Is(previous, "DISTINCT") || Is(previous, "ALL")) && next.All(char.IsDigit) && next.Length > 0)
+                {
+                    tops.Add(new[] { depth, int.Parse(next) });
+                    i = n1;
+                    continue;
+                }
+                if (t == "{" && Is(next, "fn")) { fn++; i = n1; continue; }
+                if (t == "}" && fn > 0) { fn--; continue; }
+                if (Is(t, "IN") && Is(next, "DICTIONARY")) { i = n1; continue; }
+                if (Is(t, "USING") && next.StartsWith("'")) { i = n1; continue; }
+
+                if (Is(t, "ISNULL") && next == "(") t = "IFNULL";
+                else if ((Is(t, "LEFT") || Is(t, "RIGHT")) && next == "(") t = "PSQL_" + t.ToUpperInvariant();
+                else if (Is(t, "@@IDENTITY")) t = "last_insert_rowid()";
+                else if (Is(t, "NOW") && next == "(" && after == ")") { t = "(datetime('now','localtime'))"; i = n2; }
+                else if (Is(t, "IDENTITY") && inTableDdl)
+                {
+                    t = "INTEGER PRIMARY KEY AUTOINCREMENT";
+                    if (Is(next, "PRIMARY") && Is(after, "KEY")) i = n2;
+                }
+                else if (Is(t, "CASE") && inTableDdl) t = "COLLATE NOCASE";
+                else if (t == "?") statementParameters.Add(null);
+                else if (t.Length > 1 && t[0] == '@') { statementParameters.Add(t); t = "?"; }
+                else if (t == "(")
+                {
+                    depth++;
+                    if (Is(previous, "CAST")) casts.Push(new KeyValuePair<int, string>(depth, null));
+                }
+                else if (Is(t, "AS") && casts.Count > 0 && casts.Peek().Key == depth) casts.Push(new KeyValuePair<int, string>(casts.Pop().Key, next));
+                else if (t == ")")
+                {
+                    if (casts.Count > 0 && casts.Peek().Key == depth)
+                    {
+                        if (Is(next, "AS") && after.Length > 0) castTypes[after.Trim('\'', '"', '[', ']')] = casts.Peek().Value;
+                        casts.Pop();
+                    }
+                    foreach (int[] top in tops.Where(top => top[0] == depth)) statement.Append(" LIMIT " + top[1]);
+                    tops.RemoveAll(top => top[0] == depth);
+                    depth--;
+                }
+
+                statement.Append(t);
+                if (!char.IsWhiteSpace(t[0])) { words.Add(t); previous = t; }
+            }
+            return result.Length > 0 ? result.ToString() : "SELECT NULL WHERE 0";
+        }
+
+        private static bool Is(string token, string word)
+        {
+            return string.Equals(token, word, StringComparison.OrdinalIgnoreCase);
+        }
+
+        // The index of the next token that is not blank.
+        private static int Next(List<string> tokens, int i)
+        {
+            do i++; while (i < tokens.Count && char.IsWhiteSpace(tokens[i][0]));
+            return i;
+        }
+
+        private static bool IsWordChar(char c)
+        {
+            return char.IsLetterOrDigit(c) || c == '_' || c == '$' || c == '#';
+        }
+
+        // Blanks, 'strings', "names", [names], words, @names and @@names, and single characters.
+        private static List<string> Tokens(string s)
+        {
+            List<string> tokens = new List<string>();
+            for (int i = 0, j; i < s.Length; i = j)
+            {
+                char c = s[i];
+                j = i + 1;
+                if (char.IsWhiteSpace(c))
+                    while (j < s.Length && char.IsWhiteSpace(s[j])) j++;
+                else if (c == '\'' || c == '"' || c == '[')
+                {
+                    char end = c == '[' ? ']' : c;
+                    while (j < s.Length)
+                        if (s[j++] == end && !(c != '[' && j < s.Length && s[j] == end && ++j > 0)) break;
+                }
+                else if (c == '@' || IsWordChar(c))
+                    while (j < s.Length && (IsWordChar(s[j]) || (c == '@' && (s[j] == '.' || (s[j] == '@' && j == i + 1))))) j++;
+                tokens.Add(s.Substring(i, j - i));
+            }
+            return tokens;
+        }
+    }
+}
