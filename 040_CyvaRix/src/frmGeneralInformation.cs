@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using combit.ListLabel20;
-using ListLabelInterface20;
 using ZendeLia;
 
 

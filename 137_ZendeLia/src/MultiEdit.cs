@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using C1.Win.C1TrueDBGrid;
 using System.Collections.Generic;
-using ZendeLia.Extensions.IListExtensions;
-using ZendeLia.Extensions.IListExtensions.Sorting;
 using ZendeLia.SharedResources.Properties;
 
 namespace ZendeLia

@@ -2,7 +2,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using ZendeLia.Unit;
 
 
 //Collection of Classes used for Sample Tracking Report Templates.

@@ -1,5 +1,4 @@
 using ZendeLia;
-using ZendeLia.GlobalStuff;
 using System;
 using System.Collections.Generic;
 using System.Data;

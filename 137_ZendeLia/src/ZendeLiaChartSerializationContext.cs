@@ -1,5 +1,4 @@
 using ZendeLia;
-using Zendelia.Utility;
 using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Native;
 using DevExpress.XtraPrinting;

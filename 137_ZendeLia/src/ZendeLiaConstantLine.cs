@@ -1,4 +1,3 @@
-using Zendelia.Utility;
 using DevExpress.Utils.Serializing;
 using DevExpress.XtraCharts;
 using System;

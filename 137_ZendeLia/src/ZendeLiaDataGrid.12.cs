@@ -8,16 +8,6 @@ using C1.Win.C1Chart;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
 using DevExpress.XtraCharts;
-using O10.Client.Common;
-using O10.Client.Common.Dialogs;
-using O10.Client.Common.Interfaces;
-using O10.Client.Common.Objects;
-using O10.Client.DataLayer;
-using O10.Client.DataLayer.Enums;
-using O10.Client.UI.Common;
-using O10.Objects;
-using Op10ExcelHandler.Objects;
-using static O10.Client.Common.Enums.DataOutputType;
 using DataTable = System.Data.DataTable;
 
 namespace ZendeLia

@@ -6,14 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using static ZendeLia.userVars;
 using static System.Convert;
-using static sqlStatement;
 using static ZendeLia.dataFormula;
-using static Sample;
-using static generalProcedures;
-using static fileAndFolder;
-using static writeLine;
-using static readAndCheckData;
-using static stringConversion;
 namespace ZendeLia
 {
     public partial class ZendeLiaDataGrid : C1.Win.C1FlexGrid.C1FlexGrid, System.ComponentModel.INotifyPropertyChanged, System.IDisposable

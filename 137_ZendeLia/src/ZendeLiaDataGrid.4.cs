@@ -4,11 +4,7 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using OP10.Data;
-using ZendeLiaCore;
-using ZendeLiaCore.Containers;
 using C1.Win.C1Chart;
-using static ZendeLiaCore.ProductionModelData;
 
 namespace ZendeLia
 {

@@ -1,4 +1,3 @@
-using ZendeLia.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,7 +5,6 @@ using System.Linq;
 using static ZendeLia.DateTimeEx;
 using static ZendeLia.TypedData;
 using L = ZendeLia.TranslationKeys.FormulaFunctions.List;
-using static ZendeLia.utilityFunctions;
 
 
 namespace ZendeLia

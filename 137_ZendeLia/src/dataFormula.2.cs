@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
-using ZendeLia.CustomForms;
 using ZendeLia.SharedResources.Properties;
 
 namespace ZendeLia

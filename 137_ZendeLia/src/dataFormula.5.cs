@@ -1,4 +1,3 @@
-using ZendeLiaCoreDotNet;
 using Microsoft.Win32;
 using System;
 using System.Data;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using C1.Win.C1TrueDBGrid;
 
-using ZendeLia.Lpv4.Plugins.Api;
 using ZendeLia.SharedResources.Properties;
 
 namespace ZendeLia

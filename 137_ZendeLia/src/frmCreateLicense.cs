@@ -9,7 +9,6 @@ using System.Xml.XPath;
 
 using C1.Win.C1TrueDBGrid;
 
-using CyvaRixs;
 
 namespace ZendeLia
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZendeLiaCommand;
 using System.Data;
 using System.Drawing;
 using System.Linq;

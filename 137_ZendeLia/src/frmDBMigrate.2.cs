@@ -7,8 +7,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using static ZendeLia.ZendeLiaMenu;
-using static ZendeLia.MouseWheel;
 using static ZendeLia.Sql;
 
 namespace ZendeLia

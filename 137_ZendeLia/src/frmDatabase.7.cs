@@ -18,7 +18,6 @@ using DevExpress.XtraEditors.Controls;
 using ZendeLia.SharedResources.Properties;
 using C1.Win.C1Input;
 using System.Drawing.Imaging;
-using ZendeLia.Entities.Global.Emailing;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using System.Data.SqlClient;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1TrueDBGrid;
-using ZendeLia.Forms;
 
 namespace ZendeLia
 {

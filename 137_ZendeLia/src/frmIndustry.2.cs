@@ -12,7 +12,6 @@ using static ZendeLia.ZendeLiaImaging;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1TrueDBGrid;
 
-using ZendeLia.Reporting;
 
 
 namespace ZendeLia

@@ -1,6 +1,5 @@
 using C1.Win.C1Chart;
 
-using ZendeLia.Controls;
 
 namespace ZendeLia
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using ZendeLia.Data;
 using ZendeLia.SharedResources.Properties;
 using combit.ListLabel20;
 

@@ -1,19 +1,12 @@
 using System;
 using System.Windows;
 using System.Windows.Forms;
-using ZendeLia.Data.Collections;
-using ZendeLia.Data.DataLogging;
-using ZendeLia.Data.Helpers;
-using ZendeLia.Data.Models;
-using ZendeLia.Data.Web;
 using Data = ZendeLia.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using C1.Win.C1Input;
-using ZendeLia.Report;
 using combit.ListLabel20.DataProviders;
 using System.Xml.Serialization;
-using ZendeLia.Data.ZendeliaLicense;
 using C1.Win.C1TrueDBGrid;
 using Microsoft.WindowsAPICodePack.Taskbar;
 

@@ -3,8 +3,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1TrueDBGrid;
-using ZendeLiaSecurityDO;
-using ZendeLiaData;
 
 namespace ZendeLia
 {

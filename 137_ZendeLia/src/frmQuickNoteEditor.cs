@@ -12,7 +12,6 @@ using System.Drawing;
 
 namespace ZendeLia
 {
-using ZendeLiaData;
 
   public class frmQuickNoteEditor : ZendeLiaForm
   {

@@ -14,7 +14,6 @@ using System.Windows.Forms;
 
 namespace ZendeLia
 {
-  using ZendeLiaData;
 
   public class frmRequestName : ZendeLiaForm
   {

@@ -8,7 +8,6 @@ using System.ServiceModel;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using ZendeLia;
-using Operator10;
 
 namespace ZendeLia {
     public partial class frmServiceScheduler : ZendeLiaForm {

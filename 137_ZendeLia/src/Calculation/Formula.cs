@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using ZendeLia.Utilities.Internet;
 
 namespace ZendeLia.Calculation
 {

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ZendeLia.Data;
 using System.Data;
-using ZendeLia.CustomFunctions;
 using System.Windows.Forms;
 
 

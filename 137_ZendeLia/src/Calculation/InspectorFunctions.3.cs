@@ -6,8 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.ServiceProcess;
 using ZendeLia;
-using ZendeLiaU;
-using ZendeLiaVar;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1TrueDBGrid;
 using C1.Win.C1Chart;

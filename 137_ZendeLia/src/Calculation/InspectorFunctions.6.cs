@@ -1,5 +1,4 @@
 using static ZendeLia.TypedDataArray;
-using ZendeLia.Utility;
 using static ZendeLia.dataFormula;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using ZendeLia.Shared;
 
 namespace ZendeLia.Calculation
 {

@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data;
 using static ZendeLia.dataFormula;
-using dataFormulaActual;
 
 
 namespace ZendeLia.Calculation

@@ -2,7 +2,6 @@ using System.Data;
 using System;
 using System.Linq;
 using ZendeLia.OP10_Net;
-using ZendeLia.OP10_Net.dataTypes;
 using System.Data.SqlTypes;
 
 namespace ZendeLia.OP10_Net

@@ -433,5 +433,5 @@ namespace C1.Win.C1Chart
     }
 }
 
-namespace C1.Win.C1Chart.Extended { }
-namespace C1.Win.C1Command { }
+namespace C1.Win.C1Chart.Extended { internal static class NamespaceMarker { } }
+namespace C1.Win.C1Command { internal static class NamespaceMarker { } }

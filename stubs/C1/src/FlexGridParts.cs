@@ -257,8 +257,8 @@ namespace C1.Win.C1FlexGrid
     }
 }
 
-namespace C1.Win.C1FlexGrid.Util { }
-namespace C1.Win.C1FlexGrid.Viewer { }
+namespace C1.Win.C1FlexGrid.Util { internal static class NamespaceMarker { } }
+namespace C1.Win.C1FlexGrid.Viewer { internal static class NamespaceMarker { } }
 namespace C1.Win.C1FlexGrid.Util.BaseControls
 {
     public enum BorderStyleEnum { None, Light3D }

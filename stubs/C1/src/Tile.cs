@@ -258,4 +258,4 @@ namespace C1.Win.C1Tile
     }
 }
 
-namespace C1.Win.C1TileControl { }
+namespace C1.Win.C1TileControl { internal static class NamespaceMarker { } }

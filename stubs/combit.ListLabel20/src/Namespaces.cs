@@ -5,4 +5,3 @@ namespace combit.ListLabel20.DataProviders { internal static class NamespaceMark
 namespace combit.ListLabel20.Preview { internal static class NamespaceMarker { } }
 namespace combit.ListLabel20.DesignerControl { internal static class NamespaceMarker { } }
 namespace crComboLL20 { internal static class NamespaceMarker { } }
-namespace ListLabelInterface20 { internal static class NamespaceMarker { } }

@@ -1,6 +1,5 @@
 using ZendeLia;
 using ZendeLia.Calculation;
-using ZendeLia.Utilities.SQLDB;
 using ZendeLia.SharedResources.Properties;
 using System;
 using System.IO;
