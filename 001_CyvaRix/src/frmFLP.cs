@@ -304,7 +304,7 @@ namespace CyvaRix
       // 
       // atbLocationParameter
       // 
-      this.atbLocationParameter.ZendeLia_Mode = global::ZendeLia.ZendeLiaTextBoxMode.ReadWrite;
+      this.atbLocationParameter.ZendeLia_Mode = global::ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
       this.atbLocationParameter.Location = new System.Drawing.Point(24, 91);
       this.atbLocationParameter.Name = "atbLocationParameter";

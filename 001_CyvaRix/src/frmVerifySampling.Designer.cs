@@ -120,7 +120,7 @@ namespace CyvaRix
             // 
             // atbLastSampleDate
             // 
-            this.atbLastSampleDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbLastSampleDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbLastSampleDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbLastSampleDate.Location = new System.Drawing.Point(33, 25);
             this.atbLastSampleDate.Name = "atbLastSampleDate";

@@ -20,7 +20,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Pennsylvania SDWA-S Summary"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptPennsylvania_SDWAS.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.Other; } }
+        public override object ReportType { get { return ReportTypeWater.Pennsylvania_SDWAS_Summary; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -302,7 +302,7 @@ namespace CyvaRix
             // Get the readings
             if (dataLP.IsValidLP(flp.FacName, flp.LocName, flp.ParName))
             {
-                context = new dataFormula.Context(flp.FacName, flp.LocName, flp.ParName, dtPeriod, TypedData.GenericMethod.Select, false);
+                context = new dataFormula.Context(flp.FacName, flp.LocName, flp.ParName, dtPeriod, TypedData.GenericMethod.Default, false);
                 // Limits the lookup to the report month: from dtPeriod up to, but not including,
                 // the first of the next month.
                 context.PriorTo = dtPeriod.AddMonths(1);

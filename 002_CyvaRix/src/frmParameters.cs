@@ -321,7 +321,7 @@ namespace CyvaRix
             // 
             // atbFLP
             // 
-            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.SelectButtonMultiset;
+            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLP.Location = new System.Drawing.Point(23, 51);
             this.atbFLP.Name = "atbFLP";

@@ -334,7 +334,7 @@ namespace CyvaRix
 			// 
 			// atbSampleDate
 			// 
-			this.atbSampleDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+			this.atbSampleDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
 			this.atbSampleDate.Location = new System.Drawing.Point(135, 37);
 			this.atbSampleDate.Name = "atbSampleDate";
 			this.atbSampleDate.Size = new System.Drawing.Size(120, 20);

@@ -45,7 +45,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ReportTypeWastewater.FloridaDMRPartD; }
+            get { return ReportTypeWastewater.Florida_DMR_PartD; }
         } // End override property ReportType
 
 
@@ -466,7 +466,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection llRet = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection llRet = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             // The formatter returns year, month, day, hour and minute digits. The first 8
             // characters keep yyyymmdd, the layout Date_yyyymmdd expects, so a 12-character
             // yyyymmddhhmm string is cut to yyyymmdd.
@@ -515,7 +515,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection llRet = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection llRet = new LLDataItemCollection(LLDataItemCollectionType.Fields);
             // Section[0] matches nothing because XPath indexing starts at 1. At Position 0
             // xmlSection is null, so every text field below comes out as an empty string.
             XmlNode xmlSection = ReportSource.SelectSingleNode("CyvaRix/Data/Sections/Section[" +
@@ -571,7 +571,7 @@ namespace CyvaRix
                     {
                         // Sources without a LessThanType element keep the helper's default method,
                         // so sources created before that setting existed still evaluate.
-                        TypedData.GenericMethod intLTMethod = ReportHelpers.DefaultLTType;
+                        TypedData.GenericMethod intLTMethod = TypedData.GenericMethod.Default;
                         XmlNode xmlLT = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType");
                         if (xmlLT != null)
                             intLTMethod = ReportHelpers.GetGenericMethod(xmlLT.InnerText);
@@ -696,11 +696,11 @@ namespace CyvaRix
                     FLP flpCurrent = new FLP();
                     switch (ListType)
                     {
-                        case ReportListType.FacilityOnly:
+                        case ReportListType.Facility:
                             if (!string.IsNullOrEmpty(strFacName))
                                 flpCurrent = new FLP(strFacName, "", "");
                             break;
-                        case ReportListType.FacLoc:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(strFacName) && !string.IsNullOrEmpty(strLocField))
                                 flpCurrent = new FLP(strFacName, strLocField, "");
                             break;

@@ -52,7 +52,7 @@ namespace CyvaRix
             //
             // atbHours
             //
-            this.atbHours.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbHours.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbHours.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbHours.Location = new System.Drawing.Point(14, 37);
             this.atbHours.Name = "atbHours";
@@ -131,7 +131,7 @@ namespace CyvaRix
             //
             // atbTurbidity
             //
-            this.atbTurbidity.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbTurbidity.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidity.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidity.Location = new System.Drawing.Point(14, 37);
             this.atbTurbidity.Name = "atbTurbidity";

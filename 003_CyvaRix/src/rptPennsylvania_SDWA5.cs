@@ -17,7 +17,7 @@ namespace CyvaRix
 		public override string ReportDesc { get { return "Pennsylvania SDWA-5 Turbidity"; } }
 		public override string ReportGroup { get { return ""; } }
 		public override string ReportEditor { get { return "rptPennsylvania_SDWA5.dll"; } }
-		public override object ReportType { get { return ReportTypeWater.Form; } }
+		public override object ReportType { get { return ReportTypeWater.Pennsylvania_SDWA5_Turbidity; } }
 		public override int ReleaseNum { get { return 2500; } }
 		public override bool IsCustom { get { return false; } }
 		public override bool IsListStyle { get { return false; } }
@@ -285,7 +285,7 @@ namespace CyvaRix
 		#region GetVariables Method
 		public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
 		{
-			LLDataItemCollection List = new LLDataItemCollection(LLDataItemCollectionType.Undefined);
+			LLDataItemCollection List = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
 			DateTime ReportMonth = DateTimeEx.FirstOfMonth(ReportDate);
 			// Only the first eight characters of the YYYYMMDDHHMM text are kept, giving a date
@@ -355,7 +355,7 @@ namespace CyvaRix
 			if (dataLP.IsValidLP(Hours.FacName, Hours.LocName, Hours.ParName))
 			{
 				// NOTE: This assumes continuous instrument data
-				dataFormula.Context context = new dataFormula.Context(Hours.FacName, Hours.LocName, Hours.ParName, ReportMonth, TypedData.GenericMethod.Maximum, false);
+				dataFormula.Context context = new dataFormula.Context(Hours.FacName, Hours.LocName, Hours.ParName, ReportMonth, TypedData.GenericMethod.Default, false);
 				// adjust the conmtext to the lastof data in the month
 				context.PriorTo = ReportMonth.AddMonths(1);
 				// get the data
@@ -369,7 +369,7 @@ namespace CyvaRix
 			if (dataLP.IsValidLP(Turbidity.FacName, Turbidity.LocName, Turbidity.ParName))
 			{
 				// get the report context frmo the facility,location,parameter, month
-				dataFormula.Context context = new dataFormula.Context(Turbidity.FacName, Turbidity.LocName, Turbidity.ParName, ReportMonth, TypedData.GenericMethod.Maximum, false);
+				dataFormula.Context context = new dataFormula.Context(Turbidity.FacName, Turbidity.LocName, Turbidity.ParName, ReportMonth, TypedData.GenericMethod.Default, false);
 				// adjust the conmtext to the lastof data in the month
 				context.PriorTo = ReportMonth.AddMonths(1);
 

@@ -47,7 +47,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ReportTypeWastewater.SellaNex_Operational_Annual_Report; }
+            get { return ReportTypeWastewater.SellaNex_SeqBatchReactor4; }
         }
 
         public override int ReleaseNum
@@ -400,14 +400,14 @@ namespace CyvaRix
                 context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
                 // Array slots are zero-based: column CN goes to tda[N-1].
-                tda[colIndex - 1] = new TypedDataArray(dataData.Range.EntireDay, context, false, false);
+                tda[colIndex - 1] = new TypedDataArray(dataData.Range.Daily, context, false, false);
             }
         }
 
         #endregion
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            var result = new LLDataItemCollection(LLDataItemCollectionType.GlobalVariables);
+            var result = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             // Statistics are always computed from the first of the report month, whatever day
             // ReportDate holds.
             var first = new DateTime(ReportDate.Year, ReportDate.Month, 1);
@@ -597,11 +597,11 @@ namespace CyvaRix
                     // are overwritten with its values.
                     switch (ListType)
                     {
-                        case ReportListType.FacilityTag:
+                        case ReportListType.Facility:
                             if (!string.IsNullOrEmpty(FacName))
                                 fac = new FLP(FacName, "", "");
                             break;
-                        case ReportListType.Well:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(tLocName))
                                 fac = new FLP(FacName, tLocName, "");
                             break;

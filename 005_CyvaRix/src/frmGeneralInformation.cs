@@ -287,7 +287,7 @@ namespace CyvaRix
             else if (this.cmbGroupBy.SelectedIndex == 2)
             {
                 // site
-                var loc = new ZendeLia.dataLocation("", ZendeLia.dataLocation.LocType.Site);
+                var loc = new ZendeLia.dataLocation("", ZendeLia.dataLocation.LocType.BioSite);
                 var rows = (loc as ZendeLia.dataBaseClass).GetSelectedItems(this, null);
                 if (rows != null)
                 {

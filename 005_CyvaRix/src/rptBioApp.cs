@@ -43,7 +43,7 @@ namespace CyvaRix
         /// <summary>
         /// Gets the report type for this report.
         /// </summary>
-        public override object ReportType { get { return ReportTypeBioSolids.rpt03_B_App; } }
+        public override object ReportType { get { return ReportTypeBioSolids.Bio_Application; } }
 
         /// <summary>
         /// Gets the release number of this report.
@@ -330,7 +330,7 @@ namespace CyvaRix
         /// <returns></returns>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection reportVariables = new LLDataItemCollection();
+            LLDataItemCollection reportVariables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // Report Information
             reportVariables.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date));
@@ -572,13 +572,13 @@ namespace CyvaRix
                 string strPSolids = null;
                 ZendeLia.userVars.ParNames.TryGetValue("Par72013", out strPSolids);
 
-                dataFormula.Context context = new dataFormula.Context((string)row["FacName"], strBioSolid, strPSolids, dtRow, TypedData.GenericMethod.Yes);
+                dataFormula.Context context = new dataFormula.Context((string)row["FacName"], strBioSolid, strPSolids, dtRow, TypedData.GenericMethod.Default);
                 TypedData tdPercent = GetBioValue(context);
                 // A blank percent-solids lookup becomes 1, so the volume conversions still produce
                 // a number.
                 if (tdPercent.IsBlank()) { tdPercent = new TypedData(1); }
 
-                context = new dataFormula.Context((string)row["FacName"], strBioSolid, strSpecGravity, dtRow, TypedData.GenericMethod.Yes);
+                context = new dataFormula.Context((string)row["FacName"], strBioSolid, strSpecGravity, dtRow, TypedData.GenericMethod.Default);
 
                 // The value is divided by 100 to turn a percentage into a fraction; for example,
                 // 25 becomes 0.25. A blank result becomes 1, which makes dry tons equal wet tons.
@@ -742,7 +742,7 @@ namespace CyvaRix
                             // The old format string has '%', '.' and 'f' stripped out before it is
                             // parsed. A string such as "%.2f" yields 2. Anything that does not
                             // parse leaves 0.
-                            strDecimal = strDecimal.Trim().Replace("%.f".ToCharArray());
+                            strDecimal = strDecimal.Trim().Replace("%.f".ToCharArray(), null);
 
                             int iDecimalCnt;
                             if (Int32.TryParse(strDecimal, out iDecimalCnt)) { convPropNode.InnerText = iDecimalCnt.ToString(); }

@@ -48,7 +48,7 @@ namespace CyvaRix
             // 
             // atbLocation
             // 
-            this.atbLocation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbLocation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocation.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocation.Location = new System.Drawing.Point(15, 120);
             this.atbLocation.Name = "atbLocation";
@@ -85,7 +85,7 @@ namespace CyvaRix
             // 
             // atbLocation2
             // 
-            this.atbLocation2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbLocation2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocation2.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocation2.Location = new System.Drawing.Point(15, 190);
             this.atbLocation2.Name = "atbLocation2";

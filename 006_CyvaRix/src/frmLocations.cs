@@ -94,7 +94,7 @@ namespace CyvaRix
         private void atbLocation_OnButtonClick(object sender, EventArgs e)
         {
             object[] path = new object[] { dataFacility.FacilityDir(_flp1.FacName, null, null), _flp1.LocName };
-            FLP flp = GetFLP(null, dataLocation.LocType.HOLE, path, true, false);
+            FLP flp = GetFLP(null, dataLocation.LocType.PreSampPoint, path, true, false);
             if (flp != null)
             {
                 _flp1 = flp;
@@ -108,7 +108,7 @@ namespace CyvaRix
         private void atbLocation2_OnButtonClick(object sender, EventArgs e)
         {
             object[] path = new object[] { dataFacility.FacilityDir(_flp2.FacName, null, null), _flp2.LocName };
-            FLP flp = GetFLP(null, dataLocation.LocType.HOLE, path, true, false);
+            FLP flp = GetFLP(null, dataLocation.LocType.PreSampPoint, path, true, false);
             if (flp != null)
             {
                 _flp2 = flp;

@@ -108,7 +108,7 @@ namespace CyvaRix
       public override string ReportDesc { get { return "Pretreatment SNC Report"; } }
       public override string ReportGroup { get { return ""; } }
       public override string ReportEditor { get { return "rptPRESNC.dll"; } }
-      public override object ReportType { get { return ReportTypePretreatment.PRESNC; } }
+      public override object ReportType { get { return ReportTypePretreatment.Pre_SNC; } }
 
       public override int ReleaseNum { get { return 2500; } }
 
@@ -119,8 +119,8 @@ namespace CyvaRix
       public override Image NavImageResource { get { return Properties.Resources.NavImage; } }
 
       public override bool LocationsOnly { get { return true; } }
-      public override dataLocation.LocType LocationType { get { return dataLocation.LocType.ltPretreatment; } }
-      public override ReportListType ListType { get { return ReportListType.CompletePreTreatmentSetup; } }
+      public override dataLocation.LocType LocationType { get { return dataLocation.LocType.PreSampPoint; } }
+      public override ReportListType ListType { get { return ReportListType.Location; } }
 
       #region Dialog Routines
       public override List<object> GetSetupDialogs()
@@ -366,7 +366,7 @@ namespace CyvaRix
                if (!OldSourceRecs.ContainsName(tempKey)) return false;
                tempLocName = OldSourceRecs.GetRecByName(tempKey).Value;
                tempLocDesc = dataLocation.GetDescription(FacName, tempLocName);
-               FLP tempFLP = new FLP(tempFac, tempLocName);
+               FLP tempFLP = new FLP(tempFac, tempLocName, "");
                tempFLP.LocDesc = tempLocDesc;
                XmlNode newNode = this.CreateNewFLPNode(tempFLP);
                XmlNode child = newNode.SelectSingleNode("IncludeLocName");
@@ -526,7 +526,7 @@ namespace CyvaRix
                   // Get industry number associate with location
                   string indLocQuery = string.Format("SELECT Detail FROM {0}_Location WHERE LocName = @locName AND LocType = @locType", currFacilityDir);
                   SqlParams indLocSqlBinds = new SqlParams(
-                     new ZendeLiaSqlParam("@locType", (Int32)dataLocation.LocType.ltPretreatment, SqlDbType.SmallInt),
+                     new ZendeLiaSqlParam("@locType", (Int32)dataLocation.LocType.PreSampPoint, SqlDbType.SmallInt),
                      new ZendeLiaSqlParam("@locName", snc.Location));
                   object detail = sql.ReadObject(indLocQuery, indLocSqlBinds);
                   if (detail != null)
@@ -552,7 +552,7 @@ namespace CyvaRix
                                                                   "LimitType = @limitType AND t.EffectiveDate > t1.EffectiveDate AND t.EffectiveDate < @effDateBegin)" +
                                     "ORDER BY ParName, EffectiveDate DESC", currFacilityDir);
                   SqlParams sqlBinds = new SqlParams(
-                     new ZendeLiaSqlParam("@limitType", (Int32)dataLimit.LimitType.ltPreTreat, SqlDbType.SmallInt),
+                     new ZendeLiaSqlParam("@limitType", (Int32)dataPreLimit.LimitType.PreLimit, SqlDbType.SmallInt),
                      new ZendeLiaSqlParam("@locName", snc.Location),
                      new ZendeLiaSqlParam("@effDateEnd", endReportDate.Value, SqlDbType.Int),
                      new ZendeLiaSqlParam("@effDateBegin", beginReportDate.Value, SqlDbType.Int));
@@ -642,7 +642,7 @@ namespace CyvaRix
                      // Determine if this is a Conventional parameter
                      sqlBinds = new SqlParams(
                         new ZendeLiaSqlParam("@parName", snc1.Parameter, SqlDbType.NVarChar),
-                        new ZendeLiaSqlParam("@unitType", (int)dataChemical.UnitType.utConventional, SqlDbType.Int));
+                        new ZendeLiaSqlParam("@unitType", (int)dataChemical.ChemicalType.Conventional, SqlDbType.Int));
                      // A parameter counts as conventional only when exactly one chemical row
                      // matches it with the conventional unit type; zero rows or duplicate rows
                      // both give false.
@@ -693,13 +693,13 @@ namespace CyvaRix
                         {
                            dataFormula.Context _fContext = new dataFormula.Context(snc1.IncludeFacility, snc1.IncludeLocation, snc1.Parameter, Int32Ex.ToDateTime(tempBeginReportDate.Value), lessThan);
                            _fContext.PriorTo = Int32Ex.ToDateTime(tempEndReportDate.Value);
-                           includedData = new TypedDataArray(dataData.Range.Included, _fContext, false, false);
+                           includedData = new TypedDataArray(dataData.Range.Daily, _fContext, false, false);
                         }
                         dataFormula.Context fContext = new dataFormula.Context(snc1.Facility, snc1.Location, snc1.Parameter, Int32Ex.ToDateTime(tempBeginReportDate.Value), lessThan);
                         fContext.PriorTo = Int32Ex.ToDateTime(tempEndReportDate.Value);
                         if (includedData.Count > 0)
                            fContext.IncludedData = includedData;
-                        TypedDataArray tempDrawData = new TypedDataArray(dataData.Range.Included, fContext, false, false);
+                        TypedDataArray tempDrawData = new TypedDataArray(dataData.Range.Daily, fContext, false, false);
                         // Order data by sample date
                         try
                         {

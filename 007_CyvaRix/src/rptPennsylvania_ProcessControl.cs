@@ -15,7 +15,7 @@ namespace CyvaRix
 		public override string ReportDesc => "Pennsylvania Process Control";
 		public override string ReportGroup => "";
 		public override string ReportEditor => "rptPennsylvania_ProcessControl.dll";
-		public override Object ReportType => ReportTypeWastewater.ProcessControl;
+		public override Object ReportType => ReportTypeWastewater.Pennsylvania_ProcessControl;
 		public override int ReleaseNum => 2500;
 
 		public override bool IsCustom => false;
@@ -485,7 +485,7 @@ namespace CyvaRix
 					// PriorTo is the first day of the next month, so the range reaches the whole
 					// last day of the report month; for March that is April 1.
 					context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-					tdaArrays[i - 1] = new TypedDataArray(dataData.Range.AllExact, context, true, false);
+					tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Daily, context, true, false);
 				}
 			}
 		}

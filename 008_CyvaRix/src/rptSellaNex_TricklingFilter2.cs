@@ -44,7 +44,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "SellaNex Trickling Filter2"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptSellaNex_TricklingFilter2.dll"; } }
-        public override object ReportType { get { return ReportTypeWastewater.TricklingFilter2; } }
+        public override object ReportType { get { return ReportTypeWastewater.SellaNex_TricklingFilter2; } }
         /// <summary>
         /// Written into new report sources as ReleaseNumber.
         /// </summary>
@@ -525,13 +525,13 @@ namespace CyvaRix
 
                 // The slot index is zero-based while the column number is one-based. Column C1
                 // lands in tda[0] and C16 in tda[15], which matches the array length of 16.
-                tda[i - 1] = new TypedDataArray(dataData.Range.Day, ctx, false, false);
+                tda[i - 1] = new TypedDataArray(dataData.Range.Daily, ctx, false, false);
             }
         }
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection rtnVal = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection rtnVal = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             //Dates
             DateTime firstDay = new DateTime(ReportDate.Year, ReportDate.Month, 1);
@@ -614,7 +614,7 @@ namespace CyvaRix
                 rtnVal.Add(new LLDataItem(string.Format("C{0}.Max", i), max.IsBlank() ? string.Empty : max.ToString()));
 
                 //Min
-                ctx = new dataFormula.Context(facName, locName, parName, firstDay, TypedData.GenericMethod.Min);
+                ctx = new dataFormula.Context(facName, locName, parName, firstDay, TypedData.GenericMethod.Default);
                 TypedData min = TypedData.Blank;
                 if (isValidLP)
                 {
@@ -639,7 +639,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection rtnVal = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection rtnVal = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // Position -1 gives blank daily cells. Position 0 gives "0" in every column so the
             // designer has sample values. Positive values are real days and need GenerateData to
@@ -916,13 +916,13 @@ namespace CyvaRix
                                 flpInfo = new FLP(FacName, "", "");
                             }
                             break;
-                        case ReportListType.FacLoc:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(locName))
                             {
                                 flpInfo = new FLP(FacName, locName, "");
                             }
                             break;
-                        case ReportListType.FacLocPar:
+                        case ReportListType.FLP:
                         // Unknown list types are treated like FacLocPar, so all three names are
                         // required.
                         default:

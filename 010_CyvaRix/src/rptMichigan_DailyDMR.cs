@@ -61,7 +61,7 @@ namespace CyvaRix
 
     public override object ReportType
     {
-      get { return ReportTypeWastewater.DailyDMR; }
+      get { return ReportTypeWastewater.Michigan_Daily_DMR; }
     }
 
     public override int ReleaseNum
@@ -581,7 +581,7 @@ namespace CyvaRix
         //go through the end of the report month plus one day
         Ctx.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-        tda[col - 1] = new TypedDataArray(dataData.Range.Day, Ctx, false, false);
+        tda[col - 1] = new TypedDataArray(dataData.Range.Daily, Ctx, false, false);
       }
     }
 
@@ -591,7 +591,7 @@ namespace CyvaRix
 
     public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
     {
-      LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+      LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
       // The first eight characters of YYYYMMDDHHMM are the date, which is the form Date_YMD
       // expects.
@@ -652,7 +652,7 @@ namespace CyvaRix
     /// </summary>
     public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
     {
-      LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+      LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
       // how many channels in the report?
       int numChannels = ReportSource.SelectNodes("CyvaRix/Data/Sections/Section").Count;
@@ -830,13 +830,13 @@ namespace CyvaRix
           // required part is empty, the default FLP is used instead.
           switch (ListType)
           {
-            case ReportListType.Facilities:
+            case ReportListType.Facility:
               if (!string.IsNullOrEmpty(FacilityName))
               {
                 flp = new FLP(FacilityName, "", "");
               }
               break;
-            case ReportListType.Locations:
+            case ReportListType.Location:
               if (!string.IsNullOrEmpty(FacilityName) && !string.IsNullOrEmpty(locat))
               {
                 flp = new FLP(FacilityName, locat, "");

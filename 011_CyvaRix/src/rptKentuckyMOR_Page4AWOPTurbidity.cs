@@ -19,7 +19,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Kentucky MOR Page 4 AWOP Turbidity"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptKentuckyMOR_Page4AWOPTurbidity.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.KY_MOR_AWOPTurbidity; } }
+        public override object ReportType { get { return ReportTypeWater.Kentucky_MOR_Page4AWOPTurbidity; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -358,7 +358,7 @@ namespace CyvaRix
                 // 2/29 and PriorTo is 3/1.
                 ctx.PriorTo = ReportDate.LastOfMonth().AddDays(1);
 
-                tda[i - 1] = new ZendeLia.TypedDataArray(dataData.Range.MonthTo, ctx, false, false);
+                tda[i - 1] = new ZendeLia.TypedDataArray(dataData.Range.Daily, ctx, false, false);
             }
         }
 
@@ -511,11 +511,11 @@ namespace CyvaRix
                     // default FLP.
                     switch (ListType)
                     {
-                        case ReportListType.Generic_Facility:
+                        case ReportListType.Facility:
                             if (!string.IsNullOrEmpty(FacName))
                                 flp = new FLP(FacName, "", "");
                             break;
-                        case ReportListType.Generic_FacilityLocation:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(l))
                                 flp = new FLP(FacName, l, "");
                             break;

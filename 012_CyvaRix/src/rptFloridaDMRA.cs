@@ -328,7 +328,7 @@ namespace CyvaRix
 		{
 			get
 			{
-				return ReportTypeWastewater.DischargeMonitoringReport;
+				return ReportTypeWastewater.Florida_DMR_PartA;
 			}
 		}
 
@@ -411,7 +411,7 @@ namespace CyvaRix
 						int.TryParse(Months, out var result);
 						switch (formulaType)
 						{
-						case ReportingFormula.FormulaType.Value:
+						case ReportingFormula.FormulaType.Formula:
 							// StringEx.Replace pairs each ReportReplacableItems entry with the
 							// value at the same index. The order of this array must therefore
 							// match the order of the placeholder list exactly.
@@ -1148,7 +1148,7 @@ namespace CyvaRix
 						// below the less-than threshold, then text-type less-than values, then the
 						// plain value. Any exceedance is added into the running total in
 						// typedData.
-						string text11 = GetFormula(ReportingFormula.FormulaType.Value, text10, text2, text9, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
+						string text11 = GetFormula(ReportingFormula.FormulaType.Formula, text10, text2, text9, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
 						text12 = text11;
 					}
 					else
@@ -1177,7 +1177,7 @@ namespace CyvaRix
 								string sample = text7;
 								lLDataItemCollection2.Add(new LLDataItem("C1.Sample", sample));
 							}
-							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.Text)
+							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.TextNote)
 							{
 								string text13 = typedData2.ToString();
 								// In text mode a leading "~" marks a below-detection value. Every
@@ -1201,7 +1201,7 @@ namespace CyvaRix
 								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(text10)) != null)
 								{
 									string formulaText = GetFormula(ReportingFormula.FormulaType.Violation, text10, text2, text9, result.ToString(), num.ToString(), "0", text8, typedData2.ToString(), text);
-									TypedData typedData3 = dataFormula.GetValue(formulaText, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Import), true, false);
+									TypedData typedData3 = dataFormula.GetValue(formulaText, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
 									// A blank result from the violation formula is skipped so that
 									// it does not turn the exceedance total blank.
 									if (typedData3 != TypedData.Blank)
@@ -1257,7 +1257,7 @@ namespace CyvaRix
 					text10 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/Formula").InnerText : string.Empty);
 					if (!string.IsNullOrEmpty(text10))
 					{
-						string text11 = GetFormula(ReportingFormula.FormulaType.Value, text10, text2, text9, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
+						string text11 = GetFormula(ReportingFormula.FormulaType.Formula, text10, text2, text9, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
 						text12 = text11;
 					}
 					else
@@ -1282,7 +1282,7 @@ namespace CyvaRix
 								string sample = text7;
 								lLDataItemCollection2.Add(new LLDataItem("C2.Sample", sample));
 							}
-							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.Text)
+							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.TextNote)
 							{
 								string text13 = typedData2.ToString();
 								if (text13.StartsWith("~"))
@@ -1300,7 +1300,7 @@ namespace CyvaRix
 								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(text10)) != null)
 								{
 									string formulaText2 = GetFormula(ReportingFormula.FormulaType.Violation, text10, text2, text9, result.ToString(), num.ToString(), "0", text8, typedData2.ToString(), text);
-									TypedData typedData4 = dataFormula.GetValue(formulaText2, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Import), true, false);
+									TypedData typedData4 = dataFormula.GetValue(formulaText2, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
 									if (typedData4 != TypedData.Blank)
 									{
 										typedData += typedData4;
@@ -1342,7 +1342,7 @@ namespace CyvaRix
 					{
 						// The concentration columns have no loading marker, so they pass null or
 						// empty in its place. This leaves %%LoadingFlag%% replaced by nothing.
-						string text11 = GetFormula(ReportingFormula.FormulaType.Value, text10, text2, null, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
+						string text11 = GetFormula(ReportingFormula.FormulaType.Formula, text10, text2, null, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
 						text12 = text11;
 					}
 					else
@@ -1369,7 +1369,7 @@ namespace CyvaRix
 								string sample = text7;
 								lLDataItemCollection2.Add(new LLDataItem("C3.Sample", sample));
 							}
-							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.Text)
+							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.TextNote)
 							{
 								string text13 = typedData2.ToString();
 								if (text13.StartsWith("~"))
@@ -1387,7 +1387,7 @@ namespace CyvaRix
 								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(text10)) != null)
 								{
 									string formulaText3 = GetFormula(ReportingFormula.FormulaType.Violation, text10, text2, null, result.ToString(), num.ToString(), "0", text8, typedData2.ToString(), text);
-									TypedData typedData5 = dataFormula.GetValue(formulaText3, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Import), true, false);
+									TypedData typedData5 = dataFormula.GetValue(formulaText3, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
 									if (typedData5 != TypedData.Blank)
 									{
 										typedData += typedData5;
@@ -1425,7 +1425,7 @@ namespace CyvaRix
 					text10 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/Formula").InnerText : string.Empty);
 					if (!string.IsNullOrEmpty(text10))
 					{
-						string text11 = GetFormula(ReportingFormula.FormulaType.Value, text10, text2, string.Empty, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
+						string text11 = GetFormula(ReportingFormula.FormulaType.Formula, text10, text2, string.Empty, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
 						text12 = text11;
 					}
 					else
@@ -1450,7 +1450,7 @@ namespace CyvaRix
 								string sample = text7;
 								lLDataItemCollection2.Add(new LLDataItem("C4.Sample", sample));
 							}
-							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.Text)
+							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.TextNote)
 							{
 								string text13 = typedData2.ToString();
 								if (text13.StartsWith("~"))
@@ -1468,7 +1468,7 @@ namespace CyvaRix
 								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(text10)) != null)
 								{
 									string formulaText4 = GetFormula(ReportingFormula.FormulaType.Violation, text10, text2, null, result.ToString(), num.ToString(), "0", text8, typedData2.ToString(), text);
-									TypedData typedData6 = dataFormula.GetValue(formulaText4, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Import), true, false);
+									TypedData typedData6 = dataFormula.GetValue(formulaText4, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
 									if (typedData6 != TypedData.Blank)
 									{
 										typedData += typedData6;
@@ -1506,7 +1506,7 @@ namespace CyvaRix
 					text10 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/Formula").InnerText : string.Empty);
 					if (!string.IsNullOrEmpty(text10))
 					{
-						string text11 = GetFormula(ReportingFormula.FormulaType.Value, text10, text2, string.Empty, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
+						string text11 = GetFormula(ReportingFormula.FormulaType.Formula, text10, text2, string.Empty, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
 						text12 = text11;
 					}
 					else
@@ -1531,7 +1531,7 @@ namespace CyvaRix
 								string sample = text7;
 								lLDataItemCollection2.Add(new LLDataItem("C5.Sample", sample));
 							}
-							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.Text)
+							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.TextNote)
 							{
 								string text13 = typedData2.ToString();
 								if (text13.StartsWith("~"))
@@ -1549,7 +1549,7 @@ namespace CyvaRix
 								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(text10)) != null)
 								{
 									string formulaText5 = GetFormula(ReportingFormula.FormulaType.Violation, text10, text2, null, result.ToString(), num.ToString(), "0", text8, typedData2.ToString(), text);
-									TypedData typedData7 = dataFormula.GetValue(formulaText5, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Import), true, false);
+									TypedData typedData7 = dataFormula.GetValue(formulaText5, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
 									if (typedData7 != TypedData.Blank)
 									{
 										typedData += typedData7;
@@ -1595,7 +1595,7 @@ namespace CyvaRix
 						// Hourly parameters are counted with m_counth and all others with m_count.
 						// Both use the same months offset as the value formulas. The count then
 						// fills DataCount and replaces "~" in the frequency and type text.
-						typedData2 = dataFormula.GetValue("if(ishr(lp(~,~)),m_counth(lp(~,~)," + result + "),m_count(lp(~,~)," + result + "))", new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Import), true, false);
+						typedData2 = dataFormula.GetValue("if(ishr(lp(~,~)),m_counth(lp(~,~)," + result + "),m_count(lp(~,~)," + result + "))", new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
 					}
 					lLDataItemCollection.Add(new LLDataItem("DataCount", (typedData2 != null) ? typedData2.ToString() : string.Empty));
 					// A "~" in the stored sample frequency or type is replaced by the data count.
@@ -1831,13 +1831,13 @@ namespace CyvaRix
 						// empty so that the section is still created and keeps its other settings.
 						switch (ListType)
 						{
-						case ReportListType.FacilityOnly:
+						case ReportListType.Facility:
 							if (!string.IsNullOrEmpty(text))
 							{
 								fLP = new FLP(text, "", "");
 							}
 							break;
-						case ReportListType.Facility_Location:
+						case ReportListType.Location:
 							if (!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(text2))
 							{
 								fLP = new FLP(text, text2, "");

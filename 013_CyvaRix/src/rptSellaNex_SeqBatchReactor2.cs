@@ -38,7 +38,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ReportTypeWastewater.DischargeMonitoring; }
+            get { return ReportTypeWastewater.SellaNex_SeqBatchReactor2; }
         }
 
         public override int ReleaseNum
@@ -542,7 +542,7 @@ namespace CyvaRix
                     {
                         tda[i - 1] = new ZendeLia.TypedDataArray();
                         tda[i] = new ZendeLia.TypedDataArray();
-                        ZendeLia.TypedDataArray tdTemp = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.ByHour, Ctx);
+                        ZendeLia.TypedDataArray tdTemp = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.Hourly, Ctx);
                         for (int day = 1; day <= ReportDate.LengthOfMonth(); day++)
                         {
                             // A day with no hourly readings adds no entry, so GetFields prints
@@ -565,17 +565,17 @@ namespace CyvaRix
                     }
                     else
                     {
-                        tda[i - 1] = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.ByDay, Ctx);
+                        tda[i - 1] = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.Daily, Ctx);
                         tda[i] = new ZendeLia.TypedDataArray();
                     }
                 }
                 else if (i > 17)
                 {
-                    tda[i] = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.ByDay, Ctx);
+                    tda[i] = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.Daily, Ctx);
                 }
                 else
                 {
-                    tda[i - 1] = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.ByDay, Ctx);
+                    tda[i - 1] = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.Daily, Ctx);
                 }
             }
         }
@@ -644,7 +644,7 @@ namespace CyvaRix
                 {
                     // Statistics are only computed for a valid facility, location and parameter
                     // combination. Otherwise the count, average and maximum stay empty.
-                    tdTemp = dataFormula.GetValue($"m_count(lp(~,~),0,0)", Ctx, true);
+                    tdTemp = dataFormula.GetValue($"m_count(lp(~,~),0,0)", Ctx, true, false);
                     tdTemp.DecimalPlaces = 0;
                 }
                 Vars.Add(new LLDataItem($"C{itr}.Count", (tdTemp.IsBlank() ? string.Empty : tdTemp.ToString())));
@@ -656,7 +656,7 @@ namespace CyvaRix
                     tdTemp = ZendeLia.TypedData.Blank;
                     if (IsValidLP)
                     {
-                        tdTemp = dataFormula.GetValue($"m_avg(lp(~,~),0,0,0,{DLCode})", Ctx, true);
+                        tdTemp = dataFormula.GetValue($"m_avg(lp(~,~),0,0,0,{DLCode})", Ctx, true, false);
                         tdTemp.DecimalPlaces = Decimal;
                     }
                     Vars.Add(new LLDataItem($"C{itr}.Avg", (tdTemp.IsBlank() ? string.Empty : tdTemp.ToString())));
@@ -667,7 +667,7 @@ namespace CyvaRix
                 tdTemp = ZendeLia.TypedData.Blank;
                 if (IsValidLP)
                 {
-                    tdTemp = dataFormula.GetValue($"m_max(lp(~,~),0,0,0,{DLCode})", Ctx, true);
+                    tdTemp = dataFormula.GetValue($"m_max(lp(~,~),0,0,0,{DLCode})", Ctx, true, false);
                     tdTemp.DecimalPlaces = Decimal;
                 }
                 Vars.Add(new LLDataItem($"C{itr}.Max", (tdTemp.IsBlank() ? string.Empty : tdTemp.ToString())));
@@ -678,7 +678,7 @@ namespace CyvaRix
                 tdTemp = ZendeLia.TypedData.Blank;
                 if (IsValidLP)
                 {
-                    tdTemp = dataFormula.GetValue($"m_min(lp(~,~),0,0,0,{DLCode})", Ctx, true);
+                    tdTemp = dataFormula.GetValue($"m_min(lp(~,~),0,0,0,{DLCode})", Ctx, true, false);
                     tdTemp.DecimalPlaces = Decimal;
                 }
                 // Unlike the other statistics, the minimum is printed without a blank check.
@@ -931,7 +931,7 @@ namespace CyvaRix
                         case ReportListType.Location:
                             if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(Location))
                             {
-                                flp = new ZendeLia.FLP(FacName, Location);
+                                flp = new ZendeLia.FLP(FacName, Location, "");
                             }
                             break;
                         default:

@@ -254,7 +254,7 @@ namespace CyvaRix
         {
             // The formula picker is filtered by the facility of the current selection. If the user
             // cancels it, the typed text is still validated.
-            DataRow r = new ZendeLia.dataFormula(_flp.FacName).GetSelectedItem(this) as System.Data.DataRow;
+            DataRow r = new ZendeLia.dataFormula(_flp.FacName).GetSelectedItem(this, null) as System.Data.DataRow;
             if(r != null)
             {
                 cmbFormula.Text = r["FormulaName"] as String;
@@ -462,7 +462,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.LocationParameterLong;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(15, 58);
             this.atbLocationParameter.Name = "atbLocationParameter";

@@ -58,7 +58,7 @@ namespace CyvaRix
         {
             get 
             {
-                return ReportTypeWastewater.Limit;
+                return ReportTypeWastewater.LimitReport;
             }
         }
         public override int ReleaseNum 
@@ -456,7 +456,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection VarList = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection VarList = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             DateTime LastDayOfMonth = new DateTime(ReportDate.Year, ReportDate.Month, 1);
             string sMonths = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/Months").InnerText;
             int iMonths = 1;
@@ -509,7 +509,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection FldList = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection FldList = new LLDataItemCollection(LLDataItemCollectionType.Fields);
             FldList.Add(new LLDataItem("FacName", String.Empty));
             FldList.Add(new LLDataItem("LocName", String.Empty));
             FldList.Add(new LLDataItem("ParName", String.Empty));
@@ -543,7 +543,7 @@ namespace CyvaRix
             int iSectionCount = ReportSource.SelectNodes("CyvaRix/Data/Sections/Section").Count;
             List<LLDataItemCollection> FldLists = new List<LLDataItemCollection>();
             string sLessThan = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText;
-            TypedData.GenericMethod GM = TypedData.GenericMethod.Any;
+            TypedData.GenericMethod GM = TypedData.GenericMethod.Default;
             // The less-than setting is looked up by position. The code at the same index in
             // ReportLessThanCode selects the generic method used by every formula context below.
             int i = Array.IndexOf<string>(ReportingFormula.ReportLessThanType, sLessThan);
@@ -554,9 +554,9 @@ namespace CyvaRix
 
             for (int idx = 0; idx < iSectionCount; idx++)
             {
-                LLDataItemCollection FldList = new LLDataItemCollection(LLDataItemCollectionType.Field);
+                LLDataItemCollection FldList = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                 List<LLDataItemCollection> FldListExceedence = new List<LLDataItemCollection>();
-                LLDataItemCollection FldListReqSamp = new LLDataItemCollection(LLDataItemCollectionType.Field);
+                LLDataItemCollection FldListReqSamp = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                 List<LLDataItemCollection> FldListReqSampExceedence = new List<LLDataItemCollection>();
 
                 DateTime LastDayOfMonth = new DateTime(ReportDate.Year, ReportDate.Month, 1);
@@ -672,14 +672,14 @@ namespace CyvaRix
                 // repeated on every row of the section.
                 FldList.Add(new LLDataItem("ShowBegin", (bDetailsRequired == true) ? "0" : "1", LlFieldType.Numeric));
 
-                string sNewFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Overall, sFormula, sFacName, sLoading, sMonths, sFecal, "0", sLimit, string.Empty);
+                string sNewFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, sFormula, sFacName, sLoading, sMonths, sFecal, "0", sLimit, string.Empty);
 
                 // All three names and a resolvable formula are required. Otherwise the section
                 // prints an empty LineType 0 row and gets no exceedance or sample checks.
                 if (!(string.IsNullOrEmpty(sFacName) || string.IsNullOrEmpty(sLocName) || string.IsNullOrEmpty(sParName) || string.IsNullOrEmpty(sNewFormula)))
                 {
                     //Compute the monthly value
-                    TypedData tSample = dataFormula.GetValue(sNewFormula, new dataFormula.Context(sFacName, sLocName, sParName, ReportDate, GM), true);
+                    TypedData tSample = dataFormula.GetValue(sNewFormula, new dataFormula.Context(sFacName, sLocName, sParName, ReportDate, GM), true, false);
                     tSample.DecimalPlaces = dec;
                     FldList.Add(new LLDataItem("Sample", tSample.ToString()));
 
@@ -753,25 +753,25 @@ namespace CyvaRix
                             {
                                 // The exceedance formula holds a ".." placeholder. Replacing it
                                 // with 0 gives the number of exceedances.
-                                TypedData tNumEx = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.ExcedenceNum,
-                                    sFormula, sFacName, sLoading, sMonths, sFecal, "0", sLimit, String.Empty).Replace("..", "0"), new dataFormula.Context(sFacName, sLocName, sParName, ReportDate, GM), true);
+                                TypedData tNumEx = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
+                                    sFormula, sFacName, sLoading, sMonths, sFecal, "0", sLimit, String.Empty).Replace("..", "0"), new dataFormula.Context(sFacName, sLocName, sParName, ReportDate, GM), true, false);
                                 int iNumEx = (int)tNumEx;
                                 if (iNumEx > 0)
                                 {
                                     for (int iNumExCase = 1; iNumExCase <= iNumEx; iNumExCase++)
                                     {
-                                        LLDataItemCollection itemExcept = new LLDataItemCollection(LLDataItemCollectionType.Field);
-                                        var sAddFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.ExcedenceNum,
+                                        LLDataItemCollection itemExcept = new LLDataItemCollection(LLDataItemCollectionType.Fields);
+                                        var sAddFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                             sFormula, sFacName, sLoading, sMonths, sFecal, "0", sLimit, String.Empty);
                                         // For exceedance n, the placeholder becomes 256 * n + 8
                                         // for the value and 256 * n + 4 for the day offset. For
                                         // example, n = 2 gives 520 and 516.
                                         tNumEx = dataFormula.GetValue(sAddFormula.Replace("..", (256 * iNumExCase + 8).ToString()),
-                                            new dataFormula.Context(sFacName, sLocName, sParName, ReportDate, GM), true);
+                                            new dataFormula.Context(sFacName, sLocName, sParName, ReportDate, GM), true, false);
                                         tNumEx.DecimalPlaces = dec;
                                         string sNumEx = tNumEx.ToString();
                                         TypedData tDayNum = dataFormula.GetValue(sAddFormula.Replace("..", (256 * iNumExCase + 4).ToString()),
-                                            new dataFormula.Context(sFacName, sLocName, sParName, ReportDate, GM), true);
+                                            new dataFormula.Context(sFacName, sLocName, sParName, ReportDate, GM), true, false);
                                         // The day offset is counted from the first day of the
                                         // report month.
                                         DateTime tExDate = LastDayOfMonth.AddDays((int)tDayNum);
@@ -1099,7 +1099,7 @@ namespace CyvaRix
                             {
                                 foreach (KeyValuePair<System.DateTime, int> reqMissing in dicReqSamp)
                                 {
-                                    LLDataItemCollection itemExcept = new LLDataItemCollection(LLDataItemCollectionType.Field);
+                                    LLDataItemCollection itemExcept = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                                     itemExcept.Add(new LLDataItem("FacName", sFacName));
                                     itemExcept.Add(new LLDataItem("LocName", sLocName));
                                     itemExcept.Add(new LLDataItem("ParName", sParName));
@@ -1182,16 +1182,16 @@ namespace CyvaRix
                     // code from 0 to 4. Any unknown method is stored as 0.
                     switch (ReportHelpers.GetGenericMethod(OldReportSource.GetRecByName("_LTType").Value))
                     {
-                        case TypedData.GenericMethod.Lowest:
+                        case TypedData.GenericMethod.Default:
                             ndLTType.InnerText = "1";
                             break;
-                        case TypedData.GenericMethod.UseHighest:
+                        case TypedData.GenericMethod.Value:
                             ndLTType.InnerText = "2";
                             break;
-                        case TypedData.GenericMethod.UseHalf:
+                        case TypedData.GenericMethod.Half:
                             ndLTType.InnerText = "3";
                             break;
-                        case TypedData.GenericMethod.UseZero:
+                        case TypedData.GenericMethod.Zero:
                             ndLTType.InnerText = "4";
                             break;
                         default:
@@ -1299,7 +1299,7 @@ namespace CyvaRix
                                 flpObject = new FLP(sFacName, "", "");
                             }
                             break;
-                        case ReportListType.FacilityLocation:
+                        case ReportListType.Location:
                             if (!(string.IsNullOrEmpty(sFacName) || string.IsNullOrEmpty(sLocName)))
                             {
                                 flpObject = new FLP(sFacName, sLocName, "");

@@ -24,7 +24,7 @@ namespace CyvaRix
 
         public override string ReportEditor => "rptPennsylvania_HauledInWaste.dll";
 
-        public override object ReportType => ReportTypeWastewater.Report_Pennsylvania_HauledInWaste;
+        public override object ReportType => ReportTypeWastewater.Pennsylvania_HauledInWaste;
 
         public override int ReleaseNum => 2500;
         
@@ -726,7 +726,7 @@ namespace CyvaRix
                 context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
                 
                 // Loads a full month of values for this column from the context above.
-                tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Month, context, true, false);
+                tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Daily, context, true, false);
 
                 
             }

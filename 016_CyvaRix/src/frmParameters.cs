@@ -419,7 +419,7 @@ namespace CyvaRix
 			// 
 			// atbFLP
 			// 
-			this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+			this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbFLP.Location = new System.Drawing.Point(15, 58);
 			this.atbFLP.Name = "atbFLP";
@@ -449,7 +449,7 @@ namespace CyvaRix
 			// 
 			// atbEffluentFLP
 			// 
-			this.atbEffluentFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+			this.atbEffluentFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbEffluentFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbEffluentFLP.Location = new System.Drawing.Point(15, 107);
 			this.atbEffluentFLP.Name = "atbEffluentFLP";

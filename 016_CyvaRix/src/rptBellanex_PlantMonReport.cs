@@ -31,7 +31,7 @@ namespace CyvaRix
 		public override System.String ReportEditor
 		{ get { return "rptBellanex_PlantMonReport.dll"; } }
 		public override object ReportType
-		{ get { return ReportTypeWastewater.PlantMonitoring; } }
+		{ get { return ReportTypeWastewater.Bellanex_PlantMonReport; } }
 
 		public override System.Int32 ReleaseNum
 		{ get { return 2500; } }
@@ -549,7 +549,7 @@ namespace CyvaRix
 
 					// This is read for every section. It throws if the LessThanType node is
 					// missing.
-					TypedData.GenericMethod lessThanType = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText.GetGenericMethod();
+					TypedData.GenericMethod lessThanType = ReportHelpers.GetGenericMethod(ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText);
 
 					if (dataLP.IsValidLP(FacName, LocName, ParName))
 					{
@@ -592,7 +592,7 @@ namespace CyvaRix
 							// The end bound is the first day of the next month. For example, in a
 							// 30-day month it is day 30 plus one day.
 							TContext.PriorTo = ReportDate.LastOfMonth().AddDays(1);
-							_dataArrays[index - 1] = new TypedDataArray(dataData.Range.Day, TContext, false, false);
+							_dataArrays[index - 1] = new TypedDataArray(dataData.Range.Daily, TContext, false, false);
 						}
 					}
 					else
@@ -613,7 +613,7 @@ namespace CyvaRix
 		/// </summary>
 		public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
 		{
-			LLDataItemCollection Variables = new LLDataItemCollection(LLDataItemCollectionType.Unknown);
+			LLDataItemCollection Variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 			Variables.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
 			Variables.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
 			Variables.Add(new LLDataItem("Percent", ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralProperties/PageSizePercent")));
@@ -630,7 +630,7 @@ namespace CyvaRix
 			Variables.Add(new LLDataItem("NameTitle", ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/NameTitle")));
 			Variables.Add(new LLDataItem("MailTo", ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/MailTo")));
 			// Shared Items
-			TypedData.GenericMethod lessThanType = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText.GetGenericMethod();
+			TypedData.GenericMethod lessThanType = ReportHelpers.GetGenericMethod(ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText);
 			dataFormula.Context TContext;
 			// Sections
 			System.Xml.XmlNodeList SectionList = ReportSource.SelectNodes("//CyvaRix/Data/Sections/Section");
@@ -754,7 +754,7 @@ namespace CyvaRix
 		/// </summary>
 		public override LLDataItemCollection GetFields(DateTime ReportDate, Int32 Position)
 		{
-			LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Array);
+			LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 			if (Position == -1)
 			{
 				for (Int32 colIndex = 1; colIndex <= _maxSections; colIndex++)
@@ -924,7 +924,7 @@ namespace CyvaRix
 							if (!String.IsNullOrEmpty(fac))
 								NewFLP = new FLP(fac, "", "");
 							break;
-						case ReportListType.FacilityLocation:
+						case ReportListType.Location:
 							if (!String.IsNullOrEmpty(fac) && !String.IsNullOrEmpty(loc))
 								NewFLP = new FLP(fac, loc, "");
 							break;

@@ -68,7 +68,7 @@ namespace CyvaRix
 		/// <summary>
 		/// The rpt type of this object.
 		/// </summary>
-		public override object ReportType { get { return ReportTypeWastewater.TricklingFilter4; } }
+		public override object ReportType { get { return ReportTypeWastewater.SellaNex_TricklingFilter4; } }
 
 		/// <summary>
 		/// Integer representing the release of Operator10 this report is meant to work with.
@@ -441,8 +441,8 @@ namespace CyvaRix
 				Context context = new Context(facility, location, parameter, ReportDate, lessThanType);
                 // PriorTo is the first day of the next month, so the data array covers every day
                 // of the report month, the last day included.
-                context.PriorTo = LastOfMonth(ReportDate).AddDays(1);
-                tda[i] = new TypedDataArray(ZendeLia.dataData.Range.Month, context, false, false);
+                context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
+                tda[i] = new TypedDataArray(ZendeLia.dataData.Range.Daily, context, false, false);
             }
         }
 		
@@ -525,7 +525,7 @@ namespace CyvaRix
                 variables.Add(new LLDataItem(String.Format(@"C{0}.Max", i), val.IsBlank() ? String.Empty : val.ToString()));
 
                 // Min - for min, we want all the parameters to get the true min
-                context = new Context(fac, loc, par, first, TypedData.GenericMethod.AsValue);
+                context = new Context(fac, loc, par, first, TypedData.GenericMethod.Value);
                 val = TypedData.Blank;
                 if (isParameterLP)
                 {
@@ -694,7 +694,7 @@ namespace CyvaRix
                             }
                             break;
 
-                        case ReportListType.FacilityLocation:
+                        case ReportListType.Location:
                             if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(tempLocation))
                             {
                                 f = new FLP(FacName, tempLocation, String.Empty);

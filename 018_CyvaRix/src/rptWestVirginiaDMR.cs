@@ -45,7 +45,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ReportTypeWastewater.WchDMR; }
+            get { return ReportTypeWastewater.WestVirginia_DMR; }
         }
         public override int ReleaseNum
         {
@@ -929,7 +929,7 @@ namespace CyvaRix
                                 false).Value == 1D;
                 string formulaText = section == null ? string.Empty : section.SelectSingleNode("Loading1/Formula").InnerText;
                 string C1Formula = ReportingFormula.GetFormula(
-                            ReportingFormula.FormulaType.Sample,
+                            ReportingFormula.FormulaType.Formula,
                             formulaText,
                             facName,
                             C1CalcType,
@@ -1018,7 +1018,7 @@ namespace CyvaRix
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formulaText)) != null)
                             {
                                 TypedData result = dataFormula.GetValue(
-                                ReportingFormula.GetFormula(ReportingFormula.FormulaType.Excesses,
+                                ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                     formulaText,
                                     facName,
                                     C1CalcType,
@@ -1027,7 +1027,7 @@ namespace CyvaRix
                                     "0",
                                     C1Permit,
                                     C1Sample.ToString()),
-                                new dataFormula.Context(facName, locName, parName, ReportDate, (TypedData.GenericMethod)(ReportHelpers.ValueFormat.Float + ReportHelpers.Statistic.All + ReportHelpers.SampleResult.Regular + ReportHelpers.LessThan.Post + ReportHelpers.LessThenType.ReportShort)),
+                                new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default),
                                 true,
                                 false);
 
@@ -1102,7 +1102,7 @@ namespace CyvaRix
                 TypedData C2Sample = null;
                 formulaText = section == null ? string.Empty : section.SelectSingleNode("Loading2/Formula").InnerText;
                 string C2Formula = ReportingFormula.GetFormula(
-                            ReportingFormula.FormulaType.Sample,
+                            ReportingFormula.FormulaType.Formula,
                             formulaText,
                             facName,
                             C2CalcType,
@@ -1175,7 +1175,7 @@ namespace CyvaRix
                             {
 
                                 TypedData result = dataFormula.GetValue(
-                                ReportingFormula.GetFormula(ReportingFormula.FormulaType.Excesses,
+                                ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                     formulaText,
                                     facName,
                                     C2CalcType,
@@ -1184,7 +1184,7 @@ namespace CyvaRix
                                     "0",
                                     C2Permit,
                                     C2Sample.ToString()),
-                                new dataFormula.Context(facName, locName, parName, ReportDate, (TypedData.GenericMethod)(ReportHelpers.ValueFormat.Float + ReportHelpers.Statistic.All + ReportHelpers.SampleResult.Regular + ReportHelpers.LessThan.Post + ReportHelpers.LessThenType.ReportShort)),
+                                new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default),
                                 true,
                                 false);
 
@@ -1244,7 +1244,7 @@ namespace CyvaRix
                 // The concentration columns pass no calc type. Their nodes have no CalcType
                 // element to read.
                 string C3Formula = ReportingFormula.GetFormula(
-                            ReportingFormula.FormulaType.Sample,
+                            ReportingFormula.FormulaType.Formula,
                             formulaText,
                             facName,
                             null,
@@ -1316,7 +1316,7 @@ namespace CyvaRix
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formulaText)) != null)
                             {
                                 TypedData result = dataFormula.GetValue(
-                                ReportingFormula.GetFormula(ReportingFormula.FormulaType.Excesses,
+                                ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                     formulaText,
                                     facName,
                                     null,
@@ -1325,7 +1325,7 @@ namespace CyvaRix
                                     "0",
                                     C3Permit,
                                     C3Sample.ToString()),
-                                new dataFormula.Context(facName, locName, parName, ReportDate, (TypedData.GenericMethod)(ReportHelpers.ValueFormat.Float + ReportHelpers.Statistic.All + ReportHelpers.SampleResult.Regular + ReportHelpers.LessThan.Post + ReportHelpers.LessThenType.ReportShort)),
+                                new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default),
                                 true,
                                 false);
 
@@ -1379,7 +1379,7 @@ namespace CyvaRix
                 TypedData C4Sample = null;
                 formulaText = section == null ? string.Empty : section.SelectSingleNode("Concentration2/Formula").InnerText;
                 string C4Formula = ReportingFormula.GetFormula(
-                            ReportingFormula.FormulaType.Sample,
+                            ReportingFormula.FormulaType.Formula,
                             formulaText,
                             facName,
                             string.Empty,
@@ -1452,7 +1452,7 @@ namespace CyvaRix
                             {
 
                                 TypedData result = dataFormula.GetValue(
-                                ReportingFormula.GetFormula(ReportingFormula.FormulaType.Excesses,
+                                ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                     formulaText,
                                     facName,
                                     null,
@@ -1461,7 +1461,7 @@ namespace CyvaRix
                                     "0",
                                     C4Permit,
                                     C4Sample.ToString()),
-                                new dataFormula.Context(facName, locName, parName, ReportDate, (TypedData.GenericMethod)(ReportHelpers.ValueFormat.Float + ReportHelpers.Statistic.All + ReportHelpers.SampleResult.Regular + ReportHelpers.LessThan.Post + ReportHelpers.LessThenType.ReportShort)),
+                                new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default),
                                 true,
                                 false);
 
@@ -1515,7 +1515,7 @@ namespace CyvaRix
                 TypedData C5Sample = null;
                 formulaText = section == null ? string.Empty : section.SelectSingleNode("Concentration3/Formula").InnerText;
                 string C5Formula = ReportingFormula.GetFormula(
-                            ReportingFormula.FormulaType.Sample,
+                            ReportingFormula.FormulaType.Formula,
                             formulaText,
                             facName,
                             string.Empty,
@@ -1588,7 +1588,7 @@ namespace CyvaRix
                             {
 
                                 TypedData result = dataFormula.GetValue(
-                                ReportingFormula.GetFormula(ReportingFormula.FormulaType.Excesses,
+                                ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                     formulaText,
                                     facName,
                                     null,
@@ -1597,7 +1597,7 @@ namespace CyvaRix
                                     "0",
                                     C5Permit,
                                     C5Sample.ToString()),
-                                new dataFormula.Context(facName, locName, parName, ReportDate, (TypedData.GenericMethod)(ReportHelpers.ValueFormat.Float + ReportHelpers.Statistic.All + ReportHelpers.SampleResult.Regular + ReportHelpers.LessThan.Post + ReportHelpers.LessThenType.ReportShort)),
+                                new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default),
                                 true,
                                 false);
 
@@ -1641,7 +1641,7 @@ namespace CyvaRix
                         string.Format("if(ishr(lp(~,~)),m_counth(lp(~,~),{0}),m_count(lp(~,~),{1}))",
                             iMonths,
                             iMonths),
-                        new dataFormula.Context(facName, locName, parName, ReportDate, (TypedData.GenericMethod)(ReportHelpers.ValueFormat.Float + ReportHelpers.Statistic.All + ReportHelpers.SampleResult.Regular + ReportHelpers.LessThan.Post + ReportHelpers.LessThenType.ReportShort)),
+                        new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default),
                         true,
                         false);
                 }
@@ -1853,13 +1853,13 @@ namespace CyvaRix
                     // appended.
                     switch (ListType)
                     {
-                        case ReportListType.F:
+                        case ReportListType.Facility:
                             if (!string.IsNullOrEmpty(sFacName))
                             {
                                 flp = new FLP(sFacName, string.Empty, string.Empty);
                             }
                             break;
-                        case ReportListType.FL:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(sFacName) &&
                                 !string.IsNullOrEmpty(sLocName))
                             {

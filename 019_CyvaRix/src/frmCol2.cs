@@ -197,7 +197,7 @@ namespace CyvaRix
             // 
             // atbParameter
             // 
-            this.atbParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.StringLookup;
+            this.atbParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbParameter.Location = new System.Drawing.Point(20, 91);
             this.atbParameter.Name = "atbParameter";

@@ -90,8 +90,8 @@ namespace CyvaRix
                 grid.AllowNewRows = false;
                 grid.HasGroupHeaders = false;
 
-                grid.AddColumn(new GridColumn(0, true, "Day", ReportFlexGrid.ColumnType.STRING, null, 30));
-                grid.AddColumn(new GridColumn(1, false, "Comments", ReportFlexGrid.ColumnType.STRING, null, 200));
+                grid.AddColumn(new GridColumn(0, true, "Day", ReportFlexGrid.ColumnType.String, null, 30));
+                grid.AddColumn(new GridColumn(1, false, "Comments", ReportFlexGrid.ColumnType.String, null, 200));
 
                 for (int i = 0; i < _map.GetFieldCount(); i++)
                 {

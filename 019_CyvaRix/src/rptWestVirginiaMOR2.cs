@@ -55,7 +55,7 @@ namespace CyvaRix
 
     public override object ReportType
     {
-      get { return ReportTypeWater.WestVirginiaMOR2; }
+      get { return ReportTypeWater.WestVirginia_MOR_Page2; }
     }
 
     public override int ReleaseNum
@@ -80,7 +80,7 @@ namespace CyvaRix
 
     public override ReportListType ListType
     {
-      get { return ReportListType.FilterLocationParameter; }
+      get { return ReportListType.FLP; }
     }
 
     public override List<object> GetSetupDialogs()
@@ -530,7 +530,7 @@ namespace CyvaRix
 
     public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
     {
-      LLDataItemCollection lst = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+      LLDataItemCollection lst = new LLDataItemCollection(LLDataItemCollectionType.Variables);
       DateTime firstOfRepMonth = new DateTime(ReportDate.Year, ReportDate.Month, 1);
 
       lst.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(firstOfRepMonth).Substring(0, 8), LlFieldType.DatatypeDatetime));
@@ -563,14 +563,14 @@ namespace CyvaRix
       string strParName = ReportSource.SelectSingleNode("//CyvaRix/Data/Filtering/OperateHrsParName").InnerText;
 
       if (dataLP.IsValidLP(strFacName, strLocName, strParName))
-        dV1 = dataFormula.GetValue("M_SUM(lp(~,~), 0)", new dataFormula.Context(strFacName, strLocName, strParName, ReportDate, TypedData.GenericMethod.Average), true, false);
+        dV1 = dataFormula.GetValue("M_SUM(lp(~,~), 0)", new dataFormula.Context(strFacName, strLocName, strParName, ReportDate, TypedData.GenericMethod.Default), true, false);
 
       strFacName = ReportSource.SelectSingleNode("//CyvaRix/Data/Filtering/NumFiltersFacName").InnerText;
       strLocName = ReportSource.SelectSingleNode("//CyvaRix/Data/Filtering/NumFiltersLocName").InnerText;
       strParName = ReportSource.SelectSingleNode("//CyvaRix/Data/Filtering/NumFiltersParName").InnerText;
 
       if (dataLP.IsValidLP(strFacName, strLocName, strParName))
-        dV2 = dataFormula.GetValue("M_SUM(lp(~,~), 0)", new dataFormula.Context(strFacName, strLocName, strParName, ReportDate, TypedData.GenericMethod.Average), true, false);
+        dV2 = dataFormula.GetValue("M_SUM(lp(~,~), 0)", new dataFormula.Context(strFacName, strLocName, strParName, ReportDate, TypedData.GenericMethod.Default), true, false);
 
       // Average filter run = (M_SUM of operating hours / M_SUM of number of filters) × configured
       // NumFilters, shown with no decimals. For example, 720 h / 60 × 4 = 48. All three inputs
@@ -592,14 +592,14 @@ namespace CyvaRix
       strParName = ReportSource.SelectSingleNode("//CyvaRix/Data/Filtering/FilterGalsParName").InnerText;
 
       if (dataLP.IsValidLP(strFacName, strLocName, strParName))
-        dV3 = dataFormula.GetValue("M_SUM(lp(~,~), 0)", new dataFormula.Context(strFacName, strLocName, strParName, ReportDate, TypedData.GenericMethod.Average), true, false);
+        dV3 = dataFormula.GetValue("M_SUM(lp(~,~), 0)", new dataFormula.Context(strFacName, strLocName, strParName, ReportDate, TypedData.GenericMethod.Default), true, false);
 
       strFacName = ReportSource.SelectSingleNode("//CyvaRix/Data/Filtering/WashGalsFacName").InnerText;
       strLocName = ReportSource.SelectSingleNode("//CyvaRix/Data/Filtering/WashGalsLocName").InnerText;
       strParName = ReportSource.SelectSingleNode("//CyvaRix/Data/Filtering/WashGalsParName").InnerText;
 
       if (dataLP.IsValidLP(strFacName, strLocName, strParName))
-        dV4 = dataFormula.GetValue("M_SUM(lp(~,~), 0)", new dataFormula.Context(strFacName, strLocName, strParName, ReportDate, TypedData.GenericMethod.Average), true, false);
+        dV4 = dataFormula.GetValue("M_SUM(lp(~,~), 0)", new dataFormula.Context(strFacName, strLocName, strParName, ReportDate, TypedData.GenericMethod.Default), true, false);
 
       if (!dV3.IsBlank() && !dV4.IsBlank())
       {
@@ -650,7 +650,7 @@ namespace CyvaRix
 
     public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
     {
-      LLDataItemCollection lst = new LLDataItemCollection(LLDataItemCollectionType.Field);
+      LLDataItemCollection lst = new LLDataItemCollection(LLDataItemCollectionType.Fields);
         
       if (Position == 0)
       {
@@ -767,11 +767,11 @@ namespace CyvaRix
 
                   if (dataLP.IsValidLP(strFac, strLoc, strPar))
                   {
-                    dataFormula.Context ctx = new dataFormula.Context(strFac, strLoc, strPar, ReportDate, TypedData.GenericMethod.Min);
+                    dataFormula.Context ctx = new dataFormula.Context(strFac, strLoc, strPar, ReportDate, TypedData.GenericMethod.Default);
                     // Each query is bounded to end before the first day of the next month. This
                     // keeps the daily series inside the report month.
                     ctx.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                    arr[z -1] = new TypedDataArray(dataData.Range.DAY, ctx, false, false);
+                    arr[z -1] = new TypedDataArray(dataData.Range.Daily, ctx, false, false);
                   }
                 }
               }
@@ -832,9 +832,9 @@ namespace CyvaRix
             strPar = ReportSource.SelectSingleNode(string.Format("CyvaRix/Data/Column{0}/ParName", i)).InnerText;
             if (dataLP.IsValidLP(strFac, strLoc, strPar))
             {
-              dataFormula.Context ctx = new dataFormula.Context(strFac, strLoc, strPar, ReportDate, TypedData.GenericMethod.Min);
+              dataFormula.Context ctx = new dataFormula.Context(strFac, strLoc, strPar, ReportDate, TypedData.GenericMethod.Default);
               ctx.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-              tdaArrays[i - 1] = new TypedDataArray(dataData.Range.DAY, ctx, false, false);
+              tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Daily, ctx, false, false);
             }
             break;
         }

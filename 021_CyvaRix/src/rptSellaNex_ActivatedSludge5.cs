@@ -48,7 +48,7 @@ namespace CyvaRix
         {
             get
             {
-                return ReportTypeWastewater.RW_INMonthly_AnalyticalSummary;
+                return ReportTypeWastewater.SellaNex_ActivatedSludge5;
             }
         }
 
@@ -455,7 +455,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection lsdic = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection lsdic = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // This is the month start. It is used both for the ReportDate variable and as the
             // context date for the monthly statistics.
@@ -551,7 +551,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection lsdic = new LLDataItemCollection(LLDataItemCollectionType.Record);
+            LLDataItemCollection lsdic = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // Position -1 gives a blank record and 0 gives a record filled with zeros. Neither
             // reads tda, so DesignReport can pass 0 without calling GenerateData first.
@@ -757,7 +757,7 @@ namespace CyvaRix
                     // the list type. Each level needs every part above it to be non-empty.
                     switch (ListType)
                     {
-                        case ReportListType.Station:
+                        case ReportListType.Facility:
 
                             if (!string.IsNullOrEmpty(FacName))
                             {

@@ -223,7 +223,7 @@ namespace CyvaRix
             this.lblFLPDryCake.Size = new System.Drawing.Size(137, 13);
             this.lblFLPDryCake.TabIndex = 1;
             this.lblFLPDryCake.Text = "Facility:Location:Parameter:";
-            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLP.Location = new System.Drawing.Point(20, 70);
             this.atbFLP.Name = "atbFLP";

@@ -198,7 +198,7 @@ namespace CyvaRix
 			// 
 			// atbFLP
 			// 
-			this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+			this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbFLP.Location = new System.Drawing.Point(20, 70);
 			this.atbFLP.Name = "atbFLP";

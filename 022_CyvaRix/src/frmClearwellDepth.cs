@@ -261,7 +261,7 @@ namespace CyvaRix
       // 
       // atbFLP
       // 
-      this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Facility_Location_Parameter;
+      this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
       this.atbFLP.Location = new System.Drawing.Point(20, 88);
       this.atbFLP.Name = "atbFLP";

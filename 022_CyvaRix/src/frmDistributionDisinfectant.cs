@@ -303,7 +303,7 @@ namespace CyvaRix
             // 
             // atbFLP
             // 
-            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ZENDELIA_MODE_FLP_BUTTON;
+            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLP.Location = new System.Drawing.Point(23, 37);
             this.atbFLP.Name = "atbFLP";

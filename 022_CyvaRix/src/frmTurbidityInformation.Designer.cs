@@ -147,7 +147,7 @@ namespace CyvaRix
             // 
             // atbMonitoringHoursFLP
             // 
-            this.atbMonitoringHoursFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ZendeLia_FLP;
+            this.atbMonitoringHoursFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbMonitoringHoursFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbMonitoringHoursFLP.Location = new System.Drawing.Point(14, 192);
             this.atbMonitoringHoursFLP.Name = "atbMonitoringHoursFLP";
@@ -167,7 +167,7 @@ namespace CyvaRix
             // 
             // atbTurbidityFLP
             // 
-            this.atbTurbidityFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ZendeLia_FLP;
+            this.atbTurbidityFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidityFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidityFLP.Location = new System.Drawing.Point(14, 148);
             this.atbTurbidityFLP.Name = "atbTurbidityFLP";
@@ -187,7 +187,7 @@ namespace CyvaRix
             // 
             // atbTurbidityAvgFLP
             // 
-            this.atbTurbidityAvgFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ZendeLia_FLP;
+            this.atbTurbidityAvgFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidityAvgFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidityAvgFLP.Location = new System.Drawing.Point(14, 324);
             this.atbTurbidityAvgFLP.Name = "atbTurbidityAvgFLP";
@@ -207,7 +207,7 @@ namespace CyvaRix
             // 
             // atbTurbidityMinFLP
             // 
-            this.atbTurbidityMinFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ZendeLia_FLP;
+            this.atbTurbidityMinFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidityMinFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidityMinFLP.Location = new System.Drawing.Point(14, 280);
             this.atbTurbidityMinFLP.Name = "atbTurbidityMinFLP";
@@ -227,7 +227,7 @@ namespace CyvaRix
             // 
             // atbTurbidityMaxFLP
             // 
-            this.atbTurbidityMaxFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ZendeLia_FLP;
+            this.atbTurbidityMaxFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidityMaxFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidityMaxFLP.Location = new System.Drawing.Point(14, 236);
             this.atbTurbidityMaxFLP.Name = "atbTurbidityMaxFLP";
@@ -247,7 +247,7 @@ namespace CyvaRix
             // 
             // atbExceedingFLP
             // 
-            this.atbExceedingFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ZendeLia_FLP;
+            this.atbExceedingFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbExceedingFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbExceedingFLP.Location = new System.Drawing.Point(14, 192);
             this.atbExceedingFLP.Name = "atbExceedingFLP";
@@ -267,7 +267,7 @@ namespace CyvaRix
             // 
             // atbNumberResultsFLP
             // 
-            this.atbNumberResultsFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ZendeLia_FLP;
+            this.atbNumberResultsFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbNumberResultsFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbNumberResultsFLP.Location = new System.Drawing.Point(14, 148);
             this.atbNumberResultsFLP.Name = "atbNumberResultsFLP";
@@ -296,7 +296,7 @@ namespace CyvaRix
             // 
             // atbHoursFilteringFLP
             // 
-            this.atbHoursFilteringFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ZendeLia_FLP;
+            this.atbHoursFilteringFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbHoursFilteringFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbHoursFilteringFLP.Location = new System.Drawing.Point(14, 104);
             this.atbHoursFilteringFLP.Name = "atbHoursFilteringFLP";

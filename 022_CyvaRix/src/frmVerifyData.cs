@@ -164,8 +164,8 @@ namespace CyvaRix
 
                 // configure the Daily Comments grid
                 gridComments.AllowNewRows = false;
-                gridComments.AddColumn(new GridColumn(0, true, "Day", ReportFlexGrid.ColumnType.ctText, null, 30));
-                gridComments.AddColumn(new GridColumn(1, false, "Comment", ReportFlexGrid.ColumnType.ctText, null, 120));
+                gridComments.AddColumn(new GridColumn(0, true, "Day", ReportFlexGrid.ColumnType.String, null, 30));
+                gridComments.AddColumn(new GridColumn(1, false, "Comment", ReportFlexGrid.ColumnType.String, null, 120));
                                 
                 var daysNode = ReportSource.SelectSingleNode("//CyvaRix/Data/VolatileUserData/C17");
                 if (daysNode != null)
@@ -188,10 +188,10 @@ namespace CyvaRix
                 // configure the Exceeding grid
                 gridExceeding.AllowNewRows = false;
                 gridExceeding.HasGroupHeaders = true;
-                gridExceeding.AddColumn(new GridColumn(1, false, "Date", ReportFlexGrid.ColumnType.ctDateNullable, null, 75));
-                gridExceeding.AddColumn(new GridColumn(2, false, "Time", ReportFlexGrid.ColumnType.ctTimeNullable, null, 75));
-                gridExceeding.AddColumn(new GridColumn(3, false, "Turbidity", ReportFlexGrid.ColumnType.ctIntegerNullable, null, 80));
-                gridExceeding.AddColumn(new GridColumn(4, false, "Duration", ReportFlexGrid.ColumnType.ctIntegerNullable, null, 80));
+                gridExceeding.AddColumn(new GridColumn(1, false, "Date", ReportFlexGrid.ColumnType.Date, null, 75));
+                gridExceeding.AddColumn(new GridColumn(2, false, "Time", ReportFlexGrid.ColumnType.Time, null, 75));
+                gridExceeding.AddColumn(new GridColumn(3, false, "Turbidity", ReportFlexGrid.ColumnType.TypedData, null, 80));
+                gridExceeding.AddColumn(new GridColumn(4, false, "Duration", ReportFlexGrid.ColumnType.TypedData, null, 80));
                 gridExceeding.AddHeaderRow(new[]{"Date", "Time", "Turbdity", "Duration"});
                 gridExceeding.AddHeaderRow(new[] { "Date", "Time", "(NTU)", "(0.1 hrs.)" });
 

@@ -60,7 +60,7 @@ namespace CyvaRix
         /// </summary>
         public override object ReportType
         {
-            get { return ReportTypeWater.IxletecSW_MOR; }
+            get { return ReportTypeWater.Ixletec_SurfaceWaterMOR; }
         }
 
 		/// <summary>		
@@ -703,7 +703,7 @@ namespace CyvaRix
                     string Loc = FLPToCreate.LocName;
                     string Par = FLPToCreate.ParName;
                     string Unit = FLPToCreate.Units;
-                    string Dec = FLPToCreate.Decimal;
+                    string Dec = FLPToCreate.Decimal.ToString();
 
                     ret = ReportSource.CreateElement("Section");
                     XmlNode solo0 = null;
@@ -1112,7 +1112,7 @@ namespace CyvaRix
         /// </returns>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.ItemVariable);
+            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             vars.Add(new LLDataItem("CurrentPage", "1"));
             DateTime tempDate = new DateTime(ReportDate.Year, ReportDate.Month, 1);
             vars.Add(new LLDataItem("ReportDate", tempDate.ToYYYYMMDDHHMM().Substring(0, 8), LlFieldType.Date_yyyymmdd));
@@ -1225,7 +1225,7 @@ namespace CyvaRix
         /// <returns></returns>
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection list = new LLDataItemCollection(LLDataItemCollectionType.TableVariable);
+            LLDataItemCollection list = new LLDataItemCollection(LLDataItemCollectionType.Fields);
             int tempdecimal = 0;
             // A Position of zero or less returns a row with every column empty. C26 is still typed
             // as a date so the designer sees the right field type.
@@ -2088,8 +2088,8 @@ namespace CyvaRix
             {
                 TypedData more = TypedData.Blank;
 
-                dataFormula.Context con = new dataFormula.Context(FacName, LocName, ParName, DateTimeEx.FirstOfMonth(ReportDate), TypedData.GenericMethod.M_COUNT);
-                more = dataFormula.GetValue("m_count(lp(~,~),0)", con, true);
+                dataFormula.Context con = new dataFormula.Context(FacName, LocName, ParName, DateTimeEx.FirstOfMonth(ReportDate), TypedData.GenericMethod.Default);
+                more = dataFormula.GetValue("m_count(lp(~,~),0)", con, true, false);
                 NumValsStr = more.IsBlank() ? "0" : more.ToString();
             }
             if (!int.TryParse(NumValsStr, out numberDistributionSamples))
@@ -2811,7 +2811,7 @@ namespace CyvaRix
                             for (int day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
                             {
                                 DateTime tempDate = new DateTime(ReportDate.Year, ReportDate.Month, day);
-                                dataFormula.Context con = new dataFormula.Context(FacName, LocName, ParName, tempDate, TypedData.GenericMethod.COUNTDAY);
+                                dataFormula.Context con = new dataFormula.Context(FacName, LocName, ParName, tempDate, TypedData.GenericMethod.Default);
                                 TypedData tempTypedData3 = TypedData.Blank;
                                 if (dataLP.IsHourlyLP(FacName, LocName, ParName))
                                 {

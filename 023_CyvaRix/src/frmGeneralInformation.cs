@@ -288,7 +288,7 @@ namespace CyvaRix
 			// 
 			// atbPermitExpDate
 			// 
-			this.atbPermitExpDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.DateEntry;
+			this.atbPermitExpDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
 			this.atbPermitExpDate.Location = new System.Drawing.Point(25, 284);
 			this.atbPermitExpDate.Name = "atbPermitExpDate";
 			this.atbPermitExpDate.Size = new System.Drawing.Size(125, 20);

@@ -261,7 +261,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameter
 			// 
-			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.LocationParameter;
+			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
 			this.atbLocationParameter.Name = "atbLocationParameter";
@@ -318,7 +318,7 @@ namespace CyvaRix
 			// 
 			// atbTsslblLocationParameter
 			// 
-			this.atbTsslblLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.LocationParameter;
+			this.atbTsslblLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbTsslblLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbTsslblLocationParameter.Location = new System.Drawing.Point(20, 212);
 			this.atbTsslblLocationParameter.Name = "atbTsslblLocationParameter";

@@ -5,7 +5,6 @@ using ZendeLia;
 
 using System.Windows.Forms;
 
-using ZendeLia.Controls;
 
 namespace CyvaRix
 {

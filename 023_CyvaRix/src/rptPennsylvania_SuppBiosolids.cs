@@ -44,7 +44,7 @@ namespace CyvaRix
 
         public override string ReportEditor => "rptPennsylvania_SuppBiosolids.dll";
 
-        public override object ReportType => ReportTypeWastewater.PASupplementalBiosoilds;
+        public override object ReportType => ReportTypeWastewater.Pennsylvania_SuppBiosolids;
 
         public override int ReleaseNum => 2500;
 
@@ -604,7 +604,7 @@ namespace CyvaRix
              *	@return List of variables
             */
 
-            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Standard);
+            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // The report date is reduced to the first of its month. For example, 2 March and 30
             // March both report as 1 March.
@@ -714,7 +714,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Table);
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // Position 0 is a placeholder row. It carries the report month's date and nine empty
             // cells, and is used when no day had data so the template still receives one row.

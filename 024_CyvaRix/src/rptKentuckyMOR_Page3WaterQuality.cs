@@ -26,7 +26,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ZendeLia.ReportTypeWater.KentuckyMOR_Page3_WaterQuality; }
+            get { return ZendeLia.ReportTypeWater.Kentucky_MOR_Page3WaterQuality; }
         }
 
         public override int ReleaseNum { get { return 2500; } }
@@ -427,13 +427,13 @@ namespace CyvaRix
                 // GetVariables and GetFields index it as tda[i - 1], so GenerateData must run
                 // before either of them, or they read arrays from an earlier month or default
                 // slots.
-                tda[i - 1] = new ZendeLia.TypedDataArray(Range.MonthAllDay, ctx, false, false);
+                tda[i - 1] = new ZendeLia.TypedDataArray(Range.Daily, ctx, false, false);
             }
         }
 
         public override ZendeLia.LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            ZendeLia.LLDataItemCollection v = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Variable);
+            ZendeLia.LLDataItemCollection v = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Variables);
 
             DateTime FirstDOM = new DateTime(ReportDate.Year, ReportDate.Month, 1);
             v.Add(new ZendeLia.LLDataItem("ReportDate", FirstDOM.ToYYYYMMDDHHMM().Substring(0, 8), LlFieldType.Date_yyyyMMdd));
@@ -479,7 +479,7 @@ namespace CyvaRix
 
         public override ZendeLia.LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            ZendeLia.LLDataItemCollection v = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Field);
+            ZendeLia.LLDataItemCollection v = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Fields);
 
             // Position -1 marks a padding row after the month's last day and gives empty cells.
             // Position 0 is used only by the designer and fills every column with "0" sample
@@ -616,12 +616,12 @@ namespace CyvaRix
                     // value is empty, the default FLP is used, so the names may be cleared.
                     switch (ListType)
                     {
-                        case ZendeLia.ReportListType.FacilityReport:
+                        case ZendeLia.ReportListType.Facility:
                             if (!string.IsNullOrEmpty(FacName))
                                 flp = new ZendeLia.FLP(FacName, "", "");
                             break;
 
-                        case ZendeLia.ReportListType.LocationReport:
+                        case ZendeLia.ReportListType.Location:
                             if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(loc))
                                 flp = new ZendeLia.FLP(FacName, loc, "");
                             break;

@@ -49,7 +49,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             atbLocationParameter.Location = new System.Drawing.Point(20, 91);
             atbLocationParameter.Name = "atbLocationParameter";

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
+using ZendeLia;
 
 namespace CyvaRix
 {
@@ -280,7 +281,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameter
 			// 
-			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.TreeList;
+			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
 			this.atbLocationParameter.Name = "atbLocationParameter";

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 
-using OP10;
 using ZendeLia;
 using System.Xml.XPath;
 
@@ -269,7 +268,7 @@ namespace CyvaRix
       // 
       // atbLocationParameter
       // 
-      this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Read;
+      this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
       this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
       this.atbLocationParameter.Name = "atbLocationParameter";

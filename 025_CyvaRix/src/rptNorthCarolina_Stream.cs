@@ -49,7 +49,7 @@ namespace CyvaRix
 		{
 			get
 			{
-				return ReportTypeWastewater.STORET;
+				return ReportTypeWastewater.NorthCarolina_Stream;
 			}
 		}
 
@@ -636,12 +636,12 @@ namespace CyvaRix
 
 				if (dataLP.IsValidLP(sFacName, sLocName, sParName))
 				{
-					dataFormula.Context baseContext = new dataFormula.Context(sFacName, sLocName, sParName, ReportDate, TypedData.GenericMethod.DailyHasSamples);
+					dataFormula.Context baseContext = new dataFormula.Context(sFacName, sLocName, sParName, ReportDate, TypedData.GenericMethod.Default);
 					// PriorTo is the first day of the next month, so samples up to the end of the
 					// last day are included; for a report date of 1 March this is 1 April.
 					baseContext.PriorTo = ReportDate.LastOfMonth().AddDays(1);
 
-					tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Day, baseContext, false, false);
+					tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Daily, baseContext, false, false);
 				}
 			}
 		}
@@ -878,11 +878,11 @@ namespace CyvaRix
 								continue;
 							// Detect and NonDetect both get a "<" prefix, and TooMany gets ">";
 							// every other type has no prefix.
-							case TypedData.DataType.Detect:
+							case TypedData.DataType.Data:
 							case TypedData.DataType.NonDetect:
 								value = "<";
 								break;
-							case TypedData.DataType.TooMany:
+							case TypedData.DataType.GreaterThan:
 								value = ">";
 								break;
 						}

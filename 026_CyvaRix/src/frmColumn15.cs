@@ -1,5 +1,4 @@
 using ZendeLia;
-using ZendeLia.Extensions.LINQ;
 using System;
 using System.Windows.Forms;
 using System.Xml;

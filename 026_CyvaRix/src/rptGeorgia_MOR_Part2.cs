@@ -27,7 +27,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Georgia MOR Part 2"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptGeorgia_MOR_Part2.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.MonthlyOpReport; } }
+        public override object ReportType { get { return ReportTypeWater.Georgia_MOR_Part2; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -713,7 +713,7 @@ namespace CyvaRix
                     #region Set the SQL and fetch the clean, hourly data set, compressed to daily
                     if (dataLP.IsHourlyLP(fac, loc, par))
                     {
-                        Context cntxt = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.LessThanNone);
+                        Context cntxt = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.None);
                         // The fetch ends before the first of the following month. For example, a
                         // March report stops before April 1.
                         cntxt.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
@@ -918,9 +918,9 @@ namespace CyvaRix
                                     }
                                     else if (par13Exists && !par13isExtra)
                                     {
-                                        Context cntxt = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.LessThanNone);
+                                        Context cntxt = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.None);
                                         cntxt.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                                        tda[i - 1] = new TypedDataArray(dataData.Range.Month, cntxt, false, false);
+                                        tda[i - 1] = new TypedDataArray(dataData.Range.Daily, cntxt, false, false);
                                     }
                                 }
                                 else
@@ -933,9 +933,9 @@ namespace CyvaRix
                             // Daily columns other than 14 to 17 are fetched directly for the
                             // month, with no reduction.
                             default:
-                                Context cntxt2 = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.LessThanNone);
+                                Context cntxt2 = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.None);
                                 cntxt2.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                                tda[i - 1] = new TypedDataArray(dataData.Range.Month, cntxt2, false, false);
+                                tda[i - 1] = new TypedDataArray(dataData.Range.Daily, cntxt2, false, false);
                                 break;
                         }
                     }

@@ -42,7 +42,7 @@ namespace CyvaRix
             // 
             // atbLocation
             // 
-            this.atbLocation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Report;
+            this.atbLocation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocation.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocation.Location = new System.Drawing.Point(20, 91);
             this.atbLocation.Name = "atbLocation";

@@ -65,7 +65,7 @@ namespace CyvaRix
             // 
             // atbParName
             // 
-            this.atbParName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Report;
+            this.atbParName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbParName.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbParName.Location = new System.Drawing.Point(20, 91);
             this.atbParName.Name = "atbParName";

@@ -17,7 +17,7 @@ namespace CyvaRix {
       public override string ReportDesc          { get { return "Pennsylvania SDWA-1"; } }
       public override string ReportGroup         { get { return ""; } }
       public override string ReportEditor        { get { return "rptPennsylvania_SDWA1.dll"; } }
-      public override object ReportType          { get { return ReportTypeWater.PA; } }
+      public override object ReportType          { get { return ReportTypeWater.Pennsylvania_SDWA1; } }
       public override int ReleaseNum            { get { return 2500; } }
       public override bool IsCustom             { get { return false; } }
       public override bool IsListStyle          { get { return true; } }
@@ -35,7 +35,7 @@ namespace CyvaRix {
       readonly string _MinMxFormula = "gt(v_dlym(lp(~,~),0,3,,.4),4)"; // 2014-12-15, replaces references to 9 with 4.
       readonly int _AltFmt1 = 1; // To switch to 1 decimal place set this.   10/31/2012   Added
 
-      public override ReportListType ListType { get { return ReportListType.FacilityLocationList; } }
+      public override ReportListType ListType { get { return ReportListType.Location; } }
       public override Size NavImageSize { get { return new Size(300, 400); } }
       public override byte[] GuidanceResource { get { return CyvaRix.Properties.Resources.Guidance; } }
       public override Image NavImageResource { get { return CyvaRix.Properties.Resources.NavImage; } }
@@ -333,7 +333,7 @@ namespace CyvaRix {
       /// months.
       /// </summary>
       public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate) {
-         LLDataItemCollection varItems = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+         LLDataItemCollection varItems = new LLDataItemCollection(LLDataItemCollectionType.Variables);
          DateTime datFirstOfMonth = DateTimeEx.FirstOfMonth(ReportDate);
 
 
@@ -377,7 +377,7 @@ namespace CyvaRix {
          List<LLDataItemCollection> row = new List<LLDataItemCollection>();
 
          if (ForDesigner) {
-            var item = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            var item = new LLDataItemCollection(LLDataItemCollectionType.Fields);
             item.Add(new LLDataItem("AnalysisDate", "dAnalysisDate", LlFieldType.Date_YMD));
             item.Add(new LLDataItem("LocDesc", "tLocDesc"));
             item.Add(new LLDataItem("LocDesc2", "tLocDesc2"));
@@ -473,7 +473,7 @@ namespace CyvaRix {
                // Equals datEnd, so the read stops before the first day after the window.
                context.PriorTo = datStart.AddDays(numOfDays);
 
-               TypedDataArray passthroughData = new TypedDataArray(Range.WholeMonth, context, false, false);
+               TypedDataArray passthroughData = new TypedDataArray(Range.Daily, context, false, false);
 
                if (passthroughData.Count > 0) {
                   TypedDataArray filteredData = new TypedDataArray(context);
@@ -605,7 +605,7 @@ namespace CyvaRix {
                      if (!tmpData.IsBlank()) {
                         // This overrides any decimal places set by the summation cases above.
                         tmpData.DecimalPlaces = nonBlankDecimals;
-                        LLDataItemCollection llCollLocs = new LLDataItemCollection(LLDataItemCollectionType.Field);
+                        LLDataItemCollection llCollLocs = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
                         using (Sql sql = new Sql()) {
                            string smpSampleType = "", mthAnalCompDate = "", mthMethodNum = "";
@@ -655,7 +655,7 @@ namespace CyvaRix {
                         // Empty days are not printed for min/max distribution (2) or max value
                         // (3), because those rules drop readings by design.
                         if (paramSummationFlag != 2 && paramSummationFlag != 3 && blankDates.Contains(tmpData.Source.DateTime.Date)) {
-                           LLDataItemCollection llCollLocs = new LLDataItemCollection(LLDataItemCollectionType.Field);
+                           LLDataItemCollection llCollLocs = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                            llCollLocs.Add(new LLDataItem("AnalysisDate", "", LlFieldType.Date_YMD));
                            llCollLocs.Add(new LLDataItem("LocDesc", locDesc));
                            llCollLocs.Add(new LLDataItem("LocDesc2", locDesc2));
@@ -679,7 +679,7 @@ namespace CyvaRix {
       }
 
       public override LLDataItemCollection GetFields(DateTime ReportDate, int Position) {
-         LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+         LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
          // Position -1 returns placeholder field names so the designer can lay out fields without
          // data. Any other position returns the same fields with empty values.

@@ -28,7 +28,7 @@ namespace CyvaRix
 
 		public override string ReportEditor => "rptNorthCarolina_Influent.dll";
 
-		public override object ReportType => ReportTypeWastewater.NC_Influent;
+		public override object ReportType => ReportTypeWastewater.NorthCarolina_Influent;
 
 		public override int ReleaseNum => 2500;
 
@@ -498,11 +498,11 @@ namespace CyvaRix
 				string innerText3 = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ParName").InnerText;
 				if (dataLP.IsValidLP(innerText, innerText2, innerText3))
 				{
-					Context context = new Context(innerText, innerText2, innerText3, ReportDate, TypedData.GenericMethod.MonthDailyValue);
+					Context context = new Context(innerText, innerText2, innerText3, ReportDate, TypedData.GenericMethod.Default);
 					// The cutoff is the first day of the next month. A March report gets PriorTo
 					// of April 1, so every day of March is included.
 					context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1.0);
-					tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Month, context, false, false);
+					tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Daily, context, false, false);
 				}
 			}
 		}
@@ -645,11 +645,10 @@ namespace CyvaRix
 							{
 								// String values go out unchanged, with no decimal formatting and
 								// no prefix.
-								case TypedData.DataType.String:
+								case TypedData.DataType.TextNote:
 									lLDataItemCollection.Add(new LLDataItem($"C{k}.Daily", typedData.ToString()));
 									continue;
 								case TypedData.DataType.LessThan:
-								case TypedData.DataType.LessThanNoLimit:
 									text = "<";
 									break;
 								case TypedData.DataType.GreaterThan:

@@ -98,7 +98,7 @@ namespace CyvaRix
       // 
       // atbLocationParameter
       // 
-      this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.PopfilValue;
+      this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
       this.atbLocationParameter.Location = new System.Drawing.Point(23, 81);
       this.atbLocationParameter.Name = "atbLocationParameter";

@@ -7,7 +7,6 @@ using System.Xml.Xsl;
 
 
 using ZendeLia;
-using OP10Data;
 using CyvaRix;
 
 //============================================================================

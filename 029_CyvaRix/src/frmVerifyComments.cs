@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 
 using ZendeLia;
-using ZendeLia.conduit.Wrapper;
-using rptGeorgia_GroundWater;
 
 namespace CyvaRix
 {
@@ -100,8 +98,8 @@ namespace CyvaRix
             {
                 this.grid.AllowNewRows = false;
                 this.grid.HasGroupHeaders = false;
-                this.grid.AddColumn(new GridColumn(0, true, "Day", ReportFlexGrid.ColumnType.Text, null, 30));
-                this.grid.AddColumn(new GridColumn(1, false, "Comments", ReportFlexGrid.ColumnType.Text, null, 200));
+                this.grid.AddColumn(new GridColumn(0, true, "Day", ReportFlexGrid.ColumnType.String, null, 30));
+                this.grid.AddColumn(new GridColumn(1, false, "Comments", ReportFlexGrid.ColumnType.String, null, 200));
 
                 for (int r = 0; r < this._map.GetFieldCount(); r++)
                 {

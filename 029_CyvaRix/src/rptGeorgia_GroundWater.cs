@@ -20,7 +20,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Georgia GroundWater"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptGeorgia_GroundWater.dll"; } }
-        public override object ReportType { get { return ZendeLia.ReportTypeWater.GroundWater; } }
+        public override object ReportType { get { return ZendeLia.ReportTypeWater.Georgia_GroundWater; } }
         public override int ReleaseNum { get { return 2501; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -439,41 +439,41 @@ namespace CyvaRix
                     // Only the Average formula is looked up with the fecal flag. Maximum, Minimum
                     // and Sum always pass "0".
                     if (ZendeLia.dataParameter.IsFecal(ParName)) Command = "1";
-                    string Formula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Variables, "Average", FacName, string.Empty, string.Empty, Command, "0", string.Empty, string.Empty);
+                    string Formula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Formula, "Average", FacName, string.Empty, string.Empty, Command, "0", string.Empty, string.Empty);
                     // If no formula is configured for this facility, the statistic stays blank.
                     if (!string.IsNullOrEmpty(Formula))
                     {
-                        Avg = ZendeLia.dataFormula.GetValue(Formula, new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.DataCountAndAverage), true, false);
+                        Avg = ZendeLia.dataFormula.GetValue(Formula, new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
                     }
 
                     //Variables - Cnt
                     ZendeLia.TypedData Cnt = new ZendeLia.TypedData(ZendeLia.TypedData.Blank);
                     // The count does not depend on a formula lookup, so it is always computed for
                     // a valid column.
-                    Cnt = ZendeLia.dataFormula.GetValue("m_count(lp(~,~),0)", new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.DataCount), true, false);
+                    Cnt = ZendeLia.dataFormula.GetValue("m_count(lp(~,~),0)", new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
 
                     //Variables - Max
                     ZendeLia.TypedData Max = new ZendeLia.TypedData(ZendeLia.TypedData.Blank);
-                    Formula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Variables, "Maximum", FacName, string.Empty, string.Empty, "0", "0", string.Empty, string.Empty);
+                    Formula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Formula, "Maximum", FacName, string.Empty, string.Empty, "0", "0", string.Empty, string.Empty);
                     if (!string.IsNullOrEmpty(Formula))
                     {
-                        Max = ZendeLia.dataFormula.GetValue(Formula, new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.DataCountAndAverage), true, false);
+                        Max = ZendeLia.dataFormula.GetValue(Formula, new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
                     }
 
                     //Variables - Min
                     ZendeLia.TypedData Min = new ZendeLia.TypedData(ZendeLia.TypedData.Blank);
-                    Formula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Variables, "Minimum", FacName, string.Empty, string.Empty, "0", "0", string.Empty, string.Empty);
+                    Formula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Formula, "Minimum", FacName, string.Empty, string.Empty, "0", "0", string.Empty, string.Empty);
                     if (!string.IsNullOrEmpty(Formula))
                     {
-                        Min = ZendeLia.dataFormula.GetValue(Formula, new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.DataCountAndAverage), true, false);
+                        Min = ZendeLia.dataFormula.GetValue(Formula, new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
                     }
 
                     //Variables - Sum
                     ZendeLia.TypedData Sum = new ZendeLia.TypedData(ZendeLia.TypedData.Blank);
-                    Formula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Variables, "Sum", FacName, string.Empty, string.Empty, "0", "0", string.Empty, string.Empty);
+                    Formula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Formula, "Sum", FacName, string.Empty, string.Empty, "0", "0", string.Empty, string.Empty);
                     if (!string.IsNullOrEmpty(Formula))
                     {
-                        Sum = ZendeLia.dataFormula.GetValue(Formula, new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.DataCountAndAverage), true, false);
+                        Sum = ZendeLia.dataFormula.GetValue(Formula, new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
                     }
 
                     // All four statistics are scaled by the same factor, so they stay consistent
@@ -519,7 +519,7 @@ namespace CyvaRix
 
         public override ZendeLia.LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            ZendeLia.LLDataItemCollection Coll = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Data);
+            ZendeLia.LLDataItemCollection Coll = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Fields);
 
             // Position 0 does not stand for a day. It builds one sample row of zeros and a
             // placeholder remark, so the layout designer has fields to show. Real days are 1
@@ -618,14 +618,14 @@ namespace CyvaRix
 
                 if (ZendeLia.dataLP.IsHourlyLP(FacName, LocName, ParName))
                 {
-                    ZendeLia.dataFormula.Context c1 = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.DataCount);
+                    ZendeLia.dataFormula.Context c1 = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default);
                     // The cut-off is the first day of the following month, so readings from the
                     // whole last day are included. For example, a March report stops before 1
                     // April.
                     c1.PriorTo = ZendeLia.DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
                     // The hourly readings for the month are loaded once here and then averaged per
                     // day below.
-                    ZendeLia.TypedDataArray TD = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.HourlyMonth, c1);
+                    ZendeLia.TypedDataArray TD = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.Hourly, c1);
                     
                     // create TypedData array of daily averages
                     this.tda[i - 1] = new ZendeLia.TypedDataArray();
@@ -649,11 +649,11 @@ namespace CyvaRix
                 }
                 else
                 {
-                    ZendeLia.dataFormula.Context c2 = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.DataCount);
+                    ZendeLia.dataFormula.Context c2 = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default);
                     c2.PriorTo = ZendeLia.DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
                     // Columns that are not hourly take their values straight from the monthly
                     // range, one entry per stored reading.
-                    this.tda[i - 1] = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.Month, c2);
+                    this.tda[i - 1] = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.Daily, c2);
                 }
             }
         }
@@ -843,13 +843,13 @@ namespace CyvaRix
                         // ChangeFacility keeps only the new facility. BlankParameters also keeps
                         // the old location. The default case needs all three names. Any case whose
                         // inputs are incomplete writes the empty values of a new FLP.
-                        case ZendeLia.ReportListType.ChangeFacility: // only apply FacName
+                        case ZendeLia.ReportListType.Facility: // only apply FacName
                             if (!string.IsNullOrEmpty(FacName))
                             {
                                 flp = new ZendeLia.FLP(FacName, "", "");
                             }
                             break;
-                        case ZendeLia.ReportListType.BlankParameters:
+                        case ZendeLia.ReportListType.Location:
                             if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(OldLocName))
                             {
                                 flp = new ZendeLia.FLP(FacName, OldLocName, "");

@@ -47,7 +47,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ReportTypeWastewater.IndianaActivatedSludge; }
+            get { return ReportTypeWastewater.SellaNex_ActivatedSludge2; }
         }
 
         public override int ReleaseNum
@@ -602,7 +602,7 @@ namespace CyvaRix
                         tda[i - 1] = new TypedDataArray();
                         tda[i] = new TypedDataArray();
 
-                        TypedDataArray PHar = new TypedDataArray(dataData.Range.RawData, currentContext, false, false);
+                        TypedDataArray PHar = new TypedDataArray(dataData.Range.Daily, currentContext, false, false);
 
                         // Days with no readings add nothing. GetFields then finds no entry for
                         // that day and prints blank.
@@ -649,7 +649,7 @@ namespace CyvaRix
         /// <returns>LLDataItemCollection</returns>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // Reports always cover whole months, so the day part of ReportDate is ignored here.
             DateTime rptDate = new DateTime(ReportDate.Year, ReportDate.Month, 1);
@@ -741,7 +741,7 @@ namespace CyvaRix
                 vars.Add(new LLDataItem(string.Format("C{0}.Max", j), maxTD.IsBlank() ? string.Empty : maxTD.ToString()));
                 // The minimum uses GenericMethod.All, not the configured LessThanType used for the
                 // count, average and maximum.
-                currentContext = new dataFormula.Context(facName, locName, parName, rptDate, TypedData.GenericMethod.All);
+                currentContext = new dataFormula.Context(facName, locName, parName, rptDate, TypedData.GenericMethod.Default);
                 TypedData minTD = TypedData.Blank;
                 if (isValidLP)
                 {
@@ -782,7 +782,7 @@ namespace CyvaRix
         /// <returns>LLDataItemCollection</returns>
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.LoopField);
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             if (Position == -1)
             {
@@ -1028,7 +1028,7 @@ namespace CyvaRix
                                 flp = new FLP(FacName, "", "");
                             }
                             break;
-                        case ReportListType.FacilityLocation:
+                        case ReportListType.Location:
                             if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(Location))
                             {
                                 flp = new FLP(FacName, Location, "");

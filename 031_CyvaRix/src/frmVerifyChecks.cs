@@ -232,11 +232,11 @@ namespace CyvaRix
 				// Columns are numbered 1 to 5 and appear in the same order as the row arrays
 				// (filter number, event, date, time, turbidity). Adding, removing or reordering a
 				// column means changing both the load and save paths.
-				grid.AddColumn(new GridColumn(1, false, "Filter \nNumber", ReportFlexGrid.ColumnType.Double, null, 80));
-				grid.AddColumn(new GridColumn(2, false, "Individual \nFilter Event \n(A,B,C,D)", ReportFlexGrid.ColumnType.Double, null, 70));
+				grid.AddColumn(new GridColumn(1, false, "Filter \nNumber", ReportFlexGrid.ColumnType.TypedData, null, 80));
+				grid.AddColumn(new GridColumn(2, false, "Individual \nFilter Event \n(A,B,C,D)", ReportFlexGrid.ColumnType.TypedData, null, 70));
 				grid.AddColumn(new GridColumn(3, false, "Date", ReportFlexGrid.ColumnType.Date, null, 80));
-				grid.AddColumn(new GridColumn(4, false, "Time", ReportFlexGrid.ColumnType.Time24Hours, null, 70));
-				grid.AddColumn(new GridColumn(5, false, "Turbidity \n(NTU) \nMeasurement(s)", ReportFlexGrid.ColumnType.Double, null, 300));
+				grid.AddColumn(new GridColumn(4, false, "Time", ReportFlexGrid.ColumnType.Time, null, 70));
+				grid.AddColumn(new GridColumn(5, false, "Turbidity \n(NTU) \nMeasurement(s)", ReportFlexGrid.ColumnType.TypedData, null, 300));
 
 				// The three header rows carry identical captions.
 				grid.AddHeaderRow(new string[] { "Filter \nNumber", "Individual \nFilter Event \n(A,B,C,D)", "Date", "Time", 
@@ -1175,7 +1175,7 @@ namespace CyvaRix
 			//
 			//atbSubmissionDate
 			//
-			this.atbSubmissionDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+			this.atbSubmissionDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
 			this.atbSubmissionDate.Location = new System.Drawing.Point(297, 54);
 			this.atbSubmissionDate.Name = "atbSubmissionDate";
 			this.atbSubmissionDate.Size = new System.Drawing.Size(104, 20);
@@ -1184,7 +1184,7 @@ namespace CyvaRix
 			//
 			//atbArrangedDate
 			//
-			this.atbArrangedDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+			this.atbArrangedDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
 			this.atbArrangedDate.Location = new System.Drawing.Point(90, 54);
 			this.atbArrangedDate.Name = "atbArrangedDate";
 			this.atbArrangedDate.Size = new System.Drawing.Size(104, 20);
@@ -1241,7 +1241,7 @@ namespace CyvaRix
 			//
 			//atbEventDate
 			//
-			this.atbEventDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+			this.atbEventDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
 			this.atbEventDate.Location = new System.Drawing.Point(297, 23);
 			this.atbEventDate.Name = "atbEventDate";
 			this.atbEventDate.Size = new System.Drawing.Size(104, 20);
@@ -1330,7 +1330,7 @@ namespace CyvaRix
 			//
 			//atbAssessDate
 			//
-			this.atbAssessDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+			this.atbAssessDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
 			this.atbAssessDate.Location = new System.Drawing.Point(108, 137);
 			this.atbAssessDate.Name = "atbAssessDate";
 			this.atbAssessDate.Size = new System.Drawing.Size(104, 20);

@@ -37,7 +37,7 @@ namespace CyvaRix
         }
         public override object ReportType
         {
-            get { return ZendeLia.ReportTypeWater.IxletecMOR_5109A; }
+            get { return ZendeLia.ReportTypeWater.Ixletec_5109A_TurbidityAddendum; }
         }
         public override int ReleaseNum
         {

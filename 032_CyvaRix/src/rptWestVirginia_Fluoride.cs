@@ -15,12 +15,12 @@ public override string ReportState { get { return "WV"; } }
 public override string ReportDesc { get { return "West Virginia Fluoride"; } }
 public override string ReportGroup { get { return ""; } }
 public override string ReportEditor { get { return "rptWestVirginia_Fluoride.dll"; } }
-public override object ReportType { get { return ZendeLia.ReportTypeWater.USAFluoride; } }
+public override object ReportType { get { return ZendeLia.ReportTypeWater.WestVirginia_Fluoride; } }
 public override int ReleaseNum { get { return 2500; } }
 public override bool IsCustom { get { return false; } }
 public override bool IsListStyle { get { return true; } }
 public override bool LocationsOnly { get { return true; } }
-public override ReportListType ListType { get { return ReportListType.Day; }}
+public override ReportListType ListType { get { return ReportListType.Location; }}
 public override Size NavImageSize { get { return new Size(300, 400); } }
 public override byte[] GuidanceResource { get { return Properties.Resources.Guidance; } }
 public override Image NavImageResource { get { return Properties.Resources.NavImage;  } }
@@ -502,8 +502,8 @@ public void LoadDataArrays(DateTime ReportDate)
             // its empty array. The report then shows blanks rather than failing.
             if (dataLP.IsValidLP(curFacName, curLocName, curParName))
             {
-                dataData.Range DateRange = dataData.Range.Month;
-                dataFormula.Context c = new dataFormula.Context(curFacName, curLocName, curParName, ReportDate, dataData.IncludedDataSetType.Evaluatable);
+                dataData.Range DateRange = dataData.Range.Daily;
+                dataFormula.Context c = new dataFormula.Context(curFacName, curLocName, curParName, ReportDate, TypedData.GenericMethod.Default);
                 // PriorTo is exclusive of the first day of the next month, so readings on the last
                 // day are included. For a February 2024 report it is 1 March 2024.
                 c.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
@@ -532,10 +532,10 @@ public void LoadDataArrays(DateTime ReportDate)
                         curLocName = XmlNodeEx.SelectNodeTextOrReportError(section, "LocName");
                         if (dataLP.IsValidLP(curFacName, curLocName, curParName))
                         {
-                            dataData.Range DateRange = dataData.Range.Month;
+                            dataData.Range DateRange = dataData.Range.Daily;
                             // Distribution values take the ProgOrEval data-set type, while the
                             // plant columns above use Evaluatable only.
-                            dataFormula.Context c = new dataFormula.Context(curFacName, curLocName, curParName, ReportDate, dataData.IncludedDataSetType.ProgOrEval);
+                            dataFormula.Context c = new dataFormula.Context(curFacName, curLocName, curParName, ReportDate, TypedData.GenericMethod.Default);
                             c.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
                             aTdaArray[j - 1] = new TypedDataArray(DateRange, c);
                         }

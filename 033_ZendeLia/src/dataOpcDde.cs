@@ -4,10 +4,8 @@ using System.Data;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
-using ZendeLiaInterface;
 using C1.Win.C1TrueDBGrid;
 using ZendeLia.SharedResources.Properties;
-using ZendeLia.Extensions;
 
 namespace ZendeLia
 {
@@ -448,13 +446,13 @@ namespace ZendeLia
                 // same number maps to a different enum for the daily, time and summary save types.
                 switch ((OPCDDESaveType)(int)grid[e.Row, "SaveDataType1"])
                 {
-                  case OPCDDESaveType.daily:
+                  case OPCDDESaveType.Daily:
                     e.Value = ((OPCDDEDaily)(int)grid[e.Row, "SaveDataType2"]).GetDescription();
                     break;
-                  case OPCDDESaveType.time:
+                  case OPCDDESaveType.Time:
                     e.Value = ((OPCDDETime)(int)grid[e.Row, "SaveDataType2"]).GetDescription();
                     break;
-                  case OPCDDESaveType.summary:
+                  case OPCDDESaveType.Summary:
                     e.Value = ((OPCDDESummary)(int)grid[e.Row, "SaveDataType2"]).GetDescription();
                     break;
                 }
@@ -511,12 +509,12 @@ namespace ZendeLia
               case "Service":
                 // The Service column is filled from the selected row's Server field; a cancelled
                 // dialog returns null and leaves the value as it was.
-                DataRow row = ((dataBaseClass)new dataServer()).GetSelectedItem(this.grid.FindForm());
+                DataRow row = ((dataBaseClass)new dataServer()).GetSelectedItem(this.grid.FindForm(), null);
                 if (row != null)
                   e.Column.DataColumn.Value = row["Server"];
                 break;
               case "Topic":
-                DataRow opcServerRow = ((dataBaseClass)new dataOPCServer()).GetSelectedItem(this.grid.FindForm());
+                DataRow opcServerRow = ((dataBaseClass)new dataOPCServer()).GetSelectedItem(this.grid.FindForm(), null);
                 if (opcServerRow != null)
                   e.Column.DataColumn.Value = opcServerRow["fldOpcServerProgId"];
                 break;
@@ -588,7 +586,7 @@ namespace ZendeLia
                 }
                 break;
               case "GroupName":
-                DataRow groupRow = ((dataBaseClass)new dataOpcDdeGroup()).GetSelectedItem(this.grid.FindForm());
+                DataRow groupRow = ((dataBaseClass)new dataOpcDdeGroup()).GetSelectedItem(this.grid.FindForm(), null);
                 if (groupRow != null)
                   e.Column.DataColumn.Value = groupRow["GroupName"];
                 break;

@@ -59,7 +59,7 @@ namespace ZendeLia
                     facTypAppName = sb.ToString();
                 }
 
-                dataFacility.FacilityType facTyp = dataFacility.FacilityType.WAS;
+                dataFacility.FacilityType facTyp = dataFacility.FacilityType.WasteWater;
                 #endregion
 
                 // The match ignores case. RegKey is formatted from the raw text as read, so "was"
@@ -67,17 +67,17 @@ namespace ZendeLia
                 switch (facTypAppName.ToUpper())
                 {
                     case "WAS":
-                        facTyp = dataFacility.FacilityType.WAS;
+                        facTyp = dataFacility.FacilityType.WasteWater;
                         RegKey = string.Format(_regKey, facTypAppName);
                         AppName = string.Format(_appName, dataFacilityEx.ToStringAppName(facTyp));
                         break;
                     case "WTR":
-                        facTyp = dataFacility.FacilityType.WTR;
+                        facTyp = dataFacility.FacilityType.Water;
                         RegKey = string.Format(_regKey, facTypAppName);
                         AppName = string.Format(_appName, dataFacilityEx.ToStringAppName(facTyp));
                         break;
                     case "PRE":
-                        facTyp = dataFacility.FacilityType.PRE;
+                        facTyp = dataFacility.FacilityType.PreTreatment;
                         RegKey = string.Format(_regKey, facTypAppName);
                         AppName = string.Format(_appName, dataFacilityEx.ToStringAppName(facTyp));
                         break;

@@ -5,9 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using ZendeLia.Extensions.Diagnostics;
-using ZendeLia.Logging;
-using ZendeLia.RibbonUtil;
 using ZendeLia.SharedResources.Properties;
 using DevExpress.XtraBars.Ribbon;
 using TaskScheduler;
@@ -223,7 +220,7 @@ namespace ZendeLia
 					// Only rows where the user has at least Change_Data rights on that row's
 					// FacDir are passed to the editor; the others are silently dropped.
 					if (dataUserSecurity.GetSecurityType(userVars.serverName, userVars.dbName, drv["FacDir"].ToString(),
-					                                     ZendeLiaLicense.UserName, SecuritySection.OPCDDELinks) >= SecurityRight.Change_Data)
+					                                     ZendeLiaLicense.UserName, SecuritySection.OpcDde) >= SecurityType.AddEdit)
 						rows.Add(drv);
 				}
 
@@ -340,11 +337,11 @@ namespace ZendeLia
 									dt = "Daily, ";
 									switch ((OPCDDEDaily) (int) drv["SaveDataType2"])
 									{
-										case OPCDDEDaily.Current:
+										case OPCDDEDaily.CurrentDay:
 											dt += "Current";
 											break;
 
-										case OPCDDEDaily.Previous:
+										case OPCDDEDaily.PreviousDay:
 											dt += "Previous";
 											break;
 									}
@@ -355,27 +352,27 @@ namespace ZendeLia
 									dt = "Time, ";
 									switch ((OPCDDETime) (int) drv["SaveDataType2"])
 									{
-										case OPCDDETime.Actual:
+										case OPCDDETime.ActualTime:
 											dt += "Actual";
 											break;
 
-										case OPCDDETime.Hour:
+										case OPCDDETime.Hourly:
 											dt += "Hourly";
 											break;
 
-										case OPCDDETime.Min30:
+										case OPCDDETime.ThirtyMinute:
 											dt += "30 Min";
 											break;
 
-										case OPCDDETime.Min15:
+										case OPCDDETime.FifteenMinute:
 											dt += "15 Min";
 											break;
 
-										case OPCDDETime.Min10:
+										case OPCDDETime.TenMinute:
 											dt += "10 Min";
 											break;
 
-										case OPCDDETime.Min5:
+										case OPCDDETime.FiveMinute:
 											dt += "5 Min";
 											break;
 									}
@@ -386,27 +383,27 @@ namespace ZendeLia
 									dt = "Daily ";
 									switch ((OPCDDESummary) (int) drv["SaveDataType2"])
 									{
-										case OPCDDESummary.Sum:
+										case OPCDDESummary.DailySum:
 											dt += "Sum";
 											break;
 
-										case OPCDDESummary.Avg:
+										case OPCDDESummary.DailyAvg:
 											dt += "Avg";
 											break;
 
-										case OPCDDESummary.Max:
+										case OPCDDESummary.DailyMax:
 											dt += "Max";
 											break;
 
-										case OPCDDESummary.Min:
+										case OPCDDESummary.DailyMin:
 											dt += "Min";
 											break;
 
-										case OPCDDESummary.Count:
+										case OPCDDESummary.DailyCount:
 											dt += "Count";
 											break;
 
-										case OPCDDESummary.GMean:
+										case OPCDDESummary.DailyGMean:
 											dt += "GMean";
 											break;
 									}

@@ -208,7 +208,7 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
 
                       // DDE links collect data EVERY minute
                       // In the case of hourly active averages, unless we are saving every minute, reset the values once reach interval
-                      if (saveType == OPCDDESaveType.Hourly)
+                      if (saveType == OPCDDESaveType.Summary)
                       {
                         // The end-of-day cutoff is built on the last attempt's date; once now
                         // passes it, the hourly accumulators restart for the new period.
@@ -238,13 +238,13 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                           // first product equals the sample, and the rest at 0.
                           switch ((OPCDDESummary)interval)
                           {
-                            case OPCDDESummary.Max:
+                            case OPCDDESummary.DailyMax:
                               summary = TypedData.MinValue;
                               break;
-                            case OPCDDESummary.Min:
+                            case OPCDDESummary.DailyMin:
                               summary = TypedData.MaxValue;
                               break;
-                            case OPCDDESummary.GMean:
+                            case OPCDDESummary.DailyGMean:
                               summary = new TypedData(1);
                               break;
                             default:
@@ -255,19 +255,19 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                       }
 
                       // Add value to summary average data
-                      if (saveType == OPCDDESaveType.Hourly && tdValue.IsNumeric())
+                      if (saveType == OPCDDESaveType.Summary && tdValue.IsNumeric())
                       {
                         // Only numeric samples feed the running summary; a non-numeric sample
                         // still takes part in saving below but leaves the sum and count as they
                         // were.
                         switch ((OPCDDESummary)interval)
                         {
-                          case OPCDDESummary.Avg:
-                          case OPCDDESummary.Sum:
+                          case OPCDDESummary.DailyAvg:
+                          case OPCDDESummary.DailySum:
                             summary += tdValue;
                             summaryCount += 1;
                             break;
-                          case OPCDDESummary.Min:
+                          case OPCDDESummary.DailyMin:
                             // Min and Max keep a count of 1 once any sample has replaced the start
                             // value, so the save step below can tell a real extreme from the
                             // untouched starting value.
@@ -277,28 +277,28 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                               summaryCount = new TypedData(1);
                             }
                             break;
-                          case OPCDDESummary.Max:
+                          case OPCDDESummary.DailyMax:
                             if (tdValue > summary)
                             {
                               summary = tdValue;
                               summaryCount = new TypedData(1);
                             }
                             break;
-                          case OPCDDESummary.Count:
+                          case OPCDDESummary.DailyCount:
                             summaryCount += 1;
                             break;
-                          case OPCDDESummary.GMean:
+                          case OPCDDESummary.DailyGMean:
                             // With the default GMean type, zeros are neither multiplied in nor
                             // counted. AtlasSigma multiplies and counts zeros, and AtlasSigmaLp1
                             // counts them without multiplying.
                             if (tdValue >= 0)
                             {
-                              if (tdValue > 0 || userVars.GMeanType == GMeanType.AtlasSigma)
+                              if (tdValue > 0 || userVars.GMeanType == GMeanType.UseZero)
                               {
                                 summary *= tdValue;
                               }
 
-                              if (tdValue > 0 || userVars.GMeanType == GMeanType.AtlasSigma || userVars.GMeanType == GMeanType.AtlasSigmaLp1)
+                              if (tdValue > 0 || userVars.GMeanType == GMeanType.UseZero || userVars.GMeanType == GMeanType.ZeroAsOne)
                                 summaryCount += 1;
                             }
 
@@ -307,7 +307,7 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                             // then the maximum double value.
                             if (summary > 0)
                             {
-                              if (tdValue > 0 || userVars.GMeanType == GMeanType.AtlasSigma)
+                              if (tdValue > 0 || userVars.GMeanType == GMeanType.UseZero)
                               {
                                 // This resets the product to 0 rather than letting it pass
                                 // double.MaxValue. For example, with a product of 1e300, any
@@ -322,7 +322,7 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                                   summary *= tdValue;
                                 }
                               }
-                              if (tdValue > 0 || userVars.GMeanType == GMeanType.AtlasSigma || userVars.GMeanType == GMeanType.AtlasSigmaLp1)
+                              if (tdValue > 0 || userVars.GMeanType == GMeanType.UseZero || userVars.GMeanType == GMeanType.ZeroAsOne)
                                 summaryCount += 1;
                             }
                             break;
@@ -338,15 +338,15 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                           case OPCDDESaveType.Daily:
                             switch ((OPCDDEDaily)interval)
                             {
-                              case OPCDDEDaily.Today:
+                              case OPCDDEDaily.CurrentDay:
                                 dataTime = dataTime.Date;
                                 break;
-                              case OPCDDEDaily.Yesterday:
+                              case OPCDDEDaily.PreviousDay:
                                 dataTime = dataTime.AddDays(-1).Date;
                                 break;
                             }
                             break;
-                          case OPCDDESaveType.Hourly:
+                          case OPCDDESaveType.Summary:
 
                             // ---------------------------------------------------------
                             // Only save end of day time once
@@ -363,7 +363,7 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                             }
 
                             break;
-                          case OPCDDESaveType.Minute:
+                          case OPCDDESaveType.Time:
                             int interval_min = dataTime.Minute;
 
                             switch ((OPCDDETime)interval)
@@ -373,16 +373,16 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                                 // gives 45 for Quarter, 40 for Ten and 30 for Half.
                                 interval_min -= interval_min % 60;
                                 break;
-                              case OPCDDETime.Half:
+                              case OPCDDETime.ThirtyMinute:
                                 interval_min -= interval_min % 30;
                                 break;
-                              case OPCDDETime.Quarter:
+                              case OPCDDETime.FifteenMinute:
                                 interval_min -= interval_min % 15;
                                 break;
-                              case OPCDDETime.Ten:
+                              case OPCDDETime.TenMinute:
                                 interval_min -= interval_min % 10;
                                 break;
-                              case OPCDDETime.Five:
+                              case OPCDDETime.FiveMinute:
                                 interval_min -= interval_min % 5;
                                 break;
                             }
@@ -393,14 +393,14 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
 
                         TypedData saveData = TypedData.Blank;
 
-                        if (saveType == OPCDDESaveType.Hourly)
+                        if (saveType == OPCDDESaveType.Summary)
                         {
                           // Process before saving
                           switch ((OPCDDESummary)interval)
                           {
-                            case OPCDDESummary.Sum:
-                            case OPCDDESummary.Max:
-                            case OPCDDESummary.Min:
+                            case OPCDDESummary.DailySum:
+                            case OPCDDESummary.DailyMax:
+                            case OPCDDESummary.DailyMin:
                               // This skips saving while the summary still holds the Min or Max
                               // start value or has no counted samples, so an untouched accumulator
                               // is never written as data.
@@ -409,7 +409,7 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                                 saveData = new TypedData(summary);
                               }
                               break;
-                            case OPCDDESummary.Avg:
+                            case OPCDDESummary.DailyAvg:
                               if (summaryCount > 0 && summary > TypedData.MinValue && summary < TypedData.MaxValue)
                               {
                                 // The average is the running sum divided by the number of numeric
@@ -418,10 +418,10 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                               }
                               break;
 
-                            case OPCDDESummary.Count:
+                            case OPCDDESummary.DailyCount:
                               saveData = new TypedData(summaryCount);
                               break;
-                            case OPCDDESummary.GMean:
+                            case OPCDDESummary.DailyGMean:
                               // The geometric mean is the count-th root of the product. For
                               // example, samples 2 and 8 give a product of 16, and 16^(1/2) = 4.
                               if (summary > 0 && summaryCount > 0 && summary < TypedData.MaxValue)

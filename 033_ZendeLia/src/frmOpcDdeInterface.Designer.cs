@@ -502,7 +502,7 @@ namespace ZendeLia
             this.smallImages.RegisterAssemblies(new string[] {
         "SharedResources"});
             this.smallImages.Images.SetKeyName(0, "go2tech_16x.png");
-            this.smallImages.InsertImage(global::ZendeLia.SharedResources.Resources.BestFit_16x, "BestFit_16x.png", "ZendeLia.SharedResources.Resources.BestFit_16x.png", 1);
+            this.smallImages.InsertImage(global::ZendeLia.SharedResources.Properties.Resources.BestFit_16x, "BestFit_16x.png", "ZendeLia.SharedResources.Resources.BestFit_16x.png", 1);
             this.smallImages.Images.SetKeyName(1, "BestFit_16x.png");
             // 
             // rbtnAddLink
@@ -622,7 +622,7 @@ namespace ZendeLia
             this.largeImages.RegisterAssemblies(new string[] {
         "SharedResources"});
             this.largeImages.Images.SetKeyName(0, "go2tech_32x.png");
-            this.largeImages.InsertImage(global::ZendeLia.SharedResources.Resources.BestFit_32x, "BestFit_32x.png", "ZendeLia.SharedResources.Resources.BestFit_32x.png", 1);
+            this.largeImages.InsertImage(global::ZendeLia.SharedResources.Properties.Resources.BestFit_32x, "BestFit_32x.png", "ZendeLia.SharedResources.Resources.BestFit_32x.png", 1);
             this.largeImages.Images.SetKeyName(1, "BestFit_32x.png");
             // 
             // rpageInterface

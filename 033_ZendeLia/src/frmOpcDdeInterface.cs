@@ -17,7 +17,6 @@ using DevExpress.XtraEditors.Repository;
 
 // ====== 3rd Party References ======
 using C1.Win.C1TrueDBGrid;
-using OP10_Classes;
 
 namespace ZendeLia
 {
@@ -752,98 +751,6 @@ namespace ZendeLia
         #region Controls
 
         private System.ComponentModel.IContainer components;
-        private DevExpress.XtraBars.Ribbon.RibbonControl ribbon;
-        private DevExpress.XtraBars.Ribbon.RibbonPage rpageInterface;
-        private DevExpress.XtraBars.Ribbon.RibbonStatusBar ribbonStatusBar;
-        private DevExpress.XtraBars.BarButtonItem rbtnAddLink;
-        private DevExpress.XtraBars.BarButtonItem rbtnEditLink;
-        private DevExpress.XtraBars.BarButtonItem rbtnDeleteLink;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rgroupLinkSetup;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rgroupPrinting;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rgroupDisplay;
-        private DevExpress.XtraBars.BarButtonItem rbtnAutoSizeColumns;
-        private DevExpress.XtraBars.BarButtonItem rbtnRefreshGrid;
-        private DevExpress.XtraBars.Ribbon.RibbonPage rpageSupport;
-        private DevExpress.XtraBars.BarButtonItem rbtnGo2Tech;
-        private DevExpress.XtraBars.BarButtonItem rbtnSendEmail;
-        private DevExpress.XtraBars.BarButtonItem rbtnVisitWebsite;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rgroupContactZendeLia;
-        private DevExpress.Utils.ImageCollection smallImages;
-        private DevExpress.Utils.ImageCollection largeImages;
-        private DevExpress.XtraBars.BarStaticItem rlblImage;
-        private DevExpress.XtraBars.BarStaticItem rlblStatus;
-        private DevExpress.XtraEditors.SplitContainerControl splitContainer;
-        private ZendeLiaGrid gridLinks;
-        private DevExpress.XtraBars.Ribbon.BackstageViewControl backstageViewControl1;
-        private System.Windows.Forms.GroupBox grpLinkStatus;
-        private System.Windows.Forms.Label lblNextRun;
-        private System.Windows.Forms.Label lblLastRun;
-        private System.Windows.Forms.Label lblLastResult;
-        private System.Windows.Forms.Label lblSchedule;
-        private System.Windows.Forms.Label lblNextRunData;
-        private System.Windows.Forms.Label lblLastRunData;
-        private System.Windows.Forms.Label lblLastResultData;
-        private System.Windows.Forms.Label lblScheduleData;
-        private DevExpress.XtraBars.Ribbon.BackstageViewClientControl backstageViewClientControl1;
-        private DevExpress.XtraBars.Ribbon.BackstageViewClientControl backstageViewClientControl2;
-        private DevExpress.XtraBars.Ribbon.BackstageViewClientControl backstageViewClientControl3;
-        private DevExpress.XtraBars.Ribbon.BackstageViewClientControl backstageViewClientControl4;
-        private DevExpress.XtraBars.Ribbon.BackstageViewClientControl backstageViewClientControl5;
-        private DevExpress.XtraBars.Ribbon.BackstageViewTabItem bsviewAppInfo;
-        private DevExpress.XtraBars.Ribbon.BackstageViewTabItem bsviewDatabase;
-        private DevExpress.XtraBars.Ribbon.BackstageViewTabItem bsviewLogFile;
-        private DevExpress.XtraBars.Ribbon.BackstageViewTabItem bsviewManual;
-        private DevExpress.XtraBars.Ribbon.BackstageViewTabItem bsviewClose;
-        private DevExpress.XtraBars.Ribbon.BackstageViewClientControl backstageViewClientControl7;
-        private DevExpress.XtraBars.Ribbon.BackstageViewTabItem bsviewAbout;
-        private DevExpress.XtraBars.Ribbon.BackstageViewClientControl backstageViewClientControl6;
-        private DevExpress.XtraBars.Ribbon.BackstageViewTabItem bsviewOptions;
-        private System.Windows.Forms.NotifyIcon notifyIcon;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
-        private DevExpress.XtraEditors.LabelControl lblApplicationInfo;
-        private DevExpress.XtraEditors.LabelControl lblLicense;
-        private DevExpress.XtraEditors.LabelControl lblSupport;
-        private DevExpress.XtraEditors.LabelControl lblFeatures;
-        private DevExpress.XtraEditors.LabelControl lblCurrentUser;
-        private DevExpress.XtraEditors.LabelControl lblVersion;
-        private DevExpress.XtraEditors.LabelControl lblDBEngine;
-        private DevExpress.XtraEditors.LabelControl lblServerDB;
-        private DevExpress.XtraEditors.LabelControl lblLicenseData;
-        private DevExpress.XtraEditors.LabelControl lblSupportData;
-        private DevExpress.XtraEditors.LabelControl lblFeaturesData;
-        private DevExpress.XtraEditors.LabelControl lblCurrentUserData;
-        private DevExpress.XtraEditors.LabelControl lblVersionData;
-        private DevExpress.XtraEditors.LabelControl lblDBEngineData;
-        private DevExpress.XtraEditors.LabelControl lblServerDBData;
-        private DevExpress.XtraBars.BarButtonItem rbtnPrint;
-        private System.Windows.Forms.TableLayoutPanel tlpLinkStatus;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private System.Windows.Forms.GroupBox grpLinkDetail;
-        private System.Windows.Forms.TableLayoutPanel tlpLinkDetail;
-        private System.Windows.Forms.Label lblLinkName;
-        private System.Windows.Forms.TextBox txtLinkName;
-        private System.Windows.Forms.Label lblEnabled;
-        private System.Windows.Forms.CheckBox chkEnabled;
-        private System.Windows.Forms.Label lblFacName;
-        private System.Windows.Forms.Label lblLocName;
-        private System.Windows.Forms.Label lblParName;
-        private ZendeLiaTextBox atbFacName;
-        private ZendeLiaTextBox atbLocName;
-        private ZendeLiaTextBox atbParName;
-        private System.Windows.Forms.Label lblSaveDataType1;
-        private System.Windows.Forms.Label lblSaveDataType2;
-        private System.Windows.Forms.RadioButton rdoOPC;
-        private System.Windows.Forms.RadioButton rdoDDE;
-        private System.Windows.Forms.Label lblService;
-        private System.Windows.Forms.Label lblTopic;
-        private System.Windows.Forms.Label lblItem;
-        private ZendeLiaTextBox atbService;
-        private ZendeLiaTextBox atbTopic;
-        private ZendeLiaTextBox atbItem;
-        private System.Windows.Forms.Label lblLinkType;
-        private DevExpress.XtraBars.BarStaticItem rlblGroupID;
-        private ZendeLiaTextBox atbSaveDataType1;
-        private ZendeLiaTextBox atbSaveDataType2;
         #endregion Controls
 
         #region Constructor

@@ -99,7 +99,7 @@ namespace CyvaRix
                 grid.HasGroupHeaders = true;
                 grid.AddColumn(new GridColumn(1, false, "Date", ReportFlexGrid.ColumnType.Date, null, 90));
                 grid.AddColumn(new GridColumn(2, false, "Filter", ReportFlexGrid.ColumnType.String, null, 50));
-                grid.AddColumn(new GridColumn(3, false, "Turbidity", ReportFlexGrid.ColumnType.Double, null, 60));
+                grid.AddColumn(new GridColumn(3, false, "Turbidity", ReportFlexGrid.ColumnType.TypedData, null, 60));
                 grid.AddColumn(new GridColumn(4, false, "Trigger", ReportFlexGrid.ColumnType.String, null, 65));
                 grid.AddColumn(new GridColumn(5, false, "Reason for Exceedance", ReportFlexGrid.ColumnType.String, null, 200));
                 grid.AddColumn(new GridColumn(6, false, "Date State", ReportFlexGrid.ColumnType.Date, null, 90));

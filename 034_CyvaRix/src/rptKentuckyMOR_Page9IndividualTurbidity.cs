@@ -49,7 +49,7 @@ namespace CyvaRix
         }
         public override object ReportType
         {
-            get { return ReportTypeWater.KentuckyMOR_Page9IndividualTurbidity; }
+            get { return ReportTypeWater.Kentucky_MOR_Page9IndividualTurbidity; }
         }
         public override int ReleaseNum
         {

@@ -23,7 +23,7 @@ namespace CyvaRix
         public override String ReportDesc { get { return "Missouri MMR B"; } }
         public override String ReportGroup { get { return ""; } }
         public override String ReportEditor { get { return "rptMissouriMMRB.dll"; } }
-        public override Object ReportType { get { return ReportTypeWastewater.MissouriMMRB; } }
+        public override Object ReportType { get { return ReportTypeWastewater.Missouri_MMR_B; } }
         public override int ReleaseNum { get { return 2500; } }
         public override Boolean IsCustom { get { return false; } }
         public override Boolean IsListStyle { get { return false; } }
@@ -438,7 +438,7 @@ namespace CyvaRix
                         // PriorTo is the first day of the next month, which bounds the
                         // daily-average lookup to the report month. For a March report date this
                         // is April 1.
-                        var tdc = new dataFormula.Context(fac, loc, par, ReportDate, TypedData.GenericMethod.DailyAve)
+                        var tdc = new dataFormula.Context(fac, loc, par, ReportDate, TypedData.GenericMethod.Default)
                         {
                             PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1)
                         };
@@ -447,7 +447,7 @@ namespace CyvaRix
                         // by index, so GetFields for a day (Position > 0) must only run after this
                         // loop has filled slot cNum-1 for the same month. A null slot throws in
                         // GetFields.
-                        this.tda[cNum-1] = new TypedDataArray(dataData.Range.Day, tdc, false, false);
+                        this.tda[cNum-1] = new TypedDataArray(dataData.Range.Daily, tdc, false, false);
                     }
 
                     //Loop through all days in the month
@@ -471,7 +471,7 @@ namespace CyvaRix
         /// <param name="PrintDate"></param>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection lldimRetVal = new LLDataItemCollection(LLDataItemCollectionType.ReportVariables);
+            LLDataItemCollection lldimRetVal = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // This value is not used below. ReportDate is passed in as already moved to the first
             // of the month by GetReportMap.
@@ -498,7 +498,7 @@ namespace CyvaRix
         /// <param name="Position"></param>
         public override LLDataItemCollection GetFields(DateTime ReportDate, Int32 Position)
         {
-            LLDataItemCollection lldimRetVal = new LLDataItemCollection(LLDataItemCollectionType.ReportFields);
+            LLDataItemCollection lldimRetVal = new LLDataItemCollection(LLDataItemCollectionType.Fields);
             // Position 0 is the design-time call from DesignReport. It only registers the nine
             // field names with placeholder values so template formulas resolve, and it never
             // touches tda, which may not be filled yet.
@@ -925,7 +925,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
             this.atbLocationParameter.Name = "atbLocationParameter";

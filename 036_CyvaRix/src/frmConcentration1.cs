@@ -170,7 +170,7 @@ namespace CyvaRix
 			//Call the datalayer functions
             dataBaseClass dataLayer = new dataFormula(flp.FacName);
 
-            DataRow r = dataLayer.GetSelectedItem(this);
+            DataRow r = dataLayer.GetSelectedItem(this, null);
 
 			//Check to see it isn't null
 			if (r != null)

@@ -156,7 +156,7 @@ namespace CyvaRix
         private void btnFormula_Click(object sender, EventArgs e)
         {
             // A null row means nothing was picked, so the current formula is kept.
-            DataRow row = new dataFormula(flp.FacName).GetSelectedItem(this);
+            DataRow row = new dataFormula(flp.FacName).GetSelectedItem(this, null);
             if (row != null)
             {
                 // The "as" cast yields null when the column is not a string, which clears the

@@ -152,7 +152,7 @@ namespace CyvaRix
         private void btnFormula_Click(object sender, EventArgs e)
         {
             // A null return means the picker was cancelled, and the formula is left unchanged.
-            DataRow row = new dataFormula(flp.FacName).GetSelectedItem(this);
+            DataRow row = new dataFormula(flp.FacName).GetSelectedItem(this, null);
             if (row != null)
             {
                 cmbFormula.Text = row["FormulaName"] as string;

@@ -190,7 +190,7 @@ namespace CyvaRix
         {
             // A null row means the picker was cancelled; validation still runs so the unit buttons
             // match whatever text remains.
-            DataRow dr = new dataFormula(flp.FacName).GetSelectedItem(this);
+            DataRow dr = new dataFormula(flp.FacName).GetSelectedItem(this, null);
             if (dr != null)
             {
                 cmbFormula.Text = dr["FormulaName"] as string;

@@ -190,7 +190,7 @@ namespace CyvaRix
 			// A null row means the picker was closed without a choice. The formula is re-validated
 			// either way, so the unit options stay in step with the box.
 			dataFormula datFormula = new dataFormula( flp.FacName);
-			DataRow dataRow = datFormula.GetSelectedItem(this);
+			DataRow dataRow = datFormula.GetSelectedItem(this, null);
 			if (dataRow != null)
 			{
 				this.cmbFormula.Text = dataRow["FormulaName"] as string;

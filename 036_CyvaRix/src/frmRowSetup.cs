@@ -264,7 +264,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameter
 			// 
-			atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Selection;
+			atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
 			atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 			atbLocationParameter.Location = new System.Drawing.Point(23, 56);
 			atbLocationParameter.Name = "atbLocationParameter";

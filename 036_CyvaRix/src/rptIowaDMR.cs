@@ -57,7 +57,7 @@ namespace CyvaRix
 		{
 			get
 			{
-				return ReportTypeWastewater.DMR;
+				return ReportTypeWastewater.Iowa_DMR;
 			}
 		}
 
@@ -868,7 +868,7 @@ namespace CyvaRix
 				// the column shows its no-data text.
 				if (!string.IsNullOrEmpty(formula))
 				{
-					finalFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Value,
+					finalFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula,
 						formula, facility, encodeType, monthCount.ToString(), isFecal, "0", pm, string.Empty);
 				}
 				else
@@ -899,7 +899,7 @@ namespace CyvaRix
 						{
 							retFields.Add(new LLDataItem("C1.Sample", ltet));
 						}
-						else if (lessThanType & val.Type == TypedData.DataType.String)
+						else if (lessThanType & val.Type == TypedData.DataType.TextNote)
 						{
 							string s = val.ToString();
 							// A leading "~" marks a less-than result. Replace changes every "~" in
@@ -926,9 +926,9 @@ namespace CyvaRix
 							if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formula)) != null)
 							{
 								TypedData damnCount = dataFormula.GetValue(ReportingFormula.GetFormula(
-									ReportingFormula.FormulaType.Count, formula, facility, encodeType,
+									ReportingFormula.FormulaType.Formula, formula, facility, encodeType,
 									monthCount.ToString(), isFecal, "0", pm, val.ToString()
-									), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.CountEx), true, false);
+									), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 								// A blank count result is skipped so it cannot turn Ex blank.
 								if (damnCount != TypedData.Blank)
 								{
@@ -997,7 +997,7 @@ namespace CyvaRix
 
 				if (!string.IsNullOrEmpty(formula))
 				{
-					finalFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Value,
+					finalFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula,
 						formula, facility, encodeType, monthCount.ToString(), isFecal, "0", pm, string.Empty);
 				}
 				else
@@ -1023,7 +1023,7 @@ namespace CyvaRix
 						{
 							retFields.Add(new LLDataItem("C2.Sample", ltet));
 						}
-						else if (lessThanType & val.Type == TypedData.DataType.String)
+						else if (lessThanType & val.Type == TypedData.DataType.TextNote)
 						{
 							string s = val.ToString();
 							if (s.StartsWith("~"))
@@ -1041,9 +1041,9 @@ namespace CyvaRix
 							if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formula)) != null)
 							{
 								TypedData damnCount = dataFormula.GetValue(ReportingFormula.GetFormula(
-									ReportingFormula.FormulaType.Count, formula, facility, encodeType,
+									ReportingFormula.FormulaType.Formula, formula, facility, encodeType,
 									monthCount.ToString(), isFecal, "0", pm, val.ToString()
-									), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.CountEx), true, false);
+									), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 								if (damnCount != TypedData.Blank)
 								{
 									Ex = Ex + damnCount;
@@ -1091,7 +1091,7 @@ namespace CyvaRix
 				if (!string.IsNullOrEmpty(formula))
 				{
 					// Concentration columns have no CalcType, so no encode prefix is passed here.
-					finalFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Value,
+					finalFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula,
 						formula, facility, null, monthCount.ToString(), isFecal, "0", pm, string.Empty);
 				}
 				else
@@ -1115,7 +1115,7 @@ namespace CyvaRix
 						{
 							retFields.Add(new LLDataItem("C3.Sample", ltet));
 						}
-						else if (lessThanType & val.Type == TypedData.DataType.String)
+						else if (lessThanType & val.Type == TypedData.DataType.TextNote)
 						{
 							string s = val.ToString();
 							if (s.StartsWith("~"))
@@ -1133,9 +1133,9 @@ namespace CyvaRix
 							if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formula)) != null)
 							{
 								TypedData damnCount = dataFormula.GetValue(ReportingFormula.GetFormula(
-									ReportingFormula.FormulaType.Count, formula, facility, null,
+									ReportingFormula.FormulaType.Formula, formula, facility, null,
 									monthCount.ToString(), isFecal, "0", pm, val.ToString()
-									), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.CountEx), true, false);
+									), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 								if (damnCount != TypedData.Blank)
 								{
 									Ex = Ex + damnCount;
@@ -1182,7 +1182,7 @@ namespace CyvaRix
 				
 				if (!string.IsNullOrEmpty(formula))
 				{
-					finalFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Value,
+					finalFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula,
 						formula, facility, string.Empty, monthCount.ToString(), isFecal, "0", pm, string.Empty);
 				}
 				else
@@ -1203,7 +1203,7 @@ namespace CyvaRix
 						{
 							retFields.Add(new LLDataItem("C4.Sample", ltet));
 						}
-						else if (lessThanType & val.Type == TypedData.DataType.String)
+						else if (lessThanType & val.Type == TypedData.DataType.TextNote)
 						{
 							string s = val.ToString();
 							if (s.StartsWith("~"))
@@ -1221,9 +1221,9 @@ namespace CyvaRix
 							if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formula)) != null)
 							{
 								TypedData damnCount = dataFormula.GetValue(ReportingFormula.GetFormula(
-									ReportingFormula.FormulaType.Count, formula, facility, null,
+									ReportingFormula.FormulaType.Formula, formula, facility, null,
 									monthCount.ToString(), isFecal, "0", pm, val.ToString()
-									), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.CountEx), true, false);
+									), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 								if (damnCount != TypedData.Blank)
 								{
 									Ex = Ex + damnCount;
@@ -1269,7 +1269,7 @@ namespace CyvaRix
 				formula = SectionNode == null ? string.Empty : SectionNode.SelectSingleNode("Concentration3/Formula").InnerText;
 				if (!string.IsNullOrEmpty(formula))
 				{
-					finalFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Value,
+					finalFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula,
 						formula, facility, string.Empty, monthCount.ToString(), isFecal, "0", pm, string.Empty);
 				}
 				else
@@ -1291,7 +1291,7 @@ namespace CyvaRix
 						{
 							retFields.Add(new LLDataItem("C5.Sample", ltet));
 						}
-						else if (lessThanType & val.Type == TypedData.DataType.String)
+						else if (lessThanType & val.Type == TypedData.DataType.TextNote)
 						{
 							string s = val.ToString();
 							if (s.StartsWith("~"))
@@ -1309,9 +1309,9 @@ namespace CyvaRix
 							if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formula)) != null)
 							{
 								TypedData damnCount = dataFormula.GetValue(ReportingFormula.GetFormula(
-									ReportingFormula.FormulaType.Count, formula, facility, null,
+									ReportingFormula.FormulaType.Formula, formula, facility, null,
 									monthCount.ToString(), isFecal, "0", pm, val.ToString()
-									), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.CountEx), true, false);
+									), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 								if (damnCount != TypedData.Blank)
 								{
 									Ex = Ex + damnCount;
@@ -1345,7 +1345,7 @@ namespace CyvaRix
 					// The count uses the hourly counter when the location/parameter is hourly and
 					// the regular counter otherwise. Both receive the same monthCount value, for
 					// example 768 for a three-month report.
-					val = dataFormula.GetValue(string.Format("if(ishr(lp(~,~)),m_counth(lp(~,~),{0}),m_count(lp(~,~),{1}))", monthCount, monthCount), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.CountEx), true, false);
+					val = dataFormula.GetValue(string.Format("if(ishr(lp(~,~)),m_counth(lp(~,~),{0}),m_count(lp(~,~),{1}))", monthCount, monthCount), new dataFormula.Context(facility, location, parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 				}
 				
 				// Without a full facility/location/parameter, val stays null and DataCount is
@@ -1530,19 +1530,19 @@ namespace CyvaRix
 					// record has a location and parameter.
 					switch (this.ListType)
 					{
-						case ReportListType.SingleFac:
+						case ReportListType.Facility:
 							if (!string.IsNullOrEmpty(facName))
 							{
 								FLPToCreate = new FLP(facName, "", "");
 							}
 							break;
-						case ReportListType.MultipleFac:
+						case ReportListType.Location:
 							if (!string.IsNullOrEmpty(facName) && !string.IsNullOrEmpty(locName))
 							{
 								FLPToCreate = new FLP(facName, locName, "");
 							}
 							break;
-						case ReportListType.None:
+						case ReportListType.FLP:
 						default:
 							if (!string.IsNullOrEmpty(facName) && !string.IsNullOrEmpty(locName) && !string.IsNullOrEmpty(parName))
 							{

@@ -225,7 +225,7 @@ namespace CyvaRix
             // 
             // atbFLP
             // 
-            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.FLP;
+            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLP.Location = new System.Drawing.Point(28, 65);
             this.atbFLP.Name = "atbFLP";

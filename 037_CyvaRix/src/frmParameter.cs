@@ -372,7 +372,7 @@ namespace CyvaRix
             // 
             // atbFLP
             // 
-            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.List;
+            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLP.Location = new System.Drawing.Point(23, 76);
             this.atbFLP.Name = "atbFLP";

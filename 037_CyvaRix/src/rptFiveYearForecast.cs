@@ -46,7 +46,7 @@ namespace CyvaRix
         public override string ReportDesc => "Five Year Forecast";
         public override string ReportGroup => "";
         public override string ReportEditor => "rptFiveYearForecast.dll";
-        public override Object ReportType => ReportTypeWastewater.frmFiveYearForecast;
+        public override Object ReportType => ReportTypeWastewater.FiveYearForecast;
         public override int ReleaseNum => 2500;
         public override bool IsCustom => false;
         public override bool IsListStyle => false;
@@ -462,7 +462,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection ddiVars = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection ddiVars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // DateTime.MinValue marks a designer pass. It returns placeholder variables only and
             // leaves the computed state untouched.
@@ -1090,7 +1090,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection llDataItemCollection = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection llDataItemCollection = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             for (int i = 0; i < 5; i++)
             {
@@ -1121,7 +1121,7 @@ namespace CyvaRix
             // order.
             if (Position == int.MinValue)
             {
-                LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartField);
+                LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartFields);
                 collection.Add(new LLDataItem("Chart.X", "", LlFieldType.LL_DATE_YYYYMMDD));
                 collection.Add(new LLDataItem("Chart.Value", "", LlFieldType.LL_NUMERIC));
                 collection.Add(new LLDataItem("Chart.Series", ""));
@@ -1132,7 +1132,7 @@ namespace CyvaRix
                 // monthly value chart data
                 foreach (ChartRow chartRow in this.monthlyChartData)
                 {
-                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartField);
+                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartFields);
                     collection.Add(new LLDataItem("Chart.X", DateTimeEx.ToYYYYMMDDHHMM(chartRow.X).Substring(0, 8), LlFieldType.LL_DATE_YYYYMMDD));
                     collection.Add(new LLDataItem("Chart.Value", chartRow.Value.Value.ToString(), LlFieldType.LL_NUMERIC));
                     collection.Add(new LLDataItem("Chart.Series", chartRow.Series));
@@ -1142,7 +1142,7 @@ namespace CyvaRix
                 // yearly avg values
                 foreach (ChartRow chartRow in this.yearlyAvgChartData)
                 {
-                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartField);
+                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartFields);
                     collection.Add(new LLDataItem("Chart.X", DateTimeEx.ToYYYYMMDDHHMM(chartRow.X).Substring(0, 8), LlFieldType.LL_DATE_YYYYMMDD));
                     collection.Add(new LLDataItem("Chart.Value", chartRow.Value.Value.ToString(), LlFieldType.LL_NUMERIC));
                     collection.Add(new LLDataItem("Chart.Series", chartRow.Series));
@@ -1152,7 +1152,7 @@ namespace CyvaRix
                 // yearly max values
                 foreach (ChartRow chartRow in this.yearlyMaxChartData)
                 {
-                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartField);
+                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartFields);
                     collection.Add(new LLDataItem("Chart.X", DateTimeEx.ToYYYYMMDDHHMM(chartRow.X).Substring(0, 8), LlFieldType.LL_DATE_YYYYMMDD));
                     collection.Add(new LLDataItem("Chart.Value", chartRow.Value.Value.ToString(), LlFieldType.LL_NUMERIC));
                     collection.Add(new LLDataItem("Chart.Series", chartRow.Series));
@@ -1162,7 +1162,7 @@ namespace CyvaRix
                 // projected avg values
                 foreach (ChartRow chartRow in this.projectedAvgChartData)
                 {
-                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartField);
+                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartFields);
                     collection.Add(new LLDataItem("Chart.X", DateTimeEx.ToYYYYMMDDHHMM(chartRow.X).Substring(0, 8), LlFieldType.LL_DATE_YYYYMMDD));
                     collection.Add(new LLDataItem("Chart.Value", chartRow.Value.Value.ToString(), LlFieldType.LL_NUMERIC));
                     collection.Add(new LLDataItem("Chart.Series", chartRow.Series));
@@ -1172,7 +1172,7 @@ namespace CyvaRix
                 // projected max values
                 foreach (ChartRow chartRow in this.projectedMaxChartData)
                 {
-                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartField);
+                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartFields);
                     collection.Add(new LLDataItem("Chart.X", DateTimeEx.ToYYYYMMDDHHMM(chartRow.X).Substring(0, 8), LlFieldType.LL_DATE_YYYYMMDD));
                     collection.Add(new LLDataItem("Chart.Value", chartRow.Value.Value.ToString(), LlFieldType.LL_NUMERIC));
                     collection.Add(new LLDataItem("Chart.Series", chartRow.Series));
@@ -1182,7 +1182,7 @@ namespace CyvaRix
                 // design limit
                 foreach (ChartRow chartRow in this.designLimitChartData)
                 {
-                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartField);
+                    LLDataItemCollection collection = new LLDataItemCollection(LLDataItemCollectionType.ChartFields);
                     collection.Add(new LLDataItem("Chart.X", DateTimeEx.ToYYYYMMDDHHMM(chartRow.X).Substring(0, 8), LlFieldType.LL_DATE_YYYYMMDD));
                     collection.Add(new LLDataItem("Chart.Value", chartRow.Value.Value.ToString(), LlFieldType.LL_NUMERIC));
                     collection.Add(new LLDataItem("Chart.Series", chartRow.Series));
@@ -1270,16 +1270,13 @@ namespace CyvaRix
                         case TypedData.GenericMethod.Zero:
                             nChild.InnerText = "0";
                             break;
-                        case TypedData.GenericMethod.OneHalfMDL:
+                        case TypedData.GenericMethod.Half:
                             nChild.InnerText = "1";
                             break;
-                        case TypedData.GenericMethod.MDLDividedBy2:
-                            nChild.InnerText = "2";
-                            break;
-                        case TypedData.GenericMethod.MDL:
+                        case TypedData.GenericMethod.Value:
                             nChild.InnerText = "3";
                             break;
-                        case TypedData.GenericMethod.Nothing:
+                        case TypedData.GenericMethod.Blank:
                             nChild.InnerText = "4";
                             break;
                         default:

@@ -302,7 +302,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameter
 			// 
-			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameter.Location = new System.Drawing.Point(13, 42);
 			this.atbLocationParameter.Name = "atbLocationParameter";

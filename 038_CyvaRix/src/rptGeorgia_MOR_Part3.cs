@@ -14,7 +14,7 @@ namespace CyvaRix {
         public override string ReportDesc             { get { return "Georgia MOR Part 3"; } }
         public override string ReportGroup          { get { return ""; } }
         public override string ReportEditor         { get { return "rptGeorgia_MOR_Part3.dll"; } }
-        public override object ReportType            { get { return ZendeLia.ReportTypeWater.Routine; } }
+        public override object ReportType            { get { return ZendeLia.ReportTypeWater.Georgia_MOR_Part3; } }
         public override int ReleaseNum              { get { return 2500; } }
         public override bool IsCustom                 { get { return false; } }
         public override bool IsListStyle              { get { return false; } }
@@ -158,7 +158,6 @@ namespace CyvaRix {
                             child.AppendChild(NewSrc.CreateElement("EPDateLT95"));
                             child.AppendChild(NewSrc.CreateElement("PNDateGT1"));
                             child.AppendChild(NewSrc.CreateElement("EPDateGT1"));
-                            XmlNode child1;
                             // Count, number, percentage and flags start at "0";
                             // GenerateVariableData overwrites them once a valid data point is set.
                             child1 = NewSrc.CreateElement("IsLT95");
@@ -317,16 +316,16 @@ namespace CyvaRix {
 
             if (ZendeLia.dataLP.IsValidLP(strFName, strLName, strPName)) {
                 if (ZendeLia.dataLP.IsHourlyLP(strFName, strLName, strPName)) {
-                    td_Count = ZendeLia.dataFormula.GetValue("m_counth(LP(~,~), 0)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.RecordFilterItems.All), true, false);
+                    td_Count = ZendeLia.dataFormula.GetValue("m_counth(LP(~,~), 0)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
                     // The hourly and non-hourly branches differ only in the third v_min/v_max
                     // argument (2 against 0) and in m_counth against m_count, so changes to the
                     // thresholds must be made in both branches.
-                    td_NumLT = ZendeLia.dataFormula.GetValue("v_min(lp(~,~),0,2,0,0,.30000000000001)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.RecordFilterItems.All), true, false);
-                    td_GT1 = ZendeLia.dataFormula.GetValue("v_max(lp(~,~),0,2,0,0,1)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.RecordFilterItems.All), true, false);
+                    td_NumLT = ZendeLia.dataFormula.GetValue("v_min(lp(~,~),0,2,0,0,.30000000000001)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
+                    td_GT1 = ZendeLia.dataFormula.GetValue("v_max(lp(~,~),0,2,0,0,1)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
                 } else {
-                    td_Count = ZendeLia.dataFormula.GetValue("m_count(LP(~,~), 0)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.RecordFilterItems.All), true, false);
-                    td_NumLT = ZendeLia.dataFormula.GetValue("v_min(lp(~,~),0,0,0,0,.30000000000001)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.RecordFilterItems.All), true, false);
-                    td_GT1 = ZendeLia.dataFormula.GetValue("v_max(lp(~,~),0,0,0,0,1)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.RecordFilterItems.All), true, false);
+                    td_Count = ZendeLia.dataFormula.GetValue("m_count(LP(~,~), 0)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
+                    td_NumLT = ZendeLia.dataFormula.GetValue("v_min(lp(~,~),0,0,0,0,.30000000000001)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
+                    td_GT1 = ZendeLia.dataFormula.GetValue("v_max(lp(~,~),0,0,0,0,1)", new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
                 }
 
                 //Set the count values we got
@@ -337,7 +336,7 @@ namespace CyvaRix {
                 // The percentage is built as a formula string from the two values already fetched,
                 // and nonzero() guards the divisor when the count is zero. Example: 712 readings
                 // under the limit out of 720 samples gives 712 / 720 * 100 = 98.89.
-                td_PercLT = ZendeLia.dataFormula.GetValue(string.Format("mul(div({0},nonzero({1})),100)", td_NumLT.Value, td_Count.Value), new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.RecordFilterItems.All), true, false);
+                td_PercLT = ZendeLia.dataFormula.GetValue(string.Format("mul(div({0},nonzero({1})),100)", td_NumLT.Value, td_Count.Value), new ZendeLia.dataFormula.Context(strFName, strLName, strPName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
 
                 //Set the value
                 this.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/PercentLT95").InnerText = td_PercLT.ToString();
@@ -517,7 +516,7 @@ namespace CyvaRix {
         /// </summary>
         public override ZendeLia.LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate) {
             //Set all the values that the list and label variables will be using
-            ZendeLia.LLDataItemCollection variables = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.LLVars);
+            ZendeLia.LLDataItemCollection variables = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Variables);
 
             //The date the report is for,  Should all be the first of the month
             variables.Add(new ZendeLia.LLDataItem("ReportDate", ZendeLia.DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyyMMdd));

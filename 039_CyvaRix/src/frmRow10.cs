@@ -389,7 +389,7 @@ namespace CyvaRix
             // 
             // atbFacLocPar
             // 
-            this.atbFacLocPar.ZendeLia_Mode = ZendeLiaTextBoxMode.SelectReportPrefix;
+            this.atbFacLocPar.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             this.atbFacLocPar.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFacLocPar.Location = new System.Drawing.Point(27, 115);
             this.atbFacLocPar.Name = "atbFacLocPar";

@@ -432,7 +432,7 @@ namespace CyvaRix
             // 
             // atbFacLocPar
             // 
-            this.atbFacLocPar.ZendeLia_Mode = ZendeLiaTextBoxMode.Folder_SelectionMode_FacLocPar;
+            this.atbFacLocPar.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             this.atbFacLocPar.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFacLocPar.Location = new System.Drawing.Point(27, 115);
             this.atbFacLocPar.Name = "atbFacLocPar";

@@ -379,7 +379,7 @@ namespace CyvaRix {
 			// 
 			// atbFacLocPar
 			// 
-			this.atbFacLocPar.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.FLPText;
+			this.atbFacLocPar.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbFacLocPar.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbFacLocPar.Location = new System.Drawing.Point(27, 115);
 			this.atbFacLocPar.Name = "atbFacLocPar";

@@ -388,7 +388,7 @@ namespace CyvaRix {
             lblMultiplier.Text = "( M )";
 
             // atbFacLocPar
-            atbFacLocPar.ZendeLia_Mode = ZendeLiaTextBoxMode.Button;
+            atbFacLocPar.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             atbFacLocPar.BackColor = System.Drawing.SystemColors.ButtonFace;
             atbFacLocPar.Location = new System.Drawing.Point(27, 115);
             atbFacLocPar.Name = "atbFacLocPar";

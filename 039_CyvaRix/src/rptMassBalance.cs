@@ -639,19 +639,19 @@ namespace CyvaRix
                         switch (tInt)
                         {
                             case 1: //Max
-                                meth = TypedData.GenericMethod.ForceToMax;
+                                meth = TypedData.GenericMethod.Value;
                                 break;
                             case 2: //Zero
-                                meth = TypedData.GenericMethod.ForceToZero;
+                                meth = TypedData.GenericMethod.Zero;
                                 break;
                             case 3: //Blank
-                                meth = TypedData.GenericMethod.ForceToBlank;
+                                meth = TypedData.GenericMethod.Blank;
                                 break;
                             case 4: //Exclude
-                                meth = TypedData.GenericMethod.Exclude;
+                                meth = TypedData.GenericMethod.Blank;
                                 break;
                             default:
-                                meth = TypedData.GenericMethod.Normal;
+                                meth = TypedData.GenericMethod.Default;
                                 break;
                         };
                     }
@@ -732,7 +732,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection dataItems = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection dataItems = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // Both dates are passed as yyyyMMdd, the first eight characters of the yyyyMMddHHmm
             // form.
@@ -766,7 +766,7 @@ namespace CyvaRix
         // Get fields for data retrieval from given xml data
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection dataItems = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection dataItems = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // -1 feeds the designer with fixed sample text, 0 gives an empty row, and any other
             // value reads that section from the report source.
@@ -890,17 +890,14 @@ namespace CyvaRix
                     TypedData.GenericMethod ltVal = ReportHelpers.GetGenericMethod(OldReportSource.GetRecByName("_LTType").Value);
                     switch (ltVal)
                     {
-                        case TypedData.GenericMethod.ForceToMax:
+                        case TypedData.GenericMethod.Value:
                             genInfo.InnerText = "1";
                             break;
-                        case TypedData.GenericMethod.ForceToZero:
+                        case TypedData.GenericMethod.Zero:
                             genInfo.InnerText = "2";
                             break;
-                        case TypedData.GenericMethod.ForceToBlank:
+                        case TypedData.GenericMethod.Blank:
                             genInfo.InnerText = "3";
-                            break;
-                        case TypedData.GenericMethod.Exclude:
-                            genInfo.InnerText = "4";
                             break;
                         default:
                             genInfo.InnerText = "0";
@@ -948,11 +945,11 @@ namespace CyvaRix
                     // computed.
                     switch (ListType)
                     {
-                        case ZendeLia.ReportListType.FacilityOnly:
+                        case ZendeLia.ReportListType.Facility:
                             if (!string.IsNullOrEmpty(mainFacName))
                                 flp = new FLP(mainFacName, "", "");
                             break;
-                        case ZendeLia.ReportListType.FacilityAndLocation:
+                        case ZendeLia.ReportListType.Location:
                             if (!string.IsNullOrEmpty(mainFacName) && !string.IsNullOrEmpty(locVal))
                                 flp = new FLP(mainFacName, locVal, "");
                             break;

@@ -377,7 +377,7 @@ namespace CyvaRix
             // 
             // atbFormDueDate
             // 
-            this.atbFormDueDate.ZendeLia_Mode = ZendeLiaTextBoxMode.mDate;
+            this.atbFormDueDate.ZendeLia_Mode = ZendeLiaTextBoxMode.Calendar;
             this.atbFormDueDate.Location = new System.Drawing.Point(23, 262);
             this.atbFormDueDate.Name = "atbFormDueDate";
             this.atbFormDueDate.Size = new System.Drawing.Size(150, 20);

@@ -36,7 +36,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Wisconsin Waste Discharge Long Form"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptWisconsin_WasteDischLongForm.dll"; } }
-        public override object ReportType { get { return ReportTypeWastewater.WisconsinWasteDischargeLongForm; } }
+        public override object ReportType { get { return ReportTypeWastewater.Wisconsin_WasteDischLongForm; } }
         public override Int32 ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -693,7 +693,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection returnvars = new LLDataItemCollection(LLDataItemCollectionType.DataVariable);
+            LLDataItemCollection returnvars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             DateTime BeginDate = new DateTime(ReportDate.Year, ReportDate.Month, 1);
 
@@ -759,7 +759,7 @@ namespace CyvaRix
                 // Statistics here use DefaultGenericMethod, while the daily values in GetFields
                 // use the method chosen by LessThanType, so the two can treat less-than values
                 // differently.
-                dataFormula.Context statsContext = new dataFormula.Context(facname, locname, parname, BeginDate, DefaultGenericMethod);
+                dataFormula.Context statsContext = new dataFormula.Context(facname, locname, parname, BeginDate, TypedData.GenericMethod.Default);
 
                 bool IsValid = (dataLP.IsValidLP(facname, locname, parname));
                 bool IsFecal = dataParameter.IsFecal(parname);
@@ -1088,7 +1088,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection returnvals = new LLDataItemCollection(LLDataItemCollectionType.DataRow);
+            LLDataItemCollection returnvals = new LLDataItemCollection(LLDataItemCollectionType.Fields);
             // Position 0 builds a row of empty placeholders so the designer knows the field names;
             // real rows use 1-based day numbers.
             if (Position == 0)
@@ -1115,7 +1115,7 @@ namespace CyvaRix
                     // LessThanType is read per column and per day although it is report-wide;
                     // PreferNC is set by the helper and decides below whether non-detects print as
                     // plain text.
-                    TypedData.GenericMethod g = ReportHelpers.GetGenericMethod(ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText, ref PreferNC);
+                    TypedData.GenericMethod g = ReportHelpers.GetGenericMethod(ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText, out PreferNC);
 
                     dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, Date, g);
 
@@ -1133,7 +1133,7 @@ namespace CyvaRix
                         // When PreferNC is set, a non-detect is re-wrapped as a string so it
                         // prints as its raw value rather than with non-detect formatting.
                         if (PreferNC && value.Type == TypedData.DataType.NonDetect)
-                            value = new TypedData(value.Value, TypedData.DataType.String);
+                            value = new TypedData(value.Value, TypedData.DataType.TextNote);
                         returnvals.Add(new LLDataItem(string.Format("C{0}.Daily", i), value.ToString()));
                     }
                 }
@@ -1344,13 +1344,13 @@ namespace CyvaRix
                     // missing the column is left with an empty FLP.
                     switch (ListType)
                     {
-                        case ReportListType.DmrPointOnly:
+                        case ReportListType.Facility:
                             if (!string.IsNullOrEmpty(FacName))
                             {
                                 FLP = new FLP(FacName, "", "");
                             }
                             break;
-                        case ReportListType.DmrPointSub:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(oldlocation))
                             {
                                 FLP = new FLP(FacName, oldlocation, "");

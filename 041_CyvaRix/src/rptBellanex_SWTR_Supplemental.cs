@@ -51,7 +51,7 @@ public override object ReportType
 {
 get
 {
-return ReportTypeWater.rfWA_SWTR_Supplemental;
+return ReportTypeWater.Bellanex_SWTR_Supplemental;
 }
 }
 
@@ -300,7 +300,7 @@ return Map;
 
 public override ZendeLia.LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
 {
-ZendeLia.LLDataItemCollection Variables = new ZendeLia.LLDataItemCollection(LLDataItemCollectionType.MiscellaneousVariables);
+ZendeLia.LLDataItemCollection Variables = new ZendeLia.LLDataItemCollection(LLDataItemCollectionType.Variables);
 // Keeps the first 8 characters of the 12-character yyyyMMddHHmm stamp, leaving only yyyyMMdd for
 // the Date_yyyymmdd field.
 Variables.Add(new ZendeLia.LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), combit.ListLabel20.LlFieldType.Date_yyyymmdd));

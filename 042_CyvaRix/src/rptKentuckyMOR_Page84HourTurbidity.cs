@@ -24,7 +24,7 @@ namespace CyvaRix
 
         public override string ReportEditor => "rptKentuckyMOR_Page84HourTurbidity.dll";
 
-        public override object ReportType => ReportTypeWater.ReportTypeWater17;
+        public override object ReportType => ReportTypeWater.Kentucky_MOR_Page84HourTurbidity;
 
         public override int ReleaseNum => 2500;
 
@@ -342,7 +342,7 @@ namespace CyvaRix
             // PriorTo is the first day of the next month, so every reading in the whole last day
             // of the month is included.
             c1.PriorTo = ReportDate.LastOfMonth().AddDays(1);
-            tda[0] = new TypedDataArray(Range.RangeByMonth, c1, false, false);
+            tda[0] = new TypedDataArray(Range.Daily, c1, false, false);
 
             //calculate number of plant operated hours
             tda[1] = new TypedDataArray();
@@ -366,7 +366,7 @@ namespace CyvaRix
             ParName = ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/TurbidityParName").InnerText;
             Context c2 = new Context(FacName, LocName, ParName, ReportDate, lt);
             c2.PriorTo = ReportDate.LastOfMonth().AddDays(1);
-            TypedDataArray rec = new TypedDataArray(Range.RangeByMonthHourly, c2, false, false);
+            TypedDataArray rec = new TypedDataArray(Range.Hourly, c2, false, false);
 
             //process the turbidity sample data
             tda[2] = new TypedDataArray();

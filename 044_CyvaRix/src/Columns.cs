@@ -80,7 +80,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.LabelButton;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 58);
             this.atbLocationParameter.Name = "atbLocationParameter";
@@ -325,7 +325,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.LabelButton;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 58);
             this.atbLocationParameter.Name = "atbLocationParameter";
@@ -536,7 +536,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.LabelButton;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 58);
             this.atbLocationParameter.Name = "atbLocationParameter";
@@ -747,7 +747,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.LabelButton;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 58);
             this.atbLocationParameter.Name = "atbLocationParameter";

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ZendeLia.Log;
 using System.Xml;
 using ZendeLia;
 
@@ -214,7 +213,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.LocationParameter;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new Point(20, 58);
             this.atbLocationParameter.Name = "atbLocationParameter";

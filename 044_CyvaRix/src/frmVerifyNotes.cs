@@ -5,9 +5,6 @@ namespace CyvaRix
     using System.Drawing.Imaging;
     using combit.ListLabel20;
     using ZendeLia;
-    using ZendeLia.Data.Container;
-    using ZendeLia.Data;
-    using CyvaRix.Rule;
     using ZendeLia.SharedResources.Properties;
 
     /// <summary>

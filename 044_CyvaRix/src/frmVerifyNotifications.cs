@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZendeLia;
-using ZendeLia.Log;
 
 namespace CyvaRix
 {
@@ -125,8 +124,8 @@ namespace CyvaRix
 
                 // Column 0 is the read-only day number and column 1 the editable notification
                 // text; SaveToReportMap reads column 1 by index, so this order must hold.
-                grid.AddColumn(new GridColumn(0, true,  "Day", ReportFlexGrid.ColumnType.STRING, null,35));
-                grid.AddColumn(new GridColumn(1, false, "Name and Time", ReportFlexGrid.ColumnType.STRING,null, 250));
+                grid.AddColumn(new GridColumn(0, true,  "Day", ReportFlexGrid.ColumnType.String, null,35));
+                grid.AddColumn(new GridColumn(1, false, "Name and Time", ReportFlexGrid.ColumnType.String,null, 250));
 
                 int count = _map.GetFieldCount();
                 for (int c = 0; c < count; c++)

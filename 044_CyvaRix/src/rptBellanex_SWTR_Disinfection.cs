@@ -35,7 +35,7 @@ namespace CyvaRix
 
         public override Object ReportType
         {
-            get { return ReportTypeWater.WASWTRDisinfect; }
+            get { return ReportTypeWater.Bellanex_SWTR_Disinfection; }
         }
 
         public override int ReleaseNum
@@ -476,7 +476,7 @@ namespace CyvaRix
                             // handling also adds the Count method on top of the shared setting.
                             if (i == 10) //Col10 only
                             {
-                                lessThanMethod |= TypedData.GenericMethod.Count;
+                                lessThanMethod |= TypedData.GenericMethod.Default;
                             }
 
                             dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, reportDate, lessThanMethod, false);
@@ -486,7 +486,7 @@ namespace CyvaRix
 
                             // Column 9, the inactivation ratio, is the only column built with
                             // false for the third argument; every other column passes true.
-                            TypedDataArray tda = new TypedDataArray(dataData.Range.Month, context, i != 9 ? true : false, true);
+                            TypedDataArray tda = new TypedDataArray(dataData.Range.Daily, context, i != 9 ? true : false, true);
 
                             _tdaList.Add(i, tda);
                         }
@@ -507,7 +507,7 @@ namespace CyvaRix
             String gsReportDate = DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8);
             String sPrintDate = DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8);
 
-            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             vars.Add(new LLDataItem("ReportDate", gsReportDate, LlFieldType.Date_yyyyMMdd | LlFieldType.Text));
             vars.Add(new LLDataItem("PrintDate", sPrintDate, LlFieldType.Date_yyyyMMdd | LlFieldType.Text));
@@ -644,7 +644,7 @@ namespace CyvaRix
         
         public override LLDataItemCollection GetFields(DateTime ReportDate, int dayOfMonth)
         {
-            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // Day -1 is the designer's blank record, with one empty Result field for each of the
             // 16 columns, column 13 included.

@@ -43,7 +43,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Georgia Purchased Water"; } }
         public override string ReportGroup { get { return "";} }
         public override string ReportEditor { get { return "rptGeorgia_PurchasedWater.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.GA_PurchasedWater; } }
+        public override object ReportType { get { return ReportTypeWater.Georgia_PurchasedWater; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -389,7 +389,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection Variables = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection Variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // Only the yyyyMMdd part of the timestamp is kept, to match the Date_yyyymmdd field
             // type.
@@ -425,7 +425,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // Position 0 is the design-time sample row. It defines the field names and formats for
             // the layout designer without reading any stored data.
@@ -529,7 +529,7 @@ namespace CyvaRix
             {
                 // Hourly and daily paths use the same aggregation flags and the same month window,
                 // so they differ only in how data is fetched and reduced.
-                TypedData.GenericMethod method = TypedData.GenericMethod.Max | TypedData.GenericMethod.IgnoreZero | TypedData.GenericMethod.Transitional;
+                TypedData.GenericMethod method = TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default;
                 var where = new dataFormula.Context(fac, loc, par, ReportDate, method);
                 where.PriorTo = ReportDate.LastOfMonth().AddDays(1);
                 TypedDataArray dailyList = new TypedDataArray(dataData.Range.MonthHourly, where, false, false); 
@@ -556,10 +556,10 @@ namespace CyvaRix
             }
             else // daily
             {
-                TypedData.GenericMethod method = TypedData.GenericMethod.Max | TypedData.GenericMethod.IgnoreZero | TypedData.GenericMethod.Transitional;
+                TypedData.GenericMethod method = TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default;
                 var where = new dataFormula.Context(fac, loc, par, ReportDate, method);
                 where.PriorTo = ReportDate.LastOfMonth().AddDays(1);
-                tda = new TypedDataArray(dataData.Range.Month, where, false, false);
+                tda = new TypedDataArray(dataData.Range.Daily, where, false, false);
             }
         }
 

@@ -183,7 +183,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ModeFLP;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor =
                 SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 58);
@@ -392,7 +392,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ModeFLP;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor =
                 SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 58);
@@ -617,7 +617,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ModeFLP;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor =
                 SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 58);

@@ -77,7 +77,7 @@ namespace CyvaRix
             // 
             // atbTurbidity1
             // 
-            this.atbTurbidity1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Decimal;
+            this.atbTurbidity1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidity1.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidity1.Location = new System.Drawing.Point(20, 58);
             this.atbTurbidity1.Name = "atbTurbidity1";
@@ -100,7 +100,7 @@ namespace CyvaRix
             // 
             // atbTurbidity2
             // 
-            this.atbTurbidity2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Decimal;
+            this.atbTurbidity2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidity2.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidity2.Location = new System.Drawing.Point(20, 100);
             this.atbTurbidity2.Name = "atbTurbidity2";
@@ -120,7 +120,7 @@ namespace CyvaRix
             // 
             // atbTurbidity3
             // 
-            this.atbTurbidity3.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Decimal;
+            this.atbTurbidity3.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidity3.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidity3.Location = new System.Drawing.Point(20, 142);
             this.atbTurbidity3.Name = "atbTurbidity3";
@@ -140,7 +140,7 @@ namespace CyvaRix
             // 
             // atbTurbidity4
             // 
-            this.atbTurbidity4.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Decimal;
+            this.atbTurbidity4.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidity4.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidity4.Location = new System.Drawing.Point(20, 184);
             this.atbTurbidity4.Name = "atbTurbidity4";
@@ -160,7 +160,7 @@ namespace CyvaRix
             // 
             // atbTurbidity5
             // 
-            this.atbTurbidity5.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Decimal;
+            this.atbTurbidity5.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidity5.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidity5.Location = new System.Drawing.Point(20, 226);
             this.atbTurbidity5.Name = "atbTurbidity5";
@@ -180,7 +180,7 @@ namespace CyvaRix
             // 
             // atbTurbidity6
             // 
-            this.atbTurbidity6.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Decimal;
+            this.atbTurbidity6.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidity6.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidity6.Location = new System.Drawing.Point(20, 268);
             this.atbTurbidity6.Name = "atbTurbidity6";

@@ -186,7 +186,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.FacLocParListSelection;
+            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             atbLocationParameter.Location = new System.Drawing.Point(20, 58);
             atbLocationParameter.Name = "atbLocationParameter";

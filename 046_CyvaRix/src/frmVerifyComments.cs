@@ -79,12 +79,12 @@ namespace CyvaRix {
 			if (_map != null) {
 				grid.AllowNewRows = false;
 				grid.HasGroupHeaders = false;
-				grid.AddColumn(new GridColumn(0, true, "Day", ReportFlexGrid.ColumnType.Text, null, 30));
+				grid.AddColumn(new GridColumn(0, true, "Day", ReportFlexGrid.ColumnType.String, null, 30));
 				// The Day column is 30 wide; the extra 33 likely covers grid borders and row
 				// headers, so Remarks fills the rest without a horizontal scrollbar. On a 609-wide
 				// client with a 17-pixel scrollbar this gives 529.
 				var remarksColumnWidth = grid.ClientSize.Width - 63 - SystemInformation.VerticalScrollBarWidth;
-				grid.AddColumn(new GridColumn(1, false, "Remarks", ReportFlexGrid.ColumnType.Text, null, remarksColumnWidth));
+				grid.AddColumn(new GridColumn(1, false, "Remarks", ReportFlexGrid.ColumnType.String, null, remarksColumnWidth));
 				for (var i = 0; i < _map.GetFieldCount(); i++) {
 					var fieldRow = _map.GetFieldRow(i);
 					// Days are numbered from 1 in field-row order.

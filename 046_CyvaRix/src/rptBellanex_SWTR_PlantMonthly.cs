@@ -19,7 +19,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Bellanex SWTR Plant Monthly"; } }
         public override string ReportGroup { get { return "WA SWTR"; } }
         public override string ReportEditor { get { return "rptBellanex_SWTR_PlantMonthly.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.BellanexSWTRPlantMonthly; } }
+        public override object ReportType { get { return ReportTypeWater.Bellanex_SWTR_PlantMonthly; } }
         public override int ReleaseNum { get { return 2501; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -440,7 +440,7 @@ namespace CyvaRix
                             // March 31 and PriorTo becomes April 1.
                             c.PriorTo = DateTimeEx.LastOfMonth(reportDate).AddDays(1);
 
-                            _tdaList.Add(i, new TypedDataArray(Range.Single, c, true, true));
+                            _tdaList.Add(i, new TypedDataArray(Range.Daily, c, true, true));
                         }
                         else
                         {

@@ -92,7 +92,7 @@ namespace CyvaRix
 			// 
 			// atbFLP
 			// 
-			this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+			this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbFLP.Location = new System.Drawing.Point(14, 44);
 			this.atbFLP.Name = "atbFLP";

@@ -50,7 +50,7 @@ namespace CyvaRix
 					// Facility and Location.
 					var sFac = reportingNode.SelectNodeTextOrReportError("FacName");
 					var sLoc = reportingNode.SelectNodeTextOrReportError("LocName");
-					_flp = new FLP(sFac, sLoc);
+					_flp = new FLP(sFac, sLoc, "");
 					atbFLP.Text = _flp.ToString();
 
 					// MonthsReported
@@ -146,7 +146,7 @@ namespace CyvaRix
 		{
 			// The picker opens at the current facility and location; a null result means nothing
 			// was chosen, so the old selection stays.
-			FLP flp = GetFLP(_flp.FacName, dataLocation.LocType.App, new object[] { _flp.LocName }, true);
+			FLP flp = GetFLP(_flp.FacName, dataLocation.LocType.BioSolid, new object[] { _flp.LocName }, true, false);
 			if (flp != null)
 			{
 				_flp = flp;

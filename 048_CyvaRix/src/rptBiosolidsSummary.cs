@@ -38,7 +38,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ReportTypeBioSolids.BioSolidsSummary; }
+            get { return ReportTypeBioSolids.Bio_BiosolidsSummary; }
         }
 
         public override Int32 ReleaseNum
@@ -501,9 +501,9 @@ namespace CyvaRix
         {
             if (dataLP.IsValidLP(facName, locName, parName))
             {
-                var context = new dataFormula.Context(facName, locName, parName, beginDate, TypedData.GenericMethod.Correct, false);
+                var context = new dataFormula.Context(facName, locName, parName, beginDate, TypedData.GenericMethod.Default, false);
                 context.PriorTo = endDate;
-                var TotalValues = new TypedDataArray(dataData.Range.Day, context, true, true);
+                var TotalValues = new TypedDataArray(dataData.Range.Daily, context, true, true);
                 TypedData tmpResult = TotalValues.Sum();
                 tmpResult.DecimalPlaces = dec;
                 return tmpResult;
@@ -550,10 +550,10 @@ namespace CyvaRix
                 String SpecificGravity;
                 userVars.ParNames.TryGetValue("Par72013", out SpecificGravity); //Sp Gravity
 
-                TypedData bioDensity = GetBioValue(new dataFormula.Context((string)row["FacName"], bioSite, SpecificGravity, appDate, TypedData.GenericMethod.Incremental));
+                TypedData bioDensity = GetBioValue(new dataFormula.Context((string)row["FacName"], bioSite, SpecificGravity, appDate, TypedData.GenericMethod.Default));
                 if (bioDensity.IsBlank())  bioDensity = new TypedData(1);
 
-                TypedData bioMoisture = GetBioValue(new dataFormula.Context((string)row["FacName"], bioSite, MoistureContent, appDate, TypedData.GenericMethod.Incremental)) / 100;
+                TypedData bioMoisture = GetBioValue(new dataFormula.Context((string)row["FacName"], bioSite, MoistureContent, appDate, TypedData.GenericMethod.Default)) / 100;
                 if (bioMoisture.IsBlank()) bioMoisture = new TypedData(1);
 
                 TypedData tdApplied = GetCalcAppliedTons((short)row["AppliedType"], applied, bioDensity);
@@ -578,25 +578,25 @@ namespace CyvaRix
             TypedData tdResult = TypedData.Blank;
             switch (appliedType)
             {
-                case (int)dataBioApp.BioApplicationType.WetTon:
+                case (int)dataBioApp.BioApplicationType.Tons:
                     tdResult = applied;
                     break;
-                case (int)dataBioApp.BioApplicationType.DryTon:
+                case (int)dataBioApp.BioApplicationType.Pounds:
                     tdResult = applied / 2000;
                     break;
-                case (int)dataBioApp.BioApplicationType.UsGallon:
+                case (int)dataBioApp.BioApplicationType.Gallons:
                     tdResult = (applied * specGravity) * 8.34d / 2000;
                     break;
-                case (int)dataBioApp.BioApplicationType.WetMetricTon:
+                case (int)dataBioApp.BioApplicationType.MetricTons:
                     tdResult = applied / 0.45359 / 2;
                     break;
-                case (int)dataBioApp.BioApplicationType.DryMetricTon:
+                case (int)dataBioApp.BioApplicationType.Kilograms:
                     tdResult = applied / 0.45359 / 2000;
                     break;
-                case (int)dataBioApp.BioApplicationType.LitreMetric:
+                case (int)dataBioApp.BioApplicationType.Liters:
                     tdResult = applied * specGravity / 0.45359 / 2000;
                     break;
-                case (int)dataBioApp.BioApplicationType.M3OfM3:
+                case (int)dataBioApp.BioApplicationType.CubicYards:
                     tdResult = applied * specGravity * 27 * 7.480519481704589d * 8.34d / 2000;
                     break;
                 default:

@@ -39,7 +39,7 @@ namespace CyvaRix
         /// <summary>
         /// Gets a value that represents the type of the report.
         /// </summary>
-        public override object ReportType { get { return ReportTypeWater.MonitoringPeriod; } }
+        public override object ReportType { get { return ReportTypeWater.Kentucky_MOR_Page1Chemical; } }
 
         /// <summary>
         /// Gets a value that represents the release number of the report. Basically this number is YYMM (Year, Month).
@@ -503,7 +503,7 @@ namespace CyvaRix
                         // February 2024 it is 1 March, so the read takes in every reading through
                         // the last day of the month.
                         ctx.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                        tda[i - 1] = new TypedDataArray(ZendeLia.dataData.Range.All, ctx, false, false);
+                        tda[i - 1] = new TypedDataArray(ZendeLia.dataData.Range.Daily, ctx, false, false);
                         break;
                 } // end switch
             } // end for
@@ -734,11 +734,11 @@ namespace CyvaRix
                     // names are overwritten with those default values.
                     switch (ListType)
                     {
-                        case ReportListType.CollectionSiteLocation:
+                        case ReportListType.Facility:
                             if (!string.IsNullOrEmpty(FacName))
                                 flp = new FLP(FacName, "", "");
                             break;
-                        case ReportListType.ParameterLocation:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(locName))
                                 flp = new FLP(FacName, locName, "");
                             break;

@@ -347,7 +347,7 @@ namespace CyvaRix
         private void btnAddItem_Click(object sender, EventArgs e)
         {
             var parent = this;
-            var data = new dataLocation(string.Empty, dataLocation.LocType.NonOutfall);
+            var data = new dataLocation(string.Empty, dataLocation.LocType.BioSite);
             // A null result adds nothing.
             DataRow[] drs = data.GetSelectedItems(parent, null);
 

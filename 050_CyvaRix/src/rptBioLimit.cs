@@ -27,7 +27,7 @@ namespace CyvaRix
         public override string ReportEditor { get { return "rptBioLimit.dll"; } }
 
         // Defines which program this report shows up in
-        public override object ReportType { get { return ReportTypeBioSolids.Limits; } }
+        public override object ReportType { get { return ReportTypeBioSolids.Bio_Limit; } }
 
         // Defines the release number for each report.
         public override int ReleaseNum { get { return 2501; } }
@@ -398,7 +398,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            ZendeLia.LLDataItemCollection retval = new ZendeLia.LLDataItemCollection();
+            ZendeLia.LLDataItemCollection retval = new ZendeLia.LLDataItemCollection(LLDataItemCollectionType.Variables);
             // The first 8 characters of the YYYYMMDDHHMM text are the date part, matching the
             // Date_Yyyymmdd field type.
             retval.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), combit.ListLabel20.LlFieldType.Date_Yyyymmdd));
@@ -435,7 +435,7 @@ namespace CyvaRix
             {
                 // Every row carries the same set of field names, even when they are empty, so the
                 // layout can bind to them whatever branch produced the row.
-                LLDataItemCollection fields = new ZendeLia.LLDataItemCollection(LLDataItemCollectionType.Detail);
+                LLDataItemCollection fields = new ZendeLia.LLDataItemCollection(LLDataItemCollectionType.Fields);
                 fields.Add(new LLDataItem("InService", "", combit.ListLabel20.LlFieldType.Numeric));
                 fields.Add(new LLDataItem("IncludeOOS", "", combit.ListLabel20.LlFieldType.Numeric));
                 fields.Add(new LLDataItem("FacName", ""));
@@ -468,7 +468,7 @@ namespace CyvaRix
                 {
                     string fDir = sql.ReadString("SELECT Directory FROM Facility WHERE FacName = @facName", new SqlParams("@facName", facName, SqlDbType.NVarChar));
                     String cmdText = string.Format("SELECT Description, InService FROM {0}_Location WHERE LocType = @locType AND LocName = @locName", fDir);
-                    SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@locType", (int)BioLocType.ContBioSolids, SqlDbType.SmallInt, false),
+                    SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@locType", (int)dataLocation.LocType.BioSolid, SqlDbType.SmallInt, false),
                                                              new ZendeLiaSqlParam("@locName", locName));
                     DataTable locTbl = sql.ReadDataTable(cmdText, sqlParams);
                     // The section's location is expected to exist as a biosolids location. With no
@@ -495,7 +495,7 @@ namespace CyvaRix
                     // AgencyStr; "2" leaves it empty.
                     if ((inService == false) && ((incNotInService == "1") || (incNotInService == "2")))
                     {
-                        LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Detail);
+                        LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                         fields.Add(new LLDataItem("InService", "0", combit.ListLabel20.LlFieldType.Numeric));
                         fields.Add(new LLDataItem("IncludeOOS", incNotInService, combit.ListLabel20.LlFieldType.Numeric));
                         fields.Add(new LLDataItem("FacName", facName));
@@ -561,7 +561,7 @@ namespace CyvaRix
                             //Skip the limit row if its calculation type is unknown or not selected for the report.
                             if (!(Enum.IsDefined(typeof(dataSiteLimit.SiteLimitCalcType), (Int32)(Int16)limRow["CalcType"]) && calcType[(Int32)(Int16)limRow["CalcType"]])) { continue; }
 
-                            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Detail);
+                            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                             fields.Add(new LLDataItem("InService", "1", combit.ListLabel20.LlFieldType.Numeric));
                             fields.Add(new LLDataItem("IncludeOOS", incNotInService, combit.ListLabel20.LlFieldType.Numeric));
                             string parName = limRow["ParName"] as String;
@@ -725,7 +725,7 @@ namespace CyvaRix
             {
                 string fDir = sql.ReadString("SELECT Directory FROM Facility WHERE FacName = @facName", new SqlParams("@facName", facName, SqlDbType.NVarChar));
                 String cmdText = string.Format("SELECT LocName, Description, InService FROM {0}_Location WHERE LocType = @locType ORDER BY LocName", fDir);
-                SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@locType", (int)BioLocType.ContBioSolids, SqlDbType.SmallInt, false));
+                SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@locType", (int)dataLocation.LocType.BioSolid, SqlDbType.SmallInt, false));
                 DataTable locTbl = sql.ReadDataTable(cmdText, sqlParams);
 
                 foreach (DataRow row in locTbl.Rows)
@@ -745,7 +745,7 @@ namespace CyvaRix
 
                     if ((inService == false) && ((incNotInService == "1") || (incNotInService == "2")))
                     {
-                        LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Detail);
+                        LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                         fields.Add(new LLDataItem("InService", inService ? "1" : "0", combit.ListLabel20.LlFieldType.Numeric));
                         fields.Add(new LLDataItem("IncludeOOS", incNotInService, combit.ListLabel20.LlFieldType.Numeric));
                         fields.Add(new LLDataItem("FacName", facName));
@@ -802,7 +802,7 @@ namespace CyvaRix
                         {
                             if (!(Enum.IsDefined(typeof(dataSiteLimit.SiteLimitCalcType), (Int32)(Int16)limRow["CalcType"]) && calcType[(Int32)(Int16)limRow["CalcType"]])) { continue; }
 
-                            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Detail);
+                            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                             fields.Add(new LLDataItem("InService", inService ? "1" : "0", combit.ListLabel20.LlFieldType.Numeric));
                             fields.Add(new LLDataItem("IncludeOOS", incNotInService, combit.ListLabel20.LlFieldType.Numeric));
                             string parName = limRow["ParName"] as String;

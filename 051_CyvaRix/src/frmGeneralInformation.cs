@@ -396,7 +396,7 @@ namespace CyvaRix {
             // 
             // atbPrePrintDate
             // 
-            this.atbPrePrintDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.MonthYear;
+            this.atbPrePrintDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbPrePrintDate.Location = new System.Drawing.Point(18, 65);
             this.atbPrePrintDate.Name = "atbPrePrintDate";
             this.atbPrePrintDate.Size = new System.Drawing.Size(150, 20);

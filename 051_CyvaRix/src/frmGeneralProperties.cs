@@ -151,7 +151,7 @@ namespace CyvaRix
          // The current facility and location are passed as the starting selection. The facility is
          // first resolved to a directory through FacilityDir.
          object[] values = new object[] { ZendeLia.dataFacility.FacilityDir(flp.FacName, null, null), flp.LocName, flp.ParName };
-         flp = this.GetFLP(null, ZendeLia.dataLocation.LocType.Influent, values, true, false);
+         flp = this.GetFLP(null, ZendeLia.dataLocation.LocType.Location, values, true, false);
 
          // A null result leaves the field unchanged, so the current text is kept.
          if (flp != null)

@@ -39,7 +39,7 @@ namespace CyvaRix
 
         public override Object ReportType
         {
-            get { return ReportTypeWastewater.NJ; }
+            get { return ReportTypeWastewater.NewJersey_DMR; }
         }
 
         public override int ReleaseNum
@@ -704,7 +704,7 @@ namespace CyvaRix
         {
             // List of print variables, to be returned by this method.
             LLDataItemCollection Variables =
-                new LLDataItemCollection(LLDataItemCollectionType.Variable);
+                new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // The form's main date is *always* stripped down to YYYYMMDD.
             Variables.Add(new LLDataItem("ReportDate",
@@ -791,7 +791,7 @@ namespace CyvaRix
         {
             // Collection of fields to pass to the print engine.
             LLDataItemCollection Fields =
-                new LLDataItemCollection(LLDataItemCollectionType.Field);
+                new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // All of the report's "Section" elements.
             var Elements = ReportSource.SelectNodes("//CyvaRix/Data/Sections/Section");
@@ -1011,7 +1011,7 @@ namespace CyvaRix
                     else
                     {
                         SampleFormula = ReportingFormula.GetFormula(
-                                                    ReportingFormula.FormulaType.Effluent,
+                                                    ReportingFormula.FormulaType.Formula,
                                                     FormulaText, Facility, Type,
                                                     NumericMonths.ToString(), RQLRemoval,
                                                     Sample, Permit, String.Empty);
@@ -1043,7 +1043,7 @@ namespace CyvaRix
                         {
                             Fields.Add(new LLDataItem("C1.Sample", AltText2));
                         }
-                        else if (LessThanLit && Loading1.Type == TypedData.DataType.String)
+                        else if (LessThanLit && Loading1.Type == TypedData.DataType.TextNote)
                         {
                             String Temp = Loading1.ToString();
 
@@ -1073,11 +1073,11 @@ namespace CyvaRix
                                 // The exceedance formula gets "0" as its sample argument and the
                                 // already-computed column value as its last argument.
                                 TypedData Exceedence = dataFormula.GetValue(
-                                    ReportingFormula.GetFormula(ReportingFormula.FormulaType.Exceedence,
+                                    ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                         FormulaText, Facility, Type, NumericMonths.ToString(),
                                         RQLRemoval, "0", Permit, Loading1.ToString()),
                                             new dataFormula.Context(Facility, Location, Parameter,
-                                                ReportDate, TypedData.GenericMethod.m_countlt),
+                                                ReportDate, TypedData.GenericMethod.Default),
                                                     true, false);
 
                                 // A blank exceedance result is skipped so it cannot turn the
@@ -1180,7 +1180,7 @@ namespace CyvaRix
                     else
                     {
                         SampleFormula = ReportingFormula.GetFormula(
-                                                    ReportingFormula.FormulaType.Effluent,
+                                                    ReportingFormula.FormulaType.Formula,
                                                     FormulaText, Facility, Type,
                                                     NumericMonths.ToString(), RQLRemoval,
                                                     Sample, Permit, String.Empty);
@@ -1208,7 +1208,7 @@ namespace CyvaRix
                         {
                             Fields.Add(new LLDataItem("C2.Sample", AltText2));
                         }
-                        else if (LessThanLit && Loading2.Type == TypedData.DataType.String)
+                        else if (LessThanLit && Loading2.Type == TypedData.DataType.TextNote)
                         {
                             String Temp = Loading2.ToString();
 
@@ -1231,11 +1231,11 @@ namespace CyvaRix
                                     .FirstOrDefault(x => x.Equals(FormulaText)) != null)
                             {
                                 TypedData Exceedence = dataFormula.GetValue(
-                                    ReportingFormula.GetFormula(ReportingFormula.FormulaType.Exceedence,
+                                    ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                         FormulaText, Facility, Type, NumericMonths.ToString(),
                                         RQLRemoval, "0", Permit, Loading2.ToString()),
                                             new dataFormula.Context(Facility, Location, Parameter,
-                                                ReportDate, TypedData.GenericMethod.m_countlt),
+                                                ReportDate, TypedData.GenericMethod.Default),
                                                     true, false);
 
                                 if (Exceedence != TypedData.Blank)
@@ -1321,7 +1321,7 @@ namespace CyvaRix
                         // Concentrations never have a CalcType, so the type argument is null.
                         // Loadings pass "##", "&&", "@@" or empty instead.
                         SampleFormula = ReportingFormula.GetFormula(
-                                                    ReportingFormula.FormulaType.Effluent,
+                                                    ReportingFormula.FormulaType.Formula,
                                                     FormulaText, Facility, null,
                                                     NumericMonths.ToString(), RQLRemoval,
                                                     Sample, Permit, String.Empty);
@@ -1349,7 +1349,7 @@ namespace CyvaRix
                         {
                             Fields.Add(new LLDataItem("C3.Sample", AltText2));
                         }
-                        else if (LessThanLit && Concentration1.Type == TypedData.DataType.String)
+                        else if (LessThanLit && Concentration1.Type == TypedData.DataType.TextNote)
                         {
                             String Temp = Concentration1.ToString();
 
@@ -1372,11 +1372,11 @@ namespace CyvaRix
                                     .FirstOrDefault(x => x.Equals(FormulaText)) != null)
                             {
                                 TypedData Exceedence = dataFormula.GetValue(
-                                    ReportingFormula.GetFormula(ReportingFormula.FormulaType.Exceedence,
+                                    ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                         FormulaText, Facility, null, NumericMonths.ToString(),
                                         RQLRemoval, "0", Permit, Concentration1.ToString()),
                                             new dataFormula.Context(Facility, Location, Parameter,
-                                                ReportDate, TypedData.GenericMethod.m_countlt),
+                                                ReportDate, TypedData.GenericMethod.Default),
                                                     true, false);
 
                                 if (Exceedence != TypedData.Blank)
@@ -1453,7 +1453,7 @@ namespace CyvaRix
                     else
                     {
                         SampleFormula = ReportingFormula.GetFormula(
-                                                    ReportingFormula.FormulaType.Effluent,
+                                                    ReportingFormula.FormulaType.Formula,
                                                     FormulaText, Facility, null,
                                                     NumericMonths.ToString(), RQLRemoval,
                                                     Sample, Permit, String.Empty);
@@ -1481,7 +1481,7 @@ namespace CyvaRix
                         {
                             Fields.Add(new LLDataItem("C4.Sample", AltText2));
                         }
-                        else if (LessThanLit && Concentration2.Type == TypedData.DataType.String)
+                        else if (LessThanLit && Concentration2.Type == TypedData.DataType.TextNote)
                         {
                             String Temp = Concentration2.ToString();
 
@@ -1504,11 +1504,11 @@ namespace CyvaRix
                                     .FirstOrDefault(x => x.Equals(FormulaText)) != null)
                             {
                                 TypedData Exceedence = dataFormula.GetValue(
-                                    ReportingFormula.GetFormula(ReportingFormula.FormulaType.Exceedence,
+                                    ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                         FormulaText, Facility, null, NumericMonths.ToString(),
                                         RQLRemoval, "0", Permit, Concentration2.ToString()),
                                             new dataFormula.Context(Facility, Location, Parameter,
-                                                ReportDate, TypedData.GenericMethod.m_countlt),
+                                                ReportDate, TypedData.GenericMethod.Default),
                                                     true, false);
 
                                 if (Exceedence != TypedData.Blank)
@@ -1584,7 +1584,7 @@ namespace CyvaRix
                     else
                     {
                         SampleFormula = ReportingFormula.GetFormula(
-                                                    ReportingFormula.FormulaType.Effluent,
+                                                    ReportingFormula.FormulaType.Formula,
                                                     FormulaText, Facility, null,
                                                     NumericMonths.ToString(), RQLRemoval,
                                                     Sample, Permit, String.Empty);
@@ -1612,7 +1612,7 @@ namespace CyvaRix
                         {
                             Fields.Add(new LLDataItem("C5.Sample", AltText2));
                         }
-                        else if (LessThanLit && Concentration3.Type == TypedData.DataType.String)
+                        else if (LessThanLit && Concentration3.Type == TypedData.DataType.TextNote)
                         {
                             String Temp = Concentration3.ToString();
 
@@ -1635,11 +1635,11 @@ namespace CyvaRix
                                     .FirstOrDefault(x => x.Equals(FormulaText)) != null)
                             {
                                 TypedData Exceedence = dataFormula.GetValue(
-                                    ReportingFormula.GetFormula(ReportingFormula.FormulaType.Exceedence,
+                                    ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation,
                                         FormulaText, Facility, null, NumericMonths.ToString(),
                                         RQLRemoval, "0", Permit, Concentration3.ToString()),
                                             new dataFormula.Context(Facility, Location, Parameter,
-                                                ReportDate, TypedData.GenericMethod.m_countlt),
+                                                ReportDate, TypedData.GenericMethod.Default),
                                                     true, false);
 
                                 if (Exceedence != TypedData.Blank)
@@ -1685,7 +1685,7 @@ namespace CyvaRix
                     Count = dataFormula.GetValue(
                         String.Format("if(ishr(lp(~,~)),m_counth(lp(~,~),{0}),m_count(lp(~,~),{1}))", NumericMonths, NumericMonths),
                             new dataFormula.Context(Facility, Location, Parameter,
-                                ReportDate, TypedData.GenericMethod.m_countlt), true, false);
+                                ReportDate, TypedData.GenericMethod.Default), true, false);
                 }
 
                 Fields.Add(new LLDataItem("DataCount", Count == null ? String.Empty : Count.ToString()));
@@ -1876,14 +1876,14 @@ namespace CyvaRix
                     // appended for every old record.
                     switch (this.ListType)
                     {
-                        case ZendeLia.ReportListType.PARAMETER_LIST:
+                        case ZendeLia.ReportListType.Facility:
                             if (!String.IsNullOrEmpty(Facility))
                             {
                                 FLPObject = new FLP(Facility, "", "");
                             }
                             break;
 
-                        case ZendeLia.ReportListType.LOCATION_LIST:
+                        case ZendeLia.ReportListType.Location:
                             if (!String.IsNullOrEmpty(Facility) &&
                                 !String.IsNullOrEmpty(_Locn))
                             {
@@ -1891,7 +1891,7 @@ namespace CyvaRix
                             }
                             break;
 
-                        case ZendeLia.ReportListType.FACILITY_LIST:
+                        case ZendeLia.ReportListType.FLP:
                         default:
                             if (!String.IsNullOrEmpty(Facility) &&
                                 !String.IsNullOrEmpty(_Locn)    &&

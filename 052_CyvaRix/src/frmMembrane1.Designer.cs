@@ -53,7 +53,7 @@ namespace CyvaRix
             // 
             // atbTotalHoursFLP
             // 
-            this.atbTotalHoursFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbTotalHoursFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTotalHoursFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTotalHoursFLP.Location = new System.Drawing.Point(25, 126);
             this.atbTotalHoursFLP.Name = "atbTotalHoursFLP";
@@ -73,7 +73,7 @@ namespace CyvaRix
             // 
             // atbTurbidityFLP
             // 
-            this.atbTurbidityFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbTurbidityFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidityFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidityFLP.Location = new System.Drawing.Point(25, 185);
             this.atbTurbidityFLP.Name = "atbTurbidityFLP";
@@ -93,7 +93,7 @@ namespace CyvaRix
             // 
             // atbResultsFLP
             // 
-            this.atbResultsFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbResultsFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbResultsFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbResultsFLP.Location = new System.Drawing.Point(25, 244);
             this.atbResultsFLP.Name = "atbResultsFLP";

@@ -257,7 +257,7 @@ namespace CyvaRix
             // 
             // atbTotalHoursFLP
             // 
-            this.atbTotalHoursFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.AllowConfigOnly;
+            this.atbTotalHoursFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTotalHoursFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTotalHoursFLP.Location = new System.Drawing.Point(25, 126);
             this.atbTotalHoursFLP.Name = "atbTotalHoursFLP";
@@ -277,7 +277,7 @@ namespace CyvaRix
             // 
             // atbTurbidityFLP
             // 
-            this.atbTurbidityFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.AllowConfigOnly;
+            this.atbTurbidityFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidityFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidityFLP.Location = new System.Drawing.Point(25, 185);
             this.atbTurbidityFLP.Name = "atbTurbidityFLP";
@@ -297,7 +297,7 @@ namespace CyvaRix
             // 
             // atbResultsFLP
             // 
-            this.atbResultsFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.AllowConfigOnly;
+            this.atbResultsFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbResultsFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbResultsFLP.Location = new System.Drawing.Point(25, 244);
             this.atbResultsFLP.Name = "atbResultsFLP";

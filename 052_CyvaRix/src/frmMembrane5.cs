@@ -284,7 +284,7 @@ namespace CyvaRix
             // 
             // atbTotalHoursFLP
             // 
-            this.atbTotalHoursFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.GetFLP;
+            this.atbTotalHoursFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTotalHoursFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTotalHoursFLP.Location = new System.Drawing.Point(25, 126);
             this.atbTotalHoursFLP.Name = "atbTotalHoursFLP";
@@ -304,7 +304,7 @@ namespace CyvaRix
             // 
             // atbTurbidityFLP
             // 
-            this.atbTurbidityFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.GetFLP;
+            this.atbTurbidityFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidityFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidityFLP.Location = new System.Drawing.Point(25, 185);
             this.atbTurbidityFLP.Name = "atbTurbidityFLP";
@@ -324,7 +324,7 @@ namespace CyvaRix
             // 
             // atbResultsFLP
             // 
-            this.atbResultsFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.GetFLP;
+            this.atbResultsFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbResultsFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbResultsFLP.Location = new System.Drawing.Point(25, 244);
             this.atbResultsFLP.Name = "atbResultsFLP";

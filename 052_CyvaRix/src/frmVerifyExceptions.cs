@@ -81,10 +81,10 @@ namespace CyvaRix
             // SaveReportSource reads GridData by the same indexes 0 to 3.
             if (ReportSource != null)
             {
-                grid.AddColumn(new GridColumn(1, false, "Membrane No.", ReportFlexGrid.ColumnType.TextManual, null, 90));
+                grid.AddColumn(new GridColumn(1, false, "Membrane No.", ReportFlexGrid.ColumnType.String, null, 90));
                 grid.AddColumn(new GridColumn(2, false, "DateTime", ReportFlexGrid.ColumnType.Date, null, 120));
-                grid.AddColumn(new GridColumn(3, false, "Turbidity NTU", ReportFlexGrid.ColumnType.TextManual, null, 80));
-                grid.AddColumn(new GridColumn(4, false, "Duration (0.1 hrs)", ReportFlexGrid.ColumnType.TextManual, null, 100));
+                grid.AddColumn(new GridColumn(3, false, "Turbidity NTU", ReportFlexGrid.ColumnType.String, null, 80));
+                grid.AddColumn(new GridColumn(4, false, "Duration (0.1 hrs)", ReportFlexGrid.ColumnType.String, null, 100));
 
                 // Each Exception node must hold all five child elements, since a missing one makes
                 // InnerText throw here.

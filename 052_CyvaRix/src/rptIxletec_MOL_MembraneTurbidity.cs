@@ -36,7 +36,7 @@ namespace CyvaRix
 
         public override string ReportEditor { get { return "rptIxletec_MOL_MembraneTurbidity.dll"; } }
 
-        public override object ReportType { get { return ReportTypeWater.OH_Mol_Membrane_Turbidity; } }
+        public override object ReportType { get { return ReportTypeWater.Ixletec_MOL_MembraneTurbidity; } }
 
         public override int ReleaseNum { get { return 2500; } }
 
@@ -46,6 +46,7 @@ namespace CyvaRix
 
         public override System.Drawing.Size NavImageSize { get { return new System.Drawing.Size(300, 400); } }
 
+        public override byte[] GuidanceResource { get { return Resources.Guidance; } }
         public override System.Drawing.Image NavImageResource { get { return Resources.NavImage; } }
 
         public override bool RequiresVerifyRefresh { get { return true; } }
@@ -511,7 +512,7 @@ namespace CyvaRix
                     TypedData tData = TypedData.Blank;
 
                     tData = dataFormula.GetValue("M_SUM(lp(~,~), 0)",
-                        new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit), true, false);
+                        new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default), true, false);
 
                     if (tData.IsBlank())
                         VariablesCollection.Add(new LLDataItem(String.Format("C{0}.HoursTotal", Column), String.Empty));
@@ -531,7 +532,7 @@ namespace CyvaRix
                     TypedData tData = TypedData.Blank;
 
                     tData = dataFormula.GetValue("M_SUM(lp(~,~), 0)",
-                                new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit), true, false);
+                                new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default), true, false);
 
                     if (tData.IsBlank())
                         VariablesCollection.Add(new LLDataItem(String.Format("C{0}.TurbidityTotal", Column), String.Empty));
@@ -551,7 +552,7 @@ namespace CyvaRix
                     TypedData tData = TypedData.Blank;
 
                     tData = dataFormula.GetValue("M_SUM(lp(~,~), 0)",
-                        new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit), true, false);
+                        new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default), true, false);
 
                     if (tData.IsBlank())
                         VariablesCollection.Add(new LLDataItem(String.Format("C{0}.ResultsTotal", Column), String.Empty));
@@ -848,10 +849,10 @@ namespace CyvaRix
 
                         if (dataLP.IsHourlyLP(FacName, LocName, ParName))
                             tData = dataFormula.GetValue("M_MAX(lp(~,~), 0, 2, 0, 0)",
-                                new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit), true, false);
+                                new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default), true, false);
                         else
                             tData = dataFormula.GetValue("M_MAX(lp(~,~), 0, 0, 0, 0)",
-                                new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit), true, false);
+                                new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default), true, false);
 
                         // Blank is tested first, so Value is compared only on real data.
                         if ((tData != TypedData.Blank) && tData.Value > 0.15)
@@ -883,12 +884,12 @@ namespace CyvaRix
                 {
                     if (dataLP.IsHourlyLP(FacName, LocName, ParName))
                     {
-                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit);
+                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
                         // The query stops before the 1st of next month, so the last day is
                         // included.
                         context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-                        TypedDataArray vals = new TypedDataArray(dataData.Range.Month, context, false, false);
+                        TypedDataArray vals = new TypedDataArray(dataData.Range.Daily, context, false, false);
                         tdaHours[Column - 1] = new TypedDataArray();
 
                         for (int day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
@@ -908,10 +909,10 @@ namespace CyvaRix
                     }
                     else
                     {
-                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit);
+                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
                         context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-                        tdaHours[Column - 1] = new TypedDataArray(dataData.Range.Day, context, false, false);
+                        tdaHours[Column - 1] = new TypedDataArray(dataData.Range.Daily, context, false, false);
                     }
                 }
 
@@ -923,10 +924,10 @@ namespace CyvaRix
                 {
                     if (dataLP.IsHourlyLP(FacName, LocName, ParName))
                     {
-                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit);
+                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
                         context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-                        TypedDataArray vals = new TypedDataArray(dataData.Range.Month, context, false, false);
+                        TypedDataArray vals = new TypedDataArray(dataData.Range.Daily, context, false, false);
                         tdaTurbidity[Column - 1] = new TypedDataArray();
 
                         for (int day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
@@ -943,10 +944,10 @@ namespace CyvaRix
                     }
                     else
                     {
-                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit);
+                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
                         context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-                        tdaTurbidity[Column - 1] = new TypedDataArray(dataData.Range.Day, context, false, false);
+                        tdaTurbidity[Column - 1] = new TypedDataArray(dataData.Range.Daily, context, false, false);
                     }
                 }
 
@@ -958,10 +959,10 @@ namespace CyvaRix
                 {
                     if (dataLP.IsHourlyLP(FacName, LocName, ParName))
                     {
-                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit);
+                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
                         context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-                        TypedDataArray vals = new TypedDataArray(dataData.Range.Month, context, false, false);
+                        TypedDataArray vals = new TypedDataArray(dataData.Range.Daily, context, false, false);
                         tdaResults[Column - 1] = new TypedDataArray();
 
                         for (int day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
@@ -978,10 +979,10 @@ namespace CyvaRix
                     }
                     else
                     {
-                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Best_Fit);
+                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
                         context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-                        tdaResults[Column - 1] = new TypedDataArray(dataData.Range.Day, context, false, false);
+                        tdaResults[Column - 1] = new TypedDataArray(dataData.Range.Daily, context, false, false);
                     }
                 }
             }

@@ -13,10 +13,6 @@ using DevExpress.XtraEditors;
 using System.Runtime.CompilerServices;
 using DevExpress.XtraCharts.Native;
 using ZendeLia.Properties;
-using OP10Script;
-using OP10Script.Requests;
-using OP10Script.Events;
-using OP10Script.EventHandlers;
 using ZendeLia;
 
 namespace ZendeLia

@@ -115,13 +115,13 @@ namespace ZendeLia
 					// updater.
 					switch(ZendeLiaLicense.AppSplit(false))
 					{
-						case dataFacility.FacilityType.Wastewater:
+						case dataFacility.FacilityType.WasteWater:
 							appToCheck = AutoUpdater.AppType.OpCh10_WW;
 							break;
 						case dataFacility.FacilityType.Water:
 							appToCheck = AutoUpdater.AppType.OpCh10_Water;
 							break;
-						case dataFacility.FacilityType.Pretreatment:
+						case dataFacility.FacilityType.PreTreatment:
 							appToCheck = AutoUpdater.AppType.OpCh10_Pret;
 							break;
 					}
@@ -479,7 +479,7 @@ namespace ZendeLia
 
 			// The facility name is read only after the license checks, since every failing branch
 			// above exits the process.
-			_facName = dataUserInfo.GetItemData(dataUserInfo.Category.Facility, "FacName") as string;
+			_facName = dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName") as string;
 			ZendeLiaTheme.ApplyAppTheme();
 
 			// Try to restore the size and position of the form.
@@ -569,7 +569,7 @@ namespace ZendeLia
 			
 			// Restore customized control states.
 
-			object o2 = dataUserInfo.GetItemData(dataUserInfo.Category.Facility, "ChartsQAT");
+			object o2 = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ChartsQAT");
 			// The quick access toolbar layout is stored as a string in the facility user data and
 			// loaded back through a stream, the reverse of what FormClosing does.
 			if(o2 is string && !string.IsNullOrEmpty(o2 as string))
@@ -588,13 +588,13 @@ namespace ZendeLia
 				}
 			}
 
-			o2 = dataUserInfo.GetItemData(dataUserInfo.Category.Facility, "ChartsQATPosition");
+			o2 = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ChartsQATPosition");
 			if(o2 is int)
 			{
 				ribbon.ToolbarLocation = (RibbonQuickAccessToolbarLocation)((int)o2);
 			}
 
-			o2 = dataUserInfo.GetItemData(dataUserInfo.Category.Facility, "ChartsRibbonMinimized");
+			o2 = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ChartsRibbonMinimized");
 			if(o2 is bool)
 			{
 				ribbon.Minimized = (bool)o2;
@@ -717,17 +717,17 @@ namespace ZendeLia
 						string s = sr.ReadToEnd();
 						if(!string.IsNullOrEmpty(s))
 						{
-							dataUserInfo.SetItemData(dataUserInfo.Category.Facility, "ChartsQAT", s);
+							dataUserInfo.SetItemData(dataUserInfo.Category.System, "ChartsQAT", s);
 						}
 					}
 				}
 			}
 			else
 			{
-				dataUserInfo.SetItemData(dataUserInfo.Category.Facility, "ChartsQAT", null);
+				dataUserInfo.SetItemData(dataUserInfo.Category.System, "ChartsQAT", null);
 			}
-			dataUserInfo.SetItemData(dataUserInfo.Category.Facility, "ChartsQATPosition", (int)ribbon.ToolbarLocation);
-			dataUserInfo.SetItemData(dataUserInfo.Category.Facility, "ChartsRibbonMinimized", ribbon.Minimized);
+			dataUserInfo.SetItemData(dataUserInfo.Category.System, "ChartsQATPosition", (int)ribbon.ToolbarLocation);
+			dataUserInfo.SetItemData(dataUserInfo.Category.System, "ChartsRibbonMinimized", ribbon.Minimized);
 			
 			// Clean up and close.
 			
@@ -831,7 +831,7 @@ namespace ZendeLia
 				rdateEndDate.EditValue = chartForm.Chart.EndDate;
 
 				// The hourly interval menu is shown only for sample-based charts.
-				if(chartForm.Chart.ChartDataType == ChartDataType.Samples)
+				if(chartForm.Chart.ChartDataType == ChartDataType.Hourly)
 				{
 					rmenuHourlyInterval.Visibility = BarItemVisibility.Always;
 					rmenuHourlyInterval.Caption = EnumEx.GetDescription(chartForm.Chart.HourlyInterval);

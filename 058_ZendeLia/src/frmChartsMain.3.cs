@@ -1,5 +1,4 @@
 #if !DEBUG
-using ZendeLiaAutoUpdate;
 #endif
 using ZendeLia.SharedResources.Properties;
 using DevExpress.Utils;
@@ -50,7 +49,7 @@ namespace ZendeLia
 
 		private void lblServerDBData_Click(object sender, EventArgs e)
 		{
-			if (dataUser.GetSecurityType(DBSecuritySection.System) == DBAdminType.Administrator)
+			if (dataUser.GetSecurityType(DBSecuritySection.DBAdmin) == DBAdminType.Access)
 			{
 				using (frmDbUtilities f = new frmDbUtilities(userVars.serverName, userVars.dbName))
 				{
@@ -162,10 +161,10 @@ namespace ZendeLia
 			{
 				switch (ZendeLiaLicense.AppSplit())
 				{
-					case dataFacility.FacilityType.Collection:
+					case dataFacility.FacilityType.Water:
 						logFile = Path.Combine(Application.StartupPath, "WTR_InstallLog.log");
 						break;
-					case dataFacility.FacilityType.System:
+					case dataFacility.FacilityType.PreTreatment:
 						logFile = Path.Combine(Application.StartupPath, "PRE_InstallLog.log");
 						break;
 					default:
@@ -200,10 +199,10 @@ namespace ZendeLia
 			{
 				switch (ZendeLiaLicense.AppSplit())
 				{
-					case dataFacility.FacilityType.Collection:
+					case dataFacility.FacilityType.Water:
 						pdf = "Water.pdf";
 						break;
-					case dataFacility.FacilityType.System:
+					case dataFacility.FacilityType.PreTreatment:
 						pdf = "Pretreatment.pdf";
 						break;
 					default:
@@ -318,10 +317,10 @@ namespace ZendeLia
 				string htmlPath;
 				switch (ZendeLiaLicense.AppSplit())
 				{
-					case dataFacility.FacilityType.Collection:
+					case dataFacility.FacilityType.Water:
 						htmlPath = "https://www.vendor.example/Whats_New/WhatsNew_Water.pdf";
 						break;
-					case dataFacility.FacilityType.System:
+					case dataFacility.FacilityType.PreTreatment:
 						htmlPath = "https://www.vendor.example/Whats_New/WhatsNew_Pretreatment.pdf";
 						break;
 					default:
@@ -378,13 +377,13 @@ namespace ZendeLia
 			ZendeLiaLicense.PackageType packageType = ZendeLiaLicense.PackageType.None;
 			switch (faciltyType)
 			{
-				case dataFacility.FacilityType.Treatment:
+				case dataFacility.FacilityType.WasteWater:
 					packageType = ZendeLiaLicense.PackageType.Wastewater;
 					break;
-				case dataFacility.FacilityType.Collection:
+				case dataFacility.FacilityType.Water:
 					packageType = ZendeLiaLicense.PackageType.Water;
 					break;
-				case dataFacility.FacilityType.System:
+				case dataFacility.FacilityType.PreTreatment:
 					packageType = ZendeLiaLicense.PackageType.Pretreatment;
 					break;
 			}
@@ -580,7 +579,7 @@ namespace ZendeLia
 					break;
 			}
 
-			bool hasAccess = dataUser.GetSecurityType(DBSecuritySection.System) == DBAdminType.Administrator;
+			bool hasAccess = dataUser.GetSecurityType(DBSecuritySection.DBAdmin) == DBAdminType.Access;
 
 			lblServerDBData.Text = string.Format("{0}/{1}", userVars.serverName, userVars.dbName);
 			lblServerDBData.ToolTip = "Server/Database" + (hasAccess ? " (click to open Properties)" : " (no access)");

@@ -37,7 +37,7 @@ namespace ZendeLia
                 // Zoom and scroll settings are reset only when the chart switched between 2D and
                 // 3D. Otherwise the user's zoom is kept.
                 if (!_prev3DState.Equals(((frmChart)this.ActiveMdiChild).Chart.Is3D()))
-                    ((frmChart)this.ActiveMdiChild).Chart.SetZoomScrollDefaults();
+                    ((frmChart)this.ActiveMdiChild).Chart.ResetZoom();
                 // The recorded state is cleared so that a later close-up without a matching popup
                 // does nothing.
                 _prev3DState = null;
@@ -72,43 +72,43 @@ namespace ZendeLia
                         case ChartDataType.Hourly:
                             switch ((ChartHourlyRange)ach.Chart.DisplayRangeIndex)
                             {
-                                case ChartHourlyRange.Days:
+                                case ChartHourlyRange.OneDay:
                                     // Hourly spans run from the start of the first day to 23:59:59
                                     // on the last day, so EndDate is built from the moved
                                     // StartDate and not from the old EndDate. For example, a start
                                     // on the 10th becomes the 9th, and the end becomes the 9th at
                                     // 23:59:59.
-                                    ach.Chart.StartDate = DateTimeEx.FromDateTime(ach.Chart.StartDate.AddDays(-1));
+                                    ach.Chart.StartDate = DateTimeEx.FromDateTime(ach.Chart.StartDate.AddDays(-1), 0, 0, 0);
                                     ach.Chart.EndDate = DateTimeEx.FromDateTime(ach.Chart.StartDate,23,59,59,1);
                                     break;
 
-                                case ChartHourlyRange.Weeks:
+                                case ChartHourlyRange.OneWeek:
                                     // A week back is seven days. The end is the sixth day after
                                     // the new start, at 23:59:59, so the span covers exactly seven
                                     // calendar days.
-                                    ach.Chart.StartDate = DateTimeEx.FromDateTime(ach.Chart.StartDate.AddDays(-7));
+                                    ach.Chart.StartDate = DateTimeEx.FromDateTime(ach.Chart.StartDate.AddDays(-7), 0, 0, 0);
                                     ach.Chart.EndDate = DateTimeEx.FromDateTime(ach.Chart.StartDate.AddDays(6), 23, 59, 59, 1);
                                     break;
                             }
                             break;
 
                         case ChartDataType.Daily:
-                        case ChartDataType.DailyUS:
+                        case ChartDataType.XYScatter:
                             switch ((ChartDailyRange)ach.Chart.DisplayRangeIndex)
                             {
-                                case ChartDailyRange.Days:
+                                case ChartDailyRange.OneDay:
                                     // A daily chart with a one-day span has EndDate equal to
                                     // StartDate, so both name the same single day.
                                     ach.Chart.StartDate = ach.Chart.StartDate.AddDays(-1);
                                     ach.Chart.EndDate = ach.Chart.StartDate;
                                     break;
 
-                                case ChartDailyRange.Weeks:
+                                case ChartDailyRange.OneWeek:
                                     ach.Chart.StartDate = ach.Chart.StartDate.AddDays(-7);
                                     ach.Chart.EndDate = ach.Chart.StartDate.AddDays(6);
                                     break;
 
-                                case ChartDailyRange.Months:
+                                case ChartDailyRange.OneMonth:
                                     // The start is snapped to the first of the month after the
                                     // shift, so a start partway through a month still gives a
                                     // whole month. For example, 15 March goes back to 15 February,
@@ -117,7 +117,7 @@ namespace ZendeLia
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate);
                                     break;
 
-                                case ChartDailyRange.Year:
+                                case ChartDailyRange.TwelveMonth:
                                     // Daily "Year" covers twelve whole months starting at the
                                     // snapped month, not a calendar year. For example, a start of
                                     // 1 April 2023 goes back to 1 April 2022, with the end on the
@@ -126,7 +126,7 @@ namespace ZendeLia
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate.AddMonths(11));
                                     break;
 
-                                case ChartDailyRange.YearToDate:
+                                case ChartDailyRange.CalendarYear:
                                     // The year-to-date span moves as a whole calendar year, from
                                     // the first to the last day of the year before. After one step
                                     // the end is no longer "to date".
@@ -139,12 +139,12 @@ namespace ZendeLia
                         case ChartDataType.Monthly:
                             switch ((ChartMonthlyRange)ach.Chart.DisplayRangeIndex)
                             {
-                                case ChartMonthlyRange.Month:
+                                case ChartMonthlyRange.OneMonth:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfMonth(ach.Chart.StartDate.AddMonths(-1));
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate);
                                     break;
 
-                                case ChartMonthlyRange.Quarter:
+                                case ChartMonthlyRange.ThreeMonth:
                                     // Quarters and half-years are counted from the current start
                                     // month and are not tied to calendar quarters. The end is the
                                     // last day of the month two (or five) months after the new
@@ -153,12 +153,12 @@ namespace ZendeLia
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate.AddMonths(2));
                                     break;
 
-                                case ChartMonthlyRange.HalfYear:
+                                case ChartMonthlyRange.SixMonth:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfMonth(ach.Chart.StartDate.AddMonths(-6));
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate.AddMonths(5));
                                     break;
 
-                                case ChartMonthlyRange.Year:
+                                case ChartMonthlyRange.TwelveMonth:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfMonth(ach.Chart.StartDate.AddMonths(-12));
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate.AddMonths(11));
                                     break;
@@ -168,7 +168,7 @@ namespace ZendeLia
                         case ChartDataType.Yearly:
                             switch ((ChartYearlyRange)ach.Chart.DisplayRangeIndex)
                             {
-                                case ChartYearlyRange.Year:
+                                case ChartYearlyRange.OneYear:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfYear(ach.Chart.StartDate.AddYears(-1));
                                     ach.Chart.EndDate = DateTimeEx.LastOfYear(ach.Chart.StartDate);
                                     break;
@@ -187,7 +187,7 @@ namespace ZendeLia
                                     ach.Chart.EndDate = DateTimeEx.LastOfYear(ach.Chart.StartDate.AddYears(4));
                                     break;
 
-                                case ChartYearlyRange.TenYears:
+                                case ChartYearlyRange.Decade:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfYear(ach.Chart.StartDate.AddYears(-10));
                                     ach.Chart.EndDate = DateTimeEx.LastOfYear(ach.Chart.StartDate.AddYears(9));
                                     break;
@@ -202,48 +202,48 @@ namespace ZendeLia
                         case ChartDataType.Hourly:
                             switch ((ChartHourlyRange)ach.Chart.DisplayRangeIndex)
                             {
-                                case ChartHourlyRange.Days:
+                                case ChartHourlyRange.OneDay:
                                     // The forward branch mirrors the reverse branch with positive
                                     // offsets, so changes to a span's length must be made in both
                                     // places.
-                                    ach.Chart.StartDate = DateTimeEx.FromDateTime(ach.Chart.StartDate.AddDays(1));
+                                    ach.Chart.StartDate = DateTimeEx.FromDateTime(ach.Chart.StartDate.AddDays(1), 0, 0, 0);
                                     ach.Chart.EndDate = DateTimeEx.FromDateTime( ach.Chart.StartDate, 23, 59, 59, 1);
                                     break;
 
-                                case ChartHourlyRange.Weeks:
-                                    ach.Chart.StartDate = DateTimeEx.FromDateTime(ach.Chart.StartDate.AddDays(7));
+                                case ChartHourlyRange.OneWeek:
+                                    ach.Chart.StartDate = DateTimeEx.FromDateTime(ach.Chart.StartDate.AddDays(7), 0, 0, 0);
                                     ach.Chart.EndDate = DateTimeEx.FromDateTime(ach.Chart.StartDate.AddDays(6), 23, 59, 59, 1);
                                     break;
                             }
                             break;
 
                         case ChartDataType.Daily:
-                        case ChartDataType.DailyUS:
+                        case ChartDataType.XYScatter:
                             switch ((ChartDailyRange)ach.Chart.DisplayRangeIndex)
                             {
-                                case ChartDailyRange.Days:
+                                case ChartDailyRange.OneDay:
                                     ach.Chart.StartDate = ach.Chart.StartDate.AddDays(1);
                                     ach.Chart.EndDate = ach.Chart.StartDate;
                                     break;
 
-                                case ChartDailyRange.Weeks:
+                                case ChartDailyRange.OneWeek:
                                     ach.Chart.StartDate = ach.Chart.StartDate.AddDays(7);
                                     ach.Chart.EndDate = ach.Chart.StartDate.AddDays(6);
                                     break;
 
-                                case ChartDailyRange.Months:
+                                case ChartDailyRange.OneMonth:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfMonth( ach.Chart.StartDate.AddMonths(1));
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate);
                                     break;
 
-                                case ChartDailyRange.Year:
+                                case ChartDailyRange.TwelveMonth:
                                     // As in the reverse case, this snaps to the first of the month
                                     // and covers twelve months, not January to December.
                                     ach.Chart.StartDate = DateTimeEx.FirstOfMonth( ach.Chart.StartDate.AddYears(1));
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate.AddMonths(11));
                                     break;
 
-                                case ChartDailyRange.YearToDate:
+                                case ChartDailyRange.CalendarYear:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfYear(ach.Chart.StartDate.AddYears(1));
                                     ach.Chart.EndDate = DateTimeEx.LastOfYear(ach.Chart.StartDate);
                                     break;
@@ -253,22 +253,22 @@ namespace ZendeLia
                         case ChartDataType.Monthly:
                             switch ((ChartMonthlyRange)ach.Chart.DisplayRangeIndex)
                             {
-                                case ChartMonthlyRange.Month:
+                                case ChartMonthlyRange.OneMonth:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfMonth(ach.Chart.StartDate.AddMonths(1));
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate);
                                     break;
 
-                                case ChartMonthlyRange.Quarter:
+                                case ChartMonthlyRange.ThreeMonth:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfMonth(ach.Chart.StartDate.AddMonths(3));
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate.AddMonths(2));
                                     break;
 
-                                case ChartMonthlyRange.HalfYear:
+                                case ChartMonthlyRange.SixMonth:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfMonth(ach.Chart.StartDate.AddMonths(6));
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate.AddMonths(5));
                                     break;
 
-                                case ChartMonthlyRange.Year:
+                                case ChartMonthlyRange.TwelveMonth:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfMonth(ach.Chart.StartDate.AddMonths(12));
                                     ach.Chart.EndDate = DateTimeEx.LastOfMonth(ach.Chart.StartDate.AddMonths(11));
                                     break;
@@ -278,7 +278,7 @@ namespace ZendeLia
                         case ChartDataType.Yearly:
                             switch ((ChartYearlyRange)ach.Chart.DisplayRangeIndex)
                             {
-                                case ChartYearlyRange.Year:
+                                case ChartYearlyRange.OneYear:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfYear(ach.Chart.StartDate.AddYears(1));
                                     ach.Chart.EndDate = DateTimeEx.LastOfYear(ach.Chart.StartDate);
                                     break;
@@ -293,7 +293,7 @@ namespace ZendeLia
                                     ach.Chart.EndDate = DateTimeEx.LastOfYear(ach.Chart.StartDate.AddYears(4));
                                     break;
 
-                                case ChartYearlyRange.TenYears:
+                                case ChartYearlyRange.Decade:
                                     ach.Chart.StartDate = DateTimeEx.FirstOfYear(ach.Chart.StartDate.AddYears(10));
                                     ach.Chart.EndDate = DateTimeEx.LastOfYear(ach.Chart.StartDate.AddYears(9));
                                     break;

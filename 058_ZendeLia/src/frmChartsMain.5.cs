@@ -181,13 +181,13 @@ namespace ZendeLia
             }
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.WAS:
+                case dataFacility.FacilityType.WasteWater:
                     appName = Resources.app_TypeWAS;
                     break;
-                case dataFacility.FacilityType.WTR:
+                case dataFacility.FacilityType.Water:
                     appName = Resources.app_TypeWTR;
                     break;
-                case dataFacility.FacilityType.PRE:
+                case dataFacility.FacilityType.PreTreatment:
                     appName = Resources.app_TypePRE;
                     break;
                 default:
@@ -253,13 +253,13 @@ namespace ZendeLia
             AutoUpdater.AppType appType = AutoUpdater.AppType.EXE_Unknown;
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.WAS:
+                case dataFacility.FacilityType.WasteWater:
                     appType = AutoUpdater.AppType.EXE_WAS;
                     break;
-                case dataFacility.FacilityType.WTR:
+                case dataFacility.FacilityType.Water:
                     appType = AutoUpdater.AppType.EXE_WTR;
                     break;
-                case dataFacility.FacilityType.PRE:
+                case dataFacility.FacilityType.PreTreatment:
                     appType = AutoUpdater.AppType.EXE_PRE;
                     break;
                 default:
@@ -313,24 +313,24 @@ namespace ZendeLia
                     {
                         case ChartDataType.Hourly:   // today
                             child.Chart.HourlyInterval = ChartHourlyInterval.Hourly;
-                            child.Chart.DisplayRangeIndex = (int)ChartHourlyRange.Today;
+                            child.Chart.DisplayRangeIndex = (int)ChartHourlyRange.OneDay;
                             // The hourly range covers today from 00:00:00 to 23:59:59.
                             child.Chart.StartDate = DateTime.Today.FromDateTime(0,0,0);
                             child.Chart.EndDate = DateTime.Today.FromDateTime(23,59,59);
                             break;
                         case ChartDataType.Daily:   // this month
-                        case ChartDataType.Journal:
-                            child.Chart.DisplayRangeIndex = (int)ChartDailyRange.ThisMonth;
+                        case ChartDataType.XYScatter:
+                            child.Chart.DisplayRangeIndex = (int)ChartDailyRange.OneMonth;
                             child.Chart.StartDate = DateTime.Today.FirstOfMonth();
                             child.Chart.EndDate = DateTime.Today.LastOfMonth();
                             break;
                         case ChartDataType.Monthly:   // this year
-                            child.Chart.DisplayRangeIndex = (int)ChartMonthlyRange.ThisYear;
+                            child.Chart.DisplayRangeIndex = (int)ChartMonthlyRange.TwelveMonth;
                             child.Chart.StartDate = DateTime.Today.FirstOfYear();
                             child.Chart.EndDate = DateTime.Today.LastOfYear();
                             break;
                         case ChartDataType.Yearly:   // last 12 months
-                            child.Chart.DisplayRangeIndex = (int)ChartYearlyRange.Last12Months;
+                            child.Chart.DisplayRangeIndex = (int)ChartYearlyRange.OneYear;
                             child.Chart.StartDate = DateTime.Today.FirstOfYear();
                             child.Chart.EndDate = DateTime.Today.LastOfYear();
                             break;
@@ -450,7 +450,7 @@ namespace ZendeLia
             // cleared yet.
             frmChart activeChild = (ActiveMdiChild != null && _mdiChildren.Count > 0) ? (frmChart)ActiveMdiChild : null;
             string facDir = (activeChild != null) ? activeChild.Chart.FacDir : "";
-            int moduleSecurity = String.IsNullOrEmpty(facDir) ? 7 : (int)dataUserSecurity.GetSecurityType(facDir, SecuritySection.SecChart);
+            int moduleSecurity = String.IsNullOrEmpty(facDir) ? 7 : (int)dataUserSecurity.GetSecurityType(facDir, SecuritySection.Charts);
             rbtnOpen.Enabled = true;
             bool hasEditPrivs = (moduleSecurity >= 3);
             bool hasActiveFormAndEditPrivs = (activeChild != null && hasEditPrivs);
@@ -501,7 +501,7 @@ namespace ZendeLia
                     }
                     break;
                 case ChartDataType.Daily:
-                case ChartDataType.Journal:
+                case ChartDataType.XYScatter:
                     foreach (ChartDailyRange dateRange in (ChartDailyRange[])Enum.GetValues(typeof(ChartDailyRange)))
                     {
                         BarButtonItem btnRange = new BarButtonItem(ribbon.Manager, EnumEx.GetDescription(dateRange));

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using OP10PluginSupport;
-using OP10Script;
 using DevExpress.XtraPrinting;
 
 namespace ZendeLia

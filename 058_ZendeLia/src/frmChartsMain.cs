@@ -9,8 +9,6 @@ using Microsoft.Win32;
 using DevExpress.XtraBars;
 using DevExpress.XtraPrinting;
 
-using OP.OP10;
-using OP.OLE;
 
 namespace ZendeLia
     {

@@ -179,7 +179,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ((ZendeLia.ZendeLiaTextBoxMode)((ZendeLia.ZendeLiaTextBoxMode.Report | ZendeLia.ZendeLiaTextBoxMode.Data)));
+            this.atbLocationParameter.ZendeLia_Mode = ((ZendeLia.ZendeLiaTextBoxMode)((ZendeLia.ZendeLiaTextBoxMode.Modal | ZendeLia.ZendeLiaTextBoxMode.Modal)));
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 76);
             this.atbLocationParameter.Name = "atbLocationParameter";

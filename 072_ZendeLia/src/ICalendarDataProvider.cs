@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using ZendeLia;
-using ZendeLia.Data;
 
 namespace ZendeLia
 {

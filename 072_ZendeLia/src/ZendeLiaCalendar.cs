@@ -14,11 +14,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.Calendar;
 using ZendeLia;
-using ZendeLia.Data;
-using ZendeLia.Extensions;
-using ZendeLia.Products;
-using ZendeLia.Products.Inventory;
-using ZendeLia.Products.WebShopper;
 using ZendeLia.Properties;
 using ZendeLia.SharedResources.Properties;
 using C1.C1Pdf;
@@ -365,7 +360,7 @@ namespace ZendeLia
                     ReloadItemsToOverflow();
                 }
 
-                if(_calendarView != CalendarViewType.Month)
+                if(_calendarView != CalendarViewType.Monthly)
                 {
                     CalendarDayViewControl.InvalidatePanels();
                 }
@@ -423,7 +418,7 @@ namespace ZendeLia
             _tsbtnMonthView.Name = "btnMonthView";
             _tsbtnMonthView.Margin = new Padding(0, 0, 5, 0);
             _tsbtnMonthView.ToolTipText = "Switch to Month View";
-            _tsbtnMonthView.Click += (s, e) => SetViewRange(CalendarViewType.Month);
+            _tsbtnMonthView.Click += (s, e) => SetViewRange(CalendarViewType.Monthly);
             _toolStrip.Items.Add(_tsbtnMonthView);
 
             // Week View button:
@@ -435,7 +430,7 @@ namespace ZendeLia
             _tsbtnWeekView.Name = "btnWeekView";
             _tsbtnWeekView.Margin = new Padding(0, 0, 5, 0);
             _tsbtnWeekView.ToolTipText = "Switch to Week View";
-            _tsbtnWeekView.Click += (s, e) => SetViewRange(CalendarViewType.Week);
+            _tsbtnWeekView.Click += (s, e) => SetViewRange(CalendarViewType.Weekly);
             _toolStrip.Items.Add(_tsbtnWeekView);
 
             // Day View button:
@@ -447,7 +442,7 @@ namespace ZendeLia
             _tsbtnDayView.Name = "btnDayView";
             _tsbtnDayView.Margin = new Padding(0, 0, 5, 0);
             _tsbtnDayView.ToolTipText = "Switch to Day View";
-            _tsbtnDayView.Click += (s, e) => SetViewRange(CalendarViewType.Day);
+            _tsbtnDayView.Click += (s, e) => SetViewRange(CalendarViewType.Daily);
             _toolStrip.Items.Add(_tsbtnDayView);
 
             _toolStrip.Items.Add(new ToolStripSeparator() { Margin = new Padding(0, 0, 5, 0) });
@@ -466,7 +461,7 @@ namespace ZendeLia
             // Start Date text box:
             _atbCalendarDate = new ZendeLiaTextBox();
             _atbCalendarDate.Name = "atbCalendarDate";
-            _atbCalendarDate.ZendeLia_Mode = ZendeLiaTextBoxMode.Date;
+            _atbCalendarDate.ZendeLia_Mode = ZendeLiaTextBoxMode.Calendar;
             _atbCalendarDate.ZendeLia_DisplayHourly = false;
             _atbCalendarDate.Margin = new Padding(5, 0, 5, 0);
             _atbCalendarDate.Width = 120;
@@ -554,7 +549,7 @@ namespace ZendeLia
             CalendarControl.Renderer.ItemTextMargin = new Padding(0);
             CalendarControl.Size = new Size(300, 300);
             CalendarControl.TimeScale = CalendarTimeScale.SixtyMinutes;
-            CalendarControl.Visible = _calendarView == CalendarViewType.Month;
+            CalendarControl.Visible = _calendarView == CalendarViewType.Monthly;
 
             // Define the activity work hours per day per calendar specifications:
             var monday = new CalendarHighlightRange();
@@ -612,7 +607,7 @@ namespace ZendeLia
 
         private void CreateFilterControl()
         {
-            ViewPageType pageType = ViewPageType.ProductList;
+            ViewPageType pageType = ViewPageType.Calendar;
             _filterControl = new ZendeLiaCalendarFilter(pageType);
             _filterControl.FiltersApplied += filterControl_ApplyFilters;
         }
@@ -691,19 +686,19 @@ namespace ZendeLia
 
             switch (ViewType)
             {
-                case CalendarViewType.Month:
+                case CalendarViewType.Monthly:
                     _startDate = StartDate.FirstOfMonth();
                     // The range covers the whole month, from the first day at 00:00 to 23:59:59 of
                     // the last day, for example 1 Feb 00:00 to 29 Feb 23:59:59 in a leap year.
                     _endDate = _startDate.LastOfMonth().Add(new TimeSpan(23, 59, 59));
                     break;
 
-                case CalendarViewType.Week:
+                case CalendarViewType.Weekly:
                     DateTime selectedWeekStart;
                     // Coming from Month view, the selected day picks the week, but only if it lies
                     // inside the view that was showing. Otherwise the current start date's week is
                     // used.
-                    if (oldViewType == CalendarViewType.Month && CalendarControl.SelectedElementStart != null &&
+                    if (oldViewType == CalendarViewType.Monthly && CalendarControl.SelectedElementStart != null &&
                         CalendarControl.ViewIntersects(CalendarControl.SelectedElementStart.Date, CalendarControl.SelectedElementStart.Date))
                     {
                         // A Month date is selected, use the Calendar's selected day to determine the Week:
@@ -724,9 +719,9 @@ namespace ZendeLia
                     
                     break;
 
-                case CalendarViewType.Day:
+                case CalendarViewType.Daily:
                     DateTime selectedDayStart;
-                    if (oldViewType == CalendarViewType.Month && CalendarControl.SelectedElementStart != null &&
+                    if (oldViewType == CalendarViewType.Monthly && CalendarControl.SelectedElementStart != null &&
                         CalendarControl.ViewIntersects(CalendarControl.SelectedElementStart.Date, CalendarControl.SelectedElementStart.Date))
                     {
                         // A calendar Month date is selected, use the Calendar's selected day:
@@ -785,13 +780,13 @@ namespace ZendeLia
 
             switch (ViewType)
             {
-                case CalendarViewType.Month:
+                case CalendarViewType.Monthly:
                     CalendarControl.Visible = true;
                     CalendarDayViewControl.Visible = false;
                     break;
 
-                case CalendarViewType.Week:
-                case CalendarViewType.Day:
+                case CalendarViewType.Weekly:
+                case CalendarViewType.Daily:
                     CalendarControl.Visible = false;
                     CalendarDayViewControl.Visible = true;
                     CalendarDayViewControl.SwitchViewType(ViewType);
@@ -818,7 +813,7 @@ namespace ZendeLia
             }
             switch (_calendarView)
             {
-                case CalendarViewType.Month:
+                case CalendarViewType.Monthly:
                     var selectedItems = CalendarControl.GetSelectedItems();
                     if (selectedItems.Count() > 0)
                     {
@@ -873,8 +868,8 @@ namespace ZendeLia
                     }
                     break;
 
-                case CalendarViewType.Week:
-                case CalendarViewType.Day:
+                case CalendarViewType.Weekly:
+                case CalendarViewType.Daily:
                     // This assumes at least one panel is selected. With none selected, indexing
                     // [0] throws.
                     ZendeLiaCalendarDayPanel panel = CalendarDayViewControl.GetSelectedPanels()[0];
@@ -1092,7 +1087,7 @@ namespace ZendeLia
                                         }
 
                                         int width; int height; Graphics g;
-                                        if (_calendarView == CalendarViewType.Month)
+                                        if (_calendarView == CalendarViewType.Monthly)
                                         {
                                             width = CalendarControl.Size.Width;
                                             height = CalendarControl.Size.Height;
@@ -1110,7 +1105,7 @@ namespace ZendeLia
                                         // on-screen size.
                                         using (Bitmap memoryImage = new Bitmap(width, height, g))
                                         {
-                                            if (_calendarView == CalendarViewType.Month)
+                                            if (_calendarView == CalendarViewType.Monthly)
                                             {
                                                 CalendarControl.DrawToBitmap(memoryImage, new Rectangle(0, 0,
                                                                                       memoryImage.Width, memoryImage.Height));
@@ -1164,7 +1159,7 @@ namespace ZendeLia
         {
             switch (_calendarView)
             {
-                case CalendarViewType.Month:
+                case CalendarViewType.Monthly:
                     // The control is drawn at screen size and then stretched into the page's
                     // margin bounds, so the aspect ratio follows the page and not the control.
                     using (Bitmap memoryImage = new Bitmap(CalendarControl.Size.Width, CalendarControl.Size.Height, e.Graphics))
@@ -1174,8 +1169,8 @@ namespace ZendeLia
                     }
                     break;
 
-                case CalendarViewType.Week:
-                case CalendarViewType.Day:
+                case CalendarViewType.Weekly:
+                case CalendarViewType.Daily:
                     using (Bitmap memoryImage = new Bitmap(CalendarDayViewControl.Width, CalendarDayViewControl.Height, e.Graphics))
                     {
                         CalendarDayViewControl.DrawToBitmap(memoryImage, new Rectangle(0, 0, memoryImage.Width, memoryImage.Height));
@@ -1199,15 +1194,15 @@ namespace ZendeLia
         {
             switch (_calendarView)
             {
-                case CalendarViewType.Month:
+                case CalendarViewType.Monthly:
                     _startDate = _startDate.AddMonths(-1);
                     break;
 
-                case CalendarViewType.Week:
+                case CalendarViewType.Weekly:
                     _startDate = _startDate.AddDays(-7);
                     break;
 
-                case CalendarViewType.Day:
+                case CalendarViewType.Daily:
                     _startDate = _startDate.AddDays(-1);
                     break;
             }
@@ -1232,12 +1227,12 @@ namespace ZendeLia
 
                     switch (_calendarView)
                     {
-                        case CalendarViewType.Month:
+                        case CalendarViewType.Monthly:
                             newStartDate = calendar.DateTime.FirstOfMonth();
                             newEndDate = newStartDate.LastOfMonth().FromDateTime(23, 59, 59);
                             break;
 
-                        case CalendarViewType.Week:
+                        case CalendarViewType.Weekly:
                             newStartDate = calendar.DateTime.MondayOfWorkWeek();
                             newEndDate = newStartDate.AddDays(6).FromDateTime(23, 59, 59);
                             break;
@@ -1275,14 +1270,14 @@ namespace ZendeLia
 
                     switch (_calendarView)
                     {
-                        case CalendarViewType.Month:
+                        case CalendarViewType.Monthly:
                             newStartDate = newStartDate.FirstOfMonth();
                             // Unlike the date picker, this end date has no 23:59:59 added.
                             // SetViewRange works out its own end from the start date anyway.
                             newEndDate = newStartDate.LastOfMonth();
                             break;
 
-                        case CalendarViewType.Week:
+                        case CalendarViewType.Weekly:
                             newStartDate = newStartDate.MondayOfWorkWeek();
                             newEndDate = newStartDate.AddDays(6);
                             break;
@@ -1311,15 +1306,15 @@ namespace ZendeLia
         {
             switch (_calendarView)
             {
-                case CalendarViewType.Month:
+                case CalendarViewType.Monthly:
                     _startDate = _startDate.AddMonths(1);
                     break;
 
-                case CalendarViewType.Week:
+                case CalendarViewType.Weekly:
                     _startDate = _startDate.AddDays(7);
                     break;
 
-                case CalendarViewType.Day:
+                case CalendarViewType.Daily:
                     _startDate = _startDate.AddDays(1);
                     break;
             }
@@ -1525,7 +1520,7 @@ namespace ZendeLia
                 _openDayDetailForm = null;
             }
 
-            ZendeLiaCalendarToolWindow frm = new ZendeLiaCalendarToolWindow(this, CalendarToolWindowType.MonthDayDetails);
+            ZendeLiaCalendarToolWindow frm = new ZendeLiaCalendarToolWindow(this, CalendarToolWindowType.DailyList);
             frm.Date = e.CalendarDay.Date;
 
             frm.StartPosition = FormStartPosition.Manual;
@@ -1644,7 +1639,7 @@ namespace ZendeLia
                 if (calendarElement != null && calendarElement is CalendarDay)
                 {
                     CalendarDay day = (CalendarDay)calendarElement;
-                    SetViewRange(day.Date, CalendarViewType.Day);
+                    SetViewRange(day.Date, CalendarViewType.Daily);
                 }
             }
         }
@@ -1729,7 +1724,7 @@ namespace ZendeLia
                         this.InvokeEx(x => CalculateStatusBarTotals());
                         switch (_calendarView)
                         {
-                            case CalendarViewType.Month:
+                            case CalendarViewType.Monthly:
                                 if (userVars.SendDebugOutput)
                                 {
                                     Trace.WriteLine("ZendeLia Calendar|Monthly view - reloading items up to overflow");
@@ -1737,8 +1732,8 @@ namespace ZendeLia
                                 this.InvokeEx(x => ReloadItemsToOverflow(progress));
                                 break;
 
-                            case CalendarViewType.Week:
-                            case CalendarViewType.Day:
+                            case CalendarViewType.Weekly:
+                            case CalendarViewType.Daily:
                                 if (userVars.SendDebugOutput)
                                 {
                                     Trace.WriteLine(String.Format("ZendeLia Calendar|{0} view - adding items to display panel(s)", _calendarView.GetDescription()));
@@ -1747,7 +1742,7 @@ namespace ZendeLia
                                 // six days, so panel N holds items dated _startDate plus N-1 days.
                                 // Day view fills only Panel1.
                                 this.InvokeEx(x => CalendarDayViewControl.Panel1.DataItems = _calendarDataItems.Where(i => i.UnderlyingItem.Date.Equals(_startDate)).ToList());
-                                if (_calendarView == CalendarViewType.Week)
+                                if (_calendarView == CalendarViewType.Weekly)
                                 {
                                     this.InvokeEx(x => CalendarDayViewControl.Panel2.DataItems = _calendarDataItems.Where(i => i.UnderlyingItem.Date.Equals(_startDate.AddDays(1))).ToList());
                                     if (!progress.Continue) return;

@@ -172,7 +172,7 @@ namespace ZendeLia
                     _openDayDetailForm.Close();
                     _openDayDetailForm = null;
                 }
-                ZendeLiaCalendarToolWindow frm = new ZendeLiaCalendarToolWindow(_ownerCalendar, CalendarToolWindowType.Day);
+                ZendeLiaCalendarToolWindow frm = new ZendeLiaCalendarToolWindow(_ownerCalendar, CalendarToolWindowType.DailyList);
                 DateTime date = _ownerCalendar.StartDate.AddDays(_dayOffset);
                 frm.Date = date;
                 frm.StartPosition = FormStartPosition.Manual;
@@ -207,10 +207,10 @@ namespace ZendeLia
         /// </summary>
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
-            if (_ownerCalendar.CalendarView != CalendarViewType.Day && !_moreRect.Contains(e.Location))
+            if (_ownerCalendar.CalendarView != CalendarViewType.Daily && !_moreRect.Contains(e.Location))
             {
                 DateTime dt = _ownerCalendar.StartDate.AddDays(_dayOffset);
-                _ownerCalendar.SetViewRange(dt, CalendarViewType.Day);
+                _ownerCalendar.SetViewRange(dt, CalendarViewType.Daily);
             }
         }
         protected override void OnMouseMove(MouseEventArgs e)
@@ -574,12 +574,12 @@ namespace ZendeLia
             this.ClearAllSelections();
 
             _panel1.Visible = true;
-            _panel2.Visible = ViewType == CalendarViewType.Month;
-            _panel3.Visible = ViewType == CalendarViewType.Month;
-            _panel4.Visible = ViewType == CalendarViewType.Month;
-            _panel5.Visible = ViewType == CalendarViewType.Month;
-            _panel6.Visible = ViewType == CalendarViewType.Month;
-            _panel7.Visible = ViewType == CalendarViewType.Month;
+            _panel2.Visible = ViewType == CalendarViewType.Monthly;
+            _panel3.Visible = ViewType == CalendarViewType.Monthly;
+            _panel4.Visible = ViewType == CalendarViewType.Monthly;
+            _panel5.Visible = ViewType == CalendarViewType.Monthly;
+            _panel6.Visible = ViewType == CalendarViewType.Monthly;
+            _panel7.Visible = ViewType == CalendarViewType.Monthly;
 
             _tableLayoutPanel.Invalidate(true);
         }
@@ -589,7 +589,7 @@ namespace ZendeLia
         /// </summary>
         public void SetSelectedPanel(ZendeLiaCalendarDayPanel SelectedPanel)
         {
-            if (_ownerCalendar.CalendarView == CalendarViewType.Month)
+            if (_ownerCalendar.CalendarView == CalendarViewType.Monthly)
             {
                 if (System.Windows.Forms.Control.ModifierKeys != Keys.Control)
                 {

@@ -205,7 +205,7 @@ namespace ZendeLia
                 case ContainerType.Data:
                     return new frmDataContainer(new Size(ContainerWidth, ContainerHeight), Type);
                 case ContainerType.Chart:
-                case ContainerType.PieChart:
+                case ContainerType.InternalChart:
                     return new frmChartContainer(new Size(ContainerWidth, ContainerHeight), Type);
                 case ContainerType.Gauge:
                     return new frmGaugeContainer(new Size(ContainerWidth, ContainerHeight), Type);
@@ -834,20 +834,20 @@ namespace ZendeLia
                     // SizeOrigin is the fixed anchor opposite the grabbed quadrant. Top shares
                     // TopRight's anchor (X, Bottom), and Left shares BottomLeft's anchor (Right,
                     // Y). The edge cases only use the anchor's Y or X respectively.
-                    case BorderQuadrant.TopLeft:
+                    case BorderQuadrant.NorthWest:
                         SizeOrigin = new Point(SizeHotSpot.Bounds.Right, SizeHotSpot.Bounds.Bottom);
                         return;
-                    case BorderQuadrant.Top:
-                    case BorderQuadrant.TopRight:
+                    case BorderQuadrant.North:
+                    case BorderQuadrant.NorthEast:
                         SizeOrigin = new Point(SizeHotSpot.Bounds.X, SizeHotSpot.Bounds.Bottom);
                         return;
-                    case BorderQuadrant.Bottom:
-                    case BorderQuadrant.Right:
-                    case BorderQuadrant.BottomRight:
+                    case BorderQuadrant.South:
+                    case BorderQuadrant.East:
+                    case BorderQuadrant.SouthEast:
                         SizeOrigin = new Point(SizeHotSpot.Bounds.X, SizeHotSpot.Bounds.Y);
                         return;
-                    case BorderQuadrant.Left:
-                    case BorderQuadrant.BottomLeft:
+                    case BorderQuadrant.West:
+                    case BorderQuadrant.SouthWest:
                         SizeOrigin = new Point(SizeHotSpot.Bounds.Right, SizeHotSpot.Bounds.Y);
                         return;
                     default:
@@ -922,14 +922,14 @@ namespace ZendeLia
                     // from the opposite edge. This stops the rectangle from being turned inside
                     // out. For example, dragging Top with Bottom at 100 needs Y < 98.
                     bool validResize =
-                        (SizeQuadrant == BorderQuadrant.Top && location.Y < bounds.Bottom - 2)
-                        || (SizeQuadrant == BorderQuadrant.TopRight && location.X > bounds.Left + 2 && location.Y < bounds.Bottom - 2)
-                        || (SizeQuadrant == BorderQuadrant.Right && location.X > bounds.Left + 2)
-                        || (SizeQuadrant == BorderQuadrant.BottomRight && location.X > bounds.Left + 2 && location.Y > bounds.Top + 2)
-                        || (SizeQuadrant == BorderQuadrant.Bottom && location.Y > bounds.Top + 2)
-                        || (SizeQuadrant == BorderQuadrant.BottomLeft && location.X < bounds.Right - 2 && location.Y > bounds.Top + 2)
-                        || (SizeQuadrant == BorderQuadrant.Left && location.X < bounds.Right - 2)
-                        || (SizeQuadrant == BorderQuadrant.TopLeft && location.X < bounds.Right - 2 && location.Y < bounds.Bottom - 2);
+                        (SizeQuadrant == BorderQuadrant.North && location.Y < bounds.Bottom - 2)
+                        || (SizeQuadrant == BorderQuadrant.NorthEast && location.X > bounds.Left + 2 && location.Y < bounds.Bottom - 2)
+                        || (SizeQuadrant == BorderQuadrant.East && location.X > bounds.Left + 2)
+                        || (SizeQuadrant == BorderQuadrant.SouthEast && location.X > bounds.Left + 2 && location.Y > bounds.Top + 2)
+                        || (SizeQuadrant == BorderQuadrant.South && location.Y > bounds.Top + 2)
+                        || (SizeQuadrant == BorderQuadrant.SouthWest && location.X < bounds.Right - 2 && location.Y > bounds.Top + 2)
+                        || (SizeQuadrant == BorderQuadrant.West && location.X < bounds.Right - 2)
+                        || (SizeQuadrant == BorderQuadrant.NorthWest && location.X < bounds.Right - 2 && location.Y < bounds.Bottom - 2);
 
                     if (SizeEnd != Point.Empty)
                     {
@@ -950,21 +950,21 @@ namespace ZendeLia
                     // one dimension changes. Corner drags follow the cursor on both axes.
                     switch (SizeQuadrant)
                     {
-                        case BorderQuadrant.Top:
-                        case BorderQuadrant.Bottom:
+                        case BorderQuadrant.North:
+                        case BorderQuadrant.South:
                             // The X of SizeEnd is taken as the hot spot's Right for both Top and
                             // Bottom. For a Bottom drag, SizeOrigin is (X, Y) and the band spans
                             // the full width.
                             SizeEnd = new Point(SizeHotSpot.Bounds.Right, e.Location.Y);
                             break;
-                        case BorderQuadrant.Right:
-                        case BorderQuadrant.Left:
+                        case BorderQuadrant.East:
+                        case BorderQuadrant.West:
                             SizeEnd = new Point(e.Location.X, SizeHotSpot.Bounds.Bottom);
                             break;
-                        case BorderQuadrant.TopRight:
-                        case BorderQuadrant.TopLeft:
-                        case BorderQuadrant.BottomRight:
-                        case BorderQuadrant.BottomLeft:
+                        case BorderQuadrant.NorthEast:
+                        case BorderQuadrant.NorthWest:
+                        case BorderQuadrant.SouthEast:
+                        case BorderQuadrant.SouthWest:
                             SizeEnd = e.Location;
                             break;
                     }
@@ -1033,23 +1033,23 @@ namespace ZendeLia
 
                 switch (quadrant)
                 {
-                    case BorderQuadrant.Center:
+                    case BorderQuadrant.All:
                         this.Cursor = Cursors.SizeAll;
                         break;
-                    case BorderQuadrant.Top:
-                    case BorderQuadrant.Bottom:
+                    case BorderQuadrant.North:
+                    case BorderQuadrant.South:
                         this.Cursor = Cursors.SizeNS;
                         break;
-                    case BorderQuadrant.Right:
-                    case BorderQuadrant.Left:
+                    case BorderQuadrant.East:
+                    case BorderQuadrant.West:
                         this.Cursor = Cursors.SizeWE;
                         break;
-                    case BorderQuadrant.TopRight:
-                    case BorderQuadrant.BottomLeft:
+                    case BorderQuadrant.NorthEast:
+                    case BorderQuadrant.SouthWest:
                         this.Cursor = Cursors.SizeNESW;
                         break;
-                    case BorderQuadrant.TopLeft:
-                    case BorderQuadrant.BottomRight:
+                    case BorderQuadrant.NorthWest:
+                    case BorderQuadrant.SouthEast:
                         this.Cursor = Cursors.SizeNWSE;
                         break;
                 }
@@ -1117,24 +1117,24 @@ namespace ZendeLia
                 {
                     switch (SizeQuadrant)
                     {
-                        case BorderQuadrant.Top:
+                        case BorderQuadrant.North:
                             // The edge cases keep the opposite side fixed. For example, Top with
                             // Y=50, H=40 and SizeEnd.Y=30 gives Y=30, H=60.
                             newBounds = new Rectangle(SizeHotSpot.Bounds.X, SizeEnd.Y, SizeHotSpot.Bounds.Width, SizeHotSpot.Bounds.Height + (SizeHotSpot.Bounds.Y - SizeEnd.Y));
                             break;
-                        case BorderQuadrant.Bottom:
+                        case BorderQuadrant.South:
                             newBounds = new Rectangle(SizeHotSpot.Bounds.X, SizeHotSpot.Bounds.Y, SizeHotSpot.Bounds.Width, SizeHotSpot.Bounds.Height + (SizeEnd.Y - SizeHotSpot.Bounds.Bottom));
                             break;
-                        case BorderQuadrant.Left:
+                        case BorderQuadrant.West:
                             newBounds = new Rectangle(SizeEnd.X, SizeHotSpot.Bounds.Y, SizeHotSpot.Bounds.Width + (SizeHotSpot.Bounds.X - SizeEnd.X), SizeHotSpot.Bounds.Height);
                             break;
-                        case BorderQuadrant.Right:
+                        case BorderQuadrant.East:
                             newBounds = new Rectangle(SizeHotSpot.Bounds.X, SizeHotSpot.Bounds.Y, SizeHotSpot.Bounds.Width + (SizeEnd.X - SizeHotSpot.Bounds.Right), SizeHotSpot.Bounds.Height);
                             break;
-                        case BorderQuadrant.TopRight:
-                        case BorderQuadrant.TopLeft:
-                        case BorderQuadrant.BottomRight:
-                        case BorderQuadrant.BottomLeft:
+                        case BorderQuadrant.NorthEast:
+                        case BorderQuadrant.NorthWest:
+                        case BorderQuadrant.SouthEast:
+                        case BorderQuadrant.SouthWest:
                             newBounds = GetRectangleFromPoints(SizeOrigin, SizeEnd);
                             break;
                     }
@@ -1237,9 +1237,6 @@ namespace ZendeLia
                                 break;
                             case ImageSize.ExtraLarge:
                                 imageSize = new Size(128, 128);
-                                break;
-                            case ImageSize.Jumbo:
-                                imageSize = new Size(256, 256);
                                 break;
                             default:
                                 imageSize = new Size(32, 32);
@@ -1350,7 +1347,7 @@ namespace ZendeLia
                                             {
                                                 dataFacility.FacilityType facilityType = ZendeLiaLicense.AppSplit(false);
                                                 string titleSuffix = "";
-                                                if (facilityType == dataFacility.FacilityType.Wastewater)
+                                                if (facilityType == dataFacility.FacilityType.WasteWater)
                                                 {
                                                     titleSuffix = " Wastewater";
                                                 }
@@ -1358,7 +1355,7 @@ namespace ZendeLia
                                                 {
                                                     titleSuffix = " Water";
                                                 }
-                                                else if (facilityType == dataFacility.FacilityType.Pretreatment)
+                                                else if (facilityType == dataFacility.FacilityType.PreTreatment)
                                                 {
                                                     titleSuffix = " Pretreatment";
                                                 }
@@ -1451,7 +1448,7 @@ namespace ZendeLia
                                             {
                                                 dataFacility.FacilityType facilityType = ZendeLiaLicense.AppSplit(false);
                                                 string titleSuffix = "";
-                                                if (facilityType == dataFacility.FacilityType.Wastewater)
+                                                if (facilityType == dataFacility.FacilityType.WasteWater)
                                                 {
                                                     titleSuffix = " Wastewater";
                                                 }
@@ -1459,7 +1456,7 @@ namespace ZendeLia
                                                 {
                                                     titleSuffix = " Water";
                                                 }
-                                                else if (facilityType == dataFacility.FacilityType.Pretreatment)
+                                                else if (facilityType == dataFacility.FacilityType.PreTreatment)
                                                 {
                                                     titleSuffix = " Pretreatment";
                                                 }
@@ -1760,35 +1757,35 @@ namespace ZendeLia
 
             if (x == left && y == top)
             {
-                return BorderQuadrant.TopLeft;
+                return BorderQuadrant.NorthWest;
             }
             if (x == left && y != top && y != bottom)
             {
-                return BorderQuadrant.Left;
+                return BorderQuadrant.West;
             }
             if (x == left && y == bottom)
             {
-                return BorderQuadrant.BottomLeft;
+                return BorderQuadrant.SouthWest;
             }
             if (x == right && y == top)
             {
-                return BorderQuadrant.TopRight;
+                return BorderQuadrant.NorthEast;
             }
             if (x == right && y != top && y != bottom)
             {
-                return BorderQuadrant.Right;
+                return BorderQuadrant.East;
             }
             if (x == right && y == bottom)
             {
-                return BorderQuadrant.BottomRight;
+                return BorderQuadrant.SouthEast;
             }
             if (x != left && x != right && y == top)
             {
-                return BorderQuadrant.Top;
+                return BorderQuadrant.North;
             }
             if (x != left && x != right && y == bottom)
             {
-                return BorderQuadrant.Bottom;
+                return BorderQuadrant.South;
             }
 
             // The edge bands are inset 10 pixels from each end, so on a hot spot narrower or
@@ -1816,39 +1813,39 @@ namespace ZendeLia
             // allows. Most interior points fall through to None instead.
             if (inTop & inBottom & inRight & inLeft)
             {
-                return BorderQuadrant.Center;
+                return BorderQuadrant.All;
             }
             if (inTopRight)
             {
-                return BorderQuadrant.TopRight;
+                return BorderQuadrant.NorthEast;
             }
             if (inTopLeft)
             {
-                return BorderQuadrant.TopLeft;
+                return BorderQuadrant.NorthWest;
             }
             if (inBottomRight)
             {
-                return BorderQuadrant.BottomRight;
+                return BorderQuadrant.SouthEast;
             }
             if (inBottomLeft)
             {
-                return BorderQuadrant.BottomLeft;
+                return BorderQuadrant.SouthWest;
             }
             if (inTop)
             {
-                return BorderQuadrant.Top;
+                return BorderQuadrant.North;
             }
             if (inBottom)
             {
-                return BorderQuadrant.Bottom;
+                return BorderQuadrant.South;
             }
             if (inRight)
             {
-                return BorderQuadrant.Right;
+                return BorderQuadrant.East;
             }
             if (inLeft)
             {
-                return BorderQuadrant.Left;
+                return BorderQuadrant.West;
             }
             return BorderQuadrant.None;
         }

@@ -1001,7 +1001,7 @@ namespace ZendeLia
 
 		public virtual void mnu_SelectLP(object sender, EventArgs e)
 		{
-			System.Data.DataRow selectedLP = (new dataLP()).GetSelectedItem(this);
+			System.Data.DataRow selectedLP = (new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if (selectedLP != null)
 			{
 				this.SelectedLPFacility = selectedLP["FacName"] as string;

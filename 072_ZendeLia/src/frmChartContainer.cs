@@ -325,18 +325,18 @@ namespace ZendeLia
 					case ChartContainerDataType.Daily:
 						_cmbRange.Items.AddRange(Enum.GetNames(typeof(ChartContainerDailyRange)));
 						break;
-					case ChartContainerDataType.MonthlySum:
-					case ChartContainerDataType.MonthlyAverage:
-					case ChartContainerDataType.MonthlyMinimum:
-					case ChartContainerDataType.MonthlyMaximum:
-					case ChartContainerDataType.MonthlyCount:
+					case ChartContainerDataType.MonthSum:
+					case ChartContainerDataType.MonthAvg:
+					case ChartContainerDataType.MonthMin:
+					case ChartContainerDataType.MonthMax:
+					case ChartContainerDataType.MonthCount:
 						_cmbRange.Items.AddRange(Enum.GetNames(typeof(ChartContainerMonthlyRange)));
 						break;
-					case ChartContainerDataType.YearlySum:
-					case ChartContainerDataType.YearlyAverage:
-					case ChartContainerDataType.YearlyMinimum:
-					case ChartContainerDataType.YearlyMaximum:
-					case ChartContainerDataType.YearlyCount:
+					case ChartContainerDataType.YearSum:
+					case ChartContainerDataType.YearAvg:
+					case ChartContainerDataType.YearMin:
+					case ChartContainerDataType.YearMax:
+					case ChartContainerDataType.YearCount:
 						_cmbRange.Items.AddRange(Enum.GetNames(typeof(ChartContainerYearlyRange)));
 						break;
 				}
@@ -475,19 +475,19 @@ namespace ZendeLia
 					case ChartContainerDataType.Hourly:
 						switch ((ChartContainerHourlyRange)_cmbRange.SelectedIndex)
 						{
-							case ChartContainerHourlyRange.Today:
+							case ChartContainerHourlyRange.CurrentDay:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today, 0, 0, 0));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today, 23, 59, 59));
 								break;
-							case ChartContainerHourlyRange.Yesterday:
+							case ChartContainerHourlyRange.PreviousDay:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today.AddDays(-1), 0, 0, 0));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today.AddDays(-1), 23, 59, 59));
 								break;
-							case ChartContainerHourlyRange.Last7Days:
+							case ChartContainerHourlyRange.PreviousWeek:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today.AddDays(-7), 0, 0, 0));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today, 23, 59, 59));
 								break;
-							case ChartContainerHourlyRange.LastMonth:
+							case ChartContainerHourlyRange.PreviousMonth:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTimeEx.FirstOfMonth(DateTime.Today.AddMonths(-1)), 0, 0, 0));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTimeEx.LastOfMonth(DateTime.Today.AddMonths(-1)), 23, 59, 59));
 								break;
@@ -536,27 +536,27 @@ namespace ZendeLia
 					case ChartContainerDataType.Daily:
 						switch ((ChartContainerDailyRange)_cmbRange.SelectedIndex)
 						{
-							case ChartContainerDailyRange.PastWeek:
+							case ChartContainerDailyRange.Previous7Days:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today.AddDays(-7));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today);
 								break;
-							case ChartContainerDailyRange.Past30Days:
+							case ChartContainerDailyRange.Previous30Days:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today.AddDays(-30));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today);
 								break;
-							case ChartContainerDailyRange.Past60Days:
+							case ChartContainerDailyRange.Previous60Days:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today.AddDays(-60));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today);
 								break;
-							case ChartContainerDailyRange.Past90Days:
+							case ChartContainerDailyRange.Previous90Days:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today.AddDays(-90));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today);
 								break;
-							case ChartContainerDailyRange.ThisMonth:
+							case ChartContainerDailyRange.CurrentMonth:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(DateTime.Today));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.LastOfMonth(DateTime.Today));
 								break;
-							case ChartContainerDailyRange.PastMonth:
+							case ChartContainerDailyRange.PreviousMonth:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(DateTime.Today.AddMonths(-1)));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.LastOfMonth(DateTime.Today.AddMonths(-1)));
 								break;
@@ -594,26 +594,26 @@ namespace ZendeLia
 						}
 
 						break;
-					case ChartContainerDataType.MonthlySum:
-					case ChartContainerDataType.MonthlyAverage:
-					case ChartContainerDataType.MonthlyMinimum:
-					case ChartContainerDataType.MonthlyMaximum:
-					case ChartContainerDataType.MonthlyCount:
+					case ChartContainerDataType.MonthSum:
+					case ChartContainerDataType.MonthAvg:
+					case ChartContainerDataType.MonthMin:
+					case ChartContainerDataType.MonthMax:
+					case ChartContainerDataType.MonthCount:
 						switch ((ChartContainerMonthlyRange)_cmbRange.SelectedIndex)
 						{
-							case ChartContainerMonthlyRange.ThisYear:
+							case ChartContainerMonthlyRange.CurrentYear:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfYear(DateTime.Today));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.LastOfYear(DateTime.Today));
 								break;
-							case ChartContainerMonthlyRange.Past12Months:
+							case ChartContainerMonthlyRange.Previous12Months:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(DateTime.Today.AddMonths(-12)));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.LastOfMonth(DateTime.Today));
 								break;
-							case ChartContainerMonthlyRange.LastYear:
+							case ChartContainerMonthlyRange.PreviousYear:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(DateTime.Today.AddYears(-1)));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.LastOfYear(DateTime.Today.AddYears(-1)));
 								break;
-							case ChartContainerMonthlyRange.Past3Years:
+							case ChartContainerMonthlyRange.Previous2Years:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfYear(DateTime.Today.AddYears(-2)));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.LastOfMonth(DateTime.Today));
 								break;
@@ -651,20 +651,20 @@ namespace ZendeLia
 						}
 
 						break;
-					case ChartContainerDataType.YearlySum:
-					case ChartContainerDataType.YearlyAverage:
-					case ChartContainerDataType.YearlyMinimum:
-					case ChartContainerDataType.YearlyMaximum:
-					case ChartContainerDataType.YearlyCount:
+					case ChartContainerDataType.YearSum:
+					case ChartContainerDataType.YearAvg:
+					case ChartContainerDataType.YearMin:
+					case ChartContainerDataType.YearMax:
+					case ChartContainerDataType.YearCount:
 						switch ((ChartContainerYearlyRange)_cmbRange.SelectedIndex)
 						{
-							case ChartContainerYearlyRange.LastThreeYears:
+							case ChartContainerYearlyRange.Previous3Years:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfYear(DateTime.Today.AddYears(-3)));
 								// Preset yearly ranges always end on 31 Dec of the current year,
 								// so the current partial year is included.
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(new DateTime(DateTime.Today.Year, 12, 31));
 								break;
-							case ChartContainerYearlyRange.LastFiveYears:
+							case ChartContainerYearlyRange.Previous5Years:
 								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfYear(DateTime.Today.AddYears(-5)));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(new DateTime(DateTime.Today.Year, 12, 31));
 								break;
@@ -841,12 +841,12 @@ namespace ZendeLia
 								case ChartContainerDataType.Daily:
 									_c1Chart.ChartArea.AxisX.AnnoFormat = (DataType == ChartContainerDataType.Hourly) ? FormatEnum.DateGeneralLongTime : FormatEnum.DateShort;
 
-									dataFormula.Context cptDataContext = new dataFormula.Context(SelectedLPFacility, SelectedLPLocation, SelectedLPParameter, _startDate.ToDateTime(true), TypedData.GenericMethod.All);
+									dataFormula.Context cptDataContext = new dataFormula.Context(SelectedLPFacility, SelectedLPLocation, SelectedLPParameter, _startDate.ToDateTime(true), TypedData.GenericMethod.Default);
 									// The upper bound is exclusive, so one day is added to include
 									// the whole end date. For example, an end of 31 Mar reads data
 									// prior to 1 Apr.
 									cptDataContext.PriorTo = _endDate.ToDateTime(true).AddDays(1);
-									var dataSet = new TypedDataArray(dataData.Range.RecHisData, cptDataContext, true, true);
+									var dataSet = new TypedDataArray(dataData.Range.Unknown, cptDataContext, true, true);
 
 									// When no data is found, the header shows "n/a" and the
 									// min/max/avg fields are blanked, and no points are added for
@@ -896,17 +896,17 @@ namespace ZendeLia
 									Invalidate(GaugeHeaderRect);
 
 									break;
-								case ChartContainerDataType.MonthlySum:
-								case ChartContainerDataType.MonthlyAverage:
-								case ChartContainerDataType.MonthlyMinimum:
-								case ChartContainerDataType.MonthlyMaximum:
-								case ChartContainerDataType.MonthlyCount:
+								case ChartContainerDataType.MonthSum:
+								case ChartContainerDataType.MonthAvg:
+								case ChartContainerDataType.MonthMin:
+								case ChartContainerDataType.MonthMax:
+								case ChartContainerDataType.MonthCount:
 									_c1Chart.ChartArea.AxisX.AnnoFormat = FormatEnum.DateManual;
 									_c1Chart.ChartArea.AxisX.AnnoFormatString = "MMMM yyyy";
 
-									dataFormula.Context mnthlyDataContext = new dataFormula.Context(SelectedLPFacility, SelectedLPLocation, SelectedLPParameter, _startDate.ToDateTime(true), TypedData.GenericMethod.All);
+									dataFormula.Context mnthlyDataContext = new dataFormula.Context(SelectedLPFacility, SelectedLPLocation, SelectedLPParameter, _startDate.ToDateTime(true), TypedData.GenericMethod.Default);
 									mnthlyDataContext.PriorTo = _endDate.ToDateTime(true).AddDays(1);
-									var mnthlyDataSet = new TypedDataArray(dataData.Range.RecHisData, mnthlyDataContext, true, true);
+									var mnthlyDataSet = new TypedDataArray(dataData.Range.Unknown, mnthlyDataContext, true, true);
 
 									if (mnthlyDataSet.Count > 0)
 									{
@@ -952,19 +952,19 @@ namespace ZendeLia
 
 										switch (DataType)
 										{
-											case ChartContainerDataType.MonthlySum:
+											case ChartContainerDataType.MonthSum:
 												series.Y.Add(monthDataSet.Sum().Value);
 												break;
-											case ChartContainerDataType.MonthlyAverage:
+											case ChartContainerDataType.MonthAvg:
 												series.Y.Add(monthDataSet.Avg().Value);
 												break;
-											case ChartContainerDataType.MonthlyMinimum:
+											case ChartContainerDataType.MonthMin:
 												series.Y.Add(monthDataSet.Min().Value);
 												break;
-											case ChartContainerDataType.MonthlyMaximum:
+											case ChartContainerDataType.MonthMax:
 												series.Y.Add(monthDataSet.Max().Value);
 												break;
-											case ChartContainerDataType.MonthlyCount:
+											case ChartContainerDataType.MonthCount:
 												// Count adds the number of samples, so an empty
 												// month plots 0.
 												series.Y.Add(monthDataSet.Count);
@@ -973,17 +973,17 @@ namespace ZendeLia
 									}
 
 									break;
-								case ChartContainerDataType.YearlySum:
-								case ChartContainerDataType.YearlyAverage:
-								case ChartContainerDataType.YearlyMinimum:
-								case ChartContainerDataType.YearlyMaximum:
-								case ChartContainerDataType.YearlyCount:
+								case ChartContainerDataType.YearSum:
+								case ChartContainerDataType.YearAvg:
+								case ChartContainerDataType.YearMin:
+								case ChartContainerDataType.YearMax:
+								case ChartContainerDataType.YearCount:
 									_c1Chart.ChartArea.AxisX.AnnoFormat = FormatEnum.DateManual;
 									_c1Chart.ChartArea.AxisX.AnnoFormatString = "yyyy";
 
-									dataFormula.Context yrlyDataContext = new dataFormula.Context(SelectedLPFacility, SelectedLPLocation, SelectedLPParameter, _startDate.ToDateTime(true), TypedData.GenericMethod.All);
+									dataFormula.Context yrlyDataContext = new dataFormula.Context(SelectedLPFacility, SelectedLPLocation, SelectedLPParameter, _startDate.ToDateTime(true), TypedData.GenericMethod.Default);
 									yrlyDataContext.PriorTo = _endDate.ToDateTime(true).AddDays(1);
-									var yrlyDataSet = new TypedDataArray(dataData.Range.RecHisData, yrlyDataContext, true, true);
+									var yrlyDataSet = new TypedDataArray(dataData.Range.Unknown, yrlyDataContext, true, true);
 
 									if (yrlyDataSet.Count > 0)
 									{
@@ -1026,19 +1026,19 @@ namespace ZendeLia
 
 										switch (DataType)
 										{
-											case ChartContainerDataType.YearlySum:
+											case ChartContainerDataType.YearSum:
 												series.Y.Add(monthDataSet.Sum().Value);
 												break;
-											case ChartContainerDataType.YearlyAverage:
+											case ChartContainerDataType.YearAvg:
 												series.Y.Add(monthDataSet.Avg().Value);
 												break;
-											case ChartContainerDataType.YearlyMinimum:
+											case ChartContainerDataType.YearMin:
 												series.Y.Add(monthDataSet.Min().Value);
 												break;
-											case ChartContainerDataType.YearlyMaximum:
+											case ChartContainerDataType.YearMax:
 												series.Y.Add(monthDataSet.Max().Value);
 												break;
-											case ChartContainerDataType.YearlyCount:
+											case ChartContainerDataType.YearCount:
 												series.Y.Add(monthDataSet.Count);
 												break;
 										}
@@ -1078,18 +1078,18 @@ namespace ZendeLia
 					case ChartContainerDataType.Daily:
 						bResult = _cmbRange.SelectedIndex == (int)ChartContainerDailyRange.Custom;
 						break;
-					case ChartContainerDataType.MonthlySum:
-					case ChartContainerDataType.MonthlyAverage:
-					case ChartContainerDataType.MonthlyMinimum:
-					case ChartContainerDataType.MonthlyMaximum:
-					case ChartContainerDataType.MonthlyCount:
+					case ChartContainerDataType.MonthSum:
+					case ChartContainerDataType.MonthAvg:
+					case ChartContainerDataType.MonthMin:
+					case ChartContainerDataType.MonthMax:
+					case ChartContainerDataType.MonthCount:
 						bResult = _cmbRange.SelectedIndex == (int)ChartContainerMonthlyRange.Custom;
 						break;
-					case ChartContainerDataType.YearlySum:
-					case ChartContainerDataType.YearlyAverage:
-					case ChartContainerDataType.YearlyMinimum:
-					case ChartContainerDataType.YearlyMaximum:
-					case ChartContainerDataType.YearlyCount:
+					case ChartContainerDataType.YearSum:
+					case ChartContainerDataType.YearAvg:
+					case ChartContainerDataType.YearMin:
+					case ChartContainerDataType.YearMax:
+					case ChartContainerDataType.YearCount:
 						bResult = _cmbRange.SelectedIndex == (int)ChartContainerYearlyRange.Custom;
 						break;
 				}

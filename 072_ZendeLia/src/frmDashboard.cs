@@ -181,7 +181,7 @@ namespace ZendeLia
             bool save = true;
             // Only users with full configuration rights are asked to save; for anyone else unsaved
             // changes are dropped on close without a prompt.
-            bool allowedToSave = dataUser.GetSecurityType(DBSecuritySection.Configuration) == DBAdminType.Full;
+            bool allowedToSave = dataUser.GetSecurityType(DBSecuritySection.Dashboard) == DBAdminType.Access;
 
             if (viewManager.IsDirty && allowedToSave)
             {
@@ -226,7 +226,7 @@ namespace ZendeLia
             {
                 // This runs even when e.Cancel was set by the name dialog, so a close that does
                 // not happen can still record the view name.
-                dataUserInfo.SetItemData(dataUserInfo.Category.DashBoard, "LastOpenedView", viewManager.Name);
+                dataUserInfo.SetItemData(dataUserInfo.Category.System, "LastOpenedView", viewManager.Name);
             }
         }
         /// <summary>

@@ -539,7 +539,7 @@ namespace ZendeLia
       // 
       // atbBackgroundColor
       // 
-      this.atbBackgroundColor.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Color;
+      this.atbBackgroundColor.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.atbBackgroundColor.BackColor = System.Drawing.SystemColors.ButtonFace;
       this.atbBackgroundColor.Dock = System.Windows.Forms.DockStyle.Fill;
       this.atbBackgroundColor.Location = new System.Drawing.Point(106, 100);
@@ -612,7 +612,7 @@ namespace ZendeLia
       // 
       // atbHotSpotColor
       // 
-      this.atbHotSpotColor.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Color;
+      this.atbHotSpotColor.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.atbHotSpotColor.BackColor = System.Drawing.SystemColors.ButtonFace;
       this.atbHotSpotColor.Dock = System.Windows.Forms.DockStyle.Fill;
       this.atbHotSpotColor.Location = new System.Drawing.Point(116, 3);

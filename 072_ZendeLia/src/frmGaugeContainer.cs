@@ -464,7 +464,7 @@ namespace ZendeLia
 
                         // Runs from midnight seven days ago to the end of today, which is eight
                         // calendar days including today.
-                        case GaugeContainerHourlyRange.Last7:
+                        case GaugeContainerHourlyRange.Previous7Days:
                             _startDate = DateTimeEx.ToYYYYMMDDHHMM(new DateTime(DateTime.Today.AddDays(-7).Year, DateTime.Today.AddDays(-7).Month, DateTime.Today.AddDays(-7).Day, 0, 0, 0));
                             _endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today, 23, 59, 59));
                             break;
@@ -504,12 +504,12 @@ namespace ZendeLia
                 case GaugeContainerDataType.Daily:
                     switch ((GaugeContainerDailyRange)_dateRange)
                     {
-                        case GaugeContainerDailyRange.ThisMonth:
+                        case GaugeContainerDailyRange.CurrentMonth:
                             _startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(DateTime.Today));
                             _endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTimeEx.LastOfMonth(DateTime.Today), 23, 59, 59));
                             break;
 
-                        case GaugeContainerDailyRange.LastMonth:
+                        case GaugeContainerDailyRange.PreviousMonth:
                             _startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(DateTime.Today.AddMonths(-1)));
                             _endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTimeEx.LastOfMonth(DateTime.Today.AddMonths(-1)), 23, 59, 59));
                             break;
@@ -517,22 +517,22 @@ namespace ZendeLia
                         // Unlike the hourly Last7, this keeps DateTime.Today directly, which is
                         // already at midnight. The span still covers eight calendar days including
                         // today.
-                        case GaugeContainerDailyRange.Last7:
+                        case GaugeContainerDailyRange.Previous7Days:
                             _startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today.AddDays(-7));
                             _endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today, 23, 59, 59));
                             break;
 
-                        case GaugeContainerDailyRange.Last30:
+                        case GaugeContainerDailyRange.Previous30Days:
                             _startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today.AddDays(-30));
                             _endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today, 23, 59, 59));
                             break;
 
-                        case GaugeContainerDailyRange.Last60:
+                        case GaugeContainerDailyRange.Previous60Days:
                             _startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today.AddDays(-60));
                             _endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today, 23, 59, 59));
                             break;
 
-                        case GaugeContainerDailyRange.Last90:
+                        case GaugeContainerDailyRange.Previous90Days:
                             _startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today.AddDays(-90));
                             _endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FromDateTime(DateTime.Today, 23, 59, 59));
                             break;
@@ -584,7 +584,7 @@ namespace ZendeLia
 
                 if ((!string.IsNullOrEmpty(SelectedLPFacility)) && (!string.IsNullOrEmpty(SelectedLPLocation)) && (!string.IsNullOrEmpty(SelectedLPParameter)))
                 {
-                    var gaugeDataContext = new dataFormula.Context(SelectedLPFacility, SelectedLPLocation, SelectedLPParameter, _startDate.ToDateTime(), TypedData.GenericMethod.BestAvailable);
+                    var gaugeDataContext = new dataFormula.Context(SelectedLPFacility, SelectedLPLocation, SelectedLPParameter, _startDate.ToDateTime(), TypedData.GenericMethod.Default);
 
                     // The data query stops before PriorTo, an exclusive upper bound. Hourly data
                     // stops at midnight after the end day; for example, an end of the 5th at 23:59
@@ -594,8 +594,8 @@ namespace ZendeLia
                     else
                         gaugeDataContext.PriorTo = _endDate.ToDateTime(false).AddDays(1);
 
-                    gaugeDataContext.DataRangeType = _dataType == GaugeContainerDataType.Hourly ? dataFormula.Context.RangeType.Hours : dataFormula.Context.RangeType.Days;
-                    dataArray.AddRange(dataData.Range.Data, gaugeDataContext);
+                    gaugeDataContext.DataRangeType = _dataType == GaugeContainerDataType.Hourly ? dataFormula.Context.RangeType.Hourly : dataFormula.Context.RangeType.Monthly;
+                    dataArray.AddRange(dataData.Range.Unknown, gaugeDataContext);
                 }
 
                 // determine number of decimal places with LP's parameter file
@@ -666,7 +666,7 @@ namespace ZendeLia
                 {
                     // A narrow gauge showing a 30-degree arc, from -15 to +15 degrees. The pointer
                     // origin sits below the visible part so the pointer swings across the top arc.
-                    case GaugeContainerGaugeType.Chinook:
+                    case GaugeContainerGaugeType.Speedometer:
                         #region Chinook Gauge
 
                         var c1RadialGauge1 = new C1RadialGauge();
@@ -823,7 +823,7 @@ namespace ZendeLia
 
                     // A round dial sweeping 300 degrees, from -150 to +150, with a gap at the
                     // bottom.
-                    case GaugeContainerGaugeType.CP1:
+                    case GaugeContainerGaugeType.Dial:
                         #region CP1Gauge
 
                         var c1RadialGauge2 = new C1RadialGauge();

@@ -220,7 +220,7 @@ namespace ZendeLia
             // 
             // atbLinkLocation
             // 
-            this.atbLinkLocation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnlyWithButton;
+            this.atbLinkLocation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.movableTableLayout1.SetColumnSpan(this.atbLinkLocation, 3);
             this.atbLinkLocation.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbLinkLocation.Location = new System.Drawing.Point(103, 266);

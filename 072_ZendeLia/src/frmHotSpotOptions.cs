@@ -23,7 +23,7 @@ namespace ZendeLia
 				if( rdoReportSet.Checked )
 					return HotSpotType.ReportSet;
 
-				return HotSpotType.ExternalLink;
+				return HotSpotType.External;
 			}
 		}
 
@@ -115,7 +115,7 @@ namespace ZendeLia
 			rdoReportSet.Checked		= (Type==HotSpotType.ReportSet);
 			// Every radio is set, so exactly one ends up checked; an unrecognised Type falls back
 			// to External Location, matching the HotSpotType getter's default.
-			rdoExternalLocation.Checked = (Type==HotSpotType.ExternalLink||(!rdoDataView.Checked&&!rdoChart.Checked&&!rdoReportSet.Checked));
+			rdoExternalLocation.Checked = (Type==HotSpotType.External||(!rdoDataView.Checked&&!rdoChart.Checked&&!rdoReportSet.Checked));
 			_linkID						= LinkID;
 			atbLinkLocation.Text		= LinkText;
 		}
@@ -217,7 +217,7 @@ namespace ZendeLia
 					rdoReportSet.Checked					= (hotspot.Type==HotSpotType.ReportSet);
 					// The pasted type must be one of the four; if none matches, no radio changes
 					// here and the HotSpotType getter still reports ExternalLink.
-					rdoExternalLocation.Checked 			= (hotspot.Type==HotSpotType.ExternalLink);
+					rdoExternalLocation.Checked 			= (hotspot.Type==HotSpotType.External);
 					atbLinkLocation.Text					= hotspot.LinkText;
 				}
 			}

@@ -8,7 +8,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Resources;
 using System.Windows.Forms;
-using ZendeLia.ZendeLiaAutoUpdate;
 using ZendeLia.QuareRen;
 
 namespace ZendeLia
@@ -337,7 +336,7 @@ namespace ZendeLia
 
             if (!string.IsNullOrEmpty(fileOrItem))
             {
-                if (itemType == ListViewItemType.FileSystem)
+                if (itemType == ListViewItemType.External)
                 {
                     // Existing files get their real size, dates and type, and missing icons are
                     // taken from the file itself; icons that are passed in are kept.

@@ -24,8 +24,7 @@ using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
-using Operator10Net;
-using AutoUpdater = Operator10Net.AutoUpdater;
+using AutoUpdater = ZendeLia.AutoUpdater;
 
 using System.Diagnostics;
 
@@ -170,7 +169,7 @@ namespace ZendeLia
             {
               appType = AutoUpdater.AppType.Operator10W; break;
             }
-          case dataFacility.FacilityType.Pretreatment:
+          case dataFacility.FacilityType.PreTreatment:
             {
               appType = AutoUpdater.AppType.Operator10P; break;
             }
@@ -621,7 +620,7 @@ namespace ZendeLia
       }
 
       // Retrieve the expiration type of the license in force
-      ZendeLiaLicense.KeyCodeMembers members = null;
+      ZendeLiaLicense.KeyCodeMembers licMembers = null;
       if (!string.IsNullOrEmpty(licenseKeyCode))
       {
         using (Sql licSql = new Sql(userVars.serverName, userVars.dbLicenseName))
@@ -634,7 +633,7 @@ namespace ZendeLia
             {
               // PackageType.Invalid is passed here, unlike the startup validation. The result is
               // used only for the seat count shown below.
-              members = ZendeLiaLicense.KeyCodeValidate(keycode, ZendeLiaLicense.PackageType.Any, (ushort)ZendeLiaLicense.ActualReleaseMajor);
+              licMembers = ZendeLiaLicense.KeyCodeValidate(keycode, ZendeLiaLicense.PackageType.Any, (ushort)ZendeLiaLicense.ActualReleaseMajor);
             }
           }
         }
@@ -647,10 +646,10 @@ namespace ZendeLia
       rgrpDataPort.Visible = userVars.DataPortLicense;
 
       rpageBiosolids.Visible = ZendeLiaLicense.AppSplit() == dataFacility.FacilityType.WasteWater && userVars.BioSolidsLicense;
-      rpagePretreatment.Visible = ZendeLiaLicense.AppSplit() == dataFacility.FacilityType.Pretreatment;
+      rpagePretreatment.Visible = ZendeLiaLicense.AppSplit() == dataFacility.FacilityType.PreTreatment;
       rpageSepticHauling.Visible = ZendeLiaLicense.AppSplit() == dataFacility.FacilityType.WasteWater;
 
-      _FacName = dataUserInfo.GetItemData(dataUserInfo.Category.Operator10, "FacName") as string;
+      _FacName = dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName") as string;
 
       switch (ZendeLiaLicense.ActualPackageType)
       {
@@ -704,11 +703,11 @@ namespace ZendeLia
       var usedSeats = (int)ZendeLiaLicense.SeatValidate(ZendeLiaLicense.SeatType.Client, userVars.serverName);
       // A UserCount of 255 is shown as "unlimited". It is still compared as a number below, so the
       // error glyph can appear only if more than 255 seats are in use.
-      var licSeats = (members.UserCount == 255) ? "unlimited" : members.UserCount.ToString();
+      var licSeats = (licMembers.UserCount == 255) ? "unlimited" : licMembers.UserCount.ToString();
 
       rbtnSeats.Caption = string.Format("Seats:  {0} of {1}", usedSeats, licSeats);
 
-      if ((members != null) && (usedSeats > members.UserCount))
+      if ((licMembers != null) && (usedSeats > licMembers.UserCount))
       {
         rbtnSeats.Glyph = Resources.Status_Error;
       }
@@ -805,7 +804,7 @@ namespace ZendeLia
 
       // Apparently the Window State has some effect on what's happening...
       // We should set the ribbon state based on settings.
-      object obj = dataUserInfo.GetItemData(dataUserInfo.Category.Operator10, "Operator10QAT");
+      object obj = dataUserInfo.GetItemData(dataUserInfo.Category.System, "Operator10QAT");
       if ((obj is string) && (!string.IsNullOrEmpty(obj as string)))
       {
         // The saved toolbar layout is a string, so it is written into a stream and the stream is
@@ -822,14 +821,14 @@ namespace ZendeLia
         }
       }
 
-      obj = dataUserInfo.GetItemData(dataUserInfo.Category.Operator10, "Operator10QATPosition");
+      obj = dataUserInfo.GetItemData(dataUserInfo.Category.System, "Operator10QATPosition");
       if (obj is int)
       {
         // The stored int is cast straight to the toolbar location enum with no range check.
         ribbon.ToolbarLocation = (DevExpress.XtraBars.Ribbon.RibbonQuickAccessToolbarLocation)(int)obj;
       }
 
-      obj = dataUserInfo.GetItemData(dataUserInfo.Category.Operator10, "Operator10RibbonMinimized");
+      obj = dataUserInfo.GetItemData(dataUserInfo.Category.System, "Operator10RibbonMinimized");
       if (obj is bool)
       {
         ribbon.Minimized = (bool)obj;
@@ -938,7 +937,7 @@ namespace ZendeLia
       ShowCopyPopupMenu(sender, e);
       if (e.Button == MouseButtons.Left)
       {
-        if (dataUser.GetSecurityType(DBSecuritySection.DBAdmin) == DBAdminType.Full)
+        if (dataUser.GetSecurityType(DBSecuritySection.DBAdmin) == DBAdminType.Access)
         {
           using (frmDbUtilities dbutil = new frmDbUtilities(userVars.serverName, userVars.dbName))
           {

@@ -15,8 +15,6 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 
-using ZendeLia.Dashboard;
-using ZendeLia.DataPort;
 
 using C1.C1Pdf;
 using C1.Win.C1Chart;
@@ -34,7 +32,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTab;
 
-using ZendeLiaAutoUpdate;
 
 using DTD = System.DateTime;
 using TXT = System.String;
@@ -146,7 +143,7 @@ namespace ZendeLia
                         if (!string.IsNullOrEmpty(qat))
                         {
                             //save the quick access toolbar info to the database
-                            dataUserInfo.SetItemData(dataUserInfo.Category.User,
+                            dataUserInfo.SetItemData(dataUserInfo.Category.System,
                                 "Operator10QAT", qat);
                         }
                     }
@@ -156,15 +153,15 @@ namespace ZendeLia
             {
                 // With no toolbar items, null is stored so an old layout is not restored at the
                 // next start.
-                dataUserInfo.SetItemData(dataUserInfo.Category.User,
+                dataUserInfo.SetItemData(dataUserInfo.Category.System,
                     "Operator10QAT", null);
             }
             //save the location of the toolbar (above or below the ribbon)
-            dataUserInfo.SetItemData(dataUserInfo.Category.User,
+            dataUserInfo.SetItemData(dataUserInfo.Category.System,
                 "Operator10QATPosition", (int)ribbon.ToolbarLocation);
 
             //save the ribbon minimized state
-            dataUserInfo.SetItemData(dataUserInfo.Category.User,
+            dataUserInfo.SetItemData(dataUserInfo.Category.System,
                 "Operator10RibbonMinimized", ribbon.Minimized);
 
 
@@ -290,7 +287,7 @@ namespace ZendeLia
         {
             // Only users with Secured access to the General tab can open the security form. Others
             // get an information message.
-            if (dataUser.GetSecurityType(DBSecuritySection.GeneralTab) == DBAdminType.Secured)
+            if (dataUser.GetSecurityType(DBSecuritySection.UserSecurity) == DBAdminType.Access)
             {
                 ribbon.HideApplicationButtonContentControl();
                 using (frmUserSecurity frmSecurity = new frmUserSecurity())
@@ -409,7 +406,7 @@ namespace ZendeLia
             switch (ZendeLiaLicense.AppSplit(false))
             {
                 case dataFacility.FacilityType.Water: file = "WTR_InstallLog.log"; break;
-                case dataFacility.FacilityType.Pretreatment: file = "PRE_InstallLog.log"; break;
+                case dataFacility.FacilityType.PreTreatment: file = "PRE_InstallLog.log"; break;
                 default: file = "WAS_InstallLog.log";  break;
             }
             file = Path.Combine(Application.StartupPath, file);
@@ -447,7 +444,7 @@ namespace ZendeLia
             switch (ZendeLiaLicense.AppSplit(false))
             {
                 case dataFacility.FacilityType.Water: file = "Water.pdf"; break;
-                case dataFacility.FacilityType.Pretreatment: file = "Pretreatment.pdf"; break;
+                case dataFacility.FacilityType.PreTreatment: file = "Pretreatment.pdf"; break;
                 default: file = "Wastewater.pdf"; break;
             }
             try
@@ -533,7 +530,7 @@ namespace ZendeLia
             switch (ZendeLiaLicense.AppSplit(false))
             {
                 case dataFacility.FacilityType.Water: file = @"https://www.vendor.example/Whats_New/WhatsNew_Water.pdf"; break;
-                case dataFacility.FacilityType.Pretreatment: file = @"https://www.vendor.example/Whats_New/WhatsNew_Pretreatment.pdf"; break;
+                case dataFacility.FacilityType.PreTreatment: file = @"https://www.vendor.example/Whats_New/WhatsNew_Pretreatment.pdf"; break;
                 default: file = @"https://www.vendor.example/Whats_New/WhatsNew_Wastewater.pdf"; break;
             }
             try
@@ -575,9 +572,9 @@ namespace ZendeLia
             ZendeLiaLicense.PackageType packageType = ZendeLiaLicense.PackageType.None;
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.Wastewater: packageType = ZendeLiaLicense.PackageType.Wastewater; break;
+                case dataFacility.FacilityType.WasteWater: packageType = ZendeLiaLicense.PackageType.Wastewater; break;
                 case dataFacility.FacilityType.Water: packageType = ZendeLiaLicense.PackageType.Water; break;
-                case dataFacility.FacilityType.Pretreatment: packageType = ZendeLiaLicense.PackageType.Pretreatment; break;
+                case dataFacility.FacilityType.PreTreatment: packageType = ZendeLiaLicense.PackageType.Pretreatment; break;
             }
 
             // validate the keycode
@@ -787,7 +784,7 @@ namespace ZendeLia
             }
 
             // database access
-            bool linkForDB = (dataUser.GetSecurityType(DBSecuritySection.DatabaseTab) == DBAdminType.Secured);
+            bool linkForDB = (dataUser.GetSecurityType(DBSecuritySection.DBAdmin) == DBAdminType.Access);
 
             lblServerDBData.Text = string.Format("{0}/{1}", userVars.serverName, userVars.dbName);
             lblServerDBData.ToolTip = (!linkForDB) ? "Server/Database (no access)" :
@@ -827,7 +824,7 @@ namespace ZendeLia
         {
             // Only users with Secured access to the Manager tab can create a view. The ID -1 opens
             // a new, unsaved view.
-            if (dataUser.GetSecurityType(DBSecuritySection.ManagerTab) == DBAdminType.Secured)
+            if (dataUser.GetSecurityType(DBSecuritySection.Dashboard) == DBAdminType.Access)
             {
                 OpenDashboardView(-1);
             }
@@ -844,7 +841,7 @@ namespace ZendeLia
         {
             // Page and container commands act on the single dashboard instance and its current
             // view or page.
-            frmDashboard.Instance.AddPageToView();
+            frmDashboard.Instance.AddPageToView(ViewPageType.Container);
         }
 
         #endregion 
@@ -853,7 +850,7 @@ namespace ZendeLia
 
         private void rbtnAddDataContainer_ItemClick(object sender, ItemClickEventArgs e)
         {
-            frmDashboard.Instance.AddContainerToPage(ContainerType.Grid);
+            frmDashboard.Instance.AddContainerToPage(ContainerType.Data);
         }
 
         private void rbtnAddGaugeContainer_ItemClick(object sender, ItemClickEventArgs e)
@@ -863,17 +860,17 @@ namespace ZendeLia
 
         private void rbtnAddChartContainer_ItemClick(object sender, ItemClickEventArgs e)
         {
-            frmDashboard.Instance.AddContainerToPage(ContainerType.SingleChart);
+            frmDashboard.Instance.AddContainerToPage(ContainerType.Chart);
         }
 
         private void rbtnAddInternalChartContainer_ItemClick(object sender, ItemClickEventArgs e)
         {
-            frmDashboard.Instance.AddContainerToPage(ContainerType.ScrollingChart);
+            frmDashboard.Instance.AddContainerToPage(ContainerType.InternalChart);
         }
 
         private void rbtnAddNavigationContainer_ItemClick(object sender, ItemClickEventArgs e)
         {
-            frmDashboard.Instance.AddContainerToPage(ContainerType.Navigation);
+            frmDashboard.Instance.AddContainerToPage(ContainerType.Navigator);
         }
         #endregion
         private void rbtnPageOptions_ItemClick(object sender, ItemClickEventArgs e)
@@ -917,7 +914,7 @@ namespace ZendeLia
                 }
                 else
                 {
-                    frmDashboard.Instance.SaveView();
+                    frmDashboard.Instance.SaveView(null);
                 }
             }
         }

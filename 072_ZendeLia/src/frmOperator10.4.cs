@@ -28,7 +28,7 @@ namespace ZendeLia
 			_clickTimer.Tick += clickTimer_Tick;
 			_clickTimer.Start();
 
-			if (dataUserSecurity.GetSecurityType(SecuritySection.DataView) == SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.DataViews) == SecurityType.NoAccess)
 			{
 				string msg = String.Format(SharedResources.Properties.Resources.err_Security, "DataViews", ZendeLiaLicense.UserName);
 				ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -48,11 +48,11 @@ namespace ZendeLia
 						string appName = "";
 						// If the facility type is none of the three, appName stays empty. Then no
 						// running copy is ever matched, and a new one is always started.
-						if (facType == dataFacility.FacilityType.Wastewater)
+						if (facType == dataFacility.FacilityType.WasteWater)
 							appName = " Wastewater";
 						else if (facType == dataFacility.FacilityType.Water)
 							appName = " Water";
-						else if (facType == dataFacility.FacilityType.Pretreatment)
+						else if (facType == dataFacility.FacilityType.PreTreatment)
 							appName = " Pretreatment";
 
 						// The owner can be null when it cannot be read, for example for another
@@ -134,7 +134,7 @@ namespace ZendeLia
 			_clickTimer.Tick += clickTimer_Tick;
 			_clickTimer.Start();
 
-			if (dataUserSecurity.GetSecurityType(SecuritySection.Charts) == SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.Charts) == SecurityType.NoAccess)
 			{
 				string msg = String.Format(SharedResources.Properties.Resources.err_Security, "Charts", ZendeLiaLicense.UserName);
 				ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -150,11 +150,11 @@ namespace ZendeLia
 						//determine whether this program instance belongs to current user
 						dataFacility.FacilityType facType = ZendeLiaLicense.AppSplit(false);
 						string appName = "";
-						if (facType == dataFacility.FacilityType.Wastewater)
+						if (facType == dataFacility.FacilityType.WasteWater)
 							appName = " Wastewater";
 						else if (facType == dataFacility.FacilityType.Water)
 							appName = " Water";
-						else if (facType == dataFacility.FacilityType.Pretreatment)
+						else if (facType == dataFacility.FacilityType.PreTreatment)
 							appName = " Pretreatment";
 
 						string? owner = ProcessEx.GetProcessOwner(p);
@@ -215,7 +215,7 @@ namespace ZendeLia
 			_clickTimer.Tick += clickTimer_Tick;
 			_clickTimer.Start();
 
-			if (dataUserSecurity.GetSecurityType(SecuritySection.Reporting) == SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.ReportUI) == SecurityType.NoAccess)
 			{
 				string msg = String.Format(SharedResources.Properties.Resources.err_Security, "Reporting", ZendeLiaLicense.UserName);
 				ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -229,11 +229,11 @@ namespace ZendeLia
 						//determine whether this program instance belongs to current user
 						dataFacility.FacilityType facType = ZendeLiaLicense.AppSplit(false);
 						string appName = "";
-						if (facType == dataFacility.FacilityType.Wastewater)
+						if (facType == dataFacility.FacilityType.WasteWater)
 							appName = " Wastewater";
 						else if (facType == dataFacility.FacilityType.Water)
 							appName = " Water";
-						else if (facType == dataFacility.FacilityType.Pretreatment)
+						else if (facType == dataFacility.FacilityType.PreTreatment)
 							appName = " Pretreatment";
 
 						string? owner = ProcessEx.GetProcessOwner(p);
@@ -290,9 +290,9 @@ namespace ZendeLia
 		/// </summary>
 		private void rbtnLP_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			dataLocation.LocType locType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Wastewater || ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Water ? dataLocation.LocType.Sampling : dataLocation.LocType.Pretreatment;
+			dataLocation.LocType locType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.WasteWater || ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Water ? dataLocation.LocType.Location : dataLocation.LocType.PreSampPoint;
 
-			if (dataUserSecurity.GetSecurityType(SecuritySection.Location) > SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.LocationParameter) > SecurityType.NoAccess)
 			{
 				frmLP.Instance.MdiParent = this;
 				frmLP.Instance.FacName = _FacName;
@@ -323,9 +323,9 @@ namespace ZendeLia
 		/// </summary>
 		private void rbtnLocations_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (dataUserSecurity.GetSecurityType(SecuritySection.Location) > SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.LocationParameter) > SecurityType.NoAccess)
 			{
-				dataLocation.LocType locType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Wastewater || ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Water ? dataLocation.LocType.Sampling : dataLocation.LocType.Pretreatment;
+				dataLocation.LocType locType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.WasteWater || ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Water ? dataLocation.LocType.Location : dataLocation.LocType.PreSampPoint;
 				// _FacName is passed with the null-forgiving operator, so it is assumed to be set
 				// before any menu handler runs. The same holds for every handler below.
 				dataLocation data = new dataLocation(_FacName!, locType);
@@ -380,7 +380,7 @@ namespace ZendeLia
 		private void rbtnParameters_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			// Parameter setup is guarded by the Location right, not by a section of its own.
-			if (dataUserSecurity.GetSecurityType(SecuritySection.Location) > SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.LocationParameter) > SecurityType.NoAccess)
 			{
 				dataParameter data = new dataParameter(_FacName!);
 				data.ShowItems(this);
@@ -397,7 +397,7 @@ namespace ZendeLia
 
 		private void rbtnProcesses_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (dataUserSecurity.GetSecurityType(SecuritySection.Process) > SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.ProcessSetup) > SecurityType.NoAccess)
 			{
 				dataProcess data = new dataProcess(_FacName!);
 				data.ShowItems(this);
@@ -414,7 +414,7 @@ namespace ZendeLia
 
 		private void rbtnProcessHistory_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (dataUserSecurity.GetSecurityType(SecuritySection.ProcessHistory) > SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.ProcessHistory) > SecurityType.NoAccess)
 			{
 				dataSectionHistory data = new dataSectionHistory(_FacName!);
 				data.ShowItems(this);
@@ -431,11 +431,11 @@ namespace ZendeLia
 
 		private void rbtnChemicals_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (dataUserSecurity.GetSecurityType(SecuritySection.Chemical) > SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.Chemical) > SecurityType.NoAccess)
 			{
 				// The chemical list is always opened with the WWTP type, whatever the facility
 				// type.
-				dataChemical data = new dataChemical(_FacName!, dataChemical.ChemicalType.WWTP);
+				dataChemical data = new dataChemical(_FacName!, dataChemical.ChemicalType.Chemical);
 				data.ShowItems(this);
 				if (data.AllowFacChange)
 					_FacName = data.FacName;
@@ -450,7 +450,7 @@ namespace ZendeLia
 
 		private void rbtnFormulas_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (dataUserSecurity.GetSecurityType(SecuritySection.Formula) > SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.Formula) > SecurityType.NoAccess)
 			{
 				using (frmFormulaList frm = new frmFormulaList(_FacName!))
 				{
@@ -505,7 +505,7 @@ namespace ZendeLia
 			// Here only Pretreatment maps to Pretreatment locations, and every other type maps to
 			// Sampling. Any type other than the three named ones is treated differently than in
 			// the location menus.
-			dataLocation data = new dataLocation(_FacName!, ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Pretreatment ? dataLocation.LocType.Pretreatment : dataLocation.LocType.Sampling);
+			dataLocation data = new dataLocation(_FacName!, ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment ? dataLocation.LocType.PreSampPoint : dataLocation.LocType.Location);
 			DataRow[] rows = data.GetSelectedItems(this, null);
 			if (data.AllowFacChange)
 				_FacName = data.FacName;
@@ -525,12 +525,12 @@ namespace ZendeLia
 
 		private void rbtnPrintLocParLabels_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			dataLP data = new dataLP(_FacName!, ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Pretreatment ? dataLocation.LocType.Pretreatment : dataLocation.LocType.Sampling);
+			dataLP data = new dataLP(_FacName!, ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment ? dataLocation.LocType.PreSampPoint : dataLocation.LocType.Location);
 			DataRow[] rows = data.GetSelectedItems(this, null);
 			if (data.AllowFacChange)
 				_FacName = data.FacName;
 			if (rows.Length != 0)
-				PrintLabels(PrintLabelsSection.LocPar, rows);
+				PrintLabels(PrintLabelsSection.LP, rows);
 		}//eom
 
 		/// <summary>
@@ -539,7 +539,7 @@ namespace ZendeLia
 		/// </summary>
 		private void rbtnSamplingEvents_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (dataUserSecurity.GetSecurityType(SecuritySection.SamplingEvents) == SecurityType.None) {
+			if (dataUserSecurity.GetSecurityType(SecuritySection.SamplingEvents) == SecurityType.NoAccess) {
 				string msg = String.Format(SharedResources.Properties.Resources.err_Security, "Sampling Events", ZendeLiaLicense.UserName);
 				ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -562,7 +562,7 @@ namespace ZendeLia
 
 		private void rbtnSelectLPs_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (dataUserSecurity.GetSecurityType(SecuritySection.DataPort) > SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.Dataport) > SecurityType.NoAccess)
 			{
 				dataDataPortSync data = new dataDataPortSync(_FacName!);
 				data.ShowItems(this);
@@ -591,7 +591,7 @@ namespace ZendeLia
 			_clickTimer.Tick += clickTimer_Tick;
 			_clickTimer.Start();
 
-			if (dataUserSecurity.GetSecurityType(SecuritySection.OPCDDE) == SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.OpcDde) == SecurityType.NoAccess)
 			{
 				string msg = String.Format(SharedResources.Properties.Resources.err_Security, "OPC/DDE", ZendeLiaLicense.UserName);
 				ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -694,7 +694,7 @@ namespace ZendeLia
 		/// </summary>
 		private void rbtnApplications_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (dataUserSecurity.GetSecurityType(SecuritySection.Application) > SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.Bio_Applications) > SecurityType.NoAccess)
 			{
 				frmBioApplication.Instance.MdiParent = this;
 				frmBioApplication.Instance.FacName = _FacName;
@@ -714,7 +714,7 @@ namespace ZendeLia
 
 		private void rbtnNewApplication_ItemClick(Object? sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			if (dataUserSecurity.GetSecurityType(SecuritySection.Application) > SecurityType.None)
+			if (dataUserSecurity.GetSecurityType(SecuritySection.Bio_Applications) > SecurityType.NoAccess)
 			{
 				using (frmBioApplicationAdd frm = new frmBioApplicationAdd()) {
 					// This dialog is shown with the plain ShowDialog, not FormEx.ShowDialog. It is

@@ -12,18 +12,12 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using System.IO;
-using ZendeLia.Data.DataClasses;
-using ZendeLia.Data.Enums;
-using ZendeLia.Data.Exceptions;
-using ZendeLia.Utility.DataUtility;
-using ZendeLia.Utility.FormattingUtility;
 
 namespace ZendeLia
 {
     public partial class frmOperator10 : DevExpress.XtraBars.Ribbon.RibbonForm
     {
 
-        public string FacName { get { return _FacName; } }
 
         #region BioSolid Click
 
@@ -33,7 +27,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnBiosolids_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_BioSolids) > SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Bio_Applications) > SecurityType.NoAccess)
             {
                 // The form is a shared single instance. It is handed the current facility before
                 // Show so it opens on the facility the main window is using.
@@ -68,7 +62,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnBioPar_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_BioSolids) > SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Bio_Applications) > SecurityType.NoAccess)
             {
                 frmBioSolidsPar.Instance.MdiParent = this;
                 frmBioSolidsPar.Instance.FacName = _FacName;
@@ -98,7 +92,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnSites_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_BioSolids) > SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Bio_Applications) > SecurityType.NoAccess)
             {
                 frmSites.Instance.MdiParent = this;
                 frmSites.Instance.FacName = _FacName;
@@ -121,7 +115,7 @@ namespace ZendeLia
 
         private void rbtnSitePar_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_BioSolids) > SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Bio_Applications) > SecurityType.NoAccess)
             {
                 frmSitePar.Instance.MdiParent = this;
                 frmSitePar.Instance.FacName = _FacName;
@@ -147,7 +141,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnSiteLimits_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_PretreatmentLimits) > SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Pre_LimitsSurcharges) > SecurityType.NoAccess)
             {
                 frmSiteLimits.Instance.MdiParent = this;
                 frmSiteLimits.Instance.FacName = _FacName;
@@ -173,7 +167,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnOwners_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_Owners) > SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Bio_OwnerList) > SecurityType.NoAccess)
             {
                 frmSiteOwner.Instance.MdiParent = this;
                 frmSiteOwner.Instance.FacName = _FacName;
@@ -201,9 +195,9 @@ namespace ZendeLia
         /// </summary>
         private void rbtnNutrients_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_BioSolids) > SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Bio_Applications) > SecurityType.NoAccess)
             {
-                dataChemical dc = new dataChemical(_FacName, dataChemical.ChemicalType.Nutrient);
+                dataChemical dc = new dataChemical(_FacName, dataChemical.ChemicalType.BioNutrient);
                 dc.ShowItems(this);
                 // The facility picked in the list is adopted only when the list allows a facility
                 // change. Otherwise the main window keeps its facility.
@@ -222,7 +216,6 @@ namespace ZendeLia
             }
         }
 
-        private string _FacName;
 
         /// <summary>
         /// The journal opens as a modal dialog, and the using block disposes it once it closes.
@@ -230,7 +223,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnEventJournal_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_EventJournal) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Pre_EventJournal) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Event Journal", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -252,7 +245,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnPreIndustries_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_PretreatmentAccounts) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Pre_IndustryList) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Pretreatment Industries", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -274,7 +267,7 @@ namespace ZendeLia
         }
         private void rbtnPreLimits_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_PretreatmentLimits) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Pre_LimitsSurcharges) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Pretreatment Limits", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -283,7 +276,7 @@ namespace ZendeLia
             { 
                 // Limits and surcharges share one list class and differ only by LimitType. The
                 // facility is read back under the same AllowFacChange rule as nutrients.
-                dataPreLimit dpl = new dataPreLimit(_FacName, dataPreLimit.LimitType.Limit);
+                dataPreLimit dpl = new dataPreLimit(_FacName, dataPreLimit.LimitType.PreLimit);
                 dpl.ShowItems(this);
                 if (dpl.AllowFacChange)
                 {
@@ -295,7 +288,7 @@ namespace ZendeLia
 
         private void rbtnPreSurcharges_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_PretreatmentLimits) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Pre_LimitsSurcharges) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Pretreatment Surcharges", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -320,7 +313,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnPreEventTypes_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_EventJournal) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Pre_EventJournal) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Event Journal", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -338,7 +331,7 @@ namespace ZendeLia
 
         private void rbtnEventJournalUsers_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_EventJournal) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Pre_EventJournal) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Event Journal", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -352,7 +345,7 @@ namespace ZendeLia
 
         private void rbtnEventJournalTemplates_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_EventJournal) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Pre_EventJournal) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Event Journal", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -366,7 +359,7 @@ namespace ZendeLia
 
         private void rbtnSepticHauling_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_SepticHauling) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Septic_Hauling) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Septic Hauling", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -382,7 +375,7 @@ namespace ZendeLia
 
         private void rbtnSepticHaulingNewItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_SepticHauling) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Septic_Hauling) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Septic Hauling", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -391,7 +384,7 @@ namespace ZendeLia
             {
                 // A new discharge load record is created for the current facility and opened in
                 // Add mode. The facility is passed both to the form and to the record.
-                using (frmSepticHaulingAdd form1 = new frmSepticHaulingAdd(_FacName, new dataDischargeLoadInfo(_FacName), MultiEdit.Mode.Add))
+                using (frmSepticHaulingAdd form1 = new frmSepticHaulingAdd(_FacName, new dataDischargeLoadInfo(_FacName), MultiEdit.Mode.addMode))
                 {
                     FormEx.ShowDialog(form1, this);
                 }
@@ -400,7 +393,7 @@ namespace ZendeLia
 
         private void rbtnDischargeType_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_SepticHauling) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Septic_Hauling) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Septic Hauling", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -418,7 +411,7 @@ namespace ZendeLia
 
         private void rbtnDischargerAccounts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_SepticHauling) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Septic_Hauling) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Septic Hauling", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -434,7 +427,7 @@ namespace ZendeLia
 
         private void rbtnHauler_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_SepticHauling) == SecurityType.None)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Septic_Hauling) == SecurityType.NoAccess)
             {
                 string msg = string.Format(ZendeLia.SharedResources.Properties.Resources.err_Security, "Septic Hauling", ZendeLiaLicense.UserName);
                 ZendeLiaMessageBox.Show(this, msg, null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -455,7 +448,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnCalculateNow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_Calculate) > SecurityType.ReadOnly)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Calculate) > SecurityType.ViewOnly)
             {
                 try
                 {
@@ -487,7 +480,7 @@ namespace ZendeLia
 
         private void rbtnCalculateMTD_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_Calculate) > SecurityType.ReadOnly)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Calculate) > SecurityType.ViewOnly)
             {
                 try
                 {
@@ -495,7 +488,7 @@ namespace ZendeLia
                     string d = "\"{0},{1},{2}\" \"{3}\" \"{4}\"";
                     // The number of whole days from the first of this month to today. On the 15th,
                     // this is 14. On the 1st, it is 0.
-                    int days = (Int32)DateTime.Today.Subtract(ZendeLia.Utilities.DateTimeEx.FirstOfMonth(DateTime.Today)).TotalDays;
+                    int days = (Int32)DateTime.Today.Subtract(DateTimeEx.FirstOfMonth(DateTime.Today)).TotalDays;
                     // Produces, for example, "Facility 14". The value goes into its own quoted
                     // argument and is not escaped, since it contains only fixed text and digits.
                     string p = string.Format("Facility {0:D}", days);
@@ -518,7 +511,7 @@ namespace ZendeLia
 
         private void rbtnCalculatePMTD_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_Calculate) > SecurityType.ReadOnly)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Calculate) > SecurityType.ViewOnly)
             {
                 try
                 {
@@ -527,7 +520,7 @@ namespace ZendeLia
                     // The count runs from the first of last month, so it spans the whole previous
                     // month plus this month so far. On March 15 of a non-leap year, this is 28 +
                     // 14 = 42.
-                    int days = (int)DateTime.Today.Subtract(ZendeLia.Utilities.DateTimeEx.FirstOfMonth(DateTime.Today.AddMonths(-1))).TotalDays;
+                    int days = (int)DateTime.Today.Subtract(DateTimeEx.FirstOfMonth(DateTime.Today.AddMonths(-1))).TotalDays;
                     string p = string.Format("Facility {0:D}", days);
                     string args = string.Format(d, EscapeArgument(userVars.serverName), EscapeArgument(userVars.dbName), EscapeArgument(ZendeLiaLicense.UserName), p, EscapeArgument(this._FacName));
                     System.Diagnostics.Process.Start(path, args);
@@ -555,7 +548,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnImportNow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_Import) > SecurityType.ReadOnly)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Import) > SecurityType.ViewOnly)
             {
                 try
                 {
@@ -580,7 +573,7 @@ namespace ZendeLia
         /// </summary>
         private void rbtnImportBrowse_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (dataUserSecurity.GetSecurityType(SecuritySection.Menu_Import) > SecurityType.ReadOnly)
+            if (dataUserSecurity.GetSecurityType(SecuritySection.Import) > SecurityType.ViewOnly)
             {
                 using (OpenFileDialog ofd = new OpenFileDialog())
                 {

@@ -73,7 +73,7 @@ namespace ZendeLia
 											DataRow row = rowArrays[i];
 											switch (Section)
 											{
-												case PrintLabelsSection.Facilities:
+												case PrintLabelsSection.Facility:
 												{
 													string directory = row["Directory"] as string;
 													if (!string.IsNullOrEmpty(directory))
@@ -92,7 +92,7 @@ namespace ZendeLia
 													}
 													break;
 												}
-												case PrintLabelsSection.Locations:
+												case PrintLabelsSection.Location:
 												{
 													plainName = row["LocName"] as string;
 													autoName = string.Concat("l", plainName);
@@ -101,7 +101,7 @@ namespace ZendeLia
 													description3 = row["Notes"] as string;
 													break;
 												}
-												case PrintLabelsSection.Parameters:
+												case PrintLabelsSection.Parameter:
 												{
 													plainName = row["ParName"] as string;
 													autoName = string.Concat("p", plainName);
@@ -110,7 +110,7 @@ namespace ZendeLia
 													description3 = row["Units"] as string;
 													break;
 												}
-												case PrintLabelsSection.LocationParameters:
+												case PrintLabelsSection.LP:
 												{
 													// Produces "LocName:ParName", and the auto name
 													// prefixes another colon, e.g. "Tank1:pH" becomes
@@ -250,7 +250,7 @@ namespace ZendeLia
 			{
 				this.rmenuAddContainer.Enabled = Enable;
 				// Page options apply only to performance-graph pages.
-				this.rbtnPageOptions.Enabled = (Enable ? currentPage.PageType == ViewPageType.PerformanceGraph : false);
+				this.rbtnPageOptions.Enabled = (Enable ? currentPage.PageType == ViewPageType.Overview : false);
 			}
 			else
 			{
@@ -269,7 +269,7 @@ namespace ZendeLia
 		{
 			// Only users with full view security may edit; everyone else gets every edit command
 			// disabled.
-			bool canEdit = dataUser.GetSecurityType(DBSecuritySection.View) == DBAdminType.Full;
+			bool canEdit = dataUser.GetSecurityType(DBSecuritySection.Dashboard) == DBAdminType.Access;
 			bool dashboardOpen = (frmDashboard.Instance == null ? false : this._childForms.Contains(frmDashboard.Instance));
 			this.rbtnNewView.Enabled = canEdit;
 			this.rbtnAddViewPage.Enabled = (!canEdit ? false : dashboardOpen);
@@ -277,7 +277,7 @@ namespace ZendeLia
 			// GetCurrentPage is called on the instance even when it is not among the open
 			// children.
 			ZendeLiaViewPage currentPage = frmDashboard.Instance.GetCurrentPage();
-			if ((currentPage == null ? false : currentPage.PageType == ViewPageType.PerformanceGraph))
+			if ((currentPage == null ? false : currentPage.PageType == ViewPageType.Overview))
 			{
 				this.rbtnPageOptions.Enabled = (!canEdit ? false : dashboardOpen);
 			}

@@ -21,7 +21,6 @@ namespace ZendeLia
         }
         # region "Variables"
         #region "Default Page Buttons"
-        private DevExpress.XtraBars.BarStaticItem rstaticClock;
         #endregion
         #endregion
     }

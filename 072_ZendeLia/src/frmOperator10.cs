@@ -14,16 +14,9 @@ using DevExpress.XtraBars.Docking2010.Customization;
 using DevExpress.XtraBars.ToastNotifications;
 using DevExpress.XtraEditors;
 
-using ZendeLia.ZendeLiaCommon;
-using ZendeLia.ZendeLiaImportExport;
-using ZendeLia.ZendeLiaOP10Data;
-using ZendeLia.MiscClasses;
-using ZendeLiaAutoUpdate;
-using ZendeLia.Lims.DllWrapper;
 
 using System.Diagnostics.CodeAnalysis;
 
-using ZendeLiaImportExport.Schedule;
 
 namespace ZendeLia
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ZendeLia.Serialization;
 namespace ZendeLia {
     public partial class frmRenameTab : ZendeLiaForm {
         #region Internal Properties
@@ -37,8 +36,8 @@ namespace ZendeLia {
             this.statusBar_Main.Items.Add( btn );
             this.statusBar_Main.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
             #region Get MaxLength
-            switch( this.userVars.providerType ) {
-                case DBProviderType.Adonet: {
+            switch( userVars.providerType ) {
+                case DBProviderType.Pervasive: {
                         using( Sql sql = new Sql() ) {
                             // The size is read from the X$File and X$Field catalog tables. If the
                             // connection is closed or no ViewPages entry is found, MaxLength keeps

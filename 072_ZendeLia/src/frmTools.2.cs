@@ -2,7 +2,6 @@ using System;
 
 using System.Windows.Forms;
 
-using dataOP10;
 
 namespace ZendeLia{
 	public partial class frmTools : ZendeLiaForm{
@@ -115,7 +114,7 @@ namespace ZendeLia{
 					string strPresentYearFormula="Y_CSUM(LP(~,~),0,0)";
 					// A blank date means the current day is used.
 					DateTime dtMonth=string.IsNullOrEmpty(atbMineralizationResidual_Date.Text) ? DateTime.Today : new DateTime(new TypedDateTime(atbMineralizationResidual_Date.Text).Value);
-					var context=new dataFormula.Context(flp.FacName,flp.LocName,flp.ParName,dtMonth,TypedData.GenericMethod.All);
+					var context=new dataFormula.Context(flp.FacName,flp.LocName,flp.ParName,dtMonth,TypedData.GenericMethod.Default);
 					TypedData tdPresentYear=dataFormula.GetValue(strPresentYearFormula,context);
 					atbMineralizationResidual_PresentYear.Text=tdPresentYear.ToStringFull();
 					
@@ -367,26 +366,26 @@ namespace ZendeLia{
 				switch(cmbPercentSolutions_Type.SelectedIndex){
 					case 0:
 						if(tb.IsBlank()==true){
-							tb=0;
+							tb=(TypedData)0;
 						}
 						// Type 0 fixes the second concentration at zero. Blank first
 						// concentrations are treated as zero.
-						td=0;
+						td=(TypedData)0;
 						break;
 					case 1:
 						if(tb.IsBlank()==true){
-							tb=0;
+							tb=(TypedData)0;
 						}
 						if(td.IsBlank()==true){
-							td=0;
+							td=(TypedData)0;
 						}
 						break;
 					case 2:
 						if(ta.IsBlank()==true){
-							ta=0;
+							ta=(TypedData)0;
 						}
 						if(tb.IsBlank()==true){
-							tb=0;
+							tb=(TypedData)0;
 						}
 						if(ta<tb){
 							te=ta;
@@ -522,14 +521,14 @@ namespace ZendeLia{
 				// read for the current day. Anything else is parsed as a typed value.
 				string[] sa=atbLoading_Concentration.Text.Split(':');
 				if(sa.Length==3 && dataLP.IsValidLP(sa[0],sa[1],sa[2])){
-					tdConcentration=dataFormula.GetValue("LP(~,~)",sa[0],sa[1],sa[2],DateTime.Today,false,false,TypedData.GenericMethod.All);
+					tdConcentration=dataFormula.GetValue("LP(~,~)",sa[0],sa[1],sa[2],DateTime.Today,false,false,TypedData.GenericMethod.Default);
 				}
 				else{
 					tdConcentration=new TypedData(atbLoading_Concentration.Text);
 				}
 				sa=atbLoading_FlowRate.Text.Split(':');
 				if(sa.Length==3 && dataLP.IsValidLP(sa[0],sa[1],sa[2])){
-					tdFlowRate=dataFormula.GetValue("LP(~,~)",sa[0],sa[1],sa[2],DateTime.Today,false,false,TypedData.GenericMethod.All);
+					tdFlowRate=dataFormula.GetValue("LP(~,~)",sa[0],sa[1],sa[2],DateTime.Today,false,false,TypedData.GenericMethod.Default);
 				}
 				else{
 					tdFlowRate=new TypedData(atbLoading_FlowRate.Text);

@@ -5,7 +5,6 @@ using C1.Win.C1Command;
 using Microsoft.Win32;
 using ZendeLiaIO = ZendeLia;
 using System.Collections.Generic;
-using ZendeLiaAutoUpdate;
 
 namespace ZendeLia
 {
@@ -406,7 +405,7 @@ namespace ZendeLia
             // 
             // atbUnitsConversion_From
             // 
-            this.atbUnitsConversion_From.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbUnitsConversion_From.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.movableTableLayout1.SetColumnSpan(this.atbUnitsConversion_From, 2);
             this.atbUnitsConversion_From.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbUnitsConversion_From.Location = new System.Drawing.Point(69, 40);
@@ -594,7 +593,7 @@ namespace ZendeLia
             // 
             // atbCT_LowTemp
             // 
-            this.atbCT_LowTemp.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbCT_LowTemp.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbCT_LowTemp.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbCT_LowTemp.Location = new System.Drawing.Point(127, 67);
             this.atbCT_LowTemp.Name = "atbCT_LowTemp";
@@ -605,7 +604,7 @@ namespace ZendeLia
             // 
             // atbCT_HighPH
             // 
-            this.atbCT_HighPH.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbCT_HighPH.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbCT_HighPH.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbCT_HighPH.Location = new System.Drawing.Point(127, 93);
             this.atbCT_HighPH.Name = "atbCT_HighPH";
@@ -616,7 +615,7 @@ namespace ZendeLia
             // 
             // atbCT_ContactTime
             // 
-            this.atbCT_ContactTime.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbCT_ContactTime.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbCT_ContactTime.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbCT_ContactTime.Location = new System.Drawing.Point(127, 145);
             this.atbCT_ContactTime.Name = "atbCT_ContactTime";
@@ -702,7 +701,7 @@ namespace ZendeLia
             // 
             // atbCT_LowDisinfect
             // 
-            this.atbCT_LowDisinfect.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbCT_LowDisinfect.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbCT_LowDisinfect.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbCT_LowDisinfect.Location = new System.Drawing.Point(127, 119);
             this.atbCT_LowDisinfect.Name = "atbCT_LowDisinfect";
@@ -992,7 +991,7 @@ namespace ZendeLia
             // 
             // atbLimeSoda_CarbonDioxide
             // 
-            this.atbLimeSoda_CarbonDioxide.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbLimeSoda_CarbonDioxide.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbLimeSoda_CarbonDioxide.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbLimeSoda_CarbonDioxide.Location = new System.Drawing.Point(183, 13);
             this.atbLimeSoda_CarbonDioxide.Name = "atbLimeSoda_CarbonDioxide";
@@ -1003,7 +1002,7 @@ namespace ZendeLia
             // 
             // atbLimeSoda_BicarbonateHardness
             // 
-            this.atbLimeSoda_BicarbonateHardness.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbLimeSoda_BicarbonateHardness.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbLimeSoda_BicarbonateHardness.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbLimeSoda_BicarbonateHardness.Location = new System.Drawing.Point(183, 39);
             this.atbLimeSoda_BicarbonateHardness.Name = "atbLimeSoda_BicarbonateHardness";
@@ -1014,7 +1013,7 @@ namespace ZendeLia
             // 
             // atbLimeSoda_MagnesiumHardness
             // 
-            this.atbLimeSoda_MagnesiumHardness.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbLimeSoda_MagnesiumHardness.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbLimeSoda_MagnesiumHardness.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbLimeSoda_MagnesiumHardness.Location = new System.Drawing.Point(183, 65);
             this.atbLimeSoda_MagnesiumHardness.Name = "atbLimeSoda_MagnesiumHardness";
@@ -1025,7 +1024,7 @@ namespace ZendeLia
             // 
             // atbLimeSoda_ExcessHydroxideAlk
             // 
-            this.atbLimeSoda_ExcessHydroxideAlk.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbLimeSoda_ExcessHydroxideAlk.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbLimeSoda_ExcessHydroxideAlk.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbLimeSoda_ExcessHydroxideAlk.Location = new System.Drawing.Point(183, 91);
             this.atbLimeSoda_ExcessHydroxideAlk.Name = "atbLimeSoda_ExcessHydroxideAlk";
@@ -1074,7 +1073,7 @@ namespace ZendeLia
             // 
             // atbLimeSoda_NonCarbonateHardness
             // 
-            this.atbLimeSoda_NonCarbonateHardness.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbLimeSoda_NonCarbonateHardness.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbLimeSoda_NonCarbonateHardness.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbLimeSoda_NonCarbonateHardness.Location = new System.Drawing.Point(183, 231);
             this.atbLimeSoda_NonCarbonateHardness.Name = "atbLimeSoda_NonCarbonateHardness";
@@ -1267,7 +1266,7 @@ namespace ZendeLia
             // 
             // atbMineralizationResidual_FLP
             // 
-            this.atbMineralizationResidual_FLP.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbMineralizationResidual_FLP.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbMineralizationResidual_FLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbMineralizationResidual_FLP.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbMineralizationResidual_FLP.Location = new System.Drawing.Point(133, 13);
@@ -1279,7 +1278,7 @@ namespace ZendeLia
             // 
             // atbMineralizationResidual_Date
             // 
-            this.atbMineralizationResidual_Date.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Date;
+            this.atbMineralizationResidual_Date.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Calendar;
             this.atbMineralizationResidual_Date.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbMineralizationResidual_Date.Location = new System.Drawing.Point(133, 39);
             this.atbMineralizationResidual_Date.Name = "atbMineralizationResidual_Date";
@@ -1425,7 +1424,7 @@ namespace ZendeLia
             // 
             // atbAreaVolume_SideA
             // 
-            this.atbAreaVolume_SideA.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbAreaVolume_SideA.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbAreaVolume_SideA.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbAreaVolume_SideA.Location = new System.Drawing.Point(135, 40);
             this.atbAreaVolume_SideA.Name = "atbAreaVolume_SideA";
@@ -1436,7 +1435,7 @@ namespace ZendeLia
             // 
             // atbAreaVolume_SideB
             // 
-            this.atbAreaVolume_SideB.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbAreaVolume_SideB.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbAreaVolume_SideB.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbAreaVolume_SideB.Location = new System.Drawing.Point(135, 66);
             this.atbAreaVolume_SideB.Name = "atbAreaVolume_SideB";
@@ -1447,7 +1446,7 @@ namespace ZendeLia
             // 
             // atbAreaVolume_SideC
             // 
-            this.atbAreaVolume_SideC.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbAreaVolume_SideC.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbAreaVolume_SideC.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbAreaVolume_SideC.Location = new System.Drawing.Point(135, 92);
             this.atbAreaVolume_SideC.Name = "atbAreaVolume_SideC";
@@ -1597,7 +1596,7 @@ namespace ZendeLia
             // 
             // atbAreaVolume_SideD
             // 
-            this.atbAreaVolume_SideD.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbAreaVolume_SideD.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbAreaVolume_SideD.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbAreaVolume_SideD.Location = new System.Drawing.Point(135, 118);
             this.atbAreaVolume_SideD.Name = "atbAreaVolume_SideD";
@@ -1608,7 +1607,7 @@ namespace ZendeLia
             // 
             // atbAreaVolume_SideE
             // 
-            this.atbAreaVolume_SideE.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbAreaVolume_SideE.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbAreaVolume_SideE.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbAreaVolume_SideE.Location = new System.Drawing.Point(135, 144);
             this.atbAreaVolume_SideE.Name = "atbAreaVolume_SideE";
@@ -1725,7 +1724,7 @@ namespace ZendeLia
             // 
             // atbPercentSolutions_Box1
             // 
-            this.atbPercentSolutions_Box1.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbPercentSolutions_Box1.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbPercentSolutions_Box1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbPercentSolutions_Box1.Location = new System.Drawing.Point(61, 40);
             this.atbPercentSolutions_Box1.Name = "atbPercentSolutions_Box1";
@@ -1736,7 +1735,7 @@ namespace ZendeLia
             // 
             // atbPercentSolutions_Box2
             // 
-            this.atbPercentSolutions_Box2.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbPercentSolutions_Box2.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbPercentSolutions_Box2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbPercentSolutions_Box2.Location = new System.Drawing.Point(61, 66);
             this.atbPercentSolutions_Box2.Name = "atbPercentSolutions_Box2";
@@ -1747,7 +1746,7 @@ namespace ZendeLia
             // 
             // atbPercentSolutions_Box3
             // 
-            this.atbPercentSolutions_Box3.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbPercentSolutions_Box3.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbPercentSolutions_Box3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbPercentSolutions_Box3.Location = new System.Drawing.Point(61, 92);
             this.atbPercentSolutions_Box3.Name = "atbPercentSolutions_Box3";
@@ -1811,7 +1810,7 @@ namespace ZendeLia
             // 
             // atbPercentSolutions_Box4
             // 
-            this.atbPercentSolutions_Box4.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbPercentSolutions_Box4.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbPercentSolutions_Box4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbPercentSolutions_Box4.Location = new System.Drawing.Point(61, 118);
             this.atbPercentSolutions_Box4.Name = "atbPercentSolutions_Box4";
@@ -1973,7 +1972,7 @@ namespace ZendeLia
             // 
             // atbFlowEstimate_DimensionA
             // 
-            this.atbFlowEstimate_DimensionA.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbFlowEstimate_DimensionA.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbFlowEstimate_DimensionA.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbFlowEstimate_DimensionA.Location = new System.Drawing.Point(202, 40);
             this.atbFlowEstimate_DimensionA.Name = "atbFlowEstimate_DimensionA";
@@ -1984,7 +1983,7 @@ namespace ZendeLia
             // 
             // atbFlowEstimate_DimensionB
             // 
-            this.atbFlowEstimate_DimensionB.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbFlowEstimate_DimensionB.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbFlowEstimate_DimensionB.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbFlowEstimate_DimensionB.Location = new System.Drawing.Point(202, 66);
             this.atbFlowEstimate_DimensionB.Name = "atbFlowEstimate_DimensionB";
@@ -1995,7 +1994,7 @@ namespace ZendeLia
             // 
             // atbFlowEstimate_DimensionC
             // 
-            this.atbFlowEstimate_DimensionC.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbFlowEstimate_DimensionC.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbFlowEstimate_DimensionC.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbFlowEstimate_DimensionC.Location = new System.Drawing.Point(202, 92);
             this.atbFlowEstimate_DimensionC.Name = "atbFlowEstimate_DimensionC";
@@ -2006,7 +2005,7 @@ namespace ZendeLia
             // 
             // atbFlowEstimate_DimensionD
             // 
-            this.atbFlowEstimate_DimensionD.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbFlowEstimate_DimensionD.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.atbFlowEstimate_DimensionD.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbFlowEstimate_DimensionD.Location = new System.Drawing.Point(202, 118);
             this.atbFlowEstimate_DimensionD.Name = "atbFlowEstimate_DimensionD";
@@ -2172,7 +2171,7 @@ namespace ZendeLia
             // 
             // atbLoading_FlowRate
             // 
-            this.atbLoading_FlowRate.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbLoading_FlowRate.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.movableTableLayout8.SetColumnSpan(this.atbLoading_FlowRate, 2);
             this.atbLoading_FlowRate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbLoading_FlowRate.Location = new System.Drawing.Point(95, 66);
@@ -2184,7 +2183,7 @@ namespace ZendeLia
             // 
             // atbLoading_Concentration
             // 
-            this.atbLoading_Concentration.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbLoading_Concentration.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.movableTableLayout8.SetColumnSpan(this.atbLoading_Concentration, 2);
             this.atbLoading_Concentration.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbLoading_Concentration.Location = new System.Drawing.Point(95, 13);
@@ -2361,7 +2360,7 @@ namespace ZendeLia
             // 
             // atbOPCDDE_NodeService
             // 
-            this.atbOPCDDE_NodeService.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbOPCDDE_NodeService.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.movableTableLayout9.SetColumnSpan(this.atbOPCDDE_NodeService, 4);
             this.atbOPCDDE_NodeService.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbOPCDDE_NodeService.Location = new System.Drawing.Point(73, 40);
@@ -2372,7 +2371,7 @@ namespace ZendeLia
             // 
             // atbOPCDDE_ServerTopic
             // 
-            this.atbOPCDDE_ServerTopic.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbOPCDDE_ServerTopic.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.movableTableLayout9.SetColumnSpan(this.atbOPCDDE_ServerTopic, 4);
             this.atbOPCDDE_ServerTopic.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbOPCDDE_ServerTopic.Location = new System.Drawing.Point(73, 66);
@@ -2383,7 +2382,7 @@ namespace ZendeLia
             // 
             // atbOPCDDE_Item
             // 
-            this.atbOPCDDE_Item.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Double;
+            this.atbOPCDDE_Item.ZendeLia_Mode = ZendeLiaIO.ZendeLiaTextBoxMode.Modal;
             this.movableTableLayout9.SetColumnSpan(this.atbOPCDDE_Item, 4);
             this.atbOPCDDE_Item.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbOPCDDE_Item.Location = new System.Drawing.Point(73, 92);

@@ -486,15 +486,15 @@ namespace ZendeLia
             // prior value, which is null on a new instance.
             switch (ZendeLiaLicense.AppSplit(false))
             {
-            case dataFacility.FacilityType.WAS:
+            case dataFacility.FacilityType.WasteWater:
                 RootPath = "Software\\TorbeVia\\Operator10_WAS\\OPC_DDE";
                 break;
                 
-            case dataFacility.FacilityType.WTR:
+            case dataFacility.FacilityType.Water:
                 RootPath = "Software\\TorbeVia\\Operator10_WTR\\OPC_DDE";
                 break;
                 
-            case dataFacility.FacilityType.PRE:
+            case dataFacility.FacilityType.PreTreatment:
                 RootPath = "Software\\TorbeVia\\Operator10_PRE\\OPC_DDE";
                 break;
                 }
@@ -668,7 +668,7 @@ namespace ZendeLia
         /// </summary>
         private void atbUnitsConversion_From_OnButtonClick(object sender, EventArgs e)
         {
-            DataRow dr = new dataLP(null, dataLocation.LocType.WAS).GetSelectedItem(this, null);
+            DataRow dr = new dataLP(null, dataLocation.LocType.Location).GetSelectedItem(this, null);
             if (dr != null && !(dr["FacName"] is DBNull) && !(dr["LocName"] is DBNull) && !(dr["ParName"] is DBNull))
             {
                 using (Calendar cal = new Calendar())

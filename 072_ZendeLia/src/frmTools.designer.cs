@@ -146,7 +146,7 @@ namespace ZendeLia
 
 		void atbCT_LowTemp_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -156,7 +156,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbCT_LowTemp.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbCT_LowTemp.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -172,7 +172,7 @@ namespace ZendeLia
 
 		void atbCT_HighPH_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -182,7 +182,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbCT_HighPH.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbCT_HighPH.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -197,7 +197,7 @@ namespace ZendeLia
 
 		void atbCT_LowDisinfect_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -207,7 +207,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbCT_LowDisinfect.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbCT_LowDisinfect.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -222,7 +222,7 @@ namespace ZendeLia
 
 		void atbCT_ContactTime_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -232,7 +232,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbCT_ContactTime.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbCT_ContactTime.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -273,7 +273,7 @@ namespace ZendeLia
 
 		void atbLimeSoda_CarbonDioxide_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -283,7 +283,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbLimeSoda_CarbonDioxide.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbLimeSoda_CarbonDioxide.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -298,7 +298,7 @@ namespace ZendeLia
 
 		void atbLimeSoda_BicarbonateHardness_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -308,7 +308,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbLimeSoda_BicarbonateHardness.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbLimeSoda_BicarbonateHardness.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -324,7 +324,7 @@ namespace ZendeLia
 
 		void atbLimeSoda_MagnesiumHardness_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -334,7 +334,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbLimeSoda_MagnesiumHardness.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbLimeSoda_MagnesiumHardness.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -349,7 +349,7 @@ namespace ZendeLia
 
 		void atbLimeSoda_ExcessHydroxideAlk_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -359,7 +359,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbLimeSoda_ExcessHydroxideAlk.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbLimeSoda_ExcessHydroxideAlk.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -380,7 +380,7 @@ namespace ZendeLia
 
 		void atbLimeSoda_NonCarbonateHardness_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -390,7 +390,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbLimeSoda_NonCarbonateHardness.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbLimeSoda_NonCarbonateHardness.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -413,7 +413,7 @@ namespace ZendeLia
 		#region Mineralization/Residual
 		void atbMineralizationResidual_Location_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -491,7 +491,7 @@ namespace ZendeLia
 
 		void atbAreaVolume_SideA_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -501,7 +501,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbAreaVolume_SideA.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbAreaVolume_SideA.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -517,7 +517,7 @@ namespace ZendeLia
 
 		void atbAreaVolume_SideB_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -527,7 +527,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbAreaVolume_SideB.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbAreaVolume_SideB.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -542,7 +542,7 @@ namespace ZendeLia
 
 		void atbAreaVolume_SideC_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -552,7 +552,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbAreaVolume_SideC.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbAreaVolume_SideC.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -567,7 +567,7 @@ namespace ZendeLia
 
 		void atbAreaVolume_SideD_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -577,7 +577,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbAreaVolume_SideD.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbAreaVolume_SideD.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}
@@ -592,7 +592,7 @@ namespace ZendeLia
 
 		void atbAreaVolume_SideE_OnButtonClick(object sender, System.EventArgs e)
 		{
-			DataRow drLocation = ((dataBaseClass)new dataLP()).GetSelectedItem(this);
+			DataRow drLocation = ((dataBaseClass)new dataLP(null, dataLocation.LocType.All)).GetSelectedItem(this);
 			if ((drLocation == null) ||
 				(drLocation["FacName"] is System.DBNull) ||
 				(drLocation["LocName"] is System.DBNull) ||
@@ -602,7 +602,7 @@ namespace ZendeLia
 			{
 				if (FormEx.ShowDialog(calendar, this, null) == DialogResult.OK)
 				{
-					atbAreaVolume_SideE.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime).ToStringFull();
+					atbAreaVolume_SideE.Text = dataData.GetSingleValue((string)drLocation["FacName"],(string)drLocation["LocName"],(string)drLocation["ParName"],calendar.DateTime, null).ToStringFull();
 					Recalc();
 				}
 			}

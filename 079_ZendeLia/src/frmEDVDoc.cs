@@ -635,7 +635,7 @@ namespace ZendeLia
                             TypedData td = TypedData.Blank;
                             //TNTC handling
                             if (string.Equals(flexGrid[r, c] as string, "TNTC", StringComparison.OrdinalIgnoreCase))
-                                td = new TypedData(flexGrid[r, c] as string, TypedData.DataType.Text);
+                                td = TypedData.TNTC;
                             else
                             {
                                 if (flexGrid[r, c] != null)
@@ -873,7 +873,7 @@ namespace ZendeLia
                                 string parName = xmlCol.SelectSingleNode("Parameter").InnerText;
 
                                 FLP flp = new FLP(facName, locName, parName);
-                                flp.LocationType = Enum.IsDefined(typeof(dataLocation.LocType), xmlCol.SelectSingleNode("LocationType").InnerText) ? (dataLocation.LocType)Enum.Parse(typeof(dataLocation.LocType), xmlCol.SelectSingleNode("LocationType").InnerText) : dataLocation.LocType.Irregular;
+                                flp.LocationType = Enum.IsDefined(typeof(dataLocation.LocType), xmlCol.SelectSingleNode("LocationType").InnerText) ? (dataLocation.LocType)Enum.Parse(typeof(dataLocation.LocType), xmlCol.SelectSingleNode("LocationType").InnerText) : dataLocation.LocType.Location;
                                 flp.IsHourly = xmlCol.SelectSingleNode("Hourly").InnerText == "1";
                                 flp.IsProtected = xmlCol.SelectSingleNode("Protected").InnerText == "1";
                                 flp.IsFormula = xmlCol.SelectSingleNode("Formula").InnerText == "1";
@@ -881,7 +881,7 @@ namespace ZendeLia
                                 Int32.TryParse(xmlCol.SelectSingleNode("Decimal").InnerText, out temp);
                                 flp.Decimals = temp;
                                 flp.ColumnHeader = xmlCol.SelectSingleNode("Caption").InnerText;
-                                flp.DataArray = new TypedDataArray(new dataFormula.Context(dataFormula.Context.Flags.NA | dataFormula.Context.Flags.Zero | dataFormula.Context.Flags.Blank | dataFormula.Context.Flags.TNTC), "");
+                                flp.DataArray = new TypedDataArray();
                                 flp.IsFecal = xmlCol.SelectSingleNode("Fecal").InnerText == "1";
                                 flp.NotesArray = new Dictionary<DateTime, string>();
 

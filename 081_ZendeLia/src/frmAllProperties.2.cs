@@ -26,7 +26,7 @@ namespace ZendeLia
             // The columns are cloned so that edits made in the dialog only reach the grid when
             // SetValuesToGridInstance assigns the copy back; cancelling leaves the grid's columns
             // untouched.
-            _dvColumns = _zendeliaDataGrid.DVColumns.Clone() as DVColumnCollection;
+            _dvColumns = _zendeliaDataGrid.DVColumns.Clone() as DataViewColumns;
             _numColumns = _dvColumns.Count;
 
             // A new view (ID -1) always starts dirty so it is saved even if nothing is edited; an
@@ -134,7 +134,7 @@ namespace ZendeLia
                             break;
                     }
                     break;
-                case DataViewType.Monthly:
+                case DataViewType.Summary:
                     switch (_dateFormat)
                     {
                         case @"Y":
@@ -238,7 +238,7 @@ namespace ZendeLia
             // Unknown scaling values are shown as SizePercent, the same as the default case.
             switch (_pageScaleOption)
             {
-                case PageScalingOption.SizePercent:
+                case PageScalingOption.Percentage:
                 default:
                     rb_PrintProperties_SizePercent.Checked = true;
                     rb_PrintProperties_FitToPage.Checked = false;

@@ -22,8 +22,8 @@ namespace ZendeLia
         {
             // AllowNone lets the picker return a row for "no facility", so the selected FacName
             // can be null or empty.
-            DataClasses.dataBaseClass tmpDataĆlass = new DataClasses.dataFacility(_facName) { AllowNone = true };
-            DataRow selectedRow = (DataRow)tmpDataĆlass.GetSelectedItem(this);
+            dataBaseClass tmpDataĆlass = new dataFacility(_facName) { AllowNone = true };
+            DataRow selectedRow = (DataRow)tmpDataĆlass.GetSelectedItem(this, null);
 
             if (selectedRow != null)
             {
@@ -31,7 +31,7 @@ namespace ZendeLia
 
                 // An empty facility needs no permission check. A named facility needs DataView
                 // security of Edit or higher before the dialog accepts it.
-                if (string.IsNullOrEmpty(facilityToSetOnDataView) || dataUserSecurity.GetSecurityType(facilityToSetOnDataView, SecuritySection.DataView) >= SecurityType.Edit)
+                if (string.IsNullOrEmpty(facilityToSetOnDataView) || dataUserSecurity.GetSecurityType(facilityToSetOnDataView, SecuritySection.DataViews) >= SecurityType.AddEdit)
                 {
                     atb_DVProperties_Facility.Text = selectedRow["FacName"] as string;
                     _facName = selectedRow["FacName"] as string;
@@ -156,10 +156,10 @@ namespace ZendeLia
 
                 // Range choices are reloaded before date formats, and both take their defaults, so
                 // previous selections are discarded.
-                LoadDisplayRangeChoices(useDefaults: true);
-                LoadDateFormatChoices(useDefaults: true);
+                LoadDisplayRangeChoices(SetDefault: true);
+                LoadDateFormatChoices(SetDefault: true);
 
-                (gridColumnSetup.DataClass as DataClasses.dataDataViewColumn).DataViewType = _dvType;
+                (gridColumnSetup.DataClass as dataDataViewColumn).DataViewType = _dvType;
 
                 // Start day of week stays disabled until a weekly display range is chosen in the
                 // range handler.
@@ -207,7 +207,7 @@ namespace ZendeLia
                         DVHourlyRange hrRange = (DVHourlyRange)_dvRangeIndex;
                         // A "current" range always starts at offset 0, so the offset is forced to
                         // the first entry and locked.
-                        if (hrRange == DVHourlyRange.Current)
+                        if (hrRange == DVHourlyRange.Custom)
                         {
                             cmb_DVProperties_StartupOffset.SelectedIndex = 0;
                             cmb_DVProperties_StartupOffset.Enabled = false;
@@ -216,13 +216,13 @@ namespace ZendeLia
                         {
                             cmb_DVProperties_StartupOffset.Enabled = true;
                             // Start day of week is enabled only for a weekly range.
-                            cmb_DVProperties_StartDayOfWeek.Enabled = hrRange == DVHourlyRange.Weekly;
+                            cmb_DVProperties_StartDayOfWeek.Enabled = hrRange == DVHourlyRange.OneWeek;
                         }
                         break;
                     case DataViewType.Daily:
                         DVDailyRange dRange = (DVDailyRange)_dvRangeIndex;
 
-                        if (dRange == DVDailyRange.Current)
+                        if (dRange == DVDailyRange.Custom)
                         {
                             cmb_DVProperties_StartupOffset.SelectedIndex = 0;
                             cmb_DVProperties_StartupOffset.Enabled = false;
@@ -232,10 +232,10 @@ namespace ZendeLia
                             cmb_DVProperties_StartupOffset.Enabled = true;
                             // Same rule as hourly: only a weekly daily range enables the start day
                             // of week.
-                            cmb_DVProperties_StartDayOfWeek.Enabled = dRange == DVDailyRange.Weekly;
+                            cmb_DVProperties_StartDayOfWeek.Enabled = dRange == DVDailyRange.OneWeek;
                         }                        
                         break;
-                    case DataViewType.Monthly:
+                    case DataViewType.Summary:
                         // Monthly uses a raw index rather than an enum, so 4 must stay in step
                         // with the monthly range list order.
                         if (_dvRangeIndex == 4) // monthly, current
@@ -633,7 +633,7 @@ namespace ZendeLia
                                 break;
                         }
                         break;
-                    case DataViewType.Monthly:
+                    case DataViewType.Summary:
                         switch (cmb_RowProps_DateFormat.SelectedIndex)
                         {
                             case 0:

@@ -85,7 +85,7 @@ namespace ZendeLia
 
             // The dirty flag is never cleared here. Choosing the saved option again after another
             // one still leaves the form marked changed.
-            _pageScaleOption = PageScalingOption.SpecifiedPercentage;
+            _pageScaleOption = PageScalingOption.Percentage;
 
             if (_pageScaleOption != _zendeliaDataGrid.PrintProperties.PageScaleOption)
             {

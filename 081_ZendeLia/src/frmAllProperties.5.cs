@@ -6,13 +6,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Speech.Synthesis;
 
-using OP10;
-using ZendeliaUtilities;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1TrueDBGrid;
-using GridStyles = ZendeliaUtilities.GridUtils.GridStyles;
 using DevExpress.XtraEditors;
-using Zendelia_AutoUpdate_Lib;
 
 
 namespace ZendeLia {
@@ -31,7 +27,7 @@ namespace ZendeLia {
 			System.Windows.Forms.TreeNode nodeFontAndColor3 = new System.Windows.Forms.TreeNode("Font and Color");
 			this.tabControl = new System.Windows.Forms.TabControl();
 			this.tabPageDataViewProperties = new System.Windows.Forms.TabPage();
-			this.splitter_DVProperties = new System.Windows.Forms.SplitContainer();
+			this.splitter_DVProperties = new SplitContainer();
 			this.treeView_DVProperties = new ZendeLiaTreeView();
 			this.tabControl_DVProperties = new ZendeLiaTabControl();
 			this.tabPage_SetupOptions = new System.Windows.Forms.TabPage();
@@ -128,7 +124,7 @@ namespace ZendeLia {
 			this.zendeLiaToolStrip_DVProperties = new ZendeLia.ZendeLiaToolStrip();
 			this.tabPageColumnSetup = new System.Windows.Forms.TabPage();
 			this.movablePanel1 = new ZendeLia.MovablePanel();
-			this.splitter_ColumnProperties = new System.Windows.Forms.SplitContainer();
+			this.splitter_ColumnProperties = new SplitContainer();
 			this.gridColumnSetup = new ZendeLiaGrid();
 			this.navColumnProps = new ZendeLia.ZendeLiaBindingNavigator();
 			this.bindingNavigatorAddNewItem = new System.Windows.Forms.ToolStripButton();
@@ -145,7 +141,7 @@ namespace ZendeLia {
 			this.propertyGrid_ColumnProperties = new System.Windows.Forms.PropertyGrid();
 			this.zendeLiaToolStrip_ColumnProperties = new ZendeLia.ZendeLiaToolStrip();
 			this.tabPagePrintProperties = new System.Windows.Forms.TabPage();
-			this.splitter_PrintProperties = new System.Windows.Forms.SplitContainer();
+			this.splitter_PrintProperties = new SplitContainer();
 			this.treeView_PrintProperties = new ZendeLiaTreeView();
 			this.tabControl_PrintProperties = new ZendeLiaTabControl();
 			this.tabPage_PrintProperties_DataView = new System.Windows.Forms.TabPage();
@@ -518,7 +514,7 @@ namespace ZendeLia {
 			// 
 			// atb_DVProperties_Facility
 			// 
-			this.atb_DVProperties_Facility.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Default;
+			this.atb_DVProperties_Facility.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Normal;
 			this.atb_DVProperties_Facility.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.movableTableLayout9.SetColumnSpan(this.atb_DVProperties_Facility, 2);
 			this.atb_DVProperties_Facility.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -6,12 +6,11 @@ namespace ZendeLia {
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
-    using ZendeLia.SharedAssoc;
 
     public partial class frmAllProperties : ZendeLiaForm, IMessageFilter {
         private string _facName;
         private string _dvName = "";
-        private DataViewType _dvType = DataViewType.dvDataTable;
+        private DataViewType _dvType = DataViewType.Hourly;
         private bool _isDirty;
         private DataViewColumns _dvColumns;
         private int _dataViewID = -1;
@@ -21,7 +20,7 @@ namespace ZendeLia {
         /// This is the default offset shown when the dialog loads, unless it is changed before the
         /// combo box is filled.
         /// </summary>
-        private DVStartupOffset _dvStartOffset = DVStartupOffset.Hours1AgoAtHh00;
+        private DVStartupOffset _dvStartOffset = DVStartupOffset.CurrentPeriod;
         public ZendeLiaDataGrid ZendeLiaDataGrid => _zendeliaDataGrid;
 
         private int[] _selectedIndices;
@@ -30,7 +29,7 @@ namespace ZendeLia {
         /// <summary>
         /// `NotDefined` marks that no original offset has been recorded yet.
         /// </summary>
-        private DVStartupOffset _origOffset = DVStartupOffset.NotDefined;
+        private DVStartupOffset _origOffset = DVStartupOffset.None;
         private DayOfWeek _firstDayOfWeek;
         private bool _protected;
         private bool _inverted;

@@ -145,7 +145,7 @@ namespace ZendeLia
 			this.zendeLiaDataGrid.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.OwnerDraw;
 			this.zendeLiaDataGrid.DVColumns = dataViewColumns1;
 			this.zendeLiaDataGrid.DVDisplayRangeIndex = 2;
-			this.zendeLiaDataGrid.DVStartOffset = ZendeLia.DVStartupOffset.Today;
+			this.zendeLiaDataGrid.DVStartOffset = ZendeLia.DVStartupOffset.CurrentPeriod;
 			this.zendeLiaDataGrid.FacDir = null;
 			this.zendeLiaDataGrid.FocusRect = C1.Win.C1FlexGrid.FocusRectEnum.None;
 			this.zendeLiaDataGrid.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);

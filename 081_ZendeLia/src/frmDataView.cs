@@ -17,7 +17,7 @@ namespace ZendeLia
         private ToolStripStatusLabel _statusLabelSave;
         private ToolStripStatusLabel _statusLabelLimit;
         private ToolStripStatusLabel _statusLabelSelection;
-        private DataViewType _dvType = DataViewType.Monthly;
+        private DataViewType _dvType = DataViewType.Summary;
 
         #endregion
 
@@ -212,7 +212,7 @@ namespace ZendeLia
                 // Can't close if any cell editor is loaded
                 e.Cancel = true;
             }
-            else if (String.IsNullOrEmpty(zendeLiaDataGrid.FacDir) || (int)dataUserSecurity.GetSecurityType(zendeLiaDataGrid.FacDir) > (int)SecurityType.Read)
+            else if (String.IsNullOrEmpty(zendeLiaDataGrid.FacDir) || (int)dataUserSecurity.GetSecurityType(zendeLiaDataGrid.FacDir, SecuritySection.DataViews) > (int)SecurityType.ViewOnly)
             {
                 if (!zendeLiaDataGrid.Protected && zendeLiaDataGrid.IsDirty)
                 {
@@ -471,13 +471,13 @@ namespace ZendeLia
 
                 switch (ExportType)
                 {
-                    case DVExportType.DataOnly:
-                    case DVExportType.DataWithSummaries:
+                    case DVExportType.eDVXML:
+                    case DVExportType.eDVXMLTemplate:
                         #region DV Export
 
                         try
                         {
-                            zendeLiaDataGrid.ExportAsEDV(FileName, StartDate, EndDate, ExportType == DVExportType.DataWithSummaries);
+                            zendeLiaDataGrid.ExportAsEDV(FileName, StartDate, EndDate, ExportType == DVExportType.eDVXMLTemplate);
                         }
                         catch (IOException ex)
                         {
@@ -492,7 +492,7 @@ namespace ZendeLia
 
                         #endregion
                         break;
-                    case DVExportType.Text:
+                    case DVExportType.CSV:
                         #region Text Export
 
                         try
@@ -566,12 +566,12 @@ namespace ZendeLia
 
                         #endregion
                         break;
-                    case DVExportType.xmlText:
+                    case DVExportType.XMLText:
                         #region xml Export
 
                         // Only the xmlText case reaches here, so the flag passed is false and the
                         // messages report "text".
-                        XmlDocument doc = zendeLiaDataGrid.GetXMLDocument(ExportType == DVExportType.xmlDatabase);
+                        XmlDocument doc = zendeLiaDataGrid.GetXMLDocument(ExportType == DVExportType.XMLDB);
                         if (doc != null)
                         {
                             try
@@ -580,8 +580,8 @@ namespace ZendeLia
                             }
                             catch (Exception ex)
                             {
-                                ErrorHandler.WriteError(string.Format("Error exporting DataView as XML ({0}) - {1}", ExportType == DVExportType.xmlText ? "text" : "db", ex.Message));
-                                ErrorHandler.Show(string.Format("Failed to export DataView as XML ({0}).", ExportType == DVExportType.xmlText ? "text" : "db"), "Error Saving XML", ex);
+                                ErrorHandler.WriteError(string.Format("Error exporting DataView as XML ({0}) - {1}", ExportType == DVExportType.XMLText ? "text" : "db", ex.Message));
+                                ErrorHandler.Show(string.Format("Failed to export DataView as XML ({0}).", ExportType == DVExportType.XMLText ? "text" : "db"), "Error Saving XML", ex);
                             }
                         }
 
@@ -744,13 +744,13 @@ namespace ZendeLia
             // Frozen data columns sit just after the fixed headers and are taken from the rows or
             // the columns depending on the grid's orientation. A count of zero means nothing is
             // unfrozen or refrozen around the save.
-            int frozen = zendeLiaDataGrid.Orientation == ZendeLiaDataGrid.GridOrientation.Rows ? zendeLiaDataGrid.Rows.Frozen : zendeLiaDataGrid.Cols.Frozen;
+            int frozen = zendeLiaDataGrid.Orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? zendeLiaDataGrid.Rows.Frozen : zendeLiaDataGrid.Cols.Frozen;
 
             if (frozen > 0)
             {
 				zendeLiaDataGrid.ShowBusy(true);
 
-                if (zendeLiaDataGrid.Orientation == ZendeLiaDataGrid.GridOrientation.Rows)
+                if (zendeLiaDataGrid.Orientation == ZendeLiaDataGrid.GridOrientation.Inverted)
                 {
                     // This walks the frozen block from the last frozen index back to the first
                     // fixed index. Unfreezing from the end keeps the lower indices still to be

@@ -28,49 +28,6 @@ namespace ZendeLia
 {
     public partial class frmDataViewMain : RibbonForm
     {
-        #region PRIVATE FIELDS
-
-        private int _startupDVID;
-        private bool _didAppStartup;
-        private ZendeLiaHelp _help;
-        private frmFind _frmFind;
-        private bool _suppressRefresh;
-        private System.Windows.Forms.Timer _clockTimer;
-        private string _facName;
-        private Rectangle _restoreBounds;
-        private Stack<Tuple<int, DateTime>> _recentStack;
-
-        #endregion      // PRIVATE FIELDS
-
-        #region CUSTOM FORM CONTROLS
-
-        private RibbonControl ribbon;
-        private BarButtonItem rbtnCloseAll;
-        private BackstageViewTabItem bsviewAppInfo;
-        private BarStaticItem rstaticClock;
-        private BarSubItem rmenuHourlyInterval;
-        private BarCheckItem rchkShowAllHourly;
-        private RibbonPage rpageSupport;
-        private BarButtonItem rbtnGo2Tech;
-        private BarButtonItem rbtnFileVersions;
-        private BarButtonItem rbtnFind;
-        private BarCheckItem rchkIntermittent;
-        private BarEditItem rdateStart;
-        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit repositoryItemDateEdit1;
-        private BarEditItem rdateEnd;
-        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit repositoryItemDateEdit2;
-        private RecentPinItem rpinDataPortLog;
-        private RecentPinItem rpinAppManual;
-        private RecentPinItem rpinDataPortManual;
-
-        #endregion
-
-        #region PROPERTIES
-
-        public string FacName { get { return _facName; } }
-
-        #endregion
-
         #region FORM ROUTINES
 
         private void frmDataViewMain_Load(object sender, EventArgs e)
@@ -165,7 +122,7 @@ namespace ZendeLia
                     AutoUpdater.AppType autoApp = AutoUpdater.AppType.NONE;
                     switch (ZendeLiaLicense.AppSplit(false))
                     {
-                        case dataFacility.FacilityType.Wastewater:
+                        case dataFacility.FacilityType.WasteWater:
                             {   //  Operator10 WW
                                 autoApp = AutoUpdater.AppType.OP10_WW;
                                 break;
@@ -175,7 +132,7 @@ namespace ZendeLia
                                 autoApp = AutoUpdater.AppType.OP10_WTR;
                                 break;
                             }
-                        case dataFacility.FacilityType.Pretreatment:
+                        case dataFacility.FacilityType.PreTreatment:
                             {   //  Operator10 P
                                 autoApp = AutoUpdater.AppType.OP10_PRETREAT;
                                 break;
@@ -513,7 +470,7 @@ namespace ZendeLia
 
             // The facility name is read after licence checks succeed, because any failing path
             // above exits the process first.
-            _facName = dataUserInfo.GetItemData(dataUserInfo.Category.User, nameof(FacName)) as string;
+            _facName = dataUserInfo.GetItemData(dataUserInfo.Category.System, nameof(FacName)) as string;
 
             ZendeLiaTheme.ApplyAppTheme();
 
@@ -616,7 +573,7 @@ namespace ZendeLia
             object value;
 
             //  get stored ribbon/QAT information from previous use
-            value = dataUserInfo.GetItemData(dataUserInfo.Category.User, "DataViewQAT");
+            value = dataUserInfo.GetItemData(dataUserInfo.Category.System, "DataViewQAT");
             // The saved toolbar layout is a string. It is written through a stream and rewound to
             // position 0 so the toolbar can read it from the start.
             if (value is string && string.IsNullOrEmpty((string)value) == false)
@@ -635,7 +592,7 @@ namespace ZendeLia
                 }
             }
 
-            value = dataUserInfo.GetItemData(dataUserInfo.Category.User, "DataViewQATPosition");
+            value = dataUserInfo.GetItemData(dataUserInfo.Category.System, "DataViewQATPosition");
             // The position and minimized state are applied only when the stored value has the
             // expected type, so a missing or mistyped value leaves the defaults in place.
             if (value is int)
@@ -643,7 +600,7 @@ namespace ZendeLia
                 ribbon.ToolbarLocation = (RibbonQuickAccessToolbarLocation)((int)value);
             }
 
-            value = dataUserInfo.GetItemData(dataUserInfo.Category.User, "DataViewRibbonMinimized");
+            value = dataUserInfo.GetItemData(dataUserInfo.Category.System, "DataViewRibbonMinimized");
             if (value is bool)
             {
                 ribbon.Minimized = (bool)value;
@@ -769,26 +726,25 @@ namespace ZendeLia
                         string stringFormOfStream = reader.ReadToEnd();
                         if (string.IsNullOrEmpty(stringFormOfStream) == false)
                         {
-                            dataUserInfo.SetItemData(dataUserInfo.Category.User, "DataViewQAT", stringFormOfStream);
+                            dataUserInfo.SetItemData(dataUserInfo.Category.System, "DataViewQAT", stringFormOfStream);
                         }
                     }
                 }
             }
             else
             {
-                dataUserInfo.SetItemData(dataUserInfo.Category.User, "DataViewQAT", null);
+                dataUserInfo.SetItemData(dataUserInfo.Category.System, "DataViewQAT", null);
             }
-            dataUserInfo.SetItemData(dataUserInfo.Category.User, "DataViewQATPosition", ((int)ribbon.ToolbarLocation));
+            dataUserInfo.SetItemData(dataUserInfo.Category.System, "DataViewQATPosition", ((int)ribbon.ToolbarLocation));
 
-            dataUserInfo.SetItemData(dataUserInfo.Category.User, "DataViewRibbonMinimized", ribbon.Minimized);
+            dataUserInfo.SetItemData(dataUserInfo.Category.System, "DataViewRibbonMinimized", ribbon.Minimized);
 
-            dataUserInfo.SetItemData(dataUserInfo.Category.User, "RecentDataViews", _recentStack);
+            dataUserInfo.SetItemData(dataUserInfo.Category.System, "RecentDataViews", _recentStack);
 
             // The listener is closed last, after all the user settings have been stored.
             ZendeLiaLicense.CloseListener();
         }
 
-        private List<Form> _childForms;
         /// <summary>
         /// Override OnMdiChildActivate and update 'this' Form controls accordingly
         /// </summary>

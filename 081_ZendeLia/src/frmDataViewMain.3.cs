@@ -108,7 +108,7 @@ namespace ZendeLia
             {
                 ribbon.HideApplicationButtonContentControl();
                 // _facName may be null here, for example right after a database switch.
-                using (frmLoggedDocuments tbl = new frmLoggedDocuments(_facName, LoggedDocType.ActivePermitNotesOnly))
+                using (frmLoggedDocuments tbl = new frmLoggedDocuments(_facName, LoggedDocType.DataView))
                 {
                     tbl.ShowDialog(this, null);
                 }
@@ -206,7 +206,7 @@ namespace ZendeLia
                     case dataFacility.FacilityType.Water:
                         fileName = "WTR_InstallLog.log";
                         break;
-                    case dataFacility.FacilityType.Pretreatment:
+                    case dataFacility.FacilityType.PreTreatment:
                         fileName = "PRE_InstallLog.log";
                         break;
                     default:
@@ -242,7 +242,7 @@ namespace ZendeLia
                 {
                     case dataFacility.FacilityType.Water:
                         docName = "Water.pdf"; break;
-                    case dataFacility.FacilityType.Pretreatment:
+                    case dataFacility.FacilityType.PreTreatment:
                         docName = "Pretreatment.pdf"; break;
                     default:
                         docName = "Wastewater.pdf"; break;
@@ -357,9 +357,9 @@ namespace ZendeLia
                     string whatsNewUrl = "";
                     switch (ZendeLiaLicense.AppSplit())
                     {
-                        case dataFacility.FacilityType.Wastewater: whatsNewUrl = "https://www.vendor.example/Whats_New/WhatsNew_Wastewater.pdf"; break;
+                        case dataFacility.FacilityType.WasteWater: whatsNewUrl = "https://www.vendor.example/Whats_New/WhatsNew_Wastewater.pdf"; break;
                         case dataFacility.FacilityType.Water: whatsNewUrl = "https://www.vendor.example/Whats_New/WhatsNew_Water.pdf"; break;
-                        case dataFacility.FacilityType.Pretreatment: whatsNewUrl = "https://www.vendor.example/Whats_New/WhatsNew_Pretreatment.pdf"; break;
+                        case dataFacility.FacilityType.PreTreatment: whatsNewUrl = "https://www.vendor.example/Whats_New/WhatsNew_Pretreatment.pdf"; break;
                     }
                     if (!string.IsNullOrEmpty(whatsNewUrl))
                     {
@@ -485,7 +485,7 @@ namespace ZendeLia
 
             switch (userVars.providerType)
             {
-                case DBProviderType.PervasivePSQL:
+                case DBProviderType.Pervasive:
                     lblDBEngineData.ToolTip = "Pervasive Engine Version";
 
                     // Get the engine version and format the return value as appropriate; note
@@ -617,7 +617,7 @@ namespace ZendeLia
 
             // This only changes the tooltip text; the click handler checks admin rights again
             // before opening the utilities.
-            bool isAdminUser = dataUser.GetSecurityType(DBSecuritySection.admin) == DBAdminType.Admin;
+            bool isAdminUser = dataUser.GetSecurityType(DBSecuritySection.DBAdmin) == DBAdminType.Access;
             lblServerDBData.Text = string.Format("{0}/{1}", userVars.serverName, userVars.dbName);
             lblServerDBData.ToolTip = "Server/Database" + (isAdminUser ? " (click to open Properties)" : " (no access)");
         }
@@ -632,7 +632,7 @@ namespace ZendeLia
         }
         private void lblServerDBData_Click(object sender, EventArgs e)
         {
-            if (dataUser.GetSecurityType(DBSecuritySection.admin) == DBAdminType.Admin)
+            if (dataUser.GetSecurityType(DBSecuritySection.DBAdmin) == DBAdminType.Access)
             {
                 using (frmDbUtilities dbu = new frmDbUtilities(userVars.serverName, userVars.dbName))
                 {
@@ -687,7 +687,7 @@ namespace ZendeLia
                     else frm.zendeLiaDataGrid.GetDateRange(false, out start, out end);
 
                     // Data view 0 needs time added to dates since time represents date/time
-                    if (frm.zendeLiaDataGrid.DataViewType == DataViewType.DailyWithTime)
+                    if (frm.zendeLiaDataGrid.DataViewType == DataViewType.Hourly)
                     {
                         // The one-millisecond offset matches the 00:00:00.001 start that the
                         // calendar path below uses for this view type.
@@ -772,7 +772,7 @@ namespace ZendeLia
                         // Moved these out of the calendar so we have control over the selection
 
                         // Data view 0 needs time added to dates since time represents date/time
-                        if (frm.zendeLiaDataGrid.DataViewType == DataViewType.DailyWithTime)
+                        if (frm.zendeLiaDataGrid.DataViewType == DataViewType.Hourly)
                         {
                             // For DailyWithTime, a picked range covers whole days: the start date
                             // at 00:00:00.001 through the end date at 23:59:59.001.

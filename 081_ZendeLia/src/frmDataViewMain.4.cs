@@ -43,7 +43,7 @@ namespace ZendeLia
                             switch ((DVHourlyRange)dataView.zendeLiaDataGrid.DVDisplayRangeIndex)
                             {
                                 //Previous day
-                                case DVHourlyRange.Daily: //Daily 
+                                case DVHourlyRange.OneDay: //Daily 
                                     // A single-day view keeps the start and end equal. Stepping
                                     // back from 2024-03-10 gives 2024-03-09 to 2024-03-09.
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddDays(-1);
@@ -51,7 +51,7 @@ namespace ZendeLia
                                     endDate = startDate;
                                     break;
 
-                                case DVHourlyRange.Weekly: //Weekly
+                                case DVHourlyRange.OneWeek: //Weekly
                                     // A week always spans seven days, start plus six. Stepping
                                     // back from 2024-03-10 gives 2024-03-03 to 2024-03-09.
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddDays(-7);
@@ -64,19 +64,19 @@ namespace ZendeLia
                             switch ((DVDailyRange)dataView.zendeLiaDataGrid.DVDisplayRangeIndex)
                             {
                                 //Previous day or previous month
-                                case DVDailyRange.Daily:
+                                case DVDailyRange.OneDay:
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddDays(-1);
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = startDate;
                                     break;
 
-                                case DVDailyRange.Weekly:
+                                case DVDailyRange.OneWeek:
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddDays(-7);
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.AddDays(6).ToYYYYMMDDHHMM();
                                     break;
 
-                                case DVDailyRange.Monthly:
+                                case DVDailyRange.OneMonth:
                                     // The result is snapped to the first of the month, so a start
                                     // in mid-month still yields a whole calendar month. A start of
                                     // 2024-03-15 gives 2024-02-01 to 2024-02-29.
@@ -85,7 +85,7 @@ namespace ZendeLia
                                     endDate = d.LastOfMonth().ToYYYYMMDDHHMM();;
                                     break;
 
-                                case DVDailyRange.YearRollup:
+                                case DVDailyRange.TwelveMonth:
                                     // A rolling year covers twelve whole months starting twelve
                                     // months earlier. A start of 2024-03-01 gives 2023-03-01 to
                                     // 2024-02-29.
@@ -94,7 +94,7 @@ namespace ZendeLia
                                     endDate = d.AddMonths(11).LastOfMonth().ToYYYYMMDDHHMM();
                                     break;
                                 
-                                case DVDailyRange.YearCurrent:
+                                case DVDailyRange.CalendarYear:
                                     // The current-year range snaps to January 1. A start in 2024
                                     // gives 2023-01-01 to 2023-12-31.
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddMonths(-12).FirstOfYear();
@@ -107,7 +107,7 @@ namespace ZendeLia
                             switch ((DVSummaryRange)dataView.zendeLiaDataGrid.DVDisplayRangeIndex)
                             {
                                 //Previous month
-                                case DVSummaryRange.Quarterly:
+                                case DVSummaryRange.ThreeMonth:
                                     // A quarter is three whole months, the start month plus two. A
                                     // start of 2024-04-01 gives 2024-01-01 to 2024-03-31.
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddMonths(-3).FirstOfMonth();
@@ -115,7 +115,7 @@ namespace ZendeLia
                                     endDate = d.AddMonths(2).LastOfMonth().ToYYYYMMDDHHMM();
                                     break;
 
-                                case DVSummaryRange.HalfYearly:
+                                case DVSummaryRange.SixMonth:
                                     // A half year is six whole months, the start month plus five.
                                     // A start of 2024-07-01 gives 2024-01-01 to 2024-06-30.
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddMonths(-6).FirstOfMonth();
@@ -123,13 +123,13 @@ namespace ZendeLia
                                     endDate = d.AddMonths(5).LastOfMonth().ToYYYYMMDDHHMM();
                                     break;
 
-                                case DVSummaryRange.YearRollup:
+                                case DVSummaryRange.TwelveMonth:
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddMonths(-12).FirstOfMonth();
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.AddMonths(11).LastOfMonth().ToYYYYMMDDHHMM();
                                     break;
 
-                                case DVSummaryRange.YearCurrent:
+                                case DVSummaryRange.CalendarYear:
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddMonths(-12).FirstOfYear();
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate =d.LastOfYear().ToYYYYMMDDHHMM();
@@ -148,13 +148,13 @@ namespace ZendeLia
                             switch ((DVHourlyRange)dataView.zendeLiaDataGrid.DVDisplayRangeIndex)
                             {
                                 //Next day
-                                case DVHourlyRange.Daily:  //Daily
+                                case DVHourlyRange.OneDay:  //Daily
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddDays(1);
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = startDate;
                                     break;
 
-                                case DVHourlyRange.Weekly: //Weekly
+                                case DVHourlyRange.OneWeek: //Weekly
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddDays(7);
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.AddDays(6).ToYYYYMMDDHHMM();
@@ -162,7 +162,7 @@ namespace ZendeLia
 
                                 // A custom range has no fixed period to step by, so forward
                                 // stepping leaves the grid untouched.
-                                case DVHourlyRange.CustomRange: //Custom Range
+                                case DVHourlyRange.Custom: //Custom Range
                                     return;
                             }
                             break;
@@ -171,19 +171,19 @@ namespace ZendeLia
                             switch ((DVDailyRange)dataView.zendeLiaDataGrid.DVDisplayRangeIndex)
                             {
                                 //Next day or next month
-                                case DVDailyRange.Daily:
+                                case DVDailyRange.OneDay:
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddDays(1);
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = startDate;
                                     break;
 
-                                case DVDailyRange.Weekly:
+                                case DVDailyRange.OneWeek:
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddDays(7);
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.AddDays(6).ToYYYYMMDDHHMM();
                                     break;
 
-                                case DVDailyRange.Monthly:
+                                case DVDailyRange.OneMonth:
                                     // The result is snapped to the first of the month. A start of
                                     // 2024-01-31 plus one month gives 2024-02-29, which becomes
                                     // 2024-02-01 to 2024-02-29.
@@ -192,13 +192,13 @@ namespace ZendeLia
                                     endDate = d.LastOfMonth().ToYYYYMMDDHHMM();
                                     break;
 
-                                case DVDailyRange.YearRollup:
+                                case DVDailyRange.TwelveMonth:
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddMonths(12).FirstOfMonth();
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.AddMonths(11).LastOfMonth().ToYYYYMMDDHHMM();
                                     break;
                                 
-                                case DVDailyRange.YearCurrent:
+                                case DVDailyRange.CalendarYear:
                                     // Stepping forward one year and snapping gives January 1 to
                                     // December 31 of the next year.
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddYears(1).FirstOfYear();
@@ -206,7 +206,7 @@ namespace ZendeLia
                                     endDate = d.LastOfYear().ToYYYYMMDDHHMM();
                                     break;
 
-                                case DVDailyRange.CustomRange:
+                                case DVDailyRange.Custom:
                                     return;
                             }
                             break;
@@ -215,32 +215,32 @@ namespace ZendeLia
                             switch ((DVSummaryRange)dataView.zendeLiaDataGrid.DVDisplayRangeIndex)
                             {
                                 //Next month
-                                case DVSummaryRange.Quarterly:
+                                case DVSummaryRange.ThreeMonth:
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddMonths(3).FirstOfMonth();
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.AddMonths(2).LastOfMonth().ToYYYYMMDDHHMM();
                                     break;
 
-                                case DVSummaryRange.HalfYearly:
+                                case DVSummaryRange.SixMonth:
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddMonths(6).FirstOfMonth();
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.AddMonths(5).LastOfMonth().ToYYYYMMDDHHMM();
                                     break;
 
-                                case DVSummaryRange.YearRollup:
+                                case DVSummaryRange.TwelveMonth:
                                     // Adding one year here has the same effect as adding twelve
                                     // months for any start date.
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddYears(1).FirstOfMonth();
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.AddMonths(11).LastOfMonth().ToYYYYMMDDHHMM();
                                     break;
-                                case DVSummaryRange.YearCurrent:
+                                case DVSummaryRange.CalendarYear:
                                     d = dataView.zendeLiaDataGrid.StartDate.ToDateTime().AddMonths(12).FirstOfYear();
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.LastOfYear().ToYYYYMMDDHHMM();
                                     break;
 
-                                case DVSummaryRange.CustomRange:
+                                case DVSummaryRange.Custom:
                                     return;
                             }
                             break;
@@ -394,7 +394,7 @@ namespace ZendeLia
         private void rbtnCalculate_ItemClick(object sender, ItemClickEventArgs e)
         {
             // The calculation tool is expected in the same directory as this executable.
-            string calcPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "calculateutility.exe");
+            string calcPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "CalculateUtility.exe");
             // Server, database and user are joined by commas into a single quoted argument,
             // followed by the literal None and the quoted facility name. Embedded quotes are
             // escaped so they cannot end an argument early.

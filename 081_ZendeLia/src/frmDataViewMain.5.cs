@@ -23,14 +23,14 @@ namespace ZendeLia
             if (ActiveMdiChild == null) return;
             DateTime dateStart = ((frmDataView)ActiveMdiChild).zendeLiaDataGrid.StartDate.ToDateTime();
             DateTime dateEnd = ((frmDataView)ActiveMdiChild).zendeLiaDataGrid.EndDate.ToDateTime();
-            using (frmDVExportOptions frm = new frmDVExportOptions(DVExportType.Text, dateStart, dateEnd))
+            using (frmDVExportOptions frm = new frmDVExportOptions(DVExportType.CSV, dateStart, dateEnd))
             {
                 DialogResult result = frm.ShowDialog(this.FindForm(), null);
                 if (result == DialogResult.OK)
                 {
                     // The file name is requested only after the options dialog returns OK. The
                     // dialog's dates are used, not the grid's.
-                    string exportFilename = GetSaveNameAndPath(DVExportType.Text);
+                    string exportFilename = GetSaveNameAndPath(DVExportType.CSV);
                     ((frmDataView)ActiveMdiChild).ExportDataView(
                         exportFilename,
                         frm.StartDate,
@@ -40,7 +40,7 @@ namespace ZendeLia
                         frm.TextNonDataInQuotes,
                         frm.TextLTGTNDWithSymbol,
                         frm.TextSummaries,
-                        DVExportType.Text);
+                        DVExportType.CSV);
                 }
             }
         }
@@ -80,7 +80,7 @@ namespace ZendeLia
 
             // XML export has no options dialog, so the grid's current date range is exported
             // directly.
-            string exportFilename = GetSaveNameAndPath(DVExportType.XMLDefault);
+            string exportFilename = GetSaveNameAndPath(DVExportType.XMLText);
             ((frmDataView)ActiveMdiChild).ExportDataView(
                 exportFilename,
                 dateStart,
@@ -90,7 +90,7 @@ namespace ZendeLia
                 false,
                 false,
                 false,
-                DVExportType.XMLDefault);
+                DVExportType.XMLText);
         }
 
         private void rbtnExportEDV_ItemClick(object sender, ItemClickEventArgs e)
@@ -98,14 +98,14 @@ namespace ZendeLia
             if (ActiveMdiChild == null) return;
             DateTime dateStart = ((frmDataView)ActiveMdiChild).zendeLiaDataGrid.StartDate.ToDateTime();
             DateTime dateEnd = ((frmDataView)ActiveMdiChild).zendeLiaDataGrid.EndDate.ToDateTime();
-            using (frmDVExportOptions frm = new frmDVExportOptions(DVExportType.eDV, dateStart, dateEnd))
+            using (frmDVExportOptions frm = new frmDVExportOptions(DVExportType.eDVXML, dateStart, dateEnd))
             {
                 DialogResult result = frm.ShowDialog(this.FindForm(), null);
                 if (result == DialogResult.OK)
                 {
                     // The template checkbox in the options dialog changes the export type, and so
                     // also the file name that is requested.
-                    DVExportType exportType = (frm.ExportAsTemplate) ? DVExportType.eDVTemplate : DVExportType.eDV;
+                    DVExportType exportType = (frm.ExportAsTemplate) ? DVExportType.eDVXMLTemplate : DVExportType.eDVXML;
                     string exportFilename = GetSaveNameAndPath(exportType);
                     ((frmDataView)ActiveMdiChild).ExportDataView(
                         exportFilename,
@@ -209,13 +209,13 @@ namespace ZendeLia
             }
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.WAS:
+                case dataFacility.FacilityType.WasteWater:
                     strAppName = Resources.app_TypeWAS;
                     break;
-                case dataFacility.FacilityType.WTR:
+                case dataFacility.FacilityType.Water:
                     strAppName = Resources.app_TypeWTR;
                     break;
-                case dataFacility.FacilityType.PRE:
+                case dataFacility.FacilityType.PreTreatment:
                     strAppName = Resources.app_TypePRE;
                     break;
             }
@@ -265,13 +265,13 @@ namespace ZendeLia
             }
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.WAS:
+                case dataFacility.FacilityType.WasteWater:
                     appType = Resources.app_TypeWAS;
                     break;
-                case dataFacility.FacilityType.WTR:
+                case dataFacility.FacilityType.Water:
                     appType = Resources.app_TypeWTR;
                     break;
-                case dataFacility.FacilityType.PRE:
+                case dataFacility.FacilityType.PreTreatment:
                     appType = Resources.app_TypePRE;
                     break;
             }
@@ -303,13 +303,13 @@ namespace ZendeLia
             AutoUpdater.AppType updaterApp = AutoUpdater.AppType.Operator10;
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.WAS:
+                case dataFacility.FacilityType.WasteWater:
                     updaterApp = AutoUpdater.AppType.Operator10WAS;
                     break;
-                case dataFacility.FacilityType.WTR:
+                case dataFacility.FacilityType.Water:
                     updaterApp = AutoUpdater.AppType.Operator10WTR;
                     break;
-                case dataFacility.FacilityType.PRE:
+                case dataFacility.FacilityType.PreTreatment:
                     updaterApp = AutoUpdater.AppType.Operator10PRE;
                     break;
             }
@@ -357,7 +357,7 @@ namespace ZendeLia
         private void SelectDataViewToOpen()
         {
             dataDataView dataDV = new dataDataView();
-            DataRow selectedDV = dataDV.GetSelectedItem(this);
+            DataRow selectedDV = dataDV.GetSelectedItem(this, null);
             if (selectedDV != null)
             {
                 // A selected row opens that view by ID. A null row with CreatingNew set starts the
@@ -451,7 +451,7 @@ namespace ZendeLia
                     // Column 0 is a fixed string column with an empty header. The selected
                     // facility/location/parameter columns follow it, numbered from 1.
                     DVColumn dvCol = new DVColumn(0, "Column000", typeof(string), "", null, 100, DVColumn.JustificationEnum.Left, "",
-                        Color.Transparent, true, "", "", "", "", false, "", 0, 0, 0, DVColumnSummaryOptions.None, false, false, false, false, false, false,
+                        Color.Transparent, true, "", "", "", "", false, "", 0, 0, 0, default(DVColumnSummaryOptions), false, false, false, false, false, false,
                         false, false, false, false, false, false, "", true);
                     dvCols.AddColumn(dvCol);
 
@@ -465,15 +465,15 @@ namespace ZendeLia
                         dvCol = new DVColumn(colNo, string.Format("Column{0:D3}", colNo), typeof(object), colHeader, null, 100, DVColumn.JustificationEnum.Left, "",
                             Color.Transparent, true, dataFacility.FacilityDir(flp.FacName), flp.FacName, flp.LocName, flp.ParName,
                             flp.HasFormula, (flp.HasFormula) ? flp.FormulaName : "", flp.Decimal, flp.UpperLimit, flp.LowerLimit,
-                            DVColumnSummaryOptions.None, true, true, true, true, false, false, false, false, false, false, false, false, "", true);
+                            default(DVColumnSummaryOptions), true, true, true, true, false, false, false, false, false, false, false, false, "", true);
                         dvCol.LocType = flp.LocType;
                         dvCol.IsProtectedLP = flp.Protected;
                         // For YesNo locations the hourly type goes into UseAsType and the column
                         // is never hourly. For other locations it is stored as HourlyType.
-                        if (dvCol.LocType == dataLocation.LocType.YesNo)    // YESNO locations
+                        if (dvCol.LocType == dataLocation.LocType.BioSolid)    // YESNO locations
                         {
                             dvCol.IsHourly = false;
-                            dvCol.UseAsType = flp.HourlyType;
+                            dvCol.UseAsType = (dataLP.UseAsType)flp.HourlyType;
                         }
                         else
                         {
@@ -488,7 +488,7 @@ namespace ZendeLia
 
                     switch (frm.DVType)
                     {
-                        case DataViewType.HourlyStd:
+                        case DataViewType.Hourly:
                             // Hourly views start with 24 periods, and both start and end are set
                             // to today's date.
                             frmDV.zendeLiaDataGrid.Periods = 24;
@@ -497,13 +497,13 @@ namespace ZendeLia
                             frmDV.zendeLiaDataGrid.EndDate = DateTime.Today.ToYYYYMMDDHHMM();
                             frmDV.zendeLiaDataGrid.DateFormat = "HH:mm";      // default to hour/minute for hourly DV
                             break;
-                        case DataViewType.DailyStd:
+                        case DataViewType.Daily:
                             frmDV.zendeLiaDataGrid.DVDisplayRangeIndex = 2;           // This month
                             frmDV.zendeLiaDataGrid.StartDate = DateTime.Today.FirstOfMonth().ToYYYYMMDDHHMM();
                             frmDV.zendeLiaDataGrid.EndDate = DateTime.Today.LastOfMonth().ToYYYYMMDDHHMM();
                             frmDV.zendeLiaDataGrid.DateFormat = "d";          // default to M/d/yyyy for daily DV
                             break;
-                        case DataViewType.MonthlyStd:
+                        case DataViewType.Summary:
                             frmDV.zendeLiaDataGrid.DVDisplayRangeIndex = 3;           // This year
                             frmDV.zendeLiaDataGrid.StartDate = DateTime.Today.FirstOfYear().ToYYYYMMDDHHMM();
                             frmDV.zendeLiaDataGrid.EndDate = DateTime.Today.LastOfYear().ToYYYYMMDDHHMM();

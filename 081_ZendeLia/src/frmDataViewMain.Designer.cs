@@ -1,4 +1,3 @@
-using ZendeLia.Data;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Localization;
@@ -19,23 +18,23 @@ namespace ZendeLia
 	{
 		#region Ribbon Events
 
-		public void ApplySecurityToControls(bool hasDataPermission)
+		public void ApplySecurityToControls(bool hasDataPermission = false)
 		{
 			string selectedFacDir = ActiveMdiChild != null ? ((frmDataView)ActiveMdiChild).zendeLiaDataGrid.FacDir : null;
-			SecurityType dataViewSecurityType = String.IsNullOrEmpty(selectedFacDir) ? SecurityType.GoreTexSuit : dataUserSecurity.GetSecurityType(selectedFacDir, SecuritySection.DataView);
+			SecurityType dataViewSecurityType = String.IsNullOrEmpty(selectedFacDir) ? SecurityType.Delete : dataUserSecurity.GetSecurityType(selectedFacDir, SecuritySection.DataViews);
 
 			rbtnOpen.Enabled = true;
 			rbtnNew.Enabled = true;
-			rbtnSave.Enabled = (ActiveMdiChild != null && dataViewSecurityType >= SecurityType.Member);
-			rbtnSaveAs.Enabled = (ActiveMdiChild != null && dataViewSecurityType >= SecurityType.Member);
-			rbtnProperties.Enabled = (ActiveMdiChild != null && dataViewSecurityType >= SecurityType.Member);
+			rbtnSave.Enabled = (ActiveMdiChild != null && dataViewSecurityType >= SecurityType.AddEdit);
+			rbtnSaveAs.Enabled = (ActiveMdiChild != null && dataViewSecurityType >= SecurityType.AddEdit);
+			rbtnProperties.Enabled = (ActiveMdiChild != null && dataViewSecurityType >= SecurityType.AddEdit);
 			rdateStart.Enabled = (ActiveMdiChild != null);
 			rdateEnd.Enabled = (ActiveMdiChild != null);
 			repositoryItemButtonEdit.Buttons[0].Enabled = (ActiveMdiChild != null && !((frmDataView)ActiveMdiChild).zendeLiaDataGrid.IsCustomRange());
 			repositoryItemButtonEdit.Buttons[1].Enabled = (ActiveMdiChild != null && !((frmDataView)ActiveMdiChild).zendeLiaDataGrid.IsCustomRange());
 			rmenuDisplayRange.Enabled = (ActiveMdiChild != null);
 			rbtnRefresh.Enabled = (ActiveMdiChild != null);
-			rbtnCalculate.Enabled = (int)dataUserSecurity.GetSecurityType(FacName, SecuritySection.Variables) >= (int)SecurityType.Member;
+			rbtnCalculate.Enabled = (int)dataUserSecurity.GetSecurityType(FacName, SecuritySection.Calculate) >= (int)SecurityType.AddEdit;
 
 			rbtnPrint.Enabled = (ActiveMdiChild != null);
 			if (ActiveMdiChild != null && ((frmDataView)ActiveMdiChild).zendeLiaDataGrid.DataViewType == DataViewType.Hourly)
@@ -50,7 +49,7 @@ namespace ZendeLia
 			}
 			rchkIntermittent.Enabled = (ActiveMdiChild != null);
 
-			rmenuResizeColumns.Enabled = (ActiveMdiChild != null && dataViewSecurityType >= SecurityType.Member);
+			rmenuResizeColumns.Enabled = (ActiveMdiChild != null && dataViewSecurityType >= SecurityType.AddEdit);
 			rgrpArrange.Enabled = (ActiveMdiChild != null);
 			if (ActiveMdiChild != null) ((frmDataView)ActiveMdiChild).zendeLiaDataGrid.UpdateUndoRedoStatus();
 			else
@@ -190,15 +189,15 @@ namespace ZendeLia
 			string retString = null;
 			switch (ExportType)
 			{
-				case DVExportType.EDVEncrypted:
+				case DVExportType.eDVText:
 					filter = "eDV Files (*.edv)|*.edv";
 					defaultExt = "edv";
 					break;
-				case DVExportType.AddressableEDV:
+				case DVExportType.eDVXML:
 					filter = "eDV Files (*.edv)|*.edv";
 					defaultExt = "edv";
 					break;
-				case DVExportType.EDVTemplate:
+				case DVExportType.eDVXMLTemplate:
 					filter = "eDV Templates (*.edvt)|*.edvt";
 					defaultExt = "edvt";
 					break;
@@ -214,8 +213,8 @@ namespace ZendeLia
 					filter = "PDF Files (*.pdf)|*.pdf";
 					defaultExt = "pdf";
 					break;
-				case DVExportType.CustomXML:
-				case DVExportType.CustomCSV:
+				case DVExportType.XMLText:
+				case DVExportType.XMLDB:
 					filter = "XML Files (*.xml)|*.xml";
 					defaultExt = "xml";
 					break;
@@ -352,7 +351,7 @@ namespace ZendeLia
 			recentLabelLastWeek.Visible = false;
 			recentLabelOlder.Visible = false;
 			
-			object recentDataViews = dataUserInfo.GetItemData(dataUserInfo.Category.LocalGoreTex, "RecentDataViews");
+			object recentDataViews = dataUserInfo.GetItemData(dataUserInfo.Category.System, "RecentDataViews");
 			if (recentDataViews is Stack<Tuple<int, DateTime>>)
 			{
 				_recentStack = (Stack<Tuple<int, DateTime>>)recentDataViews;

@@ -50,7 +50,7 @@ namespace ZendeLia
 			string execFolder = Path.GetDirectoryName(Application.ExecutablePath);
 			if (execFolder.Length > 0)
 			{
-				execFolder += "\\op10.dat";
+				execFolder = Path.Combine(execFolder, "op10.dat");
 
 				if (new FileInfo(execFolder).Exists)
 				{

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.ComponentModel;
 using C1.Win.C1FlexGrid;
-using ZendeLia.Logon;
 
 namespace ZendeLia
 {
@@ -220,7 +219,7 @@ namespace ZendeLia
                             if (!String.IsNullOrEmpty(facName))
                             {
                                 string facDir = dataFacility.FacilityDir(facName, sql);
-                                sqlString = $"SELECT {SecuritySection.LibraryAccess} FROM UserSecurity WHERE FacDir = @facDir AND UserName = @userName";
+                                sqlString = $"SELECT {SecuritySection.ReportUI} FROM UserSecurity WHERE FacDir = @facDir AND UserName = @userName";
                                 SqlParams parms = new SqlParams(new ZendeLiaSqlParam[]
                                 {
                                     new ZendeLiaSqlParam("@facDir", facDir, SqlDbType.VarChar),
@@ -237,7 +236,7 @@ namespace ZendeLia
                         }
                         if (cmbFacName.Items.Count > 0)
                         {
-                            string defaultFac = dataUserInfo.GetItemData(dataUserInfo.Category.UserInfo, "FacName") as string;
+                            string defaultFac = dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName") as string;
                             // Loops until the default is a non-empty name that is also in the
                             // authorised list. Each pass asks the user to pick a facility, and a
                             // picker that returns null ends the loop, leaving defaultFac as it
@@ -259,7 +258,7 @@ namespace ZendeLia
                             if (!String.IsNullOrEmpty(defaultFac))
                             {
                                 cmbFacName.SelectedItem = defaultFac;
-                                dataUserInfo.SetItemData(dataUserInfo.Category.UserInfo, "FacName", defaultFac);
+                                dataUserInfo.SetItemData(dataUserInfo.Category.System, "FacName", defaultFac);
                             }
                             else
                                 cmbFacName.SelectedIndex = 0;
@@ -293,7 +292,7 @@ namespace ZendeLia
                             DataRow dataRow = dataTable.Rows[i]; 
                             // Panels whose FacDir gives no LibraryAccess are skipped, even though
                             // the facility itself was listed.
-                            if ((int)dataUserSecurity.GetSecurityType(dataTable.Rows[i]["FacDir"].ToString(), SecuritySection.LibraryAccess) > 0)
+                            if ((int)dataUserSecurity.GetSecurityType(dataTable.Rows[i]["FacDir"].ToString(), SecuritySection.ReportUI) > 0)
                             {
                                 var facDir = dataRow["FacDir"] as string;
                                 var name = dataRow["GroupName"] as string;
@@ -480,7 +479,7 @@ namespace ZendeLia
             {
                 return ChangeViewStyle((TileViewStyle)viewStyle);
             }
-            return ChangeViewStyle(TileViewStyle.Large);
+            return ChangeViewStyle(TileViewStyle.Icon);
         }
 
         /// <summary>
@@ -501,11 +500,11 @@ namespace ZendeLia
             // Styles without a case get no image, and callers must allow for null.
             switch (ViewStyle)
             {
-                case TileViewStyle.Large:
+                case TileViewStyle.Icon:
                     return SharedResources.Properties.Resources.BluePalette_32x;
-                case TileViewStyle.ShowDetails:
+                case TileViewStyle.Detail:
                     return ZendeLiaImaging.GetOffice2013Image32("ListBullets");
-                case TileViewStyle.ListEllipsis:
+                case TileViewStyle.List:
                     return ZendeLiaImaging.GetOffice2013Image32("ContentArrangeInRows");
                 default:
                     return null;
@@ -810,7 +809,7 @@ namespace ZendeLia
             }
             // Stores the new choice as the user's default facility, read back by
             // LoadFacilityCombo.
-            dataUserInfo.SetItemData(dataUserInfo.Category.UserInfo, "FacName", cmbFacName.SelectedItem);
+            dataUserInfo.SetItemData(dataUserInfo.Category.System, "FacName", cmbFacName.SelectedItem);
             this.FacilitySelectionChanged?.Invoke(this, new EventArgs());
         }
 
@@ -901,7 +900,7 @@ namespace ZendeLia
             var panel = panelListView.GetSelectedItem();
             if (panel != null)
             {
-                using (var folder = new frmTileProperties(this.FacName, false, panel.ID, ReportGroupType.PanelItem))
+                using (var folder = new frmTileProperties(this.FacName, false, panel.ID, ReportGroupType.Folder))
                 {
                     if (FormEx.ShowDialog(folder, this, null) == DialogResult.OK)
                     {

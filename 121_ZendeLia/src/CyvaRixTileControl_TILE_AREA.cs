@@ -281,21 +281,21 @@ namespace ZendeLia
                 // Menu items are enabled by permission level. Edit, Add and Paste need at least
                 // Edit, and Delete needs exactly Admin. Paste also needs an "ZendeLiaTile" entry on
                 // the clipboard.
-                menuItemEdit.Enabled = (security >= SecurityType.Edit) ? true : false;
+                menuItemEdit.Enabled = (security >= SecurityType.AddEdit) ? true : false;
                 toolStripItems.Add(menuItemEdit);
 
                 ToolStripMenuItem menuItemDelete = new ToolStripMenuItem("Delete Folder", null, rightClick_Delete);
-                menuItemDelete.Enabled = (security == SecurityType.Admin) ? true : false;
+                menuItemDelete.Enabled = (security == SecurityType.Delete) ? true : false;
                 toolStripItems.Add(menuItemDelete);
 
                 toolStripItems.Add(new ToolStripSeparator());
 
                 ToolStripMenuItem menuItemAddGroup = new ToolStripMenuItem("Add Report Set", null, rightClick_AddGroup);
-                menuItemAddGroup.Enabled = (security >= SecurityType.Edit) ? true : false;
+                menuItemAddGroup.Enabled = (security >= SecurityType.AddEdit) ? true : false;
                 toolStripItems.Add(menuItemAddGroup);
 
                 ToolStripMenuItem menuItemPasteGroup = new ToolStripMenuItem("Paste Report Set", null, rightClick_PasteGroup);
-                menuItemPasteGroup.Enabled = ((security >= SecurityType.Edit) && (Clipboard.ContainsData("ZendeLiaTile"))) ? true : false;
+                menuItemPasteGroup.Enabled = ((security >= SecurityType.AddEdit) && (Clipboard.ContainsData("ZendeLiaTile"))) ? true : false;
                 toolStripItems.Add(menuItemPasteGroup);
 
                 ContextMenuStrip menu = new ContextMenuStrip();
@@ -329,11 +329,11 @@ namespace ZendeLia
                 if (query != null && query.ConnectionOpen)
                 {
                     return dataUserSecurity.GetSecurityType(query.ReadString("SELECT FacDir FROM ReportGroups WHERE GroupID = @groupID",
-                        new SqlParams("@groupID", _id, SqlDbType.Int)), SecuritySection.Tiles);
+                        new SqlParams("@groupID", _id, SqlDbType.Int)), SecuritySection.ReportUI);
                 }
             }
 
-            return SecurityType.NotAllowed;
+            return SecurityType.NoAccess;
         }
 
         //Right-Click Events
@@ -351,7 +351,7 @@ namespace ZendeLia
 
         private void rightClick_AddGroup(object sender, EventArgs e)
         {
-            using (frmTileProperties form = new frmTileProperties(_panelListView.TileControl.FacName, true, _id, ReportGroupType.ReportGroup))
+            using (frmTileProperties form = new frmTileProperties(_panelListView.TileControl.FacName, true, _id, ReportGroupType.ReportSet))
             {
                 if (form.ShowDialog(this, null) == DialogResult.OK)
                 {

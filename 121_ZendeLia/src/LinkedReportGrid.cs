@@ -312,7 +312,7 @@ namespace ZendeLia
 				{
 					#region ~ Root Group ~
 					
-					case ReportGroupType.ReportFolder:
+					case ReportGroupType.Folder:
 
 						if (_addNew || !_originalName.Equals(_groupName))
 						{
@@ -422,11 +422,11 @@ namespace ZendeLia
 									TileAction ta = 0;
 									if (report.Print)
 									{
-										ta |= TileAction.PrintToDevice;
+										ta |= TileAction.Print;
 									}
 									if (report.Export)
 									{
-										ta |= TileAction.ExportToFileAndEmail;
+										ta |= TileAction.Export;
 									}
 									param = new SqlParams(new ZendeLiaSqlParam("@groupID", _groupID, SqlDbType.Int),
 														  new ZendeLiaSqlParam("@reportID", report.ReportID, SqlDbType.Int),
@@ -470,11 +470,11 @@ namespace ZendeLia
 										TileAction ta = 0;
 										if (report.Print)
 										{
-											ta |= TileAction.PrintToDevice;
+											ta |= TileAction.Print;
 										}
 										if (report.Export)
 										{
-											ta |= TileAction.ExportToFileAndEmail;
+											ta |= TileAction.Export;
 										}
 										param = new SqlParams(new ZendeLiaSqlParam("@groupID", _groupID, SqlDbType.Int),
 															  new ZendeLiaSqlParam("@reportID", report.ReportID, SqlDbType.Int),
@@ -665,8 +665,8 @@ namespace ZendeLia
 									report.ReportType = row["ReportType"] as string;
 									report.ReportDescription = row["Description"] as string;
 									int action = (int)row["Action"];
-									report.Print = (action & (int)TileAction.PrintToDevice) == (int)TileAction.PrintToDevice;
-									report.Export = (action & (int)TileAction.ExportToFileAndEmail) == (int)TileAction.ExportToFileAndEmail;
+									report.Print = (action & (int)TileAction.Print) == (int)TileAction.Print;
+									report.Export = (action & (int)TileAction.Export) == (int)TileAction.Export;
 									object obj = _sql.DeserializeObject("SELECT ReportSource FROM Reports WHERE ReportID = @reportID",
 																		new SqlParams("@reportID", row["ReportID"], SqlDbType.Int));
 									

@@ -6,7 +6,6 @@ using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1FlexGrid.Viewer;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
-using ZendeLia.Data;
 
 namespace ZendeLia
 {

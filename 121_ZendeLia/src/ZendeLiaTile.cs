@@ -194,7 +194,7 @@ namespace ZendeLia
             // every paint.
             switch (_tileView.ViewStyle)
             {
-                case TileViewStyle.Large:
+                case TileViewStyle.Icon:
 
                     int x = 3;
                     int y = 3;
@@ -228,7 +228,7 @@ namespace ZendeLia
                     TextRenderer.DrawText(e.Graphics, _text1, this.Font, textRectangle, foreColor, flags);
                     break;
 
-                case TileViewStyle.Small:
+                case TileViewStyle.List:
 
                     x = 3;
                     y = 3;
@@ -365,17 +365,17 @@ namespace ZendeLia
                 SecurityType tileSecurity = GetSecurityType(true);
                 ContextMenuStrip menu = new ContextMenuStrip();
                 ToolStripMenuItem editPropertiesMenu = new ToolStripMenuItem("Edit Report Set", null, new EventHandler(rightClick_Properties));
-                editPropertiesMenu.Enabled = (tileSecurity >= SecurityType.Process);
+                editPropertiesMenu.Enabled = (tileSecurity >= SecurityType.AddEdit);
                 menu.Items.Add(editPropertiesMenu);
                 ToolStripMenuItem deleteMenu = new ToolStripMenuItem("Delete Report Set", null, new EventHandler(rightClick_Delete));
-                deleteMenu.Enabled = (tileSecurity == SecurityType.Security);
+                deleteMenu.Enabled = (tileSecurity == SecurityType.Delete);
                 menu.Items.Add(deleteMenu);
                 menu.Items.Add(new ToolStripSeparator());
                 ToolStripMenuItem cutMenu = new ToolStripMenuItem("Cut Report Set", null, new EventHandler(rightClick_Cut));
-                cutMenu.Enabled = (tileSecurity == SecurityType.Security);
+                cutMenu.Enabled = (tileSecurity == SecurityType.Delete);
                 menu.Items.Add(cutMenu);
                 ToolStripMenuItem copyMenu = new ToolStripMenuItem("Copy Report Set", null, new EventHandler(rightClick_Copy));
-                copyMenu.Enabled = (tileSecurity >= SecurityType.Process);
+                copyMenu.Enabled = (tileSecurity >= SecurityType.AddEdit);
                 menu.Items.Add(copyMenu);
 
                 menu.Items.Add(new ToolStripSeparator());
@@ -386,7 +386,7 @@ namespace ZendeLia
                 ToolStripMenuItem editReportsMenu = new ToolStripMenuItem("Open Reports in Setup Editor", null, new EventHandler(rightClick_EditReports));
                 // Opening in the setup editor is checked against the setups section rather than
                 // the reports section shown in the UI.
-                editReportsMenu.Enabled = (GetSecurityType(false) >= SecurityType.Process);
+                editReportsMenu.Enabled = (GetSecurityType(false) >= SecurityType.AddEdit);
                 menu.Items.Add(editReportsMenu);
                 menu.Show(Control.MousePosition);
             }
@@ -439,7 +439,7 @@ namespace ZendeLia
         public void Cut()
         {
             //Verify security level
-            if (GetSecurityType(true) == SecurityType.Security)
+            if (GetSecurityType(true) == SecurityType.Delete)
             {
                 // Clearing first and uncutting the other tiles keeps only one tile marked as cut;
                 // the tile itself is serialized under the "ZendeLiaTile" format.
@@ -457,7 +457,7 @@ namespace ZendeLia
         public void Copy()
         {
             //Verify security level
-            if (GetSecurityType(true) >= SecurityType.Process)
+            if (GetSecurityType(true) >= SecurityType.AddEdit)
             {
                 Clipboard.Clear();
                 _tileView.UnCutAllTiles();
@@ -474,7 +474,7 @@ namespace ZendeLia
         public void Delete()
         {
             //Verify security level
-            if (GetSecurityType(true) == SecurityType.Security)
+            if (GetSecurityType(true) == SecurityType.Delete)
             {
                 _tileView.UnCutAllTiles();
                 _isCut = false;
@@ -513,14 +513,14 @@ namespace ZendeLia
                 {
                     string facDir = dbConnection.ReadString("SELECT FacDir FROM ReportGroups WHERE GroupID = @groupID", new SqlParams("@groupID", _id, System.Data.SqlDbType.Int));
                     if (UISecurity)
-                        return dataUserSecurity.GetSecurityType(facDir, SecuritySection.CyvaRixs);
+                        return dataUserSecurity.GetSecurityType(facDir, SecuritySection.ReportUI);
                     else
-                        return dataUserSecurity.GetSecurityType(facDir, SecuritySection.CyvaRixSetups);
+                        return dataUserSecurity.GetSecurityType(facDir, SecuritySection.ReportSetup);
                 }
             }
             // When the connection cannot be opened the result is None, which disables every
             // secured action.
-            return SecurityType.None;
+            return SecurityType.NoAccess;
         }
 
         #endregion
@@ -545,7 +545,7 @@ namespace ZendeLia
         {
             // The dialog gets this tile's ID; on OK the tiles are reloaded for the selected panel,
             // which replaces this tile.
-            using (frmTileProperties form = new frmTileProperties(_tileControl.FacName, false, _id, ReportGroupType.Reports))
+            using (frmTileProperties form = new frmTileProperties(_tileControl.FacName, false, _id, ReportGroupType.ReportSet))
             {
                 if (form.ShowDialog(this, (Icon)null) == DialogResult.OK)
                 {

@@ -129,7 +129,7 @@ namespace ZendeLia
                     mi = new ToolStripMenuItem("Add Report Set", null, rightClick_AddGroup);
                     // Menu items are disabled rather than hidden when the folder's security is
                     // below User.
-                    mi.Enabled = (groupSecurity >= SecurityType.User);
+                    mi.Enabled = (groupSecurity >= SecurityType.AddEdit);
                     cmenu.Items.Add(mi);
                     cmenu.Items.Add(new ToolStripSeparator());
 
@@ -137,13 +137,13 @@ namespace ZendeLia
                     mi = new ToolStripMenuItem("Paste Report Set", null, rightClick_PasteGroup);
                     // Paste is also disabled unless the clipboard holds data in the "ZendeLiaTile"
                     // format.
-                    mi.Enabled = (groupSecurity >= SecurityType.User && Clipboard.ContainsData("ZendeLiaTile"));
+                    mi.Enabled = (groupSecurity >= SecurityType.AddEdit && Clipboard.ContainsData("ZendeLiaTile"));
                     cmenu.Items.Add(mi);
                     cmenu.Items.Add(new ToolStripSeparator());
 
                     // Edit Folder
                     mi = new ToolStripMenuItem("Edit Folder", null, rightClick_EditFolder);
-                    mi.Enabled = (groupSecurity >= SecurityType.User);
+                    mi.Enabled = (groupSecurity >= SecurityType.AddEdit);
                     cmenu.Items.Add(mi);
 
                     // Show the context menu
@@ -217,12 +217,12 @@ namespace ZendeLia
 
             switch (this.ViewStyle)
             {
-                case TileViewStyle.LargeTile: //      Large
+                case TileViewStyle.Icon: //      Large
                     tileSize = new Size(105, 70);
                     separation = 5;
                     break;
 
-                case TileViewStyle.ListText: //      Small
+                case TileViewStyle.List: //      Small
                     tileSize = new Size(200, 22);
                     separation = 5;
                     break;
@@ -561,7 +561,7 @@ namespace ZendeLia
             {
                 // After a new set is saved, the folder's tiles are reloaded so the new set appears
                 // in sorted order before it is selected.
-                using (frmTileProperties dlg = new frmTileProperties(_tileControl.FacName, true, groupItem.ID, ReportGroupType.Tile))
+                using (frmTileProperties dlg = new frmTileProperties(_tileControl.FacName, true, groupItem.ID, ReportGroupType.ReportSet))
                 {
                     if (FormEx.ShowDialog(dlg, this, null) == DialogResult.OK)
                     {

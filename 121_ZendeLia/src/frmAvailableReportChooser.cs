@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using ZendeLia.Update;
 
 namespace ZendeLia
 {

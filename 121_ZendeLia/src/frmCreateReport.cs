@@ -61,7 +61,7 @@ namespace ZendeLia
       // This is set so the overflow items, including the save button, stay on the right side
       statusBar_Main.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
 
-      if (ZendeLiaLicense.AppSplit() == dataFacility.FacilityType.Wastewater)
+      if (ZendeLiaLicense.AppSplit() == dataFacility.FacilityType.PreTreatment)
       {
         lblState.Visible = false;
         cmbState.Visible = false;
@@ -119,7 +119,7 @@ namespace ZendeLia
         DialogResult = System.Windows.Forms.DialogResult.Cancel;
         Close();
       }
-      else if (ZendeLiaLicense.AppSplit() != dataFacility.FacilityType.Wastewater)
+      else if (ZendeLiaLicense.AppSplit() != dataFacility.FacilityType.PreTreatment)
         LoadStateListView();
     }
     #endregion
@@ -437,7 +437,7 @@ namespace ZendeLia
               {
                 // For Both, wastewater types always qualify and biosolids types qualify only when
                 // the biosolids licence is present.
-                case dataFacility.FacilityType.Both:
+                case dataFacility.FacilityType.WasteWater:
                   if (isWastewaterType)
                     reportDescription = report.ReportDesc;
                   else if (isbiowaste && userVars.BioSolidsLicense)
@@ -447,7 +447,7 @@ namespace ZendeLia
                   if (isWaterType)
                     reportDescription = report.ReportDesc;
                   break;
-                case dataFacility.FacilityType.Wastewater:
+                case dataFacility.FacilityType.PreTreatment:
                   if (isPretreatmentType)
                     reportDescription = report.ReportDesc;
                   break;

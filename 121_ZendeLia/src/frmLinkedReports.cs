@@ -38,7 +38,7 @@ namespace ZendeLia
             Cursor.Current = Cursors.WaitCursor;
 
             this.linkedReportGrid.FacName = _facName;
-            this.linkedReportGrid.GroupType = ReportGroupType.Tile;
+            this.linkedReportGrid.GroupType = ReportGroupType.ReportSet;
             // The handler is attached before Init, so an ImageChanged raised while the grid loads
             // still updates the info bar.
             this.linkedReportGrid.ImageChanged += this.linkedReportGrid_ImageChanged;

@@ -114,7 +114,7 @@ namespace ZendeLia
       #region Printing Options (F) - get values from registry
       // The event journal option applies only to the Forensics facility type; other types hide its
       // label and checkbox and never read the value.
-      if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Forensics)
+      if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment)
       {
         try
         {
@@ -699,7 +699,7 @@ namespace ZendeLia
       // 
       // atbCustomTool1
       // 
-      this.atbCustomTool1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button_PickFile;
+      this.atbCustomTool1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.movableTableLayout1.SetColumnSpan(this.atbCustomTool1, 5);
       this.atbCustomTool1.Dock = System.Windows.Forms.DockStyle.Fill;
       this.atbCustomTool1.Location = new System.Drawing.Point(33, 164);
@@ -711,7 +711,7 @@ namespace ZendeLia
       // 
       // atbCustomTool2
       // 
-      this.atbCustomTool2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button_PickFile;
+      this.atbCustomTool2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.movableTableLayout1.SetColumnSpan(this.atbCustomTool2, 5);
       this.atbCustomTool2.Dock = System.Windows.Forms.DockStyle.Fill;
       this.atbCustomTool2.Location = new System.Drawing.Point(33, 191);
@@ -723,7 +723,7 @@ namespace ZendeLia
       // 
       // atbCustomTool3
       // 
-      this.atbCustomTool3.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button_PickFile;
+      this.atbCustomTool3.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.movableTableLayout1.SetColumnSpan(this.atbCustomTool3, 5);
       this.atbCustomTool3.Dock = System.Windows.Forms.DockStyle.Fill;
       this.atbCustomTool3.Location = new System.Drawing.Point(33, 218);
@@ -735,7 +735,7 @@ namespace ZendeLia
       // 
       // atbCustomTool4
       // 
-      this.atbCustomTool4.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button_PickFile;
+      this.atbCustomTool4.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.movableTableLayout1.SetColumnSpan(this.atbCustomTool4, 5);
       this.atbCustomTool4.Dock = System.Windows.Forms.DockStyle.Fill;
       this.atbCustomTool4.Location = new System.Drawing.Point(33, 245);

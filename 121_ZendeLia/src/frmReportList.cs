@@ -57,7 +57,7 @@ namespace ZendeLia
                     {
                         foreach (DataRow row in tempSql.ReadDataTable("SELECT FacName FROM Facility").Rows)
                         {
-                            if (dataUserSecurity.GetSecurityType((row["FacName"] as string), SecuritySection.Reporting) == SecurityType.None)
+                            if (dataUserSecurity.GetSecurityType((row["FacName"] as string), SecuritySection.ReportUI) == SecurityType.NoAccess)
                             {
                                 ((ToolStripComboBox)grid.AttachedNavigator.Items["cbFacName"]).Items.Remove(row["FacName"]);
                             }
@@ -297,7 +297,7 @@ namespace ZendeLia
             {
                 if (FormEx.ShowDialog(frm, this) == DialogResult.OK)
                 {
-                    DataTable newReports = ((dataReporting)grid.DataClass).FetchRawData();
+                    DataTable newReports = ((dataReporting)grid.DataClass).FetchRawData(null);
 
                     // Merge the new rows into the source data.
                     // This MUST be done before selecting the rows.

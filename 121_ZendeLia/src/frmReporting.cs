@@ -132,13 +132,13 @@ namespace ZendeLia
                     AutoUpdater.AppType appType = AutoUpdater.AppType.None;
                     switch (ZendeLiaLicense.AppSplit(false))
                     {
-                        case dataFacility.FacilityType.Wastewater:
+                        case dataFacility.FacilityType.WasteWater:
                             appType = AutoUpdater.AppType.WasteWater;
                             break;
                         case dataFacility.FacilityType.Water:
                             appType = AutoUpdater.AppType.Water;
                             break;
-                        case dataFacility.FacilityType.Pretreatment:
+                        case dataFacility.FacilityType.PreTreatment:
                             appType = AutoUpdater.AppType.Pretreatment;
                             break;
                     }
@@ -221,7 +221,7 @@ namespace ZendeLia
                         Environment.Exit(0);
                     }
 
-                    using (Sql sql = new Sql(userVars.serverName, licenseDb, openReadOnly: false))
+                    using (Sql sql = new Sql(userVars.serverName, licenseDb))
                     {
                         if (sql != null && sql.ConnectionOpen)
                         {
@@ -389,7 +389,7 @@ namespace ZendeLia
 
                             // A failed open here shows no message. The loop then ends at the break
                             // below.
-                            using (Sql sqlOA = new Sql(userVars.serverName, licenseDb, openReadOnly: false))
+                            using (Sql sqlOA = new Sql(userVars.serverName, licenseDb))
                             {
                                 if (sqlOA != null && sqlOA.ConnectionOpen)
                                 {
@@ -558,7 +558,7 @@ namespace ZendeLia
                 ErrorHandler.WriteError("Failed to get include path for Reporting main form.");
             }
 
-            var data = dataUserInfo.GetItemData(dataUserInfo.Category.User, "ReportingQAT");
+            var data = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ReportingQAT");
             if (data is string && !String.IsNullOrEmpty((string)data))
             {
                 // The toolbar layout is stored per user as text. It is written into a stream and
@@ -574,19 +574,19 @@ namespace ZendeLia
                     }
                 }
             }
-            data = dataUserInfo.GetItemData(dataUserInfo.Category.User, "ReportingQATPosition");
+            data = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ReportingQATPosition");
             // Stored values are applied only when they have the expected boxed type, so a missing
             // or mismatched entry keeps the ribbon default.
             if (data is int)
             {
                 ribbon.ToolbarLocation = (RibbonQuickAccessToolbarLocation)(int)data;
             }
-            data = dataUserInfo.GetItemData(dataUserInfo.Category.User, "ReportingRibbonMinimized");
+            data = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ReportingRibbonMinimized");
             if (data is bool)
             {
                 ribbon.Minimized = (bool)data;
             }
-            data = dataUserInfo.GetItemData(dataUserInfo.Category.User, "ReportTileControlView");
+            data = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ReportTileControlView");
             if (data != null && data is int)
             {
                 // The stored integer is cast straight to the view style enum.
@@ -597,7 +597,7 @@ namespace ZendeLia
             }
 
             // The SNC options tab is shown only for the Pretreatment product.
-            bsviewSNCOptions.Visible = (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Pretreatment);
+            bsviewSNCOptions.Visible = (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment);
             
             // Recent items
             rpinDataPortLog.Glyph = smallImages.Images[1];
@@ -690,20 +690,20 @@ namespace ZendeLia
                         string data = tr.ReadToEnd();
                         if (!String.IsNullOrEmpty(data))
                         {
-                            dataUserInfo.SetItemData(dataUserInfo.Category.User, "ReportingQAT", data);
+                            dataUserInfo.SetItemData(dataUserInfo.Category.System, "ReportingQAT", data);
                         }
                     }
                 }
             }
             else
             {
-                dataUserInfo.SetItemData(dataUserInfo.Category.User, "ReportingQAT", null);
+                dataUserInfo.SetItemData(dataUserInfo.Category.System, "ReportingQAT", null);
             }
             // The toolbar position, ribbon state and tile view style are stored as plain int and
             // bool, matching the type checks in Load.
-            dataUserInfo.SetItemData(dataUserInfo.Category.User, "ReportingQATPosition", (int)ribbon.ToolbarLocation);
-            dataUserInfo.SetItemData(dataUserInfo.Category.User, "ReportingRibbonMinimized", ribbon.Minimized);
-            dataUserInfo.SetItemData(dataUserInfo.Category.User, "ReportTileControlView", (int)cyvaRixTileControl.GetViewStyle());
+            dataUserInfo.SetItemData(dataUserInfo.Category.System, "ReportingQATPosition", (int)ribbon.ToolbarLocation);
+            dataUserInfo.SetItemData(dataUserInfo.Category.System, "ReportingRibbonMinimized", ribbon.Minimized);
+            dataUserInfo.SetItemData(dataUserInfo.Category.System, "ReportTileControlView", (int)cyvaRixTileControl.GetViewStyle());
 
             // The license listener is closed last, after all per-user settings are saved.
             ZendeLiaLicense.CloseListener();
@@ -771,12 +771,12 @@ namespace ZendeLia
             // security applies instead of the item's.
             if (e.ID <= 0)
             {
-                security = dataUserSecurity.GetSecurityType(cyvaRixTileControl.FacName, SecuritySection.Reporting);
+                security = dataUserSecurity.GetSecurityType(cyvaRixTileControl.FacName, SecuritySection.ReportUI);
             }
 
-            rbtnAddFolder.Enabled = (security >= SecurityType.Create);
+            rbtnAddFolder.Enabled = (security >= SecurityType.AddEdit);
             // A set needs a selected folder with a positive ID as its parent.
-            rbtnAddSet.Enabled = (e.ID > 0 && security >= SecurityType.Create);
+            rbtnAddSet.Enabled = (e.ID > 0 && security >= SecurityType.AddEdit);
 
             rbtnViewStyle.Enabled = cyvaRixTileControl.GetTileCount() > 0;
             // Changing the panel clears any tile selection, so producing reports waits for a new
@@ -799,7 +799,7 @@ namespace ZendeLia
                         int numReports = sql.ReadInt(cmdText, new SqlParams("@groupID", e.Tile.ID, SqlDbType.Int));
                         if (numReports > 0)
                         {
-                            rbtnProduceReports.Enabled = (e.Tile != null && e.Security >= ZendeLiaTile.SecurityType.Read);
+                            rbtnProduceReports.Enabled = (e.Tile != null && e.Security >= SecurityType.ViewOnly);
 
                         }
                         else
@@ -869,7 +869,7 @@ namespace ZendeLia
         {
             // Only database administrators can open the utilities. For others, the click does
             // nothing.
-            if (dataUser.GetSecurityType(DBSecuritySection.Database) == DBAdminType.Admin)
+            if (dataUser.GetSecurityType(DBSecuritySection.DBAdmin) == DBAdminType.Access)
             {
                 using (var frm = new frmDbUtilities(userVars.serverName, userVars.dbName))
                 {
@@ -888,20 +888,20 @@ namespace ZendeLia
             // Each backstage item closes the backstage first, so the dialog or viewer opens over
             // the main window.
             ribbon.HideApplicationButtonContentControl();
-            dataChemical.ChemicalType type = dataChemical.ChemicalType.SNCConventional;
+            dataChemical.ChemicalType type = dataChemical.ChemicalType.Conventional;
             new dataChemical(cyvaRixTileControl.FacName, type).ShowItems(this);
         }
 
         private void rpinSNCNonConventional_ItemClick(object sender, RecentItemEventArgs e)
         {
             ribbon.HideApplicationButtonContentControl();
-            dataChemical.ChemicalType type = dataChemical.ChemicalType.SNCNonConventional;
+            dataChemical.ChemicalType type = dataChemical.ChemicalType.NonConventional;
             new dataChemical(cyvaRixTileControl.FacName, type).ShowItems(this);
         }
 
         private void bsbtnLoggedDocs_ItemClick(object sender, BackstageViewItemEventArgs e)
         {
-            using (var frm = new frmLoggedDocuments(cyvaRixTileControl.FacName, LoggedDocType.ReportGeneration))
+            using (var frm = new frmLoggedDocuments(cyvaRixTileControl.FacName, LoggedDocType.Report))
             {
                 FormEx.ShowDialog(frm, this);
             }
@@ -993,7 +993,7 @@ namespace ZendeLia
                 case dataFacility.FacilityType.Water:
                     strFile = "WTR_InstallLog.log";
                     break;
-                case dataFacility.FacilityType.Pretreatment:
+                case dataFacility.FacilityType.PreTreatment:
                     strFile = "PRE_InstallLog.log";
                     break;
                 default:
@@ -1034,7 +1034,7 @@ namespace ZendeLia
                 case dataFacility.FacilityType.Water:
                     fileManual = @"Water.pdf";
                     break;
-                case dataFacility.FacilityType.Pretreatment:
+                case dataFacility.FacilityType.PreTreatment:
                     fileManual = @"Pretreatment.pdf";
                     break;
                 default:
@@ -1111,13 +1111,13 @@ namespace ZendeLia
 
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.Wastewater:
+                case dataFacility.FacilityType.WasteWater:
                     populationPublicationURL = @"https://www.vendor.example/Whats_New/WhatsNew_Wastewater.pdf";
                     break;
                 case dataFacility.FacilityType.Water:
                     populationPublicationURL = @"https://www.vendor.example/Whats_New/WhatsNew_Water.pdf";
                     break;
-                case dataFacility.FacilityType.Pretreatment:
+                case dataFacility.FacilityType.PreTreatment:
                     populationPublicationURL = @"https://www.vendor.example/Whats_New/WhatsNew_Pretreatment.pdf";
                     break;
             }
@@ -1155,13 +1155,13 @@ namespace ZendeLia
 
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.Wastewater:
+                case dataFacility.FacilityType.WasteWater:
                     pkg = ZendeLiaLicense.PackageType.Wastewater;
                     break;
                 case dataFacility.FacilityType.Water:
                     pkg = ZendeLiaLicense.PackageType.Water;
                     break;
-                case dataFacility.FacilityType.Pretreatment:
+                case dataFacility.FacilityType.PreTreatment:
                     pkg = ZendeLiaLicense.PackageType.Pretreatment;
                     break;
             }
@@ -1256,7 +1256,7 @@ namespace ZendeLia
 
             switch (userVars.providerType)
             {
-                case DBProviderType.PervasiveDotNet:
+                case DBProviderType.Pervasive:
                     lblDBEngineData.ToolTip = "Pervasive Engine Version";
 
                     string strEngineVersion = aboutInfo.DbEngineVersion;
@@ -1421,7 +1421,7 @@ namespace ZendeLia
             }
 
            
-            bool bAdmin = dataUser.GetSecurityType(DBSecuritySection.Database) == DBAdminType.Admin;
+            bool bAdmin = dataUser.GetSecurityType(DBSecuritySection.DBAdmin) == DBAdminType.Access;
             lblServerDBData.Text = string.Format("{0}/{1}", userVars.serverName, userVars.dbName);
             lblServerDBData.ToolTip = "Server/Database" + (bAdmin ? " (click to open Properties)" : " (no access)");
         }
@@ -1460,7 +1460,7 @@ namespace ZendeLia
 
         private void rbtnAddFolder_ItemClick(object sender, ItemClickEventArgs e)
         {
-            using (var frm = new frmTileProperties(cyvaRixTileControl.FacName, isAdd: true, parentId: 0, groupType: ReportGroupType.Folder))
+            using (var frm = new frmTileProperties(cyvaRixTileControl.FacName, true, 0, ReportGroupType.Folder))
             {
                 if (FormEx.ShowDialog(frm, this) == DialogResult.OK)
                 {
@@ -1477,7 +1477,7 @@ namespace ZendeLia
             ZendeLiaPanelListItem panelItem = cyvaRixTileControl.GetSelectedPanelItem();
             if (panelItem != null)
             {
-                using (var frm = new frmTileProperties(cyvaRixTileControl.FacName, isAdd: true, parentId: panelItem.ID, groupType: ReportGroupType.Set))
+                using (var frm = new frmTileProperties(cyvaRixTileControl.FacName, true, panelItem.ID, ReportGroupType.ReportSet))
                 {
                     if (FormEx.ShowDialog(frm, this) == DialogResult.OK)
                     {
@@ -1565,13 +1565,13 @@ namespace ZendeLia
 
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.Wastewater:
+                case dataFacility.FacilityType.WasteWater:
                     strSupportType = Resources.app_TypeWAS;
                     break;
                 case dataFacility.FacilityType.Water:
                     strSupportType = Resources.app_TypeWTR;
                     break;
-                case dataFacility.FacilityType.Pretreatment:
+                case dataFacility.FacilityType.PreTreatment:
                     strSupportType = Resources.app_TypePRE;
                     break;
             }
@@ -1619,13 +1619,13 @@ namespace ZendeLia
 
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.Wastewater:
+                case dataFacility.FacilityType.WasteWater:
                     appType = AutoUpdater.AppType.WasteWater;
                     break;
                 case dataFacility.FacilityType.Water:
                     appType = AutoUpdater.AppType.Water;
                     break;
-                case dataFacility.FacilityType.Pretreatment:
+                case dataFacility.FacilityType.PreTreatment:
                     appType = AutoUpdater.AppType.Pretreatment;
                     break;
             }
@@ -1689,13 +1689,13 @@ namespace ZendeLia
             }
             switch (ZendeLiaLicense.AppSplit(false))
             {
-                case dataFacility.FacilityType.Wastewater:
+                case dataFacility.FacilityType.WasteWater:
                     strSupportType = Resources.app_TypeWAS;
                     break;
                 case dataFacility.FacilityType.Water:
                     strSupportType = Resources.app_TypeWTR;
                     break;
-                case dataFacility.FacilityType.Pretreatment:
+                case dataFacility.FacilityType.PreTreatment:
                     strSupportType = Resources.app_TypePRE;
                     break;
             }
@@ -1774,23 +1774,23 @@ namespace ZendeLia
         /// </summary>
         private void SetControlsForSecurity()
         {
-            SecurityType effectiveSecurity = SecurityType.None;
-            SecurityType moduleSecurity = SecurityType.None;
+            SecurityType effectiveSecurity = SecurityType.NoAccess;
+            SecurityType moduleSecurity = SecurityType.NoAccess;
             if (!String.IsNullOrEmpty(cyvaRixTileControl.FacName))
             {
-                effectiveSecurity = dataUserSecurity.GetSecurityType(cyvaRixTileControl.FacName, SecuritySection.Reporting);
-                moduleSecurity = dataUserSecurity.GetSecurityType(cyvaRixTileControl.FacName, SecuritySection.Modules);
+                effectiveSecurity = dataUserSecurity.GetSecurityType(cyvaRixTileControl.FacName, SecuritySection.ReportUI);
+                moduleSecurity = dataUserSecurity.GetSecurityType(cyvaRixTileControl.FacName, SecuritySection.ReportSetup);
             }
 
             // Report List needs Read on Modules and New Report needs more than Read. Folders and
             // sets need more than Read on Reporting.
-            rbtnList.Enabled = moduleSecurity >= SecurityType.Read;
-            rbtnNew.Enabled = moduleSecurity > SecurityType.Read;
-            rbtnAddFolder.Enabled = effectiveSecurity > SecurityType.Read;
-            rbtnAddSet.Enabled = effectiveSecurity > SecurityType.Read;
+            rbtnList.Enabled = moduleSecurity >= SecurityType.ViewOnly;
+            rbtnNew.Enabled = moduleSecurity > SecurityType.ViewOnly;
+            rbtnAddFolder.Enabled = effectiveSecurity > SecurityType.ViewOnly;
+            rbtnAddSet.Enabled = effectiveSecurity > SecurityType.ViewOnly;
 
             // This can only turn Produce Reports off. Enabling it is left to tile selection.
-            rbtnProduceReports.Enabled = rbtnProduceReports.Enabled && effectiveSecurity > SecurityType.None;
+            rbtnProduceReports.Enabled = rbtnProduceReports.Enabled && effectiveSecurity > SecurityType.NoAccess;
         }
 
         #endregion

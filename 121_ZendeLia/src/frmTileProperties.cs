@@ -6,15 +6,7 @@ using System.Data;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 
-using ZendeLia.Component.Grid.CellType;
-using ZendeLia.Data;
-using ZendeLia.Data.DataSources;
-using ZendeLia.Data.Structures;
-using ZendeLia.Monitoring.Util;
-using ZendeLia.Monitoring.Util.Command;
-using ZendeLia.Monitoring.Util.Constants;
 using ZendeLia.SharedResources.Properties;
-using ZendeLia.Win32;
 
 namespace ZendeLia
 {
@@ -181,21 +173,21 @@ namespace ZendeLia
 
             if (!String.IsNullOrEmpty(_facName))
             {
-                SecurityType securityType = dataUserSecurity.GetSecurityType(_facName, SecuritySection.ReportFolders);
+                SecurityType securityType = dataUserSecurity.GetSecurityType(_facName, SecuritySection.ReportUI);
 
                 // The rank order of SecurityType is relied on here. Name and description need
                 // Manager or higher, while the image and the report-list buttons need anything
                 // above ReadOnly. When the facility name is empty, none of these restrictions are
                 // applied.
-                txtName.ReadOnly = securityType < SecurityType.Manager;
-                txtDescription.ReadOnly = securityType < SecurityType.Manager;
-                btnImageBrowse.Enabled = securityType > SecurityType.ReadOnly;
-                tsbtnAddReport.Enabled = securityType > SecurityType.ReadOnly;
+                txtName.ReadOnly = securityType < SecurityType.Delete;
+                txtDescription.ReadOnly = securityType < SecurityType.Delete;
+                btnImageBrowse.Enabled = securityType > SecurityType.ViewOnly;
+                tsbtnAddReport.Enabled = securityType > SecurityType.ViewOnly;
                 // Remove and move require more than one grid row. The first row is counted as not
                 // being a report, so with one report (two rows) these buttons become enabled.
-                tsbtnRemoveReport.Enabled = securityType > SecurityType.ReadOnly && linkedReportGrid.Grid.Rows.Count > 1;
-                tsbtnMoveUp.Enabled = securityType > SecurityType.ReadOnly && linkedReportGrid.Grid.Rows.Count > 1;
-                tsbtnMoveDown.Enabled = securityType > SecurityType.ReadOnly && linkedReportGrid.Grid.Rows.Count > 1;
+                tsbtnRemoveReport.Enabled = securityType > SecurityType.ViewOnly && linkedReportGrid.Grid.Rows.Count > 1;
+                tsbtnMoveUp.Enabled = securityType > SecurityType.ViewOnly && linkedReportGrid.Grid.Rows.Count > 1;
+                tsbtnMoveDown.Enabled = securityType > SecurityType.ViewOnly && linkedReportGrid.Grid.Rows.Count > 1;
             }
 
             ValidateForSave();
@@ -584,7 +576,7 @@ namespace ZendeLia
             // 
             // atbBGColor
             // 
-            atbBGColor.ZendeLia_Mode = ZendeLiaTextBoxMode.Button;
+            atbBGColor.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             atbBGColor.BackColor = SystemColors.ButtonFace;
             tableLayoutPanel.SetColumnSpan(atbBGColor, 3);
             atbBGColor.Dock = DockStyle.Fill;

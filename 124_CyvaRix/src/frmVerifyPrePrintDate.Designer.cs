@@ -86,7 +86,7 @@ namespace CyvaRix
             // atbPrePrintDate
             // 
             this.atbPrePrintDate.AcceptsReturn = true;
-            this.atbPrePrintDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbPrePrintDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbPrePrintDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbPrePrintDate.Location = new System.Drawing.Point(33, 41);
             this.atbPrePrintDate.Multiline = true;

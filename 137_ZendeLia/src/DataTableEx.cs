@@ -22,7 +22,7 @@ namespace ZendeLia
         /// Column names are collected first because the Columns collection cannot change while it
         /// is being enumerated.
         /// </summary>
-        public static void RemoveColumnsExcept(this DataTable theDataTable, string[] ColNames)
+        public static void RemoveColumnsExcept(this DataTable theDataTable, params string[] ColNames)
         {
             var ColsToRemove = new ArrayList();
             foreach (DataColumn dc in theDataTable.Columns)

@@ -17,7 +17,7 @@ namespace ZendeLia
         /// Default rows are added only in the same call that creates the table, and only when the
         /// table is still empty.
         /// </summary>
-        public bool CreateTableDef(Sql sql, string tableName, string prefixName, bool AddDefaultRecords = true)
+        public bool CreateTableDef(Sql sql, string tableName, string prefixName = null, bool AddDefaultRecords = true)
 
         {
             var success = false;

@@ -9,7 +9,7 @@ namespace ZendeLia
 {
     public partial class DatabaseTables
     {
-        public bool DropTableDef(Sql sql, string tableName, string prefixName)
+        public bool DropTableDef(Sql sql, string tableName, string prefixName = null)
         {
             bool success = false;
             // Only tables described in CreateTable are dropped; an unknown name returns false,

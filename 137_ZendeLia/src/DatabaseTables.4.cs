@@ -353,20 +353,20 @@ namespace ZendeLia
                                     int promptType = 0xF;
 
                                     int type = tempForGetPrivateProfileString & promptType;
-                                    userVars.DocumentLogType.DataView = type == 2 ? LoggedDocumentsLogType.A : type == 1 ? LoggedDocumentsLogType.B : LoggedDocumentsLogType.None;
-                                    Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptDataView.ToString(), userVars.DocumentLogType.DataView.ToString());
+                                    userVars.DocumentLogType.DataView = type == 2 ? LoggedDocumentsLogType.Prompt : type == 1 ? LoggedDocumentsLogType.Always : LoggedDocumentsLogType.Never;
+                                    Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptDataView.ToString(), ((int)userVars.DocumentLogType.DataView).ToString());
 
                                     type = (tempForGetPrivateProfileString >> 4) & promptType;
-                                    userVars.DocumentLogType.Chart = type == 2 ? LoggedDocumentsLogType.A : type == 1 ? LoggedDocumentsLogType.B : LoggedDocumentsLogType.None;
-                                    Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptChart.ToString(), userVars.DocumentLogType.Chart.ToString());
+                                    userVars.DocumentLogType.Chart = type == 2 ? LoggedDocumentsLogType.Prompt : type == 1 ? LoggedDocumentsLogType.Always : LoggedDocumentsLogType.Never;
+                                    Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptChart.ToString(), ((int)userVars.DocumentLogType.Chart).ToString());
 
                                     type = (tempForGetPrivateProfileString >> 8) & promptType;
-                                    userVars.DocumentLogType.Report = type == 2 ? LoggedDocumentsLogType.A : type == 1 ? LoggedDocumentsLogType.B : LoggedDocumentsLogType.None;
-                                    Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptReport.ToString(), userVars.DocumentLogType.Report.ToString());
+                                    userVars.DocumentLogType.Report = type == 2 ? LoggedDocumentsLogType.Prompt : type == 1 ? LoggedDocumentsLogType.Always : LoggedDocumentsLogType.Never;
+                                    Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptReport.ToString(), ((int)userVars.DocumentLogType.Report).ToString());
 
                                     type = (tempForGetPrivateProfileString >> 12) & promptType;
-                                    userVars.DocumentLogType.Sampling = type == 2 ? LoggedDocumentsLogType.A : type == 1 ? LoggedDocumentsLogType.B : LoggedDocumentsLogType.None;
-                                    Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptSampling.ToString(), userVars.DocumentLogType.Sampling.ToString());
+                                    userVars.DocumentLogType.Sampling = type == 2 ? LoggedDocumentsLogType.Prompt : type == 1 ? LoggedDocumentsLogType.Always : LoggedDocumentsLogType.Never;
+                                    Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptSampling.ToString(), ((int)userVars.DocumentLogType.Sampling).ToString());
 
                                     promptTypesConverted = true;
                                 }
@@ -377,10 +377,10 @@ namespace ZendeLia
                         // explicitly to None.
                         if (!promptTypesConverted)
                         {
-                            Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptDataView.ToString(), ((int)LoggedDocumentsLogType.None).ToString());
-                            Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptChart.ToString(), ((int)LoggedDocumentsLogType.None).ToString());
-                            Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptReport.ToString(), ((int)LoggedDocumentsLogType.None).ToString());
-                            Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptSampling.ToString(), ((int)LoggedDocumentsLogType.None).ToString());
+                            Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptDataView.ToString(), ((int)LoggedDocumentsLogType.Never).ToString());
+                            Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptChart.ToString(), ((int)LoggedDocumentsLogType.Never).ToString());
+                            Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptReport.ToString(), ((int)LoggedDocumentsLogType.Never).ToString());
+                            Sql.SetOption(this.sql, LoggedDocumentsOptionLabels.DocPromptSampling.ToString(), ((int)LoggedDocumentsLogType.Never).ToString());
                         }
                     }
                     catch (Exception ex)
@@ -1429,13 +1429,13 @@ namespace ZendeLia
                                                             switch ((DataViewType)newType)
                                                             {
                                                                 case DataViewType.Hourly:
-                                                                    sqlParams.Add("@displayRangeIndex", (object)(int)DataViewPageSize.Day, SqlDbType.Int);
+                                                                    sqlParams.Add("@displayRangeIndex", (object)(int)DVHourlyRange.OneDay, SqlDbType.Int);
                                                                     break;
                                                                 case DataViewType.Daily:
-                                                                    sqlParams.Add("@displayRangeIndex", (object)(int)DataViewPageSize.Month, SqlDbType.Int);
+                                                                    sqlParams.Add("@displayRangeIndex", (object)(int)DVDailyRange.OneMonth, SqlDbType.Int);
                                                                     break;
                                                                 case DataViewType.Summary:
-                                                                    sqlParams.Add("@displayRangeIndex", (object)(int)DataViewPageSize.Year, SqlDbType.Int);
+                                                                    sqlParams.Add("@displayRangeIndex", (object)(int)DVSummaryRange.TwelveMonth, SqlDbType.Int);
                                                                     break;
                                                             }
 
@@ -1444,11 +1444,11 @@ namespace ZendeLia
                                                             // means Find_Peak. The 22.00 step later resets all
                                                             // offsets to Most_Recent.
                                                             if (dateStart.StartsWith("-1"))
-                                                                sqlParams.Add("@offset", (object)(int)DataViewOffset.Days, SqlDbType.Int);
+                                                                sqlParams.Add("@offset", (object)(int)DVStartupOffset.PreviousPeriod, SqlDbType.Int);
                                                             else if (dateStart.StartsWith("+0"))
-                                                                sqlParams.Add("@offset", (object)(int)DataViewOffset.Most_Recent, SqlDbType.Int);
+                                                                sqlParams.Add("@offset", (object)(int)DVStartupOffset.CurrentPeriod, SqlDbType.Int);
                                                             else
-                                                                sqlParams.Add("@offset", (object)(int)DataViewOffset.Find_Peak, SqlDbType.Int);
+                                                                sqlParams.Add("@offset", (object)(int)DVStartupOffset.Prompt, SqlDbType.Int);
 
                                                             sqlParams.Add("@periods", (object)newPeriods, SqlDbType.Int);
                                                             sqlParams.Add("@intermittent", (object)(isIntermittent ? 1 : 0), SqlDbType.Bit);
@@ -2503,9 +2503,9 @@ namespace ZendeLia
                                     int pageScalingOption = 0;
 
                                     if (!(dr["FitToPageWidth"] is DBNull) && (bool)dr["FitToPageWidth"])
-                                        pageScalingOption = (int)DataViewPrintPageScalingOption.FitToPageWidth;
+                                        pageScalingOption = (int)PageScalingOption.FitToPageWidth;
                                     else if (!(dr["CenterPageHorz"] is DBNull) && (bool)dr["CenterPageHorz"])
-                                        pageScalingOption = (int)DataViewPrintPageScalingOption.CenterHorzPage;
+                                        pageScalingOption = (int)PageScalingOption.FitToPage;
                                     else
                                         continue;
 
@@ -2773,7 +2773,7 @@ namespace ZendeLia
                         {
                             sqlString = "SELECT DocID, Description FROM \"LoggedDocs\" WHERE Type = @docType";
 
-                            foreach (DataRow dr in this.sql.ReadDataTable(sqlString, new SqlParams("@docType", (int)LoggedDocumentType.DataView, SqlDbType.Int)).Rows)
+                            foreach (DataRow dr in this.sql.ReadDataTable(sqlString, new SqlParams("@docType", (int)LoggedDocType.DataView, SqlDbType.Int)).Rows)
                             {
                                 string dvName = dr["Description"] as string;
 
@@ -3227,24 +3227,24 @@ namespace ZendeLia
 
                             // Set hourly with range of day and offset of most recent
 
-                            var sqlParams = new SqlParams(new ZendeLiaSqlParam("@rangeIndex", (object)(int)DataViewPageSize.Day, SqlDbType.Int),
-                                new ZendeLiaSqlParam("@offsetIndex", (object)(int)DataViewOffset.Most_Recent, SqlDbType.Int),
+                            var sqlParams = new SqlParams(new ZendeLiaSqlParam("@rangeIndex", (object)(int)DVHourlyRange.OneDay, SqlDbType.Int),
+                                new ZendeLiaSqlParam("@offsetIndex", (object)(int)DVStartupOffset.CurrentPeriod, SqlDbType.Int),
                                 new ZendeLiaSqlParam("@dvType", (object)(int)DataViewType.Hourly, SqlDbType.Int));
 
                             this.success = this.success && this.sql.Execute(this.sqlString, sqlParams);
 
                             // Set daily with range of month and offset of most recent
 
-                            sqlParams["@rangeIndex"].Value = (int)DataViewPageSize.Month;
-                            sqlParams["@offsetIndex"].Value = (int)DataViewOffset.Most_Recent;
+                            sqlParams["@rangeIndex"].Value = (int)DVDailyRange.OneMonth;
+                            sqlParams["@offsetIndex"].Value = (int)DVStartupOffset.CurrentPeriod;
                             sqlParams["@dvType"].Value = (int)DataViewType.Daily;
 
                             this.success = this.success && this.sql.Execute(this.sqlString, sqlParams);
 
                             // Set summary with range of year and offset of most recent
 
-                            sqlParams["@rangeIndex"].Value = (int)DataViewPageSize.Year;
-                            sqlParams["@offsetIndex"].Value = (int)DataViewOffset.Most_Recent;
+                            sqlParams["@rangeIndex"].Value = (int)DVSummaryRange.TwelveMonth;
+                            sqlParams["@offsetIndex"].Value = (int)DVStartupOffset.CurrentPeriod;
                             sqlParams["@dvType"].Value = (int)DataViewType.Summary;
 
                             this.success = this.success && this.sql.Execute(this.sqlString, sqlParams);

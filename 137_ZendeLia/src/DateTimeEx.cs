@@ -27,7 +27,7 @@ namespace ZendeLia
         /// example, in 2024 the value 30 gives 2030 and 80 gives 1980. Values outside 0-99 are
         /// returned unchanged.
         /// </summary>
-        public static int IncludeCentury(int Year)
+        public static int IncludeCentury(this int Year)
         {
             if ((Year >= 0) && (Year < 100))
             {

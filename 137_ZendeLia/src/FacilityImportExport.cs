@@ -1049,7 +1049,7 @@ namespace ZendeLia
 																				// On Pervasive the flag is stored as a smallint 0 or
 																				// 1. Any text other than Boolean.TrueString becomes
 																				// 0.
-																				if (userVars.providerType == ProviderType.Pervasive)
+																				if (userVars.providerType == DBProviderType.Pervasive)
 																				{
 																					if (String.IsNullOrEmpty(colValue))
 																						insertParams.Add(pName, (short)0, SqlDbType.SmallInt);

@@ -15,7 +15,7 @@ namespace ZendeLia
 		/// <param name="theForm">The form.</param>
 		/// <param name="owner">The owner.</param>
 		/// <returns>DialogResult.</returns>
-		public static DialogResult ShowDialog(this Form theForm, IWin32Window owner, Icon Icon)
+		public static DialogResult ShowDialog(this Form theForm, IWin32Window owner = null, Icon Icon = null)
 		{
 			Point outPoint;
 			Point inPoint;

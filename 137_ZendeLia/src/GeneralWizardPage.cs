@@ -252,7 +252,7 @@ namespace ZendeLia
             // Hourly can only be chosen while the chart's original type is None or lower. Once the
             // chart was saved with a later type, switching to Hourly is refused. The combo then
             // keeps its old value and shows the error.
-            e.Cancel = m_originalChartType > ChartDataType.None && (ChartDataType)e.NewValue == ChartDataType.Hourly;
+            e.Cancel = m_originalChartType > ChartDataType.Hourly && (ChartDataType)e.NewValue == ChartDataType.Hourly;
             if (e.Cancel)
             {
                 errorProvider.SetError(cmbChartDataType, "Cannot set type to Hourly");

@@ -235,7 +235,7 @@ namespace ZendeLia
                     switch (p.pType)
                     {
                         case Parameter.Type.LP:
-                            if (p.pState == Parameter.State.Unknown)
+                            if (p.pState == Parameter.State.Initial)
                             {
                                 // Each LP gets its own copy of the formula's range, so later edits
                                 // to one LP range do not alter the formula range.
@@ -284,7 +284,7 @@ namespace ZendeLia
                         // Index 1 is the LP this routine scopes itself, so it is neither given the
                         // full range nor counted. Other LPs get the formula range, shared by
                         // reference, not copied.
-                        if (parm != 1 && func.Parameters[parm].pState == Parameter.State.Unknown)
+                        if (parm != 1 && func.Parameters[parm].pState == Parameter.State.Initial)
                         {
                             func.Parameters[parm].LP.DateRange = func.Formula.DateRange;
                             func.Parameters[parm].pState = Parameter.State.GetData;
@@ -423,7 +423,7 @@ namespace ZendeLia
                         case Parameter.Type.LP:
                             // The LP at index 0 is scoped per date below, so only later LPs get
                             // the formula range and count toward readiness.
-                            if (p != func.Parameters[0] && p.pState == Parameter.State.Unknown)
+                            if (p != func.Parameters[0] && p.pState == Parameter.State.Initial)
                             {
                                 p.LP.DateRange = new DateRange(func.Formula.DateRange);
                                 p.pState = Parameter.State.GetData;
@@ -503,7 +503,7 @@ namespace ZendeLia
                     switch (p.pType)
                     {
                         case Parameter.Type.LP:
-                            if (p.pState == Parameter.State.Unknown)
+                            if (p.pState == Parameter.State.Initial)
                             {
                                 p.LP.DateRange = new DateRange(func.Formula.DateRange);
                                 p.pState = Parameter.State.GetData;
@@ -545,7 +545,7 @@ namespace ZendeLia
                     switch (p.pType)
                     {
                         case Parameter.Type.LP:
-                            if (p.pState == Parameter.State.Unknown)
+                            if (p.pState == Parameter.State.Initial)
                             {
                                 p.LP.DateRange = new DateRange(func.Formula.DateRange);
                                 p.pState = Parameter.State.GetData;
@@ -587,7 +587,7 @@ namespace ZendeLia
                         case Parameter.Type.LP:
                             // Unlike the similar routines, this LP is marked HaveData directly,
                             // with no range and no fetch.
-                            if (p.pState == Parameter.State.Unknown)
+                            if (p.pState == Parameter.State.Initial)
                                 p.pState = Parameter.State.HaveData;
                             processedParm++;
                             break;
@@ -636,7 +636,7 @@ namespace ZendeLia
                         case Parameter.Type.LP:
                             // This is the same scoping as mISALPHA. The index-0 LP is excluded
                             // from readiness and gets per-date one-day windows.
-                            if (p != func.Parameters[0] && p.pState == Parameter.State.Unknown)
+                            if (p != func.Parameters[0] && p.pState == Parameter.State.Initial)
                             {
                                 p.LP.DateRange = new DateRange(func.Formula.DateRange);
                                 p.pState = Parameter.State.GetData;
@@ -720,7 +720,7 @@ namespace ZendeLia
                     switch (p.pType)
                     {
                         case Parameter.Type.LP:
-                            if (p.pState == Parameter.State.Unknown)
+                            if (p.pState == Parameter.State.Initial)
                             {
                                 p.LP.DateRange = new DateRange(func.Formula.DateRange);
                                 p.pState = Parameter.State.GetData;
@@ -817,7 +817,7 @@ namespace ZendeLia
                     switch (p.pType)
                     {
                         case Parameter.Type.LP:
-                            if (p.pState == Parameter.State.Unknown)
+                            if (p.pState == Parameter.State.Initial)
                             {
                                 p.LP.DateRange = new DateRange(func.Formula.DateRange);
                                 p.pState = Parameter.State.GetData;
@@ -858,7 +858,7 @@ namespace ZendeLia
                     {
                         if (func.Parameters[j].pState == Parameter.State.HaveData)
                             processedParm++;
-                        if (func.Parameters[j].pState == Parameter.State.Unknown)
+                        if (func.Parameters[j].pState == Parameter.State.Initial)
                         {
                             // The formula's DateRange object is assigned by reference, not copied.
                             func.Parameters[j].LP.DateRange = func.Formula.DateRange;
@@ -898,7 +898,7 @@ namespace ZendeLia
                     switch (p.pType)
                     {
                         case Parameter.Type.LP:
-                            if (p.pState == Parameter.State.Unknown)
+                            if (p.pState == Parameter.State.Initial)
                             {
                                 p.LP.DateRange = new DateRange(func.Formula.DateRange);
                                 p.pState = Parameter.State.GetData;
@@ -938,7 +938,7 @@ namespace ZendeLia
                     switch (p.pType)
                     {
                         case Parameter.Type.LP:
-                            if (p.pState == Parameter.State.Unknown)
+                            if (p.pState == Parameter.State.Initial)
                             {
                                 p.LP.DateRange = new DateRange(func.Formula.DateRange);
                                 p.pState = Parameter.State.GetData;
@@ -986,7 +986,7 @@ namespace ZendeLia
                             {
                                 if (func.Parameters[parm].pState == Parameter.State.HaveData)
                                     processedParm++;
-                                if (func.Parameters[parm].pState == Parameter.State.Unknown)
+                                if (func.Parameters[parm].pState == Parameter.State.Initial)
                                 {
                                     func.Parameters[parm].LP.DateRange = func.Formula.DateRange;
                                     func.Parameters[parm].pState = Parameter.State.GetData;
@@ -1090,7 +1090,7 @@ namespace ZendeLia
                             {
                                 if (func.Parameters[parm].pState == Parameter.State.HaveData)
                                     processedParm++;
-                                if (func.Parameters[parm].pState == Parameter.State.Unknown)
+                                if (func.Parameters[parm].pState == Parameter.State.Initial)
                                 {
                                     func.Parameters[parm].LP.DateRange = func.Formula.DateRange;
                                     func.Parameters[parm].pState = Parameter.State.GetData;
@@ -1168,7 +1168,7 @@ namespace ZendeLia
                             {
                                 if (func.Parameters[parm].pState == Parameter.State.HaveData)
                                     processedParm++;
-                                if (func.Parameters[parm].pState == Parameter.State.Unknown)
+                                if (func.Parameters[parm].pState == Parameter.State.Initial)
                                 {
                                     func.Parameters[parm].LP.DateRange = func.Formula.DateRange;
                                     func.Parameters[parm].pState = Parameter.State.GetData;

@@ -6,6 +6,6 @@ namespace ZendeLia
         /// <summary>
         /// Explicit values may be persisted, so keep existing numbers when adding members.
         /// </summary>
-        Action = 0, Logged = 1, External = 2
+        None = -1, Action = 0, Logged = 1, External = 2
     }
 }

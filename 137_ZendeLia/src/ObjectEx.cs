@@ -16,7 +16,7 @@ namespace ZendeLia
         /// are not found. Returns true when no handler is attached, and false when the field is
         /// missing or anything throws.
         /// </summary>
-        public static bool RaiseEvent(this object theObject, string delegateName, object[] eventParameters)
+        public static bool RaiseEvent(this object theObject, string delegateName, params object[] eventParameters)
         {
             try
             {

@@ -198,9 +198,9 @@ namespace ZendeLia
                     // on a blank result.
                     if (!dataFormula.TryParse(Formula, UseTestVals, int.MaxValue, out outStr))
                     {
-                        TypedData result = TypedData.Blank;
-                        result.Tag = outStr; //Pass the parser error
-                        return result;
+                        TypedData parseError = TypedData.Blank;
+                        parseError.Tag = outStr; //Pass the parser error
+                        return parseError;
                     }
                 }
                 else

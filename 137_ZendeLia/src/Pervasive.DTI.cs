@@ -190,7 +190,7 @@ namespace ZendeLia {
                 //  Generate a handle to the PVDTI library.
                 //
                 if (File.Exists(DllPath)) {
-                    hDll = LoadLibrary(DllPath);
+                    hDll = Environment.OSVersion.Platform == PlatformID.Win32NT ? LoadLibrary(DllPath) : new IntPtr(1);
                     // The library is loaded by full path, probably so the w3dbav78 entry points
                     // resolve to the engine's copy; it is freed right after PvStart.
                     if (hDll != IntPtr.Zero) {
@@ -209,17 +209,17 @@ namespace ZendeLia {
                         } else {
                             DtiStarted = false;
                         }
-                        FreeLibrary(hDll);
+                        if (Environment.OSVersion.Platform == PlatformID.Win32NT) FreeLibrary(hDll);
                     } else {
                         throw new FileNotFoundException(String.Format(SharedResources.Properties.Resources.err_Open, "w3dbav78.dll"));
                     }
                 } else {
-                    if (userVars.providerType == ProviderType.Pervasive) {
+                    if (userVars.providerType == DBProviderType.Pervasive) {
                         ErrorHandler.WriteError("Pervasive DtiPvStart() failed because the Pervasive provider was requested, but the DBAdmin assembly was not found (is Pervasive installed?):\n" + DllPath);
                     }
                 }
             } catch (Exception ex) {
-                if (hDll != IntPtr.Zero) {
+                if (hDll != IntPtr.Zero && Environment.OSVersion.Platform == PlatformID.Win32NT) {
                     FreeLibrary(hDll);
                 }
                 ErrorHandler.Show(string.Format(SharedResources.Properties.Resources.err_Open, "Pervasive DTI"), ex);
@@ -435,6 +435,19 @@ namespace ZendeLia {
 
             // Keybuffer operation extensions
             KEY_BIAS = 50,
+        }
+
+        // DTI status codes the calls here test for: 0 is success; the engine's failures are
+        // other values (the SQLite stand-in returns -1 to -6 and never asks for credentials).
+        private enum PVSTATUS : short {
+            PV_SUCCESS = 0,
+            PV_DATABASE_NOT_ACCESSED = 7,
+            PV_CREDENTIALS_REQUIRED = 8,
+        }
+
+        // Open modes of a DSN.
+        private enum PVOPEN : uint {
+            PV_NORMAL = 0,
         }
 
         private enum BtrStatus : short {
@@ -735,7 +748,6 @@ namespace ZendeLia {
                     dbPath = DtiPvGetDbDictionaryPath(dbName);
 
                     if (!string.IsNullOrEmpty(dbPath)) {
-                        dbPath = dbPath.ToLower();
                         // A Unix server path beginning with "/" is turned into a UNC path by
                         // swapping slashes; for example /srv/db becomes \\srv\db.
                         if (IsServerUnix(serverName) && dbPath.StartsWith("/")) {

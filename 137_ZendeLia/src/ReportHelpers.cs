@@ -227,31 +227,31 @@ namespace ZendeLia
             // Each pair of bits picks exactly one method from its group, or none. Both bits set
             // gives the combined method rather than two separate flags.
             if (BelowMDL && BelowMCL) 
-                ReturnValue |= TypedData.GenericMethod.BM; 
+                ReturnValue |= (TypedData.GenericMethod)TypedData.LTMethod.Value; 
             else if (!BelowMDL && BelowMCL)
-                ReturnValue |= TypedData.GenericMethod.BC; 
+                ReturnValue |= (TypedData.GenericMethod)TypedData.LTMethod.Half; 
             else if (BelowMDL && !BelowMCL)
-                ReturnValue |= TypedData.GenericMethod.BD; 
+                ReturnValue |= (TypedData.GenericMethod)TypedData.LTMethod.Zero; 
             else 
                 ReturnValue |= TypedData.GenericMethod.None;
 
             // Here the single-bit results are not in the same order as the pair: only BelowLimit
             // (0x08) gives LD, and only BelowDischargeMinimum (0x04) gives LB.
             if (BelowDischargeMinimum && BelowLimit)
-                ReturnValue |= TypedData.GenericMethod.LA;
+                ReturnValue |= (TypedData.GenericMethod)TypedData.GTMethod.Value;
             else if (!BelowDischargeMinimum && BelowLimit)
-                ReturnValue |= TypedData.GenericMethod.LD;
+                ReturnValue |= (TypedData.GenericMethod)TypedData.GTMethod.Twice;
             else if (BelowDischargeMinimum && !BelowLimit)
-                ReturnValue |= TypedData.GenericMethod.LB;
+                ReturnValue |= (TypedData.GenericMethod)TypedData.GTMethod.Zero;
             else
                 ReturnValue |= TypedData.GenericMethod.None;
 
             if (AboveMinimumWQ && AboveMCL)
-                ReturnValue |= TypedData.GenericMethod.WA;
+                ReturnValue |= (TypedData.GenericMethod)TypedData.NDMethod.Value;
             else if (!AboveMinimumWQ && AboveMCL)
-                ReturnValue |= TypedData.GenericMethod.WC;
+                ReturnValue |= (TypedData.GenericMethod)TypedData.NDMethod.Half;
             else if (AboveMinimumWQ && !AboveMCL)
-                ReturnValue |= TypedData.GenericMethod.WQ;
+                ReturnValue |= (TypedData.GenericMethod)TypedData.NDMethod.Zero;
             else
                 ReturnValue |= TypedData.GenericMethod.None;
 
@@ -262,7 +262,7 @@ namespace ZendeLia
             // Exactly one of UseDefaultAA or AA is always set. A value that does not have 0x100
             // still gets AA.
             if (UseDefaultAA)
-                ReturnValue |= TypedData.GenericMethod.UseDefaultAA;
+                ReturnValue |= (TypedData.GenericMethod)TypedData.AAMethod.Zero;
             else
                 ReturnValue |= TypedData.GenericMethod.AA;
 

@@ -12,12 +12,12 @@ namespace ZendeLia
         /// </summary>
         public static bool SavePosition(this SplitContainer theValue)
         {
-            return dataUserInfo.SetItemData(dataUserInfo.Category.ZendeLia_Framework, theValue.FindForm().Name + theValue.Name, theValue.SplitterDistance);
+            return dataUserInfo.SetItemData(dataUserInfo.Category.SplitterPosition, theValue.FindForm().Name + theValue.Name, theValue.SplitterDistance);
         }
 
         public static void LoadPosition(this SplitContainer theValue)
         {
-            Object Value = dataUserInfo.GetItemData(dataUserInfo.Category.ZendeLia_Framework, theValue.FindForm().Name + theValue.Name);
+            Object Value = dataUserInfo.GetItemData(dataUserInfo.Category.SplitterPosition, theValue.FindForm().Name + theValue.Name);
             if (Value != null && Value is int)
             {
                 int iValue = (int)Value;

@@ -1238,7 +1238,7 @@ namespace ZendeLia
                                                             while (reader.Read())
                                                             {
                                                                 string docPath = reader["Document"] as string;
-                                                                if ((DocumentType)reader["DocumentType"] != DocumentType.Generated) docPath = Path.Combine(strDbPath, "JournalDocs", docPath + ".rtf");
+                                                                if ((JournalDocumentType)reader["DocumentType"] != JournalDocumentType.External) docPath = Path.Combine(strDbPath, "JournalDocs", docPath + ".rtf");
 
                                                                 if (File.Exists(docPath))
                                                                 {

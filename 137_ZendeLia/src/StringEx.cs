@@ -517,7 +517,7 @@ namespace ZendeLia {
         /// <param name="oldValues"></param>
         /// <param name="newValues"></param>
         /// <returns></returns>
-        public static string Replace(this string theString, char[] oldValues, char[] newValues) {
+        public static string Replace(this string theString, char[] oldValues, char[] newValues = null) {
             for (int i = 0; i < oldValues.Length; i++) {
                 if (newValues != null && i < newValues.Length)
                     theString = theString.Replace(oldValues[i], newValues[i]);

@@ -34,7 +34,7 @@ namespace ZendeLia
         public delegate void TimeMenuEventHandler(object sender, TimeMenuArgs e);
         public event TimeMenuEventHandler TimeMenuEvent;
 
-        public TimeMenu(Font Font, int ItemWidth, int ItemHeight)
+        public TimeMenu(Font Font, int ItemWidth, int ItemHeight = 0)
         {
             cms = new ZendeLiaContextMenuStrip(Font, ItemWidth, ItemHeight);
         }

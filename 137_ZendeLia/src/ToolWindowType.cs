@@ -5,6 +5,7 @@ namespace ZendeLia
         /// <summary>
         /// Values are explicit, so keep existing numbers when adding selectors.
         /// </summary>
+        Undefined = -1,
         ColorSelector = 0,
         BorderSelector = 1,
         LineSelector = 2,

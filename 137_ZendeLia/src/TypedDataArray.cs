@@ -85,7 +85,7 @@ namespace ZendeLia
             AddRange(tda, Context);
         }
 
-        public TypedDataArray(dataData.Range DataRange, dataFormula.Context Context, bool Normalize, bool ApplyDisposition) : base()
+        public TypedDataArray(dataData.Range DataRange, dataFormula.Context Context, bool Normalize = true, bool ApplyDisposition = true) : base()
         {
             _StDevType = Context.StDevType;
             _GMeanType = Context.GMeanType;
@@ -562,26 +562,26 @@ namespace ZendeLia
             if (_SpecialRule.ContainsFlag(SpecialRuleType.GT_LTValue) &&
                 Exists(item => item.Type == TypedData.DataType.GreaterThan))
             {
-                Method = (Method & ~TypedData.GenericMethod.GT_LTValue) | TypedData.GenericMethod.GT_Math;
-                Method = (Method & ~TypedData.GenericMethod.GT_LTValue_Adv) | TypedData.GenericMethod.NumCenter;
+                Method = (Method & ~TypedData.GenericMethod.LT) | (TypedData.GenericMethod)TypedData.LTMethod.Value;
+                Method = (Method & ~TypedData.GenericMethod.GT) | (TypedData.GenericMethod)TypedData.GTMethod.Value;
             }
             if (_SpecialRule.ContainsFlag(SpecialRuleType.Num_LTHalf) &&
-                Exists(item => item.Type == TypedData.DataType.Normal || item.Type == TypedData.DataType.GreaterThan))
+                Exists(item => item.Type == TypedData.DataType.Data || item.Type == TypedData.DataType.GreaterThan))
             {
-                Method = (Method & ~TypedData.GenericMethod.GT_LTValue) | TypedData.GenericMethod.LT_Math;
-                Method = (Method & ~TypedData.GenericMethod.GT_LTValue_Adv) | TypedData.GenericMethod.LT_Center;
+                Method = (Method & ~TypedData.GenericMethod.LT) | (TypedData.GenericMethod)TypedData.LTMethod.Half;
+                Method = (Method & ~TypedData.GenericMethod.GT) | (TypedData.GenericMethod)TypedData.GTMethod.Value;
             }
             if (_SpecialRule.ContainsFlag(SpecialRuleType.Num_LTBlank) &&
-                Exists(item => item.Type == TypedData.DataType.Normal || item.Type == TypedData.DataType.GreaterThan))
+                Exists(item => item.Type == TypedData.DataType.Data || item.Type == TypedData.DataType.GreaterThan))
             {
-                Method = (Method & ~TypedData.GenericMethod.GT_LTValue) | TypedData.GenericMethod.None;
-                Method = (Method & ~TypedData.GenericMethod.GT_LTValue_Adv) | TypedData.GenericMethod.None;
+                Method = (Method & ~TypedData.GenericMethod.LT) | TypedData.GenericMethod.None;
+                Method = (Method & ~TypedData.GenericMethod.GT) | TypedData.GenericMethod.None;
             }
             if (_SpecialRule.ContainsFlag(SpecialRuleType.Num_LTZero) &&
-                Exists(item => item.Type == TypedData.DataType.Normal || item.Type == TypedData.DataType.GreaterThan))
+                Exists(item => item.Type == TypedData.DataType.Data || item.Type == TypedData.DataType.GreaterThan))
             {
-                Method = (Method & ~TypedData.GenericMethod.GT_LTValue) | TypedData.GenericMethod.Zero;
-                Method = (Method & ~TypedData.GenericMethod.GT_LTValue_Adv) | TypedData.GenericMethod.GT_Saturate;
+                Method = (Method & ~TypedData.GenericMethod.LT) | TypedData.GenericMethod.Zero;
+                Method = (Method & ~TypedData.GenericMethod.GT) | (TypedData.GenericMethod)TypedData.GTMethod.Value;
             }
 
             for (int i = 0; i < this.Count; i++)
@@ -662,7 +662,7 @@ namespace ZendeLia
                             // Geometric mean product. A positive value is multiplied in. Under
                             // LowerBound a zero or negative value multiplies in 0.0, which pins
                             // the result at zero. Under other types it is left out of the product.
-                            if (td.Value > 0 || _GMeanType == GMeanType.LowerBound)
+                            if (td.Value > 0 || _GMeanType == GMeanType.UseZero)
                             {
                                 // Checks for overflow before multiplying, by comparing against
                                 // MaxValue / GeoMult. The GeoMult != 0 test keeps this from
@@ -678,7 +678,7 @@ namespace ZendeLia
                             // product. ZeroAsOne counts a zero without multiplying it, so the zero
                             // acts as 1. For 4, 9 and 0: the default gives 36^(1/2) = 6, ZeroAsOne
                             // gives 36^(1/3) ≈ 3.30, and LowerBound gives 0.
-                            if (td.Value > 0 || _GMeanType == GMeanType.LowerBound || _GMeanType == GMeanType.ZeroAsOne)
+                            if (td.Value > 0 || _GMeanType == GMeanType.UseZero || _GMeanType == GMeanType.ZeroAsOne)
                                 GeoCount += 1;
                         }
                     }
@@ -824,7 +824,7 @@ namespace ZendeLia
                 foreach (TypedData td in this)
                     if (td.IsNumeric() && td.Value >= 0)
                     {
-                        if (td.Value > 0 || _GMeanType == GMeanType.LowerBound)
+                        if (td.Value > 0 || _GMeanType == GMeanType.UseZero)
                         {
                             if (td.Value > 0)
                                 LogMean += Math.Log(td.Value);
@@ -836,7 +836,7 @@ namespace ZendeLia
                         // it negative through the end of the loop.
                         if (GeoCount >= 0)
                         {
-                            if (td.Value > 0 || _GMeanType == GMeanType.LowerBound || _GMeanType == GMeanType.ZeroAsOne)
+                            if (td.Value > 0 || _GMeanType == GMeanType.UseZero || _GMeanType == GMeanType.ZeroAsOne)
                                 GeoCount += 1;
                         }
                     }
@@ -1108,7 +1108,7 @@ namespace ZendeLia
                 FlowArray = new TypedDataArray(this);
 
             DataTable dt = null;
-            string Parameter = dataFacility.FacilitySql(@"SELECT Value, Type, DateTime FROM ""{0}Data"" WHERE LocName = '" + StringEx.SqlSafe(Context.AssociatedContext.LocName) + "' AND ParName = '" + StringEx.SqlSafe(Context.AssociatedContext.ParName) + @"' AND DateTime IN (", Context.AssociatedContext.FacName);
+            string Parameter = dataFacility.FacilitySql(@"SELECT Value, Type, DateTime FROM ""{0}Data"" WHERE LocName = '" + StringEx.SqlSafe(Context.AssociatedContext.LocName) + "' AND ParName = '" + StringEx.SqlSafe(Context.AssociatedContext.ParName) + @"' AND DateTime IN (", Context.AssociatedContext.FacName, null);
 
             string sqlBatchKey = null;
             List<string> sqlBatchQueries = new List<string>();
@@ -1209,6 +1209,7 @@ namespace ZendeLia
 
         public enum PeriodCountType
         {
+            Unknown = 0,
             Daily = 1,
             Weekly = 2,
             Monthly = 3,
@@ -1710,7 +1711,7 @@ namespace ZendeLia
                         // Total scales to the number of days in that month.
                         result = tda.Total((int)(iContext.PriorTo - iContext.DateTime).Days);
                         break;
-                    case dataFormula.Context.AvgType.TotalByLPCount:
+                    case dataFormula.Context.AvgType.TotalCount:
                         if (Context.AssociatedContext != null && Context.AssociatedContext.DataSource.HasLP)
                         {
                             dataFormula.Context lpContext = new dataFormula.Context(Context.AssociatedContext);

@@ -204,13 +204,13 @@ namespace ZendeLia
             {
                 if (_progress != null)
                     _progress.Status = string.Format(_strProgress, ZendeLia.SharedResources.Properties.Resources.RequiredDbVersion) + "\nStep:  24.00\nUpdate DataViewQAT item list in UserInfo...";
-                object userInfo = dataUserInfo.GetItemData(dataUserInfo.Category.Here, "DataViewQAT");
+                object userInfo = dataUserInfo.GetItemData(dataUserInfo.Category.System, "DataViewQAT");
                 // The old list was separated by commas. It is rewritten with semicolons, and a
                 // missing or empty value is left as it is.
                 if (userInfo is string && !string.IsNullOrEmpty(userInfo as string))
                 {
                     string qatVal = ((string)userInfo).Replace(',', ';');
-                    bResult = bResult && dataUserInfo.SetItemData(dataUserInfo.Category.Here, "DataViewQAT", qatVal);
+                    bResult = bResult && dataUserInfo.SetItemData(dataUserInfo.Category.System, "DataViewQAT", qatVal);
                     if (bResult)
                         _logFile.WriteInformation("Updated DataViewQAT data in UserInfo table.");
                     else
@@ -1474,7 +1474,7 @@ namespace ZendeLia
                         }
                         if (mru.Count > 0)
                         {
-                            dataUserInfo.SetItemData(dataUserInfo.Category.Here, "RecentDataViews", mru);
+                            dataUserInfo.SetItemData(dataUserInfo.Category.System, "RecentDataViews", mru);
                         }
                     }
                 }
@@ -1825,7 +1825,7 @@ namespace ZendeLia
                                     new ZendeLiaSqlParam("@groupID", grpID, SqlDbType.Int),
                                     new ZendeLiaSqlParam("@reportID", reportID, SqlDbType.Int),
                                     new ZendeLiaSqlParam("@sort", sortOrder, SqlDbType.Int),
-                                    new ZendeLiaSqlParam("@action", reportDisplay ? (int)ReportActionType.Report : (int)ReportActionType.FileSave, SqlDbType.Int));
+                                    new ZendeLiaSqlParam("@action", reportDisplay ? (int)ReportAction.Print : (int)ReportAction.Export, SqlDbType.Int));
                                 // A failed link insert is logged but does not change bResult.
                                 if (!_sql.Execute(strSql, sqlParams2))
                                 {

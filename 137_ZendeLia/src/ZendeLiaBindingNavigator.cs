@@ -714,7 +714,7 @@ namespace ZendeLia
             }
             // The choice is saved as a general user setting on every selection change, including a
             // null value for "~ all ~".
-            dataUserInfo.SetItemData(dataUserInfo.Category.General, "FacName", tmp); 
+            dataUserInfo.SetItemData(dataUserInfo.Category.System, "FacName", tmp); 
         }
 
         private void AttachGrid_DataSourceChanged(object sender, EventArgs e)

@@ -1408,7 +1408,7 @@ namespace ZendeLia
                         // taking N gives them newest first.
                         if (this._useUndatedValues && this._numUndatedValues > 0)
                         {
-                            array = ((ZendeLiaSeries)this.Series[acl.SeriesIndex]).DataArray.Reverse().Take(this._numUndatedValues).ToTypedDataArray();
+                            array = ((ZendeLiaSeries)this.Series[acl.SeriesIndex]).DataArray.AsEnumerable().Reverse().Take(this._numUndatedValues).ToTypedDataArray();
                         }
                         else
                         {
@@ -1475,7 +1475,7 @@ namespace ZendeLia
                                 TypedDataArray arrayM2;
                                 if (this._useUndatedValues && this._numUndatedValues > 0)
                                 {
-                                    arrayM2 = ((ZendeLiaSeries)this.Series[index]).DataArray.Reverse().Take(this._numUndatedValues).ToTypedDataArray();
+                                    arrayM2 = ((ZendeLiaSeries)this.Series[index]).DataArray.AsEnumerable().Reverse().Take(this._numUndatedValues).ToTypedDataArray();
                                 }
                                 else
                                 {
@@ -1498,7 +1498,7 @@ namespace ZendeLia
                                 // blanks. For example, values 2, 4, 6 give Σ 12 and Σx² 56, so 56
                                 // − 144/3 = 8; dividing by n − 1 = 2 gives 4, and the square root
                                 // is 2.
-                                TypedData valueM2 = new TypedData(Math.Pow(Convert.ToDouble((SumSqrsM2 - SumM2 * SumM2 / CountM2) / (CountM2 - (int)userVars.StDevType)), .5));
+                                TypedData valueM2 = new TypedData(Math.Pow(Convert.ToDouble((double)(SumSqrsM2 - SumM2 * SumM2 / CountM2) / (CountM2 - (int)userVars.StDevType)), .5));
 
                                 // Limits are set only when the SD result is not blank; otherwise
                                 // both stay blank and the strip is left unchanged.
@@ -1512,7 +1512,7 @@ namespace ZendeLia
                                 TypedDataArray arrayM3;
                                 if (this._useUndatedValues && this._numUndatedValues > 0)
                                 {
-                                    arrayM3 = ((ZendeLiaSeries)this.Series[index]).DataArray.Reverse().Take(this._numUndatedValues).ToTypedDataArray();
+                                    arrayM3 = ((ZendeLiaSeries)this.Series[index]).DataArray.AsEnumerable().Reverse().Take(this._numUndatedValues).ToTypedDataArray();
                                 }
                                 else
                                 {
@@ -1530,7 +1530,7 @@ namespace ZendeLia
                                         SumSqrsM3 = SumSqrsM3 + (val * val);
                                     }
                                 }
-                                TypedData valueM3 = new TypedData(Math.Pow(Convert.ToDouble((SumSqrsM3 - SumM3 * SumM3 / CountM3) / (CountM3 - (int)userVars.StDevType)), .5));
+                                TypedData valueM3 = new TypedData(Math.Pow(Convert.ToDouble((double)(SumSqrsM3 - SumM3 * SumM3 / CountM3) / (CountM3 - (int)userVars.StDevType)), .5));
 
                                 if (!valueM3.IsBlank())
                                 {
@@ -1542,7 +1542,7 @@ namespace ZendeLia
                                 TypedDataArray arrayMaxMin;
                                 if (this._useUndatedValues && this._numUndatedValues > 0)
                                 {
-                                    arrayMaxMin = ((ZendeLiaSeries)this.Series[index]).DataArray.Reverse().Take(this._numUndatedValues).ToTypedDataArray();
+                                    arrayMaxMin = ((ZendeLiaSeries)this.Series[index]).DataArray.AsEnumerable().Reverse().Take(this._numUndatedValues).ToTypedDataArray();
                                 }
                                 else
                                 {

@@ -246,9 +246,9 @@ namespace ZendeLia
                                     // Prompt. The log step runs after printing or saving, and also
                                     // after a save dialog that was cancelled.
                                     Int32 logDocOption = Sql.GetOptionInt32(LoggedDocumentsOptionLabels.DocPromptDataView.ToString());
-                                    logDocOption = logDocOption >= 0 ? logDocOption : (Int32)LogDocOptions.Prompt;
+                                    logDocOption = logDocOption >= 0 ? logDocOption : (Int32)LoggedDocumentsLogType.Prompt;
 
-                                    if (logDocOption == (Int32)LogDocOptions.Prompt)
+                                    if (logDocOption == (Int32)LoggedDocumentsLogType.Prompt)
                                     {
                                         using (frmLogDocument form1 = new frmLogDocument())
                                         {
@@ -258,7 +258,7 @@ namespace ZendeLia
                                             }
                                         }
                                     }
-                                    else if (logDocOption == (Int32)LogDocOptions.Always)
+                                    else if (logDocOption == (Int32)LoggedDocumentsLogType.Always)
                                     {
                                         this.LogPrintedDocument(null);
                                     }

@@ -237,7 +237,7 @@ namespace ZendeLia
         public int CountVisibleDataRows()
         {
             int count = 0;
-            if (_orientation == GridOrientation.Standard)
+            if (_orientation == GridOrientation.Normal)
             {
                 for (int idx = Rows.Fixed; idx < Rows.Count; idx++)
                 {
@@ -302,7 +302,7 @@ namespace ZendeLia
             return TypedData.Blank;
         }
 
-        public void UpdateValues(List<KeyValuePair<TypedData, DVDataObject>> dataList, bool warnLimit)
+        public void UpdateValues(List<KeyValuePair<TypedData, DVDataObject>> dataList, bool warnLimit = true)
         {
             if (dataList.Count == 0)
             {
@@ -329,7 +329,7 @@ namespace ZendeLia
             SetGridRedraw(true);
         }
 
-        public void UpdateValue(int theRow, int theCol, object theValue, bool warnLimit, Sql sql)
+        public void UpdateValue(int theRow, int theCol, object theValue, bool warnLimit, Sql sql = null)
         {
             Sql localSql = sql;
             if (localSql == null)
@@ -656,7 +656,7 @@ namespace ZendeLia
         protected override void OnBeforeAutosizeColumn(RowColEventArgs e)
         {
             if (string.IsNullOrEmpty(_facDir) ||
-               (dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) > SecurityOption.ReadOnly))
+               (dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) > SecurityType.ViewOnly))
             {
                 AutoSizeCol(e.Col, _colSizeExtra);
             }
@@ -801,23 +801,23 @@ namespace ZendeLia
             HitTestTypeEnum enumHitTestType = HitTest().Type;
 
             if (((_orientation == GridOrientation.Inverted) && (enumHitTestType == HitTestTypeEnum.RowHeader)) ||
-                ((_orientation == GridOrientation.Standard) && (enumHitTestType == HitTestTypeEnum.ColumnHeader)))
+                ((_orientation == GridOrientation.Normal) && (enumHitTestType == HitTestTypeEnum.ColumnHeader)))
             {
 
                 if (_orientation == GridOrientation.Inverted)
                 {
-                    _dragIndex = ((mouseRow >= Rows.Fixed) && ((string.IsNullOrEmpty(_facDir) || dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) > SecurityOption.ReadOnly))) ? mouseRow : -1;
+                    _dragIndex = ((mouseRow >= Rows.Fixed) && ((string.IsNullOrEmpty(_facDir) || dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) > SecurityType.ViewOnly))) ? mouseRow : -1;
                 }
                 else
                 {
                     // Dragging can start only from a data column header and only with more than
                     // read-only rights; -1 marks that no drag is in progress.
-                    _dragIndex = ((mouseCol >= (_orientation == GridOrientation.Inverted ? Rows.Fixed : Cols.Fixed)) && ((string.IsNullOrEmpty(_facDir) || dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) > SecurityOption.ReadOnly))) ? mouseCol : -1;
+                    _dragIndex = ((mouseCol >= (_orientation == GridOrientation.Inverted ? Rows.Fixed : Cols.Fixed)) && ((string.IsNullOrEmpty(_facDir) || dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) > SecurityType.ViewOnly))) ? mouseCol : -1;
                 }
                 // The base handler runs only when the click is outside a multi-item selection; a
                 // click inside it keeps the selection for dragging it as a block.
                 if ((_orientation == GridOrientation.Inverted && (Selection.r1 != Selection.r2) && !Selection.ContainsRow(mouseRow)) ||
-                    (_orientation == GridOrientation.Standard && (Selection.c1 != Selection.c2) && !Selection.ContainsCol(mouseCol)))
+                    (_orientation == GridOrientation.Normal && (Selection.c1 != Selection.c2) && !Selection.ContainsCol(mouseCol)))
                 {
                     base.OnMouseDown(e);
                 }

@@ -468,7 +468,7 @@ namespace ZendeLia
 							bool blnSecurity;
 							// An empty _facDir gives full access; otherwise the user needs
 							// read/write rights on data views to change column properties.
-							blnSecurity = string.IsNullOrEmpty(_facDir) || dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) >= SECURITY.READWRITE;
+							blnSecurity = string.IsNullOrEmpty(_facDir) || dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) >= SecurityType.AddEdit;
 
 							cmGridContext = new ContextMenu();
 							this.ContextMenu = cmGridContext;
@@ -499,7 +499,7 @@ namespace ZendeLia
 							ContextMenu cmGridContext;
 							List<int> intCols;
 
-							bool blnSecurity = 	string.IsNullOrEmpty(_facDir) || dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) >= SECURITY.READWRITE;
+							bool blnSecurity = 	string.IsNullOrEmpty(_facDir) || dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) >= SecurityType.AddEdit;
 
 							// Editing items are enabled only if every selected cell allows
 							// editing; one locked cell disables them all.
@@ -585,7 +585,7 @@ namespace ZendeLia
 							List<int> intCols;
 
 							bool blnSecurity;
-							blnSecurity = string.IsNullOrEmpty(_facDir) || dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) >= SECURITY.READWRITE;
+							blnSecurity = string.IsNullOrEmpty(_facDir) || dataUserSecurity.GetSecurityType(_facDir, SecuritySection.DataViews) >= SecurityType.AddEdit;
 
 							cmGridContext = new ContextMenu();
 							this.ContextMenu = cmGridContext;
@@ -637,7 +637,7 @@ namespace ZendeLia
 									miFormulas.MenuItems.Add(new MenuItem("Calculation Order...", RightClick_CalcOrder));
 									// Calculation order needs Calculate rights on the column's own
 									// facility; this check does not pass through _facDir.
-									miFormulas.MenuItems[1].Enabled = (dataUserSecurity.GetSecurityType(this._dvColumns[intColIndex].FacDir, SecuritySection.Calculate) >= SECURITY.READWRITE);
+									miFormulas.MenuItems[1].Enabled = (dataUserSecurity.GetSecurityType(this._dvColumns[intColIndex].FacDir, SecuritySection.Calculate) >= SecurityType.AddEdit);
 									cmGridContext.MenuItems.Add(miFormulas);
 								}
 							}

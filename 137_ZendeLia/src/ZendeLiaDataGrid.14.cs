@@ -181,7 +181,7 @@ namespace ZendeLia
 
                         // The busy indicator is shown only for the Category view type, where
                         // resizing many columns is assumed to take long enough to need feedback.
-                        if (_dvType == DataViewType.Category) ShowBusy();
+                        if (_dvType == DataViewType.Hourly) ShowBusy();
                         for (int h = Cols.Fixed; h < Cols.Count; h++)
                         {
                             if (Cols[h].Visible)
@@ -189,7 +189,7 @@ namespace ZendeLia
                                 Cols[h].WidthDisplay = setWidth;
                             }
                         }
-                        if (_dvType == DataViewType.Category) ShowBusy(false);
+                        if (_dvType == DataViewType.Hourly) ShowBusy(false);
 
                         // The shared data width becomes _rowHeight because, when inverted, each
                         // grid column is a logical row.
@@ -428,7 +428,7 @@ namespace ZendeLia
                             // Plain Return stops before summary rows in the regular layout. It
                             // then moves to the top of the next column that has data, or wraps
                             // back to the first data cell.
-                            if (rowDown < Rows.Count && (_orientation == GridOrientation.Inverted || _orientation == GridOrientation.Regular && !((RowAttributes)Rows[rowDown].UserData).IsSummary))
+                            if (rowDown < Rows.Count && (_orientation == GridOrientation.Inverted || _orientation == GridOrientation.Normal && !((RowAttributes)Rows[rowDown].UserData).IsSummary))
                             {
                                 Select(rowDown, Selection.c1, true);
                             }
@@ -563,7 +563,7 @@ namespace ZendeLia
                             var selection = Selection;
                             if (selection.IsSingleCell)
                             {
-                                ColumnProperties(Col);
+                                ColumnProperties(new[] { Col });
                             }
                             else
                             {
@@ -711,7 +711,7 @@ namespace ZendeLia
                             // Plain Tab stops before summary columns in the inverted layout. It
                             // then moves to the start of the next row that has data, or wraps back
                             // to the first data cell.
-                            if (colRight < Cols.Count && (_orientation == GridOrientation.Regular || (_orientation == GridOrientation.Inverted && !((RowAttributes)Cols[colRight].UserData).IsSummary)))
+                            if (colRight < Cols.Count && (_orientation == GridOrientation.Normal || (_orientation == GridOrientation.Inverted && !((RowAttributes)Cols[colRight].UserData).IsSummary)))
                             {
                                 Select(Selection.r1, colRight, true);
                             }

@@ -32,7 +32,7 @@ namespace ZendeLia
             }
             // Cells past the last DVColumn have no column to describe them. They are left to the
             // default painting, and e.Handled is not set for them.
-            if ((_orientation == GridOrientation.Inverted && e.Row >= _dvColumns.Count) || (_orientation == GridOrientation.Standard && e.Col >= _dvColumns.Count))
+            if ((_orientation == GridOrientation.Inverted && e.Row >= _dvColumns.Count) || (_orientation == GridOrientation.Normal && e.Col >= _dvColumns.Count))
             {
                 return;
             }
@@ -83,7 +83,7 @@ namespace ZendeLia
                             // RowAttributes is read from UserData without a null check, so every
                             // data row (Standard) or data column (Inverted) needs a RowAttributes
                             // attached before painting.
-                            var flag = ((_orientation == GridOrientation.Standard) && ((RowAttributes)Rows[e.Row].UserData).IsHighlighted) ||
+                            var flag = ((_orientation == GridOrientation.Normal) && ((RowAttributes)Rows[e.Row].UserData).IsHighlighted) ||
                                        ((_orientation == GridOrientation.Inverted) && ((RowAttributes)Cols[e.Col].UserData).IsHighlighted);
                             var flag3 = false;
                             // When group headers are on, band index 0 is the group header line,
@@ -176,7 +176,7 @@ namespace ZendeLia
                                     color4 = DVColorScheme.DraggingHeaderBorder;
                                     flag3 = true;
                                 }
-                                else if ((_orientation == GridOrientation.Inverted && Selection.ContainsRow(e.Row)) || (_orientation == GridOrientation.Standard && Selection.ContainsCol(e.Col)))
+                                else if ((_orientation == GridOrientation.Inverted && Selection.ContainsRow(e.Row)) || (_orientation == GridOrientation.Normal && Selection.ContainsCol(e.Col)))
                                 {
                                     if (!_printProperties.IsPrinting)
                                     {
@@ -288,7 +288,7 @@ namespace ZendeLia
                                     color4 = DVColorScheme.DraggingHeaderBorder;
                                     flag3 = true;
                                 }
-                                else if ((_orientation == GridOrientation.Inverted && Selection.ContainsCol(e.Col)) || (_orientation == GridOrientation.Standard && Selection.ContainsRow(e.Row)))
+                                else if ((_orientation == GridOrientation.Inverted && Selection.ContainsCol(e.Col)) || (_orientation == GridOrientation.Normal && Selection.ContainsRow(e.Row)))
                                 {
                                     if (!_printProperties.IsPrinting)
                                     {
@@ -367,7 +367,7 @@ namespace ZendeLia
                                 // Standard layout reserves an 18-pixel strip at the bottom of each
                                 // caption for the indicator icons, painted slightly lighter than
                                 // the gradient start.
-                                if (_orientation == GridOrientation.Standard && (!_usingGroupHeader || (_usingGroupHeader && num > 0)) && num2 > 0)
+                                if (_orientation == GridOrientation.Normal && (!_usingGroupHeader || (_usingGroupHeader && num > 0)) && num2 > 0)
                                 {
                                     using (var solidBrush = new SolidBrush(color2.Lighten(1.2f)))
                                     {
@@ -601,9 +601,9 @@ namespace ZendeLia
                         TypedData value = null;
                         using (var stringFormat2 = new StringFormat())
                         {
-                            var isHighlighted = ((_orientation == GridOrientation.Standard) && ((RowAttributes)Rows[e.Row].UserData).IsHighlighted) ||
+                            var isHighlighted = ((_orientation == GridOrientation.Normal) && ((RowAttributes)Rows[e.Row].UserData).IsHighlighted) ||
                                                 ((_orientation == GridOrientation.Inverted) && ((RowAttributes)Cols[e.Col].UserData).IsHighlighted);
-                            var isSummary = ((_orientation == GridOrientation.Standard) && ((RowAttributes)Rows[e.Row].UserData).IsSummary) ||
+                            var isSummary = ((_orientation == GridOrientation.Normal) && ((RowAttributes)Rows[e.Row].UserData).IsSummary) ||
                                             ((_orientation == GridOrientation.Inverted) && ((RowAttributes)Cols[e.Col].UserData).IsSummary);
                             // Summary rows have no timestamp of their own. dateTime stays default
                             // and value stays null, so no limit marking or formatting applies to

@@ -108,7 +108,7 @@ namespace ZendeLia
 
 							if (FormEx.ShowDialog(ctr, FindForm(), null) == DialogResult.OK)
 							{
-								var parsedText = dataFormula.Parse(ctr.FormulaText, false);
+								var parsedText = dataFormula.Parse(ctr.FormulaText, false, int.MaxValue);
 
 								// Saving always targets the facility's formula table, even when
 								// the formula was loaded as an internal one.
@@ -300,7 +300,7 @@ namespace ZendeLia
 
 		#endregion
 
-		public void ShowBusy(bool Busy)
+		public void ShowBusy(bool Busy = true)
 		{
 			// Runs on the UI thread. BusyCount nests calls: only the first Busy=true shows the bar
 			// and hides the grid, and only the matching last Busy=false restores them, so every

@@ -77,28 +77,28 @@ namespace ZendeLia
                 }
                 // Seven-day figures exist only for non-Standard data view types, so their flags
                 // are ignored for Standard views even when set.
-                if (_dvType != DataViewType.Standard && _dvColumns[colIndex].Max7DayCont) //Max 7 Day Cont Calculation
+                if (_dvType != DataViewType.Hourly && _dvColumns[colIndex].Max7DayCont) //Max 7 Day Cont Calculation
                 {
                     TypedData max7ContData = Calculate7Day(colIndex, DVColumnSummaryOptions.Max7DayCont);
                     var selectedRow = rows.SingleOrDefault(x => ((RowAttributes)x.UserData).SummaryType == DVColumnSummaryOptions.Max7DayCont);
                     if (selectedRow != null)
                         UpdateCellValue(colIndex, selectedRow.Index, max7ContData);
                 }
-                if (_dvType != DataViewType.Standard && _dvColumns[colIndex].Max7Day1st) //Max 7 First Day Calculation
+                if (_dvType != DataViewType.Hourly && _dvColumns[colIndex].Max7Day1st) //Max 7 First Day Calculation
                 {
                     TypedData maxFirstData = Calculate7Day(colIndex, DVColumnSummaryOptions.Max7Day1st);
                     var selectedRow = rows.SingleOrDefault(x => ((RowAttributes)x.UserData).SummaryType == DVColumnSummaryOptions.Max7Day1st);
                     if (selectedRow != null)
                         UpdateCellValue(colIndex, selectedRow.Index, maxFirstData);
                 }
-                if (_dvType != DataViewType.Standard && _dvColumns[colIndex].Min7DayCont) //Min 7 Day Cont Calculation
+                if (_dvType != DataViewType.Hourly && _dvColumns[colIndex].Min7DayCont) //Min 7 Day Cont Calculation
                 {
                     TypedData min7Data = Calculate7Day(colIndex, DVColumnSummaryOptions.Min7DayCont);
                     var selectedRow = rows.SingleOrDefault(x => ((RowAttributes)x.UserData).SummaryType == DVColumnSummaryOptions.Min7DayCont);
                     if (selectedRow != null)
                         UpdateCellValue(colIndex, selectedRow.Index, min7Data);
                 }
-                if (_dvType != DataViewType.Standard && _dvColumns[colIndex].Min7Day1st) //Min 7 First Day Calculation
+                if (_dvType != DataViewType.Hourly && _dvColumns[colIndex].Min7Day1st) //Min 7 First Day Calculation
                 {
                     TypedData minFirstData = Calculate7Day(colIndex, DVColumnSummaryOptions.Min7Day1st);
                     var selectedRow = rows.SingleOrDefault(x => ((RowAttributes)x.UserData).SummaryType == DVColumnSummaryOptions.Min7Day1st);
@@ -171,28 +171,28 @@ namespace ZendeLia
                     if (selectedRow != null)
                         UpdateCellValue(selectedRow.Index, ColIndex, maxData);
                 }
-                if (_dvType != DataViewType.Standard && _dvColumns[ColIndex].Max7DayCont) //Max 7 Day Cont Calculation
+                if (_dvType != DataViewType.Hourly && _dvColumns[ColIndex].Max7DayCont) //Max 7 Day Cont Calculation
                 {
                     TypedData max7ContData = Calculate7Day(ColIndex, DVColumnSummaryOptions.Max7DayCont);
                     var selectedRow = columns.SingleOrDefault(x => ((RowAttributes)x.UserData).SummaryType == DVColumnSummaryOptions.Max7DayCont);
                     if (selectedRow != null)
                         UpdateCellValue(selectedRow.Index, ColIndex, max7ContData);
                 }
-                if (_dvType != DataViewType.Standard && _dvColumns[ColIndex].Max7Day1st) //Max 7 First Day Calculation
+                if (_dvType != DataViewType.Hourly && _dvColumns[ColIndex].Max7Day1st) //Max 7 First Day Calculation
                 {
                     TypedData maxFirstData = Calculate7Day(ColIndex, DVColumnSummaryOptions.Max7Day1st);
                     var selectedRow = columns.SingleOrDefault(x => ((RowAttributes)x.UserData).SummaryType == DVColumnSummaryOptions.Max7Day1st);
                     if (selectedRow != null)
                         UpdateCellValue(selectedRow.Index, ColIndex, maxFirstData);
                 }
-                if (_dvType != DataViewType.Standard && _dvColumns[ColIndex].Min7DayCont) //Min 7 Day Cont Calculation
+                if (_dvType != DataViewType.Hourly && _dvColumns[ColIndex].Min7DayCont) //Min 7 Day Cont Calculation
                 {
                     TypedData min7Data = Calculate7Day(ColIndex, DVColumnSummaryOptions.Min7DayCont);
                     var selectedRow = columns.SingleOrDefault(x => ((RowAttributes)x.UserData).SummaryType == DVColumnSummaryOptions.Min7DayCont);
                     if (selectedRow != null)
                         UpdateCellValue(selectedRow.Index, ColIndex, min7Data);
                 }
-                if (_dvType != DataViewType.Standard && _dvColumns[ColIndex].Min7Day1st) //Min 7 First Day Calculation
+                if (_dvType != DataViewType.Hourly && _dvColumns[ColIndex].Min7Day1st) //Min 7 First Day Calculation
                 {
                     TypedData minFirstData = Calculate7Day(ColIndex, DVColumnSummaryOptions.Min7Day1st);
                     var selectedRow = columns.SingleOrDefault(x => ((RowAttributes)x.UserData).SummaryType == DVColumnSummaryOptions.Min7Day1st);
@@ -259,7 +259,7 @@ namespace ZendeLia
             if (SumType == DVColumnSummaryOptions.Count)
             {
                 TypedDataArray data = new TypedDataArray();
-                if (_orientation == GridOrientation.Standard)
+                if (_orientation == GridOrientation.Normal)
                 {
                     // Only visible data rows feed the summary, so hiding or filtering rows changes
                     // every result. Elements are looked up by the row's timestamp, and cells with
@@ -295,7 +295,7 @@ namespace ZendeLia
             else
             {
                 TypedDataArray data = new TypedDataArray();
-                if (_orientation == GridOrientation.Standard)
+                if (_orientation == GridOrientation.Normal)
                 {
                     for (int i = Rows.Fixed; i < Rows.Count; i++)
                     {

@@ -502,26 +502,26 @@ namespace ZendeLia
         /// </summary>
         public void FetchReadDataSettings()
         {
-            object o = dataUserInfo.GetItemData(dataUserInfo.Category.ReadReports, "ReadColumnHeaders");
+            object o = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ReadColumnHeaders");
             if (o is bool)
                 _readColumnHeaders = (bool)o;
 
-            o = dataUserInfo.GetItemData(dataUserInfo.Category.ReadReports, "ReadDates");
+            o = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ReadDates");
             if (o is bool)
                 _readDates = (bool)o;
 
-            o = dataUserInfo.GetItemData(dataUserInfo.Category.ReadReports, "ReadBlanks");
+            o = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ReadBlanks");
             if (o is bool)
                 _readBlanks = (bool)o;
 
-            o = dataUserInfo.GetItemData(dataUserInfo.Category.ReadReports, "ReadVoiceType");
+            o = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ReadVoiceType");
             if (o is int)
             {
                 // Only 0 means male; any other integer selects a female voice.
                 _readVoiceType = (int)o == 0 ? VoiceGender.Male : VoiceGender.Female;
                 _speechSynth.SelectVoiceByHints(_readVoiceType);
             }
-            o = dataUserInfo.GetItemData(dataUserInfo.Category.ReadReports, "ReadSpeed");
+            o = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ReadSpeed");
             if (o is int)
             {
                 int val = (int)o;

@@ -170,7 +170,7 @@ namespace ZendeLia
             }
             // Toggles between the two layouts: IncludePicture becomes Inverted, and any other
             // value becomes IncludePicture.
-            _orientation = _orientation != GridOrientation.IncludePicture ? GridOrientation.IncludePicture : GridOrientation.Inverted;
+            _orientation = _orientation != GridOrientation.Normal ? GridOrientation.Normal : GridOrientation.Inverted;
             this.InvokeEx(x => x.Redraw = true);
             this.InvokeEx(x => x.EndUpdate());
         #endregion
@@ -455,7 +455,7 @@ namespace ZendeLia
 
 
 
-            if (_orientation == GridOrientation.IncludePicture)
+            if (_orientation == GridOrientation.Normal)
             {
                 for (int i = 0; i < Cols.Count; i++)
                 {
@@ -741,7 +741,7 @@ namespace ZendeLia
             List<KeyValuePair<TypedData, DVDataObject>> RedoUndoList = new List<KeyValuePair<TypedData, DVDataObject>>();
 
             List<DVDataObject> UndoList = new List<DVDataObject>();
-            if (_orientation == GridOrientation.IncludePicture)
+            if (_orientation == GridOrientation.Normal)
             {
                 for (int col = Selection.c1; col <= Selection.c2; col++)
                 {

@@ -148,7 +148,7 @@ namespace ZendeLia
                         // only minute 0 passes, while 96 periods gives 15 and minutes 0, 15, 30
                         // and 45 pass. _periods must be non-zero. Other view types print every
                         // row.
-                        if (this._dvType != DataViewType.Table || userData.RowDateTime.Minute % (1440 / this._periods) == 0)
+                        if (this._dvType != DataViewType.Hourly || userData.RowDateTime.Minute % (1440 / this._periods) == 0)
                         {
                             for (int index2 = this.Selection.r1; index2 <= this.Selection.r2; ++index2)
                             {
@@ -177,7 +177,7 @@ namespace ZendeLia
                                     // A default DateTime marks a summary row, so its summary type
                                     // is printed instead of a date. Table views print date and
                                     // time; other views print the date only.
-                                    string col1 = userData.RowDateTime.Equals(new DateTime()) ? userData.SummaryType.ToString() : (this._dvType == DataViewType.Table ? userData.RowDateTime.ToString() : userData.RowDateTime.ToShortDateString());
+                                    string col1 = userData.RowDateTime.Equals(new DateTime()) ? userData.SummaryType.ToString() : (this._dvType == DataViewType.Hourly ? userData.RowDateTime.ToString() : userData.RowDateTime.ToShortDateString());
                                     string col2 = this._dvColumns[index2].Caption;
                                     // Line breaks and tabs in the caption become spaces, so the
                                     // caption fits on one print line.
@@ -200,7 +200,7 @@ namespace ZendeLia
                     for (int index3 = this.Selection.r1; index3 <= this.Selection.r2; ++index3)
                     {
                         RowAttributes userData = this.Rows[index3].UserData as RowAttributes;
-                        if (this._dvType != DataViewType.Table || userData.RowDateTime.Minute % (1440 / this._periods) == 0)
+                        if (this._dvType != DataViewType.Hourly || userData.RowDateTime.Minute % (1440 / this._periods) == 0)
                         {
                             for (int index4 = this.Selection.c1; index4 <= this.Selection.c2; ++index4)
                             {
@@ -208,7 +208,7 @@ namespace ZendeLia
                                 {
                                     if (this._dvColumns[index4].NotesArray.ContainsKey(userData.RowDateTime))
                                     {
-                                        string str1 = this._dvType == DataViewType.Table ? userData.RowDateTime.ToString() : userData.RowDateTime.ToShortDateString();
+                                        string str1 = this._dvType == DataViewType.Hourly ? userData.RowDateTime.ToString() : userData.RowDateTime.ToShortDateString();
                                         string str2 = str1 + " (" + this._dvColumns[index4].FacName + ":" + this._dvColumns[index4].LocName + ":" + this._dvColumns[index4].ParName + ")\n   " + this._dvColumns[index4].NotesArray[userData.RowDateTime];
                                         string lines = str2.Replace(Environment.NewLine, "\n").Trim();
                                         if (!string.IsNullOrEmpty(lines))
@@ -221,7 +221,7 @@ namespace ZendeLia
                                 }
                                 else
                                 {
-                                    string col1 = userData.RowDateTime.Equals(new DateTime()) ? userData.SummaryType.ToString() : (this._dvType == DataViewType.Table ? userData.RowDateTime.ToString() : userData.RowDateTime.ToShortDateString());
+                                    string col1 = userData.RowDateTime.Equals(new DateTime()) ? userData.SummaryType.ToString() : (this._dvType == DataViewType.Hourly ? userData.RowDateTime.ToString() : userData.RowDateTime.ToShortDateString());
                                     string col2 = this._dvColumns[index4].Caption;
                                     string col2_1 = col2.Replace(Environment.NewLine, " ").Replace("\t", " ");
                                     string str = "--";
@@ -269,7 +269,7 @@ namespace ZendeLia
                 noteText = string.Format("{0}:{1}:{2} ({3})", (object) dvColumn.FacName, (object) dvColumn.LocName, (object) dvColumn.ParName, (object) ZendeLiaLicense.UserName);
             using (frmQuickNoteEditor quickNoteEditor = new frmQuickNoteEditor(dvColumn.FacDir, dvColumn.LocName, dvColumn.ParName, dvColumn.IsHourly ? dateTime.ToString() : dateTime.ToShortDateString(), elementByDateTime == null ? (string) null : elementByDateTime.ToString(), noteText))
             {
-                if (FormEx.ShowDialog((Form) quickNoteEditor, this.FindForm(), (object) null) != DialogResult.OK)
+                if (FormEx.ShowDialog((Form) quickNoteEditor, this.FindForm(), null) != DialogResult.OK)
                     return;
                 // A note that is empty after trimming deletes the existing entry. An existing
                 // entry is updated under whichever key it was found. A new note is added only at
@@ -352,7 +352,7 @@ namespace ZendeLia
                 }
             }
             using (frmBlockSummary frmBlockSummary = new frmBlockSummary(str1, str2, text, maxDecimal, typedDataArray))
-                FormEx.ShowDialog((Form) frmBlockSummary, this.FindForm(), (object) null);
+                FormEx.ShowDialog((Form) frmBlockSummary, this.FindForm(), null);
         }
 
         public void CallAddData()
@@ -376,14 +376,14 @@ namespace ZendeLia
                 frmAddData.LocName = locName;
                 frmAddData.ParName = parName;
                 frmAddData.LimitColor = this._overLimitForeColor;
-                FormEx.ShowDialog((Form)frmAddData, this.FindForm(), (object)null);
+                FormEx.ShowDialog((Form)frmAddData, this.FindForm(), null);
                 // If the dialog added nothing, nothing is recomputed or refreshed.
                 if (!frmAddData.AddedValues)
                     return;
                 // In hourly columns outside Table views, the daily value is recomputed from the
                 // hourly data with the aggregate chosen by HourlyType. Index 0 maps to an empty
                 // formula, and HourlyType must be between 0 and 5.
-                if (isHourly && this._dvType != DataViewType.Table)
+                if (isHourly && this._dvType != DataViewType.Hourly)
                 {
                     string[] strArray = new string[6]
                     {
@@ -529,7 +529,7 @@ namespace ZendeLia
             node.AppendChild((XmlNode)element);
             element = xmlDocument.CreateElement("HourlyInterval");
             // Only Table views have an hourly interval; other views write an empty element.
-            element.InnerText = this._dvType == DataViewType.Table ? this.GetHourlyInterval().ToString() : "";
+            element.InnerText = this._dvType == DataViewType.Hourly ? this.GetHourlyInterval().ToString() : "";
             node.AppendChild((XmlNode)element);
             element = xmlDocument.CreateElement("StartDate");
             element.InnerText = StringEx.ToDateTime(this._startDate, this._dvType == DataViewType.Hourly).ToString();

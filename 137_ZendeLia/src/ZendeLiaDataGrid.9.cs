@@ -391,8 +391,8 @@ namespace ZendeLia
                     ? new TypedDate(((RowAttributes)Cols[editColumn].UserData).RowDateTime)
                     : new TypedDate(((RowAttributes)Rows[editRow].UserData).RowDateTime);
 
-                // Requires security of at least DataLPSec.Pwr, so any lower level refuses editing.
-                allowEdit = allowEdit && _dvColumns[_orientation == GridOrientation.Inverted ? editRow : editColumn].LPSecType >= DataLPSec.Pwr;
+                // Requires security of at least LPSecurityType.DataEntry, so any lower level refuses editing.
+                allowEdit = allowEdit && _dvColumns[_orientation == GridOrientation.Inverted ? editRow : editColumn].LPSecType >= LPSecurityType.DataEntry;
                 if (!fromImport)
                 {
                     allowEdit = allowEdit && !_dvColumns[_orientation == GridOrientation.Inverted ? editRow : editColumn].IsProtectedLP;

@@ -233,7 +233,7 @@ namespace ZendeLia
                                 DVColumn column = this._dvColumns.AddColumn(dataRow);
 
                                 // Check user access
-                                column.Permission = dataLPUser.GetSecurityType(dataRow["FacDir"] as string, dataRow["LocName"] as string, dataRow["ParName"] as string, Data) >= dataLPUser.SecurityType.SecurityRead;
+                                column.Permission = dataLPUser.GetSecurityType(dataRow["FacDir"] as string, dataRow["LocName"] as string, dataRow["ParName"] as string, Data) >= LPSecurityType.ViewOnly;
 
                                 // Group headers are collected once each, in the order they first
                                 // appear, so that the edit box list has no duplicates.

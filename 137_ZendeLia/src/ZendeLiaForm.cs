@@ -254,7 +254,7 @@ namespace ZendeLia
 		public bool LoadSize(string ID)
 		{
 			object itemData = null;
-			itemData = dataUserInfo.GetItemData(dataUserInfo.Category.Window, ID);
+			itemData = dataUserInfo.GetItemData(dataUserInfo.Category.FormSize, ID);
 			if (itemData is Size)
 			{
 				this.Size = (Size)itemData;
@@ -268,7 +268,7 @@ namespace ZendeLia
 		/// </summary>
 		public bool SaveSize(string ID)
 		{
-			return dataUserInfo.SetItemData(dataUserInfo.Category.Window, ID, this.Size);
+			return dataUserInfo.SetItemData(dataUserInfo.Category.FormSize, ID, this.Size);
 		}
 
 		/// <summary>
@@ -287,7 +287,7 @@ namespace ZendeLia
 		{
 			includedObject = null;
 			object itemData = null;
-			itemData = dataUserInfo.GetItemData(dataUserInfo.Category.History, ID);
+			itemData = dataUserInfo.GetItemData(dataUserInfo.Category.FormLayout, ID);
 			// Saved history data is expected as three items: a bounds string, a window state and
 			// an extra object. Anything else falls through to the defaults below.
 			if (itemData is object[] && ((object[])itemData).Length == 3 && ((object[])itemData)[0] is string && ((object[])itemData)[1] is FormWindowState)
@@ -339,7 +339,7 @@ namespace ZendeLia
 		/// </summary>
 		public bool GetWindowLayout(string FormID, out FormWindowState FormState, out Point FormLocation, out Size FormSize)
 		{
-			object itemData = dataUserInfo.GetItemData(dataUserInfo.Category.History, FormID);
+			object itemData = dataUserInfo.GetItemData(dataUserInfo.Category.FormLayout, FormID);
 			if (itemData is object[] && ((object[])itemData).Length == 3 && ((object[])itemData)[0] is string && ((object[])itemData)[1] is FormWindowState)
 			{
 				FormState = (FormWindowState)((object[])itemData)[1];
@@ -408,7 +408,7 @@ namespace ZendeLia
 						this.WindowState,
 						includedObject
 					};
-			return dataUserInfo.SetItemData(dataUserInfo.Category.History, ID, StateInformation);
+			return dataUserInfo.SetItemData(dataUserInfo.Category.FormLayout, ID, StateInformation);
 		}
 
 		/// <summary>

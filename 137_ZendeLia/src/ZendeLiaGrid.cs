@@ -1102,7 +1102,7 @@ namespace ZendeLia
         /// <summary>
         /// Method - Refresh
         /// </summary>
-        public void RefreshBegin(object Argument, bool Abort)
+        public void RefreshBegin(object Argument = null, bool Abort = false)
         {
             if (RefreshFetchData == null)
             {
@@ -3110,7 +3110,7 @@ namespace ZendeLia
         /// </summary>
         public void SaveFilters()
         {
-            dataUserInfo.SetItemData(dataUserInfo.Category.Grid_Filter, _ID, FilterParameters);
+            dataUserInfo.SetItemData(dataUserInfo.Category.GridFilters, _ID, FilterParameters);
         }
 
         /// <summary>
@@ -3119,7 +3119,7 @@ namespace ZendeLia
         public void LoadFilters()
         {
             object tmp = null;
-            tmp = dataUserInfo.GetItemData(dataUserInfo.Category.Grid_Filter, _ID);
+            tmp = dataUserInfo.GetItemData(dataUserInfo.Category.GridFilters, _ID);
             FilterParameters = tmp;
         }
 
@@ -3686,7 +3686,7 @@ namespace ZendeLia
         /// <summary>
         /// Method - Apply a sort from a display column, data column or sort string
         /// </summary>
-        public void ApplySort(object o, bool preventDirectionChange)
+        public void ApplySort(object o, bool preventDirectionChange = false)
         {
             if (_allowsort)
             {
@@ -4382,7 +4382,7 @@ namespace ZendeLia
         /// </summary>
         public void SaveLayout()
         {
-            dataUserInfo.SetItemData(dataUserInfo.Category.Grid_Layout, _ID, LayoutParameters);
+            dataUserInfo.SetItemData(dataUserInfo.Category.GridLayout, _ID, LayoutParameters);
         }
 
         /// <summary>
@@ -4391,7 +4391,7 @@ namespace ZendeLia
         public void LoadLayout()
         {
             object tmp = null;
-            tmp = dataUserInfo.GetItemData(dataUserInfo.Category.Grid_Layout, _ID);
+            tmp = dataUserInfo.GetItemData(dataUserInfo.Category.GridLayout, _ID);
             // Only a stored LayoutLorbelioGrid is applied. Anything else resets to the default layout.
             if (tmp is LayoutLorbelioGrid)
             {
@@ -4910,7 +4910,7 @@ namespace ZendeLia
         /// <summary>
         /// Method - Verify whether data row is valid
         /// </summary>
-        public bool VerifyDataRow(DataRow Row, bool Save, bool MakeEmpty, bool ShowError, bool IsAddSimilar)
+        public bool VerifyDataRow(DataRow Row, bool Save, bool MakeEmpty, bool ShowError = true, bool IsAddSimilar = false)
         {
             // MakeEmpty clears the row before validation. Without a handler every row passes.
             if (MakeEmpty) DataTableEx.MakeEmpty(Row);

@@ -819,7 +819,7 @@ namespace ZendeLia
         {
             if (!string.IsNullOrWhiteSpace(imageID))
             {
-                Image img = ImageResourceCache.Default.GetImageById(imageID, ImageSize.Size16x16, ImageType.Office2013);
+                Image img = ImageResourceCache.Default.GetImageById(imageID, DevExpress.Utils.Design.ImageSize.Size16x16, ImageType.Office2013);
 
                 if (img != null)
                 {
@@ -834,7 +834,7 @@ namespace ZendeLia
         {
             if (!string.IsNullOrWhiteSpace(imageID))
             {
-                Image img = ImageResourceCache.Default.GetImageById(imageID, ImageSize.Size32x32, ImageType.Office2013);
+                Image img = ImageResourceCache.Default.GetImageById(imageID, DevExpress.Utils.Design.ImageSize.Size32x32, ImageType.Office2013);
 
                 if (img != null)
                 {
@@ -853,7 +853,7 @@ namespace ZendeLia
         {
             if (!string.IsNullOrWhiteSpace(imageID))
             {
-                Image img = ImageResourceCache.Default.GetImageById(imageID, ImageSize.Size16x16, ImageType.DevAV);
+                Image img = ImageResourceCache.Default.GetImageById(imageID, DevExpress.Utils.Design.ImageSize.Size16x16, ImageType.DevAV);
 
                 if (img != null)
                 {
@@ -868,7 +868,7 @@ namespace ZendeLia
         {
             if (!string.IsNullOrWhiteSpace(imageID))
             {
-                Image img = ImageResourceCache.Default.GetImageById(imageID, ImageSize.Size32x32, ImageType.DevAV);
+                Image img = ImageResourceCache.Default.GetImageById(imageID, DevExpress.Utils.Design.ImageSize.Size32x32, ImageType.DevAV);
 
                 if (img != null)
                 {
@@ -887,7 +887,7 @@ namespace ZendeLia
         {
             if (!string.IsNullOrWhiteSpace(imageID))
             {
-                Image img = ImageResourceCache.Default.GetImageById(imageID, ImageSize.Size16x16, ImageType.Svg);
+                Image img = ImageResourceCache.Default.GetImageById(imageID, DevExpress.Utils.Design.ImageSize.Size16x16, ImageType.Svg);
 
                 if (img != null)
                 {
@@ -902,7 +902,7 @@ namespace ZendeLia
         {
             if (!string.IsNullOrWhiteSpace(imageID))
             {
-                Image img = ImageResourceCache.Default.GetImageById(imageID, ImageSize.Size32x32, ImageType.Svg);
+                Image img = ImageResourceCache.Default.GetImageById(imageID, DevExpress.Utils.Design.ImageSize.Size32x32, ImageType.Svg);
 
                 if (img != null)
                 {
@@ -921,7 +921,7 @@ namespace ZendeLia
         {
             if (!string.IsNullOrWhiteSpace(imageID))
             {
-                Image img = ImageResourceCache.Default.GetImageById(imageID, ImageSize.Size16x16, ImageType.Colored);
+                Image img = ImageResourceCache.Default.GetImageById(imageID, DevExpress.Utils.Design.ImageSize.Size16x16, ImageType.Colored);
 
                 if (img != null)
                 {
@@ -936,7 +936,7 @@ namespace ZendeLia
         {
             if (!string.IsNullOrWhiteSpace(imageID))
             {
-                Image img = ImageResourceCache.Default.GetImageById(imageID, ImageSize.Size32x32, ImageType.Colored);
+                Image img = ImageResourceCache.Default.GetImageById(imageID, DevExpress.Utils.Design.ImageSize.Size32x32, ImageType.Colored);
 
                 if (img != null)
                 {

@@ -97,7 +97,7 @@ namespace ZendeLia
                     // Restores the facility saved for this user. A saved name that is no longer in
                     // the list selects nothing, and a missing value leaves the combo with no
                     // selection.
-                    Object selItem = dataUserInfo.GetItemData(dataUserInfo.Category.UserSettings, "FacName");
+                    Object selItem = dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName");
 
                     if (selItem is String)
                     {
@@ -425,9 +425,9 @@ namespace ZendeLia
                 // Selecting "~ all ~" stores null, so the next Load falls back to no selection
                 // rather than to a facility name.
                 if (this._allowAllFacs && this.cmbFacility.SelectedIndex == 0)
-                    dataUserInfo.SetItemData(dataUserInfo.Category.UserSettings, "FacName", null);
+                    dataUserInfo.SetItemData(dataUserInfo.Category.System, "FacName", null);
                 else
-                    dataUserInfo.SetItemData(dataUserInfo.Category.UserSettings, "FacName", this.cmbFacility.Text);
+                    dataUserInfo.SetItemData(dataUserInfo.Category.System, "FacName", this.cmbFacility.Text);
             }
 
             if (this.ReloadTiles != null)

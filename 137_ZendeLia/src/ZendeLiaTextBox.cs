@@ -172,7 +172,7 @@ namespace ZendeLia
             {
                 if (_Mode == ZendeLiaTextBoxMode.Calendar)
                 {
-                    b.FormatString = (_displayHourly) ? ZendeLiaUserVariables.userVars.dateTimeFormat : ZendeLiaUserVariables.userVars.dateFormat;
+                    b.FormatString = (_displayHourly) ? userVars.dateTimeFormat : userVars.dateFormat;
                     b.FormattingEnabled = true;
                     b.NullValue = "";
                 }
@@ -429,7 +429,7 @@ namespace ZendeLia
 
                 // Inside a MovableFlowLayout, tab order is taken from that container three levels
                 // up instead of from the form.
-                if (Parent.Parent != null && Parent.Parent.Parent != null && Parent.Parent.Parent is ZendeLia_Common.MovableFlowLayout)
+                if (Parent.Parent != null && Parent.Parent.Parent != null && Parent.Parent.Parent is MovableFlowLayout)
                 {
                     Control parentControl;
 
@@ -583,7 +583,7 @@ namespace ZendeLia
                     DateTime dt;
                     if (DateTime.TryParse(e.Value.ToString(), out dt))
                     {
-                        e.Value = dt.ToString(_displayHourly ? ZendeLiaUserVariables.userVars.dateTimeFormat : ZendeLiaUserVariables.userVars.dateFormat);
+                        e.Value = dt.ToString(_displayHourly ? userVars.dateTimeFormat : userVars.dateFormat);
                     }
                 }
             }

@@ -804,7 +804,7 @@ namespace ZendeLia
                     break;
 
                 default:
-                    rows = new dataLP(null, dataLocation.LocType.AllLocations)
+                    rows = new dataLP(null, dataLocation.LocType.All)
                     { AllowNone = true }.GetSelectedItems(frm).ToList();
                     break;
             }

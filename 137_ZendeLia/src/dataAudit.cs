@@ -101,6 +101,15 @@ namespace ZendeLia
         }
 
         #region Audit Trail Interface
+        public static bool WriteAudit(string strAction, string strDescription)
+        { return WriteAudit(strAction, strDescription, null, null, null, null, null, null, null, null, false); }
+
+        public static bool WriteAudit(string strAction, string strDescription, string strReason)
+        { return WriteAudit(strAction, strDescription, strReason, null, null, null, null, null, null, null, false); }
+
+        public static bool WriteAudit(string strAction, string strDescription, string strReason, string strData_Facility, string strData_DateTime, string strData_LocName, string strData_ParName, string strData_Value = null, string strData_PreviousValue = null)
+        { return WriteAudit(strAction, strDescription, strReason, strData_Facility, strData_DateTime, strData_LocName, strData_ParName, strData_Value, strData_PreviousValue, null, false); }
+
         public static bool WriteAudit(string strAction, string strDescription, string strReason, Sql sql)
         { return WriteAudit(strAction, strDescription, strReason, null, null, null, null, null, null, sql, false); }
 

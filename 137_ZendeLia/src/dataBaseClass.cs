@@ -110,7 +110,7 @@ namespace ZendeLia
 				grid.AttachedNavigator != null &&
 				!(this is dataFacility)) { // refreshing dataUserFacility crashes if you change the value in the navigator
 				string FacName = _FacName;
-				if (String.IsNullOrEmpty(FacName)) { FacName = dataUserInfo.GetItemData(dataUserInfo.Category.CurrentDefault, "FacName") as string; } // if FacName wasn't provided, use CurrentDefault FacName
+				if (String.IsNullOrEmpty(FacName)) { FacName = dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName") as string; } // if FacName wasn't provided, use CurrentDefault FacName
 				grid.AttachedNavigator.AddFacName(FacName);
 			}
 			if (fillData) { grid.RefreshBegin(Argument, false); }
@@ -210,7 +210,7 @@ namespace ZendeLia
 		}
 		// This method simply retrieves the data read from the SqlStatement, and doesn't patch the data to make it presentable on the grid.
 		// It is intended to be a "summarized" method that shows direct data access capability (as opposed to going through the grid always).
-		public virtual DataTable FetchRawData(object Argument) {
+		public virtual DataTable FetchRawData(object Argument = null) {
 			DataTable dt = new DataTable();
 			string sql = SqlSuper ?? (sqlContent(Argument) + sqlContentOrderBy(Argument));
 			if(!String.IsNullOrEmpty(sql)) {
@@ -453,7 +453,7 @@ namespace ZendeLia
 		/// <summary>
 		/// strNameOrDirectory is not passed on; the row is built and deleted against FacName.
 		/// </summary>
-		public bool DeleteItem(string strNameOrDirectory, object[] TableKeyValues) { return DeleteItem(FacName, Row(TableKeyValues)); }
+		public bool DeleteItem(string strNameOrDirectory, params object[] TableKeyValues) { return DeleteItem(FacName, Row(TableKeyValues)); }
 		public bool DeleteItem(DataRow Row) { return DeleteItem(FacName, Row); }
 		public virtual bool DeleteItem(string strNameOrDirectory, DataRow Row) {
 			bool success = false;
@@ -510,8 +510,8 @@ namespace ZendeLia
 			dt.Rows.Add(Row);
 			return Row;
 		}
-		public bool ItemExists(object[] TableKeyValues) { return (FindExistingItem(FacName, TableKeyValues, false) != null); }
-		public bool ItemExists(string strNameOrDirectory, object[] TableKeyValues) { return (FindExistingItem(strNameOrDirectory, TableKeyValues, false) != null); }
+		public bool ItemExists(params object[] TableKeyValues) { return (FindExistingItem(FacName, TableKeyValues, false) != null); }
+		public bool ItemExists(string strNameOrDirectory, params object[] TableKeyValues) { return (FindExistingItem(strNameOrDirectory, TableKeyValues, false) != null); }
 		public virtual bool RefreshDataRow(string strNameOrDirectory, DataRow row) {
 			string sql = SqlSuper ?? sqlContent(Argument);
 			using (Sql sql2 = new Sql()) { if (sql2 != null && sql2.ConnectionOpen) {
@@ -534,7 +534,7 @@ namespace ZendeLia
 			}}
 			return false;
 		}
-		public virtual DataRow FindExistingItem(string strNameOrDirectory, object[] TableKeyValues, bool AllowPickList) {
+		public virtual DataRow FindExistingItem(string strNameOrDirectory, object[] TableKeyValues, bool AllowPickList = false) {
 			// A key-count mismatch or an empty key returns null straight away, without trying the
 			// pick list.
 			if (TableKeyValues.Length != TableKey.Length || TableKey.Length == 0) return null;
@@ -569,8 +569,8 @@ namespace ZendeLia
 			if (AllowPickList) { return GetSelectedItem(null, null); }
 			return null;
 		}
-		public bool GoToEdit(object[] TableKeyValues) { return GoToEdit(FacName, TableKeyValues); }
-		public virtual bool GoToEdit(string strNameOrDirectory, object[] TableKeyValues) { return EditExistingItem(strNameOrDirectory, TableKeyValues); }
+		public bool GoToEdit(params object[] TableKeyValues) { return GoToEdit(FacName, TableKeyValues); }
+		public virtual bool GoToEdit(string strNameOrDirectory, params object[] TableKeyValues) { return EditExistingItem(strNameOrDirectory, TableKeyValues); }
 		public bool Rename(string strNameOrDirectory, string OldName, string NewName) {
 			using (Sql SQL = new Sql()) { if (SQL != null && SQL.ConnectionOpen) {
 				return Rename(SQL, strNameOrDirectory, OldName, NewName);
@@ -648,7 +648,7 @@ namespace ZendeLia
 		/// Opens a modal pick list and returns the current row, or null if it is cancelled or
 		/// nothing is selected. The dialog's grid replaces this instance's grid field.
 		/// </summary>
-		public DataRow GetSelectedItem(IWin32Window owner, object[] TableKeyValues) {
+		public DataRow GetSelectedItem(IWin32Window owner = null, params object[] TableKeyValues) {
 			dlgPickList = new frmPickList();
 			using (dlgPickList) {
 				grid = dlgPickList.c1TrueDBGrid1;
@@ -683,7 +683,7 @@ namespace ZendeLia
 			if (SelectionFill != null) { grid.SelectMultiple(SelectionFill); SelectionFill = null; }
 			grid.ZendeLia_AfterBusy -= new EventHandler(grid_ZendeLia_AfterBusy);
 		}
-		public DataRow[] GetSelectedItems(IWin32Window owner, object[] TableKeyValuesArray) {
+		public DataRow[] GetSelectedItems(IWin32Window owner = null, params object[] TableKeyValuesArray) {
 			dlgPickList = new frmPickList();
 			using (dlgPickList) {
 				grid = dlgPickList.c1TrueDBGrid1;
@@ -723,7 +723,7 @@ namespace ZendeLia
 				}
 			}
 		}
-		public void ShowItems(IWin32Window owner, bool baseLevel) {
+		public void ShowItems(IWin32Window owner, bool baseLevel = false) {
 			dlgPickList = new frmPickList();
 			using (dlgPickList) {
 				BaseLevel = baseLevel;
@@ -750,7 +750,7 @@ namespace ZendeLia
 				PickList(owner);
 			}
 		}
-		public virtual DataRow GetExistingItem(string strNameOrDirectory, object[] TableKeyValues) {
+		public virtual DataRow GetExistingItem(string strNameOrDirectory, params object[] TableKeyValues) {
 			DataTable dt = GetSchema();
 			string sql = SqlSuper ?? sqlContent(Argument);
 			for (int i = 0; i < TableKey.Length; i++) {

@@ -164,7 +164,7 @@ namespace ZendeLia
       if (e.Mode == MultiEdit.Mode.editMode)
       {
         grid.AttachedNavigator.DelItem.Enabled = dataUserSecurity.HasPermissionFromGrid(grid.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(), SecurityType.Delete, SecuritySection.Bio_Applications);
-        grid.AttachedNavigator.NewItem.Enabled = dataUserSecurity.GetSecurityType(SecuritySection.Bio_Applications) >= SecurityType.Add;
+        grid.AttachedNavigator.NewItem.Enabled = dataUserSecurity.GetSecurityType(SecuritySection.Bio_Applications) >= SecurityType.AddEdit;
       }
     }
 
@@ -177,7 +177,7 @@ namespace ZendeLia
           // If any selected row is on a non-pasture site, MethodType is locked for the whole batch
           // and cleared on every row. One editor serves all rows, so a method cannot be set for
           // part of them.
-          if (frm.tbl.AsEnumerable().Any(item => (dataLocation.LocSiteType)dataLocation.GetSiteType(item["FacName"] as string, item["BioSiteName"] as string) != dataLocation.LocSiteType.Pasture))
+          if (frm.tbl.AsEnumerable().Any(item => (dataLocation.LocSiteType)dataLocation.GetSiteType(item["FacName"] as string, item["BioSiteName"] as string) != dataLocation.LocSiteType.LandApplication))
           {
             frm.grid.Splits[0].DisplayColumns["MethodType"].Locked = true;
             frm.grid.Splits[0].DisplayColumns["MethodType"].Button = false;
@@ -226,7 +226,7 @@ namespace ZendeLia
 
               // True only for pasture sites. For those the MethodType column is unlocked with a
               // drop-down; for other site types it is locked and greyed.
-              bool lockMode = ((dataLocation.LocSiteType)(UInt16)row["SiteType"] == dataLocation.LocSiteType.Pasture);
+              bool lockMode = ((dataLocation.LocSiteType)(UInt16)row["SiteType"] == dataLocation.LocSiteType.LandApplication);
 
               g.Splits[0].DisplayColumns["MethodType"].Locked = !lockMode;
               g.Splits[0].DisplayColumns["MethodType"].Button = lockMode;
@@ -629,7 +629,7 @@ namespace ZendeLia
 
         // Non-pasture rows show MethodType locked and empty. UnlockedInMultiEdit is set so the
         // multi-edit form can handle the column itself.
-        if ((dataLocation.LocSiteType)(UInt16)g.Columns["SiteType"].CellValue(g.DSRow(e.Row)) != dataLocation.LocSiteType.Pasture)
+        if ((dataLocation.LocSiteType)(UInt16)g.Columns["SiteType"].CellValue(g.DSRow(e.Row)) != dataLocation.LocSiteType.LandApplication)
         {
           e.UnlockedInMultiEdit = true;
           e.Locked = true;
@@ -677,7 +677,7 @@ namespace ZendeLia
         e.Row["Applied"] = 0.0;
         e.Row["AppliedType"] = dataBioApp.BioApplicationType.Tons;
         e.Row["Security"] = SecurityType.Delete;
-        e.Row["SiteType"] = (UInt16)dataLocation.LocSiteType.Pasture;
+        e.Row["SiteType"] = (UInt16)dataLocation.LocSiteType.LandApplication;
         e.Success = true;
       }
       else

@@ -179,7 +179,7 @@ namespace ZendeLia
         /// </summary>
         public override void grid_FetchCellProperties(object sender, FetchCellPropertiesEventArgs e)
         {
-            if (_SecurityLevel < SecurityType.Access)
+            if (_SecurityLevel < SecurityType.ViewOnly)
             {
                 e.Locked = true;
                 e.RowLocked = true;

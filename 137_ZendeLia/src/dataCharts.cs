@@ -157,7 +157,7 @@ namespace ZendeLia
 									// The title suffix picks which Charts window belongs to this
 									// licensed application split; any other split gives an empty
 									// key and nothing is activated.
-									if (appSplit == (dataFacility.FacilityType.PlantGuide | dataFacility.FacilityType.Wastewater))
+									if (appSplit == dataFacility.FacilityType.WasteWater)
 									{
 										appKey = " Wastewater";
 									}

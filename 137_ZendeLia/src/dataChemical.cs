@@ -268,7 +268,7 @@ namespace ZendeLia
 
 				#region Options - Properties/Edit
 
-				else if((e.Mode == MultiEdit.Mode.singleMode) || (e.Mode == MultiEdit.Mode.propertiesMode))
+				else if((e.Mode == MultiEdit.Mode.editMode) || (e.Mode == MultiEdit.Mode.propertiesMode))
 				{
 					// Edit and properties work only when exactly one row is selected.
 					if (grid.ZendeLia_SelectedRows.Count == 1)
@@ -510,6 +510,7 @@ namespace ZendeLia
 			Kilograms = 1,
 			Gallons = 2,
 			Liters = 3,
+			Excluded = 4, // BioNutrient rows (4) and up are left out of the chemical lists
 		}
 
 		#endregion

@@ -80,7 +80,7 @@ namespace ZendeLia
                 // Only ViewName may be edited, and only by users with at least Edit rights on the
                 // dashboard section.
                 if (column.DataColumn.DataField == "ViewName")
-                    column.Locked = (dataUser.GetSecurityType(DBSecuritySection.Dashboard) < DBAdminType.Edit);
+                    column.Locked = (dataUser.GetSecurityType(DBSecuritySection.Dashboard) < DBAdminType.Access);
                 else
                     column.Locked = true;
             }

@@ -421,7 +421,7 @@ namespace ZendeLia
                             strSql = "SELECT CAST(LocType AS INTEGER) AS \"LocType\" FROM " + facDir + "_Location WHERE LocName = @locName";
                             // Header locations never take hourly values, even when the L:P is
                             // marked hourly.
-                            if (sql.ReadInt(strSql, new SqlParams("@locName", _LocName, SqlDbType.VarChar)) == (int)dataLocation.LocType.Header)
+                            if (sql.ReadInt(strSql, new SqlParams("@locName", _LocName, SqlDbType.VarChar)) == (int)dataLocation.LocType.BioSite)
                             {
                                 hourly = false;
                             }
@@ -553,7 +553,7 @@ namespace ZendeLia
                 case "ParName":
                     // Bring up L:P dialog
                     MultiEdit frmEdit = (MultiEdit)grid.FindForm();
-                    dataLP theLP = new dataLP(FacName, dataLocation.LocType.Normal);
+                    dataLP theLP = new dataLP(FacName, dataLocation.LocType.All);
                     DataRow[] rows = theLP.GetSelectedItems(frmEdit, frmEdit.dtSelect != null ? frmEdit.dtSelect.AsEnumerable().Select(i => new object[] { i["ParName"].ToString() }).ToArray() : null);
                     // Choosing several L:Ps stores them in dtSelect for a bulk add and blanks the
                     // row's key fields; choosing one fills the row directly. Choosing none leaves
@@ -635,7 +635,7 @@ namespace ZendeLia
                 return;
             }
             // Check Locations table for Location name.
-            dataLocation theLocation = new dataLocation(FacName, dataLocation.LocType.Normal);
+            dataLocation theLocation = new dataLocation(FacName, dataLocation.LocType.All);
             if (!theLocation.ItemExists(facDir, e.Row["LocName"]))
             {
                 if (e.ShowError)
@@ -645,7 +645,7 @@ namespace ZendeLia
                 return;
             }
             // Check L:P table for LP name.
-            dataLP theLP = new dataLP(FacName, dataLocation.LocType.Normal);
+            dataLP theLP = new dataLP(FacName, dataLocation.LocType.All);
             if (!theLP.ItemExists(new object[] { facDir, e.Row["LocName"], e.Row["ParName"] }))
             {
                 if (e.ShowError)
@@ -758,7 +758,7 @@ namespace ZendeLia
                 switch (tag)
                 {
                     case "LocName":
-                        dataLocation theLoc = new dataLocation((string)((object[])((ToolStripMenuItem)sender).Tag)[1], dataLocation.LocType.Normal);
+                        dataLocation theLoc = new dataLocation((string)((object[])((ToolStripMenuItem)sender).Tag)[1], dataLocation.LocType.All);
                         if (theLoc.GoToEdit((string)((object[])((ToolStripMenuItem)sender).Tag)[1], ((object[])((ToolStripMenuItem)sender).Tag)[2]))
                         {
                             if (theGrid is ZendeLiaGrid)
@@ -768,7 +768,7 @@ namespace ZendeLia
                         }
                         break;
                     case "LP":
-                        dataLP theLP = new dataLP((string)((object[])((ToolStripMenuItem)sender).Tag)[1], dataLocation.LocType.Normal);
+                        dataLP theLP = new dataLP((string)((object[])((ToolStripMenuItem)sender).Tag)[1], dataLocation.LocType.All);
                         // Element 1 of the tag (the facility name) is passed both as the name and
                         // as the directory.
                         if (theLP.GoToEdit((string)((object[])((ToolStripMenuItem)sender).Tag)[1], ((object[])((ToolStripMenuItem)sender).Tag)[1],

@@ -201,7 +201,7 @@ namespace ZendeLia {
         case "LPName":
           if (!(row["FacName"] is DBNull)) {
             dataLocation.LocType locType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment ?
-                dataLocation.LocType.PreTreatment : dataLocation.LocType.Process;
+                dataLocation.LocType.PreSampPoint : dataLocation.LocType.Location;
             DataRow[] rows = new dataLP(row["FacName"] as string, locType).GetSelectedItems(((Control)grid).FindForm());
             if (rows.Length > 0) {
               // The list is replaced only when the picker returns something, so cancelling keeps
@@ -261,7 +261,7 @@ namespace ZendeLia {
             var _locName = x.Substring(0, x.IndexOf(':'));
             var _parName = x.Substring(x.IndexOf(':') + 1);
             dataLocation.LocType _locType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment ?
-                dataLocation.LocType.PreTreatment : dataLocation.LocType.Process;
+                dataLocation.LocType.PreSampPoint : dataLocation.LocType.Location;
 
             if (ItemExists(e.Row["UserID"], facID, _locName, _parName)) {
               if (e.ShowError) {
@@ -286,7 +286,7 @@ namespace ZendeLia {
         string _locName = (e.Row["LPName"] as string).Substring(0, (e.Row["LPName"] as string).IndexOf(':'));
         string _parName = (e.Row["LPName"] as string).Substring((e.Row["LPName"] as string).IndexOf(':') + 1);
         dataLocation.LocType _locType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment ?
-             dataLocation.LocType.PreTreatment : dataLocation.LocType.Process;
+             dataLocation.LocType.PreSampPoint : dataLocation.LocType.Location;
 
         if (ItemExists(e.Row["UserID"], facID, _locName, _parName)) {
           if (e.ShowError) {

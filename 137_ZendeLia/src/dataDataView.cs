@@ -491,7 +491,7 @@ namespace ZendeLia
                         DataTable dt = sql.ReadDataTable("SELECT FacName FROM Facility");
                         foreach (DataRow dr in dt.Rows)
                         {
-                            if (dataUserSecurity.GetSecurityType(dr["FacName"] as string, SecuritySection.DataViews) == SecurityType.None)
+                            if (dataUserSecurity.GetSecurityType(dr["FacName"] as string, SecuritySection.DataViews) == SecurityType.NoAccess)
                                 ((ToolStripComboBox)grid.AttachedNavigator.Items["cbFacName"]).Items.Remove(dr["FacName"]);
                         }
                     }

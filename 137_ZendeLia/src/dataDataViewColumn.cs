@@ -240,7 +240,7 @@ namespace ZendeLia
                 // Pre-treatment licences pick from effluent pipes and all others from biological
                 // reactors. The same choice is made when adding and inserting columns.
                 dataLocation.LocType localLocType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment ?
-                    dataLocation.LocType.PTEffluentPipe : dataLocation.LocType.LiquidBiologicalReactor;
+                    dataLocation.LocType.PreSampPoint : dataLocation.LocType.Location;
                 dataLP LPList = new dataLP(dataFacility.FacilityName(Row["FacDir"] as string, null), localLocType);
                 DataRow selectedFlp = (DataRow)LPList.GetSelectedItem(grid.FindForm());
                 if (selectedFlp != null)
@@ -277,7 +277,7 @@ namespace ZendeLia
                     }
                     else
                     {
-                        dataLocation.LocType localLocType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment ? dataLocation.LocType.PTEffluentPipe : dataLocation.LocType.LiquidBiologicalReactor;
+                        dataLocation.LocType localLocType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment ? dataLocation.LocType.PreSampPoint : dataLocation.LocType.Location;
                         dataLP LPList = new dataLP(null, localLocType);
                         if (_dataViewType == DataViewType.Hourly)
                             LPList.LPFilter = dataLP.LPEntryTypeFilter.HourlyOnly;
@@ -444,7 +444,7 @@ namespace ZendeLia
                                                     newRow["ColumnWidth"] = newDVColumn.Width = 100;
                                                     // The permission check passes FacName here, while
                                                     // LPSecType below passes FacDir to the same call.
-                                                    newDVColumn.Permission = dataLPUser.GetSecurityType(newDVColumn.FacName, newDVColumn.LocName, newDVColumn.ParName, SqlDb) >= SecurityType.Read;
+                                                    newDVColumn.Permission = dataLPUser.GetSecurityType(newDVColumn.FacName, newDVColumn.LocName, newDVColumn.ParName, SqlDb) >= LPSecurityType.ViewOnly;
                                                     newRow["Permission"] = newDVColumn.Permission;
                                                     newDVColumn.YearlySumType = DVColumnSummaryOptions.Sum;
                                                     // Row value 0 is written to match
@@ -529,7 +529,7 @@ namespace ZendeLia
                 // With no facility set, full Delete rights are assumed. Otherwise the user's
                 // rights on the DataViews section decide which navigator buttons are enabled.
                 SecurityType permission = string.IsNullOrEmpty(FacName) ? SecurityType.Delete : dataUserSecurity.GetSecurityType(FacName, ZendeLiaLicense.UserName, SecuritySection.DataViews);
-                grid.AttachedNavigator.EditItem.Enabled = permission >= SecurityType.Edit;
+                grid.AttachedNavigator.EditItem.Enabled = permission >= SecurityType.AddEdit;
                 grid.AttachedNavigator.DelItem.Enabled = permission >= SecurityType.Delete;
                 if (grid.AttachedNavigator.NewItem.DropDownItems.ContainsKey("AddSimilar"))
                     grid.AttachedNavigator.NewItem.DropDownItems.RemoveByKey("AddSimilar");
@@ -704,7 +704,7 @@ namespace ZendeLia
             // The menu item's name is what decides between inserting before and inserting after.
             bool before = tmpMenuItem.Name == "mnuInsertBefore";
 
-            dataLocation.LocType localLocType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment ? dataLocation.LocType.PTEffluentPipe : dataLocation.LocType.LiquidBiologicalReactor;
+            dataLocation.LocType localLocType = ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment ? dataLocation.LocType.PreSampPoint : dataLocation.LocType.Location;
             // Unlike adding, which passes null here, inserting lists only this view's facility and
             // does not filter out empty locations. The 999 cap is not checked on this path.
             dataLP LPList = new dataLP(FacName, localLocType);
@@ -799,7 +799,7 @@ namespace ZendeLia
                             newRow["Min7Day1st"] = newDVColumn.Min7Day1st = false;
                             newRow["UseFormula"] = newDVColumn.CustomFormula = false;
                             newRow["ColumnWidth"] = newDVColumn.Width = 100;
-                            newDVColumn.Permission = dataLPUser.GetSecurityType(newDVColumn.FacName, newDVColumn.LocName, newDVColumn.ParName, SqlDb) >= SecurityType.Read;
+                            newDVColumn.Permission = dataLPUser.GetSecurityType(newDVColumn.FacName, newDVColumn.LocName, newDVColumn.ParName, SqlDb) >= LPSecurityType.ViewOnly;
                             newRow["Permission"] = newDVColumn.Permission;
                             newDVColumn.YearlySumType = DVColumnSummaryOptions.Sum;
                             newRow["YearlySumType"] = 0;

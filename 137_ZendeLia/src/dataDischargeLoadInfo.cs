@@ -651,7 +651,7 @@ namespace ZendeLia
         public override void dt_ColumnChanging(object sender, DataColumnChangeEventArgs e)
         {
             if (e.Row.RowState == DataRowState.Detached) return;
-            var outofRange = e.AsPossibleNull();
+            e.AsPossibleNull();
             var columnName = e.Column.ColumnName;
             if (!(columnName == "FacName")) {
                 if (!(columnName == "OperatorName") && !(columnName == "Driver")) return;

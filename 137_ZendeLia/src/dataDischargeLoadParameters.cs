@@ -205,7 +205,7 @@ namespace ZendeLia
             switch ((sender as System.Windows.Forms.ToolStripMenuItem).Name)
             {
                case "LP":
-                  dataLP dt = new dataLP(((object[])(sender as System.Windows.Forms.ToolStripMenuItem).Tag)[1] as string, dataLocation.LocType.LP);
+                  dataLP dt = new dataLP(((object[])(sender as System.Windows.Forms.ToolStripMenuItem).Tag)[1] as string, dataLocation.LocType.All);
                   // The grid is refreshed only when GoToEdit reports true.
                   if (dt.GoToEdit(dataFacility.FacilityDir(((object[])(sender as System.Windows.Forms.ToolStripMenuItem).Tag)[1] as string), ((object[])(sender as System.Windows.Forms.ToolStripMenuItem).Tag)[2], ((object[])(sender as System.Windows.Forms.ToolStripMenuItem).Tag)[3]))
                   {
@@ -261,7 +261,7 @@ namespace ZendeLia
          if (e.Row.RowState == DataRowState.Detached)
             return;
 
-         e.Row.AsPossibleNull();
+         e.AsPossibleNull();
 
       }
 

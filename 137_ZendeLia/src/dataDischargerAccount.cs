@@ -103,7 +103,7 @@ namespace ZendeLia
         {
             if (e.Row.RowState != DataRowState.Detached)
             {
-                e.Row.AsPossibleNull();
+                e.AsPossibleNull();
 
 
                 string strColName = e.Column.ColumnName;

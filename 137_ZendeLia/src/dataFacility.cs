@@ -92,7 +92,7 @@ namespace ZendeLia
         /// AllowFacChange starts true only when no facility name is given. A named instance is
         /// bound to that facility.
         /// </summary>
-        public dataFacility(string strFacName)
+        public dataFacility(string strFacName = null)
         {
             FacName = strFacName;
             _allowFacChange = string.IsNullOrEmpty(FacName);
@@ -363,14 +363,14 @@ namespace ZendeLia
                 e.Row["Directory"] = FacilityID;
 
                 // Only for Pervasive databases
-                if (userVars.providerType == ProviderType.Pervasive)
+                if (userVars.providerType == DBProviderType.Pervasive)
                 {
                     // Create facility data directory if doesn't exist
                     try
                     {
                         string dbPath = "";
                         PervasiveDti dti = new PervasiveDti();
-                        if (dti.GetDbPath(userVars.serverName, userVars.dbName, out dbPath))
+                        if (dti.GetDbPath(userVars.serverName, userVars.dbName, ref dbPath))
                         {
                             var dir = new System.IO.DirectoryInfo(System.IO.Path.Combine(dbPath, FacilityID));
                             // An existing folder may still hold old data files. The user must
@@ -437,7 +437,7 @@ namespace ZendeLia
                         {
                             if (col.ColumnName == "HRType")
                             {
-                                base.UpdateItem(FacilityID, new DataColumnChangeEventArgs(e.Row, col, e.Row[col]), null, null, "{0}Option");
+                                base.UpdateItem(FacilityID, new DataColumnChangeEventArgs(e.Row, col, e.Row[col]), null, null, "{0}Option", new string[0]);
                             }
                         }
                     }
@@ -463,7 +463,7 @@ namespace ZendeLia
                             dbPath = sql.DbPath;
                     }
                     // Only for Pervasive databases
-                    if (!string.IsNullOrEmpty(dbPath) && userVars.providerType == ProviderType.Pervasive)
+                    if (!string.IsNullOrEmpty(dbPath) && userVars.providerType == DBProviderType.Pervasive)
                     {
                         // Connection pools are cleared before the folder is deleted, so pooled
                         // connections are released before the files are removed. A failed delete
@@ -616,7 +616,7 @@ namespace ZendeLia
             // HRType lives in the facility option table, so it is updated there, keyed by the
             // row's FacName.
             if (e.Column.ColumnName == "HRType")
-                return base.UpdateItem((string)e.Row["FacName"], e, o, oName, "{0}Option");
+                return base.UpdateItem((string)e.Row["FacName"], e, o, oName, "{0}Option", new string[0]);
 
             return base.UpdateItem(strNameOrDirectory, e, o, oName, strTableName, strTableKey);
         }
@@ -750,7 +750,7 @@ namespace ZendeLia
             }
 
             // Delete facility directory for Pervasive database only
-            if (success && userVars.providerType == ProviderType.Pervasive && !string.IsNullOrEmpty(dbPath) && !string.IsNullOrEmpty(facDir))
+            if (success && userVars.providerType == DBProviderType.Pervasive && !string.IsNullOrEmpty(dbPath) && !string.IsNullOrEmpty(facDir))
             {
                 try
                 {
@@ -932,7 +932,7 @@ namespace ZendeLia
         // strNameOrDirectory as String.Empty to Use current Facility (without cleaning the Sql String!)
         // {0} is FacDir prefix
         // {1} is FacName
-        public static string FacilitySql(string strSql, string strNameOrDirectory, Sql sql)
+        public static string FacilitySql(string strSql, string strNameOrDirectory, Sql sql = null)
         {
             // An empty name returns the SQL untouched, with any placeholders and doubled braces
             // left in.
@@ -976,14 +976,14 @@ namespace ZendeLia
         /// A date strictly before the facility's DataLock date counts as locked. The lock date
         /// itself is not.
         /// </summary>
-        public static bool IsLockedData(string strNameOrDirectory, DateTime date, Sql sql)
+        public static bool IsLockedData(string strNameOrDirectory, DateTime date, Sql sql = null)
         {
             return (new TypedDate(date)) < LockedData(strNameOrDirectory, sql);
         }
         #endregion
 
         #region IsLockedData(String strNameOrDirectory, TypedDate date, Sql sql)
-        public static bool IsLockedData(string strNameOrDirectory, TypedDate date, Sql sql)
+        public static bool IsLockedData(string strNameOrDirectory, TypedDate date, Sql sql = null)
         {
             return date < LockedData(strNameOrDirectory, sql);
         }
@@ -1010,7 +1010,7 @@ namespace ZendeLia
             }
         }
 
-        public static string LockedDataString(string strNameOrDirectory, Sql sql)
+        public static string LockedDataString(string strNameOrDirectory, Sql sql = null)
         {
             Sql mySql = sql == null
                             ? new Sql()

@@ -763,7 +763,7 @@ namespace ZendeLia
                 {
                     // Only hourly parameters at non-source locations are taken. Sorting by
                     // location, then parameter, fixes the update order.
-                    objDataTable = sql.ReadDataTable(dataFacility.FacilitySql("SELECT '{1}' AS FacName, t1.LocName, t2.ParName FROM \"{0}Location\" AS t1 INNER JOIN LP AS t2 ON t1.LocName = t2.LocName AND '{0}' = t2.FacDir WHERE t2.Hourly = 1 AND t1.LocType <> " + ((int)dataLocation.LocationType.Source) + " ORDER BY t1.LocName, t2.ParName", Context.FacName, sql));
+                    objDataTable = sql.ReadDataTable(dataFacility.FacilitySql("SELECT '{1}' AS FacName, t1.LocName, t2.ParName FROM \"{0}Location\" AS t1 INNER JOIN LP AS t2 ON t1.LocName = t2.LocName AND '{0}' = t2.FacDir WHERE t2.Hourly = 1 AND t1.LocType <> " + ((int)dataLocation.LocType.BioSolid) + " ORDER BY t1.LocName, t2.ParName", Context.FacName, sql));
                 }
             }
             if(objDataTable != null)

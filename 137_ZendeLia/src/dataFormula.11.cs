@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using static ZendeLia.DateTimeEx;
 using static ZendeLia.TypedData;
-using L = ZendeLia.TranslationKeys.FormulaFunctions.List;
 
 
 namespace ZendeLia
@@ -270,7 +269,10 @@ namespace ZendeLia
 			{
 				Average,
 				GeoMean,
-				FlowWeightedAvg
+				FlowWeightedAvg,
+				// Y_TOTM's month totals: Total = -1 (from the first day), TotalCount = -2 (end-of-month storage).
+				Total = -1,
+				TotalCount = -2
 			}
 
 			/// <summary>
@@ -339,7 +341,7 @@ namespace ZendeLia
 			/// <summary>
 			/// AllowDataSave is not assigned here, so it keeps its initializer value of true.
 			/// </summary>
-			public Context(string FacName, string LocName, string ParName, DateTime DateTime, GenericMethod DataMethod)
+			public Context(string FacName, string LocName, string ParName, DateTime DateTime, GenericMethod DataMethod = GenericMethod.Preserve)
 			{
 				this.FacName = FacName;
 				this.LocName = LocName;

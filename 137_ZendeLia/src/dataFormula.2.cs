@@ -180,7 +180,7 @@ namespace ZendeLia
 
             // Only attach-manager and properties modes are accepted; every other mode, including
             // addMode handled below, is declined after any rows are imported.
-            if ((e.Mode == MultiEdit.Mode.attachManagerMode || e.Mode == MultiEdit.Mode.propertiesMode))
+            if ((e.Mode == MultiEdit.Mode.editMode || e.Mode == MultiEdit.Mode.propertiesMode))
             {
                 e.Response = true;
             }
@@ -716,7 +716,7 @@ namespace ZendeLia
                 int iType = GetValue(Parameters[2], CLP).ToInt32();
                 // A type number that the enum does not define becomes Numeric, and TextNote is
                 // stored as Date. A value that is not numeric is written as Blank.
-                TypedData.DataType tType = Enum.IsDefined(typeof(TypedData.DataType), iType) ? (TypedData.DataType)iType : TypedData.DataType.Numeric;
+                TypedData.DataType tType = Enum.IsDefined(typeof(TypedData.DataType), iType) ? (TypedData.DataType)iType : TypedData.DataType.Data;
 
                 if(tType == TypedData.DataType.TextNote)
                     tType = TypedData.DataType.Date;

@@ -139,25 +139,25 @@ namespace ZendeLia
               double dOut = dN;
               int iF = StandardUnits(strString[0], ref dOut); // iF is the "from" type and dOut is the "from" value.
 
-              if (iF == (int)UnitType.Status)
+              if (iF == dataConversion.StandardUnit_None)
                 return TypedData.Blank;
 
               // Fraction and HHMM sources with a non-numeric value are re-read starting from 0, so
               // the amount comes only from the unit text.
-              if ((iF == (int)UnitType.Fraction || (iF == (int)UnitType.Time && strString[0].Equals("HHMM"))) && !oN.IsNumeric())
+              if ((iF == dataConversion.StandardUnit_Temperature || (iF == dataConversion.StandardUnit_Time && strString[0].Equals("HHMM"))) && !oN.IsNumeric())
               {
                 dOut = 0;
                 iF = StandardUnits(strString[0], ref dOut);
               }
 
-              if (iF == (int)UnitType.Fraction)
+              if (iF == dataConversion.StandardUnit_Temperature)
               {
                 // The ":" prefix on the target unit marks it as a special format for the second
                 // StandardUnits call.
                 strString[1] = ":" + strString[1];
                 dN = dOut;
               }
-              else if (iF == (int)UnitType.Time && (strString[1].Equals("HHMM") || strString[1].Equals("HH.MM")))
+              else if (iF == dataConversion.StandardUnit_Time && (strString[1].Equals("HHMM") || strString[1].Equals("HH.MM")))
               {
                 strString[1] = ":" + strString[1];
 
@@ -166,7 +166,7 @@ namespace ZendeLia
                 if (!strString[0].Equals("HHMM") && !strString[0].Equals("HH.MM"))
                   dOut *= dN;
               }
-              else if (iF == (int)UnitType.Time && (strString[0].Equals("HHMM") || strString[0].Equals("HH.MM")))
+              else if (iF == dataConversion.StandardUnit_Time && (strString[0].Equals("HHMM") || strString[0].Equals("HH.MM")))
               {
                 dOut = dN;
               }
@@ -177,23 +177,23 @@ namespace ZendeLia
 
               int iF2 = StandardUnits(strString[1], ref dN);
 
-              if (iF2 != (int)UnitType.Status)
+              if (iF2 != dataConversion.StandardUnit_None)
               {
                 if (iF2 == iF)
                 {
                   // For fractions and clock formats the second StandardUnits call leaves the
                   // result in dN, which is returned directly.
-                  if (iF == (int)UnitType.Fraction || (iF == (int)UnitType.Time && (strString[1].Equals(":HHMM") || strString[1].Equals(":HH.MM"))))
+                  if (iF == dataConversion.StandardUnit_Temperature || (iF == dataConversion.StandardUnit_Time && (strString[1].Equals(":HHMM") || strString[1].Equals(":HH.MM"))))
                     return new TypedData(dN, TypedData.DataType.Data);
 
                   // Worked example: same-type units divide the source factor by the target factor,
                   // so a source factor of 2 against a target of 4 gives 0.5.
                   return new TypedData(dOut / dN, oN.Type);
                 }
-                else if (iF == (int)UnitType.Volume && iF2 == (int)UnitType.Liquid_Weight) return new TypedData(dOut / dN * LB_GAL, oN.Type);
-                else if (iF == (int)UnitType.Liquid_Weight && iF2 == (int)UnitType.Volume) return new TypedData(dOut / dN / LB_GAL, oN.Type);
-                else if (iF == (int)UnitType.Flow) return new TypedData(dOut, oN.Type); // no conversion needed for flow type...
-                else if (iF2 == (int)UnitType.Flow) return new TypedData(1 / dN, oN.Type); // no conversion for going to flow type...
+                else if (iF == dataConversion.StandardUnit_Volumetric && iF2 == dataConversion.StandardUnit_Weight) return new TypedData(dOut / dN * LB_GAL, oN.Type);
+                else if (iF == dataConversion.StandardUnit_Weight && iF2 == dataConversion.StandardUnit_Volumetric) return new TypedData(dOut / dN / LB_GAL, oN.Type);
+                else if (iF == dataConversion.StandardUnit_Plain) return new TypedData(dOut, oN.Type); // no conversion needed for flow type...
+                else if (iF2 == dataConversion.StandardUnit_Plain) return new TypedData(1 / dN, oN.Type); // no conversion for going to flow type...
               }
             }
           }

@@ -883,7 +883,7 @@ namespace ZendeLia
                 localData.Normalize(localContext.DataMethod);
 
                 //Apply Function
-                return localData.ToArrayLimit(GetValue(localParameters[6], localContext), localExcludeEqual ? TypedDataArray.LimitType.Positive : TypedDataArray.LimitType.Negative).Sum();
+                return localData.ToArrayLimit(GetValue(localParameters[6], localContext), localExcludeEqual ? TypedDataArray.LimitType.Max : TypedDataArray.LimitType.Min).Sum();
             }
             else
             {
@@ -1252,7 +1252,7 @@ namespace ZendeLia
                 int localCode = GetValue(localParameters[3], localContext).ToInt32();
                 // An undefined method code falls back to Flow, so a bad code computes a downstream
                 // concentration instead of failing.
-                TypedDataArray.FuncType localType = Enum.IsDefined(typeof(TypedDataArray.FuncType), localCode) ? (TypedDataArray.FuncType)localCode : TypedDataArray.FuncType.Flow;
+                TypedDataArray.FuncType localType = Enum.IsDefined(typeof(TypedDataArray.FuncType), localCode) ? (TypedDataArray.FuncType)localCode : TypedDataArray.FuncType.Add;
 
                 //Apply Function
                 localData.ApplyFunction(localData2, localType);
@@ -1314,7 +1314,7 @@ namespace ZendeLia
                 //Get Function
                 int localCode = GetValue(localParameters[3], localContext).ToInt32();
                 // As in H_COMB, an undefined function code falls back to Flow.
-                TypedDataArray.FuncType localType = Enum.IsDefined(typeof(TypedDataArray.FuncType), localCode) ? (TypedDataArray.FuncType)localCode : TypedDataArray.FuncType.Flow;
+                TypedDataArray.FuncType localType = Enum.IsDefined(typeof(TypedDataArray.FuncType), localCode) ? (TypedDataArray.FuncType)localCode : TypedDataArray.FuncType.Add;
 
                 //Apply Function
                 localData.ApplyFunction(GetValue(localParameters[2], localContext), localType);

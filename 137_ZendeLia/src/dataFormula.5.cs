@@ -41,15 +41,15 @@ namespace ZendeLia
 						// 0==None
 						break;
 					case 1:
-						newContext.DataMethod |= TypedData.GenericMethod.Min;
+						newContext.DataMethod |= (TypedData.GenericMethod)TypedData.LTMethod.Zero;
 						// 1==(Min)
 						break;
 					case 2:
-						newContext.DataMethod |= TypedData.GenericMethod.Max;
+						newContext.DataMethod |= (TypedData.GenericMethod)TypedData.LTMethod.Half;
 						// 2==(Max)
 						break;
 					case 3:
-						newContext.DataMethod |= TypedData.GenericMethod.MinMax;
+						newContext.DataMethod |= (TypedData.GenericMethod)TypedData.LTMethod.Value;
 						// 3==(MinMax)
 						break;
 					case 4:
@@ -70,15 +70,15 @@ namespace ZendeLia
 						// 0==None
 						break;
 					case 1:
-						newContext.DataMethod |= TypedData.GenericMethod.InFlow;
+						newContext.DataMethod |= (TypedData.GenericMethod)TypedData.GTMethod.Zero;
 						// 1==(Inflow)
 						break;
 					case 2:
-						newContext.DataMethod |= TypedData.GenericMethod.Outflow;
+						newContext.DataMethod |= (TypedData.GenericMethod)TypedData.GTMethod.Twice;
 						// 2==(Outflow)
 						break;
 					case 3:
-						newContext.DataMethod |= TypedData.GenericMethod.InOutFlow;
+						newContext.DataMethod |= (TypedData.GenericMethod)TypedData.GTMethod.Value;
 						// 3==(Inflow/Outflow)
 						break;
 					case 4:
@@ -99,15 +99,15 @@ namespace ZendeLia
 						// 0==None
 						break;
 					case 1:
-						newContext.DataMethod |= TypedData.GenericMethod.FwaFacility;
+						newContext.DataMethod |= (TypedData.GenericMethod)TypedData.NDMethod.Zero;
 						// 1==(FwaFacility)
 						break;
 					case 2:
-						newContext.DataMethod |= TypedData.GenericMethod.FwaProcess;
+						newContext.DataMethod |= (TypedData.GenericMethod)TypedData.NDMethod.Half;
 						// 2==(FwaProcess)
 						break;
 					case 3:
-						newContext.DataMethod |= TypedData.GenericMethod.FwaSection;
+						newContext.DataMethod |= (TypedData.GenericMethod)TypedData.NDMethod.Value;
 						// 3==(FwaSection)
 						break;
 					case 4:
@@ -291,7 +291,7 @@ namespace ZendeLia
 				// before the limit, rate and summary columns are read from the row.
 				if(dt != null && dt.Rows.Count == 1)
 				{
-					new dataPreLimit(newContext.FacName, LimitType).dt_Patch(dt);
+					new dataPreLimit(newContext.FacName, LimitType).dt_Patch(dt, null);
 					switch(Option)
 					{
 						case 1: // Monthly Avg.
@@ -732,8 +732,8 @@ namespace ZendeLia
 				// the call can return it.
 				if(td >= 0 && td < 10)
 				{
-					object itemData = dataUserInfo.GetItemData(dataUserInfo.Category.MRU, "CalcVar" + td, true);
-					dataUserInfo.SetItemData(dataUserInfo.Category.MRU, "CalcVar" + td, td2.ToStringFull(), true);
+					object itemData = dataUserInfo.GetItemData(dataUserInfo.Category.System, "CalcVar" + td, true);
+					dataUserInfo.SetItemData(dataUserInfo.Category.System, "CalcVar" + td, td2.ToStringFull(), true);
 					return new TypedData(itemData);
 				}
 			}
@@ -818,7 +818,7 @@ namespace ZendeLia
 				var dailyExceedanceArray = dataArray.ToArrayLimit(dailyExceedanceTest, TypedDataArray.LimitType.Max);
 				var dailyExceedanceCount = dataArray.CountNumeric();
 
-				dataArray.ApplyMultiMonth(newContext, dataChartDuration.TimeType.Monthly);
+				dataArray.ApplyMultiMonth(newContext, 1);
 
 				var monthlyExceedanceTest = GetValue(Parameters[7], newContext);
 				var monthlyExceedanceArray = dataArray.ToArrayLimit(monthlyExceedanceTest, TypedDataArray.LimitType.Max);
@@ -940,7 +940,7 @@ namespace ZendeLia
 				dataArray.Normalize(newContext.DataMethod);
 				// The monthly variants regroup the values into months before testing the limit.
 				// The daily variants test each value.
-				dataArray.ApplyMultiMonth(newContext, dataChartDuration.TimeType.Monthly);
+				dataArray.ApplyMultiMonth(newContext, 1);
 
 				var testCriteria = GetValue(Parameters[6], newContext);
 				var exceedanceArray = dataArray.ToArrayLimit(testCriteria, TypedDataArray.LimitType.Max);
@@ -1056,7 +1056,7 @@ namespace ZendeLia
                 var dataArray = new TypedDataArray(dataData.Range.Unknown, newContext, false, true);
 
 				dataArray.Normalize(newContext.DataMethod);
-				dataArray.ApplyMultiMonth(newContext, dataChartDuration.TimeType.Monthly);
+				dataArray.ApplyMultiMonth(newContext, 1);
 
 				var testCriteria = GetValue(Parameters[6], newContext);
 				var exceedanceArray = dataArray.ToArrayLimit(testCriteria, TypedDataArray.LimitType.Min);
@@ -1192,7 +1192,7 @@ namespace ZendeLia
 				// With no second argument, the numeric result-type code of the value is returned.
 				// With one, the value is returned re-tagged as that type.
 				if (td2.IsBlank())
-					return new TypedData(td.Type.ToResultType().ToInt32(), TypedData.DataType.Data);
+					return new TypedData((int)td.Type.ToResultType(), TypedData.DataType.Data);
 
 				return new TypedData(td.Value, ((TypedData.ResultType) td2.ToInt32()).ToAnyDataType());
 			}

@@ -217,7 +217,7 @@ namespace ZendeLia
                     {
                         // An explicit disposition is kept, and only Unknown is replaced by
                         // SevenDay.
-                        if (cxt.Disposition == Context.DispositionType.Unknown)
+                        if (cxt.Disposition == Context.DispositionType.None)
                         {
                             cxt.Disposition = Context.DispositionType.SevenDay;
                         }
@@ -284,7 +284,7 @@ namespace ZendeLia
                     cxt.DataRangeType = Context.RangeType.SevenDay;
                     if (cxt.DataRangeType == Context.RangeType.SevenDay)
                     {
-                        if (cxt.Disposition == Context.DispositionType.Unknown)
+                        if (cxt.Disposition == Context.DispositionType.None)
                         {
                             cxt.Disposition = Context.DispositionType.SevenDay;
                         }
@@ -367,7 +367,7 @@ namespace ZendeLia
                     cxt.DataRangeType = Context.RangeType.SevenDay;
                     if (cxt.DataRangeType == Context.RangeType.SevenDay)
                     {
-                        if (cxt.Disposition == Context.DispositionType.Unknown)
+                        if (cxt.Disposition == Context.DispositionType.None)
                         {
                             cxt.Disposition = Context.DispositionType.SevenDay;
                         }
@@ -497,7 +497,7 @@ namespace ZendeLia
                 // A rule number that is not defined in MonthRule falls back to Default instead of
                 // failing the cast.
                 var nRule = (DateTimeEx.MonthRule)(Enum.IsDefined(typeof(DateTimeEx.MonthRule), iRule)
-                             ? iRule : (int)DateTimeEx.MonthRule.Default);
+                             ? iRule : (int)DateTimeEx.MonthRule.Calendar);
                 var wk = 0;
                 if (Eval.IsNumeric() && Eval.Value != 0)
                     wk = DateTimeEx.WeekOfMonth(Context.DateTime.AddDays((int)Eval.Value), nRule);

@@ -358,7 +358,7 @@ namespace ZendeLia
                             }
                         }
 
-                        newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                        newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                         index = hereOne;
                     }
                 }
@@ -368,7 +368,7 @@ namespace ZendeLia
                     // Without a matching parenthesis the shield runs to the end of the text.
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                     index = hereOne;
                 }
                 else if (checkString.StartsWith("SYNC("))
@@ -376,7 +376,7 @@ namespace ZendeLia
                     hereOne = FindClosingParenthesis(level, index + 4);
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                     index = hereOne;
                 }
                     else if (checkString.StartsWith("INI("))
@@ -384,7 +384,7 @@ namespace ZendeLia
                     hereOne = FindClosingParenthesis(level, index + 3);
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                     index = hereOne;
                 }
                 else if (checkString.StartsWith("FAC("))
@@ -392,7 +392,7 @@ namespace ZendeLia
                     hereOne = checkString.IndexOf(',');
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne + 1), characters, substitutes);
                     index += hereOne;
                 }
                 else if (checkString.StartsWith("DDE("))
@@ -400,7 +400,7 @@ namespace ZendeLia
                     hereOne = checkString.IndexOf(',');
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne + 1), characters, substitutes);
                     index += hereOne;
                 }
                 else if (checkString.StartsWith("OPC("))
@@ -408,7 +408,7 @@ namespace ZendeLia
                     hereOne = FindClosingParenthesis(level, index + 3);
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                     index = hereOne;
                 }
                 else if (checkString.StartsWith("OPC_W("))
@@ -418,7 +418,7 @@ namespace ZendeLia
                     hereOne = checkString.LastIndexOf(",", hereOne);
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                     index = hereOne;
                 }
                 else if (checkString.StartsWith("DDE_X("))
@@ -426,7 +426,7 @@ namespace ZendeLia
                     hereOne = FindClosingParenthesis(level, index + 5);
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                     index = hereOne;
                 }
                 else if (checkString.StartsWith("DDE_P("))
@@ -434,7 +434,7 @@ namespace ZendeLia
                     hereOne = checkString.IndexOf(',');
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne + 1), characters, substitutes);
                     index += hereOne;
                 }
                 else if (checkString.StartsWith("DDE_DV("))
@@ -442,7 +442,7 @@ namespace ZendeLia
                     hereOne = FindClosingParenthesis(level, index + 6);
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                     index = hereOne;
                 }
                 else if (checkString.StartsWith("ASK("))
@@ -450,7 +450,7 @@ namespace ZendeLia
                     hereOne = checkString.IndexOf(',');
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne + 1), characters, substitutes);
                     index += hereOne;
                 }
                 else if (checkString.StartsWith("SHOW("))
@@ -458,7 +458,7 @@ namespace ZendeLia
                     hereOne = checkString.IndexOf(',');
                     if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                    newString += Replace(level.Substring(index, hereOne + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne + 1), characters, substitutes);
                     index += hereOne;
                 }
                 else if (checkString.StartsWith("NOTE("))
@@ -469,7 +469,7 @@ namespace ZendeLia
                         if (hereOne < 0) hereOne = checkString.IndexOf(')');
                         if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                        newString += Replace(level.Substring(index, hereOne + 1), characters, substitutes);
+                        newString += StringEx.Replace(level.Substring(index, hereOne + 1), characters, substitutes);
                         index += hereOne;
                     }
                     else newString += level[index];
@@ -481,7 +481,7 @@ namespace ZendeLia
                         hereOne = FindClosingParenthesis(level, index + 3);
                         if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                        newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                        newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                         index = hereOne;
                     }
                     else newString += level[index];
@@ -493,7 +493,7 @@ namespace ZendeLia
                         hereOne = FindClosingParenthesis(level, index + 5);
                         if (hereOne < 0) hereOne = checkString.Length - 1;
 
-                        newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                        newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                         index = hereOne;
                     }
                     else newString += level[index];
@@ -576,7 +576,7 @@ namespace ZendeLia
                         }
                     }
 
-                    newString += Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
+                    newString += StringEx.Replace(level.Substring(index, hereOne - index + 1), characters, substitutes);
                     index = hereOne;
                 }
                 else if (checkString.StartsWith("FORMULA("))
@@ -868,7 +868,7 @@ namespace ZendeLia
                 level = level.Substring(1, level.Length - 2);
 
             //Read back in Protected ALPHA(
-            level = Replace(level, substitutes, characters);
+            level = StringEx.Replace(level, substitutes, characters);
 
             hereTwo = 0;
             if (string.IsNullOrEmpty(level))

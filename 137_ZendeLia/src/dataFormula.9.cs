@@ -282,7 +282,7 @@ namespace ZendeLia
 											// The site area is stored inside a binary Detail blob.
 											// It is read by marshalling the blob into a
 											// BioSiteDetail structure.
-											object oBlob = sql.ReadObject(dataFacility.FacilitySql(@"SELECT Detail FROM ""{0}Location"" WHERE LocName = '" + StringEx.SqlSafe(NewContext.LocName) + @"' AND LocType = " + ((int)dataLocation.LocationType.BioSite).ToString(), NewContext.FacName, sql));
+											object oBlob = sql.ReadObject(dataFacility.FacilitySql(@"SELECT Detail FROM ""{0}Location"" WHERE LocName = '" + StringEx.SqlSafe(NewContext.LocName) + @"' AND LocType = " + ((int)dataLocation.LocType.BioSite).ToString(), NewContext.FacName, sql));
 											if (oBlob != null)
 											{
 												// The array is pinned so that the address passed to

@@ -721,7 +721,7 @@ namespace ZendeLia
             var cntxt = SplitLPIntoContext(strParameters, null, Context);
             // Fecal names are matched without regard to case. The flow lookup below uses the
             // dictionary's own comparer.
-            return new TypedData(dataFormula.userVars.FecalParNames.Contains(cntxt.ParName, StringComparer.OrdinalIgnoreCase));
+            return new TypedData(userVars.FecalParNames.Contains(cntxt.ParName, StringComparer.OrdinalIgnoreCase));
         }
         #endregion
 
@@ -730,7 +730,7 @@ namespace ZendeLia
         private static TypedData funcISFLOW(string strParameters, Context Context)
         {
             var cntxt = SplitLPIntoContext(strParameters, null, Context);
-            return new TypedData(dataFormula.userVars.FlowParNames.ContainsKey(cntxt.ParName));
+            return new TypedData(userVars.FlowParNames.ContainsKey(cntxt.ParName));
         }
         #endregion
 

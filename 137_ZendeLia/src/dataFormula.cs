@@ -109,7 +109,7 @@ namespace ZendeLia
             if (Orderable)
             {
                 if (string.IsNullOrEmpty(FacName))
-                    FacName = dataUserInfo.GetItemData(dataUserInfo.Category.Default, "FacName") as string;
+                    FacName = dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName") as string;
                 if (string.IsNullOrEmpty(FacName))
                 {
                     DataTable dtFacList = (new dataFacility(null)).FetchPatchedData();
@@ -327,7 +327,7 @@ namespace ZendeLia
                     string strBadValue;
                     // A formula text that fails parsing within the column width cancels the edit,
                     // and the failing part is shown to the user.
-                    if (!this.TryParse(e.Column.DataColumn.Text, false, e.Column.DataColumn.DataWidth, out strBadValue))
+                    if (!TryParse(e.Column.DataColumn.Text, false, e.Column.DataColumn.DataWidth, out strBadValue))
                     {
                         ErrorHandler.Show(Resources.err_Continue, strBadValue);
                         e.Cancel = true;
@@ -392,7 +392,7 @@ namespace ZendeLia
                         string FacDir = (grid.ZendeLia_SelectedRows[0] as DataRowView)["FacName"] as string;
                         // The calc order button follows Calculate permission of the first selected
                         // row's facility only.
-                        grid.AttachedNavigator.Items["btnCalcOrder"].Enabled = (dataUserSecurity.GetSecurityType(FacDir, SecuritySection.Calculate) >= SecurityType.AnyOnline);
+                        grid.AttachedNavigator.Items["btnCalcOrder"].Enabled = (dataUserSecurity.GetSecurityType(FacDir, SecuritySection.Calculate) >= SecurityType.AddEdit);
                     }
                     else
                         grid.AttachedNavigator.Items["btnCalcOrder"].Enabled = false;
@@ -785,7 +785,7 @@ namespace ZendeLia
         private void zendeLiaBindingNavigator1_OnShowAttached(object sender, EventArgs e)
         {
             DataRow row = (grid.ZendeLia_BindingSource.Current as DataRowView).Row;
-            dataLP theLP = new dataLP(row["FacName"] as string, dataLocation.LocType.Normal);
+            dataLP theLP = new dataLP(row["FacName"] as string, dataLocation.LocType.All);
             // For internal formulas the '~' prefix is added before the name, matching how LP
             // stores them.
             theLP.SqlSuper = theLP.sqlContent(0) + " AND FormulaName = '" + (IncludedType == IncludeFormulaType.InternalFormulas ? "~" : null) + StringEx.SqlSafe(row["FormulaName"] as string) + "'";

@@ -913,9 +913,9 @@ namespace ZendeLia
                 if (ctxNew.AssociatedContext != null)
                 {
                     // Use the base parameters
-                    ctxNew.ParName = BaseParameter(ctxNew.ParName);
+                    ctxNew.ParName = BaseParameter(ctxNew.ParName, null);
                     // Both sides are moved to their base parameters before any data is read.
-                    ctxNew.AssociatedContext.ParName = BaseParameter(ctxNew.AssociatedContext.ParName);
+                    ctxNew.AssociatedContext.ParName = BaseParameter(ctxNew.AssociatedContext.ParName, null);
 
                     // Get the actual ID
                     int intLookupID = GetValue(Parameters[3], ctxNew).ToInt32();
@@ -1300,12 +1300,12 @@ namespace ZendeLia
                 {
                     case 4: // Ideal
                         {
-                            intType = (int)TypedDataArray.ResultType.Ideal;
+                            intType = 6;
                             break;
                         }
                     case 5: // Non-Zero Usage
                         {
-                            intType = (int)TypedDataArray.ResultType.Usage;
+                            intType = 0;
                             // Code 5 also switches to hourly rows and counts in minutes below.
                             NonZero = true;
                             break;

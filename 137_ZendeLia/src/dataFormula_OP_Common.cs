@@ -165,7 +165,7 @@ namespace ZendeLia
 
 				// Liquid sources report trips and volume; solid sources report trips and wet
 				// weight under the cake names.
-				if ((ushort)dr["BioType"] != (ushort)dataBioApp.BioSolidType.Solid)
+				if ((ushort)dr["BioType"] != (ushort)dataLocation.LocBioType.Cake)
 				{
 					dtTable.LoadDataRow(new object[] { Context.FacName, dr["LocName"], "~S_LTRIP", Date, dTOTTIP }, LoadOption.OverwriteChanges);
 					// Wet tons are turned back into volume with the source's specific gravity and
@@ -251,7 +251,7 @@ namespace ZendeLia
 						// built from dtSD and limits the query, so this lookup finds a row holding
 						// the SpecGravity and PctSolids set in the first pass.
 						DataRow dr_biosolid = (dtSD.Rows.Find((string)item["BioSolid"]));
-						Boolean fBioSliquid = (ushort)dr_biosolid["BioType"] != (ushort)dataBioApp.BioSolidType.Solid;
+						Boolean fBioSliquid = (ushort)dr_biosolid["BioType"] != (ushort)dataLocation.LocBioType.Cake;
 						TypedData dTips = new TypedData(item["Trips"]);
 						TypedData dQty_Tons = TypedData.Blank;
 						switch ((int)item["AppliedType"])
@@ -441,7 +441,7 @@ namespace ZendeLia
 			DataTable dtTable = null;
 			// This reads the Metric option as an integer and compares it with MetricType.Metric,
 			// while the biosolids routine reads the same option as a boolean.
-			bool fMetric = Sql.GetOptionInt32("Metric") == (int)dataFacility.MetricType.Metric;
+			bool fMetric = Sql.GetOptionInt32("Metric") == 1;
 
 			using (Sql myDictionaryCmd = new Sql())
 			{
@@ -449,7 +449,7 @@ namespace ZendeLia
 				{
 					// Every ~L parameter set up on a pre-spray location; FacName is selected as a
 					// literal so the rows carry the key UpdateItems needs.
-					dtTable = myDictionaryCmd.ReadDataTable(dataFacility.FacilitySql("SELECT '{1}' AS FacName, t1.LocName, t2.ParName FROM \"{0}Location\" AS t1 INNER JOIN LP AS t2 ON t1.LocName = t2.LocName AND '{0}' = t2.FacDir WHERE t1.LocType = " + ((int)dataLocation.LocType.PreSpray).ToString() + " AND LEFT(t2.ParName,2) = '~L' ORDER BY t1.LocName, t2.ParName", Context.FacName, myDictionaryCmd));
+					dtTable = myDictionaryCmd.ReadDataTable(dataFacility.FacilitySql("SELECT '{1}' AS FacName, t1.LocName, t2.ParName FROM \"{0}Location\" AS t1 INNER JOIN LP AS t2 ON t1.LocName = t2.LocName AND '{0}' = t2.FacDir WHERE t1.LocType = " + ((int)dataLocation.LocType.BioSite).ToString() + " AND LEFT(t2.ParName,2) = '~L' ORDER BY t1.LocName, t2.ParName", Context.FacName, myDictionaryCmd));
 				}
 			}
 

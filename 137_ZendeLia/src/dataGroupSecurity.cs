@@ -242,7 +242,7 @@ namespace ZendeLia
                         || name == "userid"
                         || name == "departmentid"
                         || name == "groupid") continue; // 15813
-					e.Row[col] = (int)Visibility.ReadOnly; // 7941
+					e.Row[col] = (int)SecurityType.ViewOnly; // 7941
 				}
 			}
 

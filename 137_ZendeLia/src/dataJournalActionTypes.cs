@@ -192,7 +192,7 @@ namespace ZendeLia
                 int actionTypeID = 0;
                 // Only add-similar and value mode read an ID from the first selected row. Plain
                 // add and every other mode send 0 to the dialog.
-                if(e.Mode == MultiEdit.Mode.addSimilarMode || e.Mode == MultiEdit.Mode.valueMode)
+                if(e.Mode == MultiEdit.Mode.addSimilarMode || e.Mode == MultiEdit.Mode.editMode)
                     actionTypeID = (int)((DataRowView)grid.ZendeLia_SelectedRows[0])["ActionTypeID"];
 
                 using (frmAddJournalActionType frm = new frmAddJournalActionType(e.Mode, actionTypeID))

@@ -133,7 +133,7 @@ namespace ZendeLia
                     }
                 }
                 
-                public dataLP(string strFacName, dataLocation.LocType LocType)
+                public dataLP(string strFacName, dataLocation.LocType LocType = dataLocation.LocType.All)
                 {
                     FacName = strFacName;
                     _LocType = dataLocationEx.LocTypeSplit(LocType);
@@ -367,7 +367,7 @@ namespace ZendeLia
                 private void dt_CopyValues(C1TrueDBGrid g, MultiEdit frm, object[] LPInfo, bool fromLocName, DataRow[] rows)
                 {
                     DataTable dtTemp = ((DataTable)grid.ZendeLia_BindingSource.DataSource).Clone();
-                    dtTemp.RemoveColumnsExcept(new List<string> { "LocName", "LocDesc", "ParName", "Description", "Units", "ParDecimal", "Formula", "FormulaName", "LowerLimit", "UpperLimit" });
+                    dtTemp.RemoveColumnsExcept(new List<string> { "LocName", "LocDesc", "ParName", "Description", "Units", "ParDecimal", "Formula", "FormulaName", "LowerLimit", "UpperLimit" }.ToArray());
                     List<object[]> items = new List<object[]>();
                     DataRow newRow;
 
@@ -722,7 +722,7 @@ namespace ZendeLia
                                         else
                                         {
                                             DataTable dtTemp = ((DataTable)grid.ZendeLia_BindingSource.DataSource).Clone();
-                                            dtTemp.RemoveColumnsExcept(new List<string> { "LocName", "LocDesc", "ParName", "Description" });
+                                            dtTemp.RemoveColumnsExcept(new List<string> { "LocName", "LocDesc", "ParName", "Description" }.ToArray());
 
                                             dtTemp.Rows.Add(dtTemp.NewRow());
                                             dtTemp.Rows[dtTemp.Rows.Count - 1]["LocName"] = g.Columns["LocName"].Value as string;
@@ -1717,7 +1717,7 @@ namespace ZendeLia
                             else
                             {
                                 DataTable dtTemp = ((DataTable)grid.ZendeLia_BindingSource.DataSource).Clone();
-                                dtTemp.RemoveColumnsExcept(new List<string> { "LocName", "LocDesc", "ParName", "Description" });
+                                dtTemp.RemoveColumnsExcept(new List<string> { "LocName", "LocDesc", "ParName", "Description" }.ToArray());
 
                                 dtTemp.Rows.Add(dtTemp.NewRow());
                                 dtTemp.Rows[dtTemp.Rows.Count - 1]["LocName"] = g.Columns["LocName"].Value as string;
@@ -2587,7 +2587,7 @@ namespace ZendeLia
                 public static string GetLPUsageText(string strNameOrDirectory, string LocName, string ParName)
                 {
                     StringBuilder sb = new StringBuilder();
-                    ZendeLiaProgress.ShowDialog(work: progress =>
+                    ZendeLiaProgress.ShowDialog(null, null, progress =>
                     {
                         progress.Style = ProgressBarStyle.Marquee;
                         progress.Status = "Compiling L:P usage data...";

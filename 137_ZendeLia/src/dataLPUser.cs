@@ -128,7 +128,7 @@ namespace ZendeLia
             {
                 if (grid.AttachedNavigator.EditItem != null)
                     grid.AttachedNavigator.Items.Remove(grid.AttachedNavigator.EditItem);
-                if (e.Mode == SelectionEditMode.Modify && grid.ZendeLia_SelectedRows.Count > 0)
+                if (e.Mode == MultiEdit.Mode.editMode && grid.ZendeLia_SelectedRows.Count > 0)
                 {
                     ArrayList a = grid.ZendeLia_SelectedRows;
                     string firstFacName = ((DataRowView)a[0]).Row["FacName"] as string;

@@ -39,7 +39,7 @@ namespace ZendeLia
 		/// <summary>
 		/// Values are bit flags; 0 means no type chosen yet and is used as such throughout.
 		/// </summary>
-		public enum LocType { Location = 1, BioSolid = 2, BioSite = 4, PreSampPoint = 8 }
+		public enum LocType { All = 0, Location = 1, BioSolid = 2, BioSite = 4, PreSampPoint = 8, BioSolids = Location | BioSolid | BioSite } // All (0): every type; BioSolids: the three wastewater types
 		public enum LocBioType { Cake, Liquid }
 		public enum LocSiteType { LandApplication, SurfaceDisposal, Incineration, Other }
 
@@ -188,7 +188,7 @@ namespace ZendeLia
 
 		public dataLocation() : base() { }
 
-		public dataLocation(string strFacName, LocType LocType) : base()
+		public dataLocation(string strFacName, LocType LocType = LocType.All) : base()
 		{
 			this.FacName = strFacName;
 			this._LocType = dataLocationEx.LocTypeSplit(LocType);
@@ -248,7 +248,7 @@ namespace ZendeLia
 					pck.OnPickListInit += new EventHandler(d_OnPickListInit);
 					pck.AdditionalText = (Resources.grd_Default_LocName + ": " + row["LocName"] + " - " + (string.IsNullOrEmpty(row["Description"] as string) ? (Resources.frm_PickList_None) : (row["Description"] as string)));
 
-					DialogResult returned = pck.ShowAssociations(null, dataLocation.Name);
+					pck.ShowAssociations(null, dataLocation.Name);
 
 					return;
 				}
@@ -1505,7 +1505,7 @@ namespace ZendeLia
 						{
 							// Charts without a file on disk are skipped; the series location is
 							// matched case-insensitively on both facility directory and old name.
-							if (File.Exists(Path.Combine(this.userVars.Storage.GetChartsPath(), ZendeLiaChart.GenerateChartFileName((int)dr["ChartID"]))))
+							if (File.Exists(Path.Combine(userVars.Storage.GetChartsPath(), ZendeLiaChart.GenerateChartFileName((int)dr["ChartID"]))))
 							{
 								using (ZendeLiaChart achart = new ZendeLiaChart((int)dr["ChartID"]))
 								{
@@ -1589,7 +1589,7 @@ namespace ZendeLia
 
 								foreach (DataRow lpDr in locLPs.Rows)
 								{
-									if (!(lpDr["Units"] is DBNull) && this.userVars.BioUnits.ContainsKey((lpDr["Units"] as string).ToLower()))
+									if (!(lpDr["Units"] is DBNull) && userVars.BioUnits.ContainsKey((lpDr["Units"] as string).ToLower()))
 									{
 										// Parameter names are cut to 14 characters so the ~B
 										// prefix keeps the derived name at 16 or fewer.
@@ -1625,7 +1625,7 @@ namespace ZendeLia
 									lpDr["LocName"] = drv["LocName"];
 									lpDr["LocType"] = drv["LocType"];
 
-									if (!(lpDr["Units"] is DBNull) && this.userVars.BioUnits.ContainsKey((lpDr["Units"] as string).ToLower()))
+									if (!(lpDr["Units"] is DBNull) && userVars.BioUnits.ContainsKey((lpDr["Units"] as string).ToLower()))
 									{
 										string strShortName = (lpDr["ParName"] as string).Length > 14 ? (lpDr["ParName"] as string).Substring(0, 14) : (lpDr["ParName"] as string);
 										lpc.CreateBioLP(lpDr, "~B" + strShortName, (lpDr["Description"] as string) + " Applied", "LB", 3);

@@ -14,7 +14,7 @@ namespace ZendeLia {
     public static dataLocation.LocType LocTypeSplit(this dataLocation.LocType theItem) {
       // NotSet is treated the same as All, so an unset picklist type always resolves to the
       // licensed plant's default.
-      if(theItem == dataLocation.LocType.NotSet) {
+      if(theItem == dataLocation.LocType.All) {
         // By default "set" to "All" so we can adjust by facility
         theItem = dataLocation.LocType.All;
       }
@@ -23,7 +23,7 @@ namespace ZendeLia {
       // their single location type.
       switch(ZendeLiaLicense.AppSplit()) {
         case dataFacility.FacilityType.WasteWater:
-          if(theItem == dataLocation.LocType.All || theItem == dataLocation.LocType.InSampPt || theItem == dataLocation.LocType.InEFFSampPt || theItem == dataLocation.LocType.BioSite) {
+          if(theItem == dataLocation.LocType.All || theItem == dataLocation.LocType.Location || theItem == dataLocation.LocType.BioSolid || theItem == dataLocation.LocType.BioSite) {
             return theItem;
           }
           break;

@@ -64,7 +64,7 @@ namespace ZendeLia {
       // If specified, "add" additional clauses for contents (document ID)
       if(o is int) {
         strEXTRA = " WHERE DocID = " + ((int)o).ToString();
-      } else if(!bAllDocTypes && _docType != LoggedDocType.NotSet) {
+      } else if(!bAllDocTypes && _docType != LoggedDocType.All) {
         strEXTRA = " WHERE Type = " + ((int)_docType).ToString();
       }
       if(strEXTRA != null) {

@@ -222,10 +222,10 @@ namespace ZendeLia
 					grid.AttachedNavigator.EditItem.Enabled = false;
 					foreach (DataRowView drv in grid.ZendeLia_SelectedRows)
 					{
-						if ((int)drv["Security"] < (int)ListSecurityType.Delete)
+						if ((int)drv["Security"] < (int)ListSecurityType.Edit)
 							grid.AttachedNavigator.DelItem.Enabled = false;
 
-						if ((int)drv["Security"] < (int)ListSecurityType.Delete)
+						if ((int)drv["Security"] < (int)ListSecurityType.Edit)
 							grid.AttachedNavigator.NewItem.Enabled = false;
 					}
 				}
@@ -234,9 +234,9 @@ namespace ZendeLia
 					ListSecurityType lst = (ListSecurityType)(int)((DataRowView)grid.ZendeLia_BindingSource.Current)["Security"];
 					// A single selected row needs exactly Delete rights for delete and new;
 					// editing stays off either way.
-					grid.AttachedNavigator.DelItem.Enabled = lst == ListSecurityType.Delete;
+					grid.AttachedNavigator.DelItem.Enabled = lst == ListSecurityType.Edit;
 					grid.AttachedNavigator.EditItem.Enabled = false;
-					grid.AttachedNavigator.NewItem.Enabled = lst == ListSecurityType.Delete;
+					grid.AttachedNavigator.NewItem.Enabled = lst == ListSecurityType.Edit;
 				}
 			}
 		}
@@ -244,7 +244,7 @@ namespace ZendeLia
 		public override void grid_FetchCellProperties(object sender, FetchCellPropertiesEventArgs e)
 		{
 			C1TrueDBGrid grid = (C1TrueDBGrid)sender;
-			DataRowView drv = grid.DataRow(grid.DSRow(e.Row));
+			DataRow drv = grid.DataRow(grid.DSRow(e.Row));
 
 			if (!dataUserSecurity.HasPermissionFromGrid(drv, ListSecurityType.Edit, SecuritySection.OpcDde))
 			{
@@ -258,7 +258,7 @@ namespace ZendeLia
 		{
 			if (e.MakeEmpty)
 			{
-				e.Row["Security"] = (int)ListSecurityType.Delete;
+				e.Row["Security"] = (int)ListSecurityType.Edit;
 				e.Success = true;
 				return;
 			}
@@ -283,7 +283,7 @@ namespace ZendeLia
 				return;
 			}
 
-			ListSecurityType lst = dataUserSecurity.GetSecurityType(e.Row["FacDir"] as string, SecuritySection.OpcDde);
+			ListSecurityType lst = (ListSecurityType)dataUserSecurity.GetSecurityType(e.Row["FacDir"] as string, SecuritySection.OpcDde);
 			if (!lst.ContainsFlag(ListSecurityType.Edit))
 				return;
 

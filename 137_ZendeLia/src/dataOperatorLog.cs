@@ -229,7 +229,7 @@ namespace ZendeLia
 			toolStripButton.Text = @"Append Entry";
 			// This starting state only compares the user's general right with Append;
 			// grid_SelectionEdit resets it per selected row.
-			toolStripButton.Enabled = ((int)dataUserSecurity.GetSecurityType(SecuritySection.Operator10Notes) >= (int)SecurityType.Append);
+			toolStripButton.Enabled = ((int)dataUserSecurity.GetSecurityType(SecuritySection.Operator10Notes) >= (int)SecurityType.AddEdit);
 
 			toolStripButton.Click += new System.EventHandler(btnAppend_Click);
 

@@ -27,7 +27,7 @@ namespace ZendeLia
         private bool _allowFacChange;
         public override bool AllowFacChange { get { return _allowFacChange; } set { _allowFacChange = value; } }
 
-        public dataParameter(string strFacName)
+        public dataParameter(string strFacName = null)
         {
             this.FacName = strFacName;
         }
@@ -200,7 +200,7 @@ namespace ZendeLia
                     cms.Show(cellRect.BottomLeft());
                     break;
                 case "AssocLoc":
-                    dataLP dlp = new dataLP(null, row["ParName"] as string, dataLocation.LocType.LP);
+                    dataLP dlp = new dataLP(null, row["ParName"] as string, dataLocation.LocType.All);
                     dlp.OnPickListInit += new EventHandler(d_OnPickListInit);
                     dlp.AdditionalText = string.Format("{0}: {1}    {2}: {3}", SharedResources.Properties.Resources.grd_Default_ParName,
                         row["ParName"] as string, SharedResources.Properties.Resources.grd_Default_ParDesc,
@@ -324,7 +324,7 @@ namespace ZendeLia
                 if (e.Mode == MultiEdit.Mode.addMode)
                 {
                     e.Response = false;
-                    DataRow[] drsLocs = new dataLocation(FacName, dataLocation.LocType.LP).GetSelectedItems();
+                    DataRow[] drsLocs = new dataLocation(FacName, dataLocation.LocType.All).GetSelectedItems();
                     if (drsLocs.Length > 0)
                     {
                         DataRow drParCurrent = ((grid.ZendeLia_BindingSource.Current as DataRowView).Row);

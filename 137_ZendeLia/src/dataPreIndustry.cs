@@ -57,7 +57,7 @@ namespace ZendeLia
         }
 
         #region CONSTRUCTORS
-        public dataPreIndustry(string strFacName)
+        public dataPreIndustry(string strFacName = null)
         {
             FacName = strFacName;
         }
@@ -104,10 +104,10 @@ namespace ZendeLia
                     // Counts the Location rows whose Detail text starts with this industry name;
                     // this count drives the "None" text on the associations button. Pervasive
                     // spells the length function LENGTH where SQL Server spells it LEN.
-                    sql += "(SELECT COUNT(*) FROM \"{0}Location\" WHERE LocType = " + (int)dataLocation.LocType.PreIndustry + " AND IndustryName = LEFT(CAST(Detail AS VARCHAR(16)),LENGTH(IndustryName))) AS '~AssocSampLoc', ";
+                    sql += "(SELECT COUNT(*) FROM \"{0}Location\" WHERE LocType = " + (int)dataLocation.LocType.PreSampPoint + " AND IndustryName = LEFT(CAST(Detail AS VARCHAR(16)),LENGTH(IndustryName))) AS '~AssocSampLoc', ";
                     break;
                 case DBProviderType.SqlServer:
-                    sql += "(SELECT COUNT(*) FROM \"{0}Location\" WHERE LocType = " + (int)dataLocation.LocType.PreIndustry + " AND IndustryName = LEFT(CAST(Detail AS VARCHAR(16)),LEN(IndustryName))) AS '~AssocSampLoc', ";
+                    sql += "(SELECT COUNT(*) FROM \"{0}Location\" WHERE LocType = " + (int)dataLocation.LocType.PreSampPoint + " AND IndustryName = LEFT(CAST(Detail AS VARCHAR(16)),LEN(IndustryName))) AS '~AssocSampLoc', ";
                     break;
             }
             // The join to UserSecurity keeps only rows whose Pre_IndustryList flags include the
@@ -116,7 +116,7 @@ namespace ZendeLia
             sql +=
                 "Pre_IndustryList AS \"Security\" FROM \"{0}PreIndustry\" " +
                 "INNER JOIN \"UserSecurity\" ON FacDir = '{0}' " +
-                "WHERE IndustryName IS NOT NULL AND Pre_IndustryList & " + ((int)SecurityType.Access) + " = " + ((int)SecurityType.Access) + " " +
+                "WHERE IndustryName IS NOT NULL AND Pre_IndustryList & " + ((int)SecurityType.ViewOnly) + " = " + ((int)SecurityType.ViewOnly) + " " +
                 "AND UserName = '" + ZendeLiaLicense.UserName.SqlSafe() + "'";
 
             // FacilitySql fills the {0} placeholders for the facility this instance was built
@@ -159,17 +159,17 @@ namespace ZendeLia
                         {
                             case DBProviderType.Pervasive:
                                 Remarks = "CAST(Remarks AS LONGVARCHAR)";
-                                strSQL += "(SELECT COUNT(*) FROM {2}_Location WHERE LocType = " + (int)dataLocation.LocType.PreIndustry + " AND IndustryName = LEFT(CAST(Detail AS VARCHAR(16)),LENGTH(IndustryName))) AS '~AssocSampLoc', ";
+                                strSQL += "(SELECT COUNT(*) FROM {2}_Location WHERE LocType = " + (int)dataLocation.LocType.PreSampPoint + " AND IndustryName = LEFT(CAST(Detail AS VARCHAR(16)),LENGTH(IndustryName))) AS '~AssocSampLoc', ";
                                 break;
                             case DBProviderType.SqlServer:
                                 Remarks = "CAST(Remarks AS VARCHAR(MAX))";
-                                strSQL += "(SELECT COUNT(*) FROM {2}_Location WHERE LocType = " + (int)dataLocation.LocType.PreIndustry + " AND IndustryName = LEFT(CAST(Detail AS VARCHAR(16)),LEN(IndustryName))) AS '~AssocSampLoc', ";
+                                strSQL += "(SELECT COUNT(*) FROM {2}_Location WHERE LocType = " + (int)dataLocation.LocType.PreSampPoint + " AND IndustryName = LEFT(CAST(Detail AS VARCHAR(16)),LEN(IndustryName))) AS '~AssocSampLoc', ";
                                 break;
                         }
                         strSQL += 
                             "Pre_IndustryList AS \"Security\" FROM {2}_PreIndustry " +
                             "INNER JOIN UserSecurity ON FacDir = @facDir " +
-                            "WHERE IndustryName IS NOT NULL AND Pre_IndustryList & " + ((int)SecurityType.Access) + " = " + ((int)SecurityType.Access) + " " +
+                            "WHERE IndustryName IS NOT NULL AND Pre_IndustryList & " + ((int)SecurityType.ViewOnly) + " = " + ((int)SecurityType.ViewOnly) + " " +
                             "AND UserName = @userName";
 
                         SqlParams p = new SqlParams(
@@ -292,7 +292,7 @@ namespace ZendeLia
                     break;
 
                 case "AssocSampLoc":
-                    dataLocation dl = new dataLocation(c["FacName"] as string, dataLocation.LocType.Sample);
+                    dataLocation dl = new dataLocation(c["FacName"] as string, dataLocation.LocType.PreSampPoint);
                     dl.Tag = c["IndustryName"] as string;
                     dl.OnRefreshReady += dl_OnRefreshReady;
                     dl.OnPickListInit += dl_OnPickListInit;
@@ -372,7 +372,7 @@ namespace ZendeLia
                     dlgMulti.ShowDialog();
                 }
             }
-            if (e.Mode == MultiEdit.Mode.modifyMode)
+            if (e.Mode == MultiEdit.Mode.editMode)
             {
                 // The New and Delete buttons follow the permissions of the rows that are selected
                 // now.
@@ -383,7 +383,7 @@ namespace ZendeLia
 
         private void gridLocInd_SelectionEdit(object sender, SelectionEditEventArgs e)
         {
-            if (e.Mode == MultiEdit.Mode.modifyMode)
+            if (e.Mode == MultiEdit.Mode.editMode)
             {
                 // Assign New Delete Policy to this grid.
                 grid.AttachedNavigator.DelItem.Enabled = ((DataRowView[])grid.ZendeLia_SelectedRows.ToArray(typeof(DataRowView))).All(r => ((SecurityType)r["Security"]).ContainsFlag(SecurityType.Delete));
@@ -395,7 +395,7 @@ namespace ZendeLia
                     // Ability to Add any number of PreIndustry to PreSampPoint.
                     ZendeLiaGrid grd = (ZendeLiaGrid)sender;
                     e.Response = false;
-                    dataLocation dLoc = new dataLocation(grd.DataClass.FacName, dataLocation.LocType.Sample);
+                    dataLocation dLoc = new dataLocation(grd.DataClass.FacName, dataLocation.LocType.PreSampPoint);
                     DataRow[] rows = dLoc.GetSelectedItems();
                     DataTable dtQueried = new DataTable();
                     string strLocNamesWithPrefix = "";

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using C1.Win.C1TrueDBGrid;
+using ZendeLia.SharedResources.Properties;
 
 namespace ZendeLia
 {

@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
+using ZendeLia.SharedResources.Properties;
 
 namespace ZendeLia
 {

@@ -442,7 +442,7 @@ namespace ZendeLia
             {
                 // Adding needs Edit rights on ReportSetup; editing and deleting need the matching
                 // rights on every selected row and are never allowed inside a pick list.
-                bool allowAdd = (dataUserSecurity.GetSecurityType(SecuritySection.ReportSetup) >= SecurityType.Edit);
+                bool allowAdd = (dataUserSecurity.GetSecurityType(SecuritySection.ReportSetup) >= SecurityType.AddEdit);
                 bool allowEdit = (!(grid.FindForm() is frmPickList) &&
                     dataUserSecurity.HasPermissionFromGrid(grid.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(), SecurityType.AddEdit, SecuritySection.ReportSetup));
                 bool allowDel = (!(grid.FindForm() is frmPickList) &&

@@ -146,7 +146,7 @@ namespace ZendeLia
           // Any previous multi-selection is passed back in so the picker opens with those
           // locations already chosen.
           DataRow[] selRows = new dataLocation(FacName,
-            dataLocation.LocType.samplingEvent).GetSelectedItems(parentForm,
+            dataLocation.LocType.All).GetSelectedItems(parentForm,
             parentForm.dtSelect != null ? parentForm.dtSelect.AsEnumerable().Select(i => new string[] { i["LocName"].ToString() }).ToArray() : null);
 
           // Picking several locations stores only their FacName/LocName pairs in dtSelect, which
@@ -257,7 +257,7 @@ namespace ZendeLia
       }
 
       if (!new dataLocation(FacName,
-        dataLocation.LocType.samplingEvent).ItemExists((string)e.Row["FacDir"], e.Row["LocName"]))
+        dataLocation.LocType.All).ItemExists((string)e.Row["FacDir"], e.Row["LocName"]))
       {
         if (e.ShowError)
           ZendeLiaMessageBox.Show(
@@ -479,7 +479,7 @@ namespace ZendeLia
             break;
 
           case "LocName":
-            if (new dataLocation(((Object[])((ToolStripMenuItem)sender).Tag)[1] as String, dataLocation.LocType.samplingEvent).GoToEdit(
+            if (new dataLocation(((Object[])((ToolStripMenuItem)sender).Tag)[1] as String, dataLocation.LocType.All).GoToEdit(
               ((Object[])((ToolStripMenuItem)sender).Tag)[1] as String,
               ((Object[])((ToolStripMenuItem)sender).Tag)[2]) && (theGrid is ZendeLiaGrid))
             {
@@ -668,7 +668,7 @@ namespace ZendeLia
       dt.Columns.Remove("~SampTime");
       dt.Columns.Remove("~Duration");
 
-      dataLocation.dt_patch_LocDetail(dt, dataLocation.LocType.samplingEvent, false);
+      dataLocation.dt_patch_LocDetail(dt, dataLocation.LocType.All, false);
 
       // Accepting changes makes the converted values the baseline, so they are not seen as user
       // edits.
@@ -703,7 +703,7 @@ namespace ZendeLia
             // The typed location is matched to an existing sampling location. A match may correct
             // the facility and the name's exact form; no match rejects the edit.
             DataRow theRow = new dataLocation(FacName, 
-              dataLocation.LocType.samplingEvent).FindExistingItem(e.Row["FacName"] as string, 
+              dataLocation.LocType.All).FindExistingItem(e.Row["FacName"] as string, 
               new object[] { e.ProposedValue }, true);
 
             if (theRow != null)
@@ -726,7 +726,7 @@ namespace ZendeLia
           case "Duration":
           case "SampTime":
 
-            if (!(e.ProposedValue as string).IsNullOrEmpty())
+            if (!string.IsNullOrEmpty(e.ProposedValue as string))
             {
               string theValue = e.ProposedValue.ToString();
 
@@ -847,10 +847,10 @@ namespace ZendeLia
                 {
                   // still need delete permission
                   if ((int)dataLPUser.GetSecurityType(facDir, locName,
-                    theRow["ParName"] as string, sql) >= (int)dataData.SecurityType.Delete)
+                    theRow["ParName"] as string, sql) >= (int)SecurityType.Delete)
                   {
                     success = success && dataData.DeleteItem(facDir, locName,
-                      (string)theRow["ParName"], TypedDate.ToDateTime((int)dtSampLoc.Rows[0]["LocDate"]),
+                      (string)theRow["ParName"], Int32Ex.ToDateTime((int)dtSampLoc.Rows[0]["LocDate"]),
                       dataData.Range.AllDay);
 
                     if (!success)

@@ -166,7 +166,7 @@ namespace ZendeLia
             {
                 // Section names are picked from the facility's section locations rather than typed
                 // in.
-                DataRow row = new dataLocation(FacName, dataLocation.LocType.Section).GetSelectedItem(this.grid.FindForm());
+                DataRow row = new dataLocation(FacName, dataLocation.LocType.Location).GetSelectedItem(this.grid.FindForm());
                 if (row != null)
                     e.Column.DataColumn.Value = row["SectionName"];
             }
@@ -215,7 +215,7 @@ namespace ZendeLia
                 {
                     // The section-type choices depend on both the licensed facility type and the
                     // process type.
-                    if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Wastewater)
+                    if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.WasteWater)
                     {
                         switch ((ProcessDefs.ProcessTypeWastewater)ProcessType)
                         {

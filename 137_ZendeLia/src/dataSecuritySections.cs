@@ -134,7 +134,7 @@ namespace ZendeLia
                         return;
                     }
                 }
-                else if (e.Mode == MultiEdit.Mode.mass)
+                else if (e.Mode == MultiEdit.Mode.editMode)
                 {
                     if (_section == SectionType.LP)
                     {
@@ -149,7 +149,7 @@ namespace ZendeLia
             }
             else if (sender is ToolStripItem)
             {
-                if (e.Mode == MultiEdit.Mode.mass)
+                if (e.Mode == MultiEdit.Mode.editMode)
                 {
                     if ((grid.ZendeLia_SelectedRows.Count > 1))
                     {

@@ -192,7 +192,7 @@ namespace ZendeLia
                         e.Response = true;
                     }
                 }
-                if (e.Mode == MultiEdit.Mode.removeMode)
+                if (e.Mode == MultiEdit.Mode.editMode)
                 {
                     // Delete and New follow the same permission, evaluated over all selected rows.
                     grid.AttachedNavigator.DelItem.Enabled = dataUserSecurity.HasPermissionFromGrid

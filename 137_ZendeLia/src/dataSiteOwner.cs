@@ -443,7 +443,7 @@ namespace ZendeLia
                 // Add is enabled only for users whose security level on the owner list is AddEdit
                 // or higher. Delete is enabled only when every selected row allows it.
                 this.grid.AttachedNavigator.NewItem.Enabled = dataUserSecurity.GetSecurityType(SecuritySection.Bio_OwnerList, ZendeLiaLicense.UserName) >= SecurityType.AddEdit;
-                if (e.Mode == MultiEdit.Mode.GridDisplayMode)
+                if (e.Mode == MultiEdit.Mode.editMode)
                 {
                     this.grid.AttachedNavigator.DelItem.Enabled = dataUserSecurity.HasPermissionFromGrid(this.grid.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(), SecurityType.Delete, SecuritySection.Bio_OwnerList);
                 }
@@ -464,7 +464,7 @@ namespace ZendeLia
 
         public void gridLocInd_SelectionEdit(object sender, SelectionEditEventArgs e)
         {
-            if (e.Mode == MultiEdit.Mode.GridDisplayMode)
+            if (e.Mode == MultiEdit.Mode.editMode)
             {
                 this.grid.AttachedNavigator.DelItem.Enabled = ((DataRowView[])this.grid.ZendeLia_SelectedRows.ToArray(typeof(DataRowView))).All<DataRowView>(r => ((SecurityType)r["Security"]).ContainsFlag(SecurityType.Delete));
             }
@@ -593,14 +593,14 @@ namespace ZendeLia
             string str = "";
             switch (ZendeLia.userVars.providerType)
             {
-                case dataBaseClass.DBProviderType.SqlServer:
+                case DBProviderType.SqlServer:
                     // Counts the BioSite locations (LocType 4) whose Detail holds this owner's
                     // name starting at character 11. The SQL Server and Pervasive versions differ
                     // only in LEN versus LENGTH. Any other provider gets no ~AssocLoc column.
                     str = ", (SELECT COUNT(*) FROM \"{0}Location\" WHERE LocType = 4 AND OwnerName = SUBSTRING(CAST(Detail AS VARCHAR(26)),11,LEN(OwnerName))) AS '~AssocLoc'";
                     break;
 
-                case dataBaseClass.DBProviderType.Pervasive:
+                case DBProviderType.Pervasive:
                     str = ", (SELECT COUNT(*) FROM \"{0}Location\" WHERE LocType = 4 AND OwnerName = SUBSTRING(CAST(Detail AS VARCHAR(26)),11,LENGTH(OwnerName))) AS '~AssocLoc'";
                     break;
             }

@@ -392,7 +392,7 @@ namespace ZendeLia
 
         public override void grid_SelectionEdit(object sender, SelectionEditEventArgs e)
         {
-            if (sender is ToolStripItem && e.Mode == ZendeLia.SelectionMode.EDIT && grid.ZendeLia_SingleCurrentSelectedRow != null)
+            if (sender is ToolStripItem && e.Mode == MultiEdit.Mode.editMode && grid.ZendeLia_SingleCurrentSelectedRow != null)
             {
                 this.currentSelectedUser = grid.ZendeLia_SingleCurrentSelectedRow.Row["UserName"] as string;
             }
@@ -483,7 +483,7 @@ namespace ZendeLia
                                     first = false;
                                 String param = "@d" + parenNum.ToString();
                                 strSQL += "\"" + row["SectionID"].ToString() + "\" = " + param;
-                                Int32 intType = (row["SecuritySetting"] as string).Equals(SharedResources.Properties.Resources.enm_DBAdminType_Access) ? Convert.ToInt32(DBAdminType.Read | DBAdminType.InsertUpdateDelete | DBAdminType.Delete) : Convert.ToInt32(DBAdminType.NoAccess);
+                                Int32 intType = (row["SecuritySetting"] as string).Equals(SharedResources.Properties.Resources.enm_DBAdminType_Access) ? Convert.ToInt32(DBAdminType.Access) : Convert.ToInt32(DBAdminType.NoAccess);
                                 parameters.Add(param, intType, consts.SqlType_Int, false);
                                 parenNum++;
                             }
@@ -537,7 +537,7 @@ namespace ZendeLia
 
                     strSQL = "SELECT \"" + Section.ToString() + "\" FROM \"User\" WHERE UserName = @userName";
                     Int32 value = SQLcon.ReadInt(strSQL, parameters);
-                    return (value >= 0 ? (DBAdminType)value : (dataDbName.IsSample(userVars.dbName) ? DBAdminType.Read | DBAdminType.InsertUpdateDelete | DBAdminType.Delete : DBAdminType.NoAccess));
+                    return (value >= 0 ? (DBAdminType)value : (dataDbName.IsSample(userVars.dbName) ? DBAdminType.Access : DBAdminType.NoAccess));
                 }
             }
             return DBAdminType.NoAccess;

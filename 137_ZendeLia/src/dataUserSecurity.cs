@@ -1024,7 +1024,7 @@ namespace ZendeLia
         {
             // Without a row, the facility comes from the user info for the SQL database.
             if (sender == null)
-                return ((Enum)dataUserSecurity.GetSecurityType(dataFacility.FacilityDir(dataUserInfo.GetItemData(dataUserInfo.Category.SqlDatabase, "FacName") as string, null, null), (SecuritySection)securitySection)).ContainsFlag(levelRequested);
+                return ((Enum)dataUserSecurity.GetSecurityType(dataFacility.FacilityDir(dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName") as string, null, null), (SecuritySection)securitySection)).ContainsFlag(levelRequested);
             // Rows without their own Security value fall back to a database lookup by facility
             // name, then by directory, then by the current facility.
             if (sender["Security"] is DBNull)
@@ -1035,7 +1035,7 @@ namespace ZendeLia
                 else if (sender.Table.Columns.Contains("FacDir"))
                     type = dataUserSecurity.GetSecurityType(sender["FacDir"] as string, (SecuritySection)securitySection);
                 else
-                    type = dataUserSecurity.GetSecurityType(dataFacility.FacilityDir(dataUserInfo.GetItemData(dataUserInfo.Category.SqlDatabase, "FacName") as string, null, null), (SecuritySection)securitySection);
+                    type = dataUserSecurity.GetSecurityType(dataFacility.FacilityDir(dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName") as string, null, null), (SecuritySection)securitySection);
                 return ((Enum)type).ContainsFlag(levelRequested);
             }
             // A row's Security value is tested directly as flags.

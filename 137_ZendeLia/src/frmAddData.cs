@@ -159,7 +159,7 @@ namespace ZendeLia
                         // protection, and the first one that fails decides the status message.
                         if (new TypedDate(SaveDate) < new TypedDate(dataLockDate))
                             statusBar_Main.ZendeLia_StatusText = "Cannot save - data lock enforced.";
-                        else if (dataLPUser.GetSecurityType(_facName, _locName, _parName, Conn) < dataLPUser.SecurityType.ReadWrite)
+                        else if (dataLPUser.GetSecurityType(_facName, _locName, _parName, Conn) < LPSecurityType.DataEntry)
                             statusBar_Main.ZendeLia_StatusText = "Cannot save - no data permission.";
                         else if (!_forceUnprotected & isProtected)
                             statusBar_Main.ZendeLia_StatusText = "Cannot save - LP is Protected.";

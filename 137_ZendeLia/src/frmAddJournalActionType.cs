@@ -163,7 +163,7 @@ namespace ZendeLia {
                 this.atbFacName.Text = (string)dr["FacName"];
                 // A facility picked from the list is known to exist, so only the write permission
                 // on the event journal is checked here, unlike the Validated handler.
-                if (dataUserSecurity.GetSecurityType(this.atbFacName.Text, SecuritySection.Pre_EventJournal) < SecurityType.Write) {
+                if (dataUserSecurity.GetSecurityType(this.atbFacName.Text, SecuritySection.Pre_EventJournal) < SecurityType.AddEdit) {
                     this.errorProvider.SetError(this.atbFacName, "No permission");
                 }
                 else if (_mode != MultiEdit.Mode.editMode) {
@@ -200,7 +200,7 @@ namespace ZendeLia {
                 if (!new dataFacility().ItemExists(atbFacName.Text)) {
                     errorProvider.SetError(this.atbFacName, "Does not exist");
                 }
-                else if (dataUserSecurity.GetSecurityType(atbFacName.Text, SecuritySection.Pre_EventJournal) < SecurityType.Write) {
+                else if (dataUserSecurity.GetSecurityType(atbFacName.Text, SecuritySection.Pre_EventJournal) < SecurityType.AddEdit) {
                     errorProvider.SetError(this.atbFacName, "No permission");
                 }
                 else if (_mode != MultiEdit.Mode.editMode) {

@@ -188,7 +188,7 @@ namespace ZendeLia
             {
                 this.atbFacName.Text = (string)DataRow["FacName"];
 
-                if (dataUserSecurity.GetSecurityType(this.atbFacName.Text, SecuritySection.Pre_EventJournal) < UserCentralSecurityType.Modify)
+                if (dataUserSecurity.GetSecurityType(this.atbFacName.Text, SecuritySection.Pre_EventJournal) < SecurityType.AddEdit)
                 {
                     errorProvider.SetError(atbFacName, "No permission");
                 }
@@ -240,7 +240,7 @@ namespace ZendeLia
                 {
                     errorProvider.SetError(atbFacName, "Does not exist");
                 }
-                else if (dataUserSecurity.GetSecurityType(this.atbFacName.Text, SecuritySection.Pre_EventJournal) < UserCentralSecurityType.Modify)
+                else if (dataUserSecurity.GetSecurityType(this.atbFacName.Text, SecuritySection.Pre_EventJournal) < SecurityType.AddEdit)
                 {
                     errorProvider.SetError(atbFacName, "No permission");
                 }

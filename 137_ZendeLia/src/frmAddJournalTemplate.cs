@@ -68,7 +68,7 @@ namespace ZendeLia
                 _facDir = (string)DataRow["Directory"];
 
                 // Modify rights or higher on the event journal section are required.
-                bool blOK = dataUserSecurity.GetSecurityType(this.atbFacName.Text, SecuritySection.Pre_EventJournal) >= UserCentralSecurityType.Modify;
+                bool blOK = dataUserSecurity.GetSecurityType(this.atbFacName.Text, SecuritySection.Pre_EventJournal) >= SecurityType.AddEdit;
 
                 errorProvider.SetError(atbFacName, blOK ? null : "No permission");
             }
@@ -93,7 +93,7 @@ namespace ZendeLia
                     // Looked up without an open Sql, unlike the other lookups, which pass one.
                     _facDir = dataFacility.FacilityDir(this.atbFacName.Text);
 
-                    bool blOK = dataUserSecurity.GetSecurityType(this.atbFacName.Text, SecuritySection.Pre_EventJournal) >= UserCentralSecurityType.Modify;
+                    bool blOK = dataUserSecurity.GetSecurityType(this.atbFacName.Text, SecuritySection.Pre_EventJournal) >= SecurityType.AddEdit;
 
                     if (!blOK)
                     {

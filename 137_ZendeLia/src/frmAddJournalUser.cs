@@ -178,7 +178,7 @@ namespace ZendeLia
 				atbFacName.Text = (string)fac["FacName"];
 
 				// Anything below FullControl on the event journal section blocks the facility.
-				if (dataUserSecurity.GetSecurityType(atbFacName.Text, SecuritySection.Pre_EventJournal) < SecurityPermission.FullControl)
+				if (dataUserSecurity.GetSecurityType(atbFacName.Text, SecuritySection.Pre_EventJournal) < SecurityType.Delete)
 				{
 					errorProvider.SetError(atbFacName, "No permission");
 				}
@@ -224,7 +224,7 @@ namespace ZendeLia
 				{
 					errorProvider.SetError(atbFacName, "Does not exist");
 				}
-				else if (dataUserSecurity.GetSecurityType(atbFacName.Text, SecuritySection.Pre_EventJournal) < SecurityPermission.FullControl)
+				else if (dataUserSecurity.GetSecurityType(atbFacName.Text, SecuritySection.Pre_EventJournal) < SecurityType.Delete)
 				{
 					errorProvider.SetError(atbFacName, "No permission");
 				}

@@ -76,7 +76,7 @@ namespace ZendeLia
                 return;
             }
 
-            else if ((int)dataUserSecurity.GetSecurityType(atbFacility.Text, SecuritySection.Chemical) < (int)SecurityType.Edit)
+            else if ((int)dataUserSecurity.GetSecurityType(atbFacility.Text, SecuritySection.Chemical) < (int)SecurityType.AddEdit)
             {
                 errorProvider.SetError(atbFacility, "Must have add/edit rights to Chemical");
                 return;

@@ -55,7 +55,7 @@ namespace ZendeLia
             {
                 zendeLiaReorderControl.FacName = _preSelectFacility;
             }
-            else if (dataUserInfo.GetItemData(dataUserInfo.Category.General, "FacName") == null)
+            else if (dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName") == null)
             {
                 DataRow drFac = new dataFacility((string)null).GetSelectedItem(this, null);
                 if (drFac != null)

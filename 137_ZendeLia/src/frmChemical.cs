@@ -340,7 +340,7 @@ namespace ZendeLia
         private void CheckSecurity()
         {
             if (dataUserSecurity.GetSecurityType(_facName, SecuritySection.Chemical) <
-                dataUserSecurity.SecurityType.Edit)
+                SecurityType.AddEdit)
             {
                 errorProvider1.SetError(atbFacility, "Insufficient rights for this facility");
                 _btnSave.Enabled = false;

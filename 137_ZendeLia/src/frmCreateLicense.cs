@@ -121,7 +121,7 @@ namespace ZendeLia
 			_prevServer = atbServer.Text;
 		}
 
-		private void atbServer_Validating(object sender, CancelEventArgs e)
+		private void atbServer_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			ValidateServer(atbServer.Text);
 			if (!string.IsNullOrEmpty(errorProvider.GetError(atbServer)))
@@ -267,7 +267,7 @@ namespace ZendeLia
 
 			// Only the General provider needs the folder made here; for other providers the path
 			// is passed to CreateDatabase as entered.
-			if(userVars.providerType == Sql.ProviderType.General)
+			if(userVars.providerType == DBProviderType.Pervasive)
 			{
 				try
 				{
@@ -363,7 +363,7 @@ namespace ZendeLia
 			bool enable = true;
 
 			enable = enable && !string.IsNullOrEmpty(atbServer.Text) && string.IsNullOrEmpty(errorProvider.GetError(atbServer));
-			if(userVars.providerType == Sql.ProviderType.General)
+			if(userVars.providerType == DBProviderType.Pervasive)
 			{
 				// The path is required only for the General provider, matching where the folder is
 				// created in btnOK_Click.

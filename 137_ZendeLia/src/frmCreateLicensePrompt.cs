@@ -268,7 +268,7 @@ namespace ZendeLia
                     {
                         if (prompt.ShowDialog(this, null) == DialogResult.OK)
                         {
-                            this.userVars.providerType = prompt.SelectedProvider;
+                            userVars.providerType = prompt.SelectedProvider;
                             bClose = true;
                         }
                     }

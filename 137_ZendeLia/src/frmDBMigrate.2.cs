@@ -150,7 +150,7 @@ namespace ZendeLia
 					if (TestConnection(_keycodeMembers.ProviderType, text))
 					{
 						string dbNameLic = ZendeLiaLicense.AppSplit("").Substring(1) + _keycodeMembers.LicenseNum;
-						using (Sql sql = new Sql(_keycodeMembers.ProviderType, text, dbNameLic, InitDB: false))
+						using (Sql sql = new Sql(_keycodeMembers.ProviderType, text, dbNameLic, ShowErrors: false))
 						{
 							if (sql != null && sql.ConnectionOpen)
 							{

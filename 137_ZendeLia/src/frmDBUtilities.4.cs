@@ -19,10 +19,6 @@ using ZendeLia.SharedResources.Properties;
 
 namespace ZendeLia
 {
-    [FormListing("Database Utilities", Type = typeof(frm_FormListing_FormSpecific), Category = "Database Operations", Image = "AddressBook", SortValue = "b", Hint = "Performs Rebuild, Verify and Export of data",
-                 Permission = new Permit[] {
-                     new Permit(Permission.TableName.LoadPermissions, 233, Permission.Access.Visible),
-                     new Permit(Permission.TableName.LoadPermissions, 234, Permission.Access.Execute) })]
     public partial class frmDbUtilities : ZendeLiaForm
     {
         #region Tables Page

@@ -55,7 +55,7 @@ namespace ZendeLia
 
             switch (_exportType)
             {
-                case DVExportType.TextCSV:
+                case DVExportType.CSV:
                 case DVExportType.Excel:
 
                     tabControl.SelectedTab = tabPage_Text;

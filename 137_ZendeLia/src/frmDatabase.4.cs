@@ -179,7 +179,7 @@ namespace ZendeLia
 
                             // The file path is shown only for SQLite, since other providers have
                             // no single database file.
-                            if (userVars.providerType == ZendeLiaDataProvider.SQLite)
+                            if (userVars.providerType == DBProviderType.SQLite)
                             {
                                 stbHtml.Append(string.Format("<tr><td>Path:</td><td>{0}</td></tr>", sql.DbPath));
                             }
@@ -331,8 +331,8 @@ namespace ZendeLia
                             // download link text would end without a name.
                             switch(VersionAppType)
                             {
-                                case dataFacility.FacilityType.Collection:
-                                case dataFacility.FacilityType.Reclamation:
+                                case dataFacility.FacilityType.WasteWater:
+                                case dataFacility.FacilityType.Water:
                                     AppName = "Operator10 " + dataFacilityEx.ToStringAppName(VersionAppType);
                                     break; 
                                 case dataFacility.FacilityType.PreTreatment:

@@ -244,7 +244,7 @@ namespace ZendeLia
 							}
 							case frmCreateLicensePrompt.CreateLicenseType.New:
 							{
-								using (frmCreateLicense frmCreateLicense = new frmCreateLicense(EvalMode: true))
+								using (frmCreateLicense frmCreateLicense = new frmCreateLicense(isFirstRun: true))
 								{
 									if (FormEx.ShowDialog(frmCreateLicense, this) == DialogResult.OK)
 									{
@@ -286,7 +286,7 @@ namespace ZendeLia
 						{
 							// An empty keycode from the prompt means the user gave none, and the
 							// stored keycode is left as it was.
-							text8 = new NewKeyCode(EvalMode: false).GetKeyCode();
+							text8 = new NewKeyCode().GetKeyCode();
 							if (!string.IsNullOrEmpty(text8))
 							{
 								using (Sql sql4 = new Sql(serverName, (string)licenseTable.Rows[0]["DbName"]))
@@ -370,7 +370,7 @@ namespace ZendeLia
 
 		private void LoadLayout()
 		{
-			object itemData = dataUserInfo.GetItemData(dataUserInfo.Category.View, base.Name);
+			object itemData = dataUserInfo.GetItemData(dataUserInfo.Category.FormLayout, base.Name);
 			// The saved layout is used only when it has the three-element shape written by
 			// SaveLayout; anything else falls back to a default position.
 			if (itemData is object[] && ((object[])itemData).Length == 3 && ((object[])itemData)[0] is string && ((object[])itemData)[1] is FormWindowState)
@@ -418,7 +418,7 @@ namespace ZendeLia
 				base.WindowState,
 				null
 			};
-			dataUserInfo.SetItemData(dataUserInfo.Category.View, base.Name, data);
+			dataUserInfo.SetItemData(dataUserInfo.Category.FormLayout, base.Name, data);
 		}
 
 		protected override void WndProc(ref Message m)
@@ -469,11 +469,11 @@ namespace ZendeLia
 						// A User definition that is not local is dropped first so the add-only
 						// create below does not skip it because a table of that name already
 						// exists.
-						if (!sql.TableExists("User", localOnly: true))
+						if (!sql.TableExists("User", FileMustExist: true))
 						{
 							databaseTables.DropTableDef(sql, "User");
 						}
-						if (!databaseTables.CreateTableDef(sql, "User", null, addOnly: true))
+						if (!databaseTables.CreateTableDef(sql, "User", null, AddDefaultRecords: true))
 						{
 							ZendeLiaMessageBox.Show(this, "Failed to create 'User' table.", "Table Create Failed", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							return;

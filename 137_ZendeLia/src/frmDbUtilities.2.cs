@@ -833,7 +833,7 @@ namespace ZendeLia
         #endregion
 
         #region Controls Interface Methods
-        private void txtDatabaseTimeout_Validating(object sender, CancelEventArgs e)
+        private void txtDatabaseTimeout_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             int timeout;
             // An entry that is not a number, or is zero, is reset to 60. Setting Cancel keeps

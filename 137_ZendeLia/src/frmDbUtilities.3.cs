@@ -40,7 +40,7 @@ namespace ZendeLia {
                                 string[] itemName = this.atbItemName.Text.Split(new char[] { ':' });
 
                                 if (itemName.Length == 2) {
-                                    dataLocation reLoc = new dataLocation(_renameFacName, dataLocation.LocType._NOT_SET_);
+                                    dataLocation reLoc = new dataLocation(_renameFacName, dataLocation.LocType.All);
                                     success = reLoc.Rename(renameSql, _renameFacName, itemName[1], this.txtNewName.Text);
                                 }
                             }
@@ -67,7 +67,7 @@ namespace ZendeLia {
                                 // LP item text must split into three parts: the location name is
                                 // the second and the parameter name the third.
                                 if (itemName.Length == 3) {
-                                    dataLP reLP = new dataLP(_renameFacName, dataLocation.LocType._NOT_SET_);
+                                    dataLP reLP = new dataLP(_renameFacName, dataLocation.LocType.All);
                                     success = reLP.Rename(renameSql, _renameFacName, itemName[1], itemName[2], this.txtNewName.Text);
                                 }
                             }
@@ -105,11 +105,11 @@ namespace ZendeLia {
                                     string tempDb = userVars.dbName;
                                     userVars.serverName = _serverName;
                                     userVars.dbName = _dbName;
-                                    string facName = dataUserInfo.GetItemData(dataUserInfo.Category.UserDB, "FacName") as string;
+                                    string facName = dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName") as string;
                                     // The stored facility name is changed only when it equals the
                                     // old name; any other stored value is left alone.
                                     if (facName != null && facName.Equals(this.atbItemName.Text)) {
-                                        dataUserInfo.SetItemData(dataUserInfo.Category.UserDB, "FacName", this.txtNewName.Text);
+                                        dataUserInfo.SetItemData(dataUserInfo.Category.System, "FacName", this.txtNewName.Text);
                                     }
 
                                     userVars.serverName = tempServer;

@@ -369,7 +369,7 @@ namespace ZendeLia
             // Only the Pervasive provider keeps the table-properties and rebuild pages. Removing
             // pages shifts the later tab indexes, which is why the code compares against
             // TabPages.IndexOf rather than fixed numbers.
-            if (userVars.providerType != ProviderType.Pervasive)
+            if (userVars.providerType != DBProviderType.Pervasive)
             {
                 treeView.Nodes.RemoveByKey("nodeTableProperties");
                 treeView.Nodes.RemoveByKey("nodeRebuildTables");

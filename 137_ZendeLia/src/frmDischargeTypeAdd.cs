@@ -115,7 +115,7 @@ namespace ZendeLia
                 // A right below add level sets an error on the facility box, and Verify reads that
                 // error to keep Save disabled.
                 if (dataUserSecurity.GetSecurityType(atbFacility.Text, SecuritySection.Septic_Hauling) <
-                  dataUserSecurity.SecurityType.addMode)
+                  SecurityType.AddEdit)
                 { errorProvider.SetError(atbFacility, "No permission"); }
                 Verify();
             }

@@ -1606,7 +1606,7 @@ namespace ZendeLia
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmEventJournal));
 			this.toolStripMain = new ZendeLia.ZendeLiaToolStrip();
-			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+			this.splitContainer1 = new SplitContainer();
 			this.gridEvents = new ZendeLia.ZendeLiaGrid();
 			this.navEvents = new ZendeLia.ZendeLiaBindingNavigator();
 			this.bindingNavigatorAddNewItem = new System.Windows.Forms.ToolStripButton();
@@ -1650,7 +1650,7 @@ namespace ZendeLia
 			this.lblEventComments = new System.Windows.Forms.Label();
 			this.txtEventComments = new System.Windows.Forms.TextBox();
 			this.tabPage_ActionDetail = new System.Windows.Forms.TabPage();
-			this.splitContainer3 = new System.Windows.Forms.SplitContainer();
+			this.splitContainer3 = new SplitContainer();
 			this.gridActions = new ZendeLia.ZendeLiaGrid();
 			this.navActions = new ZendeLia.ZendeLiaBindingNavigator();
 			this.bindingNavigatorAddNewItem1 = new System.Windows.Forms.ToolStripButton();

@@ -117,13 +117,13 @@ namespace ZendeLia
             }
             #endregion
 
-            dataLP dataLP = new dataLP(this.FacName, dataLocation.LocType.Viable);
+            dataLP dataLP = new dataLP(this.FacName, dataLocation.LocType.All);
 
             if (this.currentMode == Mode.EditMode)
             {
                 // Loads only the pairs already linked to this formula. The name is escaped with
                 // SqlSafe because it is concatenated into the query.
-                dataLP.SqlSuper = dataLP.sqlContent(dataLocation.TypeInclude.None) + " AND FormulaName = '" + StringEx.SqlSafe(this.FormulaName) + "'";
+                dataLP.SqlSuper = dataLP.sqlContent(dataLocation.LocType.All) + " AND FormulaName = '" + StringEx.SqlSafe(this.FormulaName) + "'";
                 this._newState = dataLP.FetchPatchedData();
                 this.txtFormulaName.ReadOnly = true;
                 this.btnFacName.Enabled = false;
@@ -336,7 +336,7 @@ namespace ZendeLia
             {
                 ZendeLiaGrid grid = (ZendeLiaGrid)sender;
 
-                dataLP dataLP = new dataLP(this.FacName, dataLocation.LocType.Viable);
+                dataLP dataLP = new dataLP(this.FacName, dataLocation.LocType.All);
                 DataRow[] rows = dataLP.GetSelectedItems();
 
                 ArrayList alstArrayListSelectedRows = new ArrayList();
@@ -499,7 +499,7 @@ namespace ZendeLia
 
         private void btnAttachedLP_Click(object sender, EventArgs e)
         {
-            dataLP dataLP = new dataLP(this.FacName, dataLocation.LocType.Viable);
+            dataLP dataLP = new dataLP(this.FacName, dataLocation.LocType.All);
 
             dataLP.OnPickListInit += new System.EventHandler(this.d_OnPickListInit);
             dataLP.AdditionalText = SharedResources.Properties.Resources.grd_Default_FormulaName + ": " + this.FormulaName;
@@ -599,7 +599,7 @@ namespace ZendeLia
 
         private void btnLocationParameter_Click(object sender, EventArgs e)
         {
-            DataRow drLPSingleItem = new dataLP(this.FacName, dataLocation.LocType.Viable).GetSelectedItem(this, null);
+            DataRow drLPSingleItem = new dataLP(this.FacName, dataLocation.LocType.All).GetSelectedItem(this, null);
             if (drLPSingleItem != null)
             {
                 // The facility prefix is added only for a pair from another facility. For example,
@@ -767,7 +767,7 @@ namespace ZendeLia
 
         private void btnDefaultLoc_Click(object sender, EventArgs e)
         {
-            dataLP dataLP = new dataLP(this.FacName, dataLocation.LocType.Viable);
+            dataLP dataLP = new dataLP(this.FacName, dataLocation.LocType.All);
             dataLP.AllowNone = true;
             // A stored "Loc:Par" preselects that pair in the picker.
             DataRow drSingleItem = dataLP.GetSelectedItem(this, this.txtDefaultLoc.Text.Contains(':') ? this.txtDefaultLoc.Text.Split(new char[] { ':' }) : null);
@@ -830,7 +830,7 @@ namespace ZendeLia
             string sqlCommandText = "";
             if (this.currentMode == Mode.EditMode)
             {
-                sqlCommandText = new dataLP(this.FacName, dataLocation.LocType.Viable).sqlContent(dataLocation.TypeInclude.None);
+                sqlCommandText = new dataLP(this.FacName, dataLocation.LocType.All).sqlContent(dataLocation.LocType.All);
             }
 
             using (Sql sql = new Sql())

@@ -90,7 +90,7 @@ namespace ZendeLia
             d.grid.SelectionChanged += grid_FormulaSelectionChanged;
 
             // Pre-Load the next selectlist?
-            dataLP dLP = new dataLP(FacName, dataLocation.LocType.eFluidLocations);
+            dataLP dLP = new dataLP(FacName, dataLocation.LocType.All);
             // Gives dataLPTable the LP column schema before any formula is selected, so the pick
             // list can merge from it even when empty.
             dataLPTable = dLP.GetSchema();
@@ -214,7 +214,7 @@ namespace ZendeLia
             if (gridFormulaList.DataClass.AllowFacChange)
             {
                 _FacName = gridFormulaList.DataClass.FacName;
-                dataUserInfo.SetItemData(dataUserInfo.Category.eSystem, "FacName", FacName);
+                dataUserInfo.SetItemData(dataUserInfo.Category.System, "FacName", FacName);
             }
             
             SaveLayout(Name);
@@ -228,7 +228,7 @@ namespace ZendeLia
         private void btnAssignedTo_Click(object sender, EventArgs e)
         {
             // Show Pick List Form
-            dataLP dLP = new dataLP(FacName, dataLocation.LocType.eFluidLocations);
+            dataLP dLP = new dataLP(FacName, dataLocation.LocType.All);
             dLP.OnPickListInit += d_OnPickListInit;
             // Assumes at least one formula row is selected. The formula name is shown as extra
             // text in the pick list.
@@ -246,7 +246,7 @@ namespace ZendeLia
 
         private void btnLocationParameter_Click(object sender, EventArgs e)
         {
-            dataLP d = new dataLP(FacName, dataLocation.LocType.eFluidLocations);
+            dataLP d = new dataLP(FacName, dataLocation.LocType.All);
 
             DataRow dr = d.GetSelectedItem(this, null);
             if (dr != null)
@@ -314,7 +314,7 @@ namespace ZendeLia
         private void btnDefaultLP_Click(object sender, EventArgs e)
         {
             // Show Pick List Form
-            dataLP dLP = new dataLP(FacName, dataLocation.LocType.eFluidLocations);
+            dataLP dLP = new dataLP(FacName, dataLocation.LocType.All);
             dLP.AllowNone = true;
 
             // A "Loc:Par" value is split so the pick list can preselect the current pair. Text
@@ -437,14 +437,14 @@ namespace ZendeLia
         {
             // Editing inside the association list is allowed in grid and properties modes. Add
             // mode is handled below and reports false.
-            e.Response = (e.Mode == MultiEdit.Mode.eGridMode || e.Mode == MultiEdit.Mode.propertiesMode) ? true : false;
+            e.Response = (e.Mode == MultiEdit.Mode.editMode || e.Mode == MultiEdit.Mode.propertiesMode) ? true : false;
 
             if (e.Mode == MultiEdit.Mode.addMode)
             {
                 ZendeLiaGrid g = (ZendeLiaGrid)sender;
 
                 // Call Constructor of the Class
-                dataLP d = new dataLP(FacName, dataLocation.LocType.eFluidLocations);
+                dataLP d = new dataLP(FacName, dataLocation.LocType.All);
 
                 // Return selected rows and update current grid/table as called
                 DataRow[] NewRows = d.GetSelectedItems(null, null);
@@ -585,7 +585,7 @@ namespace ZendeLia
                         }
                     }
                 }
-                else if (e.Mode == MultiEdit.Mode.eGridMode)
+                else if (e.Mode == MultiEdit.Mode.editMode)
                 {
                     DataRowView dv = (DataRowView)gridFormulaList.ZendeLia_BindingSource.Current;
 
@@ -612,7 +612,7 @@ namespace ZendeLia
                     }
                 }
             }
-            else if (e.Mode == MultiEdit.Mode.addSimilarMode || e.Mode == MultiEdit.Mode.eGridMode)
+            else if (e.Mode == MultiEdit.Mode.addSimilarMode || e.Mode == MultiEdit.Mode.editMode)
             {
                 // Add-similar needs exactly one source row, so it is refused when more than one is
                 // selected.
@@ -651,7 +651,7 @@ namespace ZendeLia
                 // the pairs are queried.
                 string selectedFormula = (includedType == dataFormula.IncludeFormulaType.InternalFormulas ? "~" : "") +
                     ((DataRowView)gridFormulaList.ZendeLia_SelectedRows[0])["FormulaName"].ToString();
-                dataLP dLP = new dataLP(selectedFacName, dataLocation.LocType.eFluidLocations);
+                dataLP dLP = new dataLP(selectedFacName, dataLocation.LocType.All);
                 dLP.SqlSuper = dLP.sqlContent(0) + " AND FormulaName = '" + StringEx.SqlSafe(selectedFormula) + "'";
                 dataLPTable = dLP.FetchPatchedData();
 

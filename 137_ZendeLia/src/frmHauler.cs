@@ -39,7 +39,7 @@ namespace ZendeLia {
 
 			// The data class is built on the grid and the grid is then assigned again, so the grid
 			// holds it before the first row is selected.
-			dataHauler hauler = new dataHauler(_facName, gridHauler);
+			dataHauler hauler = new dataHauler(_facName, gridHauler, null);
 			hauler.grid = gridHauler;
 
 			// Default selection to first row.

@@ -132,7 +132,7 @@ namespace ZendeLia {
 				atbFacility.Text = drSelected["FacName"] as string;
 
 				// Set an error if the user doesn't have permissions.
-				if (dataUserSecurity.GetSecurityType(atbFacility.Text, SecuritySection.Septic_Hauling) < SecurityTypes.Change)
+				if (dataUserSecurity.GetSecurityType(atbFacility.Text, SecuritySection.Septic_Hauling) < SecurityType.AddEdit)
 					errorProvider.SetError(atbFacility, "No permission");
 
 				Verify();

@@ -66,7 +66,7 @@ namespace ZendeLia
                 SqlParams sp = new SqlParams(new ZendeLiaSqlParam[] 
                 {
                     new ZendeLiaSqlParam("@userName", ZendeLiaLicense.UserName, System.Data.SqlDbType.VarChar),
-                    new ZendeLiaSqlParam("@requiredLevel", (int)utb.SecurityLevel.INQUIRY, System.Data.SqlDbType.Int)
+                    new ZendeLiaSqlParam("@requiredLevel", (int)SecurityType.ViewOnly, System.Data.SqlDbType.Int)
                 });
                 System.Data.DataTable dt = sql.ReadDataTable(query, sp);
 

@@ -503,7 +503,7 @@ namespace ZendeLia
                         // The table name is formatted from the facility name, while the industry
                         // name is passed as a parameter. Type = 2 picks the labor rows, and it
                         // matches the "PreIndType2" layout ID set below.
-                        string strSQL = this.dataFacility.FacilitySql("SELECT Text1, Text2, Double1 FROM \"{0}PreInd2\" WHERE Type = 2 AND IndustryName = @industryName ORDER BY Text1"
+                        string strSQL = dataFacility.FacilitySql("SELECT Text1, Text2, Double1 FROM \"{0}PreInd2\" WHERE Type = 2 AND IndustryName = @industryName ORDER BY Text1"
                             , (dataRow["FacName"] as string).SqlSafe()
                             , sql);
 

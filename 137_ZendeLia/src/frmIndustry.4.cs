@@ -252,7 +252,7 @@ namespace ZendeLia {
         private void gridWaterUsage_SelectionEdit(object sender, SelectionEditEventArgs e) {
             // Deal with a Add New button click on a single ZendeLia grid navigator
             if (sender is ZendeLiaGrid) {
-                if (e.Mode == MultiEdit.Mode.addMode || e.Mode == MultiEdit.Mode.copyFromExisting) {
+                if (e.Mode == MultiEdit.Mode.addMode || e.Mode == MultiEdit.Mode.addSimilarMode) {
                     using (MultiEdit editForm = new MultiEdit(gridWaterUsage.ZendeLia_SelectedRows, e.Mode, gridWaterUsage)) {
                         FormEx.ShowDialog(editForm, this);
                     }
@@ -497,7 +497,7 @@ namespace ZendeLia {
         private void gridWaterDischarge_SelectionEdit(object sender, SelectionEditEventArgs e) {
             // Deal with a Add New button click on a single ZendeLia grid navigator
             if (sender is ZendeLiaGrid) {
-                if (e.Mode == MultiEdit.Mode.addMode || e.Mode == MultiEdit.Mode.copyFromExisting) {
+                if (e.Mode == MultiEdit.Mode.addMode || e.Mode == MultiEdit.Mode.addSimilarMode) {
                     using (MultiEdit editForm = new MultiEdit(gridWaterDischarge.ZendeLia_SelectedRows, e.Mode, gridWaterDischarge)) {
                         FormEx.ShowDialog(editForm, this);
                     }
@@ -744,7 +744,7 @@ namespace ZendeLia {
         private void gridSamplingLoc_SelectionEdit(object sender, SelectionEditEventArgs e) {
             // Deal with a Add New button click on a single ZendeLia grid navigator
             if (sender is ZendeLiaGrid) {
-                if (e.Mode == MultiEdit.Mode.addMode || e.Mode == MultiEdit.Mode.copyFromExisting) {
+                if (e.Mode == MultiEdit.Mode.addMode || e.Mode == MultiEdit.Mode.addSimilarMode) {
                     if (gridIndustry.ZendeLia_SelectedRows.Count > 0) {
                         DataRow row = ((DataRowView)gridIndustry.ZendeLia_SelectedRows[0]).Row;
                         DataRow[] locs = new dataLocation(row["FacName"] as string, dataLocation.LocType.PreSampPoint).GetSelectedItems(this);

@@ -32,7 +32,7 @@ namespace ZendeLia
             System.Windows.Forms.TreeNode treeNode9 = new System.Windows.Forms.TreeNode("Event Journal Entries");
             System.Windows.Forms.TreeNode treeNode10 = new System.Windows.Forms.TreeNode("Documents");
             System.Windows.Forms.TreeNode treeNode11 = new System.Windows.Forms.TreeNode("Images");
-            this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+            this.splitContainer1 = new SplitContainer();
             this.movablePanel1 = new MovablePanel();
             this.gridIndustry = new ZendeLia.ZendeLiaGrid();
             this.navIndustry = new ZendeLia.ZendeLiaBindingNavigator();
@@ -47,9 +47,9 @@ namespace ZendeLia
             this.bindingNavigatorMoveNextItem = new System.Windows.Forms.ToolStripButton();
             this.bindingNavigatorMoveLastItem = new System.Windows.Forms.ToolStripButton();
             this.bindingNavigatorSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.splitContainer2 = new System.Windows.Forms.SplitContainer();
+            this.splitContainer2 = new SplitContainer();
             this.tree_Detail = new ZendeLia.ZendeLiaTreeView();
-            this.splitContainer3 = new System.Windows.Forms.SplitContainer();
+            this.splitContainer3 = new SplitContainer();
             this.tableLayoutInfo = new MovableTableLayout();
             this.lblFacName = new System.Windows.Forms.Label();
             this.lblIndustryName = new System.Windows.Forms.Label();
@@ -609,7 +609,7 @@ namespace ZendeLia
             this.gridIndustry.UseCompatibleTextRendering = false;
             this.gridIndustry.VisualStyle = C1.Win.C1TrueDBGrid.VisualStyle.System;
             this.gridIndustry.WrapCellPointer = true;
-            this.gridIndustry.SelectionChanged += new System.EventHandler<C1.Win.C1TrueDBGrid.SelectionEventArgs>(this.gridIndustry_SelectionChanged);
+            this.gridIndustry.SelectionChanged += new System.EventHandler<SelectionEventArgs>(this.gridIndustry_SelectionChanged);
             this.gridIndustry.PropBag = resources.GetString("gridIndustry.PropBag");
             // 
             // navIndustry

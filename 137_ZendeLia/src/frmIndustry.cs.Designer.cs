@@ -221,7 +221,7 @@ namespace ZendeLia
             this.gridLabor.UseCompatibleTextRendering = false;
             this.gridLabor.VisualStyle = ((C1.Win.C1TrueDBGrid.VisualStyle)(C1.Win.C1TrueDBGrid.VisualStyle.System));
             this.gridLabor.WrapCellPointer = true;
-            this.gridLabor.SelectionChanged += new System.EventHandler<C1.Win.C1TrueDBGrid.SelectionEventArgs>(this.gridLabor_SelectionChanged);
+            this.gridLabor.SelectionChanged += new System.EventHandler<SelectionEventArgs>(this.gridLabor_SelectionChanged);
             this.gridLabor.PropBag = resources.GetString("gridLabor.PropBag");
             // 
             // navLabor
@@ -421,7 +421,7 @@ namespace ZendeLia
             this.gridSamplingLoc.UseCompatibleTextRendering = false;
             this.gridSamplingLoc.VisualStyle = ((C1.Win.C1TrueDBGrid.VisualStyle)(C1.Win.C1TrueDBGrid.VisualStyle.System));
             this.gridSamplingLoc.WrapCellPointer = true;
-            this.gridSamplingLoc.SelectionChanged += new System.EventHandler<C1.Win.C1TrueDBGrid.SelectionEventArgs>(this.gridSamplingLoc_SelectionChanged);
+            this.gridSamplingLoc.SelectionChanged += new System.EventHandler<SelectionEventArgs>(this.gridSamplingLoc_SelectionChanged);
             this.gridSamplingLoc.PropBag = resources.GetString("gridSamplingLoc.PropBag");
             // 
             // navSamplingLoc

@@ -192,7 +192,7 @@ namespace ZendeLia
             // grid's selected binding source depends on this running first.
             dataLP data_class = new dataLP(this._facName, this._locType) { grid = gridLP };
 
-            data_class.InitGrid(isLoading: true);
+            data_class.InitGrid(true);
 
             string allUnits = ZendeLia.SharedResources.Properties.Resources.dataPar_Units;
 
@@ -758,7 +758,7 @@ namespace ZendeLia
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmLP));
             System.Windows.Forms.TreeNode treeNode1 = new System.Windows.Forms.TreeNode("General");
             System.Windows.Forms.TreeNode treeNode2 = new System.Windows.Forms.TreeNode("LP Usage");
-            this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+            this.splitContainer1 = new SplitContainer();
             this.movablePanel1 = new MovablePanel();
             this.gridLP = new ZendeLiaGrid();
             this.navLP = new ZendeLiaBindingNavigator();
@@ -774,9 +774,9 @@ namespace ZendeLia
             this.bindingNavigatorMoveLastItem = new System.Windows.Forms.ToolStripButton();
             this.bindingNavigatorSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.zendeLiaToolStrip = new ZendeLiaToolStrip();
-            this.splitContainer2 = new System.Windows.Forms.SplitContainer();
+            this.splitContainer2 = new SplitContainer();
             this.tree_Detail = new ZendeLiaTreeView();
-            this.splitContainer3 = new System.Windows.Forms.SplitContainer();
+            this.splitContainer3 = new SplitContainer();
             this.tableLayoutFLP = new MovableTableLayout();
             this.lblFacName = new System.Windows.Forms.Label();
             this.lblLocation = new System.Windows.Forms.Label();

@@ -940,7 +940,7 @@ namespace ZendeLia
         private bool HasFacilitySecurity(string FacDir)
         {
             return (dataUserSecurity.GetSecurityType(FacDir, ZendeLiaLicense.UserName,
-                       SecuritySection.LPSetupDataDefault) > dataUserSecurity.SecurityType.ReadOnly);
+                       SecuritySection.LPSetupDataDefault) > SecurityType.ViewOnly);
         }
 
 

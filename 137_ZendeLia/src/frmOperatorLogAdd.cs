@@ -159,7 +159,7 @@ namespace ZendeLia
                 atbFacility.Text = row["FacName"] as string;
 
                 // If the AMS_User does not have at least read/write permissions, disallow setting facility/equipment.
-                if( dataUserSecurity.GetSecurityType( atbFacility.Text, SecuritySection.Operator10Notes ) < SecurityType.READ_WRITE )
+                if( dataUserSecurity.GetSecurityType( atbFacility.Text, SecuritySection.Operator10Notes ) < SecurityType.AddEdit )
                     errorProvider.SetError( atbFacility, "No permission" );
 
                 // The permission error is set before Verify, which reads it to decide whether Save

@@ -52,7 +52,7 @@ namespace ZendeLia
 
             // The facility type decides which process and section enums apply. If it is neither
             // Wastewater nor Water, no branch runs and the fields keep whatever state they had.
-            if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Wastewater)
+            if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.WasteWater)
             {
                 // The process combo's SelectedIndex is cast straight to the enum, so the combo
                 // items must be listed in the enum's value order. An index of -1, or one past the
@@ -702,7 +702,7 @@ namespace ZendeLia
 
             // The facility type is read again here, so this method and ChangeSectionDetailControls
             // both follow whatever it returns at the time of each call.
-            if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Wastewater)
+            if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.WasteWater)
             {
                 // A process index that matches no case, such as -1, leaves the combo empty. Its
                 // Enabled state stays as it was before.

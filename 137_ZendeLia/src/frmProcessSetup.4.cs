@@ -239,7 +239,7 @@ namespace ZendeLia
 		/// <summary>
 		/// Returns an empty string when nothing is chosen or the chosen row has an empty name.
 		/// </summary>
-		private string PromptForLocation(bool AllowFacChange)
+		private string PromptForLocation(bool AllowFacChange = false)
 		{
 			string retunString = "";
 			dataLocation da;

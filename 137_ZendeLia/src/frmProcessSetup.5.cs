@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Forms;
-using Data = ZendeLia.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using C1.Win.C1Input;
@@ -25,7 +24,7 @@ namespace ZendeLia
 		private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
             this.statusBar_Main = new ZendeLia.ZendeLiaToolStrip();
-            this.splitContainer_Main = new System.Windows.Forms.SplitContainer();
+            this.splitContainer_Main = new SplitContainer();
             this.movableTableLayout_ProcessTypeAndName = new ZendeLia.MovableTableLayout();
             this.lblProcessType = new System.Windows.Forms.Label();
             this.cmbProcessType = new System.Windows.Forms.ComboBox();
@@ -33,7 +32,7 @@ namespace ZendeLia
             this.atbProcessLocation = new ZendeLia.ZendeLiaTextBox();
             this.lblFacility = new System.Windows.Forms.Label();
             this.atbFacility = new ZendeLia.ZendeLiaTextBox();
-            this.splitContainer_SourceAndSections = new System.Windows.Forms.SplitContainer();
+            this.splitContainer_SourceAndSections = new SplitContainer();
             this.movableTableLayout_Source = new ZendeLia.MovableTableLayout();
             this.grpbxSourceStatus = new System.Windows.Forms.GroupBox();
             this.c1SuperLabel = new C1.Win.C1SuperTooltip.C1SuperLabel();
@@ -76,7 +75,7 @@ namespace ZendeLia
             this.chkbxSource4LabData = new System.Windows.Forms.CheckBox();
             this.chkbxSource5LabData = new System.Windows.Forms.CheckBox();
             this.chkbxSource6LabData = new System.Windows.Forms.CheckBox();
-            this.splitContainer_Sections = new System.Windows.Forms.SplitContainer();
+            this.splitContainer_Sections = new SplitContainer();
             this.movableTableLayout_SectionList = new ZendeLia.MovableTableLayout();
             this.listBox_Sections = new System.Windows.Forms.ListBox();
             this.lblSections = new System.Windows.Forms.Label();

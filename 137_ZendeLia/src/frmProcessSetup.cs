@@ -334,7 +334,7 @@ namespace ZendeLia
         /// </summary>
         private void btnAddSection_Click(object sender, EventArgs e)
         {
-            dataLocation locObj = new dataLocation(_facName, dataLocation.LocType.Section) { AllowFacChange = false };
+            dataLocation locObj = new dataLocation(_facName, dataLocation.LocType.Location) { AllowFacChange = false };
             DataRow[] sections = locObj.GetSelectedItems(this, new object[] { new object[] { _facName } });
             if (sections.Length > 0)
             {
@@ -691,7 +691,7 @@ namespace ZendeLia
             // PreTreatment is always treated as summary. A summary process disables all section
             // editing.
             bool isSummary = false;
-            if (ZendeLiaLicense.AppSplit() == dataFacility.FacilityType.Wastewater)
+            if (ZendeLiaLicense.AppSplit() == dataFacility.FacilityType.WasteWater)
             {
                 isSummary = (cmbProcessType.SelectedIndex == 6);
             }

@@ -216,7 +216,7 @@ namespace ZendeLia
 
 			// Fill the Process Type combo
 			// Wastewater
-			if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.Wastewater)
+			if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.WasteWater)
 			{
 				foreach (var val in Enum.GetValues(typeof(ProcessDefs.ProcessTypeWastewater)))
 				{

@@ -166,7 +166,7 @@ namespace ZendeLia
 
                 string currentCols = String.Join(",", colWidths);
 
-                if (!dataUserInfo.SetItemData(dataUserInfo.Category.FormData, this.Name + "_ColWidth", currentCols))
+                if (!dataUserInfo.SetItemData(dataUserInfo.Category.GridLayout, this.Name + "_ColWidth", currentCols))
                     ErrorHandler.WriteError("Failed to set Produce Reports grid column widths to UserInfo.");
 
                 colWidths = new string[flexGrid.Cols.Count];
@@ -176,7 +176,7 @@ namespace ZendeLia
 
                 currentCols = String.Join(",", colWidths);
 
-                if (!dataUserInfo.SetItemData(dataUserInfo.Category.FormData, this.Name + "_ColVisible", currentCols))
+                if (!dataUserInfo.SetItemData(dataUserInfo.Category.GridLayout, this.Name + "_ColVisible", currentCols))
                     ErrorHandler.WriteError("Failed to set Produce Reports grid column visibility to UserInfo.");
 
                 DialogResult = DialogResult.OK;
@@ -544,7 +544,7 @@ namespace ZendeLia
             
             // restore the widths and visibility of the columns
 
-            object o = dataUserInfo.GetItemData(dataUserInfo.Category.FormData, this.Name + "_ColWidth");
+            object o = dataUserInfo.GetItemData(dataUserInfo.Category.GridLayout, this.Name + "_ColWidth");
 
             if (o is string)
             {
@@ -572,7 +572,7 @@ namespace ZendeLia
                 flexGrid.AutoSizeCols();
             }
 
-            o = dataUserInfo.GetItemData(dataUserInfo.Category.FormData, this.Name + "_ColVisible");
+            o = dataUserInfo.GetItemData(dataUserInfo.Category.GridLayout, this.Name + "_ColVisible");
 
             if (o is string)
             {

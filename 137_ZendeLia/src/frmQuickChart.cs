@@ -72,7 +72,7 @@ namespace ZendeLia
             // Binds the facility's locations and parameters to the grid. FilterEmptyLocs hides
             // locations that have no parameters, and the All filter is later replaced per display
             // type.
-            dataLP lp = new dataLP(_facName, dataLocation.LocType.Facility) 
+            dataLP lp = new dataLP(_facName, dataLocation.LocType.All) 
             { 
                 FilterEmptyLocs = true, 
                 LPFilter = dataLP.LPEntryTypeFilter.All 

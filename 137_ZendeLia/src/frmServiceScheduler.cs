@@ -352,7 +352,7 @@ namespace ZendeLia {
             DISP.grid.ZendeLia_AllowRemoveRows = true;
             DISP.grid.ZendeLia_AllowMultiSelect = false;
             DISP.grid.ZendeLia_ID = "ServerDBList";
-            DISP.InitGrid(allowExcel: true);
+            DISP.InitGrid(true);
 
             // The default add and remove handlers of the data source are swapped for ones that
             // edit the scheduler checklist, not the table.

@@ -386,16 +386,16 @@ namespace ZendeLia
 			opt = Sql.GetOptionInt32(providerType, serverName, dbName, LoggedDocumentsOptionLabels.DocPromptDataView.ToString());
 			// An unset option means the document is not logged. The same rule applies to the three
 			// types below.
-			userVars.DocumentLogType.DataView = (LoggedDocumentsLogType)((opt >= 0) ? opt : (int)LoggedDocumentsLogType.LogDoNotLog);
+			userVars.DocumentLogType.DataView = (LoggedDocumentsLogType)((opt >= 0) ? opt : (int)LoggedDocumentsLogType.Never);
 			// Chart
 			opt = Sql.GetOptionInt32(providerType, serverName, dbName, LoggedDocumentsOptionLabels.DocPromptChart.ToString());
-			userVars.DocumentLogType.Chart = (LoggedDocumentsLogType)((opt >= 0) ? opt : (int)LoggedDocumentsLogType.LogDoNotLog);
+			userVars.DocumentLogType.Chart = (LoggedDocumentsLogType)((opt >= 0) ? opt : (int)LoggedDocumentsLogType.Never);
 			// Report
 			opt = Sql.GetOptionInt32(providerType, serverName, dbName, LoggedDocumentsOptionLabels.DocPromptReport.ToString());
-			userVars.DocumentLogType.Report = (LoggedDocumentsLogType)((opt >= 0) ? opt : (int)LoggedDocumentsLogType.LogDoNotLog);
+			userVars.DocumentLogType.Report = (LoggedDocumentsLogType)((opt >= 0) ? opt : (int)LoggedDocumentsLogType.Never);
 			// Sampling
 			opt = Sql.GetOptionInt32(providerType, serverName, dbName, LoggedDocumentsOptionLabels.DocPromptSampling.ToString());
-			userVars.DocumentLogType.Sampling = (LoggedDocumentsLogType)((opt >= 0) ? opt : (int)LoggedDocumentsLogType.LogDoNotLog);
+			userVars.DocumentLogType.Sampling = (LoggedDocumentsLogType)((opt >= 0) ? opt : (int)LoggedDocumentsLogType.Never);
 
 			userVars.Storage.Initialize();
 		}

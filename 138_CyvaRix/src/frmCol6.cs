@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
 using ZendeLia;
-using ZendeLia.Extensions;
 
 
 namespace CyvaRix {

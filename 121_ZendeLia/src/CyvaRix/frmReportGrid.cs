@@ -501,7 +501,7 @@ namespace CyvaRix
 		{
 			using (ZendeLia.Calendar cCalendar = new ZendeLia.Calendar())
 			{
-				cCalendar.Type = ZendeLia.Calendar.DateType.Both;
+				cCalendar.Type = ZendeLia.Calendar.DateType.DateOrDateTime;
 				cCalendar.DateTime = DateTime.Now;
 
 				// The calendar opens on the cell's date when the cell holds a DateTime, and on the

@@ -26,7 +26,7 @@ namespace ZendeLia.Calculation
                     {
                         HaveData++;
                     }
-                    if (i > 1 && func.Parameters[i].pState == Parameter.State.WaitForRange)
+                    if (i > 1 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         // An LP still waiting for a range is given the formula's range and queued
                         // for loading. It is not counted as ready until it is loaded.
@@ -149,7 +149,7 @@ namespace ZendeLia.Calculation
                                 gaugeContext.LocName.SqlSafe() + "' AND ParName = '" + gaugeContext.ParName.SqlSafe() +
                                 "' AND Type IN (0,2,4,5,6,8) AND RIGHT(DateTime,4) = '0000' AND DateTime < '" +
                                 gaugeContext.DateTime.ToYYYYMMDDHHMM() + "' ORDER BY DateTime DESC";
-                            var temp = new TypedDataArray(dataData.Range.Custom, gaugeContext, false, false).FirstOrDefault();
+                            var temp = new TypedDataArray(dataData.Range.Custom, gaugeContext, false, false, func).FirstOrDefault();
 
                             // A returned date equal to default(DateTime) means no earlier reading
                             // was found, and the gauge range then keeps the per-date days only.
@@ -191,7 +191,7 @@ namespace ZendeLia.Calculation
                     {
                         HaveData++;
                     }
-                    if (i > 1 && func.Parameters[i].pState == Parameter.State.WaitForRange)
+                    if (i > 1 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -292,14 +292,14 @@ namespace ZendeLia.Calculation
                             // The lower bound is the latest whole-hour reading before the earliest
                             // resolved date.
                             minContext.SqlString = "SELECT TOP 1 Value, Type, DateTime FROM \"{0}Data\" WHERE LocName = '" + minContext.LocName.SqlSafe() + "' AND ParName = '" + minContext.ParName.SqlSafe() + "' AND Type IN (0,2,4,5,6,8) AND RIGHT(DateTime,4) = '0000' AND DateTime < '" + minContext.DateTime.ToYYYYMMDDHHMM() + "' ORDER BY DateTime DESC";
-                            var minTemp = new TypedDataArray(dataData.Range.Custom, minContext, false, false).FirstOrDefault();
+                            var minTemp = new TypedDataArray(dataData.Range.Custom, minContext, false, false, func).FirstOrDefault();
 
                             minContext.DateTime = maxDateTime;
                             // The upper bound is the first whole-hour reading at or after the
                             // latest resolved date, in ascending order, so that TOP 1 takes the
                             // nearest one.
                             minContext.SqlString = "SELECT TOP 1 Value, Type, DateTime FROM \"{0}Data\" WHERE LocName = '" + minContext.LocName.SqlSafe() + "' AND ParName = '" + minContext.ParName.SqlSafe() + "' AND Type IN (0,2,4,5,6,8) AND RIGHT(DateTime,4) = '0000' AND DateTime >= '" + minContext.DateTime.ToYYYYMMDDHHMM() + "' ORDER BY DateTime";
-                            var maxTemp = new TypedDataArray(dataData.Range.Custom, minContext, false, false).FirstOrDefault();
+                            var maxTemp = new TypedDataArray(dataData.Range.Custom, minContext, false, false, func).FirstOrDefault();
 
 
                             // Only the upper lookup is tested here. When it finds a reading, the
@@ -339,7 +339,7 @@ namespace ZendeLia.Calculation
                     {
                         HaveData++;
                     }
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.WaitForRange)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         // Unlike the gauge helpers, this gives the LP a new DateRange built from
                         // the formula's range rather than the same instance.
@@ -424,11 +424,11 @@ namespace ZendeLia.Calculation
                             var minContext = new dataFormula.Context(func.Context[func.Formula.DomainDates[0]]);
                             minContext.DateTime = minDateTime;
                             minContext.SqlString = "SELECT TOP 1 Value, Type, DateTime FROM \"{0}Data\" WHERE LocName = '" + minContext.LocName.SqlSafe() + "' AND ParName = '" + minContext.ParName.SqlSafe() + "' AND Type IN (0,2,4,5,6,8) AND RIGHT(DateTime,4) = '0000' AND DateTime < '" + minContext.DateTime.ToYYYYMMDDHHMM() + "' ORDER BY DateTime DESC";
-                            var minTemp = new TypedDataArray(dataData.Range.Custom, minContext, false, false).FirstOrDefault();
+                            var minTemp = new TypedDataArray(dataData.Range.Custom, minContext, false, false, func).FirstOrDefault();
 
                             minContext.DateTime = maxDateTime;
                             minContext.SqlString = "SELECT TOP 1 Value, Type, DateTime FROM \"{0}Data\" WHERE LocName = '" + minContext.LocName.SqlSafe() + "' AND ParName = '" + minContext.ParName.SqlSafe() + "' AND Type IN (0,2,4,5,6,8) AND RIGHT(DateTime,4) = '0000' AND DateTime >= '" + minContext.DateTime.ToYYYYMMDDHHMM() + "' ORDER BY DateTime";
-                            var maxTemp = new TypedDataArray(dataData.Range.Custom, minContext, false, false).FirstOrDefault();
+                            var maxTemp = new TypedDataArray(dataData.Range.Custom, minContext, false, false, func).FirstOrDefault();
 
                             // Each bound falls back to the edge of the per-date windows when its
                             // lookup returns no reading. The range is replaced only if at least
@@ -466,7 +466,7 @@ namespace ZendeLia.Calculation
                     {
                         HaveData++;
                     }
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.WaitForRange)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -584,7 +584,7 @@ namespace ZendeLia.Calculation
                     {
                         HaveData++;
                     }
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.WaitForRange)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -682,7 +682,7 @@ namespace ZendeLia.Calculation
                     {
                         HaveData++;
                     }
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.WaitForRange)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -783,7 +783,7 @@ namespace ZendeLia.Calculation
                     {
                         HaveData++;
                     }
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.WaitForRange)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;

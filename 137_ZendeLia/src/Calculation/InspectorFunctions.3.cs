@@ -66,7 +66,7 @@ namespace ZendeLia.Calculation
             if (pTest == func.Parameters.Count - 1 ||
                 (pTest == func.Parameters.Count && func.Parameters[1].pType != Parameter.Type.LP))
             {
-                LP formulaFlp = func.Formula.formulaFLP;
+                FLP formulaFlp = func.Formula.formulaFLP;
                 LP funcLp = func.Parameters[0].LP;  //First Parameter is always and LP
                 funcLp.DateRange = new DateRange();
                 func.Context = new Dictionary<DateTime, dataFormula.Context>();
@@ -258,7 +258,7 @@ namespace ZendeLia.Calculation
                     case Parameter.Type.LP:
                         // Only NeedData is promoted to GetData. An LP in any other state still
                         // counts as ready.
-                        if (param.pState == Parameter.State.NeedData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -306,7 +306,7 @@ namespace ZendeLia.Calculation
                 {
                     // For LP, set DataRange
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.NeedData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -352,7 +352,7 @@ namespace ZendeLia.Calculation
                 {
                     // For LP, set DataRange
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.NeedData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -402,7 +402,7 @@ namespace ZendeLia.Calculation
                     if (i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) pTest++;
                     // Other LPs that need data are given the formula range and moved to GetData,
                     // but they count as ready only once HaveData.
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.NeedData)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -429,7 +429,7 @@ namespace ZendeLia.Calculation
                 LP funcLp = func.Parameters[0].LP;  //First Parameter is always and LP
                 funcLp.DateRange = new DateRange();
                 func.Context = new Dictionary<DateTime, dataFormula.Context>();
-                LP formulaFlp = func.Formula.formulaFLP;
+                FLP formulaFlp = func.Formula.formulaFLP;
                 DateTime startingDt = func.Formula.DateRange.BeginDate;
                 dataFormula.Context funcContext = new dataFormula.Context(func.Formula.Context);
                 foreach (DateTime dt in func.Formula.DomainDates)
@@ -485,7 +485,7 @@ namespace ZendeLia.Calculation
                 {
                     // For LP, set DataRange
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.NeedData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -550,7 +550,7 @@ namespace ZendeLia.Calculation
                 if (func.Parameters[i].pType == Parameter.Type.LP)
                 {
                     if (func.Parameters[i].pState == Parameter.State.HaveData) pTest++;
-                    if (func.Parameters[i].pState == Parameter.State.NeedData)
+                    if (func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -604,7 +604,7 @@ namespace ZendeLia.Calculation
                 {
                     // For LP, set DataRange
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.NeedData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -716,7 +716,7 @@ namespace ZendeLia.Calculation
                 if (func.Parameters[i].pType == Parameter.Type.LP)
                 {
                     if (i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) pTest++;
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.NeedData)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -757,7 +757,7 @@ namespace ZendeLia.Calculation
                         funcLp.DateRange = new DateRange();
                     }
 
-                    LP formulaFlp = func.Formula.formulaFLP;
+                    FLP formulaFlp = func.Formula.formulaFLP;
                     func.Context = new Dictionary<DateTime, dataFormula.Context>();
                     dataFormula.Context funcContext = new dataFormula.Context(func.Formula.Context);
                     List<Parameter> parameters = func.Parameters;
@@ -836,7 +836,7 @@ namespace ZendeLia.Calculation
                     // Only LPs after slot 1 are given the formula range. This happens before the
                     // HaveData count, so an LP promoted here does not count until its data
                     // arrives.
-                    if (i > 1 && func.Parameters[i].pState == Parameter.State.NeedData)
+                    if (i > 1 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -862,7 +862,7 @@ namespace ZendeLia.Calculation
             }
             if (func.Parameters[0].pType == Parameter.Type.LP && pTest == func.Parameters.Count - 2)
             {
-                LP formulaFlp = func.Formula.formulaFLP;
+                FLP formulaFlp = func.Formula.formulaFLP;
                 LP funcLp = func.Parameters[0].LP;  //First Parameter is always and LP
                 LP wqFlp = func.Parameters[1].LP;   //Second Parameter is always and LP
                 funcLp.DateRange = new DateRange();
@@ -912,7 +912,7 @@ namespace ZendeLia.Calculation
                 if (func.Parameters[i].pType == Parameter.Type.LP)
                 {
                     if (i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) pTest++;
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.NeedData)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -943,7 +943,7 @@ namespace ZendeLia.Calculation
                         funcLp.DateRange = new DateRange();
                     }
 
-                    LP formulaFlp = func.Formula.formulaFLP;
+                    FLP formulaFlp = func.Formula.formulaFLP;
                     func.Context = new Dictionary<DateTime, dataFormula.Context>();
                     dataFormula.Context funcContext = new dataFormula.Context(func.Formula.Context);
                     List<Parameter> parameters = func.Parameters;
@@ -987,7 +987,7 @@ namespace ZendeLia.Calculation
                 if (func.Parameters[i].pType == Parameter.Type.LP)
                 {
                     if (i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) pTest++;
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.NeedData)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = new DateRange(func.Formula.DateRange);
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -1018,7 +1018,7 @@ namespace ZendeLia.Calculation
                         funcLp.DateRange = new DateRange();
                     }
 
-                    LP formulaFlp = func.Formula.formulaFLP;
+                    FLP formulaFlp = func.Formula.formulaFLP;
                     func.Context = new Dictionary<DateTime, dataFormula.Context>();
                     dataFormula.Context funcContext = new dataFormula.Context(func.Formula.Context);
                     if (func.Parameters.Count == 3) //Interpolate
@@ -1061,12 +1061,12 @@ namespace ZendeLia.Calculation
                             // The next reading is the first non-midnight meter reading at or after
                             // the latest context date, in ascending order.
                             co.SqlString = "SELECT TOP 1 Value, Type, DateTime FROM \"{0}Data\" WHERE LocName = '" + StringEx.SqlSafe(co.LocName) + "' AND ParName = '" + StringEx.SqlSafe(co.ParName) + "' AND Type IN (0,2,4,5,6,8) AND RIGHT(DateTime,4) <> '0000' AND DateTime >= '" + DateTimeEx.ToYYYYMMDDHHMM(co.DateTime) + "' ORDER BY DateTime";
-                            TypedData nextData = new TypedDataArray(dataData.Range.Custom, co, false, false).FirstOrDefault();
+                            TypedData nextData = new TypedDataArray(dataData.Range.Custom, co, false, false, func).FirstOrDefault();
                             co.DateTime = dtContextMin;
                             // The prior reading is the last non-midnight meter reading strictly
                             // before the earliest context date.
                             co.SqlString = "SELECT TOP 1 Value, Type, DateTime FROM \"{0}Data\" WHERE LocName = '" + StringEx.SqlSafe(co.LocName) + "' AND ParName = '" + StringEx.SqlSafe(co.ParName) + "' AND Type IN (0,2,4,5,6,8) AND RIGHT(DateTime,4) <> '0000' AND DateTime < '" + DateTimeEx.ToYYYYMMDDHHMM(co.DateTime) + "' ORDER BY DateTime DESC";
-                            TypedData priorData = new TypedDataArray(dataData.Range.Custom, co, false, false).FirstOrDefault();
+                            TypedData priorData = new TypedDataArray(dataData.Range.Custom, co, false, false, func).FirstOrDefault();
                             // The accumulated range is replaced only when a next reading was
                             // found. The prior reading is used as found, without the same check.
                             if (nextData.Source.DateTime != new DateTime())

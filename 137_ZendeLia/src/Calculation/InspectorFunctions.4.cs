@@ -36,7 +36,7 @@ namespace ZendeLia.Calculation
                             numGoodContexts++;
                         }
                         // get data for the other LPs if needed
-                        if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Undefined))
+                        if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Initial))
                         {
                             // This assigns the formula's DateRange object itself rather than a
                             // copy. Any later change through either reference is seen by both.
@@ -157,7 +157,7 @@ namespace ZendeLia.Calculation
                         case Parameter.Type.LP:
                             // Each LP is requested only once. An LP already in GetData or HaveData
                             // keeps its existing range.
-                            if (param.pState == Parameter.State.Undefined)
+                            if (param.pState == Parameter.State.Initial)
                             {
                                 // get data for LP if needed
                                 param.LP.DateRange = new DateRange(func.Formula.DateRange);
@@ -232,7 +232,7 @@ namespace ZendeLia.Calculation
                             numGoodContexts++;
                         }
                         // get data for the other LPs if needed
-                        if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Undefined))
+                        if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Initial))
                         {
                             // This shares the formula's DateRange instance and does not copy it.
                             func.Parameters[paramPos].LP.DateRange = func.Formula.DateRange;
@@ -370,7 +370,7 @@ namespace ZendeLia.Calculation
                             numGoodContexts++;
                         }
                         // get data for the other LPs if needed
-                        if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Undefined))
+                        if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Initial))
                         {
                             func.Parameters[paramPos].LP.DateRange = func.Formula.DateRange;
                             func.Parameters[paramPos].pState = Parameter.State.GetData;
@@ -523,7 +523,7 @@ namespace ZendeLia.Calculation
                             numGoodContexts++;
                         }
                         // get data for the other LPs if needed
-                        if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Undefined))
+                        if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Initial))
                         {
                             func.Parameters[paramPos].LP.DateRange = func.Formula.DateRange;
                             func.Parameters[paramPos].pState = Parameter.State.GetData;
@@ -683,7 +683,7 @@ namespace ZendeLia.Calculation
                             numGoodContexts++;
                         }
                         // get data for the other LPs if needed
-                        if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Undefined))
+                        if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Initial))
                         {
                             func.Parameters[paramPos].LP.DateRange = func.Formula.DateRange;
                             func.Parameters[paramPos].pState = Parameter.State.GetData;
@@ -832,7 +832,7 @@ namespace ZendeLia.Calculation
                         numGoodContexts++;
                     }
                     // get data for the other LPs of the function if needed.
-                    if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Undefined))
+                    if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Initial))
                     {
                         // Unlike COUNTH/GMEAN/MAX/MED/MIN, this gives each LP its own copy of the
                         // formula's range.
@@ -1010,7 +1010,7 @@ namespace ZendeLia.Calculation
                         numGoodContexts++;
                     }
                     // get data for the other LPs if needed
-                    if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Undefined))
+                    if ((paramPos != 0) && (func.Parameters[paramPos].pState == Parameter.State.Initial))
                     {
                         func.Parameters[paramPos].LP.DateRange = new DateRange(func.Formula.DateRange);
                         func.Parameters[paramPos].pState = Parameter.State.GetData;
@@ -1204,7 +1204,7 @@ namespace ZendeLia.Calculation
                         numGoodContexts++;
                     }
                     // get data for the remaining LPs if needed
-                    if (paramPos > 1 && (func.Parameters[paramPos].pState == Parameter.State.Undefined))
+                    if (paramPos > 1 && (func.Parameters[paramPos].pState == Parameter.State.Initial))
                     {
                         // Only LPs from position 2 onwards are requested here, each with a copy of
                         // the formula range.

@@ -24,7 +24,7 @@ namespace ZendeLia.Calculation
                         {
                             arguments += 1;
                         }
-                        if (idex != 0 && func.Parameters[idex].pState == Parameter.State.Not_GetData)
+                        if (idex != 0 && func.Parameters[idex].pState == Parameter.State.Initial)
                         {
                             func.Parameters[idex].LP.DateRange = func.Formula.DateRange;
                             func.Parameters[idex].pState = Parameter.State.GetData;
@@ -114,7 +114,7 @@ namespace ZendeLia.Calculation
                         {
                             arguments += 1;
                         }
-                        if (idex != 0 && func.Parameters[idex].pState == Parameter.State.Not_GetData)
+                        if (idex != 0 && func.Parameters[idex].pState == Parameter.State.Initial)
                         {
                             func.Parameters[idex].LP.DateRange = func.Formula.DateRange;
                             func.Parameters[idex].pState = Parameter.State.GetData;
@@ -220,7 +220,7 @@ namespace ZendeLia.Calculation
                         {
                             arguments += 1;
                         }
-                        if (idex != 0 && func.Parameters[idex].pState == Parameter.State.Not_GetData)
+                        if (idex != 0 && func.Parameters[idex].pState == Parameter.State.Initial)
                         {
                             func.Parameters[idex].LP.DateRange = func.Formula.DateRange;
                             func.Parameters[idex].pState = Parameter.State.GetData;
@@ -295,7 +295,7 @@ namespace ZendeLia.Calculation
                 switch (param.pType)
                 {
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.Not_GetData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -351,7 +351,7 @@ namespace ZendeLia.Calculation
                 switch (param.pType)
                 {
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.Not_GetData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -399,7 +399,7 @@ namespace ZendeLia.Calculation
                 switch (param.pType)
                 {
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.Not_GetData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -441,7 +441,7 @@ namespace ZendeLia.Calculation
             {
                 if (func.Parameters[idex].pType == Parameter.Type.LP)
                 {
-                    if (func.Parameters[idex].pState == Parameter.State.Not_GetData)
+                    if (func.Parameters[idex].pState == Parameter.State.Initial)
                     {
                         func.Parameters[idex].LP.DateRange = new DateRange(func.Formula.DateRange);
                         func.Parameters[idex].pState = Parameter.State.GetData;
@@ -555,7 +555,7 @@ namespace ZendeLia.Calculation
                 switch (param.pType)
                 {
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.Not_GetData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -606,7 +606,7 @@ namespace ZendeLia.Calculation
                     {
                         arguments += 1;
                     }
-                    if (idex != 0 && func.Parameters[idex].pState == Parameter.State.Not_GetData)
+                    if (idex != 0 && func.Parameters[idex].pState == Parameter.State.Initial)
                     {
                         func.Parameters[idex].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[idex].pState = Parameter.State.GetData;
@@ -678,7 +678,7 @@ namespace ZendeLia.Calculation
                     {
                         arguments += 1;
                     }
-                    if (idex != 0 && func.Parameters[idex].pState == Parameter.State.Not_GetData)
+                    if (idex != 0 && func.Parameters[idex].pState == Parameter.State.Initial)
                     {
                         func.Parameters[idex].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[idex].pState = Parameter.State.GetData;
@@ -748,7 +748,7 @@ namespace ZendeLia.Calculation
                     {
                         arguments += 1;
                     }
-                    if (func.Parameters[idex].pState == Parameter.State.Not_GetData)
+                    if (func.Parameters[idex].pState == Parameter.State.Initial)
                     {
                         func.Parameters[idex].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[idex].pState = Parameter.State.GetData;
@@ -784,7 +784,7 @@ namespace ZendeLia.Calculation
                 switch (param.pType)
                 {
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.Not_GetData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -837,7 +837,7 @@ namespace ZendeLia.Calculation
                 switch (param.pType)
                 {
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.Not_GetData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -890,7 +890,7 @@ namespace ZendeLia.Calculation
                 switch (param.pType)
                 {
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.Not_GetData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;
@@ -937,7 +937,7 @@ namespace ZendeLia.Calculation
                 switch (param.pType)
                 {
                     case Parameter.Type.LP:
-                        if (param.pState == Parameter.State.Not_GetData)
+                        if (param.pState == Parameter.State.Initial)
                         {
                             param.LP.DateRange = new DateRange(func.Formula.DateRange);
                             param.pState = Parameter.State.GetData;

@@ -42,7 +42,7 @@ namespace ZendeLia.Calculation
             // parameter that is not an LP never gets a context here.
             if (func.Parameters[0].pType == Parameter.Type.LP && pc == func.Parameters.Count - 1)
             {
-                LPFLP flp = func.Parameters[0].LP.flp;
+                FLP flp = func.Parameters[0].LP.flp;
                 LP lp = func.Parameters[0].LP;
                 // Starts from an empty range because the loop below rebuilds it as the union of
                 // every date's window; stale ranges from an earlier pass would widen the fetch.
@@ -75,11 +75,11 @@ namespace ZendeLia.Calculation
                     int tmpPrdCnt = 0;
                     // Splits the integer in prm[3] around 0x0100 into a special-rule part and a
                     // period-count part. Only the period-count part is used below.
-                    CommonFunctions.SplitInt32(prm[3].Value(dt).ToInt32(), 0x0100, ref tmpSpclRule, ref tmpPrdCnt);
+                    dataFormula.SplitInt32(prm[3].Value(dt).ToInt32(), 0x0100, ref tmpSpclRule, ref tmpPrdCnt);
 
                     //Check to see if it is daily or weekly
-                    CommonFunctions.SplitFlag(ref tmpPrdCnt, 0x0008);
-                    CommonFunctions.SplitFlag(ref tmpPrdCnt, 0x0010);
+                    dataFormula.SplitFlag(ref tmpPrdCnt, 0x0008);
+                    dataFormula.SplitFlag(ref tmpPrdCnt, 0x0010);
 
                     // The shared prior context is moved to this date before it is used as the base
                     // for the new context.
@@ -87,7 +87,7 @@ namespace ZendeLia.Calculation
                     // A value that is not a defined PeriodCountType falls back to 3.
                     PeriodCountType prdCnt = Enum.IsDefined(typeof(PeriodCountType), tmpPrdCnt) ? (PeriodCountType)tmpPrdCnt : (PeriodCountType)3;
                     //Set up the context
-                    Context cntxt = MainFunctions.SplitLPIntoContext(p[0], p[1], MainFunctions.MonthRangeIntoContext(p[2], p[5], prdCnt == PeriodCountType.Weekly ? "1" : "0", null, null, funcPriorContext));
+                    Context cntxt = dataFormula.SplitLPIntoContext(p[0], p[1], dataFormula.MonthRangeIntoContext(p[2], p[5], prdCnt == PeriodCountType.Weekly ? "1" : "0", null, null, funcPriorContext));
                     ContextApplyFwa(cntxt);
 
                     // Hourly resolution needs both the daily count and an LP row flagged hourly.
@@ -131,7 +131,7 @@ namespace ZendeLia.Calculation
                 // later index.
                 if (func.Parameters[0].pType == Parameter.Type.LP && pc == func.Parameters.Count - 1)
                 {
-                    LPFLP flp = func.Parameters[0].LP.flp;
+                    FLP flp = func.Parameters[0].LP.flp;
                     LP lp = func.Parameters[0].LP;
                     lp.DateRange = new DateRange();
 
@@ -156,15 +156,15 @@ namespace ZendeLia.Calculation
                             List<string> p = func.ParametersToList(dt);
                             // Both split calls write into specialRule, so the value taken from
                             // prm[5] replaces the one taken from prm[3].
-                            CommonFunctions.SplitInt32(prm[3].Value(dt).ToInt32(), 0x0100, ref specialRule, ref tmpPrdCnt);
-                            CommonFunctions.SplitInt32(prm[5].Value(dt).ToInt32(), 0x0100, ref specialRule, ref count);
+                            dataFormula.SplitInt32(prm[3].Value(dt).ToInt32(), 0x0100, ref specialRule, ref tmpPrdCnt);
+                            dataFormula.SplitInt32(prm[5].Value(dt).ToInt32(), 0x0100, ref specialRule, ref count);
                             // Clears the 0x0004 and 0x0008 flag bits before the period count is
                             // passed on as text.
-                            CommonFunctions.SplitFlag(ref tmpPrdCnt, 0x0004);
-                            CommonFunctions.SplitFlag(ref tmpPrdCnt, 0x0008);
+                            dataFormula.SplitFlag(ref tmpPrdCnt, 0x0004);
+                            dataFormula.SplitFlag(ref tmpPrdCnt, 0x0008);
 
                             funcPriorContext.DateTime = dt;
-                            Context cntxt = MainFunctions.SplitLPIntoContext(p[0], p[1], MainFunctions.MonthRangeIntoContext(p[2], p[7], p[4], tmpPrdCnt.ToString(), p[5], funcPriorContext));
+                            Context cntxt = dataFormula.SplitLPIntoContext(p[0], p[1], dataFormula.MonthRangeIntoContext(p[2], p[7], p[4], tmpPrdCnt.ToString(), p[5], funcPriorContext));
                             ContextApplyFwa(cntxt);
 
                             // Only exact single values map to a rule, for example 0x0002 maps to
@@ -217,7 +217,7 @@ namespace ZendeLia.Calculation
             }
             if (func.Parameters[0].pType == Parameter.Type.LP && pc == func.Parameters.Count - 1)
             {
-                LPFLP flp = func.Parameters[0].LP.flp;
+                FLP flp = func.Parameters[0].LP.flp;
                 LP lp = func.Parameters[0].LP;
                 lp.DateRange = new DateRange();
 
@@ -234,14 +234,14 @@ namespace ZendeLia.Calculation
                     List<string> p = func.ParametersToList(dt);
                     int specialRule, tmpPrdCnt, count;
                     specialRule = tmpPrdCnt = count = 0;
-                    CommonFunctions.SplitInt32(prm[3].Value(dt).ToInt32(), 0x0100, ref specialRule, ref tmpPrdCnt);
-                    CommonFunctions.SplitFlag(ref tmpPrdCnt, 0x0004);
-                    CommonFunctions.SplitFlag(ref tmpPrdCnt, 0x0008);
+                    dataFormula.SplitInt32(prm[3].Value(dt).ToInt32(), 0x0100, ref specialRule, ref tmpPrdCnt);
+                    dataFormula.SplitFlag(ref tmpPrdCnt, 0x0004);
+                    dataFormula.SplitFlag(ref tmpPrdCnt, 0x0008);
                     // This runs after the flag stripping, so only the special-rule part from
                     // prm[5] is kept. The count part is not used.
-                    CommonFunctions.SplitInt32(prm[5].Value(dt).ToInt32(), 0x0100, ref specialRule, ref count);
+                    dataFormula.SplitInt32(prm[5].Value(dt).ToInt32(), 0x0100, ref specialRule, ref count);
                     funcPriorContext.DateTime = dt;
-                    Context cntxt = MainFunctions.SplitLPIntoContext(p[0], p[1], MainFunctions.MonthRangeIntoContext(p[2], p[7], p[4], tmpPrdCnt.ToString(), p[5], funcPriorContext));
+                    Context cntxt = dataFormula.SplitLPIntoContext(p[0], p[1], dataFormula.MonthRangeIntoContext(p[2], p[7], p[4], tmpPrdCnt.ToString(), p[5], funcPriorContext));
                     ContextApplyFwa(cntxt);
 
                     // 0x0003 and unlisted values leave the context's rule unchanged.
@@ -290,7 +290,7 @@ namespace ZendeLia.Calculation
             }
             if (func.Parameters[0].pType == Parameter.Type.LP && pc == func.Parameters.Count - 1)
             {
-                LPFLP flp = func.Parameters[0].LP.flp;
+                FLP flp = func.Parameters[0].LP.flp;
                 LP lp = func.Parameters[0].LP;
                 lp.DateRange = new DateRange();
 
@@ -307,12 +307,12 @@ namespace ZendeLia.Calculation
                     List<string> p = func.ParametersToList(dt);
                     int specialRule, tmpPrdCnt, count;
                     specialRule = tmpPrdCnt = count = 0;
-                    CommonFunctions.SplitInt32(prm[3].Value(dt).ToInt32(), 0x0100, ref specialRule, ref tmpPrdCnt);
-                    CommonFunctions.SplitFlag(ref tmpPrdCnt, 0x0004);
-                    CommonFunctions.SplitFlag(ref tmpPrdCnt, 0x0008);
-                    CommonFunctions.SplitInt32(prm[5].Value(dt).ToInt32(), 0x0100, ref specialRule, ref count);
+                    dataFormula.SplitInt32(prm[3].Value(dt).ToInt32(), 0x0100, ref specialRule, ref tmpPrdCnt);
+                    dataFormula.SplitFlag(ref tmpPrdCnt, 0x0004);
+                    dataFormula.SplitFlag(ref tmpPrdCnt, 0x0008);
+                    dataFormula.SplitInt32(prm[5].Value(dt).ToInt32(), 0x0100, ref specialRule, ref count);
                     funcPriorContext.DateTime = dt;
-                    Context cntxt = MainFunctions.SplitLPIntoContext(p[0], p[1], MainFunctions.MonthRangeIntoContext(p[2], p[7], p[4], tmpPrdCnt.ToString(), p[5], funcPriorContext));
+                    Context cntxt = dataFormula.SplitLPIntoContext(p[0], p[1], dataFormula.MonthRangeIntoContext(p[2], p[7], p[4], tmpPrdCnt.ToString(), p[5], funcPriorContext));
                     ContextApplyFwa(cntxt);
 
                     switch (specialRule)
@@ -358,7 +358,7 @@ namespace ZendeLia.Calculation
                 switch (p.pType)
                 {
                     case Parameter.Type.LP:
-                        if (p.pState == Parameter.State.NoData)
+                        if (p.pState == Parameter.State.Initial)
                         {
                             // A copy of the formula range is taken, so later changes to this LP's
                             // range do not alter the formula's own range.
@@ -409,7 +409,7 @@ namespace ZendeLia.Calculation
                 // can fire on a partial count.
                 if (func.Parameters[0].pType == Parameter.Type.LP && pc == func.Parameters.Count - 1)
                 {
-                    LPFLP flp = func.Parameters[0].LP.flp;
+                    FLP flp = func.Parameters[0].LP.flp;
                     LP lp = func.Parameters[0].LP;
                     lp.DateRange = new DateRange();
 
@@ -427,7 +427,7 @@ namespace ZendeLia.Calculation
                         {
                             List<string> p = func.ParametersToList(dt);
                             funcPriorContext.DateTime = dt;
-                            Context cntxt = MainFunctions.SplitLPIntoContext(p[0], p[1], MainFunctions.MonthRangeIntoContext(p[2], p[6], p[4], null, p[5], funcPriorContext));
+                            Context cntxt = dataFormula.SplitLPIntoContext(p[0], p[1], dataFormula.MonthRangeIntoContext(p[2], p[6], p[4], null, p[5], funcPriorContext));
                             // specialRule is read here but never applied to the context.
                             int specialRule = prm[3].Value(dt).ToInt32();
                             func.Context.Add(dt, cntxt);
@@ -459,7 +459,7 @@ namespace ZendeLia.Calculation
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
                 if (func.Parameters[0].pType == Parameter.Type.LP && pc == func.Parameters.Count - 1)
                 {
-                    LPFLP flp = func.Parameters[0].LP.flp;
+                    FLP flp = func.Parameters[0].LP.flp;
                     LP lp = func.Parameters[0].LP;
                     lp.DateRange = new DateRange();
 
@@ -475,7 +475,7 @@ namespace ZendeLia.Calculation
                         {
                             List<string> p = func.ParametersToList(dt);
                             funcPriorContext.DateTime = dt;
-                            Context cntxt = MainFunctions.SplitLPIntoContext(p[0], p[1], MainFunctions.MonthRangeIntoContext(p[2], p[6], p[4], null, p[5], funcPriorContext));
+                            Context cntxt = dataFormula.SplitLPIntoContext(p[0], p[1], dataFormula.MonthRangeIntoContext(p[2], p[6], p[4], null, p[5], funcPriorContext));
                             func.Context.Add(dt, cntxt);
                             lp.DateRange = lp.DateRange + new DateRange(new DateRangeInterval(cntxt.DateTime, cntxt.PriorTo));
                         }
@@ -505,7 +505,7 @@ namespace ZendeLia.Calculation
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
                 if (func.Parameters[0].pType == Parameter.Type.LP && pc == func.Parameters.Count - 1)
                 {
-                    LPFLP flp = func.Parameters[0].LP.flp;
+                    FLP flp = func.Parameters[0].LP.flp;
                     LP lp = func.Parameters[0].LP;
                     lp.DateRange = new DateRange();
 
@@ -521,7 +521,7 @@ namespace ZendeLia.Calculation
                         {
                             List<string> p = func.ParametersToList(dt);
                             funcPriorContext.DateTime = dt;
-                            Context cntxt = MainFunctions.SplitLPIntoContext(p[0], p[1], MainFunctions.MonthRangeIntoContext(p[2], p[6], p[4], null, p[5], funcPriorContext));
+                            Context cntxt = dataFormula.SplitLPIntoContext(p[0], p[1], dataFormula.MonthRangeIntoContext(p[2], p[6], p[4], null, p[5], funcPriorContext));
                             func.Context.Add(dt, cntxt);
                             lp.DateRange = lp.DateRange + new DateRange(new DateRangeInterval(cntxt.DateTime, cntxt.PriorTo));
                         }
@@ -556,7 +556,7 @@ namespace ZendeLia.Calculation
                 switch (p.pType)
                 {
                     case Parameter.Type.LP:
-                        if (p.pState == Parameter.State.NoData)
+                        if (p.pState == Parameter.State.Initial)
                         {
                             p.LP.DateRange = new DateRange(func.Formula.DateRange);
                             p.pState = Parameter.State.GetData;
@@ -599,7 +599,7 @@ namespace ZendeLia.Calculation
                 switch (p.pType)
                 {
                     case Parameter.Type.LP:
-                        if (p.pState == Parameter.State.NoData)
+                        if (p.pState == Parameter.State.Initial)
                         {
                             p.LP.DateRange = new DateRange(func.Formula.DateRange);
                             p.pState = Parameter.State.GetData;
@@ -661,7 +661,7 @@ namespace ZendeLia.Calculation
                     if (p.Count == 5)
                     {
                         funcPriorContext.DateTime = dt;
-                        cntxt = MainFunctions.SplitLPIntoContext(p[0], p[1], MainFunctions.MonthRangeIntoContext(p[2], p[3], null, null, p[4], funcPriorContext));
+                        cntxt = dataFormula.SplitLPIntoContext(p[0], p[1], dataFormula.MonthRangeIntoContext(p[2], p[3], null, null, p[4], funcPriorContext));
                         // A length of "0" or empty forces a one-year window from the start date.
                         if (p[3] == "0" || p[3] == String.Empty) { cntxt.PriorTo = cntxt.DateTime.AddYears(1); }
                         ContextApplyFwa(cntxt);
@@ -724,7 +724,7 @@ namespace ZendeLia.Calculation
                         // that MonthRangeIntoContext uses.
                         if (p[3] == "0" || p[3] == String.Empty) { p[3] = "12"; }
                         funcPriorContext.DateTime = dt;
-                        cntxt = MainFunctions.SplitLPIntoContext(p[0], p[1], MainFunctions.MonthRangeIntoContext(p[2], p[3], null, null, p[4], funcPriorContext));
+                        cntxt = dataFormula.SplitLPIntoContext(p[0], p[1], dataFormula.MonthRangeIntoContext(p[2], p[3], null, null, p[4], funcPriorContext));
                         ContextApplyFwa(cntxt);
                         func.Context.Add(dt, cntxt);
                         lp.DateRange = lp.DateRange + new DateRange(new DateRangeInterval(cntxt.DateTime, cntxt.PriorTo));
@@ -753,7 +753,7 @@ namespace ZendeLia.Calculation
                 if (func.Parameters[i].pType == Parameter.Type.LP)
                 {
                     if (i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { pc++; }
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.NoData)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         // This assigns the formula's DateRange object itself, not a copy, so the
                         // LP and the formula share one range object.
@@ -776,7 +776,7 @@ namespace ZendeLia.Calculation
                         lp = func.Parameters[0].LP;
                         lp.DateRange = new DateRange();
                     }
-                    LPFLP flp = func.Formula.formulaFLP;
+                    FLP flp = func.Formula.formulaFLP;
                     func.Context = new Dictionary<DateTime, Context>();
                     Context funcPriorContext = new Context(func.Formula.Context);
                     List<Parameter> prm = func.Parameters;
@@ -793,7 +793,7 @@ namespace ZendeLia.Calculation
                         if (prm.Count == 4)
                         {
                             funcPriorContext.DateTime = dt;
-                            Context cntxt = MainFunctions.SplitLPIntoContext(p[0], p[1], MainFunctions.MonthRangeIntoContext(p[2], null, null, null, p[3], funcPriorContext));
+                            Context cntxt = dataFormula.SplitLPIntoContext(p[0], p[1], dataFormula.MonthRangeIntoContext(p[2], null, null, null, p[3], funcPriorContext));
                             // Moves the start to January of the same year. For example, a start in
                             // July, month 7, goes back 6 months to January.
                             cntxt.DateTime = cntxt.DateTime.AddMonths(1 - cntxt.DateTime.Month);

@@ -35,7 +35,7 @@ namespace ZendeLia.Calculation
                     // Slot 0 is skipped here. Its range depends on the contexts built below, so it
                     // must not take the formula's full range.
                     if (i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { k++; }
-                    if ((i != 0 && func.Parameters[i].pState == Parameter.State.Defined))
+                    if ((i != 0 && func.Parameters[i].pState == Parameter.State.Initial))
                     {
                         // Trailing LP arguments are fetched over the formula's whole date range,
                         // because their values are read per reporting date.
@@ -59,7 +59,7 @@ namespace ZendeLia.Calculation
                     // on the line above is replaced whenever slot 0 is an LP, which the enclosing
                     // condition requires.
                     if (func.Parameters[0].pType == Parameter.Type.LP) { uLP = func.Parameters[0].LP; uLP.DateRange = new DateRange(); }
-                    dataFormula.FLP df1 = func.Formula.formulaFLP; 
+                    FLP df1 = func.Formula.formulaFLP; 
                     func.Context = new Dictionary<DateTime, dataFormula.Context>();
                     dataFormula.Context uC = new dataFormula.Context(func.Formula.Context); 
 
@@ -107,7 +107,7 @@ namespace ZendeLia.Calculation
                 if (func.Parameters[i].pType == Parameter.Type.LP)
                 {
                     if (i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { k++; }
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Defined)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -124,7 +124,7 @@ namespace ZendeLia.Calculation
                 {
                     LP uLP = new LP(func.Formula.formulaFLP); 
                     if (func.Parameters[0].pType == Parameter.Type.LP) { uLP = func.Parameters[0].LP; uLP.DateRange = new DateRange(); }
-                    dataFormula.FLP df1 = func.Formula.formulaFLP;
+                    FLP df1 = func.Formula.formulaFLP;
                     func.Context = new Dictionary<DateTime, dataFormula.Context>();
                     dataFormula.Context uC = new dataFormula.Context(func.Formula.Context);
 
@@ -178,7 +178,7 @@ namespace ZendeLia.Calculation
                 if (func.Parameters[i].pType == Parameter.Type.LP)
                 {
                     if (i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { k++; }
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Defined)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -195,7 +195,7 @@ namespace ZendeLia.Calculation
                 {
                     LP uLP = new LP(func.Formula.formulaFLP); 
                     if (func.Parameters[0].pType == Parameter.Type.LP) { uLP = func.Parameters[0].LP; uLP.DateRange = new DateRange(); }
-                    dataFormula.FLP df1 = func.Formula.formulaFLP;
+                    FLP df1 = func.Formula.formulaFLP;
                     func.Context = new Dictionary<DateTime, dataFormula.Context>();
                     dataFormula.Context uC = new dataFormula.Context(func.Formula.Context);
 
@@ -241,7 +241,7 @@ namespace ZendeLia.Calculation
                 if (func.Parameters[i].pType == Parameter.Type.LP)
                 {
                     if (i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { k++; }
-                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Defined)
+                    if (i != 0 && func.Parameters[i].pState == Parameter.State.Initial)
                     {
                         func.Parameters[i].LP.DateRange = func.Formula.DateRange;
                         func.Parameters[i].pState = Parameter.State.GetData;
@@ -257,7 +257,7 @@ namespace ZendeLia.Calculation
                 {
                     LP uLP = new LP(func.Formula.formulaFLP);
                     if (func.Parameters[0].pType == Parameter.Type.LP) { uLP = func.Parameters[0].LP; uLP.DateRange = new DateRange(); }
-                    dataFormula.FLP df1 = func.Formula.formulaFLP; 
+                    FLP df1 = func.Formula.formulaFLP; 
                     func.Context = new Dictionary<DateTime, dataFormula.Context>();
                     dataFormula.Context uC = new dataFormula.Context(func.Formula.Context);
 
@@ -311,7 +311,7 @@ namespace ZendeLia.Calculation
                 switch (p.pType)
                 {
                     case Parameter.Type.LP:
-                        if (p.pState == Parameter.State.Defined)
+                        if (p.pState == Parameter.State.Initial)
                         {
                             // The range is a new copy, so later changes to this LP's range do not
                             // change the formula's own range.

@@ -51,7 +51,7 @@ namespace ZendeLia.Calculation
 				if ( func.Parameters[i].pType == Parameter.Type.LP ) {
 					// Index 0 is the output logged parameter, so it is neither scheduled for a
 					// load over the formula range nor counted as ready here.
-					if ( i != 0 && func.Parameters[i].pState == Parameter.State.NoData ) {
+					if ( i != 0 && func.Parameters[i].pState == Parameter.State.Initial ) {
 						func.Parameters[i].LP.DateRange = func.Formula.DateRange;
 						func.Parameters[i].pState = Parameter.State.GetData;
 						}
@@ -136,7 +136,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						// The range is copied into a new DateRange here, while mACCRUE assigns
 						// func.Formula.DateRange directly and so shares the instance.
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
@@ -174,7 +174,7 @@ namespace ZendeLia.Calculation
 				switch ( func.Parameters[i].pType ) {
 					case Parameter.Type.LP:
 					if ( i != 0 && func.Parameters[i].pState == Parameter.State.HaveData ) Check++;
-					if ( i != 0 && func.Parameters[i].pState == Parameter.State.NoData ) {
+					if ( i != 0 && func.Parameters[i].pState == Parameter.State.Initial ) {
 						func.Parameters[i].LP.DateRange = func.Formula.DateRange;
 						func.Parameters[i].pState = Parameter.State.GetData;
 						}
@@ -244,7 +244,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -279,7 +279,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -312,7 +312,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -345,7 +345,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -400,7 +400,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -463,7 +463,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -501,7 +501,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -538,7 +538,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						// The load range spans the first domain date through the day after the
 						// last one; this needs at least one domain date, or the index fails.
 						Par.LP.DateRange = new DateRange ( new DateRangeInterval ( func.Formula.DomainDates[0], func.Formula.DomainDates[func.Formula.DomainDates.Count - 1].AddDays ( 1.0 ) ) );
@@ -581,7 +581,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -633,7 +633,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -678,7 +678,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -721,7 +721,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -770,7 +770,7 @@ namespace ZendeLia.Calculation
 			foreach ( Parameter Par in func.Parameters ) {
 				switch ( Par.pType ) {
 					case Parameter.Type.LP:
-					if ( Par.pState == Parameter.State.NoData ) {
+					if ( Par.pState == Parameter.State.Initial ) {
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
 						Par.pState = Parameter.State.GetData;
 						}
@@ -847,7 +847,7 @@ namespace ZendeLia.Calculation
 				switch ( func.Parameters[i].pType ) {
 					case Parameter.Type.LP:
 					if ( i != 0 && func.Parameters[i].pState == Parameter.State.HaveData ) Correct++;
-					if ( i != 0 && func.Parameters[i].pState == Parameter.State.NoData ) {
+					if ( i != 0 && func.Parameters[i].pState == Parameter.State.Initial ) {
 						func.Parameters[i].LP.DateRange = func.Formula.DateRange;
 						func.Parameters[i].pState = Parameter.State.GetData;
 						}

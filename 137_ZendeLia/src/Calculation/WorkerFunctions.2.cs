@@ -471,10 +471,10 @@ namespace ZendeLia.Calculation
                         int fromCode = dataFormula.StandardUnits(fac_loc[0], ref convertedVal);
                         // The IsStdUnits code marks an unknown unit, and everything below is
                         // skipped, leaving Blank.
-                        if (fromCode != (int)Constants.StdUnits.IsStdUnits)        // IsStdUnits is an error
+                        if (fromCode != dataConversion.StandardUnit_None)        // IsStdUnits is an error
                         {
-                            if (fromCode == (int)Constants.StdUnits.Time ||
-                                (fromCode == (int)Constants.StdUnits.Distance && fac_loc[0].Equals("HHMM")))
+                            if (fromCode == dataConversion.StandardUnit_Temperature ||
+                                (fromCode == dataConversion.StandardUnit_Time && fac_loc[0].Equals("HHMM")))
                             {
                                 // For time units, a non-numeric argument is re-looked-up with 0.0.
                                 // The lookup then yields the time offset itself rather than a
@@ -486,21 +486,21 @@ namespace ZendeLia.Calculation
                                 }
                             }
 
-                            if (fromCode == (int)Constants.StdUnits.Time)
+                            if (fromCode == dataConversion.StandardUnit_Temperature)
                             {
                                 // The leading ':' marks the target as a time form for the second
                                 // StandardUnits lookup. The HHMM checks below rely on that prefix.
                                 fac_loc[1] = ":" + fac_loc[1];
                                 valToConvert = convertedVal;
                             }
-                            else if (fromCode == (int)Constants.StdUnits.Distance && (fac_loc[1].Equals("HHMM") || fac_loc[1].Equals("HH.MM")))
+                            else if (fromCode == dataConversion.StandardUnit_Time && (fac_loc[1].Equals("HHMM") || fac_loc[1].Equals("HH.MM")))
                             {
                                 fac_loc[1] = ":" + fac_loc[1];
                                 // HHMM:HHMM is 1:1, no conversion
                                 if (!fac_loc[0].Equals("HHMM") && !fac_loc[0].Equals("HH.MM"))
                                     convertedVal = convertedVal * valToConvert;
                             }
-                            else if (fromCode == (int)Constants.StdUnits.Distance && (fac_loc[0].Equals("HHMM") || fac_loc[0].Equals("HH.MM")))
+                            else if (fromCode == dataConversion.StandardUnit_Time && (fac_loc[0].Equals("HHMM") || fac_loc[0].Equals("HH.MM")))
                                 convertedVal = valToConvert;
                             else if (td2 != 0)               // NOT equal to zero
                                 convertedVal = convertedVal * valToConvert;
@@ -508,17 +508,17 @@ namespace ZendeLia.Calculation
                             // The target lookup overwrites valToConvert with the target factor.
                             // The result is source factor / target factor.
                             int toCode = dataFormula.StandardUnits(fac_loc[1], ref valToConvert);
-                            if (toCode != (int)Constants.StdUnits.IsStdUnits)
+                            if (toCode != dataConversion.StandardUnit_None)
                             {
                                 if (toCode == fromCode)
                                 {
                                     switch (fromCode)
                                     {
-                                        case (int)Constants.StdUnits.Time:
+                                        case dataConversion.StandardUnit_Temperature:
                                             temp = new TypedData(valToConvert, TypedData.DataType.Data);
                                             break;
 
-                                        case (int)Constants.StdUnits.Distance:
+                                        case dataConversion.StandardUnit_Time:
                                             if (fac_loc[1].Equals(":HHMM") || fac_loc[1].Equals(":HH.MM"))
                                             {
                                                 temp = new TypedData(valToConvert, TypedData.DataType.Data);
@@ -532,7 +532,7 @@ namespace ZendeLia.Calculation
                                             break;
                                     }
                                 }
-                                else if (fromCode == (int)Constants.StdUnits.Volume && toCode == (int)Constants.StdUnits.Weight)
+                                else if (fromCode == dataConversion.StandardUnit_Volumetric && toCode == dataConversion.StandardUnit_Weight)
                                 {
                                     // The same constant multiplies on the volume-to-weight path
                                     // and divides on the weight-to-volume path. Both paths must
@@ -541,15 +541,15 @@ namespace ZendeLia.Calculation
                                                                    ((convertedVal / valToConvert) * 8.345404367990593),
                                                                    td2.Type);
                                 }
-                                else if (fromCode == (int)Constants.StdUnits.Weight && toCode == (int)Constants.StdUnits.Volume)
+                                else if (fromCode == dataConversion.StandardUnit_Weight && toCode == dataConversion.StandardUnit_Volumetric)
                                 {
                                     temp = new TypedData(
                                                                     (convertedVal / valToConvert / 8.345404367990593),
                                                                     td2.Type);
                                 }
-                                else if (fromCode == (int)Constants.StdUnits.IsScalar)
+                                else if (fromCode == dataConversion.StandardUnit_Plain)
                                     temp = new TypedData(convertedVal, td2.Type);
-                                else if (toCode == (int)Constants.StdUnits.IsScalar)
+                                else if (toCode == dataConversion.StandardUnit_Plain)
                                     temp = new TypedData((1 / valToConvert), td2.Type);
                             }
                         }
@@ -694,12 +694,12 @@ namespace ZendeLia.Calculation
             func.funcState = Function.State.Evaluated;
             Dictionary<string, TypedData> DictList = func.Formula.Data;
 
-            int[] AllowedTypes = new int[]{ (int)TypedData.DataType.NumericData,
-                                                        (int)TypedData.DataType.Int32,
-                                                        (int)TypedData.DataType.Group,
-                                                        (int)TypedData.DataType.Double,
-                                                        (int)TypedData.DataType.Float,
-                                                        (int)TypedData.DataType.Int16};
+            int[] AllowedTypes = new int[]{ (int)TypedData.DataType.Data,
+                                                        (int)TypedData.DataType.LessThan,
+                                                        (int)TypedData.DataType.GreaterThan,
+                                                        (int)TypedData.DataType.NonDetect,
+                                                        (int)TypedData.DataType.Time,
+                                                        (int)TypedData.DataType.Date};
 
             foreach (DateTime dt in func.Formula.DomainDates)
             {
@@ -768,12 +768,12 @@ namespace ZendeLia.Calculation
             func.funcState = Function.State.Evaluated;
             Dictionary<string, TypedData> DictList = func.Formula.Data;
 
-            int[] AllowedTypes = new int[]{ (int)TypedData.DataType.NumericData,
-                                                            (int)TypedData.DataType.Int32,
-                                                            (int)TypedData.DataType.Group,
-                                                            (int)TypedData.DataType.Double,
-                                                            (int)TypedData.DataType.Float,
-                                                            (int)TypedData.DataType.Int16};
+            int[] AllowedTypes = new int[]{ (int)TypedData.DataType.Data,
+                                                            (int)TypedData.DataType.LessThan,
+                                                            (int)TypedData.DataType.GreaterThan,
+                                                            (int)TypedData.DataType.NonDetect,
+                                                            (int)TypedData.DataType.Time,
+                                                            (int)TypedData.DataType.Date};
 
             foreach (DateTime dt in func.Formula.DomainDates)
             {
@@ -867,12 +867,12 @@ namespace ZendeLia.Calculation
             func.funcState = Function.State.Evaluated;
             Dictionary<string, TypedData> DictList = func.Formula.Data;
 
-            int[] AllowedTypes = new int[]{ (int)TypedData.DataType.NumericData,
-                                                            (int)TypedData.DataType.Int32,
-                                                            (int)TypedData.DataType.Group,
-                                                            (int)TypedData.DataType.Double,
-                                                            (int)TypedData.DataType.Float,
-                                                            (int)TypedData.DataType.Int16};
+            int[] AllowedTypes = new int[]{ (int)TypedData.DataType.Data,
+                                                            (int)TypedData.DataType.LessThan,
+                                                            (int)TypedData.DataType.GreaterThan,
+                                                            (int)TypedData.DataType.NonDetect,
+                                                            (int)TypedData.DataType.Time,
+                                                            (int)TypedData.DataType.Date};
 
             foreach (DateTime dt in func.Formula.DomainDates)
             {
@@ -999,12 +999,12 @@ namespace ZendeLia.Calculation
                     dataFormula.Context c = func.Context[dt];
                     var LPstr = c.FacName.ToUpper() + "-" + c.LocName.ToUpper() + "-" + c.ParName.ToUpper() + "-";
                     string tStart = c.DateTime.ToYYYYMMDDHHMM();
-                    int[] AllowedTypes = new int[]{ (int)TypedData.DataType.NumericData,
-                                                                 (int)TypedData.DataType.Int32,
-                                                                 (int)TypedData.DataType.Group,
-                                                                 (int)TypedData.DataType.Double,
-                                                                 (int)TypedData.DataType.Float,
-                                                                 (int)TypedData.DataType.Int16};
+                    int[] AllowedTypes = new int[]{ (int)TypedData.DataType.Data,
+                                                                 (int)TypedData.DataType.LessThan,
+                                                                 (int)TypedData.DataType.GreaterThan,
+                                                                 (int)TypedData.DataType.NonDetect,
+                                                                 (int)TypedData.DataType.Time,
+                                                                 (int)TypedData.DataType.Date};
 
                     // These are the most recent N midnight readings at or before the context time.
                     // N is par[3], and it is inclusive here, unlike the gauge functions. If fewer

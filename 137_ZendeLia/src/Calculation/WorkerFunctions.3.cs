@@ -23,7 +23,7 @@ namespace ZendeLia.Calculation
 
                     string LPstr = context.FacName.ToUpper() + "-" + context.LocName.ToUpper() + "-" + context.ParName.ToUpper() + "-";
                     string tStart = context.DateTime.ToYYYYMMDDHHMM();
-                    int[] AllowedTypes = { (int)TypedData.DataType.Numeric, (int)TypedData.DataType.NumericFlagged, (int)TypedData.DataType.Shift, (int)TypedData.DataType.NumericShifted, (int)TypedData.DataType.NumericShiftedFlagged,(int)TypedData.DataType.Texture};
+                    int[] AllowedTypes = { (int)TypedData.DataType.Data, (int)TypedData.DataType.LessThan, (int)TypedData.DataType.GreaterThan, (int)TypedData.DataType.NonDetect, (int)TypedData.DataType.Time,(int)TypedData.DataType.Date};
 
                     // Keys end in a 12-digit YYYYMMDDHHMM stamp. Only keys for this facility,
                     // location and parameter qualify, and the last four digits (hour and minute)
@@ -91,7 +91,7 @@ namespace ZendeLia.Calculation
 
                     string LPstr = context.FacName.ToUpper() + "-" + context.LocName.ToUpper() + "-" + context.ParName.ToUpper() + "-";
                     string tStart = context.DateTime.ToYYYYMMDDHHMM(); 
-                    int[] AllowedTypes = { (int)TypedData.DataType.Numeric, (int)TypedData.DataType.NumericFlagged, (int)TypedData.DataType.Shift, (int)TypedData.DataType.NumericShifted, (int)TypedData.DataType.NumericShiftedFlagged, (int)TypedData.DataType.Texture };
+                    int[] AllowedTypes = { (int)TypedData.DataType.Data, (int)TypedData.DataType.LessThan, (int)TypedData.DataType.GreaterThan, (int)TypedData.DataType.NonDetect, (int)TypedData.DataType.Time, (int)TypedData.DataType.Date };
 
                     // Same latest-N midnight key selection as D_LASTNM. Parameter 3 is the sample
                     // count, parameter 4 picks the position within those samples, and parameter 5
@@ -150,7 +150,7 @@ namespace ZendeLia.Calculation
 
                     string LPstr = context.FacName.ToUpper() + "-" + context.LocName.ToUpper() + "-" + context.ParName.ToUpper() + "-";
                     string tStart = context.DateTime.ToYYYYMMDDHHMM();
-                    int[] AllowedTypes = { (int)TypedData.DataType.Numeric, (int)TypedData.DataType.NumericFlagged, (int)TypedData.DataType.Shift, (int)TypedData.DataType.NumericShifted, (int)TypedData.DataType.NumericShiftedFlagged, (int)TypedData.DataType.Texture };
+                    int[] AllowedTypes = { (int)TypedData.DataType.Data, (int)TypedData.DataType.LessThan, (int)TypedData.DataType.GreaterThan, (int)TypedData.DataType.NonDetect, (int)TypedData.DataType.Time, (int)TypedData.DataType.Date };
 
                     // Same latest-N midnight key selection as D_LASTNM. Parameter 4 is passed as a
                     // double percentile, and parameter 5 switches loading mode.
@@ -376,7 +376,7 @@ namespace ZendeLia.Calculation
                     // Normalize runs before limiting so that the sum sees values already
                     // normalized by the context's data method.
                     result.Normalize(context.DataMethod);
-                    typedData = result.ToArrayLimit(parameters[6].Value(domainDate), flag ? TypedDataArray.LimitType.Date : TypedDataArray.LimitType.Period).Sum();
+                    typedData = result.ToArrayLimit(parameters[6].Value(domainDate), flag ? TypedDataArray.LimitType.Max : TypedDataArray.LimitType.Min).Sum();
                 }
                 else
                     typedData = TypedData.Blank;
@@ -703,7 +703,7 @@ namespace ZendeLia.Calculation
         {
             func.funcState = Function.State.Evaluated;
             var parameters = func.Parameters;
-            string str1 = parameters[0].LP;
+            string str1 = parameters[0].LP.ToFuncString();
             FLP formulaFlp = func.Formula.formulaFLP;
             dataFormula.Context context1 = new dataFormula.Context(formulaFlp.facility, formulaFlp.location, formulaFlp.parameter, func.Formula.DateRange.BeginDate, TypedData.GenericMethod.Preserve);
             if (parameters.Count != 5)
@@ -749,7 +749,7 @@ namespace ZendeLia.Calculation
         {
             func.funcState = Function.State.Evaluated;
             var parameters = func.Parameters;
-            string str1 = parameters[0].LP;
+            string str1 = parameters[0].LP.ToFuncString();
             FLP formulaFlp = func.Formula.formulaFLP;
             dataFormula.Context context1 = new dataFormula.Context(formulaFlp.facility, formulaFlp.location, formulaFlp.parameter, func.Formula.DateRange.BeginDate, TypedData.GenericMethod.Preserve);
             Dictionary<string, TypedData> dictionary = func.Formula.Data;
@@ -763,7 +763,7 @@ namespace ZendeLia.Calculation
 
                     string LPstr = context2.FacName.ToUpper() + "-" + context2.LocName.ToUpper() + "-" + context2.ParName.ToUpper() + "-";
                     string datestr = context2.DateTime.ToYYYYMMDDHHMM();
-                    int[] AllowedTypes = { (int)TypedData.DataType.Numeric, (int)TypedData.DataType.NumericFlagged, (int)TypedData.DataType.Shift, (int)TypedData.DataType.NumericShifted, (int)TypedData.DataType.NumericShiftedFlagged, (int)TypedData.DataType.Texture };
+                    int[] AllowedTypes = { (int)TypedData.DataType.Data, (int)TypedData.DataType.LessThan, (int)TypedData.DataType.GreaterThan, (int)TypedData.DataType.NonDetect, (int)TypedData.DataType.Time, (int)TypedData.DataType.Date };
 
                     // Looks for the nearest later neighbour: the first key at or after the
                     // requested time whose last four digits are not zero. So midnight-stamped

@@ -259,9 +259,9 @@ namespace ZendeLia.Calculation
                             string hrEndDT = DateTimeEx.ToYYYYMMDDHHMM(dfc.PriorTo);
 
                             Dictionary<string, TypedData> formulaData = func.Formula.Data;
-                            int[] AllowedTypes = { (int)TypedData.DataType.Data, (int)TypedData.DataType.BlankData,
-                                                              (int)TypedData.DataType.EstimatedData, (int)TypedData.DataType.MeteredData,
-                                                              (int)TypedData.DataType.FECALData, (int)TypedData.DataType.StoredData };
+                            int[] AllowedTypes = { (int)TypedData.DataType.Data, (int)TypedData.DataType.LessThan,
+                                                              (int)TypedData.DataType.GreaterThan, (int)TypedData.DataType.NonDetect,
+                                                              (int)TypedData.DataType.Time, (int)TypedData.DataType.Date };
 
                             string lpstr = dfc.FacName.ToUpper() + "-" + dfc.LocName.ToUpper() + "-" + dfc.ParName.ToUpper() + "-";
 
@@ -352,7 +352,7 @@ namespace ZendeLia.Calculation
                             "SELECT '{1}' AS FacName, t1.LocName, t2.ParName FROM {0}Location AS t1 INNER JOIN LP AS t2 ON " +
                             "t1.LocName = t2.LocName AND '{0}' = t2.FacDir WHERE t2.Hourly = 1 AND t1.LocType <> @locType ORDER BY t1.LocName, t2.ParName",
                             fc.FacName, func.Formula.FormulaSql);
-            DataTable hourlyLPs = func.Formula.FormulaSql.ReadDataTable(hourlyLPSql, new SqlParams("@locType", (int)dataLocation.LocType.D, SqlDbType.Int));
+            DataTable hourlyLPs = func.Formula.FormulaSql.ReadDataTable(hourlyLPSql, new SqlParams("@locType", (int)dataLocation.LocType.BioSolid, SqlDbType.Int));
 
             string facname = fc.FacName;
             string facdir = func.Formula.formulaFLP.facdir;
@@ -802,7 +802,7 @@ namespace ZendeLia.Calculation
                     }
                     else
                     {
-                        res = new TypedData(new dataLP(fc.FacName, dataLocation.LocType.ALL).ItemExists(dataFacility.FacilityDir(fc.FacName, null, null), fc.LocName, fc.ParName));
+                        res = new TypedData(new dataLP(fc.FacName, dataLocation.LocType.All).ItemExists(dataFacility.FacilityDir(fc.FacName, null, null), fc.LocName, fc.ParName));
                     }
                     
                     foreach (DateTime d in func.Formula.DomainDates)

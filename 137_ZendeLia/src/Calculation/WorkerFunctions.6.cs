@@ -127,7 +127,7 @@ namespace ZendeLia.Calculation
                         issample = true;
                     }
                     dataFormula.Context context = func.Context[dt];
-                    TypedDataArray data = new TypedDataArray(issample ? dataData.Range.Sample : dataData.Range.Daily, context, false, false, func);
+                    TypedDataArray data = new TypedDataArray(issample ? dataData.Range.Hourly : dataData.Range.Daily, context, false, false, func);
                     // For sample data the span is given in minutes: the day count times 1440. For
                     // example, a 7-day span passes 10080.
                     result = new TypedData((double)(int)data.ResultTypeAll((context.PriorTo - context.DateTime).Days * (issample ? 1440 : 1)));
@@ -328,13 +328,13 @@ namespace ZendeLia.Calculation
                         context.DataMethod |= TypedData.GenericMethod.None;
                         break;
                     case 1:
-                        context.DataMethod |= TypedData.GenericMethod.Negative;
+                        context.DataMethod |= (TypedData.GenericMethod)TypedData.LTMethod.Zero;
                         break;
                     case 2:
                         context.DataMethod |= TypedData.GenericMethod.Half;
                         break;
                     case 3:
-                        context.DataMethod |= (TypedData.GenericMethod.Negative | TypedData.GenericMethod.Half);
+                        context.DataMethod |= ((TypedData.GenericMethod)TypedData.LTMethod.Zero | TypedData.GenericMethod.Half);
                         break;
                     case 4:
                         context.DataMethod |= TypedData.GenericMethod.LT;
@@ -353,13 +353,13 @@ namespace ZendeLia.Calculation
                         context.DataMethod |= TypedData.GenericMethod.None;
                         break;
                     case 1:
-                        context.DataMethod |= TypedData.GenericMethod.Positive;
+                        context.DataMethod |= (TypedData.GenericMethod)TypedData.GTMethod.Zero;
                         break;
                     case 2:
                         context.DataMethod |= TypedData.GenericMethod.Zero;
                         break;
                     case 3:
-                        context.DataMethod |= (TypedData.GenericMethod.Positive | TypedData.GenericMethod.Zero);
+                        context.DataMethod |= ((TypedData.GenericMethod)TypedData.GTMethod.Zero | TypedData.GenericMethod.Zero);
                         break;
                     case 4:
                         context.DataMethod |= TypedData.GenericMethod.GT;
@@ -377,13 +377,13 @@ namespace ZendeLia.Calculation
                         context.DataMethod |= TypedData.GenericMethod.None;
                         break;
                     case 1:
-                        context.DataMethod |= TypedData.GenericMethod.MoreToLess;
+                        context.DataMethod |= (TypedData.GenericMethod)TypedData.NDMethod.Zero;
                         break;
                     case 2:
-                        context.DataMethod |= TypedData.GenericMethod.LessToMore;
+                        context.DataMethod |= (TypedData.GenericMethod)TypedData.NDMethod.Half;
                         break;
                     case 3:
-                        context.DataMethod |= (TypedData.GenericMethod.MoreToLess | TypedData.GenericMethod.LessToMore);
+                        context.DataMethod |= ((TypedData.GenericMethod)TypedData.NDMethod.Zero | (TypedData.GenericMethod)TypedData.NDMethod.Half);
                         break;
                     case 4:
                         context.DataMethod |= TypedData.GenericMethod.ND;
@@ -483,7 +483,7 @@ namespace ZendeLia.Calculation
         private static void wQ_CSUM(Function func)
         {
             func.funcState = Function.State.Evaluated;
-            TypedDataArray data = func.Formula.Data;
+            var data = func.Formula.Data;
             List<Parameter> parameters = func.Parameters;
             foreach (DateTime dt in func.Formula.DomainDates)
             {
@@ -503,7 +503,7 @@ namespace ZendeLia.Calculation
         private static void wQ_SUM(Function func)
         {
             func.funcState = Function.State.Evaluated;
-            TypedDataArray data = func.Formula.Data;
+            var data = func.Formula.Data;
             List<Parameter> parameters = func.Parameters;
             foreach (DateTime dt in func.Formula.DomainDates)
             {
@@ -671,8 +671,8 @@ namespace ZendeLia.Calculation
                     TypedData val = func.Parameters[1].Value(dt);
                     if (var >= 0 && var < 10)
                     {
-                        object orig = dataUserInfo.GetItemData(dataUserInfo.Category.USER, "CalcVar" + var, true);
-                        dataUserInfo.SetItemData(dataUserInfo.Category.USER, "CalcVar" + var, val.ToStringFull(), true);
+                        object orig = dataUserInfo.GetItemData(dataUserInfo.Category.System, "CalcVar" + var, true);
+                        dataUserInfo.SetItemData(dataUserInfo.Category.System, "CalcVar" + var, val.ToStringFull(), true);
                         // Returns the slot's previous value, not the one just set.
                         result = new TypedData(orig);
                     }

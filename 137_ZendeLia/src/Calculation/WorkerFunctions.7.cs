@@ -42,7 +42,7 @@ namespace ZendeLia.Calculation
                     // The fourth parameter packs two fields, split with 256 as the divisor: index
                     // (1-based, 0 meaning first) and intValue, which holds the mode flags and the
                     // period-count type.
-                    dataFormula.SplitInt32(ps[3].Value(key).ToInt32(), 256, out index, out intValue);
+                    dataFormula.SplitInt32(ps[3].Value(key).ToInt32(), 256, ref index, ref intValue);
                     // Converts the 1-based index to 0-based. An index of 0 stays at 0, so 0 and 1
                     // both select the first element.
                     if (index > 0) index--;
@@ -111,7 +111,7 @@ namespace ZendeLia.Calculation
                     dataFormula.Context con = func.Context[key];
                     int index = 0;
                     int intValue = 0;
-                    dataFormula.SplitInt32(func.Parameters[3].Value(key).ToInt32(), 256, out index, out intValue);
+                    dataFormula.SplitInt32(func.Parameters[3].Value(key).ToInt32(), 256, ref index, ref intValue);
                     if (index > 0) index--;
 
                     // Bits 4 and 8 are taken out of intValue, giving modes 0, 4, 8 or 12. The
@@ -218,11 +218,11 @@ namespace ZendeLia.Calculation
                     int validFlag = 0;
                     int occurance = 0;
                     int intValue = 0;
-                    dataFormula.SplitInt32(func.Parameters[3].Value(key).ToInt32(), 256, out occurance, out intValue);
+                    dataFormula.SplitInt32(func.Parameters[3].Value(key).ToInt32(), 256, ref occurance, ref intValue);
                     if (occurance > 0) occurance--;
                     // Parameter 6 splits into validFlag and index. Neither of them is read later
                     // in this method.
-                    dataFormula.SplitInt32(func.Parameters[5].Value(key).ToInt32(), 256, out validFlag, out index);
+                    dataFormula.SplitInt32(func.Parameters[5].Value(key).ToInt32(), 256, ref validFlag, ref index);
 
                     int mode = 0 |
                         (dataFormula.SplitFlag(ref intValue, 4) ? 4 : 0) |
@@ -319,9 +319,9 @@ namespace ZendeLia.Calculation
                     int validFlag = 0;
                     int occurance = 0;
                     int intValue = 0;
-                    dataFormula.SplitInt32(func.Parameters[3].Value(key).ToInt32(), 256, out occurance, out intValue);
+                    dataFormula.SplitInt32(func.Parameters[3].Value(key).ToInt32(), 256, ref occurance, ref intValue);
                     if (occurance > 0) occurance--;
-                    dataFormula.SplitInt32(func.Parameters[5].Value(key).ToInt32(), 256, out validFlag, out index);
+                    dataFormula.SplitInt32(func.Parameters[5].Value(key).ToInt32(), 256, ref validFlag, ref index);
 
                     int mode = 0 |
                         (dataFormula.SplitFlag(ref intValue, 4) ? 4 : 0) |
@@ -1038,7 +1038,7 @@ namespace ZendeLia.Calculation
                     // Parameter 4 packs normInput and calendarYearRule, split with 256 as the
                     // divisor. A normInput of 1 selects the end-of-month storage average, -2. Any
                     // other value keeps -1.
-                    dataFormula.SplitInt32(ps[3].Value(key).ToInt32(), 256, out normInput, out calendarYearRule);
+                    dataFormula.SplitInt32(ps[3].Value(key).ToInt32(), 256, ref normInput, ref calendarYearRule);
                     if (normInput == 1) { avgStorageEOMbefore = -2; }
                     // A calendar year rule of 0 defaults to 12. The value is not read afterwards.
                     if (calendarYearRule == 0) { calendarYearRule = 12; }

@@ -29,7 +29,7 @@ namespace ZendeLia.Calculation
                     int tOM = func.Parameters[1].Value(day).ToInt32();
                     // A rule number that is not defined in MonthRule falls back to None instead of
                     // throwing.
-                    DateTimeEx.MonthRule tConstrainedToDate = Enum.IsDefined(typeof(DateTimeEx.MonthRule), tOM) ? (DateTimeEx.MonthRule)tOM : DateTimeEx.MonthRule.None;
+                    DateTimeEx.MonthRule tConstrainedToDate = Enum.IsDefined(typeof(DateTimeEx.MonthRule), tOM) ? (DateTimeEx.MonthRule)tOM : DateTimeEx.MonthRule.Calendar;
                     int iLengthOfMonth = 0;
                     // A non-numeric or zero first parameter means no offset. A fractional offset
                     // is truncated by the int cast, so 2.7 shifts by 2 days.
@@ -346,7 +346,7 @@ namespace ZendeLia.Calculation
                 {
                     TypedData t = func.Parameters[0].Value(day);
                     int iConstrainedToDate = func.Parameters[1].Value(day).ToInt32();
-                    DateTimeEx.MonthRule constrainedToDate = Enum.IsDefined(typeof(DateTimeEx.MonthRule), iConstrainedToDate) ? (DateTimeEx.MonthRule)iConstrainedToDate : DateTimeEx.MonthRule.None;
+                    DateTimeEx.MonthRule constrainedToDate = Enum.IsDefined(typeof(DateTimeEx.MonthRule), iConstrainedToDate) ? (DateTimeEx.MonthRule)iConstrainedToDate : DateTimeEx.MonthRule.Calendar;
 
                     dataFormula.Context context = func.Context[day];
                     // The month offset only moves this local date. The switch below works from day

@@ -247,14 +247,14 @@ namespace ZendeLia.OP10_Net
                     if (string.IsNullOrEmpty(Dir))
                     {
                         // probably no slashes in the location name, so try from the user information since the click originally came from a .INI file
-                        Dir = dataFacility.FacilityDir(dataUserInfo.GetItemData(dataUserInfo.Category.CompanyUser, "FacName") as string, null);
+                        Dir = dataFacility.FacilityDir(dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName") as string, null);
                     }
 
                     row = dt_lp.GetSelectedItem(null, new string[] { Dir, GlobalName, GlobalName2 });
                     if (row != null)
                     {
                         // Always return the name because it may change into ~Demo for a Training WorkStation
-                        dataUserInfo.SetItemData(dataUserInfo.Category.CompanyUser, "FacName", row["FacName"] as string);
+                        dataUserInfo.SetItemData(dataUserInfo.Category.System, "FacName", row["FacName"] as string);
                         GlobalName = row["LocName"] as string + ":" + row["ParName"];
                         GlobalName2 = row["ParName"] as string;
                         Answer = DialogResult.OK;
@@ -303,7 +303,7 @@ namespace ZendeLia.OP10_Net
                         row = dt_data.GetSelectedItem(null, Values);
                         if (row != null)
                         {
-                            GlobalName = (row["Result"] as dataTypes.TypedData).ToString();
+                            GlobalName = (row["Result"] as TypedData).ToString();
                             GlobalName2 = row["DateTime"].ToString();
                             Answer = DialogResult.OK;
                         }

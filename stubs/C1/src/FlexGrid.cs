@@ -99,7 +99,7 @@ namespace C1.Win.C1FlexGrid
 
         #region events and virtuals
         public event RowColEventHandler AfterEdit, BeforeEdit, AfterResizeColumn, BeforeResizeColumn, AfterResizeRow, BeforeResizeRow,
-            BeforeAutosizeColumn, BeforeAutosizeRow, CellButtonClick, CellChanged, MouseEnterCell, MouseLeaveCell;
+            BeforeAutosizeColumn, BeforeAutosizeRow, CellButtonClick, CellChanged, MouseEnterCell, MouseLeaveCell, SetupEditor;
         public event RangeEventHandler AfterScroll;
         public event GridChangedEventHandler GridChanged;
         public event OwnerDrawCellEventHandler OwnerDrawCell;
@@ -519,6 +519,7 @@ namespace C1.Win.C1FlexGrid
             if (editor.Parent != this) Controls.Add(editor);
             editor.Text = key >= ' ' ? key.ToString() : text;
             if (editor is TextBox tb) tb.SelectionStart = tb.Text.Length;
+            SetupEditor?.Invoke(this, new RowColEventArgs(r, c));
             var style = GetCellStyleDisplay(r, c);
             editor.Font = style.Font;
             var rc = GetCellRect(r, c, true);

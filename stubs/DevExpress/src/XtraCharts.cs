@@ -391,8 +391,15 @@ namespace DevExpress.XtraCharts
         public DateTimeMeasureUnit MeasureUnit { get; set; } = DateTimeMeasureUnit.Day;
     }
 
+    /// <summary>The pattern an axis formats its labels with ({A} argument, {V} value, with a format after a colon).</summary>
+    public class AxisLabel
+    {
+        public string TextPattern { get; set; } = "";
+    }
+
     public class AxisBase : ChartElement
     {
+        public AxisLabel Label { get; } = new AxisLabel();
         public VisualRange VisualRange { get; } = new VisualRange();
         public WholeRange WholeRange { get; } = new WholeRange();
         public DateTimeScaleOptions DateTimeScaleOptions { get; } = new DateTimeScaleOptions();
@@ -420,6 +427,8 @@ namespace DevExpress.XtraCharts
         public AxisX AxisX { get; } = new AxisX();
         public AxisY AxisY { get; } = new AxisY();
         public bool Rotated { get; set; }
+        public bool EnableAxisXZooming { get; set; }
+        public bool EnableAxisXScrolling { get; set; }
     }
     public class GanttDiagram : XYDiagram { }
     public class SwiftPlotDiagram : XYDiagram2D
@@ -427,7 +436,12 @@ namespace DevExpress.XtraCharts
         public SwiftPlotDiagramAxisX AxisX { get; } = new SwiftPlotDiagramAxisX();
         public SwiftPlotDiagramAxisY AxisY { get; } = new SwiftPlotDiagramAxisY();
     }
-    public class Diagram3D : Diagram { }
+    public class Diagram3D : Diagram
+    {
+        public bool RuntimeRotation { get; set; }
+        public bool RuntimeZooming { get; set; }
+        public bool RuntimeScrolling { get; set; }
+    }
     public class XYDiagram3D : Diagram3D
     {
         public AxisX3D AxisX { get; } = new AxisX3D();
