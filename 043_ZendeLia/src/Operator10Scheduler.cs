@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Xml;
 using Operator10Sync.Models.Config;
 using Operator10Sync.Models.Payloads;
@@ -127,11 +128,6 @@ namespace ZendeLia
                         // into the database userVars names, from that database's import folders.
                         userVars.serverName = linkData["ServerName"];
                         userVars.dbName = linkData["DbName"];
-                        using (Sql sql = new Sql(false))
-                        using (Sql license = new Sql(userVars.serverName, sql.dbLicenseNameFromDbName, false))
-                        {
-                            userVars.StoragePath = license.ReadString("SELECT StoragePath FROM License");
-                        }
                         userVars.Storage = new ZendeLiaStorage();
                         if (!Op10Import.DoImport(null))
                             EventLog.WriteEntry(LogSource, string.Format("{0}\tScheduled import into {1} failed; see Import.log in the import folder.", now, userVars.dbName), EventLogEntryType.Warning);
@@ -148,7 +144,8 @@ namespace ZendeLia
                             ServerName = linkData["ServerName"],
                             DatabaseName = linkData["DbName"]
                         };
-                        Payload_Process result = new Service_SyncingProcessExecutor(config).ExecuteAsync().GetAwaiter().GetResult();
+                        // Run on the thread pool, so its awaits never wait for a blocked caller's synchronization context.
+                        Payload_Process result = Task.Run(() => new Service_SyncingProcessExecutor(config).ExecuteAsync()).GetAwaiter().GetResult();
                         foreach (PayloadMessage message in result.Messages)
                         {
                             if (message.MessageType == PayloadMessageType.ERROR || SchedulerVars.VerboseLogging)

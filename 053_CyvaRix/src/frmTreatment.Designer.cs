@@ -81,7 +81,7 @@ namespace CyvaRix
 			// 
 			// atbHeadLoss
 			// 
-			this.atbHeadLoss.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnlyWithButton;
+			this.atbHeadLoss.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbHeadLoss.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbHeadLoss.Location = new System.Drawing.Point( 14, 150 );
 			this.atbHeadLoss.Name = "atbHeadLoss";
@@ -101,7 +101,7 @@ namespace CyvaRix
 			// 
 			// atbFilterRun
 			// 
-			this.atbFilterRun.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnlyWithButton;
+			this.atbFilterRun.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbFilterRun.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbFilterRun.Location = new System.Drawing.Point( 14, 101 );
 			this.atbFilterRun.Name = "atbFilterRun";
@@ -121,7 +121,7 @@ namespace CyvaRix
 			// 
 			// atbTreatment
 			// 
-			this.atbTreatment.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnlyWithButton;
+			this.atbTreatment.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbTreatment.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbTreatment.Location = new System.Drawing.Point( 14, 52 );
 			this.atbTreatment.Name = "atbTreatment";
@@ -141,7 +141,7 @@ namespace CyvaRix
 			// 
 			// atbFilterRate
 			// 
-			this.atbFilterRate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnlyWithButton;
+			this.atbFilterRate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbFilterRate.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbFilterRate.Location = new System.Drawing.Point( 14, 199 );
 			this.atbFilterRate.Name = "atbFilterRate";
@@ -161,7 +161,7 @@ namespace CyvaRix
 			// 
 			// atbWashWater
 			// 
-			this.atbWashWater.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnlyWithButton;
+			this.atbWashWater.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbWashWater.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbWashWater.Location = new System.Drawing.Point( 14, 248 );
 			this.atbWashWater.Name = "atbWashWater";

@@ -48,7 +48,7 @@ namespace CyvaRix
             // 
             // atbDisinfection
             // 
-            this.atbDisinfection.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbDisinfection.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbDisinfection.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbDisinfection.Location = new System.Drawing.Point(14, 101);
             this.atbDisinfection.Name = "atbDisinfection";
@@ -68,7 +68,7 @@ namespace CyvaRix
             // 
             // atbTurbidity
             // 
-            this.atbTurbidity.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbTurbidity.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTurbidity.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTurbidity.Location = new System.Drawing.Point(14, 52);
             this.atbTurbidity.Name = "atbTurbidity";

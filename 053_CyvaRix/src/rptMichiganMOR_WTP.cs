@@ -17,7 +17,7 @@ namespace CyvaRix
 		public override string ReportDesc { get { return "Michigan MOR WTP"; } }
 		public override string ReportGroup { get { return ""; } }
 		public override string ReportEditor { get { return "rptMichiganMOR_WTP.dll"; } }
-		public override object ReportType { get { return ReportTypeWater.MichiganMOR_WTP; } }
+		public override object ReportType { get { return ReportTypeWater.Michigan_MOR_WTP; } }
 		public override int ReleaseNum { get { return 2500; } }
 		public override bool IsCustom { get { return false; } }
 		public override bool IsListStyle { get { return false; } }
@@ -281,7 +281,7 @@ namespace CyvaRix
 
 		public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
 		{
-			LLDataItemCollection result = new LLDataItemCollection();
+			LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
 			// The first eight characters of the YYYYMMDDHHMM string are the date alone. For
 			// example, 202401150930 becomes 20240115, which matches the Date_Yyyymmdd field type.

@@ -45,7 +45,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ReportTypeWater.MonthlyOutputReport; }
+            get { return ReportTypeWater.WestVirginia_MOR_Page3; }
         }
 
         public override int ReleaseNum
@@ -690,9 +690,9 @@ namespace CyvaRix
 
                     if (dataLP.IsValidLP(FacName, LocName, ParName))
                     {
-                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.MORStyleLimit2); // PriorTo should be last of month + 1 day. We need the first record after midnight on the last day.
+                        dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default); // PriorTo should be last of month + 1 day. We need the first record after midnight on the last day.
                         context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                        tdaArrays[ColIndex - 1] = new TypedDataArray(dataData.Range.PriorOrLatest, context, false, false);
+                        tdaArrays[ColIndex - 1] = new TypedDataArray(dataData.Range.Daily, context, false, false);
                     }
                 }
                 else

@@ -1,5 +1,4 @@
 using ZendeLia;
-using ZendeLia.Extensions;
 using System;
 using System.Data;
 using System.Windows.Forms;

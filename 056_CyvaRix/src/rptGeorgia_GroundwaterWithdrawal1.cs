@@ -55,7 +55,7 @@ namespace CyvaRix
         /// </summary>
         public override object ReportType
         {
-            get { return ReportTypeWater.GroundWaterWithdrawal; }
+            get { return ReportTypeWater.Georgia_GroundwaterWithdrawal1; }
         }
 
         /// <summary>
@@ -581,7 +581,7 @@ namespace CyvaRix
                         // the whole last day: for a 30-day month the range ends before day 1 of
                         // the following month, so day 30's readings are included.
                         fc.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                        TypedDataArray hourlyTDA = new TypedDataArray(dataData.Range.DateHourly, fc);
+                        TypedDataArray hourlyTDA = new TypedDataArray(dataData.Range.Hourly, fc);
 
                         arrTDA[Y] = new TypedDataArray();
 
@@ -627,7 +627,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection coll = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection coll = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             // The first 8 characters of the yyyyMMddHHmm text are the date part, which suits the
             // Date_yyyyMMdd field type.
             coll.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyyMMdd));
@@ -727,11 +727,11 @@ namespace CyvaRix
                                     // reporting formula, evaluated with the Total method over the
                                     // report month. A facility with no such formula contributes
                                     // nothing.
-                                    string formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Default, "Sum", fStr, "", "");
+                                    string formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, "Sum", fStr, "", "", "", "0", "", "");
 
                                     if (!string.IsNullOrEmpty(formula))
                                     {
-                                        val = dataFormula.GetValue(formula, new dataFormula.Context(fStr, lStr, pStr, ReportDate, TypedData.GenericMethod.Total));
+                                        val = dataFormula.GetValue(formula, new dataFormula.Context(fStr, lStr, pStr, ReportDate, TypedData.GenericMethod.Default));
                                     }
 
                                     // Blank results are skipped so that a single missing section
@@ -817,7 +817,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection coll = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection coll = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             //Position is zero (0) when setting up the report designer, GetReportMap uses only 1-x day positions...
 
@@ -1146,13 +1146,13 @@ namespace CyvaRix
                                 flp = new FLP(F, "", "");
                             }
                             break;
-                        case ReportListType.FacilityLocation:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(F) && !string.IsNullOrEmpty(L))
                             {
                                 flp = new FLP(F, L, "");
                             }
                             break;
-                        case ReportListType.FacilityLocationParameter:
+                        case ReportListType.FLP:
                         default:
                             if (!string.IsNullOrEmpty(F) && !string.IsNullOrEmpty(L) && !string.IsNullOrEmpty(P))
                             {

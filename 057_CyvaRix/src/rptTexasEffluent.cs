@@ -56,7 +56,7 @@ namespace CyvaRix  // Report Class Naming Convention = rpt + Rpt_Name. Please do
     public override string ReportDesc { get { return "Texas Effluent Report"; } }
     public override string ReportGroup { get { return ""; } }
     public override string ReportEditor { get { return "rptTexasEffluent.dll"; } }
-    public override object ReportType { get { return ReportTypeWastewater.rstTexasEffluent; } }
+    public override object ReportType { get { return ReportTypeWastewater.Texas_Effluent; } }
     public override int ReleaseNum { get { return 2500; } }
     /// <summary>
     /// Check the report is default setting or zendelia customizing report.
@@ -529,7 +529,7 @@ namespace CyvaRix  // Report Class Naming Convention = rpt + Rpt_Name. Please do
           }
           else
           {
-            formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Standard, formulaText, facName, cType, lp, strFecal, "0", strLimit, string.Empty);
+            formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, formulaText, facName, cType, lp, strFecal, "0", strLimit, string.Empty);
           }
         }
         else
@@ -565,7 +565,7 @@ namespace CyvaRix  // Report Class Naming Convention = rpt + Rpt_Name. Please do
                 // MonthsOffset replacements as the result formula, plus the fecal flag, calc type
                 // and limit, so the two stay consistent.
                 if (formulaText.Equals("Count")) { ex = StringEx.Replace("v_cnt(lp(~,%%LoadingFlag%%~),%%MonthsOffset%%,sum(%%FecalFlag%%,%%CalcType%%),0,%%PermitLimit%%)", ReportingFormula.ReportReplacableItems, new string[] { cType, lp, strFecal, "0", strLimit }); }
-                else { ex = ReportingFormula.GetFormula(ReportingFormula.FormulaType.ReportExceed, formulaText, facName, cType, lp, strFecal, "0", strLimit, resultData.ToString()); }
+                else { ex = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Violation, formulaText, facName, cType, lp, strFecal, "0", strLimit, resultData.ToString()); }
                 TypedData exceedResult = dataFormula.GetValue(ex, new dataFormula.Context(facName, locName, parName, ReportDate, CountGenericMethod), true, false);
                 // A blank exceedance result is skipped, so Ex stays at its starting value of zero
                 // instead of turning blank.

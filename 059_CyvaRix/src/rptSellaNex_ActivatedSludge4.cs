@@ -24,7 +24,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "SellaNex Activated Sludge4"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptSellaNex_ActivatedSludge4.dll"; } }
-        public override object ReportType { get { return ReportTypeWastewater.ActivatedSludge4; } }
+        public override object ReportType { get { return ReportTypeWastewater.SellaNex_ActivatedSludge4; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -406,13 +406,13 @@ namespace CyvaRix
                 // The array is indexed from zero, so column Ci goes into tda[i - 1]. GetFields
                 // reads the same slots, so GenerateData must run before any GetFields call with a
                 // day number.
-                this.tda[i - 1] = new TypedDataArray(dataData.Range.Day, ctx, false, false);
+                this.tda[i - 1] = new TypedDataArray(dataData.Range.Daily, ctx, false, false);
             }
         }
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection rc = new LLDataItemCollection(LLDataItemCollectionType.Normal);
+            LLDataItemCollection rc = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // Variables are always computed for the whole month, starting at its first day,
             // whatever day ReportDate holds.
@@ -483,7 +483,7 @@ namespace CyvaRix
                 rc.Add(new LLDataItem($"C{i}.Max", (td.IsBlank()) ? string.Empty : td.ToString()));
 
                 // Minimum
-                ctx = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, report, TypedData.GenericMethod.SubNonDetectsAsZero);
+                ctx = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, report, TypedData.GenericMethod.Zero);
                 td = TypedData.Blank;
                 if (IsValid)
                 {
@@ -500,7 +500,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection rc = new LLDataItemCollection(LLDataItemCollectionType.List);
+            LLDataItemCollection rc = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // Position -1 produces blank Daily fields and Position 0 produces "0" placeholders.
             // Any other value is treated as a day of the month and must be a valid day for
@@ -594,12 +594,12 @@ namespace CyvaRix
                     // names are written unchanged.
                     switch (this.ListType)
                     {
-                        case ReportListType.FacilityOnly: // meaning list is defined by facility only
+                        case ReportListType.Facility: // meaning list is defined by facility only
                             // In facility-only mode the location and parameter are written as
                             // empty strings, even if the old source supplied them.
                             if (!String.IsNullOrEmpty(FacName)) flp = new FLP(FacName, "", "");
                             break;
-                        case ReportListType.FacilityAndLocation: // meaning list is defined by the facility and then the location that has changed
+                        case ReportListType.Location: // meaning list is defined by the facility and then the location that has changed
                             if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(Loc)) flp = new FLP(FacName, Loc, "");
                             break;
                         default: // meaning that facility, location and parameter all changed

@@ -257,7 +257,7 @@ namespace CyvaRix
             // 
             // atbChlorine
             // 
-            this.atbChlorine.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnlyText;
+            this.atbChlorine.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbChlorine.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbChlorine.Location = new System.Drawing.Point(14, 42);
             this.atbChlorine.Name = "atbChlorine";
@@ -296,7 +296,7 @@ namespace CyvaRix
             // 
             // atbChlorite
             // 
-            this.atbChlorite.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnlyText;
+            this.atbChlorite.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbChlorite.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbChlorite.Location = new System.Drawing.Point(14, 42);
             this.atbChlorite.Name = "atbChlorite";

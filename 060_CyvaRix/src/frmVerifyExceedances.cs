@@ -90,21 +90,21 @@ namespace CyvaRix
                 // stored XML shape does not depend on the flag.
                 if (string.Compare(ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/Reporting/Booster"), "1", true) == 0)
                 {
-                    grid.AddColumn(new GridColumn(1, false, "Date", ReportFlexGrid.ColumnType.Datetime, null, 90));
-                    grid.AddColumn(new GridColumn(2, false, "Close to 1st", ReportFlexGrid.ColumnType.Text, null, 90));
-                    grid.AddColumn(new GridColumn(3, false, "Average Residence", ReportFlexGrid.ColumnType.Decimal, null, 90));
-                    grid.AddColumn(new GridColumn(4, false, "Maximum Residence", ReportFlexGrid.ColumnType.Text, null, 90));
-                    grid.AddColumn(new GridColumn(5, false, "MRDL Exceeded?", ReportFlexGrid.ColumnType.Checkbox, null, 90));
+                    grid.AddColumn(new GridColumn(1, false, "Date", ReportFlexGrid.ColumnType.DateTime, null, 90));
+                    grid.AddColumn(new GridColumn(2, false, "Close to 1st", ReportFlexGrid.ColumnType.String, null, 90));
+                    grid.AddColumn(new GridColumn(3, false, "Average Residence", ReportFlexGrid.ColumnType.TypedData, null, 90));
+                    grid.AddColumn(new GridColumn(4, false, "Maximum Residence", ReportFlexGrid.ColumnType.String, null, 90));
+                    grid.AddColumn(new GridColumn(5, false, "MRDL Exceeded?", ReportFlexGrid.ColumnType.Boolean, null, 90));
                     grid.AddHeaderRow(new string[] { "Date", "Close to 1st", "Average Residence", "Maximum Residence", "MRDL Exceeded?" });
                     grid.AddHeaderRow(new string[] { "Date", "Customer", "Time", "Time", "MRDL Exceeded?" });
                 }
                 else
                 {
-                    grid.AddColumn(new GridColumn(1, false, "Date", ReportFlexGrid.ColumnType.Datetime, null, 90));
-                    grid.AddColumn(new GridColumn(2, false, "Close to 1st", ReportFlexGrid.ColumnType.Text, null, 90));
-                    grid.AddColumn(new GridColumn(3, false, "Close to 1st", ReportFlexGrid.ColumnType.Decimal, null, 90));
-                    grid.AddColumn(new GridColumn(4, false, "Close to 1st", ReportFlexGrid.ColumnType.Text, null, 90));
-                    grid.AddColumn(new GridColumn(5, false, "MRDL Exceeded?", ReportFlexGrid.ColumnType.Checkbox, null, 90));
+                    grid.AddColumn(new GridColumn(1, false, "Date", ReportFlexGrid.ColumnType.DateTime, null, 90));
+                    grid.AddColumn(new GridColumn(2, false, "Close to 1st", ReportFlexGrid.ColumnType.String, null, 90));
+                    grid.AddColumn(new GridColumn(3, false, "Close to 1st", ReportFlexGrid.ColumnType.TypedData, null, 90));
+                    grid.AddColumn(new GridColumn(4, false, "Close to 1st", ReportFlexGrid.ColumnType.String, null, 90));
+                    grid.AddColumn(new GridColumn(5, false, "MRDL Exceeded?", ReportFlexGrid.ColumnType.Boolean, null, 90));
                     grid.AddHeaderRow(new string[] { "Date", "Close to 1st", "Close to 1st", "Close to 1st", "MRDL Exceeded?" });
                     grid.AddHeaderRow(new string[] { "Date", "Customer - 1hr", "Customer - 6hr", "Customer - 12hr", "MRDL Exceeded?" });
                 }

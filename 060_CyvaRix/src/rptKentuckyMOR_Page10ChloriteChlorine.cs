@@ -40,7 +40,7 @@ namespace CyvaRix {
         public override string ReportDesc { get { return "Kentucky MOR Page 10 Chlorite & Chlorine Dioxide"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptKentuckyMOR_Page10ChloriteChlorine.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.ForecastTable; } }
+        public override object ReportType { get { return ReportTypeWater.Kentucky_MOR_Page10ChloriteChlorine; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }

@@ -55,7 +55,7 @@ namespace CyvaRix
     {
       get
       {
-        return ReportTypeWastewater.FOR1;
+        return ReportTypeWastewater.TeldeRa_FOR1;
       }
     }
 
@@ -612,12 +612,12 @@ namespace CyvaRix
             this.tdaArrays[i - 1] = new TypedDataArray();
             if (dataLP.IsValidLP(facName, locName, parName) && dataLP.IsHourlyLP(facName, locName, parName))
             {
-              dataFormula.Context context = new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.DM);
+              dataFormula.Context context = new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
               // The end bound is the first day of the next month, so the last day of the month is
               // included.
               context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-              TypedDataArray tda = new TypedDataArray(dataData.Range.Historical, context, false, false);
+              TypedDataArray tda = new TypedDataArray(dataData.Range.Daily, context, false, false);
 
               for (Int32 day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
               {
@@ -648,10 +648,10 @@ namespace CyvaRix
             this.tdaArrays[i - 1] = new TypedDataArray();
             if (dataLP.IsValidLP(facName, locName, parName) && dataLP.IsHourlyLP(facName, locName, parName))
             {
-              dataFormula.Context context = new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.DM);
+              dataFormula.Context context = new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
               context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-              TypedDataArray tda = new TypedDataArray(dataData.Range.Historical, context, false, false);
+              TypedDataArray tda = new TypedDataArray(dataData.Range.Daily, context, false, false);
 
               for (Int32 day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
               {
@@ -680,10 +680,10 @@ namespace CyvaRix
             this.tdaArrays[i - 1] = new TypedDataArray();
             if (dataLP.IsValidLP(facName, locName, parName) && dataLP.IsHourlyLP(facName, locName, parName))
             {
-              dataFormula.Context context = new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.DM);
+              dataFormula.Context context = new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
               context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-              TypedDataArray tda = new TypedDataArray(dataData.Range.Historical, context, false, false);
+              TypedDataArray tda = new TypedDataArray(dataData.Range.Daily, context, false, false);
 
               for (Int32 day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
               {
@@ -715,10 +715,10 @@ namespace CyvaRix
           {
             if (dataLP.IsValidLP(facName, locName, parName) && !dataLP.IsHourlyLP(facName, locName, parName))
             {
-              dataFormula.Context context = new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.DM);
+              dataFormula.Context context = new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
               context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-              this.tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Perfect, context, false, false);
+              this.tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Daily, context, false, false);
             }
             else
             {
@@ -845,7 +845,7 @@ namespace CyvaRix
     /// </summary>
     public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
     {
-      LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+      LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
       DateTime reportDate = new DateTime(ReportDate.Year, ReportDate.Month, 1);
 
@@ -1021,7 +1021,7 @@ namespace CyvaRix
     /// </summary>
     public override LLDataItemCollection GetFields(DateTime ReportDate, Int32 Position)
     {
-      LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+      LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
       if (Position == 0)
       {

@@ -73,7 +73,7 @@ namespace CyvaRix
       {
         get
         {
-          return ReportTypeWater.BellanexSWTRSubmittal;
+          return ReportTypeWater.Bellanex_SWTR_Submittal;
         }
       }
       #endregion
@@ -486,7 +486,7 @@ namespace CyvaRix
 
       public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
       {
-        LLDataItemCollection VarsNFlds = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+        LLDataItemCollection VarsNFlds = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
         // Report Date
         VarsNFlds.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));

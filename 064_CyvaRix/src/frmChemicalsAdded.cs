@@ -200,7 +200,7 @@ namespace CyvaRix
 			// 
 			// atbFLP1
 			// 
-			this.atbFLP1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonOnly;
+			this.atbFLP1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbFLP1.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbFLP1.Location = new System.Drawing.Point(14, 37);
 			this.atbFLP1.Name = "atbFLP1";
@@ -239,7 +239,7 @@ namespace CyvaRix
 			// 
 			// atbFLP2
 			// 
-			this.atbFLP2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonOnly;
+			this.atbFLP2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbFLP2.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbFLP2.Location = new System.Drawing.Point(14, 37);
 			this.atbFLP2.Name = "atbFLP2";

@@ -191,7 +191,7 @@ namespace CyvaRix
             // 
             // atbCLCombo
             // 
-            this.atbCLCombo.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonOnly;
+            this.atbCLCombo.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbCLCombo.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbCLCombo.Location = new System.Drawing.Point(20, 91);
             this.atbCLCombo.Name = "atbCLCombo";
@@ -230,7 +230,7 @@ namespace CyvaRix
             // 
             // atbCLFree
             // 
-            this.atbCLFree.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonOnly;
+            this.atbCLFree.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbCLFree.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbCLFree.Location = new System.Drawing.Point(20, 150);
             this.atbCLFree.Name = "atbCLFree";

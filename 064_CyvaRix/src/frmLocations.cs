@@ -193,7 +193,7 @@ namespace CyvaRix
             // Current facility, location and parameter are passed as keys, presumably so the
             // picker can open on the current choice; only locations with samples are offered.
             object[] flpKeys = new object[] { ZendeLia.dataFacility.FacilityDir(flpSelected.FacName), flpSelected.LocName, flpSelected.ParName };
-            ZendeLia.FLP selected = base.GetFLP(null, ZendeLia.dataLocation.LocType.WithSample, flpKeys, true, false);
+            ZendeLia.FLP selected = base.GetFLP(null, ZendeLia.dataLocation.LocType.Location, flpKeys, true, false);
             if (selected != null)
             {
                 // A location already present in any section is refused, including the one this
@@ -308,7 +308,7 @@ namespace CyvaRix
             // 
             // atbLocation
             // 
-            this.atbLocation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonOnly;
+            this.atbLocation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocation.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocation.Location = new System.Drawing.Point(20, 91);
             this.atbLocation.Name = "atbLocation";

@@ -20,12 +20,12 @@ namespace CyvaRix
 		public override string ReportDesc { get { return "Kentucky MOR Page 7 Distribution"; } }
 		public override string ReportGroup { get { return ""; } }
 		public override string ReportEditor { get { return "rptKentuckyMOR_Page7Distribution.dll"; } }
-		public override object ReportType { get { return ReportTypeWater.KentuckyMORPage7Distribution; } }
+		public override object ReportType { get { return ReportTypeWater.Kentucky_MOR_Page7Distribution; } }
 		public override int ReleaseNum { get { return 2500; } }
 		public override bool IsCustom { get { return false; } }
 		public override bool IsListStyle { get { return true; } }
 		public override bool LocationsOnly { get { return true; } }
-		public override ReportListType ListType { get { return ZendeLia.ReportListType.FacilityLocation; } }
+		public override ReportListType ListType { get { return ZendeLia.ReportListType.Location; } }
 		public override Size NavImageSize { get { return new Size(300, 400); } }
 		public override byte[] GuidanceResource { get { return CyvaRix.Properties.Resources.Guidance; } }
 		public override Image NavImageResource { get { return CyvaRix.Properties.Resources.NavImage; } }
@@ -437,7 +437,7 @@ namespace CyvaRix
 				// Limits the data context to values before the first day of the following month.
 				Con.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 				// C1 goes to slot 0 and C2 to slot 1.
-				tda[i - 1] = new TypedDataArray(dataData.Range.Monthly, Con, false, false);
+				tda[i - 1] = new TypedDataArray(dataData.Range.Daily, Con, false, false);
 			}
 
 			// Names of the free and combined chlorine parameters; every location is queried for
@@ -1376,7 +1376,7 @@ namespace CyvaRix
 						case ZendeLia.ReportListType.Facility:
 							if (!string.IsNullOrEmpty(_facName)) { _flp = new FLP(_facName, "", ""); }
 							break;
-						case ZendeLia.ReportListType.FacilityLocation:
+						case ZendeLia.ReportListType.Location:
 							if (!string.IsNullOrEmpty(_facName) && !string.IsNullOrEmpty(_locName)) { _flp = new FLP(_facName, _locName, ""); }
 							break;
 						default:

@@ -157,7 +157,7 @@ namespace CyvaRix
             lblColumn.Size = new System.Drawing.Size(55, 13);
             lblColumn.TabIndex = 0;
             lblColumn.Text = "Parameter";
-            atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Button;
+            atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             atbLocationParameter.Location = new System.Drawing.Point(20, 91);
             atbLocationParameter.Name = "atbLocationParameter";

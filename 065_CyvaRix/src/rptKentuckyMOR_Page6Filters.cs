@@ -21,7 +21,7 @@ namespace CyvaRix
 		public override string ReportDesc { get { return "Kentucky MOR Page 6 Filters"; } }
 		public override string ReportGroup { get { return ""; } }
 		public override string ReportEditor { get { return "rptKentuckyMOR_Page6Filters.dll"; } }
-		public override object ReportType { get { return ReportTypeWater.KentuckyMOR; } }
+		public override object ReportType { get { return ReportTypeWater.Kentucky_MOR_Page6Filters; } }
 		public override int ReleaseNum { get { return 2500; } }
 		public override bool IsCustom { get { return false; } }
 		public override bool IsListStyle { get { return false; } }
@@ -399,7 +399,7 @@ namespace CyvaRix
 				// PriorTo is the first day of the next month, so the range ends before it; for a
 				// 30-day month starting on the 1st, PriorTo is the 1st of the following month.
 				ctx.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-				tda[idx - 1] = new TypedDataArray(dataData.Range.Monthly, ctx, false, false);
+				tda[idx - 1] = new TypedDataArray(dataData.Range.Daily, ctx, false, false);
 			}
 		}
 
@@ -464,7 +464,7 @@ namespace CyvaRix
 
 		public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
 		{
-			LLDataItemCollection lldic = new LLDataItemCollection(LLDataItemCollectionType.Table);
+			LLDataItemCollection lldic = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
 			// GetReportMap passes -1 for rows past the month's end, so a 30-day month still fills
 			// 31 rows, the last one blank.
@@ -569,10 +569,10 @@ namespace CyvaRix
 					FLP f = new FLP();
 					switch (this.ListType)
 					{
-						case ReportListType.FacilityOnly:
+						case ReportListType.Facility:
 							if (!string.IsNullOrEmpty(FacName)) f = new FLP(FacName, "", "");
 							break;
-						case ReportListType.FacilityLocation:
+						case ReportListType.Location:
 							if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(pLocation)) f = new FLP(FacName, pLocation, "");
 							break;
 						// Any list type other than the two above is treated as needing facility,

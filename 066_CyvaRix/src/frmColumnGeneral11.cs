@@ -36,7 +36,7 @@ namespace CyvaRix {
             this.lblColumn.Size = new System.Drawing.Size(55, 13);
             this.lblColumn.TabIndex = 0;
             this.lblColumn.Text = "Parameter";
-            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Parameter;
+            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
             this.atbLocationParameter.Name = "atbLocationParameter";

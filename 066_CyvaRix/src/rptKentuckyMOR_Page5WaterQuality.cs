@@ -19,7 +19,7 @@ namespace CyvaRix
 		public override string ReportDesc { get { return "Kentucky MOR Page 5 Water Quality"; } }
 		public override string ReportGroup { get { return ""; } }
 		public override string ReportEditor { get { return "rptKentuckyMOR_Page5WaterQuality.dll"; } }
-		public override object ReportType { get { return ReportTypeWater.KentuckyMOR_Page5_Water_Quality; } }
+		public override object ReportType { get { return ReportTypeWater.Kentucky_MOR_Page5WaterQuality; } }
 		public override int ReleaseNum { get { return 2500; } }
 		public override bool IsCustom { get { return false; } }
 		public override bool IsListStyle { get { return false; } }
@@ -319,7 +319,7 @@ namespace CyvaRix
 				string FacName = ReportSource.SelectSingleNode(string.Format("CyvaRix/Data/C{0}/FacName", i)).InnerText;
 				string LocName = ReportSource.SelectSingleNode(string.Format("CyvaRix/Data/C{0}/LocName", i)).InnerText;
 				string ParName = ReportSource.SelectSingleNode(string.Format("CyvaRix/Data/C{0}/ParName", i)).InnerText;
-				TypedData.GenericMethod gm = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText.GetGenericMethod();
+				TypedData.GenericMethod gm = ReportHelpers.GetGenericMethod(ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText);
 				// Get Data
 				Context ctx = new Context(FacName, LocName, ParName, ReportDate, gm);
 				// The query runs up to midnight after the last day of the month. For example, a
@@ -353,7 +353,7 @@ namespace CyvaRix
 
 		public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
 		{
-			LLDataItemCollection vars = new LLDataItemCollection();
+			LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 			DateTime rptDate = new DateTime(ReportDate.Year, ReportDate.Month, 1);
 			vars.Add(new LLDataItem("ReportDate", rptDate.ToYYYYMMDDHHMM().Substring(0, 8), LlFieldType.Date_yyyymmdd));
 			vars.Add(new LLDataItem("PrintDate", PrintDate.ToYYYYMMDDHHMM().Substring(0, 8), LlFieldType.Date_yyyymmdd));
@@ -373,7 +373,7 @@ namespace CyvaRix
 				string LocName = ReportSource.SelectNodeTextOrReportError(string.Format("CyvaRix/Data/C{0}/LocName", i));
 				string ParName = ReportSource.SelectNodeTextOrReportError(string.Format("CyvaRix/Data/C{0}/ParName", i));
 				string strDecPlaces = ReportSource.SelectNodeTextOrReportError(string.Format("CyvaRix/Data/C{0}/Decimal", i));
-				TypedData.GenericMethod gm = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText.GetGenericMethod();
+				TypedData.GenericMethod gm = ReportHelpers.GetGenericMethod(ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText);
 
 				vars.Add(new LLDataItem(string.Format("C{0}.FacName", i), FacName));
 				vars.Add(new LLDataItem(string.Format("C{0}.LocName", i), LocName));
@@ -550,12 +550,12 @@ namespace CyvaRix
 					// If a required part is empty, the whole point stays as an empty FLP, so a
 					// half-set point is never written.
 					switch (ListType) {
-						case ReportListType.FLP_Facility:
+						case ReportListType.Facility:
 							if (!String.IsNullOrEmpty(FacName)) {
 								flp = new FLP(FacName, "", "");
 							}
 							break;
-						case ReportListType.FLP_Location:
+						case ReportListType.Location:
 							if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(lType)) {
 								flp = new FLP(FacName, lType, "");
 							}

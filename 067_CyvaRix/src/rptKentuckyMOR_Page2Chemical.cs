@@ -36,7 +36,7 @@ namespace CyvaRix
 
         public override string ReportEditor => "rptKentuckyMOR_Page2Chemical.dll";
 
-        public override object ReportType => (object) ReportTypeWater.WaterTreatmentOperationsPlant;
+        public override object ReportType => (object) ReportTypeWater.Kentucky_MOR_Page2Chemical;
 
         public override int ReleaseNum => 2500;
 
@@ -383,7 +383,7 @@ namespace CyvaRix
             // on the last day are still included.
             DateTime monthStart = ReportDate.LastOfMonth().AddDays(1);
             context.PriorTo = monthStart;
-            this.tdaFlow = new TypedDataArray(Range.Entire, context, false, false);
+            this.tdaFlow = new TypedDataArray(Range.Daily, context, false, false);
 
             // Get C1-C14 report source
             tda = new TypedDataArray[14];
@@ -448,7 +448,7 @@ namespace CyvaRix
                         break;
                     default:
                         context.PriorTo = monthStart;
-                        this.tda[i - 1] = new TypedDataArray(Range.Entire, context, false, false);
+                        this.tda[i - 1] = new TypedDataArray(Range.Daily, context, false, false);
                         break;
                 }
             }
@@ -666,13 +666,13 @@ namespace CyvaRix
                     FLP flp = new FLP();
                     switch (this.ListType)
                     {
-                        case ReportListType.FacilityOnly:
+                        case ReportListType.Facility:
                             if (!String.IsNullOrEmpty(FacName))
                             {
                                 flp = new FLP(FacName, "", "");
                             }
                             break;
-                        case ReportListType.FacilityAndLocation:
+                        case ReportListType.Location:
                             if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(Location))
                             {
                                 flp = new FLP(FacName, Location, "");

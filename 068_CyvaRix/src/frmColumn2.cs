@@ -191,7 +191,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Navigation;
+            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             atbLocationParameter.Location = new System.Drawing.Point(20, 76);
             atbLocationParameter.Name = "atbLocationParameter";

@@ -393,7 +393,7 @@ namespace CyvaRix
             // 
             // atbPHFLP
             // 
-            this.atbPHFLP.ZendeLia_Mode = ((ZendeLia.ZendeLiaTextBoxMode)((ZendeLia.ZendeLiaTextBoxMode.Report | ZendeLia.ZendeLiaTextBoxMode.Data)));
+            this.atbPHFLP.ZendeLia_Mode = ((ZendeLia.ZendeLiaTextBoxMode)((ZendeLia.ZendeLiaTextBoxMode.Modal | ZendeLia.ZendeLiaTextBoxMode.Modal)));
             this.atbPHFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbPHFLP.Location = new System.Drawing.Point(14, 238);
             this.atbPHFLP.Name = "atbPHFLP";
@@ -422,7 +422,7 @@ namespace CyvaRix
             // 
             // atbFlowFLP
             // 
-            this.atbFlowFLP.ZendeLia_Mode = ((ZendeLia.ZendeLiaTextBoxMode)((ZendeLia.ZendeLiaTextBoxMode.Report | ZendeLia.ZendeLiaTextBoxMode.Data)));
+            this.atbFlowFLP.ZendeLia_Mode = ((ZendeLia.ZendeLiaTextBoxMode)((ZendeLia.ZendeLiaTextBoxMode.Modal | ZendeLia.ZendeLiaTextBoxMode.Modal)));
             this.atbFlowFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFlowFLP.Location = new System.Drawing.Point(14, 145);
             this.atbFlowFLP.Name = "atbFlowFLP";
@@ -451,7 +451,7 @@ namespace CyvaRix
             // 
             // atbSSFLP
             // 
-            this.atbSSFLP.ZendeLia_Mode = ((ZendeLia.ZendeLiaTextBoxMode)((ZendeLia.ZendeLiaTextBoxMode.Report | ZendeLia.ZendeLiaTextBoxMode.Data)));
+            this.atbSSFLP.ZendeLia_Mode = ((ZendeLia.ZendeLiaTextBoxMode)((ZendeLia.ZendeLiaTextBoxMode.Modal | ZendeLia.ZendeLiaTextBoxMode.Modal)));
             this.atbSSFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbSSFLP.Location = new System.Drawing.Point(14, 52);
             this.atbSSFLP.Name = "atbSSFLP";

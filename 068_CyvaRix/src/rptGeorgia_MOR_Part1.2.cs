@@ -17,7 +17,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return ("Georgia MOR Part 1"); } }
         public override string ReportGroup { get { return (""); } }
         public override string ReportEditor { get { return ("rptGeorgia_MOR_Part1.dll"); } }
-        public override object ReportType { get { return (ReportTypeWater.MonthlyOperatingReport); } }
+        public override object ReportType { get { return (ReportTypeWater.Georgia_MOR_Part1); } }
         public override int ReleaseNum { get { return (2500); } }
         public override bool IsCustom { get { return (false); } }
         public override bool IsListStyle { get { return (false); } }
@@ -465,7 +465,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection bucket = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection bucket = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // Only the first eight characters, the yyyyMMdd date, are kept to match the
             // Date_yyyyMMdd field type.
@@ -518,10 +518,10 @@ namespace CyvaRix
                 {
                     isFecal = "1";
                 }
-                string formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Part360, "Average", FacName, string.Empty, string.Empty, isFecal, "0", string.Empty, string.Empty);
+                string formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, "Average", FacName, string.Empty, string.Empty, isFecal, "0", string.Empty, string.Empty);
                 if (!string.IsNullOrEmpty(formula))
                 {
-                    ssavg = dataFormula.GetValue(formula, new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Average | TypedData.GenericMethod.Median | TypedData.GenericMethod.Maximum | TypedData.GenericMethod.Minimum | TypedData.GenericMethod.Summation), true, false);
+                    ssavg = dataFormula.GetValue(formula, new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default), true, false);
                 }
                 ssavg.DecimalPlaces = SSDecimalInt;
                 bucket.Add(new LLDataItem("DischargeSSAvg", ssavg.ToString()));
@@ -544,10 +544,10 @@ namespace CyvaRix
                 {
                     isFecal = "1";
                 }
-                string formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Part360, "Average", FacName, string.Empty, string.Empty, isFecal, "0", string.Empty, string.Empty);
+                string formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, "Average", FacName, string.Empty, string.Empty, isFecal, "0", string.Empty, string.Empty);
                 if (!string.IsNullOrEmpty(formula))
                 {
-                    flowavg = dataFormula.GetValue(formula, new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Average | TypedData.GenericMethod.Median | TypedData.GenericMethod.Maximum | TypedData.GenericMethod.Minimum | TypedData.GenericMethod.Summation), true, false);
+                    flowavg = dataFormula.GetValue(formula, new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default), true, false);
                 }
                 flowavg.DecimalPlaces = FlowDecimalInt;
                 bucket.Add(new LLDataItem("DischargeFlowAvg", flowavg.ToString()));
@@ -570,10 +570,10 @@ namespace CyvaRix
                 {
                     isFecal = "1";
                 }
-                string formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Part360, "Average", FacName, string.Empty, string.Empty, isFecal, "0", string.Empty, string.Empty);
+                string formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, "Average", FacName, string.Empty, string.Empty, isFecal, "0", string.Empty, string.Empty);
                 if (!string.IsNullOrEmpty(formula))
                 {
-                    phavg = dataFormula.GetValue(formula, new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Average | TypedData.GenericMethod.Median | TypedData.GenericMethod.Maximum | TypedData.GenericMethod.Minimum | TypedData.GenericMethod.Summation), true, false);
+                    phavg = dataFormula.GetValue(formula, new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default), true, false);
                 }
                 phavg.DecimalPlaces = PHDecimalInt;
                 bucket.Add(new LLDataItem("DischargePHAvg", phavg.ToString()));
@@ -636,7 +636,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection bucket = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection bucket = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             if (Position == 0)
             {
@@ -722,12 +722,12 @@ namespace CyvaRix
                     // when it takes the first match by day.
                     if (dataLP.IsHourlyLP(FacName, LocName, ParName))
                     {
-                        var c = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.None | TypedData.GenericMethod.Average | TypedData.GenericMethod.Minimum | TypedData.GenericMethod.Maximum | TypedData.GenericMethod.Summation);
+                        var c = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.None | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default);
                         // PriorTo is set to the day after the last of the month, which includes
                         // every reading on the final day. For a report month of February 2024 that
                         // is 1 March 2024.
                         c.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(+1);
-                        TypedDataArray tdaData = new TypedDataArray(dataData.Range.Month, c, false, false);
+                        TypedDataArray tdaData = new TypedDataArray(dataData.Range.Daily, c, false, false);
                         this.tda[i - 1] = new TypedDataArray();
                         for (int day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
                         {
@@ -788,11 +788,11 @@ namespace CyvaRix
                     }
                     else
                     {
-                        var c = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.None | TypedData.GenericMethod.Average | TypedData.GenericMethod.Minimum | TypedData.GenericMethod.Maximum | TypedData.GenericMethod.Summation);
+                        var c = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.None | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default);
                         c.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(+1);
                         // Non-hourly series are fetched already at daily range, so no per-day
                         // reduction is done here.
-                        this.tda[i - 1] = new TypedDataArray(dataData.Range.Day, c, false, false);
+                        this.tda[i - 1] = new TypedDataArray(dataData.Range.Daily, c, false, false);
                     }
                 }
                 else
@@ -980,7 +980,7 @@ namespace CyvaRix
                     FLP flp = new FLP();
                     switch (this.ListType)
                     {
-                        case ReportListType.Basic:
+                        case ReportListType.Facility:
                             // The Basic list type stores only the facility name. Location and
                             // parameter are left empty.
                             if (!string.IsNullOrEmpty(FacName))
@@ -990,7 +990,7 @@ namespace CyvaRix
                             break;
                         // The Intermediate list type requires both the facility and the old
                         // location to be non-empty.
-                        case ReportListType.Intermediate:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(OldLocName))
                             {
                                 flp = new FLP(FacName, OldLocName, string.Empty);

@@ -6,16 +6,9 @@ using System.Windows.Forms;
 using System.Xml;
 
 using ZendeLia;
-using ZendeLia.ZendeLiaDialogHelpers;
-using ZendeLia.Data.Container;
-using ZendeLia.Extensions.TypeExtensions;
-using ZendeLia.Web;
 
-using OP.common;
 
-using shared;
 
-using op;
 
 namespace CyvaRix
 {
@@ -188,7 +181,7 @@ namespace CyvaRix
         {
             // The picker starts from the current facility and location, and a null result (no
             // selection) leaves the current choice untouched.
-            FLP flp = GetFLP(_flp.FacName, dataLocation.LocType.Use, new object[] { _flp.LocName }, true, false);
+            FLP flp = GetFLP(_flp.FacName, dataLocation.LocType.BioSite, new object[] { _flp.LocName }, true, false);
             if (flp != null)
             {
                 _flp = flp;
@@ -301,7 +294,7 @@ namespace CyvaRix
             // 
             // atbFLP
             // 
-            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonReadOnly;
+            this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLP.Location = new System.Drawing.Point(14, 44);
             this.atbFLP.Name = "atbFLP";

@@ -17,7 +17,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "BioSolids Site Summary Report"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptBioSiteSummary.dll"; } }
-        public override ReportTypeBioSolids ReportType { get { return ReportTypeBioSolids.BioSolidsSite; } }
+        public override object ReportType { get { return ReportTypeBioSolids.Bio_SiteSummary; } }
         public override int ReleaseNum { get { return 2501; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -251,7 +251,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection llVars = new LLDataItemCollection();
+            LLDataItemCollection llVars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // Report Date
             llVars.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), combit.ListLabel20.LlFieldType.Date_YMD));
@@ -589,11 +589,11 @@ namespace CyvaRix
             
             if(dataLP.IsValidLP(facName, locName, parName))
             {
-                dataFormula.Context dataContext = new dataFormula.Context(facName, locName, parName, beginDate, TypedData.GenericMethod.Estimate, false);
+                dataFormula.Context dataContext = new dataFormula.Context(facName, locName, parName, beginDate, TypedData.GenericMethod.Default, false);
                 dataContext.PriorTo = endDate;
                 // The "~" parameters are summed over [beginDate, endDate) through PriorTo, using
                 // the Estimate method. A blank sum becomes an empty string rather than a zero.
-                TypedData dataValue = new TypedDataArray(dataData.Range.SinceDate, dataContext, true, true).Sum();
+                TypedData dataValue = new TypedDataArray(dataData.Range.Daily, dataContext, true, true).Sum();
                 dataValue.DecimalPlaces = dec;
                 strAmount = (dataValue.IsBlank()) ? "" : dataValue.ToString();
             }
@@ -645,14 +645,14 @@ namespace CyvaRix
                 // If there is no specific gravity or total-solids reading, the value 1 is used
                 // instead. For total solids this counts the whole wet weight as dry, since 1
                 // stands for 100% here.
-                TypedData specGrav = GetBioValue(new dataFormula.Context((string)row["FacName"], strBioSolid, strParSpec, appDate, TypedData.GenericMethod.SingleValue));
+                TypedData specGrav = GetBioValue(new dataFormula.Context((string)row["FacName"], strBioSolid, strParSpec, appDate, TypedData.GenericMethod.Default));
                 if (specGrav.IsBlank())
                 {
                     specGrav = new TypedData(1);
                 }
                 // Total solids is stored as a percent and is divided by 100 to get a fraction: for
                 // example, 25 becomes 0.25.
-                TypedData totalSolids = GetBioValue(new dataFormula.Context((string)row["FacName"], strBioSolid, strPar, appDate, TypedData.GenericMethod.SingleValue))/100;
+                TypedData totalSolids = GetBioValue(new dataFormula.Context((string)row["FacName"], strBioSolid, strPar, appDate, TypedData.GenericMethod.Default))/100;
                 if (totalSolids.IsBlank())
                 {
                     totalSolids = new TypedData(1);

@@ -73,7 +73,7 @@ namespace CyvaRix {
 		public override string ReportGroup { get { return string.Empty; } }
 		public override string ReportEditor { get { return "rptWeeklySummary.dll"; } }
 
-		public override object ReportType { get { return ReportTypeWastewater.SPECIAL_OTHER; } }
+		public override object ReportType { get { return ReportTypeWastewater.WeeklySummary; } }
 		public override int ReleaseNum { get { return 2500; } }
 		public override bool IsCustom { get { return false; } }
 		public override bool IsListStyle { get { return true; } }
@@ -530,40 +530,40 @@ namespace CyvaRix {
 						//
 						//  Average row.
 						//
-						Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,0,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+						Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,0,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 						Value.DecimalPlaces = DecimalPlaces;
 						Variables.Add(new LLDataItem(string.Format("Avg.{0}", Index.ToString("D3")), Value.ToString()));
 						//
 						//  Max Row.
 						//
-						Value = ZendeLia.dataFormula.GetValue(string.Format("w_max(lp(,),0,0,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+						Value = ZendeLia.dataFormula.GetValue(string.Format("w_max(lp(,),0,0,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 						Value.DecimalPlaces = DecimalPlaces;
 						Variables.Add(new LLDataItem(string.Format("Max.{0}", Index.ToString("D3")), Value.ToString()));
 						//
 						//  Min Row.
 						//
-						Value = ZendeLia.dataFormula.GetValue(string.Format("w_min(lp(,),0,0,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+						Value = ZendeLia.dataFormula.GetValue(string.Format("w_min(lp(,),0,0,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 						Value.DecimalPlaces = DecimalPlaces;
 						Variables.Add(new LLDataItem(string.Format("Min.{0}", Index.ToString("D3")), Value.ToString()));
 						//
 						//  Week Averages
 						//
-						Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,1,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+						Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,1,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 						Value.DecimalPlaces = DecimalPlaces;
 						Variables.Add(new LLDataItem(string.Format("Week1.{0}", Index.ToString("D3")), Value.ToString()));
 						//
-						Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,2,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+						Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,2,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 						Value.DecimalPlaces = DecimalPlaces;
 						Variables.Add(new LLDataItem(string.Format("Week2.{0}", Index.ToString("D3")), Value.ToString()));
 						//
-						Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,3,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+						Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,3,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 						Value.DecimalPlaces = DecimalPlaces;
 						Variables.Add(new LLDataItem(string.Format("Week3.{0}", Index.ToString("D3")), Value.ToString()));
 						//
 						//  Week 4
 						//
 						if(_daysCount > 21) {
-							Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,4,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+							Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,4,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 							Value.DecimalPlaces = DecimalPlaces;
 							Variables.Add(new LLDataItem(string.Format("Week4.{0}", Index.ToString("D3")), Value.ToString()));
 						} else Variables.Add(new LLDataItem(string.Format("Week4.{0}", Index.ToString("D3")), ""));
@@ -571,7 +571,7 @@ namespace CyvaRix {
 						//  Week 5
 						//
 						if(_daysCount > 28) {
-							Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,5,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+							Value = ZendeLia.dataFormula.GetValue(string.Format("w_avg(lp(,),0,5,{0},{1})", _iMonthType, AggregationIndex), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 							Value.DecimalPlaces = DecimalPlaces;
 							Variables.Add(new LLDataItem(string.Format("Week5.{0}", Index.ToString("D3")), Value.ToString()));
 						} else Variables.Add(new LLDataItem(string.Format("Week5.{0}", Index.ToString("D3")), ""));
@@ -745,18 +745,18 @@ namespace CyvaRix {
 						//  Get the First Day of the Month (day of the month offset) reference value from the Added
 						//  Report Averaging formulas.
 						//  Which day of the month (month average)
-						Value = dataFormula.GetValue(string.Format("w_avg(lp(,),0,32,{0},0)", _iMonthType), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+						Value = dataFormula.GetValue(string.Format("w_avg(lp(,),0,32,{0},0)", _iMonthType), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 						_daysStartOffset = Value.ToInt32();
 						//
 						//  Get the Last Day of the Month (day of the month offset) reference value from the Added
 						//  Report Averaging formulas.
 						//  Which day of the month (month average)
-						Value = dataFormula.GetValue(string.Format("w_avg(lp(,),0,33,{0},0)", _iMonthType), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+						Value = dataFormula.GetValue(string.Format("w_avg(lp(,),0,33,{0},0)", _iMonthType), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 						_daysEndOffset = Value.ToInt32();
 						//
 						//  Find out exactly how many days this view will spread across
 						//
-						Value = dataFormula.GetValue(string.Format("sum(mul(-1,{0}),{1},1)", _daysStartOffset, _daysEndOffset), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current), true, false);
+						Value = dataFormula.GetValue(string.Format("sum(mul(-1,{0}),{1},1)", _daysStartOffset, _daysEndOffset), new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default), true, false);
 						_daysCount = Value.ToInt32();
 						//
 						//  Set the flag so we do not execute this again.
@@ -770,7 +770,7 @@ namespace CyvaRix {
 					//
 					//  Create a new context for calculating the max day.
 					//
-					dataFormula.Context MaxMinContext = new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Current);
+					dataFormula.Context MaxMinContext = new dataFormula.Context(Facility, Location, Parameter, ReportDate, TypedData.GenericMethod.Default);
 					//
 					//  Find which day is the maximum for this element
 					//
@@ -798,13 +798,13 @@ namespace CyvaRix {
 					//
 					//  Create the base context object and add it to the TypedArray object.
 					//
-					dataFormula.Context Context = new dataFormula.Context(Facility, Location, Parameter, mStart, TypedData.GenericMethod.Current);
+					dataFormula.Context Context = new dataFormula.Context(Facility, Location, Parameter, mStart, TypedData.GenericMethod.Default);
 					// Context.PriorTo is taken from ReportDate plus the end offset plus one day,
 					// which is one day past the last reported day when ReportDate is the first of
 					// the month. GetReportMap always passes the first of the month.
 					Context.PriorTo = ReportDate.AddDays(_daysEndOffset + 1);
 					//  Execute the query obtain the decision data.
-					tda.Add(new TypedDataArray(dataData.Range.Day, Context, false, false));
+					tda.Add(new TypedDataArray(dataData.Range.Daily, Context, false, false));
 					//
 				} else {
 					// Invalid sections still add one entry to each list, so that list index i-1
@@ -923,10 +923,10 @@ namespace CyvaRix {
 						// How many FLP fields are filled depends on the list type. When a required
 						// name is empty, the section is built from the default FLP.
 						switch(ListType) {
-							case ReportListType.Exception:
+							case ReportListType.Facility:
 								if(!string.IsNullOrEmpty(sFacName)) f = new FLP(sFacName, "", "");
 								break;
-							case ReportListType.Specific:
+							case ReportListType.Location:
 								if(!string.IsNullOrEmpty(sFacName) && !string.IsNullOrEmpty(sLocName)) f = new FLP(sFacName, sLocName, "");
 								break; ;
 							default:	//	AMX_RPT_LIST_TYPE_ALL

@@ -336,7 +336,7 @@ namespace CyvaRix
             // 
             // atbPb
             // 
-            this.atbPb.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.DropDown;
+            this.atbPb.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonClickDropDown;
             this.atbPb.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbPb.Location = new System.Drawing.Point(14, 37);
             this.atbPb.Name = "atbPb";
@@ -419,7 +419,7 @@ namespace CyvaRix
             // 
             // atbCu
             // 
-            this.atbCu.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.DropDown;
+            this.atbCu.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonClickDropDown;
             this.atbCu.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbCu.Location = new System.Drawing.Point(14, 37);
             this.atbCu.Name = "atbCu";

@@ -50,7 +50,7 @@ namespace CyvaRix {
 
 		public override string ReportEditor => "rptPennsylvania_SDWA_PbCu.dll";
 
-		public override object ReportType => ReportTypeWater.PennsylvaniaSDWAPbCu;
+		public override object ReportType => ReportTypeWater.Pennsylvania_SDWA_PbCu;
 
 		public override int ReleaseNum => 2500;
 
@@ -327,7 +327,7 @@ namespace CyvaRix {
 		}
 
 		public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate) {
-			LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Normal);
+			LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
 			DateTime firstOfMonth = ReportDate.FirstOfMonth();
 			// Only the date part, the first 8 characters (yyyyMMdd), is kept from the stamp.

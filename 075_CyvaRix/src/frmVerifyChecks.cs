@@ -224,16 +224,16 @@ namespace CyvaRix
                 // the top of the grid.
                 this.grid.HasGroupHeaders = true;
 
-                this.grid.AddColumn(new GridColumn(1, false, "Filter \nNumber", ReportFlexGrid.ColumnType.Text, null, 80));
-                this.grid.AddColumn(new GridColumn(2, false, "Individual \nFilter Event \n(A,B,C,D)", ReportFlexGrid.ColumnType.Text, null, 70));
+                this.grid.AddColumn(new GridColumn(1, false, "Filter \nNumber", ReportFlexGrid.ColumnType.String, null, 80));
+                this.grid.AddColumn(new GridColumn(2, false, "Individual \nFilter Event \n(A,B,C,D)", ReportFlexGrid.ColumnType.String, null, 70));
                 this.grid.AddColumn(new GridColumn(3, false, "Date", ReportFlexGrid.ColumnType.Date, null, 80));
                 this.grid.AddColumn(new GridColumn(4, false, "Time", ReportFlexGrid.ColumnType.Time, null, 70));
-                this.grid.AddColumn(new GridColumn(5, false, "Turbidity \n(NTU) \nMeasurement(s)", ReportFlexGrid.ColumnType.Text, null, 300));
+                this.grid.AddColumn(new GridColumn(5, false, "Turbidity \n(NTU) \nMeasurement(s)", ReportFlexGrid.ColumnType.String, null, 300));
 
                 // add headers so they'll show on first row
-                this.grid.AddHeaderRow("Filter \nNumber", "Individual \nFilter Event \n(A,B,C,D)", "Date", "Time", "Turbidity \n(NTU) \nMeasurement(s)");
-                this.grid.AddHeaderRow("Filter \nNumber", "Individual \nFilter Event \n(A,B,C,D)", "Date", "Time", "Turbidity \n(NTU) \nMeasurement(s)");
-                this.grid.AddHeaderRow("Filter \nNumber", "Individual \nFilter Event \n(A,B,C,D)", "Date", "Time", "Turbidity \n(NTU) \nMeasurement(s)");
+                this.grid.AddHeaderRow(new[] { "Filter \nNumber", "Individual \nFilter Event \n(A,B,C,D)", "Date", "Time", "Turbidity \n(NTU) \nMeasurement(s)" });
+                this.grid.AddHeaderRow(new[] { "Filter \nNumber", "Individual \nFilter Event \n(A,B,C,D)", "Date", "Time", "Turbidity \n(NTU) \nMeasurement(s)" });
+                this.grid.AddHeaderRow(new[] { "Filter \nNumber", "Individual \nFilter Event \n(A,B,C,D)", "Date", "Time", "Turbidity \n(NTU) \nMeasurement(s)" });
 
                 /* <Sections>
                 * <Section>
@@ -290,12 +290,12 @@ namespace CyvaRix
                         // The cells are added in the order of the columns defined above.
                         // SaveReportSource reads GridData back by the same indexes 0 to 4, so the
                         // order of these fields, the columns and the save code must stay in step.
-                        this.grid.AddDataRow(
+                        this.grid.AddDataRow(new object[] {
                             filterNumber,
                             filterEvent,
                             reportDate,
                             reportTime,
-                            turbidity);
+                            turbidity });
                     }
                 }
                 // Init is called after all columns, header rows and data rows have been added.
@@ -905,7 +905,7 @@ namespace CyvaRix
             // 
             // atbSubmissionDate
             // 
-            this.atbSubmissionDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbSubmissionDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbSubmissionDate.Location = new System.Drawing.Point(297, 54);
             this.atbSubmissionDate.Name = "atbSubmissionDate";
             this.atbSubmissionDate.Size = new System.Drawing.Size(104, 20);
@@ -914,7 +914,7 @@ namespace CyvaRix
             // 
             // atbArrangedDate
             // 
-            this.atbArrangedDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbArrangedDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbArrangedDate.Location = new System.Drawing.Point(90, 54);
             this.atbArrangedDate.Name = "atbArrangedDate";
             this.atbArrangedDate.Size = new System.Drawing.Size(104, 20);
@@ -949,7 +949,7 @@ namespace CyvaRix
             // 
             // atbEventDate
             // 
-            this.atbEventDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbEventDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbEventDate.Location = new System.Drawing.Point(297, 23);
             this.atbEventDate.Name = "atbEventDate";
             this.atbEventDate.Size = new System.Drawing.Size(104, 20);
@@ -1056,7 +1056,7 @@ namespace CyvaRix
             // 
             // atbAssessDate
             // 
-            this.atbAssessDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbAssessDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbAssessDate.Location = new System.Drawing.Point(108, 114);
             this.atbAssessDate.Name = "atbAssessDate";
             this.atbAssessDate.Size = new System.Drawing.Size(104, 20);

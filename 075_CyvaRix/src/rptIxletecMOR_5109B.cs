@@ -24,7 +24,7 @@ namespace CyvaRix
 
         public override string ReportEditor => "rptIxletecMOR_5109B.dll";
 
-        public override object ReportType => ReportTypeWater.Other;
+        public override object ReportType => ReportTypeWater.Ixletec_5109B_TurbidityAddendum;
 
         public override int ReleaseNum => 2500;
 

@@ -23,7 +23,7 @@ namespace CyvaRix
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptSellaNex_WTP_A.dll"; } }
 
-        public override object ReportType { get { return ReportTypeWater.MOR_A; } }
+        public override object ReportType { get { return ReportTypeWater.SellaNex_WTP_A; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -339,7 +339,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             DateTime report = new DateTime(ReportDate.Year, ReportDate.Month, 1);
 
@@ -361,7 +361,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // Position -1 blanks every column for days beyond the month's end. Position 0 fills
             // every column with "0" and is only used to give the designer sample fields.

@@ -21,7 +21,7 @@ namespace CyvaRix
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
         public override string ReportEditor { get {return "rptBioNutrient.dll";} }
-        public override object ReportType { get { return ReportTypeBioSolids.BioNutrient; } }
+        public override object ReportType { get { return ReportTypeBioSolids.Bio_Nutrient; } }
         public override int ReleaseNum { get { return 2501; } }
         public override System.Drawing.Size NavImageSize { get { return new System.Drawing.Size(400, 300); } }
         public override byte[] GuidanceResource { get { return Properties.Resources.Guidance; } }
@@ -387,7 +387,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection Variables = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection Variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // The first 8 characters of the yyyyMMddHHmm text give yyyyMMdd. For example,
             // 202403150930 becomes 20240315.
@@ -421,7 +421,7 @@ namespace CyvaRix
             // list staying identical across all of them.
             if ((SectionNode == null) || (SectionNumber < 0))
             {
-                LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+                LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
                 Fields.Add(new LLDataItem("InService", "", LlFieldType.Text));
                 Fields.Add(new LLDataItem("IncludeOOS", "", LlFieldType.Text));
@@ -498,7 +498,7 @@ namespace CyvaRix
                     if (!LocInSrv && (IncNotInServ == "1" || IncNotInServ == "2"))
                     {
                         #region Not In Service
-                        LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+                        LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                         Fields.Add(new LLDataItem("InService", "0", LlFieldType.Text));
                         Fields.Add(new LLDataItem("IncludeOOS", IncNotInServ, LlFieldType.Text));
 
@@ -550,7 +550,7 @@ namespace CyvaRix
                                 IncludeCalcType[(short)row["CalcType"]])
                             {
                                 #region Fields
-                                LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+                                LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                                 Fields.Add(new LLDataItem("InService", "1", LlFieldType.Text));
                                 Fields.Add(new LLDataItem("IncludeOOS", IncNotInServ, LlFieldType.Text));
                                 string COPN = row["ParName"] as string;
@@ -697,7 +697,7 @@ namespace CyvaRix
                     if (!LocInSrv && (IncNotInServ == "1" || IncNotInServ == "2"))
                     {
                         #region Not In Service
-                        LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+                        LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                         Fields.Add(new LLDataItem("InService", "0", LlFieldType.Text));
                         Fields.Add(new LLDataItem("IncludeOOS", IncNotInServ, LlFieldType.Text));
 
@@ -742,7 +742,7 @@ namespace CyvaRix
                                 IncludeCalcType[(short)row["CalcType"]])
                             {
                                 #region Fields
-                                LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+                                LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                                 Fields.Add(new LLDataItem("InService", "1", LlFieldType.Text));
                                 Fields.Add(new LLDataItem("IncludeOOS", IncNotInServ, LlFieldType.Text));
                                 string COPN = row["ParName"] as string;

@@ -115,9 +115,9 @@ namespace CyvaRix
                 grid.AddColumn(new GridColumn(0, true, "Day of Month", ReportFlexGrid.ColumnType.String, null, 40));
                 grid.AddColumn(new GridColumn(1, false, "Date/Time Removed from Service", ReportFlexGrid.ColumnType.DateTime, null, 105));
                 grid.AddColumn(new GridColumn(2, false, "Description of Repair Work", ReportFlexGrid.ColumnType.String, null, 150));
-                grid.AddColumn(new GridColumn(3, false, "Applied Initial Pressure (psi)", ReportFlexGrid.ColumnType.Double, null, 50));
-                grid.AddColumn(new GridColumn(4, false, "Final Pressure (psi)", ReportFlexGrid.ColumnType.Double, null, 50));
-                grid.AddColumn(new GridColumn(5, false, "ΔPtest (psi/min)", ReportFlexGrid.ColumnType.Double, null, 52));
+                grid.AddColumn(new GridColumn(3, false, "Applied Initial Pressure (psi)", ReportFlexGrid.ColumnType.TypedData, null, 50));
+                grid.AddColumn(new GridColumn(4, false, "Final Pressure (psi)", ReportFlexGrid.ColumnType.TypedData, null, 50));
+                grid.AddColumn(new GridColumn(5, false, "ΔPtest (psi/min)", ReportFlexGrid.ColumnType.TypedData, null, 52));
                 grid.AddColumn(new GridColumn(6, false, "Within (UCL)? Y/N", ReportFlexGrid.ColumnType.String, "Y|N", 50));
                 grid.AddColumn(new GridColumn(7, false, "Date/Time Returned to Service", ReportFlexGrid.ColumnType.DateTime, null, 100));
 

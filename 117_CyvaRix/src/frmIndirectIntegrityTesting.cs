@@ -94,19 +94,19 @@ namespace CyvaRix
         // that equal adjacent captions can be merged into group headers.
         grid.AllowNewRows = true;
         grid.HasGroupHeaders = true;
-        grid.AddColumn(new GridColumn(1, false, "Date", ReportFlexGrid.ColumnType.SHORTDATE, null, 70));
-        grid.AddColumn(new GridColumn(2, false, "Time", ReportFlexGrid.ColumnType.TIME, null, 60));
-        grid.AddColumn(new GridColumn(3, false, "Turbidity Measurements (NTU)", ReportFlexGrid.ColumnType.DOUBLE, null, 82));
-        grid.AddColumn(new GridColumn(4, false, "Date/Time Removed from Service", ReportFlexGrid.ColumnType.DATETIME, null, 105));
-        grid.AddColumn(new GridColumn(5, false, "Pressure (psi)", ReportFlexGrid.ColumnType.DOUBLE, null)); //initial
-        grid.AddColumn(new GridColumn(6, false, "Pressure (psi)", ReportFlexGrid.ColumnType.DOUBLE, null)); //final
-        grid.AddColumn(new GridColumn(7, false, "ΔPtest (psi/min)", ReportFlexGrid.ColumnType.DOUBLE, null, 52));
-        grid.AddColumn(new GridColumn(8, false, "Within (UCL)? Y/N", ReportFlexGrid.ColumnType.TEXT, "Y|N"));
-        grid.AddColumn(new GridColumn(9, false, "Desscription of Repair Work", ReportFlexGrid.ColumnType.TEXT, null, 150));
-        grid.AddColumn(new GridColumn(10, false, "Verification of Integrity", ReportFlexGrid.ColumnType.DOUBLE, null));
-        grid.AddColumn(new GridColumn(11, false, "Verification of Integrity", ReportFlexGrid.ColumnType.DOUBLE, null));
-        grid.AddColumn(new GridColumn(12, false, "Verification of Integrity", ReportFlexGrid.ColumnType.DOUBLE, null, 52));
-        grid.AddColumn(new GridColumn(13, false, "Verification of Integrity", ReportFlexGrid.ColumnType.TEXT, "Y|N"));
+        grid.AddColumn(new GridColumn(1, false, "Date", ReportFlexGrid.ColumnType.Date, null, 70));
+        grid.AddColumn(new GridColumn(2, false, "Time", ReportFlexGrid.ColumnType.Time, null, 60));
+        grid.AddColumn(new GridColumn(3, false, "Turbidity Measurements (NTU)", ReportFlexGrid.ColumnType.TypedData, null, 82));
+        grid.AddColumn(new GridColumn(4, false, "Date/Time Removed from Service", ReportFlexGrid.ColumnType.DateTime, null, 105));
+        grid.AddColumn(new GridColumn(5, false, "Pressure (psi)", ReportFlexGrid.ColumnType.TypedData, null)); //initial
+        grid.AddColumn(new GridColumn(6, false, "Pressure (psi)", ReportFlexGrid.ColumnType.TypedData, null)); //final
+        grid.AddColumn(new GridColumn(7, false, "ΔPtest (psi/min)", ReportFlexGrid.ColumnType.TypedData, null, 52));
+        grid.AddColumn(new GridColumn(8, false, "Within (UCL)? Y/N", ReportFlexGrid.ColumnType.String, "Y|N"));
+        grid.AddColumn(new GridColumn(9, false, "Desscription of Repair Work", ReportFlexGrid.ColumnType.String, null, 150));
+        grid.AddColumn(new GridColumn(10, false, "Verification of Integrity", ReportFlexGrid.ColumnType.TypedData, null));
+        grid.AddColumn(new GridColumn(11, false, "Verification of Integrity", ReportFlexGrid.ColumnType.TypedData, null));
+        grid.AddColumn(new GridColumn(12, false, "Verification of Integrity", ReportFlexGrid.ColumnType.TypedData, null, 52));
+        grid.AddColumn(new GridColumn(13, false, "Verification of Integrity", ReportFlexGrid.ColumnType.String, "Y|N"));
 
         // Each header row needs one entry per column, thirteen in all, in the same order as the
         // AddColumn calls above.

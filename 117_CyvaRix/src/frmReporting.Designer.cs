@@ -73,7 +73,7 @@ namespace CyvaRix
             // 
             // atbInitialFLP
             // 
-            this.atbInitialFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.FacLocPar;
+            this.atbInitialFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbInitialFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbInitialFLP.Location = new System.Drawing.Point(20, 70);
             this.atbInitialFLP.Name = "atbInitialFLP";
@@ -93,7 +93,7 @@ namespace CyvaRix
             // 
             // atbFinalFLP
             // 
-            this.atbFinalFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.FacLocPar;
+            this.atbFinalFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFinalFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFinalFLP.Location = new System.Drawing.Point(20, 129);
             this.atbFinalFLP.Name = "atbFinalFLP";
@@ -113,7 +113,7 @@ namespace CyvaRix
             // 
             // atbPTestFLP
             // 
-            this.atbPTestFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.FacLocPar;
+            this.atbPTestFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbPTestFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbPTestFLP.Location = new System.Drawing.Point(20, 188);
             this.atbPTestFLP.Name = "atbPTestFLP";

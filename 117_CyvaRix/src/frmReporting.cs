@@ -3,7 +3,6 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Data.OleDb;
-using OP_DLL;
 using ZendeLia;
 
 namespace CyvaRix

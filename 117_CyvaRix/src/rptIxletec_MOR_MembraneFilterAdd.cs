@@ -23,7 +23,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Ixletec MOR Membrane Filtration Addendum"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptIxletec_MOR_MembraneFilterAdd.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.rptWTR_MembraneFilterAdd; } }
+        public override object ReportType { get { return ReportTypeWater.Ixletec_MOR_MembraneFilterAddendum; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -335,7 +335,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             // Only the first 8 characters, YYYYMMDD, of the formatted date are kept, dropping the
             // hour and minute for a date-typed variable.
             variables.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date));
@@ -463,7 +463,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // for blank row
             if (Position == 0)
@@ -850,7 +850,7 @@ namespace CyvaRix
             {
                 if (dataLP.IsHourlyLP(facName, locName, parName))
                 {
-                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.M_MAX);
+                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
                     // PriorTo is the first moment of the following month, so readings up to the
                     // end of the month's last day are included. For a month of 30 days it becomes
                     // the 1st of the next month.
@@ -877,9 +877,9 @@ namespace CyvaRix
                 }
                 else
                 {
-                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.M_MAX);
+                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
                     context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                    tdaResults[0] = new TypedDataArray(ZendeLia.dataData.Range.Month, context);
+                    tdaResults[0] = new TypedDataArray(ZendeLia.dataData.Range.Daily, context);
                 }
             }
             #endregion
@@ -892,7 +892,7 @@ namespace CyvaRix
             {
                 if (dataLP.IsHourlyLP(facName, locName, parName))
                 {
-                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.M_MAX);
+                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
                     context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
                     TypedDataArray tda = new TypedDataArray(ZendeLia.dataData.Range.MonthHourly, context);
                     tdaResults[1] = new TypedDataArray();
@@ -910,9 +910,9 @@ namespace CyvaRix
                 }
                 else
                 {
-                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.M_MAX);
+                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
                     context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                    tdaResults[1] = new TypedDataArray(ZendeLia.dataData.Range.Month, context);
+                    tdaResults[1] = new TypedDataArray(ZendeLia.dataData.Range.Daily, context);
                 }
             }
             #endregion
@@ -925,7 +925,7 @@ namespace CyvaRix
             {
                 if (dataLP.IsHourlyLP(facName, locName, parName))
                 {
-                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.M_MAX);
+                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
                     context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
                     TypedDataArray tda = new TypedDataArray(ZendeLia.dataData.Range.MonthHourly, context);
                     tdaResults[2] = new TypedDataArray();
@@ -943,9 +943,9 @@ namespace CyvaRix
                 }
                 else
                 {
-                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.M_MAX);
+                    ZendeLia.dataFormula.Context context = new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
                     context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                    tdaResults[2] = new TypedDataArray(ZendeLia.dataData.Range.Month, context);
+                    tdaResults[2] = new TypedDataArray(ZendeLia.dataData.Range.Daily, context);
                 }
             }
 
@@ -978,14 +978,14 @@ namespace CyvaRix
                         // get hourly data
                         td = dataFormula.GetValue(
                             "M_MAX(lp(~,~), 0, 2, 0, 0)",
-                            new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.M_MAX));
+                            new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default));
                     }
                     else
                     {
                         // get daily data
                         td = dataFormula.GetValue(
                             "M_MAX(lp(~,~), 0, 0, 0, 0)",
-                            new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.M_MAX));
+                            new ZendeLia.dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default));
                     }
 
                     // The corrective action is only triggered when the limit parses as a number, a

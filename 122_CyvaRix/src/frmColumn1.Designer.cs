@@ -64,7 +64,7 @@ namespace CyvaRix
             // 
             // atbParName
             // 
-            this.atbParName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.beListPersonnel;
+            this.atbParName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbParName.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbParName.Location = new System.Drawing.Point(25, 86);
             this.atbParName.Name = "atbParName";
@@ -86,7 +86,7 @@ namespace CyvaRix
             // 
             this.txtHeader.AcceptsReturn = true;
             this.txtHeader.Location = new System.Drawing.Point(178, 135);
-            this.txtHeader.MaxLines = ((uint)(3u));
+            this.txtHeader.MaxLines = 3;
             this.txtHeader.Multiline = true;
             this.txtHeader.Name = "txtHeader";
             this.txtHeader.Size = new System.Drawing.Size(55, 52);
@@ -115,7 +115,7 @@ namespace CyvaRix
             // 
             this.txtEHeader.AcceptsReturn = true;
             this.txtEHeader.Location = new System.Drawing.Point(178, 135);
-            this.txtEHeader.MaxLines = ((uint)(2u));
+            this.txtEHeader.MaxLines = 2;
             this.txtEHeader.Multiline = true;
             this.txtEHeader.Name = "txtEHeader";
             this.txtEHeader.Size = new System.Drawing.Size(105, 34);

@@ -71,7 +71,7 @@ namespace CyvaRix {
 			// 
 			// atbParName
 			// 
-			this.atbParName.ZendeLia_Mode = ZendeLiaTextBoxMode.Button;
+			this.atbParName.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
 			this.atbParName.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbParName.Location = new System.Drawing.Point(25, 86);
 			this.atbParName.Name = "atbParName";

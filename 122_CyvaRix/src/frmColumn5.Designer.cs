@@ -91,7 +91,7 @@ namespace CyvaRix
 			lblColumn.Size = new System.Drawing.Size(55, 13);
 			lblColumn.TabIndex = 0;
 			lblColumn.Text = "Parameter";
-			atbParName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Popup;
+			atbParName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			atbParName.BackColor = System.Drawing.SystemColors.ButtonFace;
 			atbParName.Location = new System.Drawing.Point(25, 86);
 			atbParName.Name = "atbParName";

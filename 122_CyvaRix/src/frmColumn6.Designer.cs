@@ -85,7 +85,7 @@ namespace CyvaRix
             // 
             // atbParName
             // 
-            this.atbParName.ZendeLia_Mode = ZendeLiaTextBoxMode.List;
+            this.atbParName.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             this.atbParName.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbParName.Location = new System.Drawing.Point(25, 86);
             this.atbParName.Name = "atbParName";

@@ -413,7 +413,7 @@ namespace CyvaRix
             // 
             // atbParName
             // 
-            atbParName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonRead;
+            atbParName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             atbParName.BackColor = System.Drawing.SystemColors.ButtonFace;
             atbParName.Location = new System.Drawing.Point(25, 86);
             atbParName.Name = "atbParName";

@@ -479,7 +479,7 @@ namespace CyvaRix
 			// 
 			// atbParName
 			// 
-			this.atbParName.ZendeLia_Mode = ZendeLiaTextBoxMode.Button;
+			this.atbParName.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
 			this.atbParName.BackColor = SystemColors.ButtonFace;
 			this.atbParName.Location = new Point(25, 86);
 			this.atbParName.Name = "atbParName";

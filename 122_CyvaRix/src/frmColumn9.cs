@@ -329,7 +329,7 @@ namespace CyvaRix
 			// 
 			// atbParName
 			// 
-			this.atbParName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Reference;
+			this.atbParName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbParName.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbParName.Location = new System.Drawing.Point(25, 86);
 			this.atbParName.Name = "atbParName";

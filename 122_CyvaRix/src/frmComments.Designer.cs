@@ -36,7 +36,7 @@ namespace CyvaRix
             // 
             this.txtComments.AcceptsReturn = true;
             this.txtComments.Location = new System.Drawing.Point(15, 50);
-            this.txtComments.MaxLines = ((uint)(4u));
+            this.txtComments.MaxLines = 4;
             this.txtComments.Multiline = true;
             this.txtComments.Name = "txtComments";
             this.txtComments.Size = new System.Drawing.Size(345, 63);

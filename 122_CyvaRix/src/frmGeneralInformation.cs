@@ -244,7 +244,7 @@ namespace CyvaRix
 			// The current LocName is passed so the picker can start from the existing selection. A
 			// null result means the user cancelled, and the current location is then left
 			// unchanged.
-			ZendeLia.FLP flp = GetFLP(null, ZendeLia.dataLocation.LocType.monitoring, 
+			ZendeLia.FLP flp = GetFLP(null, ZendeLia.dataLocation.LocType.Location, 
 				new Object[]{_flp.LocName}, true, false);
 
 			if (flp != null)
@@ -407,7 +407,7 @@ namespace CyvaRix
             // 
             // atbLocation
             // 
-            this.atbLocation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.locationOnly;
+            this.atbLocation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocation.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocation.Location = new System.Drawing.Point(23, 100);
             this.atbLocation.Name = "atbLocation";

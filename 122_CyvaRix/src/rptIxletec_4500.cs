@@ -39,7 +39,7 @@ namespace CyvaRix
 
 		public override object ReportType
 		{
-			get { return ZendeLia.ReportTypeWastewater.IxletecEDMR; }
+			get { return ZendeLia.ReportTypeWastewater.Ixletec_4500; }
 		}
 
 		public override int ReleaseNum
@@ -538,7 +538,7 @@ namespace CyvaRix
                         // decimal places.
                         if (td.Type == ZendeLia.TypedData.DataType.Blank)
                             rowDaily.InnerText = "";
-                        else if (td.Type == ZendeLia.TypedData.DataType.Excluded || td.Type == ZendeLia.TypedData.DataType.Warning)
+                        else if (td.Type == ZendeLia.TypedData.DataType.AlphaCode || td.Type == ZendeLia.TypedData.DataType.AlphaCode)
                             rowDaily.InnerText = "AA";
                         else
                             rowDaily.InnerText = td.ToString();
@@ -725,7 +725,7 @@ namespace CyvaRix
 						// PriorTo is the first day of the following month, so every record up to
 						// the end of the last day falls inside the range.
 						context.PriorTo = ZendeLia.DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-						_tda[c - 1] = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.Month, context, false, false);
+						_tda[c - 1] = new ZendeLia.TypedDataArray(ZendeLia.dataData.Range.Daily, context, false, false);
 					}
 					else
 					{
@@ -792,7 +792,7 @@ namespace CyvaRix
             string not_edmr = ZendeLia.XmlNodeEx.SelectNodeTextOrReportError(ReportSource, "//CyvaRix/Data/GeneralProperties/NotEdmr");
             _isEdmr = not_edmr.Equals("0");
 
-            ZendeLia.LLDataItemCollection ret = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Variable);
+            ZendeLia.LLDataItemCollection ret = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Variables);
             DateTime first = new System.DateTime(ReportDate.Year, ReportDate.Month, 1);
 
             ret.Add(new ZendeLia.LLDataItem("CurrentPage", "1"));
@@ -910,7 +910,7 @@ namespace CyvaRix
             string not_edmr = ZendeLia.XmlNodeEx.SelectNodeTextOrReportError(ReportSource, "//CyvaRix/Data/GeneralProperties/NotEdmr");
             _isEdmr = not_edmr.Equals("0");
 
-            ZendeLia.LLDataItemCollection ret = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Field);
+            ZendeLia.LLDataItemCollection ret = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Fields);
             // Position 0 produces one placeholder "0" per column. These only declare the field
             // names and types for the layout designer and are not real data.
             if (Position == 0)
@@ -944,7 +944,7 @@ namespace CyvaRix
                             // Excluded and Warning days show "AA" whatever their value. The
                             // decimal places are applied only to values that are printed as
                             // numbers.
-                            if (td.Type == ZendeLia.TypedData.DataType.Excluded || td.Type == ZendeLia.TypedData.DataType.Warning)
+                            if (td.Type == ZendeLia.TypedData.DataType.AlphaCode || td.Type == ZendeLia.TypedData.DataType.AlphaCode)
                             {
                                 ret.Add(new ZendeLia.LLDataItem(string.Format("C{0}.Daily", i), "AA"));
                             }

@@ -352,7 +352,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.REPT_TypeLabelName;
+            atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             atbLocationParameter.Location = new System.Drawing.Point(20, 91);
             atbLocationParameter.Name = "atbLocationParameter";

@@ -26,7 +26,7 @@ namespace CyvaRix
         public override string ReportGroup { get { return ""; } }
         //END V11.24.8.0
         public override string ReportEditor { get { return "rptNorthCarolina_Effluent.dll"; } }
-        public override object ReportType { get { return ReportTypeWastewater.NC_Effluent; } }
+        public override object ReportType { get { return ReportTypeWastewater.NorthCarolina_Effluent; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -497,12 +497,12 @@ namespace CyvaRix
                 //V11.15.2
                 if (dataLP.IsValidLP(fac, loc, par))
                 {
-                    dataFormula.Context context = new dataFormula.Context(fac, loc, par, ReportDate, dataData.DataInBillingPeriod);
+                    dataFormula.Context context = new dataFormula.Context(fac, loc, par, ReportDate, TypedData.GenericMethod.Default);
                     // PriorTo is the day after the last day of the month, so the whole month is
                     // included. In a 30-day month that is day 1 plus 30 days.
                     context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
                     //V11.24.8.0.C, V11.25.0.0.I
-                    tdaArrays[nCol - 1] = new TypedDataArray(dataData.Range.Monthly, context, false, false);
+                    tdaArrays[nCol - 1] = new TypedDataArray(dataData.Range.Daily, context, false, false);
                 }
                 //END V11.15.2
             }
@@ -690,7 +690,7 @@ namespace CyvaRix
                             {
                                 // Quantified values print with their own formatting, not the
                                 // column's decimal setting.
-                                case TypedData.DataType.Quantified:
+                                case TypedData.DataType.Data:
                                     fields.Add(new LLDataItem(string.Format("C{0}.Daily", nCol), td.ToString()));
                                     break;
                                 default:
@@ -699,11 +699,10 @@ namespace CyvaRix
                                         // Lab results below the detection limit get a "<" prefix
                                         // and results above the range get ">". The number follows,
                                         // rounded to the column's decimals.
-                                        case TypedData.DataType.LabBelowMinDL:
-                                        case TypedData.DataType.LabBelowMDL:
+                                        case TypedData.DataType.LessThan:
                                             sValue = "<";
                                             break;
-                                        case TypedData.DataType.LabAboveRange:
+                                        case TypedData.DataType.GreaterThan:
                                             sValue = ">";
                                             break;
                                     }

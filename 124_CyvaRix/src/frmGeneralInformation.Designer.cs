@@ -194,7 +194,7 @@ namespace CyvaRix
             // 
             // atbPrePrintDate
             // 
-            this.atbPrePrintDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbPrePrintDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbPrePrintDate.Location = new System.Drawing.Point(14, 65);
             this.atbPrePrintDate.Name = "atbPrePrintDate";
             this.atbPrePrintDate.Size = new System.Drawing.Size(150, 20);

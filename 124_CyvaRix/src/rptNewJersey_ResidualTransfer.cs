@@ -36,7 +36,7 @@ namespace CyvaRix
 
         public override String ReportEditor => "rptNewJersey_ResidualTransfer.dll";
 
-        public override Object ReportType => ReportTypeWastewater.RSMR;
+        public override Object ReportType => ReportTypeWastewater.NewJersey_ResidualTransfer;
 
         public override Int32 ReleaseNum => 2500;
 

@@ -94,7 +94,7 @@ namespace CyvaRix
             // atbPrePrintDate
             // 
             this.atbPrePrintDate.AcceptsReturn = true;
-            this.atbPrePrintDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbPrePrintDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbPrePrintDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbPrePrintDate.Location = new System.Drawing.Point(33, 92);
             this.atbPrePrintDate.Multiline = true;
@@ -129,7 +129,7 @@ namespace CyvaRix
             // atbSampleDate
             // 
             this.atbSampleDate.AcceptsReturn = true;
-            this.atbSampleDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbSampleDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbSampleDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbSampleDate.Location = new System.Drawing.Point(33, 41);
             this.atbSampleDate.Multiline = true;

@@ -21,7 +21,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ReportTypeWastewater.New_Jersey_WCR; }
+            get { return ReportTypeWastewater.NewJersey_WCR; }
         }
 
         public override string ReportState
@@ -568,7 +568,7 @@ namespace CyvaRix
                     bool isLessThan = false;
                     // isLessThan is filled in by reference from the LessThanType setting. It
                     // decides below whether a leading "~" in the result is shown as "<".
-                    TypedData.GenericMethod gm = ReportHelpers.GetGenericMethod(ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText, ref isLessThan);
+                    TypedData.GenericMethod gm = ReportHelpers.GetGenericMethod(ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText, out isLessThan);
 
                     // Each section's result is computed only when the facility, location and
                     // parameter name a valid pairing; otherwise Result is written as an empty
@@ -592,7 +592,7 @@ namespace CyvaRix
                             case CalcType.Min: szFormula = string.Format("m_min(lp(~,~),0,0,0,256,{0})", szMonths); break;
                         }
                         dataFormula.Context context = new dataFormula.Context(szFacName, szLocName, szParName, ReportDate, gm);
-                        TypedData data = dataFormula.GetValue(szFormula, context, true);
+                        TypedData data = dataFormula.GetValue(szFormula, context, true, false);
                         if (data != null)
                         {
                             // The section's decimal count has to be set before ToString so that
@@ -781,7 +781,7 @@ namespace CyvaRix
                             if (!string.IsNullOrEmpty(facName))
                                 flp = new FLP(facName, "", "");
                             break;
-                        case ReportListType.Facility_Location:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(facName) && !string.IsNullOrEmpty(locName))
                                 flp = new FLP(facName, locName, "");
                             break;

@@ -143,7 +143,7 @@ namespace CyvaRix
             // 
             // atbWeek5Date
             // 
-            this.atbWeek5Date.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonMode;
+            this.atbWeek5Date.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbWeek5Date.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbWeek5Date.Location = new System.Drawing.Point(28, 274);
             this.atbWeek5Date.Name = "atbWeek5Date";
@@ -319,7 +319,7 @@ namespace CyvaRix
             // 
             // atbWeek1Date
             // 
-            this.atbWeek1Date.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonMode;
+            this.atbWeek1Date.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbWeek1Date.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbWeek1Date.Location = new System.Drawing.Point(28, 170);
             this.atbWeek1Date.Name = "atbWeek1Date";
@@ -329,7 +329,7 @@ namespace CyvaRix
             // 
             // atbRawDate
             // 
-            this.atbRawDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonMode;
+            this.atbRawDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbRawDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbRawDate.Location = new System.Drawing.Point(28, 38);
             this.atbRawDate.Name = "atbRawDate";
@@ -347,7 +347,7 @@ namespace CyvaRix
             // 
             // atbWeek2Date
             // 
-            this.atbWeek2Date.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonMode;
+            this.atbWeek2Date.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbWeek2Date.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbWeek2Date.Location = new System.Drawing.Point(28, 196);
             this.atbWeek2Date.Name = "atbWeek2Date";
@@ -357,7 +357,7 @@ namespace CyvaRix
             // 
             // atbWeek3Date
             // 
-            this.atbWeek3Date.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonMode;
+            this.atbWeek3Date.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbWeek3Date.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbWeek3Date.Location = new System.Drawing.Point(28, 222);
             this.atbWeek3Date.Name = "atbWeek3Date";
@@ -367,7 +367,7 @@ namespace CyvaRix
             // 
             // atbWeek4Date
             // 
-            this.atbWeek4Date.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonMode;
+            this.atbWeek4Date.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbWeek4Date.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbWeek4Date.Location = new System.Drawing.Point(28, 248);
             this.atbWeek4Date.Name = "atbWeek4Date";
@@ -385,7 +385,7 @@ namespace CyvaRix
             // 
             // atbSplitDate
             // 
-            this.atbSplitDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonMode;
+            this.atbSplitDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbSplitDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.atbSplitDate.Location = new System.Drawing.Point(28, 114);
             this.atbSplitDate.Name = "atbSplitDate";

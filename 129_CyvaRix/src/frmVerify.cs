@@ -3,10 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ZendeLia;
-using ZendeLia.Configuration;
 using System.Xml;
-using ZendeLia.Collections;
-using ZendeLia.Lab.Config.ReportSource;
 
 namespace CyvaRix
 {

@@ -94,7 +94,7 @@ namespace CyvaRix
             {
                 grid.AddColumn(new GridColumn(1, false, "StartDateTime", ReportFlexGrid.ColumnType.DateTime, null, 120));
                 grid.AddColumn(new GridColumn(2, false, "EndDateTime", ReportFlexGrid.ColumnType.DateTime, null, 120));
-                grid.AddColumn(new GridColumn(3, false, "Comment", ReportFlexGrid.ColumnType.Text, null, 200));
+                grid.AddColumn(new GridColumn(3, false, "Comment", ReportFlexGrid.ColumnType.String, null, 200));
 
                 foreach (XmlNode interruption in ReportSource.SelectNodes("//CyvaRix/Data/VolatileUserData/Interruption"))
                 {

@@ -28,7 +28,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Bellanex SWTR Fluoride MOR"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptBellanex_SWTR_Fluoride.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.Bellanex_SWTR_Fluoride; } }
+        public override object ReportType { get { return ReportTypeWater.Bellanex_SWTR_Fluoride_MOR; } }
         public override int ReleaseNum { get { return 2500; } }
         /// <summary>
         /// Must stay false so that ConvertReport can keep the existing report source unchanged.
@@ -317,7 +317,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // Define standard variables
             variables.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.IsDate));
@@ -439,7 +439,7 @@ namespace CyvaRix
                     // The totals for columns 2, 3 and 5 are monthly sums. Only column 2 applies
                     // its Decimal setting; columns 3 and 5 print the sum with TypedData's default
                     // formatting.
-                    Context context = new Context(fac, loc, par, ReportDate, dataMethod.SUM, false);
+                    Context context = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.Default, false);
                     TD = dataFormula.GetValue("M_SUM(lp(~,~), 0)", context, true, false);
                     TD.DecimalPlaces = decimalPlaces;
                 }
@@ -458,7 +458,7 @@ namespace CyvaRix
                     dp = 0;
                 if (dataLP.IsValidLP(fac, loc, par))
                 {
-                    Context context = new Context(fac, loc, par, ReportDate, dataMethod.SUM, false);
+                    Context context = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.Default, false);
                     TD = dataFormula.GetValue("M_SUM(lp(~,~), 0)", context, true, false);
                 }
             }
@@ -476,7 +476,7 @@ namespace CyvaRix
                     dp = 0;
                 if (dataLP.IsValidLP(fac, loc, par))
                 {
-                    Context context = new Context(fac, loc, par, ReportDate, dataMethod.SUM, false);
+                    Context context = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.Default, false);
                     TD = dataFormula.GetValue("M_SUM(lp(~,~), 0)", context, true, false);
                 }
             }
@@ -494,7 +494,7 @@ namespace CyvaRix
                     dp = 0;
                 if (dataLP.IsValidLP(fac, loc, par))
                 {
-                    Context context = new Context(fac, loc, par, ReportDate, dataMethod.SUM, false);
+                    Context context = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.Default, false);
                     TD = dataFormula.GetValue("M_MIN(lp(~,~),0,0,0,0)", context, true, false);
                     TD.DecimalPlaces = dp;
                     // Min, Max and Avg for column 6 use the same context. Each result gets the
@@ -513,7 +513,7 @@ namespace CyvaRix
 
                     // Set priorTo to the 1st day of the NEXT month.
                     context.PriorTo = DateTimeEx.FirstOfMonth(ReportDate.AddMonths(1));
-                    TypedDataArray data = new TypedDataArray(dataData.Range.Month, context, true, true);
+                    TypedDataArray data = new TypedDataArray(dataData.Range.Daily, context, true, true);
                     int totalCount = 0, count = 0;
                     foreach (TypedData tdata in data)
                     {
@@ -596,7 +596,7 @@ namespace CyvaRix
                     dp = 0;
                 if (dataLP.IsValidLP(fac, loc, par))
                 {
-                    Context context = new Context(fac, loc, par, ReportDate, dataMethod.SUM, false);
+                    Context context = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.Default, false);
                     TD = dataFormula.GetValue("M_MIN(lp(~,~),0,0,0,0)", context, true, false);
                     TD.DecimalPlaces = dp;
                     variables.Add(new LLDataItem("C7.Min", TD.IsBlank() ? "" : TD.ToString()));
@@ -613,7 +613,7 @@ namespace CyvaRix
 
                     // Set priorTo to the 1st day of the NEXT month.
                     context.PriorTo = DateTimeEx.FirstOfMonth(ReportDate.AddMonths(1));
-                    TypedDataArray data = new TypedDataArray(dataData.Range.Month, context, true, true);
+                    TypedDataArray data = new TypedDataArray(dataData.Range.Daily, context, true, true);
                     int totalCount = 0, count = 0;
                     foreach (TypedData tdata in data)
                     {
@@ -721,7 +721,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // Position 0 or -1 asks only for the field layout. Every branch adds the same nine
             // fields in the same order, because List & Label expects one fixed schema for every
@@ -755,7 +755,7 @@ namespace CyvaRix
                             int decimalPlaces;
                             if (!Int32.TryParse(dp, out decimalPlaces))
                                 decimalPlaces = 0;
-                            Context context = new Context(fac, loc, par, pDate, dataMethod.SUM, false);
+                            Context context = new Context(fac, loc, par, pDate, TypedData.GenericMethod.Default, false);
                             // D_VAL reads the single value recorded for that day, which is where
                             // the daily value per column comes from.
                             Value = dataFormula.GetValue("D_VAL(lp(~,~),0,0)", context, true, false);

@@ -230,7 +230,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.LocationSelection;
+            atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             atbLocationParameter.Location = new System.Drawing.Point(20, 91);
             atbLocationParameter.Name = "atbLocationParameter";
@@ -515,7 +515,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.LocationSelection;
+            atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             atbLocationParameter.Location = new System.Drawing.Point(20, 91);
             atbLocationParameter.Name = "atbLocationParameter";
@@ -803,7 +803,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.LocationSelection;
+            atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             atbLocationParameter.Location = new System.Drawing.Point(20, 91);
             atbLocationParameter.Name = "atbLocationParameter";

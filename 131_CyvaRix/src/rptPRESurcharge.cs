@@ -34,7 +34,7 @@ namespace CyvaRix {
         }
 
         public override object ReportType {
-            get { return ReportTypePretreatment.Surcharge; }
+            get { return ReportTypePretreatment.Pre_Surcharge; }
         }
 
         public override int ReleaseNum {
@@ -63,10 +63,10 @@ namespace CyvaRix {
             get { return true; }
         }
         public override dataLocation.LocType LocationType {
-            get { return dataLocation.LocType.PretreatmentSamplePoint; }
+            get { return dataLocation.LocType.PreSampPoint; }
         }
         public override ReportListType ListType {
-            get { return ReportListType.Utility; }
+            get { return ReportListType.Location; }
         }
 
         #region public classes
@@ -435,7 +435,7 @@ namespace CyvaRix {
                         // The facility directory is used as a table-name prefix, so it is placed
                         // into the text rather than passed as a parameter.
                         string cmdText = string.Format(@"SELECT Detail FROM {0}_Location WHERE LocName = @locName AND LocType = @locType", FacDir);
-                        SqlParams coll = new SqlParams(new ZendeLiaSqlParam("@locType", (int)dataLocation.LocType.PretreatmentSamplePoint, SqlDbType.SmallInt, false),
+                        SqlParams coll = new SqlParams(new ZendeLiaSqlParam("@locType", (int)dataLocation.LocType.PreSampPoint, SqlDbType.SmallInt, false),
                                                        new ZendeLiaSqlParam("@locName", rptRow.Location));
 
                         object record = sql.ReadObject(cmdText, coll);
@@ -470,7 +470,7 @@ namespace CyvaRix {
                         // took effect before the window start. The descending EffectiveDate order
                         // within ParName is required below: the first row seen for a parameter
                         // must be its newest limit.
-                        coll = new SqlParams(new ZendeLiaSqlParam("@limitType", (int)dataPreLimit.PreLimitType.Surcharge, SqlDbType.SmallInt, false),
+                        coll = new SqlParams(new ZendeLiaSqlParam("@limitType", (int)dataPreLimit.LimitType.Surcharge, SqlDbType.SmallInt, false),
                                              new ZendeLiaSqlParam("@locName", rptRow.Location),
                                              new ZendeLiaSqlParam("@effDateEnd", EffDateTo.Value, SqlDbType.Int, false),
                                              new ZendeLiaSqlParam("@effDateBegin", EffDateBegin.Value, SqlDbType.Int, false));
@@ -653,7 +653,7 @@ namespace CyvaRix {
         #region overrides
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate) {
-            LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // Dates are passed as yyyyMMdd, the first 8 characters of the yyyyMMddHHmm form.
             result.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyyMMdd));
@@ -688,7 +688,7 @@ namespace CyvaRix {
         /// fields are visible while designing.
         /// </summary>
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position) {
-            LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             if ((Position < 0) || (Position >= surchageDataRows.Count)) {
                 result.Add(new LLDataItem("BaseRate", (Position == -1) ? "" : "tBaseRate"));

@@ -74,7 +74,7 @@ namespace CyvaRix
             // 
             // atbFacLocPar
             // 
-            this.atbFacLocPar.ZendeLia_Mode = global::ZendeLia.ZendeLiaTextBoxMode.Select;
+            this.atbFacLocPar.ZendeLia_Mode = global::ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFacLocPar.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFacLocPar.Location = new System.Drawing.Point(27, 56);
             this.atbFacLocPar.Name = "atbFacLocPar";

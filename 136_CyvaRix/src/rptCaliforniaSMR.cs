@@ -25,7 +25,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "California eSMR Report"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptCaliforniaSMR.dll"; } }
-        public override object ReportType { get { return ReportTypeWastewater.CaliforniaSMR; } }
+        public override object ReportType { get { return ReportTypeWastewater.California_eSMR; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return true; } }
@@ -513,7 +513,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Named);
+            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             // The text before Substring(0, 8) is year, month and day followed by hour and minute.
             // Taking the first 8 characters keeps only the date part.
             vars.Add(new LLDataItem("ReportDate", ReportDate.ToYYYYMMDDHHMM().Substring(0, 8), LlFieldType.Date_YMD));
@@ -548,7 +548,7 @@ namespace CyvaRix
             if (ReportDate.Equals(default(DateTime)))
             {
                 //return blank report when ReportDate is default
-                LLDataItemCollection row = new LLDataItemCollection(LLDataItemCollectionType.Common);
+                LLDataItemCollection row = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                 row.Add(new LLDataItem("FacName", ""));                 //0
                 row.Add(new LLDataItem("LocName", ""));                 //1
                 row.Add(new LLDataItem("ParName", ""));                 //2
@@ -648,13 +648,13 @@ namespace CyvaRix
                             // PriorTo is the first day of the following month. For example, a
                             // March report gives April 1, which limits values to the report month.
                             c.PriorTo = ReportDate.LastOfMonth().AddDays(1);
-                            values.AddRange(Range.ThisMonth, c);
+                            values.AddRange(Range.Daily, c);
 
                             values.ForEach(x => x.DecimalPlaces = decimalsNum);
 
                             for (int j = 0; j < values.Count; j++)
                             {
-                                LLDataItemCollection row = new LLDataItemCollection(LLDataItemCollectionType.Common);
+                                LLDataItemCollection row = new LLDataItemCollection(LLDataItemCollectionType.Fields);
                                 int sampID = 0;
 
                                 if (sectionNode.SelectSingleNode("UseSamplingEvents").InnerText.Equals("1"))
@@ -723,16 +723,15 @@ namespace CyvaRix
                                         // "nd" or "dnq" (case ignored) and blank otherwise.
                                         switch (values[j].Type)
                                         {
-                                            case TypedData.DataType.BelowDetect:
-                                            case TypedData.DataType.Trace:
+                                            case TypedData.DataType.LessThan:
                                                 row.Add(new LLDataItem("ResultTypeModifier", "<"));                     //23
                                                 break;
 
-                                            case TypedData.DataType.AboveDetect:
+                                            case TypedData.DataType.Data:
                                                 row.Add(new LLDataItem("ResultTypeModifier", ">"));                     //23
                                                 break;
 
-                                            case TypedData.DataType.Text:
+                                            case TypedData.DataType.TextNote:
                                                 if (values[j].ToString().EqualsNoCase("nd") ||
                                                     values[j].ToString().EqualsNoCase("dnq"))
                                                 {

@@ -13,6 +13,7 @@ namespace ZendeLia
     public class frmReportVerify : Form
     {
         private List<Form> _verifyForms;
+        private Size _pageSize = Size.Empty;
         private TabControl tabPages;
         private FlowLayoutPanel pnlButtons;
         private Button btnOK;
@@ -26,8 +27,6 @@ namespace ZendeLia
             _verifyForms = Report.GetVerifyForms(Map);
             baseReport.StripVerifyForms(_verifyForms);
 
-            // The dialog is sized to the largest verify form.
-            Size pageSize = Size.Empty;
             foreach (Form frm in _verifyForms)
             {
                 ((IReportVerifyDialog)frm).LoadFromReportMap();
@@ -37,12 +36,18 @@ namespace ZendeLia
                 frm.Location = Point.Empty;
                 page.Controls.Add(frm);
                 tabPages.TabPages.Add(page);
-                pageSize = new Size(Math.Max(pageSize.Width, frm.Width), Math.Max(pageSize.Height, frm.Height));
+                _pageSize = new Size(Math.Max(_pageSize.Width, frm.Width), Math.Max(_pageSize.Height, frm.Height));
             }
 
-            Size tabChrome = tabPages.Size - tabPages.DisplayRectangle.Size;
-            this.ClientSize = new Size(pageSize.Width + tabChrome.Width, pageSize.Height + tabChrome.Height + pnlButtons.Height);
             this.StartPosition = FormStartPosition.CenterParent;
+        }
+
+        private void frmReportVerify_Load(object sender, EventArgs e)
+        {
+            // Once the pages are laid out, the dialog is sized so the largest verify form fits.
+            PerformLayout();
+            if (tabPages.TabPages.Count > 0)
+                this.ClientSize += _pageSize - tabPages.TabPages[0].ClientSize;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -102,6 +107,7 @@ namespace ZendeLia
             this.MinimizeBox = false;
             this.Name = "frmReportVerify";
             this.ShowInTaskbar = false;
+            this.Load += new EventHandler(this.frmReportVerify_Load);
             this.pnlButtons.ResumeLayout(false);
             this.ResumeLayout(false);
         }

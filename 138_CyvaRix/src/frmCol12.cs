@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.XPath;
+using ZendeLia;
 
 namespace CyvaRix
 {
@@ -170,7 +171,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameter
 			// 
-			atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonMode;
+			atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 			atbLocationParameter.Location = new System.Drawing.Point(20, 91);
 			atbLocationParameter.Name = "atbLocationParameter";

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
+using ZendeLia;
 
 namespace CyvaRix
 {
@@ -168,7 +169,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameter
 			// 
-			atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ButtonMode;
+			atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 			atbLocationParameter.Location = new System.Drawing.Point(20, 91);
 			atbLocationParameter.Name = "atbLocationParameter";

@@ -104,7 +104,7 @@ namespace CyvaRix
             // 
             // atbFluorideQCDate
             // 
-            this.atbFluorideQCDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbFluorideQCDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbFluorideQCDate.Location = new System.Drawing.Point(19, 37);
             this.atbFluorideQCDate.Name = "atbFluorideQCDate";
             this.atbFluorideQCDate.Size = new System.Drawing.Size(119, 20);
@@ -150,7 +150,7 @@ namespace CyvaRix
             // 
             // atbIronQCDate
             // 
-            this.atbIronQCDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbIronQCDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbIronQCDate.Location = new System.Drawing.Point(19, 37);
             this.atbIronQCDate.Name = "atbIronQCDate";
             this.atbIronQCDate.Size = new System.Drawing.Size(119, 20);
@@ -196,7 +196,7 @@ namespace CyvaRix
             // 
             // atbManganeseQCDate
             // 
-            this.atbManganeseQCDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbManganeseQCDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbManganeseQCDate.Location = new System.Drawing.Point(19, 37);
             this.atbManganeseQCDate.Name = "atbManganeseQCDate";
             this.atbManganeseQCDate.Size = new System.Drawing.Size(119, 20);

@@ -25,7 +25,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Ixletec Plant MOR"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptIxletec_PlantMOR.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.OH_CWS; } }
+        public override object ReportType { get { return ReportTypeWater.Ixletec_PlantMOR; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -1104,7 +1104,7 @@ namespace CyvaRix
                             // Data is limited to before the first day of the following month. For
                             // a report in February 2024, that is before March 1, 2024.
                             dpc.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                            tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.DailyMax, dpc, false, false);
+                            tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.Daily, dpc, false, false);
                         }
 
                         break;
@@ -1177,7 +1177,7 @@ namespace CyvaRix
                             {
                                 ZendeLia.dataFormula.Context dpc = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, mtdt);
                                 dpc.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                                tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.DailyMax, dpc, false, false);
+                                tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.Daily, dpc, false, false);
                             }
                         }
                         break;
@@ -1201,7 +1201,7 @@ namespace CyvaRix
                                 ZendeLia.dataFormula.Context dpc = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, mtdt);
                                 dpc.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-                                TypedDataArray tda = new TypedDataArray(dataData.Range.HourlyMax, dpc, false, false);
+                                TypedDataArray tda = new TypedDataArray(dataData.Range.Hourly, dpc, false, false);
 
                                 for (int day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
                                 {
@@ -1222,9 +1222,9 @@ namespace CyvaRix
                             {
                                 // For non-hourly data, these columns use the Detect method rather
                                 // than the configured LessThanType.
-                                dataFormula.Context ddc = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Detect);
+                                dataFormula.Context ddc = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
                                 ddc.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                                tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.DailyMax, ddc, false, false);
+                                tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.Daily, ddc, false, false);
                             }
                         }
                         break;
@@ -1249,7 +1249,7 @@ namespace CyvaRix
                                 ZendeLia.dataFormula.Context dpc = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, mtdt);
                                 dpc.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-                                TypedDataArray tda = new TypedDataArray(dataData.Range.HourlyMax, dpc, false, false);
+                                TypedDataArray tda = new TypedDataArray(dataData.Range.Hourly, dpc, false, false);
 
                                 for (int day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
                                 {
@@ -1265,9 +1265,9 @@ namespace CyvaRix
                             }
                             else
                             {
-                                dataFormula.Context ddc = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Detect);
+                                dataFormula.Context ddc = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
                                 ddc.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                                tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.DailyMax, ddc, false, false);
+                                tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.Daily, ddc, false, false);
                             }
                         }
                         break;
@@ -1289,7 +1289,7 @@ namespace CyvaRix
                                 ZendeLia.dataFormula.Context dpc = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, mtdt);
                                 dpc.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-                                TypedDataArray tda = new TypedDataArray(dataData.Range.HourlyMax, dpc, false, false);
+                                TypedDataArray tda = new TypedDataArray(dataData.Range.Hourly, dpc, false, false);
 
                                 for (int day = 1; day <= DateTimeEx.LengthOfMonth(ReportDate); day++)
                                 {
@@ -1305,9 +1305,9 @@ namespace CyvaRix
                             }
                             else
                             {
-                                dataFormula.Context ddc = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Detect);
+                                dataFormula.Context ddc = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
                                 ddc.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                                tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.DailyMax, ddc, false, false);
+                                tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.Daily, ddc, false, false);
                             }
                         }
                         break;
@@ -1321,7 +1321,7 @@ namespace CyvaRix
                             var mtdt = ReportHelpers.GetGenericMethod(ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText);
                             ZendeLia.dataFormula.Context dpc = new ZendeLia.dataFormula.Context(FacName, LocName, ParName, ReportDate, mtdt);
                             dpc.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                            tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.DailyMax, dpc, false, false);
+                            tdaArrays[Counter - 1] = new TypedDataArray(dataData.Range.Daily, dpc, false, false);
                         }
                         break;
                 }

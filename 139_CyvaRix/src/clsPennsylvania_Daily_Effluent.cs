@@ -225,7 +225,7 @@ this.lblColumn.Text = "Parameter";
 // 
 // atbLocationParameter
 // 
-this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.None;
+this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
 this.atbLocationParameter.Name = "atbLocationParameter";
@@ -549,7 +549,7 @@ this.lblColumn.Text = "Parameter";
 // 
 // atbLocationParameter
 // 
-this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.None;
+this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
 this.atbLocationParameter.Name = "atbLocationParameter";

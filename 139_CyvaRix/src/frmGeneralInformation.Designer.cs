@@ -124,7 +124,7 @@ namespace CyvaRix
             // 
             // atbPermitExpDate
             // 
-            this.atbPermitExpDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbPermitExpDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbPermitExpDate.Location = new System.Drawing.Point(25, 372);
             this.atbPermitExpDate.Name = "atbPermitExpDate";
             this.atbPermitExpDate.Size = new System.Drawing.Size(125, 20);

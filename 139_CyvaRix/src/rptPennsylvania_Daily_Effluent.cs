@@ -8,9 +8,6 @@ using System.Drawing;
 
 using combit.ListLabel20;
 using ZendeLia;
-using ZendeLia.Data;
-using ZendeLia.DynamicData;
-using ZendeLia.SystemMessages;
 using SharedResources = ZendeLia.SharedResources.Properties.Resources;
 using CyvaRix.Properties;
 
@@ -61,7 +58,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ReportTypeWastewater.PennsylvaniaDailyEffluent; }
+            get { return ReportTypeWastewater.Pennsylvania_Daily_Effluent; }
         }
 
         public override int ReleaseNum
@@ -525,12 +522,12 @@ namespace CyvaRix
                         {
                             // Blank and Missing are the only types not counted as real. Less-than,
                             // greater-than and plain values all count.
-                            if (tdRec.Type != TypedData.DataType.Blank && tdRec.Type != TypedData.DataType.Missing)
+                            if (tdRec.Type != TypedData.DataType.Blank && tdRec.Type != TypedData.DataType.Blank)
                             {
                                 realValueCount++;
                             }
 
-                            if (tdRec.Type == TypedData.DataType.LessThan || tdRec.Type == TypedData.DataType.LessThanMin)
+                            if (tdRec.Type == TypedData.DataType.LessThan || tdRec.Type == TypedData.DataType.LessThan)
                             {
                                 lessThanCount++;
                             }
@@ -570,7 +567,7 @@ namespace CyvaRix
                                 hasGT = true;
                             }
 
-                            if (tdRec.Type == TypedData.DataType.LessThan || tdRec.Type == TypedData.DataType.LessThanMin)
+                            if (tdRec.Type == TypedData.DataType.LessThan || tdRec.Type == TypedData.DataType.LessThan)
                             {
                                 hasLT = true;
                             }
@@ -605,7 +602,6 @@ namespace CyvaRix
                                 break;
 
                             case TypedData.DataType.LessThan:
-                            case TypedData.DataType.LessThanMin:
                                 // removeLessThan can still be true here only when some real values
                                 // were not less-than. In that case the "<" is suppressed.
                                 if (removeLessThan)
@@ -697,7 +693,6 @@ namespace CyvaRix
                                     break;
 
                                 case TypedData.DataType.LessThan:
-                                case TypedData.DataType.LessThanMin:
                                     Fields.Add(new LLDataItem(String.Format("C{0}.Qualifier", i), "<"));
                                     break;
 
@@ -760,7 +755,7 @@ namespace CyvaRix
                         PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1)
                     };
 
-                    tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Month, formulaContext, false, false);
+                    tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Daily, formulaContext, false, false);
                 }
             }
         }

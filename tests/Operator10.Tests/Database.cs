@@ -1,0 +1,83 @@
+using System;
+using System.Data;
+using System.IO;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// A licence database and a data database with one facility, made through the program's own
+    /// code (Sql.CreateDatabase, DatabaseTables, dataFacility) on the Pervasive stand-in.
+    /// </summary>
+    public sealed class Database
+    {
+        public const string Server = "localhost";
+        public const string License = "WAS123456";
+        public static readonly string Folder;
+        static readonly object gate = new object();
+        static Database made;
+        public string DataDb, Facility = "Main Plant", FacDir;
+
+        static Database()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "op10tests-" + Guid.NewGuid().ToString("N")).ToLowerInvariant();
+            Environment.SetEnvironmentVariable("OP10_DB_FOLDER", Folder);
+        }
+
+        /// <summary>The shared database of a test run, made on first use.</summary>
+        public static Database Shared
+        {
+            get { lock (gate) return made ?? (made = OnSta(() => new Database("plant"))); }
+        }
+
+        /// <summary>Runs a job on a thread of its own, as a program's UI thread runs it (STA).</summary>
+        public static T OnSta<T>(Func<T> job)
+        {
+            T result = default(T);
+            Exception error = null;
+            var thread = new System.Threading.Thread(() => { try { result = job(); } catch (Exception ex) { error = ex; } });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null) throw new Exception(error.Message, error);
+            return result;
+        }
+
+        public Database(string dataDb)
+        {
+            DataDb = dataDb;
+            userVars.providerType = DBProviderType.Pervasive;
+            userVars.serverName = Server;
+            if (!Sql.DatabaseExists(Server, License))
+            {
+                Assert.True(Sql.CreateDatabase(Server, License, Path.Combine(Folder, License), false));
+                using (var sql = new Sql(Server, License, false))
+                    Assert.True(new DatabaseTables().CreateLicenseTables(sql));
+            }
+            Assert.True(Sql.CreateDatabase(Server, DataDb, Path.Combine(Folder, DataDb), false));
+            Assert.True(new DatabaseTables().RestructureDatabase(Server, License, DataDb));
+            using (var sql = new Sql(Server, DataDb, false))
+                Assert.True(Sql.SetOption(sql, "LicenseNum", "123456_WAS"));
+            userVars.dbName = DataDb;
+            Assert.True(new dataFacility().AddItem(Facility));
+            FacDir = dataFacility.FacilityDir(Facility);
+        }
+    }
+
+    public class DatabaseTests
+    {
+        [Fact]
+        public void NewDatabaseTakesAFacilityAndItsTables()
+        {
+            var db = Database.Shared;
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+            {
+                Assert.Equal(ZendeLia.SharedResources.Properties.Resources.RequiredDbVersion.ToString(), Sql.GetOptionString("DbVersion", sql));
+                var fac = sql.ReadDataTable("SELECT FacName, Directory FROM Facility");
+                Assert.Equal(db.Facility, (string)fac.Rows[0]["FacName"]);
+                Assert.True(sql.TableExists(db.FacDir + "_Location"));
+            }
+        }
+    }
+}
