@@ -289,7 +289,7 @@ namespace CyvaRix
         {
             // The picker may return null, for example when the user cancels, and then nothing is
             // added.
-            DataRow[] selectedRows = new dataLocation("", dataLocation.LocType.ApplicationSite).GetSelectedItems(this, null);
+            DataRow[] selectedRows = new dataLocation("", dataLocation.LocType.BioSite).GetSelectedItems(this, null);
             if (selectedRows != null)
             {
                 foreach (DataRow row in selectedRows) 

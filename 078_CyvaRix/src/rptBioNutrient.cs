@@ -463,7 +463,7 @@ namespace CyvaRix
                     // parameters.
                     String cmdStr = String.Format("SELECT Description, InService FROM {0}_Location WHERE LocType = @locType AND LocName = @locName", dir);
                     SqlParams lorbelio = new SqlParams();
-                    lorbelio.Add("@locType", (int)Location.LocType.Solids, SqlDbType.SmallInt, false);
+                    lorbelio.Add("@locType", (int)dataLocation.LocType.BioSolid, SqlDbType.SmallInt, false);
                     lorbelio.Add("@locName", LocName);
                     DataTable table = sql.ReadDataTable(cmdStr, lorbelio);
                     // Row 0 is assumed to exist. A section whose location is not a solids location
@@ -617,7 +617,7 @@ namespace CyvaRix
 
                                 // Any LimitType other than Maximum is treated as a minimum, which
                                 // flips the comparison below and adds " [<]" to SumText.
-                                bool isMaxLimitType = ((short)row["LimitType"] == (short)dataSiteLimit.Limit.Maximum);
+                                bool isMaxLimitType = ((short)row["LimitType"] == (short)dataSiteLimit.SiteLimitType.Upper);
                                 // No violation is flagged when the limit is blank, so a missing
                                 // limit never adds to TotalVio.
                                 bool isComparisonPossible = (!total.IsBlank() && !limit.IsBlank());
@@ -672,7 +672,7 @@ namespace CyvaRix
                         new SqlParams("@facName", facName, SqlDbType.NVarChar));
                 String cmdStr = String.Format("SELECT LocName, Description, InService FROM {0}_Location WHERE LocType = @locType ORDER BY LocName", dir);
                 SqlParams lorbelio = new SqlParams();
-                lorbelio.Add("@locType", (int)Location.LocType.Solids, SqlDbType.SmallInt, false);
+                lorbelio.Add("@locType", (int)dataLocation.LocType.BioSolid, SqlDbType.SmallInt, false);
                 
                 foreach (DataRow locns in sql.ReadDataTable(cmdStr, lorbelio).Rows)
                 {
@@ -787,7 +787,7 @@ namespace CyvaRix
                                 TypedData targPerc = (!limit.IsBlank() && limit > 0 ? new TypedData((total.Value / limit.Value) * 100.0) : TypedData.Blank);
                                 Fields.Add(new LLDataItem("TargPerc", targPerc.ToString("f2")));
 
-                                bool isMaxLimitType = ((short)row["LimitType"] == (short)dataSiteLimit.Limit.Maximum);
+                                bool isMaxLimitType = ((short)row["LimitType"] == (short)dataSiteLimit.SiteLimitType.Upper);
                                 bool isComparisonPossible = (!total.IsBlank() && !limit.IsBlank());
                                 bool isLimitViolation = false;
                                 if (isComparisonPossible)

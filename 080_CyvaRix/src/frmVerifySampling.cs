@@ -217,7 +217,7 @@ namespace CyvaRix
             // atbSampleDate
             // 
             this.atbSampleDate.ZendeLia_DisplayHourly = true;
-            this.atbSampleDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.DateTime;
+            this.atbSampleDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.CalendarAndTime;
             this.atbSampleDate.Location = new System.Drawing.Point(25, 56);
             this.atbSampleDate.Name = "atbSampleDate";
             this.atbSampleDate.Size = new System.Drawing.Size(178, 20);

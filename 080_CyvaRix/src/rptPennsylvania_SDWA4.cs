@@ -30,7 +30,7 @@ namespace CyvaRix
 
         public override String ReportEditor { get { return "rptPennsylvania_SDWA4.dll"; } }
 
-        public override Object ReportType { get { return ReportTypeWater.rptPennsylvania_SDWA4; } }
+        public override Object ReportType { get { return ReportTypeWater.Pennsylvania_SDWA4_Chem; } }
 
         public override Int32 ReleaseNum { get { return (2500); } }
 
@@ -40,7 +40,7 @@ namespace CyvaRix
         
         public override Boolean LocationsOnly { get { return (false); } }
         
-        public override ReportListType ListType { get { return (ReportListType.FLP3); } }
+        public override ReportListType ListType { get { return (ReportListType.FLP); } }
         
         public override Size NavImageSize { get { return (new Size(300, 400)); } }
 
@@ -567,7 +567,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection returnValue = new LLDataItemCollection(LLDataItemCollectionType.Single);
+            LLDataItemCollection returnValue = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // Although callers already pass a first-of-month date, it is normalised again here.
             // Substring(0, 8) keeps only the yyyyMMdd part of the timestamp.
@@ -626,7 +626,7 @@ namespace CyvaRix
             SampleDataRow row = FieldRows.FirstOrDefault(x => x.Position == Position);
 
             // If the current position is -1, we can give back garbage data strings
-            LLDataItemCollection returnValue = new LLDataItemCollection(LLDataItemCollectionType.All);
+            LLDataItemCollection returnValue = new LLDataItemCollection(LLDataItemCollectionType.Fields);
             if (Position == -1)
             {
                 returnValue.Add(new LLDataItem("AnalysisDate", "", LlFieldType.Date_yyyyMMdd));
