@@ -8,7 +8,8 @@ namespace CyvaRix
     /// <summary>
     /// General Information page: one text box per element of CyvaRix/Data/GeneralInformation
     /// that the report keeps. A report's frmGeneralInformation names its elements and captions;
-    /// a page for another element of CyvaRix/Data (e.g. Reporting) names that element too.
+    /// a page for another element of CyvaRix/Data (e.g. Reporting) names that element too, and a
+    /// page for the rows of a list report names "Sections/Section[{0}]" (row ItemID + 1).
     /// </summary>
     public class frmGeneralInformationPage : baseReportDialog
     {
@@ -46,7 +47,7 @@ namespace CyvaRix
 
         public override void LoadData(XmlDocument ReportSource, int ItemID)
         {
-            XmlNode ndata = ReportSource == null ? null : ReportSource.SelectSingleNode(_node);
+            XmlNode ndata = ReportSource == null ? null : ReportSource.SelectSingleNode(string.Format(_node, ItemID + 1));
             if (ndata != null)
             {
                 IsLoadingData = true;
@@ -58,7 +59,7 @@ namespace CyvaRix
 
         public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
         {
-            XmlNode ndata = ReportSource == null ? null : ReportSource.SelectSingleNode(_node);
+            XmlNode ndata = ReportSource == null ? null : ReportSource.SelectSingleNode(string.Format(_node, ItemID + 1));
             // Each element is written only if it already exists.
             for (int i = 0; ndata != null && i < _names.Length; i++)
             {

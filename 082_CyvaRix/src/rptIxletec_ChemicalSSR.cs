@@ -34,7 +34,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Ixletec Chemical SSR"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptIxletec_ChemicalSSR.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.SSR_Chemical; } }
+        public override object ReportType { get { return ReportTypeWater.Ixletec_ChemicalSSR; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return true; } }
@@ -638,7 +638,7 @@ namespace CyvaRix
                 // report month.
                 con.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-                dataArray = new TypedDataArray(ZendeLia.dataData.Range.Monthly, con, false, false);
+                dataArray = new TypedDataArray(ZendeLia.dataData.Range.Daily, con, false, false);
                 // Each day yields at most one record per section. If several values fall on the
                 // same day, only the first is used.
                 for (int day = 1; day <= ZendeLia.DateTimeEx.LengthOfMonth(ReportDate); day++)
@@ -763,16 +763,14 @@ namespace CyvaRix
         {
             switch (td.Type)
             {
-                case TypedData.DataType.Double: return td.ToString();
-                case TypedData.DataType.TestResultRangeMinMax: return td.ToString();
+                case TypedData.DataType.Data: return td.ToString();
+                case TypedData.DataType.GreaterThan: return td.ToString();
                 // Less-than results return the bare value. The "<" is carried separately in
                 // LtIndicator.
-                case TypedData.DataType.TestResultLessThan: return td.Value.ToString();
-                case TypedData.DataType.String: return td.ToString();
-                case TypedData.DataType.Int64: return td.Value.ToString();
-                case TypedData.DataType.DateTime: return td.Value.ToString();
-                case TypedData.DataType.AdjustedDateTime: return td.ToString();
-                case TypedData.DataType.Boolean: return td.ToString();
+                case TypedData.DataType.LessThan: return td.Value.ToString();
+                case TypedData.DataType.TextNote: return td.ToString();
+                case TypedData.DataType.Date: return td.Value.ToString();
+                case TypedData.DataType.Time: return td.ToString();
                 default: return td.Value.ToString();
             }
         }
@@ -782,7 +780,7 @@ namespace CyvaRix
         /// </summary>
         private string GetLtIndicator(TypedData td)
         {
-            if (td.Type != TypedData.DataType.TestResultLessThan)
+            if (td.Type != TypedData.DataType.LessThan)
                 return "";
 
             return "<";

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZendeLia;
-using ZendeLia.Configuration;
-using ZendeLia.Data;
 using System.Xml;
 
 namespace CyvaRix

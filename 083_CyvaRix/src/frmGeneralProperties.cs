@@ -5,9 +5,6 @@ using System.Xml;
 using SD = System.Diagnostics;
 
 using ZendeLia;
-using ZendeLia.XML;
-using ZendeLia.Data;
-using ZendeLia.Configuration;
 
 namespace CyvaRix
 {

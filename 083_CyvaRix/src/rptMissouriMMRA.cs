@@ -47,7 +47,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return ("Missouri MMR A"); } }
         public override string ReportGroup { get { return (""); } }
         public override string ReportEditor { get { return ("rptMissouriMMRA.dll"); } }
-        public override object ReportType { get { return ReportTypeWastewater.Other; } }
+        public override object ReportType { get { return ReportTypeWastewater.Missouri_MMR_A; } }
         public override int ReleaseNum { get { return (2500); } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return (false); } }
@@ -400,7 +400,7 @@ namespace CyvaRix
                         string par_name = ReportSource.SelectSingleNode(string.Format("CyvaRix/Data/Column{0}/ParName", n)).InnerText;
 
                         // Add Data for all lines
-                        Context c = new Context(fac_name, loc_name, par_name, ReportDate, TypedData.GenericMethod.Average)
+                        Context c = new Context(fac_name, loc_name, par_name, ReportDate, TypedData.GenericMethod.Default)
                         {
                             PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1)
                         };
@@ -409,7 +409,7 @@ namespace CyvaRix
                         // slot n - 1 by day, so this loop must run before the rows are added
                         // below. If an exception stops the loop, the catch below logs it and the
                         // map comes back with whatever rows were already added.
-                        tda[n - 1] = new TypedDataArray(Range.DailyAvg24h, c, false, false);
+                        tda[n - 1] = new TypedDataArray(Range.Daily, c, false, false);
                     }
 
 
@@ -474,7 +474,7 @@ namespace CyvaRix
                 }
 
 
-                Context c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Average);
+                Context c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Default);
                 // When the facility/location/parameter is not valid, no formula is evaluated, and
                 // every statistic for this column stays blank.
                 bool validLP = dataLP.IsValidLP(fac_name, loc_name, par_name);
@@ -493,7 +493,7 @@ namespace CyvaRix
                 }
                 variables.Add(new LLDataItem(string.Format("C{0}.Count", i), td.IsBlank() ? string.Empty : td.ToString()));
 
-                c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Average);
+                c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Default);
                 td = TypedData.Blank;
                 if (validLP)
                 {
@@ -502,7 +502,7 @@ namespace CyvaRix
                 }
                 variables.Add(new LLDataItem(string.Format("C{0}.Sum", i), td.IsBlank() ? string.Empty : td.ToString()));
 
-                c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Average);
+                c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Default);
                 td = TypedData.Blank;
                 if (validLP)
                 {
@@ -514,7 +514,7 @@ namespace CyvaRix
                 }
                 variables.Add(new LLDataItem(string.Format("C{0}.Avg", i), td.IsBlank() ? string.Empty : td.ToString()));
 
-                c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Average);
+                c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Default);
                 td = TypedData.Blank;
                 if (validLP)
                 {
@@ -523,7 +523,7 @@ namespace CyvaRix
                 }
                 variables.Add(new LLDataItem(string.Format("C{0}.DMax", i), td.IsBlank() ? string.Empty : td.ToString()));
 
-                c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Average);
+                c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Default);
                 td = TypedData.Blank;
                 if (validLP)
                 {
@@ -534,7 +534,7 @@ namespace CyvaRix
                 // rather than being turned into an empty string.
                 variables.Add(new LLDataItem(string.Format("C{0}.DMin", i), td.ToString()));
 
-                c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Average);
+                c = new Context(fac_name, loc_name, par_name, dt, TypedData.GenericMethod.Default);
                 td = TypedData.Blank;
                 if (validLP)
                 {
@@ -670,12 +670,12 @@ namespace CyvaRix
                     // required part is empty, the blank FLP stays, which clears all three names.
                     switch (ListType)
                     {
-                        case ReportListType.ListByFacility:
+                        case ReportListType.Facility:
                             if ((!String.IsNullOrEmpty(FacName)))
                                 flPair = new FLP(FacName, "", "");
                             break;
 
-                        case ReportListType.ListByLocation:
+                        case ReportListType.Location:
                             if ((!String.IsNullOrEmpty(FacName)) && (!String.IsNullOrEmpty(sLoc)))
                                 flPair = new FLP(FacName, sLoc, "");
                             break;

@@ -79,5 +79,17 @@ namespace Operator10.Tests
                 Assert.True(sql.TableExists(db.FacDir + "_Location"));
             }
         }
+    
+        [Fact]
+        public void AFailedQueryFailsWithoutABoxWhenErrorsAreNotShown()
+        {
+            var db = Database.Shared;
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+            {
+                Assert.False(sql.Execute("SELECT Value FROM NoSuchTable"));
+                Assert.Contains("NoSuchTable", sql.LastError.Message);
+                Assert.True(sql.Execute("UPDATE Facility SET FacName = FacName"));
+            }
+        }
     }
 }
