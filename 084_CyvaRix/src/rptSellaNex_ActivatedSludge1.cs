@@ -19,7 +19,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "SellaNex Activated Sludge1"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptSellaNex_ActivatedSludge1.dll"; } }
-        public override object ReportType { get { return ReportTypeWastewater.SellaNex_Activated_Sludge_1; } }
+        public override object ReportType { get { return ReportTypeWastewater.SellaNex_ActivatedSludge1; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -454,7 +454,7 @@ namespace CyvaRix
                 c.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
                 // Column Ci is stored at index i - 1, so C1 goes to tda[0] and C17 goes to
                 // tda[16].
-                tda[i - 1] = new TypedDataArray(ZendeLia.dataData.Range.Day, c, false, false);
+                tda[i - 1] = new TypedDataArray(ZendeLia.dataData.Range.Daily, c, false, false);
             }
         }
 
@@ -567,7 +567,7 @@ namespace CyvaRix
                         variables.Add(new LLDataItem($"C{i}.Max", td.IsBlank() ? String.Empty : td.ToString()));
 
                         //Calculate MIN for column(s)
-                        c = new dataFormula.Context(facName, locName, parName, printDate, TypedData.GenericMethod.MinLuRLessThanValue);  //Always open ended (don't care about LessThanType for min)
+                        c = new dataFormula.Context(facName, locName, parName, printDate, TypedData.GenericMethod.Default);  //Always open ended (don't care about LessThanType for min)
                         td = TypedData.Blank;
                         if (validLP)
                         {
@@ -742,8 +742,8 @@ namespace CyvaRix
                     // clears the column's names.
                     switch (this.ListType)
                     {
-                        case ReportListType.One_Facility_List: if (!String.IsNullOrEmpty(FacName)) LocationNameToTree = new FLP(FacName, "", ""); break;
-                        case ReportListType.One_Facility_One_Location_List: if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(locName)) LocationNameToTree = new FLP(FacName, locName, ""); break;
+                        case ReportListType.Location: if (!String.IsNullOrEmpty(FacName)) LocationNameToTree = new FLP(FacName, "", ""); break;
+                        case ReportListType.Location: if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(locName)) LocationNameToTree = new FLP(FacName, locName, ""); break;
                         default: if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(locName) && !String.IsNullOrEmpty(parName)) LocationNameToTree = new FLP(FacName, locName, parName); break;
                     }
 

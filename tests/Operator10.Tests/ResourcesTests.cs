@@ -12,6 +12,7 @@ namespace Operator10.Tests
         [Theory]
         [InlineData(typeof(ZendeLia.SharedResources.Properties.Resources))]
         [InlineData(typeof(ZendeLia.QuareRen.Properties.Resources))]
+        [InlineData(typeof(ZendeLia.OP10_Net.Properties.Resources))]
         public void EveryAccessorReturnsAValue(Type resources)
         {
             var missing = resources.GetProperties(BindingFlags.Public | BindingFlags.Static)
