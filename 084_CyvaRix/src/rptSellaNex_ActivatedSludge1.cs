@@ -742,7 +742,7 @@ namespace CyvaRix
                     // clears the column's names.
                     switch (this.ListType)
                     {
-                        case ReportListType.Location: if (!String.IsNullOrEmpty(FacName)) LocationNameToTree = new FLP(FacName, "", ""); break;
+                        case ReportListType.Facility: if (!String.IsNullOrEmpty(FacName)) LocationNameToTree = new FLP(FacName, "", ""); break;
                         case ReportListType.Location: if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(locName)) LocationNameToTree = new FLP(FacName, locName, ""); break;
                         default: if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(locName) && !String.IsNullOrEmpty(parName)) LocationNameToTree = new FLP(FacName, locName, parName); break;
                     }

@@ -481,7 +481,7 @@ namespace CyvaRix
 			// 
 			// atbPg1ReportName
 			// 
-			this.atbPg1ReportName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.SelectReport;
+			this.atbPg1ReportName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbPg1ReportName.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbPg1ReportName.Location = new System.Drawing.Point(20, 284);
 			this.atbPg1ReportName.Name = "atbPg1ReportName";
@@ -518,7 +518,7 @@ namespace CyvaRix
 			// 
 			// atbPg10ReportName
 			// 
-			this.atbPg10ReportName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.SelectReport;
+			this.atbPg10ReportName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbPg10ReportName.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbPg10ReportName.Location = new System.Drawing.Point(20, 447);
 			this.atbPg10ReportName.Name = "atbPg10ReportName";
@@ -538,7 +538,7 @@ namespace CyvaRix
 			// 
 			// atbPg8ReportName
 			// 
-			this.atbPg8ReportName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.SelectReport;
+			this.atbPg8ReportName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbPg8ReportName.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbPg8ReportName.Location = new System.Drawing.Point(20, 393);
 			this.atbPg8ReportName.Name = "atbPg8ReportName";
@@ -558,7 +558,7 @@ namespace CyvaRix
 			// 
 			// atbPg5ReportName
 			// 
-			this.atbPg5ReportName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.SelectReport;
+			this.atbPg5ReportName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbPg5ReportName.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbPg5ReportName.Location = new System.Drawing.Point(20, 339);
 			this.atbPg5ReportName.Name = "atbPg5ReportName";

@@ -23,7 +23,7 @@ namespace CyvaRix
 		public override string ReportDesc { get { return "Kentucky MOR Plant Summary Sheet"; } }
 		public override string ReportGroup { get { return ""; } }
 		public override string ReportEditor { get { return "rptKentuckyMOR_PlantSummarySheet.dll"; } }
-		public override object ReportType { get { return ReportTypeWater.MORPlantSummarySheet; } }
+		public override object ReportType { get { return ReportTypeWater.Kentucky_MOR_PlantSummarySheet; } }
 		/// <summary>
 		/// The release number is written into each new source as ReleaseNumber.
 		/// </summary>
@@ -323,7 +323,7 @@ namespace CyvaRix
 		#region GetVariables
 		public override LLDataItemCollection GetVariables (DateTime ReportDate, DateTime PrintDate)
 		{
-			LLDataItemCollection Vars = new LLDataItemCollection ();
+			LLDataItemCollection Vars = new LLDataItemCollection (LLDataItemCollectionType.Variables);
 
 			// The day is forced to 1, so this value matches the month start used by GetReportMap
 			// even when a caller passes a mid-month date.
@@ -604,7 +604,7 @@ namespace CyvaRix
 				if (OldReportSource.ContainsName ("_CoverPage")) {
 					string ReportName = OldReportSource.GetRecByName ("_CoverPage").Value;
 					if (!String.IsNullOrEmpty (ReportName)) {
-						BaseDataObject RptList = new dataReporting (FacName);
+						dataReporting RptList = new dataReporting (FacName);
 						DataTable Reports = RptList.GetList (false);
 						string Editor = "";
 						string ID = "";
@@ -657,7 +657,7 @@ namespace CyvaRix
 				if (OldReportSource.ContainsName ("_ChemicalsPage")) {
 					string ReportName = OldReportSource.GetRecByName ("_ChemicalsPage").Value;
 					if (!String.IsNullOrEmpty (ReportName)) {
-						BaseDataObject RptList = new dataReporting (FacName);
+						dataReporting RptList = new dataReporting (FacName);
 						DataTable Reports = RptList.GetList (false);
 						foreach (DataRow dr in Reports.Rows) {
 							if (dr.Table.Columns.Contains ("ReportName") && string.Compare (dr ["ReportName"] as string, ReportName, false) == 0) {
@@ -691,7 +691,7 @@ namespace CyvaRix
 				if (OldReportSource.ContainsName ("_WaterPage")) {
 					string ReportName = OldReportSource.GetRecByName ("_WaterPage").Value;
 					if (!String.IsNullOrEmpty (ReportName)) {
-						BaseDataObject RptList = new dataReporting (FacName);
+						dataReporting RptList = new dataReporting (FacName);
 						DataTable Reports = RptList.GetList (false);
 						foreach (DataRow dr in Reports.Rows) {
 							if (dr.Table.Columns.Contains ("ReportName") && string.Compare (dr ["ReportName"] as string, ReportName, false) == 0) {
@@ -720,7 +720,7 @@ namespace CyvaRix
 				if (OldReportSource.ContainsName ("_TurbidityPage")) {
 					string ReportName = OldReportSource.GetRecByName ("_TurbidityPage").Value;
 					if (!String.IsNullOrEmpty (ReportName)) {
-						BaseDataObject RptList = new dataReporting (FacName);
+						dataReporting RptList = new dataReporting (FacName);
 						DataTable Reports = RptList.GetList (false);
 						foreach (DataRow dr in Reports.Rows) {
 							if (dr.Table.Columns.Contains ("ReportName") && string.Compare (dr ["ReportName"] as string, ReportName, false) == 0) {
@@ -749,7 +749,7 @@ namespace CyvaRix
 				if (OldReportSource.ContainsName ("_ChloritePage")) {
 					string ReportName = OldReportSource.GetRecByName ("_ChloritePage").Value;
 					if (!String.IsNullOrEmpty (ReportName)) {
-						BaseDataObject RptList = new dataReporting (FacName);
+						dataReporting RptList = new dataReporting (FacName);
 						DataTable Reports = RptList.GetList (false);
 						foreach (DataRow dr in Reports.Rows) {
 							if (dr.Table.Columns.Contains ("ReportName") && string.Compare (dr ["ReportName"] as string, ReportName, false) == 0) {

@@ -17,7 +17,7 @@ namespace CyvaRix
         public override string ReportDesc { get => "SellaNex WTP Part B"; }
         public override string ReportGroup { get => ""; }
         public override string ReportEditor { get => "rptSellaNex_WTP_B.dll"; }
-        public override object ReportType { get => ReportTypeWater.WTP; }
+        public override object ReportType { get => ReportTypeWater.SellaNex_WTP_B; }
         public override int ReleaseNum { get => 2500; }
         public override bool IsCustom { get => false; }
         public override bool IsListStyle { get => false; }
@@ -569,12 +569,12 @@ namespace CyvaRix
                     // need all three.
                     switch (ListType)
                     {
-                        case ReportListType.ByLocation:
+                        case ReportListType.Facility:
                             if (!string.IsNullOrEmpty(FacName))
                                 flp = new FLP(FacName, "", "");
                             break;
 
-                        case ReportListType.ByParameter:
+                        case ReportListType.Location:
                             if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(loc))
                                 flp = new FLP(FacName, loc, "");
                             break;

@@ -56,7 +56,7 @@ namespace CyvaRix
       // 
       // atbFlowToDistribution
       // 
-      this.atbFlowToDistribution.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+      this.atbFlowToDistribution.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.atbFlowToDistribution.BackColor = System.Drawing.SystemColors.ButtonFace;
       this.atbFlowToDistribution.Location = new System.Drawing.Point(20, 58);
       this.atbFlowToDistribution.Name = "atbFlowToDistribution";
@@ -66,7 +66,7 @@ namespace CyvaRix
       // 
       // atbDistDisinfectionResidual
       // 
-      this.atbDistDisinfectionResidual.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+      this.atbDistDisinfectionResidual.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
       this.atbDistDisinfectionResidual.BackColor = System.Drawing.SystemColors.ButtonFace;
       this.atbDistDisinfectionResidual.Location = new System.Drawing.Point(20, 102);
       this.atbDistDisinfectionResidual.Name = "atbDistDisinfectionResidual";

@@ -45,7 +45,7 @@ namespace CyvaRix
             // 
             // atbTreatedWater
             // 
-            this.atbTreatedWater.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbTreatedWater.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTreatedWater.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTreatedWater.Location = new System.Drawing.Point(20, 58);
             this.atbTreatedWater.Name = "atbTreatedWater";
@@ -55,7 +55,7 @@ namespace CyvaRix
             // 
             // atbEntryPointDisinfectantSamples
             // 
-            this.atbEntryPointDisinfectantSamples.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbEntryPointDisinfectantSamples.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbEntryPointDisinfectantSamples.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbEntryPointDisinfectantSamples.Location = new System.Drawing.Point(20, 102);
             this.atbEntryPointDisinfectantSamples.Name = "atbEntryPointDisinfectantSamples";

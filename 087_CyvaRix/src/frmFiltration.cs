@@ -650,7 +650,7 @@ namespace CyvaRix
             // 
             // atbHoursOfOperation
             // 
-            this.atbHoursOfOperation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbHoursOfOperation.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbHoursOfOperation.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbHoursOfOperation.Location = new System.Drawing.Point(20, 58);
             this.atbHoursOfOperation.Name = "atbHoursOfOperation";
@@ -669,7 +669,7 @@ namespace CyvaRix
             // 
             // atbCFETurbidity1
             // 
-            this.atbCFETurbidity1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbCFETurbidity1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbCFETurbidity1.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbCFETurbidity1.Location = new System.Drawing.Point(89, 102);
             this.atbCFETurbidity1.Name = "atbCFETurbidity1";
@@ -697,7 +697,7 @@ namespace CyvaRix
             // 
             // atbCFETurbidity6
             // 
-            this.atbCFETurbidity6.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbCFETurbidity6.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbCFETurbidity6.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbCFETurbidity6.Location = new System.Drawing.Point(89, 232);
             this.atbCFETurbidity6.Name = "atbCFETurbidity6";
@@ -716,7 +716,7 @@ namespace CyvaRix
             // 
             // atbCFETurbidity5
             // 
-            this.atbCFETurbidity5.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbCFETurbidity5.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbCFETurbidity5.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbCFETurbidity5.Location = new System.Drawing.Point(89, 206);
             this.atbCFETurbidity5.Name = "atbCFETurbidity5";
@@ -735,7 +735,7 @@ namespace CyvaRix
             // 
             // atbCFETurbidity4
             // 
-            this.atbCFETurbidity4.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbCFETurbidity4.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbCFETurbidity4.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbCFETurbidity4.Location = new System.Drawing.Point(89, 180);
             this.atbCFETurbidity4.Name = "atbCFETurbidity4";
@@ -754,7 +754,7 @@ namespace CyvaRix
             // 
             // atbCFETurbidity3
             // 
-            this.atbCFETurbidity3.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbCFETurbidity3.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbCFETurbidity3.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbCFETurbidity3.Location = new System.Drawing.Point(89, 154);
             this.atbCFETurbidity3.Name = "atbCFETurbidity3";
@@ -773,7 +773,7 @@ namespace CyvaRix
             // 
             // atbCFETurbidity2
             // 
-            this.atbCFETurbidity2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbCFETurbidity2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbCFETurbidity2.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbCFETurbidity2.Location = new System.Drawing.Point(89, 128);
             this.atbCFETurbidity2.Name = "atbCFETurbidity2";
@@ -783,7 +783,7 @@ namespace CyvaRix
             // 
             // atbMaxCFETurbidity
             // 
-            this.atbMaxCFETurbidity.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbMaxCFETurbidity.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbMaxCFETurbidity.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbMaxCFETurbidity.Location = new System.Drawing.Point(20, 276);
             this.atbMaxCFETurbidity.Name = "atbMaxCFETurbidity";
@@ -818,7 +818,7 @@ namespace CyvaRix
             // 
             // atbPrimaryCoagulant
             // 
-            this.atbPrimaryCoagulant.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbPrimaryCoagulant.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbPrimaryCoagulant.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbPrimaryCoagulant.Location = new System.Drawing.Point(20, 360);
             this.atbPrimaryCoagulant.Name = "atbPrimaryCoagulant";
@@ -871,7 +871,7 @@ namespace CyvaRix
             // 
             // atbFiltrationRate
             // 
-            this.atbFiltrationRate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbFiltrationRate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFiltrationRate.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFiltrationRate.Location = new System.Drawing.Point(20, 427);
             this.atbFiltrationRate.Name = "atbFiltrationRate";
@@ -881,7 +881,7 @@ namespace CyvaRix
             // 
             // atbTreatedFlowRate
             // 
-            this.atbTreatedFlowRate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbTreatedFlowRate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbTreatedFlowRate.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbTreatedFlowRate.Location = new System.Drawing.Point(20, 495);
             this.atbTreatedFlowRate.Name = "atbTreatedFlowRate";
@@ -900,7 +900,7 @@ namespace CyvaRix
             // 
             // atbAvgPctTurbReduction
             // 
-            this.atbAvgPctTurbReduction.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.RestrictFLP;
+            this.atbAvgPctTurbReduction.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbAvgPctTurbReduction.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbAvgPctTurbReduction.Location = new System.Drawing.Point(20, 318);
             this.atbAvgPctTurbReduction.Name = "atbAvgPctTurbReduction";

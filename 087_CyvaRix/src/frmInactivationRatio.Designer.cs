@@ -43,7 +43,7 @@ namespace CyvaRix
             // 
             // atbInactivationRatio
             // 
-            this.atbInactivationRatio.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbInactivationRatio.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbInactivationRatio.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbInactivationRatio.Location = new System.Drawing.Point(20, 58);
             this.atbInactivationRatio.Name = "atbInactivationRatio";

@@ -45,7 +45,7 @@ namespace CyvaRix
             // 
             // atbFecalColiformDensity
             // 
-            this.atbFecalColiformDensity.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbFecalColiformDensity.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFecalColiformDensity.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFecalColiformDensity.Location = new System.Drawing.Point(20, 58);
             this.atbFecalColiformDensity.Name = "atbFecalColiformDensity";
@@ -56,7 +56,7 @@ namespace CyvaRix
             // 
             // atbRawWaterTurbidity
             // 
-            this.atbRawWaterTurbidity.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbRawWaterTurbidity.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbRawWaterTurbidity.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbRawWaterTurbidity.Location = new System.Drawing.Point(20, 102);
             this.atbRawWaterTurbidity.Name = "atbRawWaterTurbidity";

@@ -30,7 +30,7 @@ namespace CyvaRix {
       get { return "rptBellanex_SWTR_Summary.dll"; }
     }
     public override object ReportType {
-      get { return ReportTypeWater.SWTRSummary; }
+      get { return ReportTypeWater.Bellanex_SWTR_Summary; }
     }
     /// <summary>
     /// Written into each new report source as ReleaseNumber, so saved sources record the release
@@ -732,7 +732,7 @@ namespace CyvaRix {
             // Limits the range to values before the first of the next month, so only the report
             // month is included.
             ctx.PriorTo = ReportDate.AddMonths(1);
-            TypedDataArray vals = new TypedDataArray(dataData.Range.Month, ctx, true, true);
+            TypedDataArray vals = new TypedDataArray(dataData.Range.Daily, ctx, true, true);
             item = new LLDataItem("NumDaysCTMonitored", vals.Count.ToString());
             itemVars.Add(item);
             // Days with a ratio under 1.0 are counted as below the requirement. A day at exactly

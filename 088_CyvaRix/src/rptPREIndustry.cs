@@ -228,7 +228,7 @@ namespace CyvaRix
 
         public override string ReportEditor => "rptPREIndustry.dll";
 
-        public override object ReportType => ReportTypePretreatment.PreIndustry;
+        public override object ReportType => ReportTypePretreatment.Pre_Industry;
 
         public override int ReleaseNum => 2501;
 
@@ -247,9 +247,9 @@ namespace CyvaRix
 
         public override bool LocationsOnly => true;
 
-        public override dataLocation.LocType LocationType => dataLocation.LocType.PreIndustry;
+        public override dataLocation.LocType LocationType => dataLocation.LocType.PreSampPoint;
 
-        public override ReportListType ListType => ReportListType.Pretreatment;
+        public override ReportListType ListType => ReportListType.Industry;
         #endregion
         #region "Constructors"
         public rptPREIndustry() : base() { }

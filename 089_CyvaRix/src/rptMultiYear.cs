@@ -287,7 +287,7 @@ namespace CyvaRix
         }
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection Variables = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection Variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             // The first eight characters of yyyyMMddHHmm are the date, as required by
             // Date_yyyymmdd.
             Variables.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
@@ -322,7 +322,7 @@ namespace CyvaRix
         }
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection Fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
             // A negative Position asks for field definitions only, as used by the designer
             // preview. The names must match the ones filled in for real rows below.
             if (Position < 0)
@@ -483,16 +483,16 @@ namespace CyvaRix
                     // handling.
                     switch (method)
                     {
-                        case TypedData.GenericMethod.IgnoreLessThan: // Ignore <
+                        case TypedData.GenericMethod.Blank: // Ignore <
                             xmlGenProp.InnerText = "1";
                             break;
-                        case TypedData.GenericMethod.ReplaceWithZero: // = 0
+                        case TypedData.GenericMethod.Zero: // = 0
                             xmlGenProp.InnerText = "2";
                             break;
-                        case TypedData.GenericMethod.ReplaceWithMDL: // = MDL
+                        case TypedData.GenericMethod.Value: // = MDL
                             xmlGenProp.InnerText = "3";
                             break;
-                        case TypedData.GenericMethod.ReplaceWithHalfMDL: // < 1/2
+                        case TypedData.GenericMethod.Half: // < 1/2
                             xmlGenProp.InnerText = "4";
                             break;
                         default:

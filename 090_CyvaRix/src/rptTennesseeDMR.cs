@@ -24,7 +24,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Tennessee DMR"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptTennesseeDMR.dll"; } }
-        public override object ReportType { get { return ZendeLia.ReportTypeWastewater.ReportTennesseeDMR; } }
+        public override object ReportType { get { return ZendeLia.ReportTypeWastewater.Tennessee_DMR; } }
         public override int ReleaseNum { get { return 2501; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return true; } }
@@ -1183,7 +1183,7 @@ namespace CyvaRix
                 // A column with no formula has no result, so its sample shows the no-data text.
                 if (!String.IsNullOrEmpty(strFormula))
                 {
-                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Sample, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
+                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
                 }
                 else
                 {
@@ -1239,7 +1239,7 @@ namespace CyvaRix
                             // value is above the permit.
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(strFormula)) != null)
                             {
-                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Event, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
+                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
                                 // A blank event result adds nothing to the total.
                                 if (temp != TypedData.Blank)
                                     exceedances += temp;
@@ -1313,7 +1313,7 @@ namespace CyvaRix
                 strFormula = flp == null ? String.Empty : flp.SelectSingleNode("Loading2/Formula").InnerText;
                 if (!String.IsNullOrEmpty(strFormula))
                 {
-                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Sample, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
+                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
                 }
                 else
                 {
@@ -1359,7 +1359,7 @@ namespace CyvaRix
                         {
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(strFormula)) != null)
                             {
-                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Event, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
+                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
                                 if (temp != TypedData.Blank)
                                     exceedances += temp;
                             }
@@ -1419,7 +1419,7 @@ namespace CyvaRix
                 strFormula = flp == null ? string.Empty : flp.SelectSingleNode("Concentration1/Formula").InnerText;
                 if (!String.IsNullOrEmpty(strFormula))
                 {
-                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Sample, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
+                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
                 }
                 else
                 {
@@ -1465,7 +1465,7 @@ namespace CyvaRix
                         {
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(strFormula)) != null)
                             {
-                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Event, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
+                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
                                 if (temp != TypedData.Blank)
                                     exceedances += temp;
                             }
@@ -1520,7 +1520,7 @@ namespace CyvaRix
                 strFormula = flp == null ? string.Empty : flp.SelectSingleNode("Concentration2/Formula").InnerText;
                 if (!String.IsNullOrEmpty(strFormula))
                 {
-                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Sample, strFormula, facName, string.Empty, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
+                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, string.Empty, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
                 }
                 else
                 {
@@ -1566,7 +1566,7 @@ namespace CyvaRix
                         {
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(strFormula)) != null)
                             {
-                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Event, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
+                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
                                 if (temp != TypedData.Blank)
                                     exceedances += temp;
                             }
@@ -1621,7 +1621,7 @@ namespace CyvaRix
                 strFormula = flp == null ? string.Empty : flp.SelectSingleNode("Concentration3/Formula").InnerText;
                 if (!String.IsNullOrEmpty(strFormula))
                 {
-                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Sample, strFormula, facName, string.Empty, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
+                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, string.Empty, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
                 }
                 else
                 {
@@ -1667,7 +1667,7 @@ namespace CyvaRix
                         {
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(strFormula)) != null)
                             {
-                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Event, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
+                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
                                 if (temp != TypedData.Blank)
                                     exceedances += temp;
                             }
@@ -1891,11 +1891,11 @@ namespace CyvaRix
                     ZendeLia.FLP newFlp = new ZendeLia.FLP();
                     switch (ListType)
                     {
-                        case ZendeLia.ReportListType.FacilityOnly:
+                        case ZendeLia.ReportListType.Facility:
                             if (!String.IsNullOrEmpty(FacilityName))
                                 newFlp = new ZendeLia.FLP(FacilityName, "", "");
                             break;
-                        case ZendeLia.ReportListType.FacilityLocation:
+                        case ZendeLia.ReportListType.Location:
                             if (!String.IsNullOrEmpty(FacilityName) && !String.IsNullOrEmpty(Location))
                                 newFlp = new ZendeLia.FLP(FacilityName, Location, "");
                             break;

@@ -5,7 +5,6 @@ namespace CyvaRix
   using System.Xml;
   using System.Windows.Forms;
 
-  using OP10;
   using ZendeLia;
 
   public partial class frmConcentration3 : ZendeLia.baseReportDialog

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Windows.Forms;
 using ZendeLia;
-using OP10.Agency.DMR;
  
 namespace CyvaRix
 {

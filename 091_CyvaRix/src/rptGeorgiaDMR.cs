@@ -22,7 +22,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Georgia DMR"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptGeorgiaDMR.dll"; } }
-        public override object ReportType { get { return ReportTypeWastewater.DMR; } }
+        public override object ReportType { get { return ReportTypeWastewater.Georgia_DMR; } }
         public override int ReleaseNum { get { return 2501; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return true; } }
@@ -968,7 +968,7 @@ namespace CyvaRix
 
                 if (!string.IsNullOrEmpty(formulaText))
                 {
-                    formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Reporting, formulaText, facName, calcType, months_val.ToString(), CalcFlow, "0", permit, string.Empty);
+                    formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, formulaText, facName, calcType, months_val.ToString(), CalcFlow, "0", permit, string.Empty);
                 }
                 else
                 {
@@ -981,7 +981,7 @@ namespace CyvaRix
                 {
                     if (!string.IsNullOrEmpty(formula))
                     {
-                        reportingValue = dataFormula.GetValue(formula, new dataFormula.Context(facName, locName, parName, ReportDate, lessThanType), true);
+                        reportingValue = dataFormula.GetValue(formula, new dataFormula.Context(facName, locName, parName, ReportDate, lessThanType), true, false);
                         reportingValue.DecimalPlaces = loadingDec1;
                         // The order of these checks sets the priority. A non-numeric code wins and
                         // shows only its first letter, for example "B" from "B Below Detection
@@ -1000,7 +1000,7 @@ namespace CyvaRix
                         {
                             RetVal.Add(new LLDataItem("C1.Sample", lessThanText));
                         }
-                        else if (lessThanIsString && reportingValue.Type == TypedData.DataType.String)
+                        else if (lessThanIsString && reportingValue.Type == TypedData.DataType.TextNote)
                         {
                             string replaced = reportingValue.ToString();
                             // Inside string results "~" is turned into "<", so the export sees the
@@ -1023,7 +1023,7 @@ namespace CyvaRix
                             var exceptionFound = ZendeLia.ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formulaText)) != null;
                             if (exceptionFound)
                             {
-                                var ExValue = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Permit, formulaText, facName, calcType, months_val.ToString(), CalcFlow, "0", permit, reportingValue.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.AcrossHour), true);
+                                var ExValue = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Limit, formulaText, facName, calcType, months_val.ToString(), CalcFlow, "0", permit, reportingValue.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
                                 if (ExValue != TypedData.Blank)
                                     Ex = Ex + ExValue;
                             }
@@ -1089,7 +1089,7 @@ namespace CyvaRix
 
                 if (!string.IsNullOrEmpty(formulaText))
                 {
-                    formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Reporting, formulaText, facName, calcType, months_val.ToString(), CalcFlow, "0", permit, string.Empty);
+                    formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, formulaText, facName, calcType, months_val.ToString(), CalcFlow, "0", permit, string.Empty);
                 }
                 else
                 {
@@ -1100,7 +1100,7 @@ namespace CyvaRix
                 {
                     if (!string.IsNullOrEmpty(formula))
                     {
-                        reportingValue = dataFormula.GetValue(formula, new dataFormula.Context(facName, locName, parName, ReportDate, lessThanType), true);
+                        reportingValue = dataFormula.GetValue(formula, new dataFormula.Context(facName, locName, parName, ReportDate, lessThanType), true, false);
                         reportingValue.DecimalPlaces = loadingDec2;
                         if (!string.IsNullOrEmpty(nonNumeric))
                         {
@@ -1114,7 +1114,7 @@ namespace CyvaRix
                         {
                             RetVal.Add(new LLDataItem("C2.Sample", lessThanText));
                         }
-                        else if (lessThanIsString && reportingValue.Type == TypedData.DataType.String)
+                        else if (lessThanIsString && reportingValue.Type == TypedData.DataType.TextNote)
                         {
                             string replaced = reportingValue.ToString();
                             if (replaced.StartsWith("~"))
@@ -1131,7 +1131,7 @@ namespace CyvaRix
                             var exceptionFound = ZendeLia.ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formulaText)) != null;
                             if (exceptionFound)
                             {
-                                var ExValue = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Permit, formulaText, facName, calcType, months_val.ToString(), CalcFlow, "0", permit, reportingValue.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.AcrossHour), true);
+                                var ExValue = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Limit, formulaText, facName, calcType, months_val.ToString(), CalcFlow, "0", permit, reportingValue.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
                                 if (ExValue != TypedData.Blank)
                                     Ex = Ex + ExValue;
                             }
@@ -1188,7 +1188,7 @@ namespace CyvaRix
 
                 if (!string.IsNullOrEmpty(formulaText))
                 {
-                    formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Reporting, formulaText, facName, null, months_val.ToString(), CalcFlow, "0", permit, string.Empty);
+                    formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, formulaText, facName, null, months_val.ToString(), CalcFlow, "0", permit, string.Empty);
                 }
                 else
                 {
@@ -1199,7 +1199,7 @@ namespace CyvaRix
                 {
                     if (!string.IsNullOrEmpty(formula))
                     {
-                        reportingValue = dataFormula.GetValue(formula, new dataFormula.Context(facName, locName, parName, ReportDate, lessThanType), true);
+                        reportingValue = dataFormula.GetValue(formula, new dataFormula.Context(facName, locName, parName, ReportDate, lessThanType), true, false);
                         reportingValue.DecimalPlaces = concentDec1;
                         if (!string.IsNullOrEmpty(nonNumeric))
                         {
@@ -1213,7 +1213,7 @@ namespace CyvaRix
                         {
                             RetVal.Add(new LLDataItem("C3.Sample", lessThanText));
                         }
-                        else if (lessThanIsString && reportingValue.Type == TypedData.DataType.String)
+                        else if (lessThanIsString && reportingValue.Type == TypedData.DataType.TextNote)
                         {
                             string replaced = reportingValue.ToString();
                             if (replaced.StartsWith("~"))
@@ -1230,7 +1230,7 @@ namespace CyvaRix
                             var exceptionFound = ZendeLia.ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formulaText)) != null;
                             if (exceptionFound)
                             {
-                                var ExValue = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Permit, formulaText, facName, null, months_val.ToString(), CalcFlow, "0", permit, reportingValue.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.AcrossHour), true);
+                                var ExValue = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Limit, formulaText, facName, null, months_val.ToString(), CalcFlow, "0", permit, reportingValue.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
                                 if (ExValue != TypedData.Blank)
                                     Ex = Ex + ExValue;
                             }
@@ -1279,7 +1279,7 @@ namespace CyvaRix
 
                 if (!string.IsNullOrEmpty(formulaText))
                 {
-                    formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Reporting, formulaText, facName, string.Empty, months_val.ToString(), CalcFlow, "0", permit, string.Empty);
+                    formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, formulaText, facName, string.Empty, months_val.ToString(), CalcFlow, "0", permit, string.Empty);
                 }
                 else
                 {
@@ -1290,7 +1290,7 @@ namespace CyvaRix
                 {
                     if (!string.IsNullOrEmpty(formula))
                     {
-                        reportingValue = dataFormula.GetValue(formula, new dataFormula.Context(facName, locName, parName, ReportDate, lessThanType), true);
+                        reportingValue = dataFormula.GetValue(formula, new dataFormula.Context(facName, locName, parName, ReportDate, lessThanType), true, false);
                         reportingValue.DecimalPlaces = concentDec2;
                         if (!string.IsNullOrEmpty(nonNumeric))
                         {
@@ -1304,7 +1304,7 @@ namespace CyvaRix
                         {
                             RetVal.Add(new LLDataItem("C4.Sample", lessThanText));
                         }
-                        else if (lessThanIsString && reportingValue.Type == TypedData.DataType.String)
+                        else if (lessThanIsString && reportingValue.Type == TypedData.DataType.TextNote)
                         {
                             string replaced = reportingValue.ToString();
                             if (replaced.StartsWith("~"))
@@ -1321,7 +1321,7 @@ namespace CyvaRix
                             var exceptionFound = ZendeLia.ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formulaText)) != null;
                             if (exceptionFound)
                             {
-                                var ExValue = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Permit, formulaText, facName, null, months_val.ToString(), CalcFlow, "0", permit, reportingValue.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.AcrossHour), true);
+                                var ExValue = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Limit, formulaText, facName, null, months_val.ToString(), CalcFlow, "0", permit, reportingValue.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
                                 if (ExValue != TypedData.Blank)
                                     Ex = Ex + ExValue;
                             }
@@ -1372,7 +1372,7 @@ namespace CyvaRix
 
                 if (!string.IsNullOrEmpty(formulaText))
                 {
-                    formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Reporting, formulaText, facName, string.Empty, months_val.ToString(), CalcFlow, "0", permit, string.Empty);
+                    formula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, formulaText, facName, string.Empty, months_val.ToString(), CalcFlow, "0", permit, string.Empty);
                 }
                 else
                 {
@@ -1383,7 +1383,7 @@ namespace CyvaRix
                 {
                     if (!string.IsNullOrEmpty(formula))
                         {
-                        reportingValue = dataFormula.GetValue(formula, new dataFormula.Context(facName, locName, parName, ReportDate, lessThanType), true);
+                        reportingValue = dataFormula.GetValue(formula, new dataFormula.Context(facName, locName, parName, ReportDate, lessThanType), true, false);
                         reportingValue.DecimalPlaces = concentDec3;
                         if (!string.IsNullOrEmpty(nonNumeric))
                         {
@@ -1397,7 +1397,7 @@ namespace CyvaRix
                         {
                             RetVal.Add(new LLDataItem("C5.Sample", lessThanText));
                         }
-                        else if (lessThanIsString && reportingValue.Type == TypedData.DataType.String)
+                        else if (lessThanIsString && reportingValue.Type == TypedData.DataType.TextNote)
                         {
                             string replaced = reportingValue.ToString();
                             if (replaced.StartsWith("~"))
@@ -1414,7 +1414,7 @@ namespace CyvaRix
                             var exceptionFound = ZendeLia.ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(formulaText)) != null;
                             if (exceptionFound)
                             {
-                                var ExValue = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Permit, formulaText, facName, null, months_val.ToString(), CalcFlow, "0", permit, reportingValue.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.AcrossHour), true);
+                                var ExValue = dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Limit, formulaText, facName, null, months_val.ToString(), CalcFlow, "0", permit, reportingValue.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
                                 if (ExValue != TypedData.Blank)
                                     Ex = Ex + ExValue;
                             }
@@ -1447,7 +1447,7 @@ namespace CyvaRix
                 {
                     // The sample count uses an hourly count for hourly parameters and a daily
                     // count otherwise, over the same shifted months value.
-                    sampleCount = dataFormula.GetValue(string.Format("if(ishr(lp(~,~)),m_counth(lp(~,~),{0}),m_count(lp(~,~),{1}))", months_val, months_val), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.AcrossHour), true);
+                    sampleCount = dataFormula.GetValue(string.Format("if(ishr(lp(~,~)),m_counth(lp(~,~),{0}),m_count(lp(~,~),{1}))", months_val, months_val), new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
                 }
                 RetVal.Add(new LLDataItem("DataCount", sampleCount != null ? sampleCount.ToString() : string.Empty));
 
@@ -1704,7 +1704,7 @@ namespace CyvaRix
                                 FLPEx = new FLP(Facility, "", "");
                             }    // single param reports only have a facility
                             break;
-                        case ReportListType.MonitoringPoint:
+                        case ReportListType.Location:
                             if (!String.IsNullOrEmpty(Facility) && !String.IsNullOrEmpty(Location))
                             {
                                 FLPEx = new FLP(Facility, Location, "");

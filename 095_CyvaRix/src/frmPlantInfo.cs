@@ -152,7 +152,7 @@ namespace CyvaRix
             // 
             // atbRawFLP
             // 
-            this.atbRawFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbRawFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbRawFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbRawFLP.Location = new System.Drawing.Point(14, 37);
             this.atbRawFLP.Name = "atbRawFLP";
@@ -183,7 +183,7 @@ namespace CyvaRix
             // 
             // atbWashFLP
             // 
-            this.atbWashFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbWashFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbWashFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbWashFLP.Location = new System.Drawing.Point(14, 37);
             this.atbWashFLP.Name = "atbWashFLP";

@@ -54,7 +54,7 @@ namespace CyvaRix
             this.btnSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnSave.FlatAppearance.BorderSize = 0;
             this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSave.Image = global::CyvaRix.Properties.Resources.Save_16x;
+            this.btnSave.Image = global::ZendeLia.SharedResources.Properties.Resources.Save_16x;
             this.btnSave.Location = new System.Drawing.Point(201, 6);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(45, 25);
@@ -91,7 +91,7 @@ namespace CyvaRix
             // 
             // atbDateMailed
             // 
-            this.atbDateMailed.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbDateMailed.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbDateMailed.Location = new System.Drawing.Point(20, 64);
             this.atbDateMailed.Name = "atbDateMailed";
             this.atbDateMailed.Size = new System.Drawing.Size(150, 20);

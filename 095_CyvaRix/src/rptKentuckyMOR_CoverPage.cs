@@ -10,7 +10,6 @@ namespace CyvaRix
     using combit.ListLabel20;
 
     using ZendeLia;
-    using ZendeLia.SharedResources;
 
     /// <summary>
     /// Report plug-in for the Kentucky MOR cover sheet. It builds the XML report source, converts
@@ -42,7 +41,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return (ZendeLia.ReportTypeWater)ReportTypeWater.AWWAMOR; }
+            get { return (ZendeLia.ReportTypeWater)ReportTypeWater.Kentucky_MOR_CoverPage; }
         }
 
         /// <summary>
@@ -408,7 +407,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection CoverPageVars = new LLDataItemCollection(LLDataItemCollectionType.VarsFunctions);
+            LLDataItemCollection CoverPageVars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // The first eight characters of the yyyyMMddHHmm string are the yyyyMMdd part that the
             // Date_yyyyMMdd field type expects.
@@ -486,16 +485,16 @@ namespace CyvaRix
             if (dataLP.IsValidLP(WashFacName, WashLocName, WashParName) && dataLP.IsValidLP(RawFacName, RawLocName, RawParName))
             {
                 dataFormula.Context Context = new dataFormula.Context(WashFacName, WashLocName, WashParName, ReportDate,
-                                                                      TypedData.GenericMethod.Maximum | TypedData.GenericMethod.WashWater |
-                                                                      TypedData.GenericMethod.WashTurbidity | TypedData.GenericMethod.FilterEffluent);
+                                                                      TypedData.GenericMethod.Default | TypedData.GenericMethod.Default |
+                                                                      TypedData.GenericMethod.Default | TypedData.GenericMethod.Default);
 
                 // Monthly sum for the report month of the wash-water point, evaluated in the
                 // context built above. The same formula is then run against the raw-water point.
                 BWasher = dataFormula.GetValue("m_sum(lp(~,~),0)", Context, true, false);
 
                 Context = new dataFormula.Context(RawFacName, RawLocName, RawParName, ReportDate,
-                                                  TypedData.GenericMethod.Maximum | TypedData.GenericMethod.WashWater |
-                                                  TypedData.GenericMethod.WashTurbidity | TypedData.GenericMethod.FilterEffluent);
+                                                  TypedData.GenericMethod.Default | TypedData.GenericMethod.Default |
+                                                  TypedData.GenericMethod.Default | TypedData.GenericMethod.Default);
 
                 Filt = dataFormula.GetValue("m_sum(lp(~,~),0)", Context, true, false);
 

@@ -35,7 +35,7 @@ namespace CyvaRix
         //The editor to use (must implement iEditor)
         public override string ReportEditor { get { return "rptWisconsin_eMOR.dll"; } }
         //The report type for certification polilcy
-        public override object ReportType { get { return ReportTypeWater.rptWisconsin_Drinking; } }
+        public override object ReportType { get { return ReportTypeWater.Wisconsin_eMOR; } }
         //The ReportRelease Number to use for certification policy
         public override int ReleaseNum { get { return 2500; } }
         //If the report is a custome report design
@@ -468,7 +468,7 @@ namespace CyvaRix
         // order is establised by templates name field
         public override ZendeLia.LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            ZendeLia.LLDataItemCollection vars = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.TypeVariables);
+            ZendeLia.LLDataItemCollection vars = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Variables);
 
             // Takes the first eight characters, the yyyymmdd part of the yyyymmddhhmm text.
             vars.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
@@ -534,7 +534,7 @@ namespace CyvaRix
         // order is establised by templates name field
         public override ZendeLia.LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            ZendeLia.LLDataItemCollection fields = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.TypeFields);
+            ZendeLia.LLDataItemCollection fields = new ZendeLia.LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Fields);
 
             // Position -1 is for the designer (placeholder values), 0 gives an empty row with the
             // report date, and 1..length of month is a real day.
@@ -582,7 +582,7 @@ namespace CyvaRix
                         {
                             // Evaluated for this one day, with the generic methods suppressed
                             // through the context.
-                            RetVal = ZendeLia.dataFormula.GetValue("LP(~,~,2)", new ZendeLia.dataFormula.Context(FacName, LocName, ParName, rDate,ZendeLia.TypedData.GenericMethod.SuppressAll), true, false);
+                            RetVal = ZendeLia.dataFormula.GetValue("LP(~,~,2)", new ZendeLia.dataFormula.Context(FacName, LocName, ParName, rDate,ZendeLia.TypedData.GenericMethod.Blank), true, false);
                         }
                         // A null result and a blank result both give an empty cell.
                         if (RetVal != (TypedData)null)

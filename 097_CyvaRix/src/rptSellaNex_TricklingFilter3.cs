@@ -41,7 +41,7 @@ namespace CyvaRix
 
 		public override object ReportType
 		{
-			get { return ReportTypeWastewater.IndianaMonthlyMRO; }
+			get { return ReportTypeWastewater.SellaNex_TricklingFilter3; }
 		}
 		public override int ReleaseNum
 		{
@@ -508,7 +508,7 @@ namespace CyvaRix
 						// 2024-03-01 it is 2024-04-01.
 						colContext.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
 
-						tda[col - 1] = new TypedDataArray(dataData.Range.Month, colContext, false, false);
+						tda[col - 1] = new TypedDataArray(dataData.Range.Daily, colContext, false, false);
 						break;
 				}
 			}
@@ -518,7 +518,7 @@ namespace CyvaRix
 		public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
 		{
 			LLDataItemCollection llDataItemCollection =
-				new LLDataItemCollection(LLDataItemCollectionType.Variable);
+				new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
 			DateTime dt = new DateTime(ReportDate.Year, ReportDate.Month, 1);
 
@@ -819,7 +819,7 @@ namespace CyvaRix
 		public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
 		{
 			LLDataItemCollection llDataItemCollection =
-				new LLDataItemCollection(LLDataItemCollectionType.Field);
+				new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
 			if (Position == -1)
 			{
@@ -1054,11 +1054,11 @@ namespace CyvaRix
 					//create fac, loc, and param based on ListTypes
 					switch (this.ListType)
 					{
-						case ReportListType.ListType_Facility:
+						case ReportListType.Facility:
 							if (!String.IsNullOrEmpty(FacName))
 								flp = new FLP(FacName, "", "");
 							break;
-						case ReportListType.ListType_Location:
+						case ReportListType.Location:
 							if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(strLocName))
 								flp = new FLP(FacName, strLocName, "");
 							break;
@@ -1128,11 +1128,11 @@ namespace CyvaRix
 					//create fac, loc, and param based on ListTypes
 					switch (this.ListType)
 					{
-						case ReportListType.ListType_Facility:
+						case ReportListType.Facility:
 							if (!String.IsNullOrEmpty(FacName))
 								flp = new FLP(FacName, "", "");
 							break;
-						case ReportListType.ListType_Location:
+						case ReportListType.Location:
 							if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(strLocName))
 								flp = new FLP(FacName, strLocName, "");
 							break;
@@ -1171,11 +1171,11 @@ namespace CyvaRix
 					//create fac, loc, and param based on ListTypes
 					switch (this.ListType)
 					{
-						case ReportListType.ListType_Facility:
+						case ReportListType.Facility:
 							if (!String.IsNullOrEmpty(FacName))
 								flp = new FLP(FacName, "", "");
 							break;
-						case ReportListType.ListType_Location:
+						case ReportListType.Location:
 							if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(strLocName))
 								flp = new FLP(FacName, strLocName, "");
 							break;
@@ -1224,11 +1224,11 @@ namespace CyvaRix
 					//create fac, loc, and param based on ListTypes
 					switch (this.ListType)
 					{
-						case ReportListType.ListType_Facility:
+						case ReportListType.Facility:
 							if (!String.IsNullOrEmpty(FacName))
 								flp = new FLP(FacName, "", "");
 							break;
-						case ReportListType.ListType_Location:
+						case ReportListType.Location:
 							if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(strLocName))
 								flp = new FLP(FacName, strLocName, "");
 							break;
@@ -1262,11 +1262,11 @@ namespace CyvaRix
 					//create fac, loc, and param based on ListTypes
 					switch (this.ListType)
 					{
-						case ReportListType.ListType_Facility:
+						case ReportListType.Facility:
 							if (!String.IsNullOrEmpty(FacName))
 								flp = new FLP(FacName, "", "");
 							break;
-						case ReportListType.ListType_Location:
+						case ReportListType.Location:
 							if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(strLocName))
 								flp = new FLP(FacName, strLocName, "");
 							break;
@@ -1318,11 +1318,11 @@ namespace CyvaRix
 			// Create fac, loc, and param based on ListTypes
 			switch (this.ListType)
 			{
-				case ReportListType.ListType_Facility:
+				case ReportListType.Facility:
 					if (!String.IsNullOrEmpty(FacName))
 						flpFlow = new FLP(FacName, "", "");
 					break;
-				case ReportListType.ListType_Location:
+				case ReportListType.Location:
 					if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(strFlowLocName))
 						flpFlow = new FLP(FacName, strFlowLocName, "");
 					break;

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Windows.Forms;
-using OP;
 using ZendeLia;
 
 namespace CyvaRix
@@ -180,7 +179,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameter
 			// 
-			this.atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.EditWithButton;
+			this.atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
 			this.atbLocationParameter.Name = "atbLocationParameter";

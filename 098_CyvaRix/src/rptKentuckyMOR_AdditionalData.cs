@@ -41,7 +41,7 @@ namespace CyvaRix
 
         public override Object ReportType
         {
-            get { return ReportTypeWater.MOR_KY; }
+            get { return ReportTypeWater.Kentucky_MOR_AdditionalData; }
         }
 
         public override int ReleaseNum
@@ -514,13 +514,13 @@ namespace CyvaRix
                 // PriorTo is the first day of the next month. For a March report it is April 1, so
                 // every day of March, including the 31st, falls inside the range.
                 fCxt.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-                tda[k - 1] = new TypedDataArray(dataData.Range.Month, fCxt, false, false);
+                tda[k - 1] = new TypedDataArray(dataData.Range.Daily, fCxt, false, false);
             }
         }
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection ditcVariables = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection ditcVariables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             // The report date is forced to the first of the month so that the ReportDate variable
             // does not depend on the day passed in.
             DateTime dtReport = new DateTime(ReportDate.Year, ReportDate.Month, 1);
@@ -593,7 +593,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection ditcFieldRow = new LLDataItemCollection(LLDataItemCollectionType.Field);
+            LLDataItemCollection ditcFieldRow = new LLDataItemCollection(LLDataItemCollectionType.Fields);
             // Position selects the row kind: -1 is a padding row past the month's end, 0 is a
             // designer sample row of zeros, and 1 to 31 is a real day of ReportDate's month.
             if (Position == -1)
@@ -718,13 +718,13 @@ namespace CyvaRix
                     // three name nodes.
                     switch (this.ListType)
                     {
-                        case ReportListType.List_Location:
+                        case ReportListType.Facility:
                             {
                                 if (!string.IsNullOrEmpty(FacName))
                                     Result = new ZendeLia.FLP(FacName, "", "");
                                 break;
                             }
-                        case ReportListType.List_Parameter:
+                        case ReportListType.Location:
                             {
                                 if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(strLoc))
                                     Result = new ZendeLia.FLP(FacName, strLoc, "");

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using Op10;
 using ZendeLia;
 
 namespace CyvaRix
@@ -352,7 +351,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(23, 66);
             this.atbLocationParameter.Name = "atbLocationParameter";

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Windows.Forms;
-using Op10;
 using ZendeLia;
 
 namespace CyvaRix
@@ -273,7 +272,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(23, 56);
             this.atbLocationParameter.Name = "atbLocationParameter";

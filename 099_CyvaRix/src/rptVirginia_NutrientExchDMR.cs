@@ -18,7 +18,7 @@ namespace CyvaRix
         public override string ReportState { get { return "VA"; } }
         public override string ReportDesc { get { return "Virginia Nutrient Exch DMR"; } }
         public override string ReportGroup { get { return ""; } }
-        public override object ReportType { get { return ReportTypeWastewater.NutrientExchange; } }
+        public override object ReportType { get { return ReportTypeWastewater.Virginia_NutrientExchDMR; } }
         public override string ReportEditor { get { return "rptVirginia_NutrientExchDMR.dll"; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
@@ -768,7 +768,7 @@ namespace CyvaRix
                     {
                         int FormulaIndex = Array.IndexOf<string>(ReportFormulaNames, FormulaName);
                         dataFormula.Context context = GetNewContext(facName, locName, parName, ReportDate, MonthsOffset, genericMethod, FecalFlag, FormulaName, PermitLimit);
-                        TypedDataArray Data = new TypedDataArray(dataData.Range.ContextMonths, context, false, false);
+                        TypedDataArray Data = new TypedDataArray(dataData.Range.Daily, context, false, false);
                         TypedData Sample;
 
                         if (FormulaIndex >= 25 && FormulaIndex <= 27)
@@ -802,12 +802,12 @@ namespace CyvaRix
                                     if (Data[n].Value < QLValue)
                                     {
                                         DateTime SourceDate = Data[n].Source.DateTime;
-                                        Data[n] = new TypedData(QLValue * 0.5, TypedData.DataType.Numeric);
+                                        Data[n] = new TypedData(QLValue * 0.5, TypedData.DataType.Data);
                                         Data[n].Source.DateTime = SourceDate;
                                     }
                                 }
                             }
-                            string FormulaText = GetFormula(ReportingFormula.FormulaType.Loading, FormulaName, facName, LoadingFlag, Months, FecalFlag, "0", PermitLimit, string.Empty);
+                            string FormulaText = GetFormula(ReportingFormula.FormulaType.Formula, FormulaName, facName, LoadingFlag, Months, FecalFlag, "0", PermitLimit, string.Empty);
                             if (FormulaIndex == 21)
                             {
                                 // sum the data using the lp() of the formula
@@ -868,7 +868,7 @@ namespace CyvaRix
                                 {
                                     ViolationContext.IncludedData = Data;
                                 }
-                                TypedData Violation = dataFormula.GetValue(GetFormula(ReportingFormula.FormulaType.Violations, FormulaName, facName, LoadingFlag, Months, FecalFlag, "0", PermitLimit, Sample.ToString()), ViolationContext, true, false);
+                                TypedData Violation = dataFormula.GetValue(GetFormula(ReportingFormula.FormulaType.Violation, FormulaName, facName, LoadingFlag, Months, FecalFlag, "0", PermitLimit, Sample.ToString()), ViolationContext, true, false);
                                 if (Violation != TypedData.Blank)
                                 {
                                     Exceptions += Violation;
@@ -937,10 +937,10 @@ namespace CyvaRix
             DateTime EndDate = StartDate.AddMonths(1);
             TypedDataArray monthlyLorbelio;
             dataFormula.Context c = new dataFormula.Context(FacName, LocName, ParName, StartDate, TypedData.GenericMethod.None);
-            c.DataRangeType = dataFormula.Context.RangeType.MonthRange;
-            c.MonthRule = DateTimeEx.MonthRule.None;
+            c.DataRangeType = dataFormula.Context.RangeType.Monthly;
+            c.MonthRule = DateTimeEx.MonthRule.Calendar;
             c.PriorTo = EndDate;
-            monthlyLorbelio = new TypedDataArray(dataData.Range.Context, c, false, false);
+            monthlyLorbelio = new TypedDataArray(dataData.Range.Daily, c, false, false);
 
             if (isQLParameter)
             {
@@ -958,7 +958,7 @@ namespace CyvaRix
 
             dataFormula.Context c2 = new dataFormula.Context(FacName, LocName, FlowName, StartDate, TypedData.GenericMethod.None);
             c2.PriorTo = EndDate;
-            TypedDataArray Flows = new TypedDataArray(dataData.Range.Context, c2, true, false);
+            TypedDataArray Flows = new TypedDataArray(dataData.Range.Daily, c2, true, false);
 
             for (int i = 0; i < monthlyLorbelio.Count; i++)
             {
@@ -979,11 +979,11 @@ namespace CyvaRix
             // Year Average Type rules
             if (isFecal == "1" || isFecal == "513")
             {
-                cc.DataAvgType = dataFormula.Context.AvgType.Geo;
+                cc.DataAvgType = dataFormula.Context.AvgType.GeoMean;
             }
             else
             {
-                cc.DataAvgType = dataFormula.Context.AvgType.Arith;
+                cc.DataAvgType = dataFormula.Context.AvgType.Average;
             }
 
             int FormulaIndex = Array.IndexOf<string>(ReportFormulaNames, formulaText);
@@ -991,283 +991,283 @@ namespace CyvaRix
             {
                 case 0: // Minimum
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.MonthRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Monthly;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.PassThrough;
+                    cc.Disposition = dataFormula.Context.DispositionType.None;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "0", isFecal, cc);
                     break;
                 case 1: // Min Weekly Avg (Continuous)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "1", isFecal, cc);
                     break;
                 case 2: // Min Weekly Avg (Sat Rule)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.StartSaturday;
+                    cc.MonthRule = DateTimeEx.MonthRule.Saturday;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "1", "1", isFecal, cc);
                     break;
                 case 3: // Min Weekly Avg (Wed Rule)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.StartWednesday;
+                    cc.MonthRule = DateTimeEx.MonthRule.Wednesday;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "2", "1", isFecal, cc);
                     break;
                 case 4: // Min Weekly Avg (1st of Month)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.StartsOnFirst;
+                    cc.MonthRule = DateTimeEx.MonthRule.FirstOfMonthFourWeek;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "3", "1", isFecal, cc);
                     break;
                 case 5: // Min Weekly Avg (Full Weeks)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.WeekSynch | DateTimeEx.MonthRule.FixWeekGap;
+                    cc.MonthRule = DateTimeEx.MonthRule.FullWeek;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "6", "1", isFecal, cc);
                     break;
                 case 6: // Minimum (Hourly Values)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.HourRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Hourly;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.PassThrough;
+                    cc.Disposition = dataFormula.Context.DispositionType.None;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "2", isFecal, cc);
                     break;
                 case 7: // Average
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.MonthRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Monthly;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.PassThrough;
+                    cc.Disposition = dataFormula.Context.DispositionType.None;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "0", isFecal, cc);
                     break;
                 case 8: // Avg Weekly Avg (Continuous)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "1", isFecal, cc);
                     break;
                 case 9: // Avg Weekly Avg (Sat Rule)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.StartSaturday;
+                    cc.MonthRule = DateTimeEx.MonthRule.Saturday;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "1", "1", isFecal, cc);
                     break;
                 case 10: // Avg Weekly Avg (Wed Rule)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.StartWednesday;
+                    cc.MonthRule = DateTimeEx.MonthRule.Wednesday;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "2", "1", isFecal, cc);
                     break;
                 case 11: // Avg Weekly Avg (1st of Month)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.StartsOnFirst;
+                    cc.MonthRule = DateTimeEx.MonthRule.FirstOfMonthFourWeek;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "3", "1", isFecal, cc);
                     break;
                 case 12: // Avg Weekly Avg (Full Weeks)
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.WeekSynch | DateTimeEx.MonthRule.FixWeekGap;
+                    cc.MonthRule = DateTimeEx.MonthRule.FullWeek;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "6", "1", isFecal, cc);
                     break;
                 case 13: // Average (Hourly Values)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.HourRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Hourly;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.PassThrough;
+                    cc.Disposition = dataFormula.Context.DispositionType.None;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "2", isFecal, cc);
                     break;
                 case 14: // Maximum
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.MonthRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Monthly;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.PassThrough;
+                    cc.Disposition = dataFormula.Context.DispositionType.None;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "0", isFecal, cc);
                     break;
                 case 15: // Max Weekly Avg (Continuous)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "1", isFecal, cc);
                     break;
                 case 16: // Max Weekly Avg (Sat Rule)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.StartSaturday;
+                    cc.MonthRule = DateTimeEx.MonthRule.Saturday;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "1", "1", isFecal, cc);
                     break;
                 case 17: // Max Weekly Avg (Wed Rule)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.StartWednesday;
+                    cc.MonthRule = DateTimeEx.MonthRule.Wednesday;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "2", "1", isFecal, cc);
                     break;
                 case 18: // Max Weekly Avg (1st of Month)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.StartsOnFirst;
+                    cc.MonthRule = DateTimeEx.MonthRule.FirstOfMonthFourWeek;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "3", "1", isFecal, cc);
                     break;
                 case 19: // Max Weekly Avg (Full Weeks)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.WeekRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.SevenDay;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.Average;
+                    cc.Disposition = dataFormula.Context.DispositionType.SevenDay;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.WeekSynch | DateTimeEx.MonthRule.FixWeekGap;
+                    cc.MonthRule = DateTimeEx.MonthRule.FullWeek;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "6", "1", isFecal, cc);
                     break;
                 case 20: // Maximum (Hourly Values)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.HourRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Hourly;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.PassThrough;
+                    cc.Disposition = dataFormula.Context.DispositionType.None;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "2", isFecal, cc);
                     break;
                 case 21: // Sum
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.MonthRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Monthly;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.PassThrough;
+                    cc.Disposition = dataFormula.Context.DispositionType.None;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule and ExclusionFlags are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "0", isFecal, cc);
                     break;
                 case 22: // Average (Lower Limit)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.MonthRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Monthly;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.PassThrough;
+                    cc.Disposition = dataFormula.Context.DispositionType.None;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "0", isFecal, cc);
                     break;
                 case 23: // Average (Hourly Lower Limit)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.HourRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Hourly;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.PassThrough;
+                    cc.Disposition = dataFormula.Context.DispositionType.None;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "0", isFecal, cc);
                     break;
                 case 24: // Avg % Removal (Lower Limit)
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.MonthRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Monthly;
                     // Disposition rules
-                    cc.Disposition = dataFormula.Context.DispositionType.PassThrough;
+                    cc.Disposition = dataFormula.Context.DispositionType.None;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     // the DateTimeEx.MonthRule are handled here in the MonthsToAdd
                     // Avg_Type and Geo Mean rules are handled here
                     cc = MonthRangeIntoContext(monthsToAdd.ToString(), null, "0", "0", isFecal, cc);
                     break;
                 default:
                     // DataRangeType rules
-                    cc.DataRangeType = dataFormula.Context.RangeType.MonthRange;
+                    cc.DataRangeType = dataFormula.Context.RangeType.Monthly;
                     // MonthRule rules
-                    cc.MonthRule = DateTimeEx.MonthRule.None;
+                    cc.MonthRule = DateTimeEx.MonthRule.Calendar;
                     break;
             }
 
@@ -1313,11 +1313,11 @@ namespace CyvaRix
                         }
                         switch (formulaType)
                         {
-                            case ReportingFormula.FormulaType.Loading:
-                                text = StringEx.Replace(ReportFormulas[index], ReportingFormula.ReportReplacableItems, Loading, reportOffset.ToString(), IsFecal);
+                            case ReportingFormula.FormulaType.Formula:
+                                text = StringEx.Replace(ReportFormulas[index], ReportingFormula.ReportReplacableItems, new string[] { Loading, reportOffset.ToString(), IsFecal });
                                 break;
-                            case ReportingFormula.FormulaType.Violations:
-                                text = StringEx.Replace(ReportViolations[index], ReportingFormula.ReportReplacableItems, Loading, reportOffset.ToString(), IsFecal, CalcType, PermitLimit, SampleValue);
+                            case ReportingFormula.FormulaType.Violation:
+                                text = StringEx.Replace(ReportViolations[index], ReportingFormula.ReportReplacableItems, new string[] { Loading, reportOffset.ToString(), IsFecal, CalcType, PermitLimit, SampleValue });
                                 break;
                         }
                         break;
@@ -1461,7 +1461,7 @@ namespace CyvaRix
                     FLP fInfo = new FLP();
                     switch (this.ListType)
                     {
-                        case ReportListType.FPL:
+                        case ReportListType.Facility:
                             if (!string.IsNullOrEmpty(facNameR1)) fInfo = new FLP(facNameR1, "", "");
                             break;
                         case ReportListType.FLP:

@@ -328,7 +328,7 @@ namespace CyvaRix
             // 
             // atbPermitDate
             // 
-            atbPermitDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            atbPermitDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             atbPermitDate.Location = new Point(193, 154);
             atbPermitDate.Name = "atbPermitDate";
             atbPermitDate.Size = new Size(150, 20);

@@ -140,7 +140,7 @@ namespace CyvaRix
         {
             // The picker starts from the current selection and is limited to flow locations. A
             // null result leaves the current selection unchanged.
-            FLP tempValue = GetFLP(null, dataLocation.LocType.Flow, new object[] { dataFacility.FacilityDir(_flp.FacName, null, null), _flp.LocName, _flp.ParName }, false, true);
+            FLP tempValue = GetFLP(null, dataLocation.LocType.Location, new object[] { dataFacility.FacilityDir(_flp.FacName, null, null), _flp.LocName, _flp.ParName }, false, true);
 
             if (tempValue != null)
             {
@@ -313,7 +313,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ZendeLia_Read_Write;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(17, 42);
             this.atbLocationParameter.Name = "atbLocationParameter";

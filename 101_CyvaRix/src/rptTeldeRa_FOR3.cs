@@ -19,7 +19,7 @@ namespace CyvaRix
         public override string ReportDesc => "TeldeRa FOR3";
         public override string ReportGroup => "FOR";
         public override string ReportEditor => "rptTeldeRa_FOR3.dll";
-        public override object ReportType => ReportTypeWastewater.JobOperationsReport;
+        public override object ReportType => ReportTypeWastewater.TeldeRa_FOR3;
         public override int ReleaseNum => 2500;
         public override bool IsCustom => false;
         public override bool IsListStyle => false;
@@ -375,7 +375,7 @@ namespace CyvaRix
                         {
                             // PriorTo is the first day of the next month, so the query covers the
                             // whole report month, including its last day.
-                            Context context = new Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Maximum)
+                            Context context = new Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default)
                             {
                                 PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1)
                             };
@@ -415,12 +415,12 @@ namespace CyvaRix
                     // 0 is averaged.
                     if (dataLP.IsValidLP(facName, locName, parName) && (!(dataLP.IsHourlyLP(facName, locName, parName))))
                     {
-                        var context = new Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Maximum)
+                        var context = new Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default)
                         {
                             PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1)
                         };
 
-                        tdaArrays[colNum] = new TypedDataArray(dataData.Range.Simple, context, false, false);
+                        tdaArrays[colNum] = new TypedDataArray(dataData.Range.Daily, context, false, false);
                     }
                     else
                     {
@@ -487,7 +487,7 @@ namespace CyvaRix
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
             // define holder for the variables the report needs
-            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             TypedData dataAvg = null;
 
             // ReportDate is normalised to the first of the month before it is formatted. The first
@@ -566,7 +566,7 @@ namespace CyvaRix
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
             // define holder for the fields of data the report needs
-            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.DataRow);
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
             // if we're asking for the header, add the headers
             if (Position == 0)

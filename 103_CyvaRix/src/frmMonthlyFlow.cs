@@ -116,7 +116,7 @@ namespace CyvaRix
             this.lblLocationParameter.Size = new System.Drawing.Size(0x89, 13);
             this.lblLocationParameter.TabIndex = 1;
             this.lblLocationParameter.Text = "Facility:Location Parameter:";
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Parameter_Analysis;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(14, 0x27);
             this.atbLocationParameter.Name = "atbLocationParameter";

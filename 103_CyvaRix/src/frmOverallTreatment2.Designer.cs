@@ -105,7 +105,7 @@ namespace CyvaRix
             // 
             // atbFLPInfluent2
             // 
-            this.atbFLPInfluent2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbFLPInfluent2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLPInfluent2.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLPInfluent2.Location = new System.Drawing.Point(14, 37);
             this.atbFLPInfluent2.Name = "atbFLPInfluent2";
@@ -134,7 +134,7 @@ namespace CyvaRix
             // 
             // atbFLPEffluent2
             // 
-            this.atbFLPEffluent2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbFLPEffluent2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLPEffluent2.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLPEffluent2.Location = new System.Drawing.Point(14, 86);
             this.atbFLPEffluent2.Name = "atbFLPEffluent2";
@@ -169,7 +169,7 @@ namespace CyvaRix
             // 
             // atbFLPInfluent1
             // 
-            this.atbFLPInfluent1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbFLPInfluent1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLPInfluent1.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLPInfluent1.Location = new System.Drawing.Point(14, 37);
             this.atbFLPInfluent1.Name = "atbFLPInfluent1";
@@ -198,7 +198,7 @@ namespace CyvaRix
             // 
             // atbFLPEffluent1
             // 
-            this.atbFLPEffluent1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbFLPEffluent1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLPEffluent1.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLPEffluent1.Location = new System.Drawing.Point(14, 86);
             this.atbFLPEffluent1.Name = "atbFLPEffluent1";

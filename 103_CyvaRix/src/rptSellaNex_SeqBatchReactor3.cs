@@ -9,7 +9,6 @@ using System.Xml;
 using combit.ListLabel20;
 
 using ZendeLia;
-using ZendeLia.SharedResources.Conversions;
 using m_ctx = ZendeLia.dataFormula.Context;
 using m_flp = ZendeLia.FLP;
 using ZendeLia.SharedResources;
@@ -524,7 +523,7 @@ namespace CyvaRix
 							// day of the report month is included. For example, for June the
 							// cut-off is 1 July.
 							monthContext.PriorTo = ZendeLia.DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-							tda[colID - 1] = new TypedDataArray(ZendeLia.dataData.Range.Month, monthContext, false, false);
+							tda[colID - 1] = new TypedDataArray(ZendeLia.dataData.Range.Daily, monthContext, false, false);
 							#endregion Monthly Data
 						}
 						break;
@@ -622,7 +621,7 @@ namespace CyvaRix
 							}
 							values.Add(new LLDataItem(string.Format("C{0}.Max", colID), tdR.IsBlank() ? string.Empty : tdR.ToString()));
 							// minimum
-							generalC = new m_ctx(facA, locA, parA, month, m_td.GenericMethod.Minimum);
+							generalC = new m_ctx(facA, locA, parA, month, m_td.GenericMethod.Default);
 							tdR = m_td.Blank;
 							if (valid)
 							{
@@ -1063,7 +1062,7 @@ namespace CyvaRix
 					// empty location and parameter is written.
 					switch (ListType)
 					{
-						case ReportListType.Locations:
+						case ReportListType.Location:
 							{
 								if (!string.IsNullOrEmpty(FacName))
 								{
@@ -1072,7 +1071,7 @@ namespace CyvaRix
 								break;
 							}
 
-						case ReportListType.Parameters:
+						case ReportListType.Parameter:
 							{
 								if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(tempLocation))
 								{
@@ -1152,7 +1151,7 @@ namespace CyvaRix
 					m_flp fieldData1 = new m_flp();
 					switch (ListType)
 					{
-						case ReportListType.Locations:
+						case ReportListType.Location:
 							{
 								if (!string.IsNullOrEmpty(FacName))
 								{
@@ -1161,7 +1160,7 @@ namespace CyvaRix
 								break;
 							}
 
-						case ReportListType.Parameters:
+						case ReportListType.Parameter:
 							{
 								if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(tempLocation))
 								{
@@ -1212,7 +1211,7 @@ namespace CyvaRix
 					fieldData1 = new m_flp();
 					switch (ListType)
 					{
-						case ReportListType.Locations:
+						case ReportListType.Location:
 							{
 								if (!string.IsNullOrEmpty(FacName))
 								{
@@ -1221,7 +1220,7 @@ namespace CyvaRix
 								break;
 							}
 
-						case ReportListType.Parameters:
+						case ReportListType.Parameter:
 							{
 								if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(tempLocation))
 								{
@@ -1283,7 +1282,7 @@ namespace CyvaRix
 					fieldData1 = new m_flp();
 					switch (ListType)
 					{
-						case ReportListType.Locations:
+						case ReportListType.Location:
 							{
 								if (!string.IsNullOrEmpty(FacName))
 								{
@@ -1292,7 +1291,7 @@ namespace CyvaRix
 								break;
 							}
 
-						case ReportListType.Parameters:
+						case ReportListType.Parameter:
 							{
 								if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(tempLocation))
 								{
@@ -1340,7 +1339,7 @@ namespace CyvaRix
 					fieldData1 = new m_flp();
 					switch (ListType)
 					{
-						case ReportListType.Locations:
+						case ReportListType.Location:
 							{
 								if (!string.IsNullOrEmpty(FacName))
 								{
@@ -1349,7 +1348,7 @@ namespace CyvaRix
 								break;
 							}
 
-						case ReportListType.Parameters:
+						case ReportListType.Parameter:
 							{
 								if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(tempLocation))
 								{
@@ -1418,7 +1417,7 @@ namespace CyvaRix
 			m_flp FlowData = new m_flp();
 			switch (ListType)
 			{
-				case ReportListType.Locations:
+				case ReportListType.Location:
 					{
 						if (!string.IsNullOrEmpty(FacName))
 						{
@@ -1427,7 +1426,7 @@ namespace CyvaRix
 						break;
 					}
 
-				case ReportListType.Parameters:
+				case ReportListType.Parameter:
 					{
 						if (!string.IsNullOrEmpty(FacName) && !string.IsNullOrEmpty(location))
 						{

@@ -64,7 +64,7 @@ namespace CyvaRix
         /// </summary>
         public override object ReportType
         {
-            get { return ReportTypeWastewater.TrickFilt; }
+            get { return ReportTypeWastewater.SellaNex_TricklingFilter1; }
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ namespace CyvaRix
                 // is included. For example, for June 2024 it is 1 July 2024.
                 dataContext.PriorTo = ZendeLia.DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
                 // Index i - 1 keeps column C1 in tda[0] and C17 in tda[16].
-                tda[i - 1] = new ZendeLia.TypedDataArray(Range.Day, dataContext, false, false);
+                tda[i - 1] = new ZendeLia.TypedDataArray(Range.Daily, dataContext, false, false);
             }
         }
 
@@ -636,7 +636,7 @@ namespace CyvaRix
                         // The minimum always uses MinWithDetect instead of the LessThanType set in
                         // General Properties, so less-than values are handled differently here
                         // than in Max and Avg.
-                        dataContext = new ZendeLia.dataFormula.Context(sFac, sLoc, sPar, dtReport, TypedData.GenericMethod.MinWithDetect);
+                        dataContext = new ZendeLia.dataFormula.Context(sFac, sLoc, sPar, dtReport, TypedData.GenericMethod.Default);
                         val = TypedData.Blank;
                         if (bLPS)
                         {
@@ -834,13 +834,13 @@ namespace CyvaRix
                     // When a needed part is empty, the column gets an empty FLP.
                     switch (this.ListType)
                     {
-                        case ReportListType.LOCATION:
+                        case ReportListType.Facility:
                             if (!String.IsNullOrEmpty(FacName))
                             {
                                 FLP = new FLP(FacName, "", "");
                             }
                             break;
-                        case ReportListType.PARAMETER:
+                        case ReportListType.Location:
                             if (!(String.IsNullOrEmpty(FacName) || String.IsNullOrEmpty(sLoc)))
                             {
                                 FLP = new FLP(FacName, sLoc, "");

@@ -393,7 +393,7 @@ namespace CyvaRix
             //
             // atbLocationParameterA
             //
-            this.atbLocationParameterA.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameterA.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameterA.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameterA.Location = new System.Drawing.Point(9, 81);
             this.atbLocationParameterA.Name = "atbLocationParameterA";
@@ -527,7 +527,7 @@ namespace CyvaRix
             //
             // atbLocationParameterB
             //
-            this.atbLocationParameterB.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameterB.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameterB.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameterB.Location = new System.Drawing.Point(9, 81);
             this.atbLocationParameterB.Name = "atbLocationParameterB";
@@ -594,7 +594,7 @@ namespace CyvaRix
             //
             // atbLocationParameterC
             //
-            this.atbLocationParameterC.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameterC.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameterC.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameterC.Location = new System.Drawing.Point(9, 81);
             this.atbLocationParameterC.Name = "atbLocationParameterC";

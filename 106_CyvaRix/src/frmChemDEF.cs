@@ -405,7 +405,7 @@ namespace CyvaRix
             // 
             // atbLocationParameterF
             // 
-            this.atbLocationParameterF.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbLocationParameterF.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameterF.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameterF.Location = new System.Drawing.Point(9, 81);
             this.atbLocationParameterF.Name = "atbLocationParameterF";
@@ -472,7 +472,7 @@ namespace CyvaRix
             // 
             // atbLocationParameterE
             // 
-            this.atbLocationParameterE.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbLocationParameterE.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameterE.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameterE.Location = new System.Drawing.Point(9, 81);
             this.atbLocationParameterE.Name = "atbLocationParameterE";
@@ -539,7 +539,7 @@ namespace CyvaRix
             // 
             // atbLocationParameterD
             // 
-            this.atbLocationParameterD.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbLocationParameterD.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameterD.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameterD.Location = new System.Drawing.Point(9, 81);
             this.atbLocationParameterD.Name = "atbLocationParameterD";

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using combit.ListLabel20;
-using ZendeLia.EOLib;
-using OP;
 using ZendeLia;
 
 namespace CyvaRix
@@ -346,7 +344,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameterB
 			// 
-			this.atbLocationParameterB.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+			this.atbLocationParameterB.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameterB.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameterB.Location = new System.Drawing.Point(9, 81);
 			this.atbLocationParameterB.Name = "atbLocationParameterB";
@@ -413,7 +411,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameterA
 			// 
-			this.atbLocationParameterA.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+			this.atbLocationParameterA.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameterA.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameterA.Location = new System.Drawing.Point(9, 81);
 			this.atbLocationParameterA.Name = "atbLocationParameterA";

@@ -377,7 +377,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameterF
 			// 
-			this.atbLocationParameterF.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.LocationParameterInput;
+			this.atbLocationParameterF.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameterF.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameterF.Location = new System.Drawing.Point(9, 81);
 			this.atbLocationParameterF.Name = "atbLocationParameterF";
@@ -444,7 +444,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameterE
 			// 
-			this.atbLocationParameterE.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.LocationParameterInput;
+			this.atbLocationParameterE.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameterE.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameterE.Location = new System.Drawing.Point(9, 81);
 			this.atbLocationParameterE.Name = "atbLocationParameterE";
@@ -511,7 +511,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameterD
 			// 
-			this.atbLocationParameterD.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.LocationParameterInput;
+			this.atbLocationParameterD.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameterD.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameterD.Location = new System.Drawing.Point(9, 81);
 			this.atbLocationParameterD.Name = "atbLocationParameterD";

@@ -370,7 +370,7 @@ namespace CyvaRix
             // 
             // atbLocationParameterSeptage
             // 
-            this.atbLocationParameterSeptage.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.MultiFLP;
+            this.atbLocationParameterSeptage.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameterSeptage.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameterSeptage.Location = new System.Drawing.Point(20, 262);
             this.atbLocationParameterSeptage.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
@@ -392,7 +392,7 @@ namespace CyvaRix
             // 
             // atbLocationParameterOther
             // 
-            this.atbLocationParameterOther.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.MultiFLP;
+            this.atbLocationParameterOther.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameterOther.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameterOther.Location = new System.Drawing.Point(20, 311);
             this.atbLocationParameterOther.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);

@@ -404,7 +404,7 @@ namespace CyvaRix
             // 
             // atbLocationParameterC
             // 
-            atbLocationParameterC.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            atbLocationParameterC.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             atbLocationParameterC.BackColor = SystemColors.ButtonFace;
             atbLocationParameterC.Location = new Point(9, 81);
             atbLocationParameterC.Name = "atbLocationParameterC";
@@ -471,7 +471,7 @@ namespace CyvaRix
             // 
             // atbLocationParameterB
             // 
-            atbLocationParameterB.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            atbLocationParameterB.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             atbLocationParameterB.BackColor = SystemColors.ButtonFace;
             atbLocationParameterB.Location = new Point(9, 81);
             atbLocationParameterB.Name = "atbLocationParameterB";
@@ -538,7 +538,7 @@ namespace CyvaRix
             // 
             // atbLocationParameterA
             // 
-            atbLocationParameterA.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            atbLocationParameterA.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             atbLocationParameterA.BackColor = SystemColors.ButtonFace;
             atbLocationParameterA.Location = new Point(9, 81);
             atbLocationParameterA.Name = "atbLocationParameterA";

@@ -286,7 +286,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameterH
 			// 
-			atbLocationParameterH.ZendeLia_Mode = ZendeLiaTextBoxMode.DisplayButton;
+			atbLocationParameterH.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
 			atbLocationParameterH.BackColor = System.Drawing.SystemColors.ButtonFace;
 			atbLocationParameterH.Location = new System.Drawing.Point(9, 81);
 			atbLocationParameterH.Name = "atbLocationParameterH";

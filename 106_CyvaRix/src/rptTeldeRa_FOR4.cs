@@ -66,7 +66,7 @@ namespace CyvaRix
         /// <value></value>
         public override Object ReportType
         {
-            get { return ReportTypeWastewater.ForReports; }
+            get { return ReportTypeWastewater.TeldeRa_FOR4; }
         }
 
         /// <summary>
@@ -636,7 +636,7 @@ namespace CyvaRix
                     // sum/average, max and total methods, so the formula template alone decides
                     // which figure is produced.
                     td = dataFormula.GetValue(volFormat, new dataFormula.Context(FacName, LocName, ParName,
-                        ReportDate, TypedData.GenericMethod.SumOrAvg | TypedData.GenericMethod.Max | TypedData.GenericMethod.Tot), true, false);
+                        ReportDate, TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default), true, false);
                     // Forced to zero decimals so that trucked volumes print as whole numbers, like
                     // every other result in this method.
                     td.DecimalPlaces = decimalPlaces;
@@ -645,7 +645,7 @@ namespace CyvaRix
                     variables.Add(new LLDataItem(String.Format("Truck{0}Max", i), td.IsBlank() ? "" : td.ToString()));
                     td = TypedData.Blank;
                     td = dataFormula.GetValue(totFormat, new dataFormula.Context(FacName, LocName, ParName,
-                        ReportDate, TypedData.GenericMethod.SumOrAvg | TypedData.GenericMethod.Max | TypedData.GenericMethod.Tot), true, false);
+                        ReportDate, TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default), true, false);
                     td.DecimalPlaces = decimalPlaces;
                     variables.Add(new LLDataItem(String.Format("Truck{0}Sum", i), td.IsBlank() ? "" : td.ToString()));
                 }
@@ -669,7 +669,7 @@ namespace CyvaRix
                 {
                     TypedData td = TypedData.Blank;
                     td = dataFormula.GetValue(maxFormat, new dataFormula.Context(FacName, LocName, ParName,
-                        ReportDate, TypedData.GenericMethod.SumOrAvg | TypedData.GenericMethod.Max | TypedData.GenericMethod.Tot), true, false);
+                        ReportDate, TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default), true, false);
                     td.DecimalPlaces = decimalPlaces;
                     variables.Add(new LLDataItem(String.Format("Chemical{0}Result", i), td.IsBlank() ? "" : td.ToString()));
                 }
@@ -692,7 +692,7 @@ namespace CyvaRix
                 {
                     TypedData td = TypedData.Blank;
                     td = dataFormula.GetValue(maxFormat, new dataFormula.Context(FacName, LocName, ParName,
-                        ReportDate, TypedData.GenericMethod.SumOrAvg | TypedData.GenericMethod.Max | TypedData.GenericMethod.Tot), true, false);
+                        ReportDate, TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default), true, false);
                     td.DecimalPlaces = decimalPlaces;
                     variables.Add(new LLDataItem(String.Format("Electric{0}Result", i), td.IsBlank() ? "" : td.ToString()));
                 }
@@ -715,7 +715,7 @@ namespace CyvaRix
                 {
                     TypedData td = TypedData.Blank;
                     td = dataFormula.GetValue(maxFormat, new dataFormula.Context(FacName, LocName, ParName,
-                        ReportDate, TypedData.GenericMethod.SumOrAvg | TypedData.GenericMethod.Max | TypedData.GenericMethod.Tot), true, false);
+                        ReportDate, TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default), true, false);
                     td.DecimalPlaces = decimalPlaces;
                     variables.Add(new LLDataItem(String.Format("Fuel{0}Result", i), td.IsBlank() ? "" : td.ToString()));
                 }
@@ -749,7 +749,7 @@ namespace CyvaRix
                         // waste. Sludge2 and Sludge3 hold percentage contents, so they use the
                         // averaging template instead.
                         td = dataFormula.GetValue(i == 1 ? maxFormat : avgFormat, new dataFormula.Context(FacName, LocName, ParName,
-                            ReportDate, TypedData.GenericMethod.SumOrAvg | TypedData.GenericMethod.Max | TypedData.GenericMethod.Tot), true, false);
+                            ReportDate, TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default), true, false);
                         td.DecimalPlaces = decimalPlaces;
                         variables.Add(new LLDataItem(String.Format("Sludge{0}Result", i), td.IsBlank() ? "" : td.ToString()));
                     }
@@ -781,7 +781,7 @@ namespace CyvaRix
                     {
                         TypedData td = TypedData.Blank;
                         td = dataFormula.GetValue(maxFormat, new dataFormula.Context(FacName, LocName, ParName,
-                            ReportDate, TypedData.GenericMethod.SumOrAvg | TypedData.GenericMethod.Max | TypedData.GenericMethod.Tot), true, false);
+                            ReportDate, TypedData.GenericMethod.Default | TypedData.GenericMethod.Default | TypedData.GenericMethod.Default), true, false);
                         td.DecimalPlaces = decimalPlaces;
                         variables.Add(new LLDataItem(String.Format("Waste{0}Result", i), td.IsBlank() ? "" : td.ToString()));
                     }

@@ -19,7 +19,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Pennsylvania Surface Water"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptPennsylvania_SurfaceWater.dll"; } }
-        public override object ReportType { get { return ReportTypeWater.SurfaceWater; } }
+        public override object ReportType { get { return ReportTypeWater.Pennsylvania_SurfaceWater; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return false; } }
@@ -356,7 +356,7 @@ namespace CyvaRix
         /// <returns>The LL variables used in printing this report through LL</returns>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection vars = new LLDataItemCollection();
+            LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
             // Force dates on the first of the month
             DateTime useDate = new DateTime(ReportDate.Year, ReportDate.Month, 1);
@@ -460,7 +460,7 @@ namespace CyvaRix
                         // PriorTo is exclusive, so moving it to the first of the next month is
                         // what pulls in readings from the last day of the month.
                         context.PriorTo = dtx.LastOfMonth(ReportDate).AddDays(1); // go through to the first of the next month
-                        TypedDataArray tda = new TypedDataArray(dataData.Range.Hours, context);
+                        TypedDataArray tda = new TypedDataArray(dataData.Range.Hourly, context);
 
                         // Hourly parameters are reduced to one value per day: the maximum of that
                         // day's readings. Days with no readings add nothing, and GetFields prints
@@ -490,7 +490,7 @@ namespace CyvaRix
                         TypedData.GenericMethod meth = ReportHelpers.GetGenericMethod("0xFFFF0F3F");
                         dataFormula.Context context = new dataFormula.Context(facName, locName, parName, ReportDate, meth);
                         context.PriorTo = dtx.LastOfMonth(ReportDate).AddDays(1); // go through to the first of the next month
-                        tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Days, context);
+                        tdaArrays[i - 1] = new TypedDataArray(dataData.Range.Daily, context);
                     }
                 }
             }

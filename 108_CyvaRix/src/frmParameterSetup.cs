@@ -396,7 +396,7 @@ namespace CyvaRix
             // 
             // atbFacility
             // 
-            this.atbFacility.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbFacility.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFacility.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFacility.Location = new System.Drawing.Point(20, 48);
             this.atbFacility.Name = "atbFacility";
@@ -457,7 +457,7 @@ namespace CyvaRix
             // 
             // atbFLPNitrogen
             // 
-            this.atbFLPNitrogen.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbFLPNitrogen.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLPNitrogen.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLPNitrogen.Location = new System.Drawing.Point(6, 19);
             this.atbFLPNitrogen.Name = "atbFLPNitrogen";
@@ -509,7 +509,7 @@ namespace CyvaRix
             // 
             // atbFLPPhosphorus
             // 
-            this.atbFLPPhosphorus.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbFLPPhosphorus.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbFLPPhosphorus.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbFLPPhosphorus.Location = new System.Drawing.Point(6, 19);
             this.atbFLPPhosphorus.Name = "atbFLPPhosphorus";

@@ -40,7 +40,7 @@ namespace CyvaRix
 
         public override string ReportEditor => "rptVirginia_NutrientExchAgg.dll";
 
-        public override object ReportType => ReportTypeWastewater.NUTRIENT_EXCHANGE_15A_AGG;
+        public override object ReportType => ReportTypeWastewater.Virginia_NutrientExchAgg;
 
         public override int ReleaseNum => 2500;
 
@@ -54,7 +54,7 @@ namespace CyvaRix
 
         public override Image NavImageResource => Properties.Resources.NavImage;
 
-        public override ReportListType ListType => ReportListType.ShowNLPLimits;
+        public override ReportListType ListType => ReportListType.FLP;
 
         public override bool RequiresVerifyRefresh => true;
 
@@ -687,7 +687,7 @@ namespace CyvaRix
                 ytdLoadP = (int)Math.Round(ytdLoadP, 0);
             }
 
-            LLDataItemCollection lLDataItemCollection = new LLDataItemCollection(LLDataItemCollectionType.NormalVars);
+            LLDataItemCollection lLDataItemCollection = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             lLDataItemCollection.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_Yyyymmdd));
             lLDataItemCollection.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_Yyyymmdd));
             lLDataItemCollection.Add(new LLDataItem("Name", base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation/Name").InnerText));
@@ -900,10 +900,10 @@ namespace CyvaRix
             // With QL handling on, the fixed generic method is used; otherwise the method comes
             // from the report's LessThanType setting. The range runs from the first day of
             // StartDate's month up to, but not including, the first of the next month.
-            TypedDataArray typedDataArray = new TypedDataArray(dataData.Range.Month, new dataFormula.Context(FacName, LocName, ParName, StartDate, isQLParameter ? (TypedData.GenericMethod)16191 : ReportHelpers.GetGenericMethod(base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText))
+            TypedDataArray typedDataArray = new TypedDataArray(dataData.Range.Daily, new dataFormula.Context(FacName, LocName, ParName, StartDate, isQLParameter ? (TypedData.GenericMethod)16191 : ReportHelpers.GetGenericMethod(base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText))
             {
-                DataRangeType = dataFormula.Context.RangeType.FirstToLast,
-                MonthRule = DateTimeEx.MonthRule.ForceMonthToEnd,
+                DataRangeType = dataFormula.Context.RangeType.Monthly,
+                MonthRule = DateTimeEx.MonthRule.FirstOfMonthWholeMonth,
                 PriorTo = priorTo
             });
             // Under QL handling, each daily value below QLValue is replaced by half of QLValue,
@@ -923,7 +923,7 @@ namespace CyvaRix
             string flowParName = dataFormula.FlowParName(FacName, LocName);
             dataFormula.Context context = new dataFormula.Context(FacName, LocName, flowParName, StartDate, (TypedData.GenericMethod)16191);
             context.PriorTo = priorTo;
-            TypedDataArray typedDataArray2 = new TypedDataArray(dataData.Range.Month, context, check30Day: true);
+            TypedDataArray typedDataArray2 = new TypedDataArray(dataData.Range.Daily, context);
             for (int j = 0; j < typedDataArray.Count; j++)
             {
                 TypedData value = dataFormula.GetValue("lp(!,~)", new dataFormula.Context(FacName, LocName, ParName, typedDataArray[j].Source.DateTime, (TypedData.GenericMethod)16191));

@@ -33,7 +33,7 @@ namespace CyvaRix
                 XmlNode TempNode = ReportSource.SelectSingleNode("CyvaRix/Data/Comments");
                 if (TempNode != null)
                 {
-                    txtComments.Text = TempNode.SelectNodeTextOrReportError(NodeName: "Comment");
+                    txtComments.Text = TempNode.SelectNodeTextOrReportError("Comment");
                 }
                 base.IsLoadingData = false;
             }

@@ -96,12 +96,12 @@ namespace CyvaRix
                     con = con.SelectSingleNode("Concentration1");
                     if (con != null)
                     {
-                        this.cmbFormula.Text = con.SelectNodeTextOrReportError(NodeName: "Formula");
-                        this.txtPermit.Text = con.SelectNodeTextOrReportError(NodeName: "Permit");
-                        this.cmbPermitText.Text = con.SelectNodeTextOrReportError(NodeName: "PermitText");
-                        this.txtNoData.Text = con.SelectNodeTextOrReportError(NodeName: "NoDataText");
-                        this.txtLessThan.Text = con.SelectNodeTextOrReportError(NodeName: "LessThan");
-                        this.txtLessThanText.Text = con.SelectNodeTextOrReportError(NodeName: "LessThanText");
+                        this.cmbFormula.Text = con.SelectNodeTextOrReportError("Formula");
+                        this.txtPermit.Text = con.SelectNodeTextOrReportError("Permit");
+                        this.cmbPermitText.Text = con.SelectNodeTextOrReportError("PermitText");
+                        this.txtNoData.Text = con.SelectNodeTextOrReportError("NoDataText");
+                        this.txtLessThan.Text = con.SelectNodeTextOrReportError("LessThan");
+                        this.txtLessThanText.Text = con.SelectNodeTextOrReportError("LessThanText");
                     }
                 }
                 // Reset only inside the branch that set it, so an early return for no row leaves

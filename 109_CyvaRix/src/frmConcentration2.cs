@@ -3,8 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Xml;
 using ZendeLia;
-using ZendeLia.IO;
-using ZendeLia.Utilities;
 namespace CyvaRix
 {
 	/// <summary>

@@ -44,9 +44,9 @@ namespace CyvaRix
 				XmlNode dataNode = ReportSource.SelectSingleNode("CyvaRix/Data/Sections/Section[" + (ItemID + 1).ToString() + "]");
 				if (dataNode != null)
 				{
-					_flp = new FLP(FacName: dataNode.SelectNodeTextOrReportError("FacName"),
-								LocName: dataNode.SelectNodeTextOrReportError("LocName"),
-								ParName: dataNode.SelectNodeTextOrReportError("ParName"));
+					_flp = new FLP(dataNode.SelectNodeTextOrReportError("FacName"),
+								dataNode.SelectNodeTextOrReportError("LocName"),
+								dataNode.SelectNodeTextOrReportError("ParName"));
 					atbLocationParameter.Text = _flp.ToString();
 
 					txtHeader.Text = dataNode.SelectNodeTextOrReportError("Header");

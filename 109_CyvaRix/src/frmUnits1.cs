@@ -41,9 +41,9 @@ namespace CyvaRix
 				{
 					string sval = null;
 
-					flp = new FLP(FacName: dataNode.SelectNodeTextOrReportError("FacName"),
-								LocName: dataNode.SelectNodeTextOrReportError("LocName"),
-								ParName: dataNode.SelectNodeTextOrReportError("ParName"));
+					flp = new FLP(dataNode.SelectNodeTextOrReportError("FacName"),
+								dataNode.SelectNodeTextOrReportError("LocName"),
+								dataNode.SelectNodeTextOrReportError("ParName"));
 					txtLocationParameter.Text = flp.ToString();
 						
 					dataNode = dataNode.SelectSingleNode("Units1");

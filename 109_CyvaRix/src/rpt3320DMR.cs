@@ -42,7 +42,7 @@ namespace CyvaRix
 
         public override Object ReportType
         {
-            get { return ZendeLia.ReportTypeWastewater.DMR; }
+            get { return ZendeLia.ReportTypeWastewater.Standard3320DMR; }
         }
 
         public override int ReleaseNum
@@ -839,7 +839,7 @@ namespace CyvaRix
 
                 if (!String.IsNullOrEmpty(_tmpformulaText))
                 {
-                    _tmpFormula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.DMR,
+                    _tmpFormula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Formula,
                         _tmpformulaText,
                         _tmpFacName, _tmpCalcType, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, string.Empty);
                 }
@@ -883,7 +883,7 @@ namespace CyvaRix
                                 // type is string-based. A leading "~" then marks a below-limit
                                 // result. Replace swaps every "~" in the text, not only the first
                                 // one.
-                                if (_LTisStr && _tmpSample.Type == ZendeLia.TypedData.DataType.STRING)
+                                if (_LTisStr && _tmpSample.Type == ZendeLia.TypedData.DataType.TextNote)
                                 {
                                     string _tmpSampleVal = _tmpSample.ToString();
 
@@ -909,7 +909,7 @@ namespace CyvaRix
                             {
                                 if (ZendeLia.ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(_tmpformulaText)) != null)
                                 {
-                                    ZendeLia.TypedData _tmpCountOverPermitD = ZendeLia.dataFormula.GetValue(ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.DMR_CountOverPermit, _tmpformulaText, _tmpFacName, _tmpCalcType, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, _tmpSample.ToString()), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.COUNTOVERPERMIT), true, false);
+                                    ZendeLia.TypedData _tmpCountOverPermitD = ZendeLia.dataFormula.GetValue(ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Violation, _tmpformulaText, _tmpFacName, _tmpCalcType, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, _tmpSample.ToString()), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
 
                                     // A blank count result is skipped so it cannot turn the
                                     // running total blank.
@@ -985,7 +985,7 @@ namespace CyvaRix
 
                 if (!String.IsNullOrEmpty(_tmpformulaText))
                 {
-                    _tmpFormula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.DMR,
+                    _tmpFormula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Formula,
                         _tmpformulaText,
                         _tmpFacName, _tmpCalcType, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, string.Empty);
                 }
@@ -1014,7 +1014,7 @@ namespace CyvaRix
                             }
                             else
                             {
-                                if (_LTisStr && _tmpSample.Type == ZendeLia.TypedData.DataType.STRING)
+                                if (_LTisStr && _tmpSample.Type == ZendeLia.TypedData.DataType.TextNote)
                                 {
                                     string _tmpSampleVal = _tmpSample.ToString();
 
@@ -1035,7 +1035,7 @@ namespace CyvaRix
                             {
                                 if (ZendeLia.ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(_tmpformulaText)) != null)
                                 {
-                                    ZendeLia.TypedData _tmpCountOverPermitD = ZendeLia.dataFormula.GetValue(ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.DMR_CountOverPermit, _tmpformulaText, _tmpFacName, _tmpCalcType, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, _tmpSample.ToString()), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.COUNTOVERPERMIT), true, false);
+                                    ZendeLia.TypedData _tmpCountOverPermitD = ZendeLia.dataFormula.GetValue(ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Violation, _tmpformulaText, _tmpFacName, _tmpCalcType, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, _tmpSample.ToString()), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
 
                                     if (_tmpCountOverPermitD != ZendeLia.TypedData.Blank)
                                     {
@@ -1093,7 +1093,7 @@ namespace CyvaRix
 
                 if (!String.IsNullOrEmpty(_tmpformulaText))
                 {
-                    _tmpFormula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.DMR,
+                    _tmpFormula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Formula,
                         _tmpformulaText,
                         _tmpFacName, null, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, string.Empty);
                 }
@@ -1122,7 +1122,7 @@ namespace CyvaRix
                             }
                             else
                             {
-                                if (_LTisStr && _tmpSample.Type == ZendeLia.TypedData.DataType.STRING)
+                                if (_LTisStr && _tmpSample.Type == ZendeLia.TypedData.DataType.TextNote)
                                 {
                                     string _tmpSampleVal = _tmpSample.ToString();
 
@@ -1143,7 +1143,7 @@ namespace CyvaRix
                             {
                                 if (ZendeLia.ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(_tmpformulaText)) != null)
                                 {
-                                    ZendeLia.TypedData _tmpCountOverPermitC = ZendeLia.dataFormula.GetValue(ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.DMR_CountOverPermit, _tmpformulaText, _tmpFacName, null, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, _tmpSample.ToString()), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.COUNTOVERPERMIT), true, false);
+                                    ZendeLia.TypedData _tmpCountOverPermitC = ZendeLia.dataFormula.GetValue(ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Violation, _tmpformulaText, _tmpFacName, null, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, _tmpSample.ToString()), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
 
                                     if (_tmpCountOverPermitC != ZendeLia.TypedData.Blank)
                                     {
@@ -1199,7 +1199,7 @@ namespace CyvaRix
 
                 if (!String.IsNullOrEmpty(_tmpformulaText))
                 {
-                    _tmpFormula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.DMR,
+                    _tmpFormula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Formula,
                         _tmpformulaText,
                         _tmpFacName, string.Empty, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, string.Empty);
                 }
@@ -1228,7 +1228,7 @@ namespace CyvaRix
                             }
                             else
                             {
-                                if (_LTisStr && _tmpSample.Type == ZendeLia.TypedData.DataType.STRING)
+                                if (_LTisStr && _tmpSample.Type == ZendeLia.TypedData.DataType.TextNote)
                                 {
                                     string _tmpSampleVal = _tmpSample.ToString();
 
@@ -1249,7 +1249,7 @@ namespace CyvaRix
                             {
                                 if (ZendeLia.ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(_tmpformulaText)) != null)
                                 {
-                                    ZendeLia.TypedData _tmpCountOverPermitC = ZendeLia.dataFormula.GetValue(ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.DMR_CountOverPermit, _tmpformulaText, _tmpFacName, null, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, _tmpSample.ToString()), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.COUNTOVERPERMIT), true, false);
+                                    ZendeLia.TypedData _tmpCountOverPermitC = ZendeLia.dataFormula.GetValue(ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Violation, _tmpformulaText, _tmpFacName, null, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, _tmpSample.ToString()), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
 
                                     if (_tmpCountOverPermitC != ZendeLia.TypedData.Blank)
                                     {
@@ -1305,7 +1305,7 @@ namespace CyvaRix
 
                 if (!String.IsNullOrEmpty(_tmpformulaText))
                 {
-                    _tmpFormula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.DMR,
+                    _tmpFormula = ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Formula,
                         _tmpformulaText,
                         _tmpFacName, string.Empty, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, string.Empty);
                 }
@@ -1321,7 +1321,7 @@ namespace CyvaRix
                         ZendeLia.dataFormula.Context _tmpContext = new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, _customMethod);
                         // Only C5 evaluates with the MONTHLYAVG special rule; the other four
                         // columns use the context unchanged.
-                        _tmpContext.SpecialRule = ZendeLia.TypedDataArray.SpecialRuleType.MONTHLYAVG;
+                        _tmpContext.SpecialRule = ZendeLia.TypedDataArray.SpecialRuleType.None;
 
                         _tmpSample = ZendeLia.dataFormula.GetValue(_tmpFormula, _tmpContext, true, false);
 
@@ -1339,7 +1339,7 @@ namespace CyvaRix
                             }
                             else
                             {
-                                if (_LTisStr && _tmpSample.Type == ZendeLia.TypedData.DataType.STRING)
+                                if (_LTisStr && _tmpSample.Type == ZendeLia.TypedData.DataType.TextNote)
                                 {
                                     string _tmpSampleVal = _tmpSample.ToString();
 
@@ -1360,7 +1360,7 @@ namespace CyvaRix
                             {
                                 if (ZendeLia.ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(_tmpformulaText)) != null)
                                 {
-                                    ZendeLia.TypedData _tmpCountOverPermitC = ZendeLia.dataFormula.GetValue(ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.DMR_CountOverPermit, _tmpformulaText, _tmpFacName, null, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, _tmpSample.ToString()), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.COUNTOVERPERMIT), true, false);
+                                    ZendeLia.TypedData _tmpCountOverPermitC = ZendeLia.dataFormula.GetValue(ZendeLia.ReportingFormula.GetFormula(ZendeLia.ReportingFormula.FormulaType.Violation, _tmpformulaText, _tmpFacName, null, _tmpLookback.ToString(), _tmpIsFecal, "0", _tmpPermit, _tmpSample.ToString()), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
 
                                     if (_tmpCountOverPermitC != ZendeLia.TypedData.Blank)
                                     {
@@ -1398,7 +1398,7 @@ namespace CyvaRix
                     // m_counth when ishr holds for the location/parameter, and m_count otherwise.
                     // The count is evaluated only for a fully named F:L:P; otherwise _tmpSample
                     // stays null.
-                    _tmpSample = ZendeLia.dataFormula.GetValue(String.Format("if(ishr(lp(~,~)),m_counth(lp(~,~),{0}),m_count(lp(~,~),{1}))", _tmpLookback, _tmpLookback), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.COUNTOVERPERMIT), true, false);
+                    _tmpSample = ZendeLia.dataFormula.GetValue(String.Format("if(ishr(lp(~,~)),m_counth(lp(~,~),{0}),m_count(lp(~,~),{1}))", _tmpLookback, _tmpLookback), new ZendeLia.dataFormula.Context(_tmpFacName, _tmpLocName, _tmpParName, ReportDate, ZendeLia.TypedData.GenericMethod.Default), true, false);
                 }
 
                 _tmpFields.Add(new ZendeLia.LLDataItem("DataCount", _tmpSample != null ? _tmpSample.ToString() : String.Empty));
@@ -1640,13 +1640,13 @@ namespace CyvaRix
                     // need all three names.
                     switch (this.ListType)
                     {
-                        case ZendeLia.ReportListType.FACILITY:
+                        case ZendeLia.ReportListType.Facility:
                             if (!string.IsNullOrEmpty(_tmpFacName))
                             {
                                 _flp = new ZendeLia.FLP(_tmpFacName, "", "");
                             }
                             break;
-                        case ZendeLia.ReportListType.LOCATION:
+                        case ZendeLia.ReportListType.Location:
                             if (!string.IsNullOrEmpty(_tmpFacName) && !string.IsNullOrEmpty(_tmpLocName))
                             {
                                 _flp = new ZendeLia.FLP(_tmpFacName, _tmpLocName, "");

@@ -51,7 +51,7 @@ namespace CyvaRix
 
         public override Object ReportType
         {
-            get { return ZendeLia.ReportTypeWater.PennsylvaniaDailyWithdrawal; }
+            get { return ZendeLia.ReportTypeWater.Pennsylvania_DailyWithdrawal; }
         }
 
         /// <summary>Stored in FormatFile field of database.</summary>
@@ -491,7 +491,7 @@ namespace CyvaRix
 
                 // Monthly totals
                 TypedDataArray tda = new TypedDataArray();
-                dataData.Range Rge = dataData.Range.ReadOnly;
+                dataData.Range Rge = dataData.Range.Daily;
                 // When the facility, location and parameter triple is not valid, tda stays an
                 // empty array, not null. The totals are then computed over no values, and Cnt
                 // becomes "0" instead of empty.
@@ -662,9 +662,9 @@ namespace CyvaRix
                     // The upper bound is exclusive and set to the day after the last of the month.
                     // For example, a report date of 2024-04-01 gives a bound of 2024-05-01, so all
                     // of April 30 is included.
-                    Context fc = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.DayCmteDayMaxDayAvgComp);
+                    Context fc = new Context(fac, loc, par, ReportDate, TypedData.GenericMethod.Default);
                     fc.PriorTo = ReportDate.LastOfMonth().AddDays(1);
-                    tdaArrays[i - 1] = new TypedDataArray(ZendeLia.dataData.Range.ReadOnly, fc, false, false);
+                    tdaArrays[i - 1] = new TypedDataArray(ZendeLia.dataData.Range.Daily, fc, false, false);
                 }
             }
         }

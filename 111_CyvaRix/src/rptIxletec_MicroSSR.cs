@@ -110,7 +110,7 @@ namespace CyvaRix {
          get { return "rptIxletec_MicroSSR.dll"; }
       }
       public override object ReportType {
-         get { return ReportTypeWater.Micro_SSR; }
+         get { return ReportTypeWater.Ixletec_MicroSSR; }
       }
       public override int ReleaseNum {
          get { return 2500; }
@@ -317,7 +317,7 @@ namespace CyvaRix {
       public override Dictionary<string, string> GetExportData(ReportMap map, DateTime ReportDate, DateTime PrintDate) {
          // The file name is built from the report date before the default below is applied, so a
          // missing report date reaches BuildFileName as DateTime.MinValue.
-         string fileName = BuildFileName(ExportFileNames[0], ReportDate);
+         string fileName = BuildFileName(ExportFileNames[0], ReportDate, null);
 
          // Set a default print date
          if (PrintDate == DateTime.MinValue) {
@@ -627,7 +627,7 @@ namespace CyvaRix {
                c.PriorTo = end;
                // The key is the one-based section position, matching the XPath index used again
                // below to reread the section.
-               coliformLocs.Add(i, new TypedDataArray(Range.Month, c, false, false));
+               coliformLocs.Add(i, new TypedDataArray(Range.Daily, c, false, false));
             }
          }
 
@@ -661,7 +661,7 @@ namespace CyvaRix {
 
                      Context freeCl2Context = new Context(facName, locName, freeCl2Par, ReportDate, ltType);
                      freeCl2Context.PriorTo = end;
-                     tda = new TypedDataArray(Range.Month, freeCl2Context, false, false).GetElementByDateTime(d);
+                     tda = new TypedDataArray(Range.Daily, freeCl2Context, false, false).GetElementByDateTime(d);
                      if (tda != null && tda != null) {
                         // Blank chlorine readings leave the field null, and the row shows it
                         // empty.
@@ -673,7 +673,7 @@ namespace CyvaRix {
 
                      Context totalCl2Context = new Context(facName, locName, totalCl2Par, ReportDate, ltType);
                      totalCl2Context.PriorTo = end;
-                     tda = new TypedDataArray(Range.Month, totalCl2Context, false, false).GetElementByDateTime(d);
+                     tda = new TypedDataArray(Range.Daily, totalCl2Context, false, false).GetElementByDateTime(d);
                      if (tda != null && tda != null) {
                         if (!tda.IsBlank()) {
                            tda.DecimalPlaces = totalCl2Dp;
@@ -724,7 +724,7 @@ namespace CyvaRix {
                      record.PwsIDNumber         = samplingLoc.Rows[0]["PwsIDNum"] as string;
                      // The sample time is stored as an integer and turned into a time span before
                      // formatting.
-                     record.SampleTime          = TimeSpanEx.ToString(Int32Ex.ToTimeSpan((int)samplingLoc.Rows[0]["SampTime"]));
+                     record.SampleTime          = TimeSpanEx.ToString(Int32Ex.ToTimeSpan((int)samplingLoc.Rows[0]["SampTime"]), null, true);
                      record.SampleCollector     = samplingLoc.Rows[0]["Employee"] as string;
                      record.PhoneNumber         = samplingLoc.Rows[0]["CollPhone"] as string;
                      record.SampleType          = samplingLoc.Rows[0]["SampleType"] as string;
@@ -766,8 +766,8 @@ namespace CyvaRix {
                            DateTime adv = temp;
                            record.AnalysisCompDate    = DateTimeEx.ToYYYYMMDDHHMM(adv).Substring(0, 8);
                         }
-                        record.AnalysisStartTime   = TimeSpanEx.ToString(Int32Ex.ToTimeSpan((int)samplingPar.Rows[0]["AnalStartTime"]));
-                        record.AnalysisCompTime    = TimeSpanEx.ToString(Int32Ex.ToTimeSpan((int)samplingPar.Rows[0]["AnalCompTime"]));
+                        record.AnalysisStartTime   = TimeSpanEx.ToString(Int32Ex.ToTimeSpan((int)samplingPar.Rows[0]["AnalStartTime"]), null, true);
+                        record.AnalysisCompTime    = TimeSpanEx.ToString(Int32Ex.ToTimeSpan((int)samplingPar.Rows[0]["AnalCompTime"]), null, true);
                         record.DataQualityResult   = samplingPar.Rows[0]["DataQualReslt"] as string;
                         record.AnalysisMethod      = samplingPar.Rows[0]["MethodNum"] as string;
                         record.AnalystNumber       = samplingPar.Rows[0]["AnalystNumber"] as string;
@@ -973,7 +973,7 @@ namespace CyvaRix {
                // This report lists by location, so a section gets a facility and location only
                // when both are present; otherwise an empty FLP is stored.
                switch (ListType) {
-                  case ReportListType.FacilityOnly:
+                  case ReportListType.Facility:
                      if (!String.IsNullOrEmpty(fac)) {
                         flp = new FLP(fac, "", "");
                      }

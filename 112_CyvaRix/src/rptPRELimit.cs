@@ -28,7 +28,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Pretreatment Limit Report"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptPRELimit.dll"; } }
-        public override object ReportType { get { return ReportTypePretreatment.PretreatmentLimit; } }
+        public override object ReportType { get { return ReportTypePretreatment.Pre_Limit; } }
         public override int ReleaseNum { get { return 2500; } }
         public override bool IsCustom { get { return false; } }
         public override bool IsListStyle { get { return true; } }
@@ -36,8 +36,8 @@ namespace CyvaRix
         public override byte[] GuidanceResource { get { return Properties.Resources.Guidance; } }
         public override System.Drawing.Image NavImageResource { get { return Properties.Resources.NavImage; } }
         public override bool LocationsOnly { get { return true; } }
-        public override dataLocation.LocType LocationType { get { return dataLocation.LocType.Pretreatment; } }
-        public override ReportListType ListType { get { return ReportListType.Facilities; } }
+        public override dataLocation.LocType LocationType { get { return dataLocation.LocType.PreSampPoint; } }
+        public override ReportListType ListType { get { return ReportListType.Facility; } }
 
         /// <summary>
         /// The month counts offered for the reporting span. GenerateData accepts any value from 1
@@ -380,7 +380,7 @@ namespace CyvaRix
 
                         // read industry
                         string query = string.Format("SELECT Detail FROM {0}_Location WHERE LocName = @locName AND LocType = @locType", facDir);
-                        SqlParams lorbelio = new SqlParams(new ZendeLiaSqlParam("@locType", (short)dataLocation.LocType.Pretreatment, SqlDbType.SmallInt, false), new ZendeLiaSqlParam("@locName", area.Location));
+                        SqlParams lorbelio = new SqlParams(new ZendeLiaSqlParam("@locType", (short)dataLocation.LocType.PreSampPoint, SqlDbType.SmallInt, false), new ZendeLiaSqlParam("@locName", area.Location));
                         object detail = sql.ReadObject(query, lorbelio);
                         // When there is no detail row, Industry and IndustryDescription stay unset
                         // on every row of this section.
@@ -404,7 +404,7 @@ namespace CyvaRix
         "NOT EXISTS(SELECT * FROM {0}_PreLimit AS t WHERE t.LocName = t1.LocName AND t.ParName = t1.ParName AND LimitType = @limitType AND t.EffectiveDate > t1.EffectiveDate AND t.EffectiveDate < @effDateBegin)" +
         "ORDER BY ParName, EffectiveDate DESC", facDir);
 
-                        lorbelio = new SqlParams(new ZendeLiaSqlParam("@limitType", (short)dataPreLimit.PreLimitType.Condition, SqlDbType.SmallInt, false),
+                        lorbelio = new SqlParams(new ZendeLiaSqlParam("@limitType", (short)dataPreLimit.LimitType.PreLimit, SqlDbType.SmallInt, false),
                                                      new ZendeLiaSqlParam("@locName", area.Location),
                                                      new ZendeLiaSqlParam("@effDateEnd", dtEndA.Value, SqlDbType.Int, false),
                                                      new ZendeLiaSqlParam("@effDateBegin", dtBegin.Value, SqlDbType.Int, false));
@@ -531,14 +531,14 @@ namespace CyvaRix
                                         dataFormula.Context whCntx = new dataFormula.Context(facArea.IncludeFacility, facArea.IncludeLocation, facArea.Parameter, effC.Value.ToDateTime(), tssType);
                                         whCntx.PriorTo = effB.Value.ToDateTime();
 
-                                        includedData = new TypedDataArray(dataData.Range.Month, whCntx, false, false);
+                                        includedData = new TypedDataArray(dataData.Range.Daily, whCntx, false, false);
                                     }
 
                                     dataFormula.Context cntx = new dataFormula.Context(facArea.Facility, facArea.Location, facArea.Parameter, effC.Value.ToDateTime(), tssType);
                                     cntx.PriorTo = effB.Value.ToDateTime();
                                     if (includedData.Count > 0) { cntx.IncludedData = includedData; }
 
-                                    TypedDataArray data = new TypedDataArray(dataData.Range.Month, cntx, false, false);
+                                    TypedDataArray data = new TypedDataArray(dataData.Range.Daily, cntx, false, false);
                                     // Samples are put in date order so the exceedance count per
                                     // row rises by date. If ordering throws, the unsorted data is
                                     // used as is.
@@ -688,7 +688,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Global);
+            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             variables.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), combit.ListLabel20.LlFieldType.Date));
             variables.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), combit.ListLabel20.LlFieldType.Date));
             variables.Add(new LLDataItem("ReportName", ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation/ReportName").InnerText));
@@ -729,7 +729,7 @@ namespace CyvaRix
         /// </summary>
         public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
         {
-            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Card);
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
             if (Position < 0 || Position >= prelimitDataRows.Count)
             {
                 fields.Add(new LLDataItem("FacName", Position == -1 ? "" : "tFacName"));

@@ -165,7 +165,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new Point(20, 91);
             this.atbLocationParameter.Name = "atbLocationParameter";

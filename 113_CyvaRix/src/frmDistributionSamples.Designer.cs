@@ -121,7 +121,7 @@ namespace CyvaRix
             this.btnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnSave.FlatAppearance.BorderSize = 0;
             this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSave.Image = global::CyvaRix.Properties.Resources.Save_16x;
+            this.btnSave.Image = global::ZendeLia.SharedResources.Properties.Resources.Save_16x;
             this.btnSave.Location = new System.Drawing.Point(334, 6);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(45, 25);
@@ -203,7 +203,7 @@ namespace CyvaRix
             // 
             // atbSampleDate4
             // 
-            this.atbSampleDate4.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbSampleDate4.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbSampleDate4.AllowDrop = true;
             this.atbSampleDate4.Location = new System.Drawing.Point(7, 114);
             this.atbSampleDate4.Name = "atbSampleDate4";
@@ -212,7 +212,7 @@ namespace CyvaRix
             // 
             // atbSampleDate3
             // 
-            this.atbSampleDate3.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbSampleDate3.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbSampleDate3.AllowDrop = true;
             this.atbSampleDate3.Location = new System.Drawing.Point(7, 88);
             this.atbSampleDate3.Name = "atbSampleDate3";
@@ -221,7 +221,7 @@ namespace CyvaRix
             // 
             // atbSampleDate2
             // 
-            this.atbSampleDate2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbSampleDate2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbSampleDate2.AllowDrop = true;
             this.atbSampleDate2.Location = new System.Drawing.Point(7, 62);
             this.atbSampleDate2.Name = "atbSampleDate2";
@@ -251,7 +251,7 @@ namespace CyvaRix
             // 
             // atbSampleDate1
             // 
-            this.atbSampleDate1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbSampleDate1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbSampleDate1.AllowDrop = true;
             this.atbSampleDate1.Location = new System.Drawing.Point(7, 36);
             this.atbSampleDate1.Name = "atbSampleDate1";
@@ -332,7 +332,7 @@ namespace CyvaRix
             // 
             // atbSampleDate8
             // 
-            this.atbSampleDate8.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbSampleDate8.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbSampleDate8.AllowDrop = true;
             this.atbSampleDate8.Location = new System.Drawing.Point(7, 115);
             this.atbSampleDate8.Name = "atbSampleDate8";
@@ -341,7 +341,7 @@ namespace CyvaRix
             // 
             // atbSampleDate7
             // 
-            this.atbSampleDate7.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbSampleDate7.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbSampleDate7.AllowDrop = true;
             this.atbSampleDate7.Location = new System.Drawing.Point(7, 89);
             this.atbSampleDate7.Name = "atbSampleDate7";
@@ -350,7 +350,7 @@ namespace CyvaRix
             // 
             // atbSampleDate6
             // 
-            this.atbSampleDate6.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbSampleDate6.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbSampleDate6.AllowDrop = true;
             this.atbSampleDate6.Location = new System.Drawing.Point(7, 63);
             this.atbSampleDate6.Name = "atbSampleDate6";
@@ -359,7 +359,7 @@ namespace CyvaRix
             // 
             // atbSampleDate5
             // 
-            this.atbSampleDate5.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+            this.atbSampleDate5.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
             this.atbSampleDate5.AllowDrop = true;
             this.atbSampleDate5.Location = new System.Drawing.Point(7, 37);
             this.atbSampleDate5.Name = "atbSampleDate5";

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using ZendeLia;
 using static ZendeLia.dataData;
 using static ZendeLia.dataFormula;
-using ZendeLia.dataIS;
 using combit.ListLabel20;
 using SharedResources = ZendeLia.SharedResources.Properties.Resources;
 
@@ -26,7 +25,7 @@ namespace CyvaRix
         public override string ReportDesc { get { return "Michigan Distribution System"; } }
         public override string ReportGroup { get { return ""; } }
         public override string ReportEditor { get { return "rptMichigan_DistSystem.dll"; } }
-        public override Object ReportType { get { return ReportTypeWater.Michigan_DistSystem; } }
+        public override Object ReportType { get { return ReportTypeWater.Michigan_DistributionSystem; } }
 
         public rptMichigan_DistSystem() : base()
         {
@@ -488,7 +487,7 @@ namespace CyvaRix
 
                 // Column C{i} is stored at index i-1, which is the index GetFields uses when it
                 // emits C{i+1}.Daily.
-                tda[i - 1] = new TypedDataArray(Range.Monthly, context, false, false);
+                tda[i - 1] = new TypedDataArray(Range.Daily, context, false, false);
             }
         }
 
@@ -726,7 +725,7 @@ namespace CyvaRix
                             break;
                         case ReportListType.Location:
                             if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(loc))
-                                flp = new FLP(FacName, loc);
+                                flp = new FLP(FacName, loc, "");
                             break;
                         default:
                             if (!String.IsNullOrEmpty(FacName) && !String.IsNullOrEmpty(loc) && !String.IsNullOrEmpty(par))

@@ -44,7 +44,7 @@ namespace CyvaRix
         }
         public override Object ReportType
         {
-            get { return ReportTypeWater.KentuckyMORAnnualData; }
+            get { return ReportTypeWater.Kentucky_MOR_AnnualData; }
         }
         public override Int32 ReleaseNum
         {
@@ -377,7 +377,7 @@ namespace CyvaRix
         {
             // Dates are passed as yyyymmdd strings typed as dates. All other values go to the
             // layout as raw text, with no validation of numbers or IDs.
-            LLDataItemCollection tReturn = new LLDataItemCollection(LLDataItemCollectionType.IncludeAllReports);
+            LLDataItemCollection tReturn = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             // ToYYYYMMDDHHMM gives a 12-character stamp. The first 8 characters are the yyyymmdd
             // date the field type expects, dropping hour and minute.
             tReturn.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));

@@ -426,7 +426,7 @@ namespace CyvaRix
             // 
             this.btnSave.FlatAppearance.BorderSize = 0;
             this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSave.Image = global::CyvaRix.Properties.Resources.Save_16x;
+            this.btnSave.Image = global::ZendeLia.SharedResources.Properties.Resources.Save_16x;
             this.btnSave.Location = new System.Drawing.Point(733, 6);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(45, 25);

@@ -60,7 +60,7 @@ namespace CyvaRix
 
         public override object ReportType
         {
-            get { return ReportTypeWater.Custom; }
+            get { return ReportTypeWater.Georgia_GroundwaterWithdrawal2; }
         }
 
         public override int ReleaseNum
@@ -342,7 +342,7 @@ namespace CyvaRix
         
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection LLData = new LLDataItemCollection(LLDataItemCollectionType.Value);
+            LLDataItemCollection LLData = new LLDataItemCollection(LLDataItemCollectionType.Variables);
             // The formatted date is 12 characters in YYYYMMDDHHMM form. The first 8 keep YYYYMMDD,
             // which is the layout List & Label is given for a Date field.
             LLData.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Constant | LlFieldType.Date));
