@@ -302,7 +302,7 @@ namespace CyvaRix
                     string Facility = FLPToCreate.FacName;
                     string Location = FLPToCreate.LocName;
                     string Parameter = FLPToCreate.ParName;
-                    int Units = FLPToCreate.Units;
+                    string Units = FLPToCreate.Units;
                     Decimal = FLPToCreate.Decimal;
 
                     RetVal = ReportSource.CreateElement("Section");

@@ -108,7 +108,7 @@ namespace CyvaRix
     public override String ReportDesc { get { return "Pretreatment Sampling Report"; } }
     public override String ReportGroup { get { return ""; } }
     public override String ReportEditor { get { return "rptPRESampling.dll"; } }
-    public override Object ReportType { get { return ReportTypePretreatment.PresamplingReport; } }
+    public override Object ReportType { get { return ReportTypePretreatment.Pre_Sampling; } }
     public override Int32 ReleaseNum { get { return 2500; } }
 
     //***************************
@@ -122,8 +122,8 @@ namespace CyvaRix
 
     //***************************
     public override Boolean LocationsOnly { get { return true; } }
-    public override dataLocation.LocType LocationType { get { return dataLocation.LocType.PresampLocation; } }
-    public override ReportListType ListType { get { return ReportListType._ListFile; } }
+    public override dataLocation.LocType LocationType { get { return dataLocation.LocType.PreSampPoint; } }
+    public override ReportListType ListType { get { return ReportListType.Location; } }
 
     //***************************
     public override List<object> GetSetupDialogs()
@@ -450,7 +450,7 @@ namespace CyvaRix
             var cmd = $"SELECT Detail FROM {facDir}_Location WHERE LocName = @locName AND LocType = @locType";
 
             var sqlParams = new SqlParams(new ZendeLiaSqlParam("@locType",
-                                                                         (int)dataLocation.LocType.PresampLocation,
+                                                                         (int)dataLocation.LocType.PreSampPoint,
                                                                          SqlDbType.SmallInt,
                                                                          false),
                                                       new ZendeLiaSqlParam("@locName",
@@ -746,7 +746,7 @@ namespace CyvaRix
     public override LLDataItemCollection GetVariables(DateTime ReportDate,
                                                       DateTime PrintDate)
     {
-      var Variables = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+      var Variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
       // set up report date - the date the report is generated for
       Variables.Add(new LLDataItem("ReportDate",
@@ -804,7 +804,7 @@ namespace CyvaRix
     public override LLDataItemCollection GetFields(DateTime ReportDate,
                                                    int Position)
     {
-      var Fields = new LLDataItemCollection(LLDataItemCollectionType.Field);
+      var Fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
       // get the report data
       if ((Position < 0) || (Position >= prelimitDataRows.Count))

@@ -1135,7 +1135,7 @@ namespace ZendeLia
                 {
                     // Its only a file name, get the full path
                     FileName = Path.GetFileNameWithoutExtension(DLLFile);
-                    FilePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), string.Format("rpt_dll\\{0}.dll", FileName));
+                    FilePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "rpt_dll", FileName + ".dll");
                 }
 
                 // Make sure it's a valid path

@@ -898,13 +898,13 @@ namespace ZendeLia
 
                             // A loose .xslt file in rpt_dll takes precedence over the resource
                             // embedded in the editor assembly.
-                            if (File.Exists(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), string.Format("rpt_dll\\{0}", xsltFile))))
+                            if (File.Exists(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "rpt_dll", xsltFile)))
                             {
-                                xsltDoc.Load(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), string.Format("rpt_dll\\{0}", xsltFile)));
+                                xsltDoc.Load(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "rpt_dll", xsltFile));
                             }
                             else
                             {
-                                Assembly aBaseDLL = Assembly.LoadFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), string.Format("rpt_dll\\{0}", edName)));
+                                Assembly aBaseDLL = Assembly.LoadFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "rpt_dll", edName));
                                 // The resource is looked up under the fixed
                                 // "CyvaRix.Properties.Resources" base name, keyed by the
                                 // xslt file name without its extension.
