@@ -873,7 +873,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter1
             // 
-            this.atbLocationParameter1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter1.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter1.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter1.Location = new System.Drawing.Point(41, 156);
             this.atbLocationParameter1.Name = "atbLocationParameter1";
@@ -931,7 +931,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter2
             // 
-            this.atbLocationParameter2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter2.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter2.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter2.Location = new System.Drawing.Point(41, 182);
             this.atbLocationParameter2.Name = "atbLocationParameter2";
@@ -951,7 +951,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter3
             // 
-            this.atbLocationParameter3.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter3.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter3.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter3.Location = new System.Drawing.Point(41, 208);
             this.atbLocationParameter3.Name = "atbLocationParameter3";
@@ -971,7 +971,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter4
             // 
-            this.atbLocationParameter4.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter4.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter4.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter4.Location = new System.Drawing.Point(41, 234);
             this.atbLocationParameter4.Name = "atbLocationParameter4";
@@ -991,7 +991,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter5
             // 
-            this.atbLocationParameter5.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter5.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter5.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter5.Location = new System.Drawing.Point(41, 260);
             this.atbLocationParameter5.Name = "atbLocationParameter5";
@@ -1011,7 +1011,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter6
             // 
-            this.atbLocationParameter6.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter6.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter6.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter6.Location = new System.Drawing.Point(41, 301);
             this.atbLocationParameter6.Name = "atbLocationParameter6";
@@ -1031,7 +1031,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter7
             // 
-            this.atbLocationParameter7.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter7.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter7.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter7.Location = new System.Drawing.Point(41, 327);
             this.atbLocationParameter7.Name = "atbLocationParameter7";
@@ -1051,7 +1051,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter8
             // 
-            this.atbLocationParameter8.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter8.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter8.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter8.Location = new System.Drawing.Point(41, 353);
             this.atbLocationParameter8.Name = "atbLocationParameter8";
@@ -1071,7 +1071,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter9
             // 
-            this.atbLocationParameter9.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter9.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter9.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter9.Location = new System.Drawing.Point(41, 379);
             this.atbLocationParameter9.Name = "atbLocationParameter9";
@@ -1091,7 +1091,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter10
             // 
-            this.atbLocationParameter10.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+            this.atbLocationParameter10.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter10.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter10.Location = new System.Drawing.Point(41, 405);
             this.atbLocationParameter10.Name = "atbLocationParameter10";

@@ -54,7 +54,7 @@ namespace CyvaRix
       {
          get
          {
-            return ReportTypeWastewater.FOR2;
+            return ReportTypeWastewater.TeldeRa_FOR2;
          }
       }
 
@@ -969,7 +969,7 @@ namespace CyvaRix
 
       public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
       {
-         var flds = new LLDataItemCollection(LLDataItemCollectionType.Detail);
+         var flds = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
          // Position 0 defines the fields for the designer, with "0" as sample content. Position -1
          // gives an all-empty row. Positive values are days of the month.
