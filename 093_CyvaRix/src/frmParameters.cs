@@ -222,7 +222,7 @@ namespace CyvaRix
 			// 
 			// atbFLP
 			// 
-			this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.ReadOnly;
+			this.atbFLP.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbFLP.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbFLP.Location = new System.Drawing.Point(20, 56);
 			this.atbFLP.Name = "atbFLP";

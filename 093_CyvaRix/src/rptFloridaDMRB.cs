@@ -26,7 +26,7 @@ namespace CyvaRix
 
 		public override string ReportEditor { get { return "rptFloridaDMRB.dll"; } }
 
-		public override object ReportType { get { return ReportTypeWastewater.DMRMonthly; } }
+		public override object ReportType { get { return ReportTypeWastewater.Florida_DMR_PartB; } }
 
 		public override int ReleaseNum { get { return 2501; } }
 
@@ -359,7 +359,7 @@ namespace CyvaRix
 						// PriorTo is the day after the month's last day, so the daily range covers
 						// the whole report month, including its final day.
 						pdmsCntxt.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
-						TypedDataArray tda = new TypedDataArray(dataData.Range.DAY, pdmsCntxt, true, true);
+						TypedDataArray tda = new TypedDataArray(dataData.Range.Daily, pdmsCntxt, true, true);
 						_tdaArray[indSect - 1] = tda;
 					}
 					else
@@ -372,7 +372,7 @@ namespace CyvaRix
 
 		public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
 		{
-			LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variable);
+			LLDataItemCollection vars = new LLDataItemCollection(LLDataItemCollectionType.Variables);
 
 			// Shared Properties
 			vars.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), (LlFieldType)67108871));
@@ -442,7 +442,7 @@ namespace CyvaRix
 
 		public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
 		{
-			LLDataItemCollection flds = new LLDataItemCollection(LLDataItemCollectionType.Field);
+			LLDataItemCollection flds = new LLDataItemCollection(LLDataItemCollectionType.Fields);
 
 			// Position 0 is the design-time call: it offers every field name with a zero sample
 			// value formatted to the section's decimals so the layout editor sees a number of the
@@ -658,19 +658,19 @@ namespace CyvaRix
 						case ReportListType.Facility:
 							if (!string.IsNullOrEmpty(_factype))
 							{
-								flp = new FLP(FacName: _factype);
+								flp = new FLP(_factype, "", "");
 							}
 							break;
-						case ReportListType.FacLoc:
+						case ReportListType.Location:
 							if (!string.IsNullOrEmpty(_factype) && !string.IsNullOrEmpty(_locType))
 							{
-								flp = new FLP(FacName: _factype, LocName: _locType);
+								flp = new FLP(_factype, _locType, "");
 							}
 							break;
 						default:
 							if (!string.IsNullOrEmpty(_factype) && !string.IsNullOrEmpty(_locType) && !string.IsNullOrEmpty(_parType))
 							{
-								flp = new FLP(FacName: _factype, LocName: _locType, ParName: _parType);
+								flp = new FLP(_factype, _locType, _parType);
 							}
 							break;
 					} // End Switch

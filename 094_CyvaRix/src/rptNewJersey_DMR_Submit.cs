@@ -32,7 +32,7 @@ namespace CyvaRix
 
         public override string ReportEditor => "rptNewJersey_DMR_Submit.dll";
 
-        public override object ReportType => ReportTypeWastewater.NJWW_DMRSubmit;
+        public override object ReportType => ReportTypeWastewater.NewJersey_DMR_Submit;
 
         public override int ReleaseNum => 2500;
 
@@ -299,7 +299,7 @@ namespace CyvaRix
 
         public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
         {
-            LLDataItemCollection dataMap = new LLDataItemCollection(ZendeLia.LLDataItemCollectionType.AsEntered);
+            LLDataItemCollection dataMap = new LLDataItemCollection(ZendeLia.LLDataItemCollectionType.Variables);
 
             // ToYYYYMMDDHHMM yields twelve digits. Substring(0, 8) keeps only the year, month and
             // day for the Date8 field and drops the hour and minute.

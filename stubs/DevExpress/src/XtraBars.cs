@@ -62,6 +62,11 @@ namespace DevExpress.XtraBars
 
         internal bool IsVisible { get { return visibility != BarItemVisibility.Never; } }
 
+        /// <summary>Raises the item's click as a user's click does.</summary>
+        public void PerformClick() { OnClick(null); }
+        /// <summary>Redraws the item's views with its current caption and image.</summary>
+        public void Refresh() { UpdateViews(); }
+
         /// <summary>Runs the item's command as a click on the given link does.</summary>
         internal virtual void OnClick(BarItemLink link)
         {
