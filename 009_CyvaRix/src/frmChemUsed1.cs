@@ -6,7 +6,6 @@ namespace CyvaRix
     using System.Xml;
     using ZendeLia;
     using System.ComponentModel;
-    using ZendeLiaWinformsLib;
 
     #region frmChemUsed1
     /// <summary>
@@ -206,7 +205,7 @@ namespace CyvaRix
             // 
             // atbLocationParameter
             // 
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Button;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
             this.atbLocationParameter.Name = "atbLocationParameter";

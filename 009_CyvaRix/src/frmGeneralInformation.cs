@@ -521,7 +521,7 @@ namespace CyvaRix
 			// 
 			// atbDistChlorineResidual
 			// 
-			this.atbDistChlorineResidual.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Standard;
+			this.atbDistChlorineResidual.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbDistChlorineResidual.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbDistChlorineResidual.Location = new System.Drawing.Point(25, 383);
 			this.atbDistChlorineResidual.Name = "atbDistChlorineResidual";
@@ -532,7 +532,7 @@ namespace CyvaRix
 			// 
 			// atbPlantChlorineResidual
 			// 
-			this.atbPlantChlorineResidual.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Standard;
+			this.atbPlantChlorineResidual.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbPlantChlorineResidual.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbPlantChlorineResidual.Location = new System.Drawing.Point(25, 422);
 			this.atbPlantChlorineResidual.Name = "atbPlantChlorineResidual";

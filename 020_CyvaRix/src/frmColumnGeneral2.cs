@@ -185,7 +185,7 @@ namespace CyvaRix
             this.lblColumn.TabIndex = 0;
             this.lblColumn.Text = "Parameter";
             // atbLocationParameter
-            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Location;
+            this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
             this.atbLocationParameter.Name = "atbLocationParameter";

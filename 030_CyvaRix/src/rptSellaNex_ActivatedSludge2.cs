@@ -706,8 +706,8 @@ namespace CyvaRix
                 // Fecal parameters are averaged geometrically and all others arithmetically. The
                 // Moving aggregate flag is added onto whichever method is chosen, and the combined
                 // value is passed into the m_avg, m_max and m_min formulas.
-                int simple = dataParameter.IsFecal(parName) ? (int)TypedData.SimpleMethod.Geometric : (int)TypedData.SimpleMethod.Arithmetic;
-                simple += (int)TypedData.AggregateMethod.Moving;
+                int simple = dataParameter.IsFecal(parName) ? 1 : 0;
+                simple += 768;
 
                 TypedData nTD = TypedData.Blank;
                 if (isValidLP)

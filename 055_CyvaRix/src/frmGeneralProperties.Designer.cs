@@ -124,7 +124,7 @@ namespace CyvaRix
             // 
             // atbPage7ReportName
             // 
-            this.atbPage7ReportName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.atbPage7ReportName.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.atbPage7ReportName.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.atbPage7ReportName.Location = new System.Drawing.Point(20, 227);
             this.atbPage7ReportName.Name = "atbPage7ReportName";

@@ -105,9 +105,9 @@ namespace CyvaRix
                 // Column order fixes the row layout read back in SaveReportSource: purchase ID,
                 // purchase gallons, sale ID, sale gallons.
                 grid.AddColumn(new GridColumn(1, false, "Purchased", ReportFlexGrid.ColumnType.String, null, 90));
-                grid.AddColumn(new GridColumn(2, false, "Purchased", ReportFlexGrid.ColumnType.Int, null, 90));
+                grid.AddColumn(new GridColumn(2, false, "Purchased", ReportFlexGrid.ColumnType.TypedData, null, 90));
                 grid.AddColumn(new GridColumn(3, false, "Sold", ReportFlexGrid.ColumnType.String, null, 90));
-                grid.AddColumn(new GridColumn(4, false, "Sold", ReportFlexGrid.ColumnType.Int, null, 90));
+                grid.AddColumn(new GridColumn(4, false, "Sold", ReportFlexGrid.ColumnType.TypedData, null, 90));
                 grid.AddHeaderRow(new string[] { "Purchased", "Purchased", "Sold", "Sold" });
                 grid.AddHeaderRow(new string[] { "From Whom?", "How Much?", "To Whom?", "How Much?" });
                 grid.AddHeaderRow(new string[] { "(PWS ID)", "(gallons)", "(PWS ID)", "(gallons)" });

@@ -136,7 +136,6 @@ namespace ZendeLia
             this.Controls.Add(Panel);
 
             toolTip = new ToolTip();
-            toolTip.BackColor = Color.Transparent;
             toolTip.ForeColor = SystemColors.ControlText;
             toolTip.InitialDelay = 0;
             toolTip.IsBalloon = false;
