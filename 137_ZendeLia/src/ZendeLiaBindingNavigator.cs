@@ -598,13 +598,14 @@ namespace ZendeLia
                     {
                         if (!this.DesignMode && this.AttachGrid != null)
                         {
-                            CountItemFormat = AttachGrid.ZendeLia_CountItem;
+                            // Mono's setter refreshes the items again: assign only a changed format.
+                            if (CountItemFormat != AttachGrid.ZendeLia_CountItem) CountItemFormat = AttachGrid.ZendeLia_CountItem;
                         }
                         else
                         {
                             // Without an attached grid, or in the designer, the count always shows
                             // zero.
-                            CountItemFormat = String.Format(Resources.nav_Count_Single, "0");
+                            if (CountItemFormat != String.Format(Resources.nav_Count_Single, "0")) CountItemFormat = String.Format(Resources.nav_Count_Single, "0");
                         }
                         base.OnRefreshItems();
                         // The count label only ever grows, to its preferred width, and is never
