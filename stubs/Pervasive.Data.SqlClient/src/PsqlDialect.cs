@@ -74,6 +74,7 @@ namespace Pervasive.Data.Common
                 }
                 else if (Is(t, "CASE") && inTableDdl) t = "COLLATE NOCASE";
                 else if (t == "?") statementParameters.Add(null);
+                else if (t.StartsWith("'") && Is(next, "AS") && after.Length > 0 && (previous == "," || Is(previous, "SELECT") || Is(previous, "DISTINCT"))) castTypes[after.Trim('\'', '"', '[', ']')] = "VARCHAR";
                 else if (t.Length > 1 && t[0] == '@') { statementParameters.Add(t); t = "?"; }
                 else if (t == "(")
                 {
