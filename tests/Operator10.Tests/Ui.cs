@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// Drives the program's windows from a test: steps act on each window once it is open, from a timer
+    /// that ticks inside the modal loops (ShowDialog, MessageBox), so a job runs as a user would run it.
+    /// </summary>
+    public static class Ui
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public static object Field(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var field = t.GetField(name, Any | BindingFlags.DeclaredOnly);
+                if (field != null) return field.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        /// <summary>Calls a form's own handler, as a click on its control does.</summary>
+        public static object Call(object o, string method, params object[] args)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var m = t.GetMethods(Any | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+                if (m != null) return m.Invoke(o, args);
+            }
+            throw new MissingMethodException(o.GetType().Name, method);
+        }
+
+        public static object Click(object o, string handler) => Call(o, handler, o, EventArgs.Empty);
+
+        public static bool IsMessage(Form f) => f.GetType().Name == "MessageBoxForm";
+
+        public static string MessageText(Form box) => (string)typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
+            .GetField("msgbox_text", Any).GetValue(box);
+
+        public static Form Shown(Func<Form, bool> which) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && which(f));
+
+        /// <summary>
+        /// Runs the job, then each step once a window it matches is open. A message box no step expects
+        /// is recorded ("unexpected: text") and closed; returns the windows seen.
+        /// </summary>
+        public static List<string> Run(Action job, params (Func<Form, bool> Which, Action<Form> Act)[] steps)
+        {
+            var queue = new Queue<(Func<Form, bool> Which, Action<Form> Act)>(steps);
+            var seen = new List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                int ticks = 0;
+                timer.Tick += (s, e) =>
+                {
+                    if (++ticks > 600) { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); return; }
+                    if (queue.Count == 0)
+                    {
+                        var other = Shown(IsMessage);
+                        if (other != null) { seen.Add("unexpected: " + MessageText(other)); other.BeginInvoke((Action)other.Close); }
+                        return;
+                    }
+                    var form = Shown(queue.Peek().Which);
+                    if (form == null) return;
+                    var step = queue.Dequeue();
+                    seen.Add(IsMessage(form) ? MessageText(form) : form.GetType().Name);
+                    // Acted on from the message queue, so the tick ends before a step opens a modal window.
+                    form.BeginInvoke((Action)(() => step.Act(form)));
+                };
+                timer.Start();
+                job();
+                for (int i = 0; i < 40 && queue.Count > 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            }
+            Assert.Empty(queue);
+            return seen;
+        }
+    }
+}
