@@ -164,13 +164,13 @@ namespace ZendeLia
 						_blockHelp = true;
 						saveDialog.ShowHelp = false;
 						saveDialog.FileName = Path.GetFileName(args[1]);
-						if (!args[1].EndsWith("\\"))
+						if (!args[1].EndsWith(Path.DirectorySeparatorChar.ToString()))
 						{
-							args[1] += "\\";
+							args[1] += Path.DirectorySeparatorChar;
 						}
 
 
-						if ((File.Exists(args[1] + "OPTIONS.MKD") == false) && (File.Exists(args[1] + "OPTIONS.BTR") == false))
+						if ((File.Exists(args[1] + "options.mkd") == false) && (File.Exists(args[1] + "options.btr") == false))
 						{
 							if (Environment.UserInteractive)
 							{

@@ -6,6 +6,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.IO;
+using System.Linq;
 using Mono.Data.Sqlite;
 using Pervasive.Data.Common;
 
@@ -68,9 +70,14 @@ namespace Pervasive.Data.SqlClient
 
         private SqliteCommand Translate(Dictionary<string, string> castTypes)
         {
-            List<string> names = new List<string>();
+            List<string> names = new List<string>(), dataFiles = new List<string>();
             SqliteCommand cmd = ((PsqlConnection)DbConnection).Inner.CreateCommand();
-            cmd.CommandText = PsqlDialect.ToSqlite(CommandText, names, castTypes ?? new Dictionary<string, string>());
+            cmd.CommandText = PsqlDialect.ToSqlite(CommandText, names, castTypes ?? new Dictionary<string, string>(), dataFiles);
+            // A table made with USING 'file' has that file in the database's folder, as the engine keeps it (lower case, as
+            // the folder's names are); its rows stay in the one SQLite file. BackupUtility knows a database folder by options.btr.
+            string folder = Path.GetDirectoryName(new SqliteConnectionStringBuilder(cmd.Connection.ConnectionString).DataSource);
+            foreach (string path in dataFiles.Select(f => Path.Combine(folder, f.Replace('\\', '/').ToLowerInvariant())))
+                if (Directory.Exists(Path.GetDirectoryName(path)) && !File.Exists(path)) File.Create(path).Dispose();
             cmd.CommandTimeout = CommandTimeout;
             // A committed or rolled back transaction no longer applies (Sql keeps it on its command after Commit).
             SqliteTransaction transaction = ((PsqlTransaction)DbTransaction)?.Inner;

@@ -3,7 +3,8 @@
 //   SELECT TOP n ...          -> SELECT ... LIMIT n (at the end of its own SELECT, also in a subquery)
 //   ISNULL(a, b)              -> IFNULL(a, b);   LEFT(s, n), RIGHT(s, n) -> PSQL_LEFT, PSQL_RIGHT (functions)
 //   {fn f(...)}               -> f(...);         @@IDENTITY -> last_insert_rowid()
-//   IN DICTIONARY, USING 'f'  -> removed (the dictionary and the data are one SQLite file)
+//   IN DICTIONARY, USING 'f'  -> removed (the dictionary and the data are one SQLite file); the file a CREATE TABLE
+//                                that is not IN DICTIONARY names goes to dataFiles, for the engine to make it
 //   SET ... (OWNER, TRUEBITCREATE, TRUENULLCREATE ...) -> nothing: the session settings mean nothing to SQLite
 //   in CREATE/ALTER TABLE: IDENTITY [PRIMARY KEY] -> INTEGER PRIMARY KEY AUTOINCREMENT, column attribute CASE ->
 //   COLLATE NOCASE;  NOW() -> (datetime('now','localtime'))
@@ -18,7 +19,7 @@ namespace Pervasive.Data.Common
 {
     internal static class PsqlDialect
     {
-        internal static string ToSqlite(string sql, List<string> parameters, Dictionary<string, string> castTypes)
+        internal static string ToSqlite(string sql, List<string> parameters, Dictionary<string, string> castTypes, List<string> dataFiles = null)
         {
             List<string> tokens = Tokens(sql ?? "");
             StringBuilder result = new StringBuilder();
@@ -29,6 +30,7 @@ namespace Pervasive.Data.Common
             Stack<KeyValuePair<int, string>> casts = new Stack<KeyValuePair<int, string>>();   // { paren depth, type }
             int depth = 0, fn = 0;
             string previous = null;
+            bool dictionaryOnly = false;
 
             for (int i = 0; i <= tokens.Count; i++)
             {
@@ -44,7 +46,7 @@ namespace Pervasive.Data.Common
                         parameters.AddRange(statementParameters);
                     }
                     statement.Clear(); statementParameters.Clear(); words.Clear(); tops.Clear(); casts.Clear();
-                    depth = 0; fn = 0; previous = null;
+                    depth = 0; fn = 0; previous = null; dictionaryOnly = false;
                     continue;
                 }
 
@@ -60,8 +62,13 @@ namespace Pervasive.Data.Common
                 }
                 if (t == "{" && Is(next, "fn")) { fn++; i = n1; continue; }
                 if (t == "}" && fn > 0) { fn--; continue; }
-                if (Is(t, "IN") && Is(next, "DICTIONARY")) { i = n1; continue; }
-                if (Is(t, "USING") && next.StartsWith("'")) { i = n1; continue; }
+                if (Is(t, "IN") && Is(next, "DICTIONARY")) { dictionaryOnly = true; i = n1; continue; }
+                if (Is(t, "USING") && next.StartsWith("'"))
+                {
+                    if (!dictionaryOnly && words.Count > 0 && Is(words[0], "CREATE")) dataFiles?.Add(next.Substring(1, next.Length - 2).Replace("''", "'"));
+                    i = n1;
+                    continue;
+                }
 
                 if (Is(t, "ISNULL") && next == "(") t = "IFNULL";
                 else if ((Is(t, "LEFT") || Is(t, "RIGHT")) && next == "(") t = "PSQL_" + t.ToUpperInvariant();
