@@ -496,15 +496,17 @@ namespace ZendeLia
         /// </summary>
         public static IntPtr OpenProcess(ProcessAccessFlags dwDesiredAccess, bool bInheritHandle, uint dwProcessId)
         {
-            return Process.GetProcesses().Any(p => p.Id == dwProcessId) ? new IntPtr(dwProcessId) : IntPtr.Zero;
+            return Directory.Exists("/proc/" + dwProcessId) ? new IntPtr(dwProcessId) : IntPtr.Zero;
         }
 
         /// <summary>
-        /// Module handles are the module's position in the process's list plus one.
+        /// Module handles are the module's position in the process's list plus one; the list read here
+        /// is the one the module calls on this handle answer from, until CloseHandle.
         /// </summary>
         public static bool EnumProcessModules(IntPtr hProcess, uint[] lphModule, int cb, out uint lpcbNeeded)
         {
-            int count = Math.Min(Modules(hProcess).Count, Math.Min(cb / 4, lphModule.Length));
+            (modulesOf = modulesOf ?? new Dictionary<IntPtr, List<string>>())[hProcess] = Modules(hProcess);
+            int count = Math.Min(modulesOf[hProcess].Count, Math.Min(cb / 4, lphModule.Length));
             for (int i = 0; i < count; i++) lphModule[i] = (uint)i + 1;
             lpcbNeeded = (uint)count * 4;
             return true;
@@ -512,17 +514,23 @@ namespace ZendeLia
 
         public static uint GetModuleBaseNameA(IntPtr hProcess, IntPtr hModule, StringBuilder lpBaseName, int nSize)
         {
-            return CopyModuleText(Modules(hProcess)[hModule.ToInt32() - 1].ModuleName, lpBaseName, nSize);
+            return CopyModuleText(Path.GetFileName(modulesOf[hProcess][hModule.ToInt32() - 1]), lpBaseName, nSize);
         }
 
         public static uint GetModuleFileNameEx(IntPtr hProcess, IntPtr hModule, StringBuilder lpFilename, int nSize)
         {
-            return CopyModuleText(Modules(hProcess)[hModule.ToInt32() - 1].FileName, lpFilename, nSize);
+            return CopyModuleText(modulesOf[hProcess][hModule.ToInt32() - 1], lpFilename, nSize);
         }
 
-        private static List<ProcessModule> Modules(IntPtr hProcess)
+        [ThreadStatic] private static Dictionary<IntPtr, List<string>> modulesOf;
+
+        /// <summary>
+        /// The files the process has mapped (/proc/id/maps), each once, in the order mapped: its modules.
+        /// </summary>
+        private static List<string> Modules(IntPtr hProcess)
         {
-            return Process.GetProcessById(hProcess.ToInt32()).Modules.Cast<ProcessModule>().ToList();
+            return File.ReadLines("/proc/" + hProcess.ToInt32() + "/maps").Select(l => l.Split(new[] { ' ' }, 6, StringSplitOptions.RemoveEmptyEntries))
+                .Where(f => f.Length == 6 && f[5].StartsWith("/")).Select(f => f[5]).Distinct().ToList();
         }
 
         private static uint CopyModuleText(string text, StringBuilder buffer, int nSize)
@@ -534,6 +542,7 @@ namespace ZendeLia
 
         public static bool CloseHandle(IntPtr hObject)
         {
+            modulesOf?.Remove(hObject);
             return hObject != IntPtr.Zero;
         }
 
