@@ -31,12 +31,25 @@ namespace Operator10.Tests
             get { lock (gate) return made ?? (made = OnSta(() => new Database("plant"))); }
         }
 
-        /// <summary>Runs a job on a thread of its own, as a program's UI thread runs it (STA).</summary>
+        /// <summary>
+        /// Runs a job on a thread of its own, as a program's UI thread runs it (STA). Mono's
+        /// WindowsFormsSynchronizationContext posts to the first thread that made one, so on a later thread a
+        /// BackgroundWorker's completion would never run: the job's thread posts through a control of its own.
+        /// </summary>
         public static T OnSta<T>(Func<T> job)
         {
             T result = default(T);
             Exception error = null;
-            var thread = new System.Threading.Thread(() => { try { result = job(); } catch (Exception ex) { error = ex; } });
+            var thread = new System.Threading.Thread(() =>
+            {
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+                using (var marshal = new System.Windows.Forms.Control())
+                {
+                    marshal.CreateControl();
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new ThreadContext(marshal));
+                    try { result = job(); } catch (Exception ex) { error = ex; }
+                }
+            });
             thread.SetApartmentState(System.Threading.ApartmentState.STA);
             thread.Start();
             thread.Join();
@@ -63,6 +76,15 @@ namespace Operator10.Tests
             Assert.True(new dataFacility().AddItem(Facility));
             FacDir = dataFacility.FacilityDir(Facility);
         }
+    }
+
+    sealed class ThreadContext : System.Threading.SynchronizationContext
+    {
+        readonly System.Windows.Forms.Control _marshal;
+        public ThreadContext(System.Windows.Forms.Control marshal) { _marshal = marshal; }
+        public override void Post(System.Threading.SendOrPostCallback d, object state) => _marshal.BeginInvoke(d, state);
+        public override void Send(System.Threading.SendOrPostCallback d, object state) => _marshal.Invoke(d, state);
+        public override System.Threading.SynchronizationContext CreateCopy() => this;
     }
 
     public class DatabaseTests
