@@ -366,7 +366,7 @@ namespace ZendeLia
 
                 DataTable dtLocs;
 
-                if (File.Exists(uriInstallDir.LocalPath + @"\COMPANY.BTR"))
+                if (File.Exists(Path.Combine(uriInstallDir.LocalPath, "COMPANY.BTR")))
                 {
                     using (Sql sql = new Sql(Server, DatabaseName, true))
                     {
@@ -483,7 +483,7 @@ namespace ZendeLia
 
                 dtLocs = new DataTable();
 
-                if (File.Exists(uriInstallDir.LocalPath + @"\COMPANY.BTR"))
+                if (File.Exists(Path.Combine(uriInstallDir.LocalPath, "COMPANY.BTR")))
                 {
                     using (Sql sql = new Sql(Server, DatabaseName, true))
                     {

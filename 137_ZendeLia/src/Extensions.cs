@@ -21,7 +21,7 @@ public static class Extensions
     {
         // Null or empty gives an empty string; otherwise "C:\a" becomes "C:\a\".
         if (!string.IsNullOrEmpty(path))
-        { if (path[path.Length - 1] != '\\') path += "\\"; }
+        { if (path[path.Length - 1] != System.IO.Path.DirectorySeparatorChar) path += System.IO.Path.DirectorySeparatorChar; }
         else path = "";
         return path;
     }

@@ -39,8 +39,26 @@ namespace Pervasive.Data.SqlClient
 
         public override int ExecuteNonQuery()
         {
-            using (SqliteCommand cmd = Translate(null))
-                return Run(() => cmd.ExecuteNonQuery());
+            List<Tuple<string, string, bool>> dataFiles = new List<Tuple<string, string, bool>>();
+            using (SqliteCommand cmd = Translate(null, dataFiles))
+            {
+                int result = Run(() => cmd.ExecuteNonQuery());
+                // A table laid over a data file that holds records (an older database's file) takes them in, as the engine
+                // reads them from it: such a file is a SQLite database whose one table has the record's fields in order.
+                foreach (Tuple<string, string, bool> f in dataFiles.Where(f => new FileInfo(f.Item2).Length > 0))
+                    using (SqliteCommand take = cmd.Connection.CreateCommand())
+                    {
+                        take.CommandText = "ATTACH DATABASE ? AS datafile";
+                        take.Parameters.Add(new SqliteParameter { Value = f.Item2 });
+                        Run(() => take.ExecuteNonQuery());
+                        take.Parameters.Clear();
+                        take.CommandText = "SELECT name FROM datafile.sqlite_master WHERE type = 'table'";
+                        string records = (string)take.ExecuteScalar();
+                        take.CommandText = "INSERT INTO \"" + f.Item1 + "\" SELECT * FROM datafile.\"" + records + "\"; DETACH DATABASE datafile";
+                        Run(() => take.ExecuteNonQuery());
+                    }
+                return result;
+            }
         }
 
         public override object ExecuteScalar()
@@ -68,16 +86,20 @@ namespace Pervasive.Data.SqlClient
             }
         }
 
-        private SqliteCommand Translate(Dictionary<string, string> castTypes)
+        private SqliteCommand Translate(Dictionary<string, string> castTypes, List<Tuple<string, string, bool>> dataFiles = null)
         {
-            List<string> names = new List<string>(), dataFiles = new List<string>();
+            List<string> names = new List<string>();
+            List<Tuple<string, string, bool>> files = new List<Tuple<string, string, bool>>();
             SqliteCommand cmd = ((PsqlConnection)DbConnection).Inner.CreateCommand();
-            cmd.CommandText = PsqlDialect.ToSqlite(CommandText, names, castTypes ?? new Dictionary<string, string>(), dataFiles);
+            cmd.CommandText = PsqlDialect.ToSqlite(CommandText, names, castTypes ?? new Dictionary<string, string>(), files);
             // A table made with USING 'file' has that file in the database's folder, as the engine keeps it (lower case, as
             // the folder's names are); its rows stay in the one SQLite file. BackupUtility knows a database folder by options.btr.
             string folder = Path.GetDirectoryName(new SqliteConnectionStringBuilder(cmd.Connection.ConnectionString).DataSource);
-            foreach (string path in dataFiles.Select(f => Path.Combine(folder, f.Replace('\\', '/').ToLowerInvariant())))
-                if (Directory.Exists(Path.GetDirectoryName(path)) && !File.Exists(path)) File.Create(path).Dispose();
+            files = files.Select(f => Tuple.Create(f.Item1, Path.Combine(folder, f.Item2.Replace('\\', '/').ToLowerInvariant()), f.Item3))
+                .Where(f => Directory.Exists(Path.GetDirectoryName(f.Item2))).ToList();
+            foreach (Tuple<string, string, bool> f in files.Where(f => f.Item3 && !File.Exists(f.Item2)))
+                File.Create(f.Item2).Dispose();
+            dataFiles?.AddRange(files.Where(f => File.Exists(f.Item2)));
             cmd.CommandTimeout = CommandTimeout;
             // A committed or rolled back transaction no longer applies (Sql keeps it on its command after Commit).
             SqliteTransaction transaction = ((PsqlTransaction)DbTransaction)?.Inner;

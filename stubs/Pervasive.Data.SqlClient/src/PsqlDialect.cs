@@ -3,8 +3,8 @@
 //   SELECT TOP n ...          -> SELECT ... LIMIT n (at the end of its own SELECT, also in a subquery)
 //   ISNULL(a, b)              -> IFNULL(a, b);   LEFT(s, n), RIGHT(s, n) -> PSQL_LEFT, PSQL_RIGHT (functions)
 //   {fn f(...)}               -> f(...);         @@IDENTITY -> last_insert_rowid()
-//   IN DICTIONARY, USING 'f'  -> removed (the dictionary and the data are one SQLite file); the file a CREATE TABLE
-//                                that is not IN DICTIONARY names goes to dataFiles, for the engine to make it
+//   IN DICTIONARY, USING 'f'  -> removed (the dictionary and the data are one SQLite file); the table a CREATE TABLE
+//                                lays over f goes to dataFiles with f and whether the engine makes f (not IN DICTIONARY)
 //   SET ... (OWNER, TRUEBITCREATE, TRUENULLCREATE ...) -> nothing: the session settings mean nothing to SQLite
 //   in CREATE/ALTER TABLE: IDENTITY [PRIMARY KEY] -> INTEGER PRIMARY KEY AUTOINCREMENT, column attribute CASE ->
 //   COLLATE NOCASE;  NOW() -> (datetime('now','localtime'))
@@ -19,7 +19,7 @@ namespace Pervasive.Data.Common
 {
     internal static class PsqlDialect
     {
-        internal static string ToSqlite(string sql, List<string> parameters, Dictionary<string, string> castTypes, List<string> dataFiles = null)
+        internal static string ToSqlite(string sql, List<string> parameters, Dictionary<string, string> castTypes, List<Tuple<string, string, bool>> dataFiles = null)
         {
             List<string> tokens = Tokens(sql ?? "");
             StringBuilder result = new StringBuilder();
@@ -65,7 +65,8 @@ namespace Pervasive.Data.Common
                 if (Is(t, "IN") && Is(next, "DICTIONARY")) { dictionaryOnly = true; i = n1; continue; }
                 if (Is(t, "USING") && next.StartsWith("'"))
                 {
-                    if (!dictionaryOnly && words.Count > 0 && Is(words[0], "CREATE")) dataFiles?.Add(next.Substring(1, next.Length - 2).Replace("''", "'"));
+                    if (words.Count > 2 && Is(words[0], "CREATE"))
+                        dataFiles?.Add(Tuple.Create(words[2].Trim('"'), next.Substring(1, next.Length - 2).Replace("''", "'"), !dictionaryOnly));
                     i = n1;
                     continue;
                 }

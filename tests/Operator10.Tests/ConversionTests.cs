@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Mono.Data.Sqlite;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// ConversionUtility (118): the Conversion form copies an older installation's data (COMPANY.BTR, op10.cfg and the
+    /// facilities' DATA* folders) into a new database folder, makes the database through the program's own code
+    /// (PervasiveDti, DatabaseTables) and merges the facilities' lists (ConversionFunctions) into it.
+    /// </summary>
+    public class ConversionTests : IDisposable
+    {
+        readonly string _legacy = Path.Combine(Path.GetTempPath(), "legacy-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(_legacy)) Directory.Delete(_legacy, true);
+        }
+
+        // A data file of the older installation, as the database stand-in reads one: its records in one table.
+        void DataFile(string name, string columns, params string[] records)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(_legacy, name)));
+            using (var c = new SqliteConnection("Data Source=" + Path.Combine(_legacy, name)))
+            {
+                c.Open();
+                using (var cmd = c.CreateCommand())
+                {
+                    cmd.CommandText = "CREATE TABLE records (" + columns + ");" + string.Concat(records.Select(r => "INSERT INTO records VALUES (" + r + ");"));
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        // Runs the conversion and answers the program's message boxes (ZendeLiaMessageBox); gives the messages shown.
+        static string[] Convert(string db, string legacy, int boxes = 1)
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            Database.OnSta(() => Ui.Run(() => Application.Run(new Conversion(db, legacy, Database.Folder + "/", "ABCD-EFGH")),
+                Enumerable.Repeat<(Func<Form, bool>, Action<Form>)>((f => f.Controls.ContainsKey("tsc_top"), f => { shown.Add(f.Controls.Find("txt_Body", true)[0].Text); f.Close(); }), boxes).ToArray()));
+            return shown.ToArray();
+        }
+
+        [Fact]
+        public void OlderDataIsConvertedIntoANewDatabase()
+        {
+            var shared = Database.Shared;
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(_legacy).FullName, "COMPANY.BTR"), "");
+            DataFile("facility.btr", "FacName, Directory, Address1, Address2, Address3, City, State, Zip, Country, Type, Sort, BackupType, CalcType, CalcRange, ReportState, ID",
+                "'Old Plant', 'data1', '', '', '', 'Springfield', '', '', '', 0, 0, 0, 0, 0, '', 1");
+            DataFile("data1/location.btr", "Sort, LocName, InService, LocType, Description, Notes, Detail, reserved1",
+                "0, 'INFL', 1, 8, 'Influent', '', 0, 0", "1, 'EFFL', 1, 1, 'Effluent', '', 0, 0");
+            DataFile("data1/data.btr", "Type, LocName, ParName, DateTime, Value", "0, 'INFL', 'FLOW', '202001010000', 1.5");
+
+            Assert.Equal(new[] { "The conversion utility has successfully completed." }, Convert("converted", _legacy));
+            using (var sql = new Sql(Database.Server, "converted", false))
+            {
+                Assert.Equal("Old Plant", sql.ReadString("SELECT FacName FROM Facility WHERE Directory = 'data1'"));
+                Assert.Equal(1.5, System.Convert.ToDouble(sql.ReadObject("SELECT Value FROM data1_Data WHERE LocName = 'INFL' AND ParName = 'FLOW'")));
+                // The facility's locations join the standard location list.
+                Assert.Equal("Effluent", sql.ReadString("SELECT Description FROM StandardLoc WHERE LocName = 'EFFL'"));
+            }
+        }
+
+        // With no older installation at the path, the copy step reports it and the conversion goes on to an empty database.
+        [Fact]
+        public void APathWithoutOlderDataIsReported()
+        {
+            var shared = Database.Shared;
+            Assert.Equal(new[] { "The conversion utility encountered an unexpected error while trying to\ncopy existing data.  Conversion will continue, but there may be residual effects.",
+                "The conversion utility has successfully completed." }, Convert("notolder", _legacy, 2));
+            using (var sql = new Sql(Database.Server, "notolder", false))
+                Assert.Equal(0, sql.ReadInt("SELECT COUNT(*) FROM Facility"));
+        }
+    }
+}
