@@ -148,7 +148,7 @@ public static class ConversionFunctions
 					parRow["Sort"] = sort;
 					// A name already in Parameter is skipped, and Sort advances only on an actual
 					// insert, so the numbering has no gaps.
-					if (sql.ReadString("SELECT ParName FROM \"Parameter\" WHERE ParName = '" + parRow["ParName"].ToString().SqlSafe() + "'") == null)
+					if (sql.ReadString("SELECT ParName FROM \"Parameter\" WHERE ParName = '" + parRow["ParName"].ToString().SqlSafe() + "'") == "")
 					{
 						sql.Execute(string.Concat(new string[]
 						{

@@ -55,6 +55,7 @@ namespace Operator10.Tests
                 "'Old Plant', 'data1', '', '', '', 'Springfield', '', '', '', 0, 0, 0, 0, 0, '', 1");
             DataFile("data1/location.btr", "Sort, LocName, InService, LocType, Description, Notes, Detail, reserved1",
                 "0, 'INFL', 1, 8, 'Influent', '', 0, 0", "1, 'EFFL', 1, 1, 'Effluent', '', 0, 0");
+            DataFile("data1/parlist.btr", "Sort, ParName, Description, Units, reserved1, ParDecimal, reserved2", "0, 'BOD', 'Biochemical oxygen demand', 'mg/l', 0, 1, 0");
             DataFile("data1/data.btr", "Type, LocName, ParName, DateTime, Value", "0, 'INFL', 'FLOW', '202001010000', 1.5");
 
             Assert.Equal(new[] { "The conversion utility has successfully completed." }, Convert("converted", _legacy));
@@ -62,7 +63,8 @@ namespace Operator10.Tests
             {
                 Assert.Equal("Old Plant", sql.ReadString("SELECT FacName FROM Facility WHERE Directory = 'data1'"));
                 Assert.Equal(1.5, System.Convert.ToDouble(sql.ReadObject("SELECT Value FROM data1_Data WHERE LocName = 'INFL' AND ParName = 'FLOW'")));
-                // The facility's locations join the standard location list.
+                // The facility's parameter list becomes the database's; its locations join the standard location list.
+                Assert.Equal("Biochemical oxygen demand", sql.ReadString("SELECT Description FROM Parameter WHERE ParName = 'BOD'"));
                 Assert.Equal("Effluent", sql.ReadString("SELECT Description FROM StandardLoc WHERE LocName = 'EFFL'"));
             }
         }

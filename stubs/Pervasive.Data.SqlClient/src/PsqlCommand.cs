@@ -86,12 +86,25 @@ namespace Pervasive.Data.SqlClient
             }
         }
 
+        // The table's column names, in order.
+        private List<string> Columns(string table)
+        {
+            List<string> columns = new List<string>();
+            using (SqliteCommand cmd = ((PsqlConnection)DbConnection).Inner.CreateCommand())
+            {
+                cmd.CommandText = "PRAGMA table_info(\"" + table.Replace("\"", "\"\"") + "\")";
+                using (SqliteDataReader reader = cmd.ExecuteReader())
+                    while (reader.Read()) columns.Add(reader.GetString(1));
+            }
+            return columns;
+        }
+
         private SqliteCommand Translate(Dictionary<string, string> castTypes, List<Tuple<string, string, bool>> dataFiles = null)
         {
             List<string> names = new List<string>();
             List<Tuple<string, string, bool>> files = new List<Tuple<string, string, bool>>();
             SqliteCommand cmd = ((PsqlConnection)DbConnection).Inner.CreateCommand();
-            cmd.CommandText = PsqlDialect.ToSqlite(CommandText, names, castTypes ?? new Dictionary<string, string>(), files);
+            cmd.CommandText = PsqlDialect.ToSqlite(PsqlDialect.DefaultValues(CommandText, Columns), names, castTypes ?? new Dictionary<string, string>(), files);
             // A table made with USING 'file' has that file in the database's folder, as the engine keeps it (lower case, as
             // the folder's names are); its rows stay in the one SQLite file. BackupUtility knows a database folder by options.btr.
             string folder = Path.GetDirectoryName(new SqliteConnectionStringBuilder(cmd.Connection.ConnectionString).DataSource);

@@ -8,6 +8,7 @@
 //   SET ... (OWNER, TRUEBITCREATE, TRUENULLCREATE ...) -> nothing: the session settings mean nothing to SQLite
 //   in CREATE/ALTER TABLE: IDENTITY [PRIMARY KEY] -> INTEGER PRIMARY KEY AUTOINCREMENT, column attribute CASE ->
 //   COLLATE NOCASE;  NOW() -> (datetime('now','localtime'))
+//   INSERT INTO t VALUES (.., DEFAULT, ..) -> INSERT INTO t (the other columns) VALUES (..) (DefaultValues)
 //   ? and @name               -> ?, noting for each whether it takes the next parameter (null) or the named one.
 // It also notes the type of each CAST(... AS type) AS alias, the result's column type where Pervasive gives one.
 using System;
@@ -106,6 +107,26 @@ namespace Pervasive.Data.Common
                 if (!char.IsWhiteSpace(t[0])) { words.Add(t); previous = t; }
             }
             return result.Length > 0 ? result.ToString() : "SELECT NULL WHERE 0";
+        }
+
+        // INSERT INTO t VALUES (..., DEFAULT, ...): SQLite takes no DEFAULT in a values list, so the statement names the
+        // table's columns (columnsOf) and leaves the defaulted ones out; a count that does not match is left to fail.
+        internal static string DefaultValues(string sql, Func<string, List<string>> columnsOf)
+        {
+            List<string> all = Tokens(sql ?? ""), t = all.Where(x => !char.IsWhiteSpace(x[0])).ToList();
+            if (t.Count < 6 || !Is(t[0], "INSERT") || !Is(t[1], "INTO") || !Is(t[3], "VALUES") || t[4] != "(" || t[t.Count - 1] != ")" || !t.Any(x => Is(x, "DEFAULT")))
+                return sql;
+            List<string> values = new List<string> { "" };
+            int depth = 0;
+            for (int i = all.IndexOf("(") + 1; i < all.LastIndexOf(")"); i++)
+            {
+                depth += all[i] == "(" ? 1 : all[i] == ")" ? -1 : 0;
+                if (all[i] == "," && depth == 0) values.Add(""); else values[values.Count - 1] += all[i];
+            }
+            List<string> columns = columnsOf(t[2].Trim('"'));
+            List<int> kept = Enumerable.Range(0, values.Count).Where(i => !Is(values[i].Trim(), "DEFAULT")).ToList();
+            return columns.Count != values.Count ? sql : "INSERT INTO " + t[2] + " (" + string.Join(", ", kept.Select(i => "\"" + columns[i] + "\"")) +
+                ") VALUES (" + string.Join(",", kept.Select(i => values[i])) + ")";
         }
 
         private static bool Is(string token, string word)
