@@ -6,6 +6,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.IO;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 using Pervasive.Data.Common;
 
@@ -37,8 +39,15 @@ namespace Pervasive.Data.SqlClient
 
         public override int ExecuteNonQuery()
         {
+            int count;
             using (SqliteCommand cmd = Translate(null))
-                return Run(() => cmd.ExecuteNonQuery());
+                count = Run(() => cmd.ExecuteNonQuery());
+            // The engine makes the data file that CREATE TABLE ... USING 'file' names, in the database's folder (BackupUtility
+            // looks there for options.btr); the stand-in makes it too, in lower case, while the rows stay in the one SQLite file.
+            Match data = Regex.Match(CommandText, @"^\s*CREATE\s+TABLE\s[^(']*\bUSING\s+'([^']+)'", RegexOptions.IgnoreCase);
+            if (data.Success)
+                File.Create(Path.Combine(((PsqlConnection)DbConnection).Folder, data.Groups[1].Value.ToLowerInvariant())).Dispose();
+            return count;
         }
 
         public override object ExecuteScalar()

@@ -22,6 +22,7 @@ namespace Pervasive.Data.SqlClient
         private string _host = "";
         private string _database = "";
         internal SqliteConnection Inner;
+        internal string Folder;
 
         static PsqlConnection()
         {
@@ -77,6 +78,7 @@ namespace Pervasive.Data.SqlClient
                 throw new PsqlException("Database '" + _database + "' does not exist on the local engine.");
 
             // WAL lets one connection write while another still reads, as the engine does.
+            Folder = Path.GetDirectoryName(file);
             SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder { DataSource = file, FailIfMissing = true };
             Inner = new SqliteConnection(builder.ConnectionString + ";Journal Mode=WAL");
             try
