@@ -42,11 +42,16 @@ namespace Pervasive.Data.SqlClient
             int count;
             using (SqliteCommand cmd = Translate(null))
                 count = Run(() => cmd.ExecuteNonQuery());
-            // The engine makes the data file that CREATE TABLE ... USING 'file' names, in the database's folder (BackupUtility
-            // looks there for options.btr); the stand-in makes it too, in lower case, while the rows stay in the one SQLite file.
+            // The engine makes the data file that CREATE TABLE ... USING 'file' names, under the database's folder (BackupUtility
+            // looks there for options.btr; a facility's are in its own folder); the stand-in makes it too, its name in lower
+            // case, while the rows stay in the one SQLite file.
             Match data = Regex.Match(CommandText, @"^\s*CREATE\s+TABLE\s[^(']*\bUSING\s+'([^']+)'", RegexOptions.IgnoreCase);
             if (data.Success)
-                File.Create(Path.Combine(((PsqlConnection)DbConnection).Folder, data.Groups[1].Value.ToLowerInvariant())).Dispose();
+            {
+                string file = Path.Combine(((PsqlConnection)DbConnection).Folder, data.Groups[1].Value.Replace('\\', '/'));
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.Create(Path.Combine(Path.GetDirectoryName(file), Path.GetFileName(file).ToLowerInvariant())).Dispose();
+            }
             return count;
         }
 
