@@ -31,6 +31,9 @@ namespace ZendeLia
         public Operator10Scheduler(List<String> serverChecklist)
         {
             ServerChecklist = serverChecklist;
+            // The agent reads no program registry, so its provider starts as the one a missing setting means;
+            // SchedulerVars.ProviderType saves this value when config.xml has none (userVars' own default is SqlServer).
+            userVars.providerType = DBProviderType.Pervasive;
         }
 
         public void CheckSchedules(Object stateObject)
@@ -99,7 +102,8 @@ namespace ZendeLia
                         string zipName = linkData["ZipName"], zipPath = linkData["ZipPath"];
                         bool multiple = linkData["MultipleFiles"] == "1";
                         string zipFile = Path.Combine(zipPath, (multiple ? zipName + now.ToString("_yyyyMMdd_HHmm") : zipName) + ".zip");
-                        Start(linkData["ExeName"], Quote(linkData["DBPath"]) + " " + Quote(zipFile)).Dispose();
+                        // The folder is given ending in a separator: BackupUtility zips the folder its last separator ends.
+                        Start(linkData["ExeName"], Quote(linkData["DBPath"] + Path.DirectorySeparatorChar) + " " + Quote(zipFile)).Dispose();
 
                         if (multiple && linkData["KeepAllBackups"] != "1")
                         {

@@ -56,7 +56,7 @@ namespace ZendeLia
                     if (dataFiles.Count > 0 || notesFiles.Count > 0)
                     {
                         // get the process that started us
-                        string processName = Process.GetCurrentProcess().MainModule.ModuleName;
+                        string processName = Path.GetFileName(System.Reflection.Assembly.GetEntryAssembly().Location);
                         // Running as the agent means no window is shown, so the import runs
                         // without a progress dialog.
                         if (processName.EqualsNoCase("operator10agent.exe"))
@@ -147,7 +147,7 @@ namespace ZendeLia
                     if (dataFiles.Count > 0 || notesFiles.Count > 0)
                     {
                         // get the process that started us
-                        string processName = Process.GetCurrentProcess().MainModule.ModuleName;
+                        string processName = Path.GetFileName(System.Reflection.Assembly.GetEntryAssembly().Location);
                         if (processName.EqualsNoCase("operator10agent.exe"))
                         {
                             success = success && StartImport(logFile, dataFiles, notesFiles);
@@ -651,7 +651,7 @@ namespace ZendeLia
                                 SecurityType type;
 
                                 // get the process that started us
-                                string processName = Process.GetCurrentProcess().MainModule.ModuleName;
+                                string processName = Path.GetFileName(System.Reflection.Assembly.GetEntryAssembly().Location);
                                 // The agent process is given AddEdit without a per-user check.
                                 // Interactive runs use the import permission for the facility
                                 // directory.

@@ -49,7 +49,7 @@ namespace ZendeLia
                 {
                     // Path.Combine never returns an empty string for this input, so the null
                     // return is only reached when GetFolderPath or Combine throws.
-                    string filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"ZendeLia\Operator10\Agent\config.xml");
+                    string filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ZendeLia", "Operator10", "Agent", "config.xml");
                     if (!String.IsNullOrEmpty(filePath)) 
                         return filePath;
                     
