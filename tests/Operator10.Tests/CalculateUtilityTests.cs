@@ -1,0 +1,112 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// CalculateUtility.exe (061 frmCalculateUtil) run as its callers run it, on a database made by the
+    /// program's own code: formula "Sum AB" = [Plant:Flow A]+[Plant:Flow B], "Diff AB" = [Plant:Flow A]-[Plant:Flow B].
+    /// </summary>
+    public class CalculateUtilityTests
+    {
+        static readonly string Today = DateTime.Today.ToString("yyyyMMdd") + "0000";
+        static readonly string Ago10 = DateTime.Today.AddDays(-10).ToString("yyyyMMdd") + "0000";
+        static readonly string Ago40 = DateTime.Today.AddDays(-40).ToString("yyyyMMdd") + "0000";
+
+        static Database MakeDatabase(string name)
+        {
+            var db = new Database(name);
+            using (var sql = new Sql(Database.Server, name, false))
+            {
+                string fac = db.FacDir;
+                Assert.True(sql.Execute($"INSERT INTO \"{fac}_Location\" (Sort, LocName, InService, LocType, Description) VALUES (2, @loc, 1, 1, @loc)",
+                    new SqlParams("@loc", "Plant", SqlDbType.VarChar)));
+                foreach (var par in new[] { "Flow A", "Flow B", "Sum AB", "Diff AB" })
+                {
+                    string formula = par.Contains(" AB") ? par : null;
+                    Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units, ParDecimal, Formula, FormulaName) VALUES (@facDir, @loc, @par, @par, @units, 2, @formula, @formulaName)",
+                        new SqlParams(new ZendeLiaSqlParam("@facDir", fac, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@loc", "Plant", SqlDbType.VarChar, false),
+                            new ZendeLiaSqlParam("@par", par, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@units", "MGD", SqlDbType.VarChar, false),
+                            new ZendeLiaSqlParam("@formula", formula != null, SqlDbType.Bit, false), new ZendeLiaSqlParam("@formulaName", formula, SqlDbType.VarChar, false))));
+                }
+                foreach (var (date, a, b) in new[] { (Today, 1.5, 2.25), (Ago10, 3.0, 4.0), (Ago40, 5.0, 6.0) })
+                    foreach (var (par, value) in new[] { ("Flow A", a), ("Flow B", b) })
+                        Assert.True(sql.Execute($"INSERT INTO \"{fac}_Data\" (\"Type\", LocName, ParName, \"DateTime\", Value) VALUES (0, @loc, @par, @dateTime, @value)",
+                            new SqlParams(new ZendeLiaSqlParam("@loc", "Plant", SqlDbType.VarChar, false), new ZendeLiaSqlParam("@par", par, SqlDbType.VarChar, false),
+                                new ZendeLiaSqlParam("@dateTime", date, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@value", value, SqlDbType.Float, false))));
+            }
+            // The formulas go in through the program's own formula list, which parses them.
+            userVars.dbName = name;
+            Assert.True(new dataFormula(db.Facility).AddItem(db.Facility, "Sum AB", "[Plant:Flow A]+[Plant:Flow B]", ""));
+            Assert.True(new dataFormula(db.Facility).AddItem(db.Facility, "Diff AB", "[Plant:Flow A]-[Plant:Flow B]", ""));
+            return db;
+        }
+
+        static string Values(Database db, string par)
+        {
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+                return string.Join(" ", sql.ReadDataTable($"SELECT \"DateTime\", Value FROM \"{db.FacDir}_Data\" WHERE ParName = @par ORDER BY \"DateTime\"",
+                    new SqlParams("@par", par, SqlDbType.VarChar)).Rows.Cast<DataRow>().Select(r => $"{r["DateTime"]}={r["Value"]}"));
+        }
+
+        /// <summary>Runs CalculateUtility.exe as the callers start it, with the arguments quoted as they quote them.</summary>
+        static void Run(string arguments)
+        {
+            string exe = typeof(frmCalculateUtil).Assembly.Location;
+            using (var p = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {arguments}") { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                string errors = p.StandardError.ReadToEnd();
+                Assert.True(p.WaitForExit(120000), "CalculateUtility did not end");
+                Assert.True(p.ExitCode == 0, errors);
+            }
+        }
+
+        [Fact]
+        public void FacilityDaysCalculatesEveryFormulaOfThePeriod()
+        {
+            var db = MakeDatabase("calcfacility");
+            Run($"\"{Database.Server},{db.DataDb},{ZendeLiaLicense.UserName}\" Facility 30");
+            Assert.Equal($"{Ago10}=7 {Today}=3.75", Values(db, "Sum AB"));
+            Assert.Equal($"{Ago10}=-1 {Today}=-0.75", Values(db, "Diff AB"));
+        }
+
+        [Fact]
+        public void FormulaCalculatesTheFormulaNamedOnly()
+        {
+            var db = MakeDatabase("calcformula");
+            Run($"\"{Database.Server},{db.DataDb},{ZendeLiaLicense.UserName}\" \"Formula 0\" \"{db.Facility},Sum AB\"");
+            Assert.Equal($"{Today}=3.75", Values(db, "Sum AB"));
+            Assert.Equal("", Values(db, "Diff AB"));
+            // "Facility <days>" with a facility, as Calculate MTD builds it.
+            Run($"\"{Database.Server},{db.DataDb},{ZendeLiaLicense.UserName}\" \"Facility 10\" \"{db.Facility}\"");
+            Assert.Equal($"{Ago10}=-1 {Today}=-0.75", Values(db, "Diff AB"));
+        }
+
+        [Theory]
+        [InlineData(new[] { "localhost" }, "Usage: CalculateUtility")]
+        [InlineData(new[] { "localhost,plant,me", "Weekly 3", "Main Plant" }, "Unknown calculation \"Weekly 3\".")]
+        [InlineData(new[] { "localhost,plant,me", "Facility x", "Main Plant" }, "\"Facility x\" needs a number of days (0 or more).")]
+        [InlineData(new[] { "localhost,plant,me", "Formula 0", "Main Plant" }, "The Formula calculation needs \"facility,formula\" pairs.")]
+        [InlineData(new[] { "localhost,nosuchdb,me", "Facility 1" }, "The database \"nosuchdb\" on \"localhost\" can't be opened.")]
+        public void AMistakeInTheArgumentsEndsWithItsMessage(string[] args, string message)
+        {
+            string shown = null;
+            using (var form = new frmCalculateUtil(args))
+            {
+                // The program's own message box (ZendeLiaMessageBox), then the form closes itself.
+                Ui.Run(() => form.ShowDialog(), (f => f.Controls.ContainsKey("tsc_top"), f =>
+                {
+                    shown = f.Controls.Find("txt_Body", true).Single().Text;
+                    f.Close();
+                }));
+                Assert.False(form.Visible);
+            }
+            Assert.StartsWith(message, shown);
+        }
+    }
+}
