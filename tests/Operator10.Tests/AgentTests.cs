@@ -276,8 +276,7 @@ namespace Operator10.Tests
                     Process.Start(psi).WaitForExit();
                     Assert.True(AgentFixture.WaitFor(() => server.Bodies("/operatorlog/download").Any() && f.Value("PH", day) != null, 60), "the service's sync or import did not run");
                     Assert.Equal(6.8, Convert.ToDouble(f.Value("PH", day)));
-                    Thread.Sleep(2500);
-                    // The provider saved by the service's checks is the one a missing setting means.
+                    // The provider the service's check saved is the one a missing setting means.
                     var config = new XmlDocument();
                     config.Load(SchedulerVars.ConfigFilePath);
                     Assert.Equal(((int)DBProviderType.Pervasive).ToString(), config.SelectSingleNode("/ZendeLia/Scheduler/SchedulerSettings/DBProvider").InnerText);
