@@ -195,7 +195,7 @@ namespace Operator10.Tests
                 // The database's folder, and none of the folders beside it.
                 var names = archive.Entries.Select(e => e.FullName).ToList();
                 Assert.Contains("options.btr", names);
-                Assert.Contains(f.Db.FacDir + "/data.btr", names);
+                Assert.Contains(f.Db.FacDir.ToLowerInvariant() + "/data.btr", names);
                 Assert.DoesNotContain(names, n => Directory.Exists(Path.Combine(Database.Folder, n.Split('/')[0])));
             }
         }

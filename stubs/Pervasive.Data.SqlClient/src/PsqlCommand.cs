@@ -108,10 +108,12 @@ namespace Pervasive.Data.SqlClient
             // A table made with USING 'file' has that file in the database's folder, as the engine keeps it (lower case, as
             // the folder's names are); its rows stay in the one SQLite file. BackupUtility knows a database folder by options.btr.
             string folder = Path.GetDirectoryName(new SqliteConnectionStringBuilder(cmd.Connection.ConnectionString).DataSource);
-            files = files.Select(f => Tuple.Create(f.Item1, Path.Combine(folder, f.Item2.Replace('\\', '/').ToLowerInvariant()), f.Item3))
-                .Where(f => Directory.Exists(Path.GetDirectoryName(f.Item2))).ToList();
+            files = files.Select(f => Tuple.Create(f.Item1, Path.Combine(folder, f.Item2.Replace('\\', '/').ToLowerInvariant()), f.Item3)).ToList();
             foreach (Tuple<string, string, bool> f in files.Where(f => f.Item3 && !File.Exists(f.Item2)))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(f.Item2));
                 File.Create(f.Item2).Dispose();
+            }
             dataFiles?.AddRange(files.Where(f => File.Exists(f.Item2)));
             cmd.CommandTimeout = CommandTimeout;
             // A committed or rolled back transaction no longer applies (Sql keeps it on its command after Commit).
