@@ -1,0 +1,156 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// DataView.exe (081) as Program starts it after the licence check: frmDataViewMain (its Load, which runs
+    /// the check, is skipped) with frmDataView children on 137's ZendeLiaDataGrid, driven through the ribbon's
+    /// own handlers, on a database made by the program's own code. Location "Basin" holds Flow (upper limit 10)
+    /// and pH (upper limit 14).
+    /// </summary>
+    public class DataViewTests
+    {
+        class Main : frmDataViewMain
+        {
+            public Main(string facName, int startupDVID = 0) : base(null, null)
+            {
+                // What Load sets after the check: the user's facility and the DataView id of the command line.
+                Set("_facName", facName);
+                Set("_startupDVID", startupDVID);
+            }
+            void Set(string field, object value) => typeof(frmDataViewMain).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(this, value);
+            protected override void OnLoad(EventArgs e) { }
+            public void Send(int msg, int lParam) { var m = Message.Create(Handle, msg, IntPtr.Zero, new IntPtr(lParam)); WndProc(ref m); }
+        }
+
+        static readonly DateTime First = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+
+        static Database MakeDatabase(string name)
+        {
+            var db = new Database(name);
+            using (var sql = new Sql(Database.Server, name, false))
+            {
+                Assert.True(sql.Execute($"INSERT INTO \"{db.FacDir}_Location\" (Sort, LocName, InService, LocType, Description) VALUES (1, @loc, 1, 1, @loc)",
+                    new SqlParams("@loc", "Basin", SqlDbType.VarChar)));
+                foreach (var (par, upper) in new[] { ("Flow", 10.0), ("pH", 14.0) })
+                    Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units, ParDecimal, UpperLimit) VALUES (@facDir, @loc, @par, @par, @units, 2, @upper)",
+                        new SqlParams(new ZendeLiaSqlParam("@facDir", db.FacDir, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@loc", "Basin", SqlDbType.VarChar, false),
+                            new ZendeLiaSqlParam("@par", par, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@units", "MGD", SqlDbType.VarChar, false),
+                            new ZendeLiaSqlParam("@upper", upper, SqlDbType.Float, false))));
+            }
+            return db;
+        }
+
+        /// <summary>The stored values of a parameter, by day of the month: "1=5 2=7".</summary>
+        static string Stored(Database db, string par)
+        {
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+                return string.Join(" ", sql.ReadDataTable($"SELECT \"DateTime\", Value FROM \"{db.FacDir}_Data\" WHERE ParName = @par ORDER BY \"DateTime\"",
+                    new SqlParams("@par", par, SqlDbType.VarChar)).Rows.Cast<DataRow>()
+                    .Select(r => $"{StringEx.ToDateTime((string)r["DateTime"]).Day}={r["Value"]}"));
+        }
+
+        /// <summary>Waits, as the user does, until the active DataView has built its grid.</summary>
+        static ZendeLiaDataGrid Ready(Form main)
+        {
+            Func<frmDataView> ready = () => main.ActiveMdiChild is frmDataView d && d.zendeLiaDataGrid.Visible && d.zendeLiaDataGrid.Rows.Count > 1
+                && !Application.OpenForms.OfType<ZendeLiaProgress>().Any() ? d : null;
+            for (int i = 0; i < 200 && ready() == null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            return (ready() ?? throw new TimeoutException("DataView not ready")).zendeLiaDataGrid;
+        }
+
+        /// <summary>The new-DataView dialog: every location/parameter of the facility becomes a column.</summary>
+        static readonly (Func<Form, bool>, Action<Form>) PickAll = (f => f is frmQuickDV, f =>
+        {
+            var g = (ZendeLiaGrid)Ui.Field(f, "gridFLP");
+            for (int i = 0; i < 100 && g.Splits[0].Rows.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            g.SelectAllRows();
+            ((ToolStrip)Ui.Field(f, "toolStrip_Main")).Items["btnOK"].PerformClick();
+        });
+
+        /// <summary>Opens the main window, makes a new DataView through the ribbon and runs the job on its grid.</summary>
+        static System.Collections.Generic.List<string> WithNewView(Database db, Action<Main, ZendeLiaDataGrid> job, params (Func<Form, bool>, Action<Form>)[] steps) =>
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                using (var main = new Main(db.Facility))
+                {
+                    main.Show();
+                    return Ui.Run(() => { Ui.Call(main, "rbtnNew_ItemClick", null, null); job(main, Ready(main)); },
+                        new[] { PickAll }.Concat(steps).ToArray());
+                }
+            });
+
+        /// <summary>Types a value into a cell as the user does: select, edit, finish.</summary>
+        static void Enter(ZendeLiaDataGrid grid, int row, int col, string text)
+        {
+            grid.Select(row, col);
+            Assert.True(grid.StartEditing(row, col));
+            grid.Editor.Text = text;
+            grid.FinishEditing();
+        }
+
+        static void Click(Main main, string handler) => Ui.Call(main, handler, null, null);
+
+        [Fact]
+        public void EnteredValuesAreStoredAndUndoRedoTakeThemBackAndForth()
+        {
+            var db = MakeDatabase("dvedit");
+            var seen = WithNewView(db, (main, grid) =>
+            {
+                Assert.Equal(new[] { "Flow", "pH" }, grid.DVColumns.Cast<DVColumn>().Skip(1).Select(c => c.ParName));
+                Enter(grid, 1, 1, "5");
+                Enter(grid, 2, 1, "7.5");
+                Assert.Equal("7.50", grid[2, 1]);
+                Assert.Equal("1=5 2=7.5", Stored(db, "Flow"));
+                Click(main, "rbtnUndo_ItemClick");
+                Assert.Null(grid[2, 1]);
+                Assert.Equal("1=5", Stored(db, "Flow"));
+                Click(main, "rbtnRedo_ItemClick");
+                Assert.Equal("1=5 2=7.5", Stored(db, "Flow"));
+            });
+            Assert.Equal(new[] { "frmQuickDV" }, seen);
+        }
+
+        [Fact]
+        public void CopyPasteAndBlockFillWriteTheSelectedCells()
+        {
+            var db = MakeDatabase("dvblock");
+            WithNewView(db, (main, grid) =>
+            {
+                Enter(grid, 1, 1, "3");
+                Enter(grid, 2, 1, "4");
+                grid.Select(1, 1, 2, 1);
+                Click(main, "rbtnCopy_ItemClick");
+                grid.Select(1, 2);
+                Click(main, "rbtnPaste_ItemClick");
+                Ready(main);
+                Assert.Equal("1=3 2=4", Stored(db, "pH"));
+                grid.Select(2, 1, 4, 1);
+                Click(main, "rbtnFillBlock_ItemClick");
+                Ready(main);
+                Assert.Equal("1=3 2=4 3=4 4=4", Stored(db, "Flow"));
+            });
+        }
+
+        [Fact]
+        public void FindSelectsTheCellHoldingTheValue()
+        {
+            var db = MakeDatabase("dvfind");
+            WithNewView(db, (main, grid) =>
+            {
+                Enter(grid, 3, 2, "6.8");
+                grid.Select(1, 2);
+                Click(main, "rbtnFind_ItemClick");
+                Assert.Equal(3, grid.Selection.r1);
+                Assert.Equal(2, grid.Selection.c1);
+            }, (f => f is frmFindAdvanced, f => { ((frmFindAdvanced)f).SearchValue = "6.8"; Ui.Click(f, "btnOK_Click"); }));
+        }
+    }
+}
