@@ -62,7 +62,7 @@ namespace Operator10.Tests
             Func<frmDataView> ready = () => main.ActiveMdiChild is frmDataView d && d.zendeLiaDataGrid.Visible && d.zendeLiaDataGrid.Rows.Count > 1
                 && !Application.OpenForms.OfType<ZendeLiaProgress>().Any() ? d : null;
             for (int i = 0; i < 200 && ready() == null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-            return (ready() ?? throw new TimeoutException("DataView not ready")).zendeLiaDataGrid;
+            return (ready() ?? throw new TimeoutException("DataView not ready: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + Body(f))))).zendeLiaDataGrid;
         }
 
         /// <summary>The new-DataView dialog: every location/parameter of the facility becomes a column.</summary>
@@ -97,6 +97,29 @@ namespace Operator10.Tests
         }
 
         static void Click(Main main, string handler) => Ui.Call(main, handler, null, null);
+
+        /// <summary>The text of one of the program's own message boxes (ZendeLiaMessageBox).</summary>
+        static string Body(Form box) => box.Controls.Find("txt_Body", true).FirstOrDefault()?.Text;
+
+        static bool IsBox(Form f, string text) => f.GetType() == typeof(ZendeLiaForm) && (Body(f) ?? "").Contains(text);
+
+        /// <summary>Mono's save-file dialog: the file name typed in and Save clicked.</summary>
+        static (Func<Form, bool>, Action<Form>) SaveAs(string path) => (f => f.GetType().Name == "DialogForm" && f.Text == "Export DataView", f =>
+        {
+            var dialog = Ui.Field(f, "owner");
+            ((ComboBox)Ui.Field(dialog, "fileNameComboBox")).Text = path;
+            ((Button)Ui.Field(dialog, "openSaveButton")).PerformClick();
+        });
+
+        static readonly (Func<Form, bool>, Action<Form>) ExportOptionsOK = (f => f is frmDVExportOptions, f => Ui.Click(f, "btnOK_Click"));
+
+        static int SaveAsNew(Main main, string name)
+        {
+            Ui.Run(() => Click(main, "rbtnSave_ItemClick"),
+                (f => f is frmDataViewName, f => { ((frmDataViewName)f).DataViewName = name; Ui.Click(f, "btnOK_Click"); }));
+            using (var sql = new Sql())
+                return sql.ReadInt("SELECT DataViewID FROM DataView WHERE DVName = @name", new SqlParams("@name", name, SqlDbType.VarChar));
+        }
 
         [Fact]
         public void EnteredValuesAreStoredAndUndoRedoTakeThemBackAndForth()
@@ -151,6 +174,93 @@ namespace Operator10.Tests
                 Assert.Equal(3, grid.Selection.r1);
                 Assert.Equal(2, grid.Selection.c1);
             }, (f => f is frmFindAdvanced, f => { ((frmFindAdvanced)f).SearchValue = "6.8"; Ui.Click(f, "btnOK_Click"); }));
+        }
+        [Fact]
+        public void ASavedViewReopensFromTheCommandLineIdAndFromOperator10sMessage()
+        {
+            var db = MakeDatabase("dvsave");
+            int id = 0;
+            WithNewView(db, (main, grid) =>
+            {
+                Enter(grid, 1, 1, "5");
+                id = SaveAsNew(main, "Basin Daily");
+                Assert.Equal("Basin Daily", main.ActiveMdiChild.Text);
+            });
+            Assert.True(id > 0);
+            Database.OnSta(() =>
+            {
+                // DataView.exe <DataViewID>: Shown opens the view the command line names.
+                using (var main = new Main(db.Facility, id))
+                {
+                    main.Show();
+                    var grid = Ready(main);
+                    Assert.Equal("Basin Daily", main.ActiveMdiChild.Text);
+                    Assert.Equal(new[] { "Flow", "pH" }, grid.DVColumns.Cast<DVColumn>().Skip(1).Select(c => c.ParName));
+                    Assert.Equal("5", grid[1, 1]);
+                }
+                // A running DataView is asked by Operator10 with the message 41251 (LParam = DataViewID).
+                using (var main = new Main(db.Facility))
+                {
+                    main.Show();
+                    main.Send(0xA123, id);
+                    Assert.Equal("5", Ready(main)[1, 1]);
+                }
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void ExportsWriteFilesHoldingTheEnteredValues()
+        {
+            var db = MakeDatabase("dvexport");
+            string folder = Path.Combine(Database.Folder, "dvexport-files");
+            Directory.CreateDirectory(folder);
+            string File(string ext) => Path.Combine(folder, "basin." + ext);
+            var seen = WithNewView(db, (main, grid) =>
+            {
+                Enter(grid, 1, 1, "5");
+                Enter(grid, 2, 2, "7.25");
+                Ui.Run(() => Click(main, "rbtnExportCSV_ItemClick"), ExportOptionsOK, SaveAs(File("csv")));
+                Ui.Run(() => Click(main, "rbtnExportExcel_ItemClick"), ExportOptionsOK, SaveAs(File("xls")));
+                Ui.Run(() => Click(main, "rbtnExportXML_ItemClick"), SaveAs(File("xml")));
+                Ui.Run(() => Click(main, "rbtnExportEDV_ItemClick"), ExportOptionsOK, SaveAs(File("edv")));
+            });
+            string day1 = First.ToString("d"), day2 = First.AddDays(1).ToString("d");
+            Assert.Contains($"{day1},5,\r\n{day2},,7.25\r\n", System.IO.File.ReadAllText(File("csv")).Replace("\r\n", "\n").Replace("\n", "\r\n"));
+            foreach (var ext in new[] { "xls", "xml", "edv" })
+            {
+                string text = System.IO.File.ReadAllText(File(ext));
+                Assert.True(text.Contains(">5<") && text.Contains(">7.25<") && text.Contains("Flow"), ext + ": " + text.Substring(0, Math.Min(300, text.Length)));
+            }
+            Assert.Equal(new[] { "frmQuickDV" }, seen);
+        }
+
+        // OK in the properties dialog writes the paper size to the print document, whose getter Mono refuses with
+        // InvalidPrinterException when no printer is installed; so this shows the dialog on the view's own settings.
+        [Fact]
+        public void PropertiesShowTheViewsColumnsAndSettings()
+        {
+            var db = MakeDatabase("dvprops");
+            string shown = null;
+            WithNewView(db, (main, grid) =>
+                Ui.Run(() => Click(main, "rbtnProperties_ItemClick"), (f => f is frmAllProperties, f =>
+                {
+                    shown = string.Join(",", ((DataViewColumns)Ui.Field(f, "_dvColumns")).Cast<DVColumn>().Skip(1).Select(c => c.ParName))
+                        + " " + ((CheckBox)Ui.Field(f, "chkbx_DVProperties_Intermittent")).Checked + " " + f.Text;
+                    f.Close();
+                })));
+            Assert.Equal("Flow,pH False All Properties", shown);
+        }
+
+        [Fact]
+        public void AValueOverTheColumnsLimitGetsTheGridsMessage()
+        {
+            var db = MakeDatabase("dvlimit");
+            string message = null;
+            WithNewView(db, (main, grid) => Enter(grid, 1, 1, "50"),
+                (f => IsBox(f, "Limit Exceeded"), f => { message = Body(f) + " / " + ((ZendeLiaToolStrip)f.Controls.Find("ts_main", true)[0]).ZendeLia_StatusText; f.Close(); }));
+            Assert.Equal("Upper Limit Exceeded / Value 50.00 exceeds upper limit of 10", message);
+            Assert.Equal("1=50", Stored(db, "Flow"));
         }
     }
 }
