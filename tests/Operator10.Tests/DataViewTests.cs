@@ -31,7 +31,7 @@ namespace Operator10.Tests
 
         static readonly DateTime First = DateTime.Today.AddDays(1 - DateTime.Today.Day);
 
-        static Database MakeDatabase(string name)
+        internal static Database MakeDatabase(string name)
         {
             var db = new Database(name);
             using (var sql = new Sql(Database.Server, name, false))

@@ -1,0 +1,42 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// 137's ZendeLiaGrid (on the C1TrueDBGrid stand-in) in a window: the location list editor that
+    /// Operator10's Setup menu opens (dataLocation.ShowItems, frmPickList) shows the facility's rows and
+    /// takes an edited cell to the database.
+    /// </summary>
+    public class GridTests
+    {
+        [Fact]
+        public void TheLocationListShowsItsRowsAndStoresAnEditedCell()
+        {
+            var db = DataViewTests.MakeDatabase("gridloc");
+            string shown = null;
+            Database.OnSta(() => Ui.Run(() => new dataLocation(db.Facility, dataLocation.LocType.Location).ShowItems(null),
+                (f => f is frmPickList, f =>
+                {
+                    var grid = ((frmPickList)f).c1TrueDBGrid1;
+                    for (int i = 0; i < 100 && grid.Splits[0].Rows.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    var description = grid.Splits[0].DisplayColumns.Cast<C1.Win.C1TrueDBGrid.C1DisplayColumn>().First(c => c.DataColumn.DataField == "Description");
+                    shown = grid[0, "LocName"] + "/" + grid[0, "Description"];
+                    // As the user does: the cell made current, its editor opened, text typed, the edit ended.
+                    grid.Row = 0;
+                    grid.Col = grid.Splits[0].DisplayColumns.IndexOf(description);
+                    grid.EditActive = true;
+                    grid.Controls.OfType<TextBox>().First(t => t.Visible).Text = "Aeration basin";
+                    grid.EditActive = false;
+                    f.Close();
+                })));
+            Assert.Equal("Basin/Basin", shown);
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+                Assert.Equal("Aeration basin", sql.ReadString($"SELECT Description FROM \"{db.FacDir}_Location\" WHERE LocName = @loc", new SqlParams("@loc", "Basin", SqlDbType.VarChar)));
+        }
+    }
+}
