@@ -176,7 +176,7 @@ namespace Operator10.Tests
             }, (f => f is frmFindAdvanced, f => { ((frmFindAdvanced)f).SearchValue = "6.8"; Ui.Click(f, "btnOK_Click"); }));
         }
         [Fact]
-        public void ASavedViewReopensFromTheCommandLineIdAndFromOperator10sMessage()
+        public void ASavedViewReopensFromTheCommandLineIdOperator10sMessageAndTheOpenList()
         {
             var db = MakeDatabase("dvsave");
             int id = 0;
@@ -204,6 +204,20 @@ namespace Operator10.Tests
                     main.Show();
                     main.Send(0xA123, id);
                     Assert.Equal("5", Ready(main)[1, 1]);
+                }
+                // Open: the list of saved views (a pick list), its row chosen.
+                using (var main = new Main(db.Facility))
+                {
+                    main.Show();
+                    Ui.Run(() => Click(main, "rbtnOpen_ItemClick"), (f => f is frmPickList, f =>
+                    {
+                        var list = ((frmPickList)f).c1TrueDBGrid1;
+                        for (int i = 0; i < 100 && list.Splits[0].Rows.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        list.Select(0);
+                        ((frmPickList)f).OK_Click(f, EventArgs.Empty);
+                    }));
+                    Assert.Equal("5", Ready(main)[1, 1]);
+                    Assert.Equal("Basin Daily", main.ActiveMdiChild.Text);
                 }
                 return 0;
             });
