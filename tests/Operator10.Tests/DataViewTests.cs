@@ -142,9 +142,10 @@ namespace Operator10.Tests
         }
 
         [Fact]
-        public void CopyPasteAndBlockFillWriteTheSelectedCells()
+        public void CopyPasteBlockFillAndBlockSummaryWorkOnTheSelectedCells()
         {
             var db = MakeDatabase("dvblock");
+            string summary = null;
             WithNewView(db, (main, grid) =>
             {
                 Enter(grid, 1, 1, "3");
@@ -159,7 +160,15 @@ namespace Operator10.Tests
                 Click(main, "rbtnFillBlock_ItemClick");
                 Ready(main);
                 Assert.Equal("1=3 2=4 3=4 4=4", Stored(db, "Flow"));
+                // Block summary: 137's frmBlockSummary (081's dead copy is left out of the build).
+                grid.Select(1, 1, 4, 1);
+                Ui.Run(() => Click(main, "rbtnBlockSummary_ItemClick"), (f => f is frmBlockSummary, f =>
+                {
+                    summary = ((Label)Ui.Field(f, "lblSumVal")).Text + " " + ((Label)Ui.Field(f, "lblCountVal")).Text;
+                    f.Close();
+                }));
             });
+            Assert.Equal("15.00 4", summary);
         }
 
         [Fact]
