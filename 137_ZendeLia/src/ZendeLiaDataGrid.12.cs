@@ -455,13 +455,13 @@ namespace ZendeLia
                                 if (((new TypedData(dataColumn.LowerLimit).IsBlank() == false) && (new TypedData(dataColumn.UpperLimit).IsBlank()) == false))
                                 {
                                     // Can warn for both
-                                    ZendeLiaMessageBox.Show(FindForm(), "Outside Limits", string.Format("Value {0} is outside the limit range of {1}-{2}", theTypedData.ToString(), dataColumn.LowerLimit, dataColumn.UpperLimit), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    ZendeLiaMessageBox.Show(FindForm(), string.Format("Value {0} is outside the limit range of {1}-{2}", theTypedData.ToString(), dataColumn.LowerLimit, dataColumn.UpperLimit), "Outside Limits", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
                                 else
                                 {
-                                    ZendeLiaMessageBox.Show(FindForm(), (new TypedData(dataColumn.LowerLimit).IsBlank() == false) ? "Lower Limit Exceeded" : "Upper Limit Exceeded", 
-                                            (new TypedData(dataColumn.LowerLimit).IsBlank() == false ) ? string.Format("Value {0} exceeds lower limit of {1}", theTypedData.ToString(), dataColumn.LowerLimit) 
-                                            : string.Format("Value {0} exceeds upper limit of {1}", theTypedData.ToString(), dataColumn.UpperLimit), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    ZendeLiaMessageBox.Show(FindForm(), (new TypedData(dataColumn.LowerLimit).IsBlank() == false ) ? string.Format("Value {0} exceeds lower limit of {1}", theTypedData.ToString(), dataColumn.LowerLimit) 
+                                            : string.Format("Value {0} exceeds upper limit of {1}", theTypedData.ToString(), dataColumn.UpperLimit),
+                                            (new TypedData(dataColumn.LowerLimit).IsBlank() == false) ? "Lower Limit Exceeded" : "Upper Limit Exceeded", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
                             }
                             break;

@@ -281,8 +281,8 @@ namespace Operator10.Tests
             var db = MakeDatabase("dvlimit");
             string message = null;
             WithNewView(db, (main, grid) => Enter(grid, 1, 1, "50"),
-                (f => IsBox(f, "Limit Exceeded"), f => { message = Body(f) + " / " + ((ZendeLiaToolStrip)f.Controls.Find("ts_main", true)[0]).ZendeLia_StatusText; f.Close(); }));
-            Assert.Equal("Upper Limit Exceeded / Value 50.00 exceeds upper limit of 10", message);
+                (f => IsBox(f, "exceeds upper limit"), f => { message = Body(f) + " / " + ((ZendeLiaToolStrip)f.Controls.Find("ts_main", true)[0]).ZendeLia_StatusText; f.Close(); }));
+            Assert.Equal("Value 50.00 exceeds upper limit of 10 / Upper Limit Exceeded", message);
             Assert.Equal("1=50", Stored(db, "Flow"));
         }
     }
