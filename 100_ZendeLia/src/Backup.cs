@@ -121,7 +121,7 @@ namespace ZendeLia
 							}
 							// Repeats the folder dialog until the chosen folder holds OPTIONS.MKD
 							// or OPTIONS.BTR, or the user cancels.
-							if (File.Exists(Path.Combine(dialog.SelectedPath, "OPTIONS.MKD")) || File.Exists(Path.Combine(dialog.SelectedPath, "OPTIONS.BTR")))
+							if (File.Exists(Path.Combine(dialog.SelectedPath, "options.mkd")) || File.Exists(Path.Combine(dialog.SelectedPath, "options.btr")))
 							{
 								break;
 							}
@@ -136,8 +136,8 @@ namespace ZendeLia
 							_blockHelp = true;
 							saveDialog.ShowHelp = false;
 							saveDialog.FileName = dialog.SelectedPath;
-							// BackupZip relies on this trailing backslash when it trims the path.
-							dialog.SelectedPath += "\\";
+							// BackupZip relies on this trailing separator when it trims the path.
+							dialog.SelectedPath += Path.DirectorySeparatorChar;
 							saveDialog.InitialDirectory = dialog.SelectedPath;
 							saveDialog.Filter = "Database Backup Files (*.zip)|*.zip|All Files|*.*";
 
