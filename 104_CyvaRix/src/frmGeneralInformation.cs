@@ -637,7 +637,7 @@ namespace CyvaRix
             // 
             // txtBoxHauler
             // 
-            this.txtBoxHauler.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+            this.txtBoxHauler.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
             this.txtBoxHauler.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.txtBoxHauler.Location = new System.Drawing.Point(33, 47);
             this.txtBoxHauler.Name = "txtBoxHauler";

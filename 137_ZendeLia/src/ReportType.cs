@@ -95,6 +95,7 @@ namespace ZendeLia
         MultiYear,
         WeeklySummary,
         FiveYearForecast,
+        SepticHaulingBilling,
         /// <summary>
         /// Standard3320DMR and NetDMR are pinned at 100 and 101 so they stay fixed when the list
         /// above grows.
