@@ -38,7 +38,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameter
 			// 
-			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
 			this.atbLocationParameter.Name = "atbLocationParameter";

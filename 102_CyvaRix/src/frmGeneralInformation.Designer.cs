@@ -132,7 +132,7 @@ namespace CyvaRix
 			// 
 			// atbExpDate
 			// 
-			this.atbExpDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+			this.atbExpDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
 			this.atbExpDate.Location = new System.Drawing.Point(25, 420);
 			this.atbExpDate.Name = "atbExpDate";
 			this.atbExpDate.Size = new System.Drawing.Size(120, 20);

@@ -408,7 +408,7 @@ namespace CyvaRix
 			// 
 			// atbPermitDate
 			// 
-			this.atbPermitDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Date;
+			this.atbPermitDate.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Calendar;
 			this.atbPermitDate.Location = new System.Drawing.Point(193, 154);
 			this.atbPermitDate.Name = "atbPermitDate";
 			this.atbPermitDate.Size = new System.Drawing.Size(150, 20);

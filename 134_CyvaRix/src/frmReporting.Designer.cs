@@ -92,7 +92,7 @@ namespace CyvaRix
 			// 
 			// atbLocationParameter
 			// 
-			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Button;
+			this.atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
 			this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
 			this.atbLocationParameter.Location = new System.Drawing.Point(23, 66);
 			this.atbLocationParameter.Name = "atbLocationParameter";

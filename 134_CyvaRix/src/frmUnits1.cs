@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using ZendeLia;
-using ZendeLia.Data;
 using static ZendeLia.DateTimeEx;
-using ZendeLia.Extensions;
 
 namespace CyvaRix
 {

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using combit.ListLabel20;
+using ZendeLia;
+
+namespace CyvaRix
+{
+    /// <summary>
+    /// Pennsylvania DMR (rpt_pa17), a list-style DMR: one Section per F:L:P with its row setup
+    /// (header, PL&lt;MDL flag, parameter no-data code) and its units. Holds the settings those
+    /// pages edit and the no-data codes the row setup offers.
+    /// </summary>
+    public class rptPennsylvaniaDMR : baseReport
+    {
+        /// <summary> The parameter no-data choices of frmRowSetup; each starts with the code it stores. </summary>
+        public static readonly string[] ReportNODICodes = ReportingFormula.ReportNetDMRNODICodes;
+
+        // The setup pages with their tooltips, in page order.
+        private static readonly string[][] Pages = {
+            new[] { "frmGeneralProperties", "General Properties" }, new[] { "frmRowSetup", "F:L:P Definition" }, new[] { "frmUnits1", "Units Column 1" } };
+
+        public override string ReportState { get { return "PA"; } }
+        public override string ReportDesc { get { return "Pennsylvania DMR"; } }
+        public override string ReportGroup { get { return ""; } }
+        public override string ReportEditor { get { return "rptPennsylvaniaDMR.dll"; } }
+        public override object ReportType { get { return ReportTypeWastewater.Pennsylvania_DMR; } }
+        public override int ReleaseNum { get { return 2500; } }
+        public override bool IsCustom { get { return false; } }
+        public override bool IsListStyle { get { return true; } }
+        public override Size NavImageSize { get { return new Size(400, 300); } }
+        public override byte[] GuidanceResource { get { return Properties.Resources.Guidance; } }
+        public override Image NavImageResource { get { return Properties.Resources.NavImage; } }
+
+        public rptPennsylvaniaDMR() : base() { }
+        public rptPennsylvaniaDMR(bool InitListLabel) : base(InitListLabel) { }
+
+        public override List<object> GetSetupDialogs()
+        {
+            return new List<object> { new frmGeneralProperties(), new frmRowSetup(), new frmUnits1() };
+        }
+
+        /// <summary> General Properties covers the whole image; the section pages take columns side by side (x+50 like the siblings). </summary>
+        public override Dictionary<string, Rectangle[]> GetNavigationRegions()
+        {
+            int offsetX = 50, width = 380 / (Pages.Length - 1);
+            Dictionary<string, Rectangle[]> regions = new Dictionary<string, Rectangle[]>();
+            regions.Add(Pages[0][0], new[] { RectangleFromPoints(new Point(1 + offsetX, 1), new Point(399 + offsetX, 299)) });
+            for (int i = 1; i < Pages.Length; i++)
+                regions.Add(Pages[i][0], new[] { RectangleFromPoints(new Point(10 + offsetX + width * (i - 1), 10), new Point(10 + offsetX + width * i, 290)) });
+            return regions;
+        }
+
+        public override string GetToolTip(XmlDocument ReportSource, string PageName, Point MousePosition)
+        {
+            foreach (string[] page in Pages)
+                if (page[0] == PageName)
+                    return page[1];
+            return PageName;
+        }
+
+        public override XmlDocument GetNewReportSource()
+        {
+            XmlDocument doc = new XmlDocument();
+            XmlNode root = doc.AppendChild(doc.CreateElement("CyvaRix"));
+            XmlNode properties = root.AppendChild(doc.CreateElement("Properties"));
+            properties.AppendChild(doc.CreateElement("ReportType")).InnerText = ReportDesc;
+            properties.AppendChild(doc.CreateElement("ReleaseNumber")).InnerText = ReleaseNum.ToString();
+            properties.AppendChild(doc.CreateElement("Editor")).InnerText = ReportEditor;
+            properties.AppendChild(doc.CreateElement("Template")).InnerText = "rptPennsylvaniaDMR.lst";
+
+            XmlNode data = root.AppendChild(doc.CreateElement("Data"));
+            XmlNode general = data.AppendChild(doc.CreateElement("GeneralProperties"));
+            general.AppendChild(doc.CreateElement("PageSizePercent")).InnerText = "100";
+            general.AppendChild(doc.CreateElement("PageXOffset")).InnerText = "0";
+            general.AppendChild(doc.CreateElement("PageYOffset")).InnerText = "0";
+            data.AppendChild(doc.CreateElement("Sections"));
+            return doc;
+        }
+
+        /// <summary> A new Section: the F:L:P, its row setup and its units (decimals from the F:L:P). </summary>
+        public override XmlNode CreateNewFLPNode(FLP FLPToCreate)
+        {
+            if (ReportSource == null || FLPToCreate == null)
+                return null;
+            XmlNode section = ReportSource.CreateElement("Section");
+            section.AppendChild(ReportSource.CreateElement("FacName")).InnerText = FLPToCreate.FacName;
+            section.AppendChild(ReportSource.CreateElement("LocName")).InnerText = FLPToCreate.LocName;
+            section.AppendChild(ReportSource.CreateElement("ParName")).InnerText = FLPToCreate.ParName;
+            section.AppendChild(ReportSource.CreateElement("Header"));
+            section.AppendChild(ReportSource.CreateElement("PLMDL")).InnerText = "0";
+            section.AppendChild(ReportSource.CreateElement("ParameterNODICode"));
+            XmlNode units = section.AppendChild(ReportSource.CreateElement("Units1"));
+            units.AppendChild(ReportSource.CreateElement("Decimal")).InnerText = FLPToCreate.Decimal.ToString();
+            units.AppendChild(ReportSource.CreateElement("UnitsSample"));
+            units.AppendChild(ReportSource.CreateElement("UnitsPermit"));
+            return section;
+        }
+
+        public override void DesignReport(IntPtr WindowHandle)
+        {
+            if (ReportSource == null)
+                return;
+            string LSTPath = Path.Combine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lst"), GetTemplate());
+            if (!File.Exists(LSTPath))
+            {
+                ErrorHandler.WriteError(String.Format("{0}\tCannot print report, template file not found: {1}", DateTime.Now, LSTPath));
+                ErrorHandler.Show(String.Format("Cannot find the template file: {0}", LSTPath), "Cannot Print Report");
+                return;
+            }
+            try
+            {
+                AddVariablesToLL(GetVariables(DateTimeEx.FirstOfMonth(DateTime.Today), DateTime.Today), LL);
+                LL.Core.LlDefineLayout(WindowHandle, String.Format("Operator10® Reporting - {0}", ReportDesc), LlProject.List, LSTPath);
+            }
+            catch (Exception e)
+            {
+                if (e is LL_User_Aborted_Exception)
+                    LL.Core.LlPrintAbort();
+                if (!(e is LL_User_Aborted_Exception) && !(e is LL_LicenseViolation_Exception) && !(e is EntryPointNotFoundException))
+                    ErrorHandler.Show(String.Format(ZendeLia.SharedResources.Properties.Resources.err_Print, LSTPath.Replace('\\', '/')), e);
+            }
+            finally
+            {
+                File.Delete(Path.ChangeExtension(LSTPath, ".~lst"));
+                File.Delete(Path.ChangeExtension(LSTPath, ".lsp"));
+                File.Delete(Path.ChangeExtension(LSTPath, ".lsv"));
+                File.Delete(Path.ChangeExtension(LSTPath, ".ll"));
+            }
+        }
+
+        /// <summary> No legacy records are known for this report; nothing is converted. </summary>
+        public override bool ConvertReport(string FacName, RptSrcRecColl OldSourceRecs)
+        {
+            return false;
+        }
+    }
+}
