@@ -11,16 +11,17 @@ namespace Operator10.Tests
     /// <summary>The report plug-ins of the folders that joined last: 104's septic billing and the reports written for 102, 126, 130, 134.</summary>
     public class ReportFoldersTests
     {
-        // The written reports through the host's path: created and saved, reopened by ID, a row
+        // 104 and the written reports through the host's path: created and saved, reopened by ID, a row
         // added (list style), then every setup page loads and saves the source; a page size set on
         // General Properties is saved and read again. A node a page reads but the report lacks
         // would show the program's "Item '...' Not Found" box before the closing "done" box.
         [Theory]
+        [InlineData("rptSepticHaulingBilling.dll")]
         [InlineData("rptWestVirginia_Turbidity.dll")]
         [InlineData("rptAlabamaDMR.dll")]
         [InlineData("rptPennsylvaniaDMR.dll")]
         [InlineData("rptVirginiaDMR.dll")]
-        public void AWrittenReportIsCreatedAndEachSetupPageSavesItsSettings(string dll)
+        public void AReportIsCreatedAndEachSetupPageSavesItsSettings(string dll)
         {
             var db = Database.Shared;
             userVars.dbName = db.DataDb;
