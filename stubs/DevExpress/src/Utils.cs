@@ -243,12 +243,16 @@ namespace DevExpress.Utils.Serializing.Helpers
 
 namespace DevExpress.Images
 {
-    /// <summary>The DX icon library; none of its images ship here, so every look-up finds nothing.</summary>
+    /// <summary>The DX icon library; none of its images ship here: a look-up by uri finds nothing, one by id gives a blank image of the size asked for.</summary>
     public class ImageResourceCache
     {
         public static ImageResourceCache Default { get; } = new ImageResourceCache();
         public Image GetImage(string uri) { return null; }
-        public Image GetImageById(string id, DevExpress.Utils.Design.ImageSize size, DevExpress.Utils.Design.ImageType type) { return null; }
+        public Image GetImageById(string id, DevExpress.Utils.Design.ImageSize size, DevExpress.Utils.Design.ImageType type)
+        {
+            int px = size == DevExpress.Utils.Design.ImageSize.Size32x32 ? 32 : 16;
+            return new Bitmap(px, px);
+        }
     }
 }
 
