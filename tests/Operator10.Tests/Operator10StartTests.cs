@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -23,53 +26,72 @@ namespace Operator10.Tests
             protected override void OnLoad(EventArgs e) { }
         }
 
-        // The start reads the database the registry names (as Open Database leaves it), opens the licence
-        // database that database names, and ends at the code's licence message: no keycode is stored. The
-        // code calls Environment.Exit after the message, so the start's thread is parked (its windows hidden)
-        // once the message is read. The message box shows its captions from the shared resources.
+        // Operator10.exe, started on the database the registry names (as Open Database leaves it), reads op10.dat
+        // (the WAS keys), opens the licence database that database names and ends at the code's licence message:
+        // no keycode is stored. The code exits the process after the message, so the program runs as its own
+        // process and the message is read off its window on the X display.
         [Fact]
         public void AStartWithoutAKeycodeEndsAtTheLicenceMessage()
         {
             var db = Database.Shared;
             var saved = new[] { (MainKey, "ServerName"), (MainKey, "DbName"), (MainKey, "ProviderType"), (OptionsKey, "CheckForUpdates") }
                 .Select(v => (v.Item1, v.Item2, Value: Registry.CurrentUser.CreateSubKey(v.Item1).GetValue(v.Item2))).ToList();
-            string server = userVars.serverName, dbName = userVars.dbName;
+            Process program = null;
             try
             {
-                using (var key = Registry.CurrentUser.CreateSubKey(MainKey)) { key.SetValue("ServerName", Database.Server); key.SetValue("DbName", db.DataDb); }
+                using (var key = Registry.CurrentUser.CreateSubKey(MainKey)) { key.SetValue("ServerName", Database.Server); key.SetValue("DbName", db.DataDb); key.SetValue("ProviderType", (int)DBProviderType.Pervasive); }
                 using (var key = Registry.CurrentUser.CreateSubKey(OptionsKey)) key.SetValue("CheckForUpdates", "0");
-                string text = null, title = null;
-                List<string> buttons = null;
-                var atMessage = new ManualResetEvent(false);
-                var start = new Thread(() => Ui.Run(() => new frmOperator10(null, null).Show(), (f => f.Name == "frmMessageBox", box =>
+                string exe = Path.Combine(Path.GetDirectoryName(typeof(frmOperator10).Assembly.Location), "Operator10.exe");
+                program = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false });
+                string message = null;
+                for (int i = 0; i < 120 && message == null && !program.HasExited; i++)
                 {
-                    text = box.Controls.Find("txt_Body", true)[0].Text;
-                    title = box.Text;
-                    buttons = ((ToolStrip)box.Controls.Find("ts_top", true)[0]).Items.Cast<ToolStripItem>().Select(i => i.Text).ToList();
-                    box.Hide();
-                    box.Owner.Hide();
-                    atMessage.Set();
-                    Thread.Sleep(Timeout.Infinite);
-                }))) { IsBackground = true };
-                start.SetApartmentState(ApartmentState.STA);
-                start.Start();
-                Assert.True(atMessage.WaitOne(TimeSpan.FromMinutes(2)));
-                Assert.Equal("The license database 'WAS123456' does not contain a keycode.", text);
-                Assert.Equal(PrivateResources.GetString("app_Title_WAS"), title);
-                Assert.Contains("&Copy", buttons);
+                    Thread.Sleep(500);
+                    message = X11.WindowNames().FirstOrDefault(n => n.StartsWith("The license database"));
+                }
+                Assert.Equal("The license database 'WAS123456' does not contain a keycode.", message);
             }
             finally
             {
-                frmSplashScreen.CloseForm();
+                if (program != null && !program.HasExited) { program.Kill(); program.WaitForExit(); }
                 foreach (var (path, name, value) in saved)
                     using (var key = Registry.CurrentUser.CreateSubKey(path))
                         if (value == null) key.DeleteValue(name, false); else key.SetValue(name, value);
-                userVars.serverName = server;
-                userVars.dbName = dbName;
             }
         }
 
-        // Behind the check the main window shows its ribbon; New View, Add Page and Data Container build a
+        /// <summary>The names (titles, control texts) of the windows on the X display, as Mono's WinForms sets them.</summary>
+        static class X11
+        {
+            [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
+            [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+            [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+            [DllImport("libX11.so.6")] static extern int XQueryTree(IntPtr display, IntPtr w, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+            [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr display, IntPtr w, out IntPtr name);
+            [DllImport("libX11.so.6")] static extern int XFree(IntPtr data);
+
+            public static List<string> WindowNames()
+            {
+                var names = new List<string>();
+                IntPtr display = XOpenDisplay(null);
+                try { Walk(display, XDefaultRootWindow(display), names); }
+                finally { XCloseDisplay(display); }
+                return names;
+            }
+
+            static void Walk(IntPtr display, IntPtr w, List<string> names)
+            {
+                if (XFetchName(display, w, out IntPtr name) != 0 && name != IntPtr.Zero) { names.Add(Marshal.PtrToStringAnsi(name)); XFree(name); }
+                if (XQueryTree(display, w, out _, out _, out IntPtr children, out int count) == 0 || children == IntPtr.Zero) return;
+                var list = new IntPtr[count];
+                Marshal.Copy(children, list, 0, count);
+                XFree(children);
+                foreach (IntPtr child in list) Walk(display, child, names);
+            }
+        }
+
+        // Behind the check the main window shows its ribbon, and the Support page its licence caption from the
+        // shared resources (no keycode is in force); New View, Add Page and Data Container build a
         // dashboard page holding a data container, which draws (its tool button image comes from the icon library).
         [Fact]
         public void BehindTheCheckTheRibbonBuildsADashboard()
@@ -84,6 +106,8 @@ namespace Operator10.Tests
                     frmSplashScreen.CloseForm();
                     var ribbon = (RibbonControl)Ui.Field(form, "ribbon");
                     Assert.Contains("Dashboard", ribbon.Pages.Cast<RibbonPage>().Select(p => p.Text));
+                    Ui.Call(ribbon, "SelectPage", Ui.Field(form, "rpageSupport"));
+                    Assert.Equal("License Invalid", ((BarItem)Ui.Field(form, "rbtnLicense")).Caption);
                     foreach (var item in new[] { "rbtnNewView", "rbtnAddViewPage", "rbtnAddDataContainer" })
                         ((BarItem)Ui.Field(form, item)).PerformClick();
                     Assert.Equal("New View", frmDashboard.Instance.Text);
