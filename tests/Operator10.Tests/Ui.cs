@@ -38,9 +38,11 @@ namespace Operator10.Tests
 
         public static object Click(object o, string handler) => Call(o, handler, o, EventArgs.Empty);
 
-        public static bool IsMessage(Form f) => f.GetType().Name == "MessageBoxForm";
+        // A WinForms message box, or the program's own (ZendeLiaMessageBox: caption in ts_main, body in txt_Body).
+        public static bool IsMessage(Form f) => f.GetType().Name == "MessageBoxForm" || f.Controls.ContainsKey("tsc_top");
 
-        public static string MessageText(Form box) => (string)typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
+        public static string MessageText(Form box) => box.Controls.ContainsKey("tsc_top")
+            ? ((ZendeLia.ZendeLiaToolStrip)box.Controls.Find("ts_main", true)[0]).ZendeLia_StatusText + ": " + box.Controls.Find("txt_Body", true)[0].Text : (string)typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
             .GetField("msgbox_text", Any).GetValue(box);
 
         public static Form Shown(Func<Form, bool> which) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && which(f));
@@ -59,14 +61,13 @@ namespace Operator10.Tests
                 timer.Tick += (s, e) =>
                 {
                     if (++ticks > 600) { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); return; }
-                    if (queue.Count == 0)
+                    var form = queue.Count == 0 ? null : Shown(queue.Peek().Which);
+                    if (form == null)
                     {
                         var other = Shown(IsMessage);
                         if (other != null) { seen.Add("unexpected: " + MessageText(other)); other.BeginInvoke((Action)other.Close); }
                         return;
                     }
-                    var form = Shown(queue.Peek().Which);
-                    if (form == null) return;
                     var step = queue.Dequeue();
                     seen.Add(IsMessage(form) ? MessageText(form) : form.GetType().Name);
                     // Acted on from the message queue, so the tick ends before a step opens a modal window.
