@@ -101,6 +101,7 @@ namespace ZendeLia
         /// </summary>
         Standard3320DMR = 100,
         NetDMR = 101,
+        SepticHaulingBilling,
 
       }
 

@@ -16,7 +16,8 @@ namespace ZendeLia
 		CalendarAndTime,
 		DropDownList,
 		ButtonClickDropDown,
-		Password
+		Password,
+		Button
 	}
 
 	public enum BorderQuadrant

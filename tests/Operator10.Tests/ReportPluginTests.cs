@@ -20,6 +20,7 @@ namespace Operator10.Tests
             ["rptKentuckyMOR_SummarySheet.dll"] = "the written report class (055) has no GetReportMap/GetVariables yet: it produces nothing",
             ["rptTeldeRa_FOR3.dll"] = "no frmCol10 in any folder edits only this report's Column10 (FacName/LocName/ParName): 138's reads a Decimal node it lacks",
             ["rptWestVirginiaMOR3.dll"] = "GetVariables runs its formula on an unset column (empty facility: table _DATA): an error box",
+            ["rptSepticHaulingBilling.dll"] = "produces only once a hauler (HaulerName, CostPerGallon) is chosen in its General Information: no hauler is set up here",
             ["rptFiveYearForecast.dll"] = "GetVariables runs its formula on an unset location (empty facility: table _DATA): an error box",
         };
 
