@@ -29,7 +29,7 @@ namespace Operator10.Tests
 
         // Each plug-in's job as the host runs it: created (frmCreateReport's path), set up in frmSetupFrame
         // (every page writes its controls back, Save), reopened by ID, its map fetched and printed through
-        // ReportPrintEngine; the List & Label stand-in's preview text holds the report's own variables.
+        // ReportPrintEngine; the List & Label stand-in's preview text holds the report's own variables and rows.
         [Theory, MemberData(nameof(Plugins))]
         public void AReportIsCreatedSetUpAndPrinted(string dll)
         {
@@ -73,7 +73,7 @@ namespace Operator10.Tests
                 string job = "[Job] " + Path.GetFileName(map.LSTPath), file = Directory.GetFiles(tmp, "~LL*.txt").Except(before)
                     .FirstOrDefault(f => File.ReadAllText(f).Contains(job)), text = file == null ? "" : File.ReadAllText(file);
                 if (file != null) File.Delete(file);
-                foreach (LLDataItem v in map.Variables)
+                foreach (LLDataItem v in map.Variables.Concat(map.Fields.SelectMany(page => page.SelectMany(row => row))))
                     Assert.Contains(v.Name + " = " + v.Value, text);
                 return 0;
             });
