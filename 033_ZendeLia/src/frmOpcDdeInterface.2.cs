@@ -25,7 +25,7 @@ namespace ZendeLia
                 // The {0} in this folder is a placeholder for the facility app name. It is filled
                 // in at 79 and 80, once op10.dat has been read, so both paths built from it still
                 // hold the placeholder until then.
-                string appDataDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"ZendeLia\Operator10\{0}\OpcDde");
+                string appDataDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ZendeLia", "Operator10", "{0}", "OpcDde");
 
                 ConfigFilePath = Path.Combine(appDataDir, "OpcDdeConfig.xml");
                 _binFilePath = Path.Combine(appDataDir, "opcdde.bin");

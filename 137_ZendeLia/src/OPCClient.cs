@@ -24,7 +24,8 @@ namespace ZendeLia
             {
                 // The final true makes GetTypeFromProgID throw for an unknown ProgID, so the
                 // failure lands in the catch and leaves OpcServer null.
-                Type serverType = Type.GetTypeFromProgID(server, Sql.StandardizedServerName(node), true);
+                // Where COM can't activate (Mono), a ProgID that names a .NET class ("Namespace.Class, Assembly") is created directly.
+                Type serverType = Type.GetType(server, false) ?? Type.GetTypeFromProgID(server, Sql.StandardizedServerName(node), true);
                 object serverObject = Activator.CreateInstance(serverType);
                 OpcServer = (OpcRcw.Da.IOPCServer)serverObject;
             }
@@ -36,7 +37,7 @@ namespace ZendeLia
 
         public void Dispose()
         {
-            if (OpcServer != null)
+            if (OpcServer != null && Marshal.IsComObject(OpcServer))
             {
                 Marshal.ReleaseComObject(OpcServer);
             }
@@ -328,9 +329,9 @@ namespace ZendeLia
                     throw new Exception();
                 }
                 long ft;
-                // Reads ftTimeStamp, which follows the 4-byte hClient in OPCITEMSTATE. ToInt32
-                // truncates pointers above 4 GB in a 64-bit process.
-                ft = Marshal.ReadInt64(new IntPtr(pValues.ToInt32() + 4));
+                // Reads ftTimeStamp, which follows the 4-byte hClient in OPCITEMSTATE (ToInt64: a
+                // 64-bit process's pointers don't fit in 32 bits).
+                ft = Marshal.ReadInt64(new IntPtr(pValues.ToInt64() + 4));
                 item.ItemTime = DateTime.FromFileTimeUtc(ft);
                 OpcRcw.Da.OPCITEMSTATE itemState = (OpcRcw.Da.OPCITEMSTATE)Marshal.PtrToStructure(pValues, typeof(OpcRcw.Da.OPCITEMSTATE));
                 item.ItemValue = itemState.vDataValue;

@@ -62,7 +62,7 @@ namespace ZendeLia
 		public static string StoragePath = null;
 		public static string strKeyCode = null;
 
-		public static string appDataRoot { get { return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"ZendeLia\Operator10\" + ZendeLia.dataFacilityEx.ToStringAppName(ZendeLiaLicense.AppSplit(false)) ); } }
+		public static string appDataRoot { get { return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ZendeLia", "Operator10", ZendeLia.dataFacilityEx.ToStringAppName(ZendeLiaLicense.AppSplit(false)) ); } }
 
 		public static ZendeLiaLicense.SeatValidation SeatValidationResult = ZendeLia.ZendeLiaLicense.SeatValidation.Error;
 		public static ZendeLiaLoginlist LoginList = new ZendeLiaLoginlist();
