@@ -457,9 +457,6 @@ namespace C1.Win.C1FlexGrid
             using (var g = CreateGraphics())
                 for (int c = Math.Max(0, c1); c <= Math.Min(c2, Cols.Count - 1); c++)
                 {
-                    var e = new RowColEventArgs(-1, c);
-                    OnBeforeAutosizeColumn(e);
-                    if (e.Cancel) continue;
                     int w = 0;
                     for (int r = Math.Max(0, r1); r <= Math.Min(r2, Rows.Count - 1); r++)
                         w = Math.Max(w, TextRenderer.MeasureText(g, GetDataDisplay(r, c), GetCellStyleDisplay(r, c).Font).Width + 6);
@@ -619,7 +616,8 @@ namespace C1.Win.C1FlexGrid
             var hit = HitTest(e.X, e.Y);
             if (e.Clicks > 1)
             {
-                if (hit.Type == HitTestTypeEnum.ColumnResize) { AutoSizeCol(hit.Column); return; }
+                // Only the user's double-click on a column edge raises BeforeAutosizeColumn (the project's handler calls AutoSizeCol).
+                if (hit.Type == HitTestTypeEnum.ColumnResize) { var ae = new RowColEventArgs(-1, hit.Column); OnBeforeAutosizeColumn(ae); if (!ae.Cancel) AutoSizeCol(hit.Column); return; }
                 var be = new BeforeMouseDownEventArgs(e.Button, e.X, e.Y);
                 OnBeforeDoubleClick(be);
                 if (!be.Cancel && hit.Type == HitTestTypeEnum.Cell) StartEditing(hit.Row, hit.Column);

@@ -111,7 +111,9 @@ namespace C1.Win.C1FlexGrid
         public string Name { get; }
         public Color BackColor { get => back ?? BaseStyle?.BackColor ?? SystemColors.Window; set => back = value; }
         public Color ForeColor { get => fore ?? BaseStyle?.ForeColor ?? SystemColors.WindowText; set => fore = value; }
-        public Font Font { get => font ?? BaseStyle?.Font ?? Control.DefaultFont; set => font = value; }
+        // The root style owns its font (a copy of the default one): a caller may dispose a style's font (ZendeLiaDataGrid's
+        // print properties do), which must not dispose the font every control shares.
+        public Font Font { get => font ?? BaseStyle?.Font ?? (font = new Font(Control.DefaultFont, Control.DefaultFont.Style)); set => font = value; }
         public DisplayEnum Display { get => display ?? BaseStyle?.Display ?? DisplayEnum.TextOnly; set => display = value; }
         public TextAlignEnum TextAlign { get => align ?? BaseStyle?.TextAlign ?? TextAlignEnum.LeftCenter; set => align = value; }
         internal TextAlignEnum? OwnAlign => align ?? BaseStyle?.OwnAlign;

@@ -243,12 +243,14 @@ namespace DevExpress.Utils.Serializing.Helpers
 
 namespace DevExpress.Images
 {
-    /// <summary>The DX icon library; none of its images ship here, so every look-up finds nothing.</summary>
+    /// <summary>The DX icon library; none of its images ship here, so a look-up by path finds nothing and a look-up by
+    /// id (which the library always answers) gives a blank image of the asked size.</summary>
     public class ImageResourceCache
     {
         public static ImageResourceCache Default { get; } = new ImageResourceCache();
         public Image GetImage(string uri) { return null; }
-        public Image GetImageById(string id, DevExpress.Utils.Design.ImageSize size, DevExpress.Utils.Design.ImageType type) { return null; }
+        public Image GetImageById(string id, DevExpress.Utils.Design.ImageSize size, DevExpress.Utils.Design.ImageType type)
+        { int side = size == DevExpress.Utils.Design.ImageSize.Size32x32 ? 32 : 16; return new Bitmap(side, side); }
     }
 }
 
