@@ -56,12 +56,6 @@ namespace Operator10.Tests
 
         public void Dispose()
         {
-            if (form != null && !form.IsDisposed)
-            {
-                File.Delete(form.BinFilePath);
-                form.Hide();
-                Ui.Run(() => Ui.Click(form, "mnuExitOpcDde_Click"), (IsBox, f => f.DialogResult = DialogResult.Yes));
-            }
             using (var sql = new Sql(Database.Server, db.DataDb, false))
                 Assert.True(sql.Execute("DELETE FROM OpcDdeLinks") && sql.Execute($"DELETE FROM {db.FacDir}_Data"));
             if (frmOpcDdeInterface.ConfigFilePath != null)
@@ -88,12 +82,27 @@ namespace Operator10.Tests
             for (int i = 0; i < 200 && !until(); i++) { Application.DoEvents(); Thread.Sleep(50); }
         }
 
-        void Start()
+        /// <summary>
+        /// Starts the interface on a UI thread of its own, runs the job, then exits from the tray as the user does.
+        /// </summary>
+        void Run(Action job) => Database.OnSta(() =>
         {
+            MonoPosting.ToThisThread();
             form = new frmOpcDdeInterface(null, null);
             form.Show();
             Pump(() => (bool)Ui.Field(form, "_collecting"));
-        }
+            try { job(); }
+            finally
+            {
+                if (!form.IsDisposed)
+                {
+                    File.Delete(form.BinFilePath);
+                    form.Hide();
+                    Ui.Run(() => Ui.Click(form, "mnuExitOpcDde_Click"), (IsBox, f => f.DialogResult = DialogResult.Yes));
+                }
+            }
+            return 0;
+        });
 
         // The backstage Options tab, chosen as a click chooses it.
         void OpenOptions()
@@ -112,8 +121,8 @@ namespace Operator10.Tests
         static T Find<T>(Control parent, Func<T, bool> which) where T : Control =>
             parent.Controls.OfType<T>().FirstOrDefault(which) ?? parent.Controls.Cast<Control>().Select(c => Find(c, which)).FirstOrDefault(c => c != null);
 
-        /// <summary>Adds a link through the Add button's dialog, with a daily schedule that is already due.</summary>
-        void AddLink(string name, bool opc, string service, string topic, string item)
+        /// <summary>Adds a link through the Add button's dialog, with a daily schedule that is already due (or due tomorrow).</summary>
+        void AddLink(string name, bool opc, string service, string topic, string item, bool due = true)
         {
             Ui.Run(() => Ui.Call(form, "rbtnAddLink_ItemClick", null, null),
                 (f => f is frmLinkSetup, f =>
@@ -131,7 +140,7 @@ namespace Operator10.Tests
                 }),
                 (f => f.GetType().Name == "ScheduleDialog", f =>
                 {
-                    Find<DateTimePicker>(f, p => true).Value = DateTime.Now.AddMinutes(-5);
+                    Find<DateTimePicker>(f, p => true).Value = due ? DateTime.Now.AddMinutes(-5) : DateTime.Now.AddDays(1);
                     Find<Button>(f, b => b.Text == "Add").PerformClick();
                     f.DialogResult = DialogResult.OK;
                 }));
@@ -140,46 +149,52 @@ namespace Operator10.Tests
         [Fact]
         public void StartsForItsUserOnTheStoredDatabaseCollectsAndExitsFromTheTray()
         {
-            Start();
-            Assert.Equal("localhost/opcdde - " + frmOpcDdeInterface.AppName, form.Text);
-            Assert.Equal("Collecting Data", ((DevExpress.XtraBars.BarItem)Ui.Field(form, "rlblStatus")).Caption);
-            Assert.Contains("ZendeLia OPC/DDE Interface Loaded by operator", NewLog());
-            // Closing the window puts it in the tray; Exit there asks before it stops collecting.
-            form.Close();
-            Assert.False(form.Visible);
-            string question = null;
-            Ui.Run(() => Ui.Click(form, "mnuExitOpcDde_Click"), (IsBox, f => { question = BoxText(f); f.DialogResult = DialogResult.Yes; }));
-            Assert.StartsWith("OPC/DDE Interface is actively polling links.", question);
-            Assert.True(form.IsDisposed);
-            Assert.Contains("ZendeLia OPC/DDE Interface Unloaded by operator", NewLog());
+            Run(() =>
+            {
+                Assert.Equal("localhost/opcdde - " + frmOpcDdeInterface.AppName, form.Text);
+                Assert.Equal("Collecting Data", ((DevExpress.XtraBars.BarItem)Ui.Field(form, "rlblStatus")).Caption);
+                Assert.Contains("ZendeLia OPC/DDE Interface Loaded by operator", NewLog());
+                // Closing the window puts it in the tray; Exit there asks before it stops collecting.
+                form.Close();
+                Assert.False(form.Visible);
+                string question = null;
+                Ui.Run(() => Ui.Click(form, "mnuExitOpcDde_Click"), (IsBox, f => { question = BoxText(f); f.DialogResult = DialogResult.Yes; }));
+                Assert.StartsWith("OPC/DDE Interface is actively polling links.", question);
+                Assert.True(form.IsDisposed);
+                Assert.Contains("ZendeLia OPC/DDE Interface Unloaded by operator", NewLog());
+            });
         }
 
         [Fact]
         public void ALinkIsAddedEditedAndDeleted()
         {
-            Start();
-            AddLink("Effluent flow", true, "", MemoryServer, "Plant.Level");
-            var link = Links().Rows.Cast<DataRow>().Single();
-            Assert.Equal("Plant.Level", link["Item"]);
-            Assert.True(((byte[])link["Schedule"]).Length > 0);
-
-            var grid = (ZendeLiaGrid)Ui.Field(form, "gridLinks");
-            Pump(() => grid.RowCount == 1);
-            grid.SelectAllRows();
-            Ui.Run(() => Ui.Call(form, "rbtnEditLink_ItemClick", null, null), (f => f is frmLinkSetup, f =>
+            Run(() =>
             {
-                Assert.Equal("Effluent flow", ((TextBox)Ui.Field(f, "txtLinkName")).Text);
-                ((TextBox)Ui.Field(f, "txtItem")).Text = "Plant.Flow";
-                Ui.Click(f, "btnSave_Click");
-            }));
-            Assert.Equal("Plant.Flow", Links().Rows[0]["Item"]);
+                AddLink("Effluent flow", true, "", MemoryServer, "Plant.Level", false);
+                var link = Links().Rows.Cast<DataRow>().Single();
+                Assert.Equal("Plant.Level", link["Item"]);
+                Assert.True(((byte[])link["Schedule"]).Length > 0);
 
-            Pump(() => grid.RowCount == 1);
-            grid.SelectAllRows();
-            string question = null;
-            Ui.Run(() => Ui.Call(form, "rbtnDeleteLink_ItemClick", null, null), (IsBox, f => { question = BoxText(f); f.DialogResult = DialogResult.Yes; }));
-            Assert.Equal("Delete Selected Links?", question);
-            Assert.Equal(0, Links().Rows.Count);
+                var grid = (ZendeLiaGrid)Ui.Field(form, "gridLinks");
+                Pump(() => grid.RowCount == 1);
+                grid.SelectAllRows();
+                string shown = null;
+                Ui.Run(() => Ui.Call(form, "rbtnEditLink_ItemClick", null, null), (f => f is frmLinkSetup, f =>
+                {
+                    shown = ((TextBox)Ui.Field(f, "txtLinkName")).Text;
+                    ((TextBox)Ui.Field(f, "txtItem")).Text = "Plant.Flow";
+                    Ui.Click(f, "btnSave_Click");
+                }));
+                Assert.Equal("Effluent flow", shown);
+                Assert.Equal("Plant.Flow", Links().Rows[0]["Item"]);
+
+                Pump(() => grid.RowCount == 1);
+                grid.SelectAllRows();
+                string question = null;
+                Ui.Run(() => Ui.Call(form, "rbtnDeleteLink_ItemClick", null, null), (IsBox, f => { question = BoxText(f); f.DialogResult = DialogResult.Yes; }));
+                Assert.Equal("Delete Selected Links?", question);
+                Assert.Equal(0, Links().Rows.Count);
+            });
         }
 
         [Fact]
@@ -187,85 +202,110 @@ namespace Operator10.Tests
         {
             lock (OpcRcw.Da.OpcMemoryServer.Items)
                 OpcRcw.Da.OpcMemoryServer.Items["Plant.Flow"] = 4.25;
-            Start();
-            AddLink("Effluent flow", true, "", MemoryServer, "Plant.Flow");
-            object value = null;
-            using (var sql = new Sql(Database.Server, db.DataDb, false))
-                Pump(() => (value = sql.ReadObject($"SELECT Value FROM {db.FacDir}_Data WHERE LocName = 'Effluent' AND ParName = 'Flow'")) is double);
-            Assert.Equal(4.25, value);
+            Run(() =>
+            {
+                AddLink("Effluent flow", true, "", MemoryServer, "Plant.Flow");
+                object value = null;
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                    Pump(() => (value = sql.ReadObject($"SELECT Value FROM {db.FacDir}_Data WHERE LocName = 'Effluent' AND ParName = 'Flow'")) is double);
+                Assert.Equal(4.25, value);
+            });
         }
 
         [Fact]
         public void ADdeLinkWithNoPartnerIsLoggedWithItsConnectionError()
         {
-            Start();
-            AddLink("Effluent DDE", false, "Excel", "Sheet1", "R1C1");
-            Pump(() => NewLog().Contains("Effluent DDE: "));
-            Assert.Contains("Effluent DDE: Connection Error", NewLog());
+            Run(() =>
+            {
+                AddLink("Effluent DDE", false, "Excel", "Sheet1", "R1C1");
+                Pump(() => NewLog().Contains("Effluent DDE: "));
+                Assert.Contains("Effluent DDE: Connection Error", NewLog());
+            });
         }
 
         [Fact]
         public void OptionsChangeTheGroupShown()
         {
-            Start();
-            Ui.Run(OpenOptions,
-                (f => f.GetType() == typeof(frmOpcDdeInterface).Assembly.GetType("ZendeLia.frmOptions"), f =>
-                {
-                    ((ComboBox)Ui.Field(f, "cmbGroupID")).SelectedIndex = 3;
-                    ((NumericUpDown)Ui.Field(f, "nupdnSamplingInterval")).Value = 2000;
-                    Ui.Click(f, "btnSave_Click");
-                }));
-            Assert.Equal("Viewing Group #3", ((DevExpress.XtraBars.BarItem)Ui.Field(form, "rlblGroupID")).Caption);
-            Assert.Equal(3, form.GroupID);
-            Assert.Equal(2000, form.Interval);
-            // A link added now joins the group shown.
-            AddLink("Group link", true, "", MemoryServer, "Plant.Flow");
-            using (var sql = new Sql(Database.Server, db.DataDb, false))
-                Assert.Equal(3, sql.ReadInt("SELECT GroupID FROM OpcDdeLinks"));
+            Run(() =>
+            {
+                Ui.Run(OpenOptions,
+                    (f => f.GetType() == typeof(frmOpcDdeInterface).Assembly.GetType("ZendeLia.frmOptions"), f =>
+                    {
+                        ((ComboBox)Ui.Field(f, "cmbGroupID")).SelectedIndex = 3;
+                        ((NumericUpDown)Ui.Field(f, "nupdnSamplingInterval")).Value = 2000;
+                        Ui.Click(f, "btnSave_Click");
+                    }));
+                Assert.Equal("Viewing Group #3", ((DevExpress.XtraBars.BarItem)Ui.Field(form, "rlblGroupID")).Caption);
+                Assert.Equal(3, form.GroupID);
+                Assert.Equal(2000, form.Interval);
+                // A link added now joins the group shown.
+                AddLink("Group link", true, "", MemoryServer, "Plant.Flow");
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                    Assert.Equal(3, sql.ReadInt("SELECT GroupID FROM OpcDdeLinks"));
+            });
         }
 
         [Fact]
         public void AShutdownPasswordSetInTheOptionsGuardsTheExit()
         {
-            Start();
-            Ui.Run(OpenOptions,
-                (f => f.GetType() == typeof(frmOpcDdeInterface).Assembly.GetType("ZendeLia.frmOptions"), f => { Ui.Click(f, "btnSetPassword_Click"); Ui.Click(f, "btnSave_Click"); }),
-                (f => f is frmPassword, f =>
-                {
-                    ((TextBox)Ui.Field(f, "txtPassword")).Text = ((TextBox)Ui.Field(f, "txtConfirm")).Text = "valve7";
-                    Ui.Click(f, "btnSave_Click");
-                }));
-            Assert.True(File.Exists(form.BinFilePath));
-            form.Hide();
-            string refusal = null;
-            Ui.Run(() => Ui.Click(form, "mnuExitOpcDde_Click"),
-                (f => f is frmRequestName, f => { ((TextBox)Ui.Field(f, "atbValue")).Text = "valve8"; Ui.Click(f, "btnSave_Click"); }),
-                (IsBox, f => { refusal = BoxText(f); f.Close(); }));
-            Assert.Equal("Incorrect Password", refusal);
-            // The prompt brought the window back; it goes to the tray again before the next try.
-            Assert.True(form.Visible);
-            form.Hide();
-            Ui.Run(() => Ui.Click(form, "mnuExitOpcDde_Click"),
-                (f => f is frmRequestName, f => { ((TextBox)Ui.Field(f, "atbValue")).Text = "valve7"; Ui.Click(f, "btnSave_Click"); }),
-                (IsBox, f => f.DialogResult = DialogResult.Yes));
-            Assert.True(form.IsDisposed);
+            Run(() =>
+            {
+                Ui.Run(OpenOptions,
+                    (f => f.GetType() == typeof(frmOpcDdeInterface).Assembly.GetType("ZendeLia.frmOptions"), f => { Ui.Click(f, "btnSetPassword_Click"); Ui.Click(f, "btnSave_Click"); }),
+                    (f => f is frmPassword, f =>
+                    {
+                        ((TextBox)Ui.Field(f, "txtPassword")).Text = ((TextBox)Ui.Field(f, "txtConfirm")).Text = "valve7";
+                        Ui.Click(f, "btnSave_Click");
+                    }));
+                Assert.True(File.Exists(form.BinFilePath));
+                form.Hide();
+                string refusal = null;
+                Ui.Run(() => Ui.Click(form, "mnuExitOpcDde_Click"),
+                    (f => f is frmRequestName, f => { ((TextBox)Ui.Field(f, "atbValue")).Text = "valve8"; Ui.Click(f, "btnSave_Click"); }),
+                    (IsBox, f => { refusal = BoxText(f); f.Close(); }));
+                Assert.Equal("Incorrect Password", refusal);
+                // The prompt brought the window back; it goes to the tray again before the next try.
+                Assert.True(form.Visible);
+                form.Hide();
+                Ui.Run(() => Ui.Click(form, "mnuExitOpcDde_Click"),
+                    (f => f is frmRequestName, f => { ((TextBox)Ui.Field(f, "atbValue")).Text = "valve7"; Ui.Click(f, "btnSave_Click"); }),
+                    (IsBox, f => f.DialogResult = DialogResult.Yes));
+                Assert.True(form.IsDisposed);
+            });
         }
 
         [Fact]
         public void PrintListsTheLinksWhenAllAreChosen()
         {
-            Start();
-            AddLink("Effluent flow", true, "", MemoryServer, "Plant.Flow");
-            string question = null;
-            Ui.Run(() => Ui.Call(form, "rbtnPrint_ItemClick", null, null),
-                (IsBox, f => { question = BoxText(f); f.DialogResult = DialogResult.Yes; }),
-                (f => f.Text == "Output Options", f => { Find<ComboBox>(f, c => true).SelectedItem = "PRN"; f.DialogResult = DialogResult.OK; }));
-            Assert.Equal("Please select at least one row to print.", question);
-            string file = Path.Combine(Path.GetTempPath(), "rpt_op00.prn"), printed = File.ReadAllText(file);
-            File.Delete(file);
-            Assert.Contains("Effluent flow", printed);
-            Assert.Contains("Daily, Current", printed);
-            Assert.Contains(MemoryServer + ", Plant.Flow", printed);
+            Run(() =>
+            {
+                AddLink("Effluent flow", true, "", MemoryServer, "Plant.Flow");
+                string question = null;
+                Ui.Run(() => Ui.Call(form, "rbtnPrint_ItemClick", null, null),
+                    (IsBox, f => { question = BoxText(f); f.DialogResult = DialogResult.Yes; }),
+                    (f => f.Text == "Output Options", f => { Find<ComboBox>(f, c => true).SelectedItem = "PRN"; f.DialogResult = DialogResult.OK; }));
+                Assert.Equal("Please select at least one row to print.", question);
+                string file = Path.Combine(Path.GetTempPath(), "rpt_op00.prn"), printed = File.ReadAllText(file);
+                File.Delete(file);
+                Assert.Contains("Effluent flow", printed);
+                Assert.Contains("Daily, Current", printed);
+                Assert.Contains(MemoryServer + ", Plant.Flow", printed);
+            });
+        }
+    }
+
+    /// <summary>
+    /// Mono's WindowsFormsSynchronizationContext posts (a BackgroundWorker's completion, for one) through one static
+    /// control, made on the first UI thread that used it; once that thread has ended (Database.OnSta), every post
+    /// is lost. A test's UI thread takes that control over while it runs.
+    /// </summary>
+    static class MonoPosting
+    {
+        public static void ToThisThread()
+        {
+            var control = new Control();
+            control.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.SetValue(null, control);
         }
     }
 }
