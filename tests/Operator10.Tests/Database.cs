@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Xunit;
 using ZendeLia;
 
@@ -48,6 +49,10 @@ namespace Operator10.Tests
                     marshal.CreateControl();
                     System.Threading.SynchronizationContext.SetSynchronizationContext(new ThreadContext(marshal));
                     try { result = job(); } catch (Exception ex) { error = ex; }
+                    // A window the job left open would outlive its thread: the program's FormEx.ShowDialog asks every
+                    // open form for its owner through Invoke, which then never returns.
+                    foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => !f.InvokeRequired).ToList())
+                        form.Dispose();
                 }
             });
             thread.SetApartmentState(System.Threading.ApartmentState.STA);
