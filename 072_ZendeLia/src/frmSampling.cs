@@ -16,9 +16,15 @@ namespace ZendeLia
             Text = "Sampling Events";
             Controls.Add(new Splitter { Dock = DockStyle.Bottom });
             Controls.Add(gridParameters);
+        }
+
+        /// <summary>The lists are made once the window's controls exist (the event list adds to its navigator's print button).</summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
             new dataSamplingLoc(null, c1TrueDBGrid1, null);
             dataSamplingPar parameters = new dataSamplingPar(gridParameters, c1TrueDBGrid1, null);
-            c1TrueDBGrid1.SelectionChanged += (s, e) => gridParameters.RefreshBegin(parameters.Argument, false);
+            c1TrueDBGrid1.SelectionChanged += (s, ea) => gridParameters.RefreshBegin(parameters.Argument, false);
+            base.OnLoad(e);
         }
     }
 }

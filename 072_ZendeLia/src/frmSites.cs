@@ -38,9 +38,15 @@ namespace ZendeLia
         {
             Name = "frmSites";
             Text = "Biosolids Sites";
-            Load += (s, e) => _data = new dataLocation(_facName, c1TrueDBGrid1, dataLocation.LocType.BioSite, null);
             Shown += (s, e) => ZendeLiaForm_AddToStatusBar?.Invoke(this, EventArgs.Empty);
             FormClosed += (s, e) => ZendeLiaForm_RemoveFromStatusBar?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>The list is filled before the pick list's own Load reads its layout by the grid's ID.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            _data = new dataLocation(_facName, c1TrueDBGrid1, dataLocation.LocType.BioSite, null);
+            base.OnLoad(e);
         }
 
         protected override void OnClosed(EventArgs e)

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// The forms Operator10's ribbon opens, each from frmOperator10's own handler, on a database made by
+    /// the program's own code. The main window is made behind the licence check (its Load, which runs
+    /// the check, is skipped).
+    /// </summary>
+    public class RibbonFormsTests
+    {
+        class Main : frmOperator10
+        {
+            public Main(string facName) : base(null, null)
+            {
+                frmSplashScreen.CloseForm();
+                typeof(frmOperator10).GetField("_FacName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, facName);
+            }
+            protected override void OnLoad(EventArgs e) { }
+        }
+
+        /// <summary>Clicks a ribbon item's handler on a shown main window and runs the steps; returns the windows seen.</summary>
+        static List<string> Ribbon(string handler, params (Func<Form, bool>, Action<Form>)[] steps) => Database.OnSta(() =>
+        {
+            using (var main = new Main(Database.Shared.Facility))
+            {
+                main.Show();
+                var seen = Ui.Run(() => Ui.Call(main, handler, null, null), steps);
+                // A window shown without a dialog is acted on after Run returns: let its last step run.
+                for (int i = 0; i < 100 && Application.OpenForms.Cast<Form>().Any(f => f != main && f.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                return seen;
+            }
+        });
+
+        /// <summary>Presses a tool strip button as the mouse does (Mono raises the strip's ItemClicked only from the mouse).</summary>
+        static void Press(Form f, string strip, string name)
+        {
+            var ts = (ToolStrip)Ui.Field(f, strip);
+            var item = ts.Items[name];
+            if (item is ToolStripSplitButton split) { split.PerformButtonClick(); return; }
+            var at = new System.Drawing.Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
+            foreach (var (handler, button) in new[] { ("OnMouseMove", MouseButtons.None), ("OnMouseDown", MouseButtons.Left), ("OnMouseUp", MouseButtons.Left) })
+                typeof(ToolStrip).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null)
+                    .Invoke(ts, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
+        }
+
+        static ZendeLiaGrid Grid(Form f) => (ZendeLiaGrid)Ui.Field(f, "c1TrueDBGrid1");
+        /// <summary>The form's list (once its refresh has filled it) holds a row whose column contains the text.</summary>
+        static bool Listed(Form f, string column, string text) => Grid(f).ZendeLia_BindingSource.DataSource is System.Data.DataTable dt &&
+            dt.Rows.Cast<System.Data.DataRow>().Any(r => Convert.ToString(r[column]).Contains(text));
+
+        // Notes > Operator log: a note is added through the add dialog (date from the calendar),
+        // saved, and listed when the log opens again.
+        [Fact]
+        public void OperatorLogEntryIsSavedAndListedOnReopen()
+        {
+            string note = "Clarifier 2 skimmed " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var seen = Ribbon("rbtnOperatorLog_ItemClick",
+                (f => f is frmOperatorLog, f => Press(f, "zendeLiaBindingNavigator1", "zendeLiaBindingNewItem")),
+                (f => f is frmOperatorLogAdd, f => { ((TextBox)Ui.Field(f, "txtNote")).Text = note; Ui.Call(f, "atbDate_OnButtonClick", null, null); }),
+                (f => f is ZendeLia.Calendar, f => Press(f, "toolStrip1", "btnOk")),
+                (f => f is frmOperatorLogAdd && ((Control)Ui.Field(f, "atbDate")).Text != "", f => Press(f, "statusBar_Main", "btnSave")),
+                (f => f is frmOperatorLog && Listed(f, "~NoteText", note), f => f.Close()));
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+            Ribbon("rbtnOperatorLog_ItemClick", (f => f is frmOperatorLog && Listed(f, "~NoteText", note), f => f.Close()));
+        }
+
+        // Child windows the ribbon opens without a dialog: each fills its list before its layout is read.
+        [Theory]
+        [InlineData("rbtnSites_ItemClick", typeof(frmSites))]
+        [InlineData("rbtnApplications_ItemClick", typeof(frmBioApplication))]
+        [InlineData("rbtnSamplingEvents_ItemClick", typeof(frmSampling))]
+        public void ListWindowOpensFromTheRibbon(string handler, Type form)
+        {
+            dataBaseClass data = null;
+            var seen = Ribbon(handler, (f => form.IsInstanceOfType(f), f => { data = Grid(f).DataClass; f.Close(); }));
+            Assert.Equal(new[] { form.Name }, seen);
+            Assert.NotNull(data);
+        }
+
+        // Tools: Calculator/Tools, Locked data and Audit trail open their forms from the buttons.
+        [Theory]
+        [InlineData("rbtnTools_ItemClick", "frmTools")]
+        [InlineData("rbtnLockedData_ItemClick", "frmLockedData")]
+        [InlineData("rbtnAuditTrail_ItemClick", "Audit Trail")]
+        public void ToolsButtonOpensItsForm(string handler, string form)
+        {
+            var seen = Ribbon(handler, (f => f.GetType().Name == form || f.Text == form, f => f.Close()));
+            Assert.Single(seen);
+        }
+    }
+}
