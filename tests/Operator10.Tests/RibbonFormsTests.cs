@@ -94,5 +94,56 @@ namespace Operator10.Tests
             var seen = Ribbon(handler, (f => f.GetType().Name == form || f.Text == form, f => f.Close()));
             Assert.Single(seen);
         }
+
+        /// <summary>The program's own message box (ZendeLiaMessageBox) and its text.</summary>
+        static bool IsBox(Form f) => f.Name == "frmMessageBox";
+        static string BoxText(Form f) => f.Controls.Find("txt_Body", true)[0].Text;
+
+        static string Unique(string text) => text + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
+        static void New(Form list) => Press(list, "zendeLiaBindingNavigator1", "zendeLiaBindingNewItem");
+
+        // Septic hauling > Discharge types: a type is added and listed; the same name again gets the form's message.
+        [Fact]
+        public void DischargeTypeIsAddedAndADuplicateNameIsRefused()
+        {
+            string name = Unique("Grease trap"), box = null;
+            Action<Form> add = f => { ((Control)Ui.Field(f, "txtName")).Text = name; Press(f, "statusBar_Main", "btnSave"); };
+            Ribbon("rbtnDischargeType_ItemClick", (f => f is frmDischargeType, New), (f => f is frmDischargeTypeAdd, add), (f => f is frmDischargeType, f => f.Close()));
+            Ribbon("rbtnDischargeType_ItemClick",
+                (f => f is frmDischargeType && Listed(f, "Name", name), New), (f => f is frmDischargeTypeAdd, add),
+                (IsBox, f => { box = BoxText(f); f.Close(); }),
+                (f => f is frmDischargeTypeAdd, f => f.Close()), (f => f is frmDischargeType, f => f.Close()));
+            Assert.Equal("A discharge type with the name " + name + " already exists in the selected facility.", box);
+        }
+
+        // Septic hauling > Discharger accounts: an account with its address is saved and listed on reopen.
+        [Fact]
+        public void DischargerAccountIsSavedAndListedOnReopen()
+        {
+            string name = Unique("Valley Septic");
+            var seen = Ribbon("rbtnDischargerAccounts_ItemClick",
+                (f => f is frmDischargerAccount, New),
+                (f => f is frmDischargerAccountAdd, f =>
+                {
+                    ((Control)Ui.Field(f, "txtName")).Text = name;
+                    ((Control)Ui.Field(f, "txtAddress")).Text = "12 Mill Road";
+                    ((Button)Ui.Field(f, "btnSave")).PerformClick();
+                }),
+                (f => f is frmDischargerAccount, f => f.Close()));
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+            Ribbon("rbtnDischargerAccounts_ItemClick", (f => f is frmDischargerAccount && Listed(f, "Name", name), f => f.Close()));
+        }
+
+        // Septic hauling > New load: saving with no hauler, account or type gets the form's message and the form stays open.
+        [Fact]
+        public void SepticLoadWithoutItsListsGetsTheFormsMessage()
+        {
+            string box = null;
+            Ribbon("rbtnSepticHaulingNewItem_ItemClick",
+                (f => f is frmSepticHaulingAdd, f => ((Button)f.AcceptButton).PerformClick()),
+                (IsBox, f => { box = BoxText(f); f.Close(); }),
+                (f => f is frmSepticHaulingAdd, f => f.Close()));
+            Assert.Equal("Select a hauler, a discharger account and a discharge type.", box);
+        }
     }
 }
