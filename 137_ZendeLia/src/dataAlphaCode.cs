@@ -83,8 +83,8 @@ namespace ZendeLia
             {
                 grid.SetColumnProperties();
                 grid.AliasColumnHeaders();
+                grid.LoadLayout();
             }
-            base.grid_InitialLayout();
         }
     }
 }

@@ -145,5 +145,25 @@ namespace Operator10.Tests
                 (f => f is frmSepticHaulingAdd, f => f.Close()));
             Assert.Equal("Select a hauler, a discharger account and a discharge type.", box);
         }
+
+        /// <summary>Types values into the one row of the grid's add/edit window (MultiEdit), as its cells do.</summary>
+        static void Fill(Form edit, params (string Column, object Value)[] values)
+        {
+            var row = ((System.Data.DataTable)Ui.Field(edit, "tbl")).Rows[0];
+            foreach (var (column, value) in values) row[column] = value;
+        }
+
+        // Setup > Alpha codes: a new code is added through the list's add window and listed on reopen.
+        [Fact]
+        public void AlphaCodeIsAddedAndListedOnReopen()
+        {
+            string code = "Q" + Guid.NewGuid().ToString("N").Substring(0, 5).ToUpperInvariant();
+            var seen = Ribbon("rbtnAlphaCodes_ItemClick",
+                (f => f is frmPickList, New),
+                (f => f is MultiEdit, f => { Fill(f, ("AlphaName", code), ("Description", "Sample lost in transit")); Press(f, "zendeLiaToolStrip2", "btnOk"); }),
+                (f => f is frmPickList, f => f.Close()));
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+            Ribbon("rbtnAlphaCodes_ItemClick", (f => f is frmPickList && Listed(f, "AlphaName", code), f => f.Close()));
+        }
     }
 }
