@@ -165,5 +165,37 @@ namespace Operator10.Tests
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
             Ribbon("rbtnAlphaCodes_ItemClick", (f => f is frmPickList && Listed(f, "AlphaName", code), f => f.Close()));
         }
+
+        /// <summary>A location of the facility, saved as the location add window saves it (VerifyDataRow with Save).</summary>
+        static string AddLocation(string name)
+        {
+            var data = new dataLocation(Database.Shared.Facility, dataLocation.LocType.Location);
+            var row = data.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(row);
+            data.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+            row["FacName"] = Database.Shared.Facility;
+            row["LocName"] = name;
+            var save = new RowEventArgs(row, true, false, false, false);
+            data.grid_ZendeLia_VerifyDataRow(null, save);
+            Assert.True(save.Success);
+            return name;
+        }
+
+        // View > Sampling events: an event at a location is added through the add window and listed on reopen.
+        [Fact]
+        public void SamplingEventIsAddedAndListedOnReopen()
+        {
+            string location = Database.OnSta(() => AddLocation(Unique("Outfall")));
+            var seen = Ribbon("rbtnSamplingEvents_ItemClick",
+                (f => f is frmSampling, New),
+                (f => f is MultiEdit, f =>
+                {
+                    Fill(f, ("FacName", Database.Shared.Facility), ("LocName", location), ("LocDate", new TypedDate(DateTime.Today)), ("COCNum", "COC-17"));
+                    Press(f, "zendeLiaToolStrip2", "btnOk");
+                }),
+                (f => f is frmSampling, f => f.Close()));
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+            Ribbon("rbtnSamplingEvents_ItemClick", (f => f is frmSampling && Listed(f, "LocName", location), f => f.Close()));
+        }
     }
 }
