@@ -25,18 +25,47 @@ namespace Operator10.Tests
             protected override void OnLoad(EventArgs e) { }
         }
 
-        /// <summary>Clicks a ribbon item's handler on a shown main window and runs the steps; returns the windows seen.</summary>
-        static List<string> Ribbon(string handler, params (Func<Form, bool>, Action<Form>)[] steps) => Database.OnSta(() =>
+        /// <summary>
+        /// One UI thread for these jobs, as the program has: the lists fill from workers that hand their
+        /// rows to the thread that made the grid, which must still be running when they do.
+        /// </summary>
+        static readonly Control ui = StartUi();
+
+        static Control StartUi()
         {
-            using (var main = new Main(Database.Shared.Facility))
+            Control control = null;
+            var ready = new System.Threading.ManualResetEvent(false);
+            var thread = new System.Threading.Thread(() => { control = new Control(); control.CreateControl(); ready.Set(); Application.Run(); }) { IsBackground = true };
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            return control;
+        }
+
+        /// <summary>Runs a job on the UI thread with a shown main window.</summary>
+        static T OnMain<T>(Func<Main, T> job)
+        {
+            T result = default(T);
+            Exception error = null;
+            ui.Invoke((Action)(() =>
             {
-                main.Show();
-                var seen = Ui.Run(() => Ui.Call(main, handler, null, null), steps);
-                // A window shown without a dialog is acted on after Run returns: let its last step run.
-                for (int i = 0; i < 100 && Application.OpenForms.Cast<Form>().Any(f => f != main && f.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                return seen;
-            }
-        });
+                try { using (var main = new Main(Database.Shared.Facility)) { main.Show(); result = job(main); } }
+                catch (Exception ex) { error = ex; }
+            }));
+            if (error != null) throw new Exception(error.Message, error);
+            return result;
+        }
+
+        /// <summary>Clicks a ribbon item's handler and runs the steps; returns the windows seen.</summary>
+        static List<string> Open(Main main, string handler, params (Func<Form, bool>, Action<Form>)[] steps)
+        {
+            var seen = Ui.Run(() => Ui.Call(main, handler, null, null), steps);
+            // A window shown without a dialog is acted on after Run returns: let its last step run.
+            for (int i = 0; i < 100 && Application.OpenForms.Cast<Form>().Any(f => f != main && f.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            return seen;
+        }
+
+        static List<string> Ribbon(string handler, params (Func<Form, bool>, Action<Form>)[] steps) => OnMain(main => Open(main, handler, steps));
 
         /// <summary>Presses a tool strip button as the mouse does (Mono raises the strip's ItemClicked only from the mouse).</summary>
         static void Press(Form f, string strip, string name)
@@ -61,14 +90,14 @@ namespace Operator10.Tests
         public void OperatorLogEntryIsSavedAndListedOnReopen()
         {
             string note = "Clarifier 2 skimmed " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            var seen = Ribbon("rbtnOperatorLog_ItemClick",
+            var seen = OnMain(main => Open(main, "rbtnOperatorLog_ItemClick",
                 (f => f is frmOperatorLog, f => Press(f, "zendeLiaBindingNavigator1", "zendeLiaBindingNewItem")),
                 (f => f is frmOperatorLogAdd, f => { ((TextBox)Ui.Field(f, "txtNote")).Text = note; Ui.Call(f, "atbDate_OnButtonClick", null, null); }),
                 (f => f is ZendeLia.Calendar, f => Press(f, "toolStrip1", "btnOk")),
                 (f => f is frmOperatorLogAdd && ((Control)Ui.Field(f, "atbDate")).Text != "", f => Press(f, "statusBar_Main", "btnSave")),
-                (f => f is frmOperatorLog && Listed(f, "~NoteText", note), f => f.Close()));
+                (f => f is frmOperatorLog && Listed(f, "~NoteText", note), f => f.Close()))
+                .Concat(Open(main, "rbtnOperatorLog_ItemClick", (f => f is frmOperatorLog && Listed(f, "~NoteText", note), f => f.Close()))).ToList());
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
-            Ribbon("rbtnOperatorLog_ItemClick", (f => f is frmOperatorLog && Listed(f, "~NoteText", note), f => f.Close()));
         }
 
         // Child windows the ribbon opens without a dialog: each fills its list before its layout is read.
@@ -108,11 +137,11 @@ namespace Operator10.Tests
         {
             string name = Unique("Grease trap"), box = null;
             Action<Form> add = f => { ((Control)Ui.Field(f, "txtName")).Text = name; Press(f, "statusBar_Main", "btnSave"); };
-            Ribbon("rbtnDischargeType_ItemClick", (f => f is frmDischargeType, New), (f => f is frmDischargeTypeAdd, add), (f => f is frmDischargeType, f => f.Close()));
-            Ribbon("rbtnDischargeType_ItemClick",
-                (f => f is frmDischargeType && Listed(f, "Name", name), New), (f => f is frmDischargeTypeAdd, add),
-                (IsBox, f => { box = BoxText(f); f.Close(); }),
-                (f => f is frmDischargeTypeAdd, f => f.Close()), (f => f is frmDischargeType, f => f.Close()));
+            OnMain(main => Open(main, "rbtnDischargeType_ItemClick", (f => f is frmDischargeType, New), (f => f is frmDischargeTypeAdd, add), (f => f is frmDischargeType, f => f.Close()))
+                .Concat(Open(main, "rbtnDischargeType_ItemClick",
+                    (f => f is frmDischargeType && Listed(f, "Name", name), New), (f => f is frmDischargeTypeAdd, add),
+                    (IsBox, f => { box = BoxText(f); f.Close(); }),
+                    (f => f is frmDischargeTypeAdd, f => f.Close()), (f => f is frmDischargeType, f => f.Close()))).ToList());
             Assert.Equal("A discharge type with the name " + name + " already exists in the selected facility.", box);
         }
 
@@ -121,7 +150,7 @@ namespace Operator10.Tests
         public void DischargerAccountIsSavedAndListedOnReopen()
         {
             string name = Unique("Valley Septic");
-            var seen = Ribbon("rbtnDischargerAccounts_ItemClick",
+            var seen = OnMain(main => Open(main, "rbtnDischargerAccounts_ItemClick",
                 (f => f is frmDischargerAccount, New),
                 (f => f is frmDischargerAccountAdd, f =>
                 {
@@ -129,9 +158,9 @@ namespace Operator10.Tests
                     ((Control)Ui.Field(f, "txtAddress")).Text = "12 Mill Road";
                     ((Button)Ui.Field(f, "btnSave")).PerformClick();
                 }),
-                (f => f is frmDischargerAccount, f => f.Close()));
+                (f => f is frmDischargerAccount, f => f.Close()))
+                .Concat(Open(main, "rbtnDischargerAccounts_ItemClick", (f => f is frmDischargerAccount && Listed(f, "Name", name), f => f.Close()))).ToList());
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
-            Ribbon("rbtnDischargerAccounts_ItemClick", (f => f is frmDischargerAccount && Listed(f, "Name", name), f => f.Close()));
         }
 
         // Septic hauling > New load: saving with no hauler, account or type gets the form's message and the form stays open.
@@ -158,12 +187,12 @@ namespace Operator10.Tests
         public void AlphaCodeIsAddedAndListedOnReopen()
         {
             string code = "Q" + Guid.NewGuid().ToString("N").Substring(0, 5).ToUpperInvariant();
-            var seen = Ribbon("rbtnAlphaCodes_ItemClick",
+            var seen = OnMain(main => Open(main, "rbtnAlphaCodes_ItemClick",
                 (f => f is frmPickList, New),
                 (f => f is MultiEdit, f => { Fill(f, ("AlphaName", code), ("Description", "Sample lost in transit")); Press(f, "zendeLiaToolStrip2", "btnOk"); }),
-                (f => f is frmPickList, f => f.Close()));
+                (f => f is frmPickList, f => f.Close()))
+                .Concat(Open(main, "rbtnAlphaCodes_ItemClick", (f => f is frmPickList && Listed(f, "AlphaName", code), f => f.Close()))).ToList());
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
-            Ribbon("rbtnAlphaCodes_ItemClick", (f => f is frmPickList && Listed(f, "AlphaName", code), f => f.Close()));
         }
 
         /// <summary>A location of the facility, saved as the location add window saves it (VerifyDataRow with Save).</summary>
@@ -186,16 +215,40 @@ namespace Operator10.Tests
         public void SamplingEventIsAddedAndListedOnReopen()
         {
             string location = Database.OnSta(() => AddLocation(Unique("Outfall")));
-            var seen = Ribbon("rbtnSamplingEvents_ItemClick",
+            var seen = OnMain(main => Open(main, "rbtnSamplingEvents_ItemClick",
                 (f => f is frmSampling, New),
                 (f => f is MultiEdit, f =>
                 {
                     Fill(f, ("FacName", Database.Shared.Facility), ("LocName", location), ("LocDate", new TypedDate(DateTime.Today)), ("COCNum", "COC-17"));
                     Press(f, "zendeLiaToolStrip2", "btnOk");
                 }),
-                (f => f is frmSampling, f => f.Close()));
+                (f => f is frmSampling, f => f.Close()))
+                .Concat(Open(main, "rbtnSamplingEvents_ItemClick", (f => f is frmSampling && Listed(f, "LocName", location), f => f.Close()))).ToList());
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
-            Ribbon("rbtnSamplingEvents_ItemClick", (f => f is frmSampling && Listed(f, "LocName", location), f => f.Close()));
+        }
+
+        /// <summary>The security level shown for a section of the selected user, once the sections are listed.</summary>
+        static System.Data.DataRow Section(Form f, string id) => ((frmUserSecurity)f).gridUserSections is ZendeLiaGrid g && !((System.ComponentModel.BackgroundWorker)Ui.Field(g, "refreshWork")).IsBusy
+            && g.ZendeLia_BindingSource.DataSource is System.Data.DataTable dt ? dt.Rows.Cast<System.Data.DataRow>().FirstOrDefault(r => (string)r["SectionID"] == id) : null;
+
+        // Backstage > Security: a user's level for a section is changed in the sections grid, saved at
+        // once and shown on reopen. The level is set back after.
+        [Fact]
+        public void UserSecurityChangeIsSavedAndShownOnReopen()
+        {
+            string shown = null;
+            OnMain(main =>
+            {
+                Open(main, "bsbtnSecurity_ItemClick",
+                    (f => f is frmUserSecurity && Section(f, "Charts") != null, f => Section(f, "Charts")["SecuritySetting"] = "View Only"),
+                    (f => f is frmUserSecurity && Section(f, "Charts") != null, f => f.Close()));
+                Assert.Equal(SecurityType.ViewOnly, dataUserSecurity.GetSecurityType(Database.Shared.Facility, SecuritySection.Charts));
+                return Open(main, "bsbtnSecurity_ItemClick",
+                    (f => f is frmUserSecurity && Section(f, "Charts") != null, f => { shown = (string)Section(f, "Charts")["SecuritySetting"]; Section(f, "Charts")["SecuritySetting"] = "Delete"; }),
+                    (f => f is frmUserSecurity && Section(f, "Charts") != null, f => f.Close()));
+            });
+            Assert.Equal("View Only", shown);
+            Assert.Equal(SecurityType.Delete, dataUserSecurity.GetSecurityType(Database.Shared.Facility, SecuritySection.Charts));
         }
     }
 }
