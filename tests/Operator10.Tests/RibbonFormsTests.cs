@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// The forms Operator10's ribbon opens, each from frmOperator10's own handler, on a database made by
+    /// the program's own code. The main window is made behind the licence check (its Load, which runs
+    /// the check, is skipped).
+    /// </summary>
+    public class RibbonFormsTests
+    {
+        class Main : frmOperator10
+        {
+            public Main(string facName) : base(null, null)
+            {
+                frmSplashScreen.CloseForm();
+                typeof(frmOperator10).GetField("_FacName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, facName);
+            }
+            protected override void OnLoad(EventArgs e) { }
+        }
+
+        /// <summary>
+        /// One UI thread for these jobs, as the program has: the lists fill from workers that hand their
+        /// rows to the thread that made the grid, which must still be running when they do.
+        /// </summary>
+        static readonly Control ui = StartUi();
+
+        static Control StartUi()
+        {
+            Control control = null;
+            var ready = new System.Threading.ManualResetEvent(false);
+            var thread = new System.Threading.Thread(() => { control = new Control(); control.CreateControl(); ready.Set(); Application.Run(); }) { IsBackground = true };
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            return control;
+        }
+
+        /// <summary>Runs a job on the UI thread with a shown main window.</summary>
+        static T OnMain<T>(Func<Main, T> job)
+        {
+            T result = default(T);
+            Exception error = null;
+            ui.Invoke((Action)(() =>
+            {
+                try { using (var main = new Main(Database.Shared.Facility)) { main.Show(); result = job(main); } }
+                catch (Exception ex) { error = ex; }
+            }));
+            if (error != null) throw new Exception(error.Message, error);
+            return result;
+        }
+
+        /// <summary>Clicks a ribbon item's handler and runs the steps; returns the windows seen.</summary>
+        static List<string> Open(Main main, string handler, params (Func<Form, bool>, Action<Form>)[] steps)
+        {
+            var seen = Ui.Run(() => Ui.Call(main, handler, null, null), steps);
+            // A window shown without a dialog is acted on after Run returns: let its last step run.
+            for (int i = 0; i < 100 && Application.OpenForms.Cast<Form>().Any(f => f != main && f.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            return seen;
+        }
+
+        static List<string> Ribbon(string handler, params (Func<Form, bool>, Action<Form>)[] steps) => OnMain(main => Open(main, handler, steps));
+
+        /// <summary>Presses a tool strip button as the mouse does (Mono raises the strip's ItemClicked only from the mouse).</summary>
+        static void Press(Form f, string strip, string name)
+        {
+            var ts = (ToolStrip)Ui.Field(f, strip);
+            var item = ts.Items[name];
+            if (item is ToolStripSplitButton split) { split.PerformButtonClick(); return; }
+            var at = new System.Drawing.Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
+            foreach (var (handler, button) in new[] { ("OnMouseMove", MouseButtons.None), ("OnMouseDown", MouseButtons.Left), ("OnMouseUp", MouseButtons.Left) })
+                typeof(ToolStrip).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null)
+                    .Invoke(ts, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
+        }
+
+        static ZendeLiaGrid Grid(Form f) => (ZendeLiaGrid)Ui.Field(f, "c1TrueDBGrid1");
+        /// <summary>The form's list (once its refresh has filled it) holds a row whose column contains the text.</summary>
+        static bool Listed(Form f, string column, string text) => Grid(f).ZendeLia_BindingSource.DataSource is System.Data.DataTable dt &&
+            dt.Rows.Cast<System.Data.DataRow>().Any(r => Convert.ToString(r[column]).Contains(text));
+
+        // Notes > Operator log: a note is added through the add dialog (date from the calendar),
+        // saved, and listed when the log opens again.
+        [Fact]
+        public void OperatorLogEntryIsSavedAndListedOnReopen()
+        {
+            string note = "Clarifier 2 skimmed " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var seen = OnMain(main => Open(main, "rbtnOperatorLog_ItemClick",
+                (f => f is frmOperatorLog, f => Press(f, "zendeLiaBindingNavigator1", "zendeLiaBindingNewItem")),
+                (f => f is frmOperatorLogAdd, f => { ((TextBox)Ui.Field(f, "txtNote")).Text = note; Ui.Call(f, "atbDate_OnButtonClick", null, null); }),
+                (f => f is ZendeLia.Calendar, f => Press(f, "toolStrip1", "btnOk")),
+                (f => f is frmOperatorLogAdd && ((Control)Ui.Field(f, "atbDate")).Text != "", f => Press(f, "statusBar_Main", "btnSave")),
+                (f => f is frmOperatorLog && Listed(f, "~NoteText", note), f => f.Close()))
+                .Concat(Open(main, "rbtnOperatorLog_ItemClick", (f => f is frmOperatorLog && Listed(f, "~NoteText", note), f => f.Close()))).ToList());
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+        }
+
+        // Child windows the ribbon opens without a dialog: each fills its list before its layout is read.
+        [Theory]
+        [InlineData("rbtnSites_ItemClick", typeof(frmSites))]
+        [InlineData("rbtnApplications_ItemClick", typeof(frmBioApplication))]
+        [InlineData("rbtnSamplingEvents_ItemClick", typeof(frmSampling))]
+        public void ListWindowOpensFromTheRibbon(string handler, Type form)
+        {
+            dataBaseClass data = null;
+            var seen = Ribbon(handler, (f => form.IsInstanceOfType(f), f => { data = Grid(f).DataClass; f.Close(); }));
+            Assert.Equal(new[] { form.Name }, seen);
+            Assert.NotNull(data);
+        }
+
+        // Tools: Calculator/Tools, Locked data and Audit trail open their forms from the buttons.
+        [Theory]
+        [InlineData("rbtnTools_ItemClick", "frmTools")]
+        [InlineData("rbtnLockedData_ItemClick", "frmLockedData")]
+        [InlineData("rbtnAuditTrail_ItemClick", "Audit Trail")]
+        public void ToolsButtonOpensItsForm(string handler, string form)
+        {
+            var seen = Ribbon(handler, (f => f.GetType().Name == form || f.Text == form, f => f.Close()));
+            Assert.Single(seen);
+        }
+
+        /// <summary>The program's own message box (ZendeLiaMessageBox) and its text.</summary>
+        static bool IsBox(Form f) => f.Name == "frmMessageBox";
+        static string BoxText(Form f) => f.Controls.Find("txt_Body", true)[0].Text;
+
+        static string Unique(string text) => text + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
+        static void New(Form list) => Press(list, "zendeLiaBindingNavigator1", "zendeLiaBindingNewItem");
+
+        // Septic hauling > Discharge types: a type is added and listed; the same name again gets the form's message.
+        [Fact]
+        public void DischargeTypeIsAddedAndADuplicateNameIsRefused()
+        {
+            string name = Unique("Grease trap"), box = null;
+            Action<Form> add = f => { ((Control)Ui.Field(f, "txtName")).Text = name; Press(f, "statusBar_Main", "btnSave"); };
+            OnMain(main => Open(main, "rbtnDischargeType_ItemClick", (f => f is frmDischargeType, New), (f => f is frmDischargeTypeAdd, add), (f => f is frmDischargeType, f => f.Close()))
+                .Concat(Open(main, "rbtnDischargeType_ItemClick",
+                    (f => f is frmDischargeType && Listed(f, "Name", name), New), (f => f is frmDischargeTypeAdd, add),
+                    (IsBox, f => { box = BoxText(f); f.Close(); }),
+                    (f => f is frmDischargeTypeAdd, f => f.Close()), (f => f is frmDischargeType, f => f.Close()))).ToList());
+            Assert.Equal("A discharge type with the name " + name + " already exists in the selected facility.", box);
+        }
+
+        // Septic hauling > Discharger accounts: an account with its address is saved and listed on reopen.
+        [Fact]
+        public void DischargerAccountIsSavedAndListedOnReopen()
+        {
+            string name = Unique("Valley Septic");
+            var seen = OnMain(main => Open(main, "rbtnDischargerAccounts_ItemClick",
+                (f => f is frmDischargerAccount, New),
+                (f => f is frmDischargerAccountAdd, f =>
+                {
+                    ((Control)Ui.Field(f, "txtName")).Text = name;
+                    ((Control)Ui.Field(f, "txtAddress")).Text = "12 Mill Road";
+                    ((Button)Ui.Field(f, "btnSave")).PerformClick();
+                }),
+                (f => f is frmDischargerAccount, f => f.Close()))
+                .Concat(Open(main, "rbtnDischargerAccounts_ItemClick", (f => f is frmDischargerAccount && Listed(f, "Name", name), f => f.Close()))).ToList());
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+        }
+
+        // Septic hauling > New load: saving with no hauler, account or type gets the form's message and the form stays open.
+        [Fact]
+        public void SepticLoadWithoutItsListsGetsTheFormsMessage()
+        {
+            string box = null;
+            Ribbon("rbtnSepticHaulingNewItem_ItemClick",
+                (f => f is frmSepticHaulingAdd, f => ((Button)f.AcceptButton).PerformClick()),
+                (IsBox, f => { box = BoxText(f); f.Close(); }),
+                (f => f is frmSepticHaulingAdd, f => f.Close()));
+            Assert.Equal("Select a hauler, a discharger account and a discharge type.", box);
+        }
+
+        /// <summary>Types values into the one row of the grid's add/edit window (MultiEdit), as its cells do.</summary>
+        static void Fill(Form edit, params (string Column, object Value)[] values)
+        {
+            var row = ((System.Data.DataTable)Ui.Field(edit, "tbl")).Rows[0];
+            foreach (var (column, value) in values) row[column] = value;
+        }
+
+        // Setup > Alpha codes: a new code is added through the list's add window and listed on reopen.
+        [Fact]
+        public void AlphaCodeIsAddedAndListedOnReopen()
+        {
+            string code = "Q" + Guid.NewGuid().ToString("N").Substring(0, 5).ToUpperInvariant();
+            var seen = OnMain(main => Open(main, "rbtnAlphaCodes_ItemClick",
+                (f => f is frmPickList, New),
+                (f => f is MultiEdit, f => { Fill(f, ("AlphaName", code), ("Description", "Sample lost in transit")); Press(f, "zendeLiaToolStrip2", "btnOk"); }),
+                (f => f is frmPickList, f => f.Close()))
+                .Concat(Open(main, "rbtnAlphaCodes_ItemClick", (f => f is frmPickList && Listed(f, "AlphaName", code), f => f.Close()))).ToList());
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+        }
+
+        /// <summary>A location of the facility, saved as the location add window saves it (VerifyDataRow with Save).</summary>
+        static string AddLocation(string name)
+        {
+            var data = new dataLocation(Database.Shared.Facility, dataLocation.LocType.Location);
+            var row = data.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(row);
+            data.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+            row["FacName"] = Database.Shared.Facility;
+            row["LocName"] = name;
+            var save = new RowEventArgs(row, true, false, false, false);
+            data.grid_ZendeLia_VerifyDataRow(null, save);
+            Assert.True(save.Success);
+            return name;
+        }
+
+        // View > Sampling events: an event at a location is added through the add window and listed on reopen.
+        [Fact]
+        public void SamplingEventIsAddedAndListedOnReopen()
+        {
+            string location = Database.OnSta(() => AddLocation(Unique("Outfall")));
+            var seen = OnMain(main => Open(main, "rbtnSamplingEvents_ItemClick",
+                (f => f is frmSampling, New),
+                (f => f is MultiEdit, f =>
+                {
+                    Fill(f, ("FacName", Database.Shared.Facility), ("LocName", location), ("LocDate", new TypedDate(DateTime.Today)), ("COCNum", "COC-17"));
+                    Press(f, "zendeLiaToolStrip2", "btnOk");
+                }),
+                (f => f is frmSampling, f => f.Close()))
+                .Concat(Open(main, "rbtnSamplingEvents_ItemClick", (f => f is frmSampling && Listed(f, "LocName", location), f => f.Close()))).ToList());
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+        }
+
+        /// <summary>The security level shown for a section of the selected user, once the sections are listed.</summary>
+        static System.Data.DataRow Section(Form f, string id) => ((frmUserSecurity)f).gridUserSections is ZendeLiaGrid g && !((System.ComponentModel.BackgroundWorker)Ui.Field(g, "refreshWork")).IsBusy
+            && g.ZendeLia_BindingSource.DataSource is System.Data.DataTable dt ? dt.Rows.Cast<System.Data.DataRow>().FirstOrDefault(r => (string)r["SectionID"] == id) : null;
+
+        // Backstage > Security: a user's level for a section is changed in the sections grid, saved at
+        // once and shown on reopen. The level is set back after.
+        [Fact]
+        public void UserSecurityChangeIsSavedAndShownOnReopen()
+        {
+            string shown = null;
+            OnMain(main =>
+            {
+                Open(main, "bsbtnSecurity_ItemClick",
+                    (f => f is frmUserSecurity && Section(f, "Charts") != null, f => Section(f, "Charts")["SecuritySetting"] = "View Only"),
+                    (f => f is frmUserSecurity && Section(f, "Charts") != null, f => f.Close()));
+                Assert.Equal(SecurityType.ViewOnly, dataUserSecurity.GetSecurityType(Database.Shared.Facility, SecuritySection.Charts));
+                return Open(main, "bsbtnSecurity_ItemClick",
+                    (f => f is frmUserSecurity && Section(f, "Charts") != null, f => { shown = (string)Section(f, "Charts")["SecuritySetting"]; Section(f, "Charts")["SecuritySetting"] = "Delete"; }),
+                    (f => f is frmUserSecurity && Section(f, "Charts") != null, f => f.Close()));
+            });
+            Assert.Equal("View Only", shown);
+            Assert.Equal(SecurityType.Delete, dataUserSecurity.GetSecurityType(Database.Shared.Facility, SecuritySection.Charts));
+        }
+    }
+}
