@@ -193,7 +193,7 @@ namespace DevExpress.XtraPrinting
             PrintDocument doc = new PrintDocument();
             doc.DefaultPageSettings.Landscape = Landscape;
             doc.DefaultPageSettings.Margins = Margins;
-            PaperSize size = doc.PrinterSettings.PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.Kind == PaperKind);
+            PaperSize size = PrinterSettings.InstalledPrinters.Count == 0 ? null : doc.PrinterSettings.PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.Kind == PaperKind);
             if (size != null) doc.DefaultPageSettings.PaperSize = size;
             doc.PrintPage += (s, e) =>
             {

@@ -1,0 +1,285 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// Charts.exe (058): frmChartsMain behind its licence check (the form's Load, which runs the check,
+    /// is not run), with charts of daily and hourly values entered through dataData.UpdateItem.
+    /// </summary>
+    public class ChartsTests
+    {
+        static readonly object made = new object();
+        static Database db;
+        static readonly DateTime Month = DateTime.Today.FirstOfMonth();
+
+        /// <summary>A data database of its own: INFL:FLOW daily (10, 20, 30 on days 1-3), INFL:PH hourly today (7.1-7.4 at 1-4 o'clock;
+        /// the 1 ms marks an hourly time, as the program writes it).</summary>
+        static Database Db()
+        {
+            lock (made)
+            {
+                if (db != null) return db;
+                db = Database.OnSta(() =>
+                {
+                    var d = new Database("charts");
+                    using (var sql = new Sql(Database.Server, d.DataDb, false))
+                    {
+                        Assert.True(sql.Execute(string.Format("INSERT INTO \"{0}_Location\" (LocName, InService, LocType, Description) VALUES ('INFL', 1, 1, 'Influent')", d.FacDir)));
+                        foreach (var p in new[] { "FLOW|0", "PH|1" })
+                            Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units, Hourly) VALUES (@dir, 'INFL', @par, @par, 'u', @hourly)",
+                                new SqlParams(new ZendeLiaSqlParam("@dir", d.FacDir, SqlDbType.VarChar), new ZendeLiaSqlParam("@par", p.Split('|')[0], SqlDbType.VarChar),
+                                    new ZendeLiaSqlParam("@hourly", p.EndsWith("1"), SqlDbType.Bit))));
+                    }
+                    for (int i = 0; i < 3; i++)
+                        Assert.True(dataData.UpdateItem(d.FacDir, "INFL", "FLOW", Month.AddDays(i), new TypedData(((i + 1) * 10).ToString())));
+                    for (int h = 1; h <= 4; h++)
+                        Assert.True(dataData.UpdateItem(d.FacDir, "INFL", "PH", DateTime.Today.AddHours(h).AddMilliseconds(1), new TypedData((7 + h / 10.0).ToString())));
+                    return d;
+                });
+                return db;
+            }
+        }
+
+        /// <summary>The main window as the program has it once its Load has passed the licence check.</summary>
+        static frmChartsMain Main()
+        {
+            var d = Db();
+            userVars.dbName = d.DataDb;
+            // The storage folder the start-up sets (chart layout files live under it).
+            userVars.StoragePath = Path.Combine(Database.Folder, "storage");
+            var main = new frmChartsMain(null, null);
+            main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "frmChartsMain_Load");
+            typeof(frmChartsMain).GetField("_facName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, d.Facility);
+            main.Show();
+            return main;
+        }
+
+        static frmChart NewChart(frmChartsMain main, int type, params string[] pars)
+        {
+            var seen = Ui.Run(() => { Ui.Call(main, "rbtnNew_ItemClick", main, null); Application.DoEvents(); }, (f => f is frmQuickChart, f =>
+            {
+                var combo = (ComboBox)Ui.Field(f, "cmbDisplayType");
+                combo.SelectedIndex = type;
+                Ui.Call(f, "cmbDisplayType_SelectionChangeCommitted", combo, EventArgs.Empty);
+                var grid = (ZendeLiaGrid)Ui.Field(f, "gridFLP");
+                var list = grid.ZendeLia_BindingSource.List.Cast<DataRowView>().ToList();
+                for (int i = 0; i < 50 && !pars.All(p => list.Any(r => (string)r["ParName"] == p)); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                    list = grid.ZendeLia_BindingSource.List.Cast<DataRowView>().ToList();
+                }
+                grid.SelectMultiple(pars.Select(p => list.FindIndex(r => (string)r["ParName"] == p)).ToArray());
+                Ui.Click(f, "btnOK_Click");
+            }));
+            Assert.Equal(new[] { "frmQuickChart" }, seen);
+            return (frmChart)main.ActiveMdiChild;
+        }
+
+        static double[] Values(frmChart chart) =>
+            chart.Chart.Series.Cast<DevExpress.XtraCharts.Series>().SelectMany(s => s.Points.Cast<DevExpress.XtraCharts.SeriesPoint>())
+                .Where(p => !p.IsEmpty).Select(p => p.Values[0]).ToArray();
+
+        /// <summary>Runs a job on the main window, then drops the window without its closing prompts.</summary>
+        static void WithMain(Action<frmChartsMain> job) => Database.OnSta(() =>
+        {
+            var main = Main();
+            try { job(main); }
+            finally { main.Dispose(); }
+            return 0;
+        });
+
+        /// <summary>Answers the program's save dialog (Mono's file dialog) with a path.</summary>
+        static void SaveTo(Form dialog, string path)
+        {
+            var all = new System.Collections.Generic.List<Control>();
+            void walk(Control c) { foreach (Control x in c.Controls) { all.Add(x); walk(x); } }
+            walk(dialog);
+            all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+        }
+
+        static bool IsFileDialog(Form f) => f.GetType().Name == "DialogForm";
+
+        // New chart (frmQuickChart): a daily chart of INFL:FLOW plots this month's values; saved under a
+        // name (frmRequestName), it opens again from the chart list (dataCharts pick list) with its values.
+        [Fact]
+        public void ANewChartOfAParameterIsSavedAndOpened()
+        {
+            WithMain(main =>
+            {
+                var child = NewChart(main, 1, "FLOW");
+                Assert.Equal(new[] { 10.0, 20.0, 30.0 }, Values(child));
+                string name = "Flow " + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var seen = Ui.Run(() => Ui.Call(main, "rbtnSave_ItemClick", main, null), (f => f is frmRequestName, f =>
+                {
+                    ((frmRequestName)f).EnteredName = name;
+                    Ui.Click(f, "btnSave_Click");
+                }));
+                Assert.Equal(new[] { "frmRequestName" }, seen);
+                Assert.False(child.Chart.Dirty);
+                Assert.Equal(name, child.Text);
+                Assert.Equal(child.Chart.ChartID, dataCharts.GetChartID(name));
+                child.Dispose();
+
+                seen = Ui.Run(() => { Ui.Call(main, "rbtnOpen_ItemClick", main, null); Application.DoEvents(); }, (f => f is frmPickList, f =>
+                {
+                    var grid = ((frmPickList)f).c1TrueDBGrid1;
+                    var list = grid.ZendeLia_BindingSource.List.Cast<DataRowView>().ToList();
+                    grid.SelectMultiple(new[] { list.FindIndex(r => (string)r["ChartName"] == name) });
+                    ((frmPickList)f).OK_Click(f, EventArgs.Empty);
+                }));
+                Assert.Equal(new[] { "frmPickList" }, seen);
+                var opened = (frmChart)main.ActiveMdiChild;
+                Assert.Equal(name, opened.Chart.ChartName);
+                Assert.Equal(new[] { 10.0, 20.0, 30.0 }, Values(opened));
+            });
+        }
+
+        // Rename (frmRenameChart): a name another chart has is refused with its message and OK stays
+        // unanswered; a free name ends the dialog with OK and the new name.
+        [Fact]
+        public void RenameRefusesANameInUse()
+        {
+            WithMain(main =>
+            {
+                var child = NewChart(main, 1, "FLOW");
+                string taken = "Taken " + Guid.NewGuid().ToString("N").Substring(0, 6);
+                Ui.Run(() => Ui.Call(main, "rbtnSaveAs_ItemClick", main, null), (f => f is frmRequestName, f =>
+                {
+                    ((frmRequestName)f).EnteredName = taken;
+                    Ui.Click(f, "btnSave_Click");
+                }));
+                string error = null;
+                DialogResult result = DialogResult.None;
+                using (var rename = new frmRenameChart("Mine"))
+                {
+                    Ui.Run(() => result = rename.ShowDialog(main), (f => f is frmRenameChart, f =>
+                    {
+                        var text = (TextBox)Ui.Field(f, "txtName");
+                        text.Text = taken;
+                        Ui.Call(f, "txtName_Validated", text, EventArgs.Empty);
+                        error = ((ErrorProvider)Ui.Field(f, "errorProvider1")).GetError(text);
+                        Ui.Click(f, "btnOK_Click");
+                        Assert.True(f.Visible);
+                        text.Text = "Free name";
+                        Ui.Call(f, "txtName_Validated", text, EventArgs.Empty);
+                        Ui.Click(f, "btnOK_Click");
+                    }));
+                    Assert.Equal("Chart with this name already exists", error);
+                    Assert.Equal(DialogResult.OK, result);
+                    Assert.Equal("Free name", rename.NewName);
+                }
+            });
+        }
+
+        // Chart type from the ribbon gallery (Bar), display range (7 days) and, on an hourly chart, the
+        // hourly interval (30 minutes: twice the periods).
+        [Fact]
+        public void ChartTypeRangeAndIntervalChange()
+        {
+            WithMain(main =>
+            {
+                var child = NewChart(main, 1, "FLOW");
+                var gallery = (DevExpress.XtraBars.Commands.CommandBarGalleryDropDown)Ui.Field(main, "commandBarGalleryDropDown1");
+                gallery.ShowPopup(main.PointToScreen(Point.Empty));
+                var menu = (ToolStripDropDown)typeof(DevExpress.XtraBars.PopupControl).GetProperty("DropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gallery);
+                menu.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Bar").PerformClick();
+                menu.Close();
+                Assert.Equal(DevExpress.XtraCharts.ViewType.Bar, DevExpress.XtraCharts.Native.SeriesViewFactory.GetViewType(child.Chart.Series[0].View));
+
+                var range = (BarSubItem)Ui.Field(main, "rmenuDisplayRange");
+                var week = range.ItemLinks.Cast<BarItemLink>().Select(l => l.Item).First(i => (int)i.Tag == (int)ChartDailyRange.OneWeek);
+                week.PerformClick();
+                Assert.Equal((int)ChartDailyRange.OneWeek, child.Chart.DisplayRangeIndex);
+                Assert.Equal(6, (child.Chart.EndDate - child.Chart.StartDate).Days);
+                Assert.Equal(child.Chart.StartDate, ((BarEditItem)Ui.Field(main, "rdateStartDate")).EditValue);
+                Assert.Equal("7 Days", range.Caption);
+
+                var hourly = NewChart(main, 0, "PH");
+                int periods = hourly.Chart.Series[0].Points.Count;
+                Assert.Equal(new[] { 7.1, 7.2, 7.3, 7.4 }, Values(hourly));
+                Ui.Call(main, "rmenuHourlyInterval_ItemClicked", new BarButtonItem { Caption = "30 minutes", Tag = (int)ChartHourlyInterval.ThirtyMinute }, EventArgs.Empty);
+                Assert.Equal(ChartHourlyInterval.ThirtyMinute, hourly.Chart.HourlyInterval);
+                Assert.Equal(2 * periods, hourly.Chart.Series[0].Points.Count);
+            });
+        }
+
+        // Preview (the chart on the preview's page) and the exports the ribbon offers: XLS/XLSX hold the
+        // values, the image and the PDF/HTML/MHT/RTF pictures are written.
+        [Fact]
+        public void ChartPreviewsAndExports()
+        {
+            string folder = Path.Combine(Database.Folder, "chartexports");
+            Directory.CreateDirectory(folder);
+            WithMain(main =>
+            {
+                var child = NewChart(main, 1, "FLOW");
+                child.Chart.Dirty = false;
+                var seen = Ui.Run(() => Ui.Call(main, "rbtnPreview_ItemClick", main, null),
+                    (f => f.Name == "frmMessageBox", f => f.DialogResult = DialogResult.No),
+                    (f => f.Text == "Print Preview", f => f.Close()));
+                // (Mono's preview control says no printer is installed here; the preview window opens all the same.)
+                Assert.Contains("PrintPreviewRibbonFormEx", seen);
+                foreach (var kind in new[] { "PDF", "XLS", "XLSX", "Image", "HTML", "RTF", "MHT" })
+                {
+                    string ext = kind == "Image" ? "png" : kind.ToLower(), path = Path.Combine(folder, "flow." + ext);
+                    seen = Ui.Run(() => Ui.Call(main, "rbtnExport" + kind + "_ItemClick", main, null), (IsFileDialog, f => SaveTo(f, path)));
+                    Assert.True(File.Exists(path), kind);
+                }
+                foreach (var ext in new[] { "xls", "xlsx" })
+                {
+                    var rows = File.ReadAllLines(Path.Combine(folder, "flow." + ext));
+                    Assert.Contains(rows, r => r.EndsWith("\t10"));
+                    Assert.Contains(rows, r => r.EndsWith("\t30"));
+                }
+                using (var png = Image.FromFile(Path.Combine(folder, "flow.png"))) Assert.True(png.Width > 1);
+                Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(folder, "flow.pdf")));
+                Assert.Contains("data:image/png;base64,", File.ReadAllText(Path.Combine(folder, "flow.html")));
+            });
+        }
+
+        // Raw data (copy as data): the clipboard gets a row per day with the day's value.
+        [Fact]
+        public void RawDataGoesToTheClipboard()
+        {
+            WithMain(main =>
+            {
+                NewChart(main, 1, "FLOW");
+                Ui.Call(main, "rbtnRawData_ItemClick", main, null);
+                var lines = Clipboard.GetText().Split('\n');
+                Assert.Equal(Month.ToShortDateString() + "\t10", lines[1]);
+                Assert.Equal(Month.AddDays(2).ToShortDateString() + "\t30", lines[3]);
+            });
+        }
+
+        // The harmless mistake: with no parameter chosen, the quick chart names the fault and keeps OK off.
+        [Fact]
+        public void NoParameterChosenKeepsOkOff()
+        {
+            WithMain(main =>
+            {
+                string error = null;
+                bool ok = true;
+                Ui.Run(() => Ui.Call(main, "rbtnNew_ItemClick", main, null), (f => f is frmQuickChart, f =>
+                {
+                    error = ((ErrorProvider)Ui.Field(f, "errorProvider")).GetError((Control)Ui.Field(f, "cmbDisplayType"));
+                    ok = ((ToolStripButton)Ui.Field(f, "btnOK")).Enabled;
+                    f.Close();
+                }));
+                Assert.Equal("Please select at least one FLP", error);
+                Assert.False(ok);
+                Assert.Null(main.ActiveMdiChild);
+            });
+        }
+    }
+}
