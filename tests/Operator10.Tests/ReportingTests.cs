@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// Reporting.exe (121) and the report host forms, behind the licence check, with the Florida DMR-D
+    /// plug-in (rpt_dll/rptFloridaDMRD.dll) on the shared database.
+    /// </summary>
+    public class ReportingTests
+    {
+        const string Editor = "rptFloridaDMRD.dll";
+
+        static bool IsBox(Form f) => f.Name == "frmMessageBox";
+
+        static List<T> All<T>(Control c) where T : Control =>
+            c.Controls.Cast<Control>().SelectMany(x => (x is T t ? new List<T> { t } : new List<T>()).Concat(All<T>(x))).ToList();
+
+        /// <summary>A new Florida DMR-D report through the host's create path, its ID.</summary>
+        static int NewReport(Action<XmlDocument> setup = null)
+        {
+            var report = baseReport.GetReportInstance(Editor);
+            report.AssignedFacility = Database.Shared.Facility;
+            report.Init(int.MinValue);
+            setup?.Invoke(report.ReportSource);
+            report.SaveReportSource();
+            return report.ReportID;
+        }
+
+        static string Setting(int id, string path)
+        {
+            var report = baseReport.GetReportInstance(Editor);
+            report.Init(id);
+            return report.ReportSource.SelectSingleNode(path).InnerText;
+        }
+
+        // Create (frmCreateReport lists the plug-ins of rpt_dll; the Florida DMR-D is checked and saved), then its
+        // setup (frmSetupFrame with the report's own pages): the facility name is changed and saved, and the
+        // setup opened again shows it.
+        [Fact]
+        public void AReportIsCreatedSetUpAndReopened()
+        {
+            var db = Database.Shared;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                ReportCollection created = null;
+                using (var create = new frmCreateReport(db.Facility))
+                {
+                    var seen = Ui.Run(() => create.ShowDialog(), (f => f is frmCreateReport, f =>
+                    {
+                        // The facility has no state yet: the user picks Florida from the state filter.
+                        var state = (ComboBox)Ui.Field(f, "cmbState");
+                        state.SelectedItem = "Florida";
+                        Ui.Call(f, "cmbStateFilter_DropDownClosed", state, EventArgs.Empty);
+                        var item = ((ListView)Ui.Field(f, "listViewState")).Items.Cast<ListViewItem>().First(i => (string)i.Tag.GetType().GetProperty("Editor").GetValue(i.Tag) == Editor);
+                        item.Checked = true;
+                        Ui.Click(f, "btnOK_Click");
+                    }));
+                    Assert.Equal(new[] { "frmCreateReport" }, seen);
+                    created = create.ReportsCreated;
+                }
+                Assert.Single(created);
+                int id = created[0].ID;
+
+                string Edit(string name)
+                {
+                    string shown = null;
+                    using (var setup = new frmSetupFrame(db.Facility, created))
+                        Ui.Run(() => setup.ShowDialog(), (f => f is frmSetupFrame, f =>
+                        {
+                            var text = All<TextBox>(f).First(t => t.Name == "txtFacilityName");
+                            shown = text.Text;
+                            if (name != null)
+                            {
+                                text.Text = name;
+                                Ui.Click(f, "btnSave_Click");
+                            }
+                            f.Close();
+                        }));
+                    return shown;
+                }
+                Edit("Bayside WWTP");
+                Assert.Equal("Bayside WWTP", Setting(id, "CyvaRix/Data/GeneralInformation/FacilityName"));
+                Assert.Equal("Bayside WWTP", Edit(null));
+                return 0;
+            });
+        }
+
+        /// <summary>The main window as the program has it once its Load has passed the licence check.</summary>
+        static frmReporting Main()
+        {
+            userVars.dbName = Database.Shared.DataDb;
+            // The facility the user picked last time (else the tile control asks for one first).
+            dataUserInfo.SetItemData(dataUserInfo.Category.System, "FacName", Database.Shared.Facility);
+            var main = new frmReporting(null, null);
+            main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "frmReporting_Load");
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        static string BoxText(Form box) => All<Control>(box).First(c => c.Name == "txt_Body").Text;
+
+        // Tiles (frmReporting): a folder is added (frmTileProperties) and becomes the selected panel, a report
+        // set is added to it, and the folder's properties open with its name and save a new description.
+        [Fact]
+        public void AFolderAndASetAreAddedAndTheFolderEdited()
+        {
+            string folder = "Monthly " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Database.OnSta(() =>
+            {
+                var main = Main();
+                try
+                {
+                    var tiles = (CyvaRixTileControl)Ui.Field(main, "cyvaRixTileControl");
+                    Assert.Equal(Database.Shared.Facility, tiles.FacName);
+                    void Name(Form f, string name)
+                    {
+                        ((TextBox)Ui.Field(f, "txtName")).Text = name;
+                        Ui.Click(f, "btnSave_Click");
+                    }
+                    var seen = Ui.Run(() => Ui.Call(main, "rbtnAddFolder_ItemClick", main, null), (f => f is frmTileProperties, f => Name(f, folder)));
+                    Assert.Equal(new[] { "frmTileProperties" }, seen);
+                    var panel = tiles.GetSelectedPanelItem();
+                    Assert.Equal(folder, panel.Text);
+
+                    seen = Ui.Run(() => Ui.Call(main, "rbtnAddSet_ItemClick", main, null), (f => f is frmTileProperties, f => Name(f, "Permits")));
+                    Assert.Equal(new[] { "frmTileProperties" }, seen);
+                    Assert.Equal("Permits", tiles.GetSelectedTile().Text1);
+
+                    string shown = null;
+                    using (var properties = new frmTileProperties(tiles.FacName, false, panel.ID, ReportGroupType.Folder))
+                        Ui.Run(() => properties.ShowDialog(main), (f => f is frmTileProperties, f =>
+                        {
+                            shown = ((TextBox)Ui.Field(f, "txtName")).Text;
+                            ((TextBox)Ui.Field(f, "txtDescription")).Text = "Monthly state reports";
+                            Ui.Click(f, "btnSave_Click");
+                        }));
+                    Assert.Equal(folder, shown);
+                    using (var sql = new Sql())
+                        Assert.Equal("Monthly state reports", sql.ReadString("SELECT Description FROM ReportGroups WHERE GroupID = @id", new SqlParams("@id", panel.ID, SqlDbType.Int)));
+                }
+                finally { main.Dispose(); }
+                return 0;
+            });
+        }
+
+        // The harmless mistake: a second folder under a name already used gets the program's message and is not saved.
+        [Fact]
+        public void AFolderNameInUseIsRefused()
+        {
+            string folder = "Weekly " + Guid.NewGuid().ToString("N").Substring(0, 6), message = null;
+            Database.OnSta(() =>
+            {
+                var main = Main();
+                try
+                {
+                    void Name(Form f)
+                    {
+                        ((TextBox)Ui.Field(f, "txtName")).Text = folder;
+                        Ui.Click(f, "btnSave_Click");
+                    }
+                    Ui.Run(() => Ui.Call(main, "rbtnAddFolder_ItemClick", main, null), (f => f is frmTileProperties, Name));
+                    Ui.Run(() => Ui.Call(main, "rbtnAddFolder_ItemClick", main, null), (f => f is frmTileProperties, Name),
+                        (IsBox, f => { message = BoxText(f); f.Close(); }), (f => f is frmTileProperties, f => f.Close()));
+                }
+                finally { main.Dispose(); }
+                return 0;
+            });
+            Assert.Equal("A Report Folder with that name already exists.", message);
+            using (var sql = new Sql())
+                Assert.Equal(1, sql.ReadInt("SELECT COUNT(*) FROM ReportGroups WHERE GroupName = @name", new SqlParams("@name", folder, SqlDbType.VarChar)));
+        }
+
+        /// <summary>Answers Mono's file dialog with a path and its accept button (Save or Open).</summary>
+        static void FileDialog(Form dialog, string path, string button)
+        {
+            All<ComboBox>(dialog).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            All<Button>(dialog).First(b => b.Text.Replace("&", "") == button).PerformClick();
+        }
+
+        static bool IsFileDialog(Form f) => f.GetType().Name == "DialogForm";
+
+        static List<DataRowView> Rows(Form list) => (((ZendeLiaGrid)Ui.Field(list, "grid")).ZendeLia_BindingSource?.List.Cast<DataRowView>() ?? new DataRowView[0]).ToList();
+
+        // Report list (frmReportList): the selected report is saved as a .rpt file, and the file imported again
+        // (frmImportReport from the list's import button) makes a new report with the same settings.
+        [Fact]
+        public void AReportIsSavedAsRptAndImportedBack()
+        {
+            var db = Database.Shared;
+            string file = Path.Combine(Database.Folder, "harbor.rpt");
+            List<int> imported = null;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                int id = NewReport(src => src.SelectSingleNode("CyvaRix/Data/GeneralInformation/PermitNumber").InnerText = "FL0041234");
+                using (var list = new frmReportList(db.Facility))
+                    Ui.Run(() => list.ShowDialog(), (f => f is frmReportList && Rows(f).Any(r => (int)r["ReportID"] == id), f =>
+                    {
+                        ((ZendeLiaGrid)Ui.Field(f, "grid")).SelectMultiple(new[] { Rows(f).FindIndex(r => (int)r["ReportID"] == id) });
+                        Ui.Click(f, "btnSaveAsRPT_Click");
+                    }), (IsFileDialog, f => FileDialog(f, file, "Save")), (f => f is frmReportList, f =>
+                    {
+                        Ui.Call(((ZendeLiaGrid)Ui.Field(f, "grid")).DataClass, "btnImportFromFile_Click", f, EventArgs.Empty);
+                    }), (f => f is frmImportReport, f => Ui.Click(f, "btnOFD_Click")), (IsFileDialog, f => FileDialog(f, file, "Open")),
+                    (f => f is frmImportReport, f => { Ui.Click(f, "btnOK_Click"); imported = ((frmImportReport)f).ReportsCreated; }),
+                    (f => f is frmReportList, f => f.Close()));
+                return 0;
+            });
+            Assert.StartsWith("ZendeLia .NET Source", File.ReadAllText(file));
+            int copy = Assert.Single(imported);
+            Assert.Equal("FL0041234", Database.OnSta(() => Setting(copy, "CyvaRix/Data/GeneralInformation/PermitNumber")));
+        }
+    }
+}
