@@ -94,6 +94,55 @@ namespace Operator10.Tests
             });
         }
 
+        static ReportPrintItem Item(Form produce) => ((List<ReportPrintItem>)Ui.Field(produce, "_reports")).Single();
+
+        static bool IsLLForm(Form f, Type control) => f.GetType() == typeof(Form) && All<Control>(f).Any(c => c.GetType() == control);
+
+        // Produce (frmProduceReports): fetch builds the report's map, the verify button opens frmReportVerify
+        // with the report's verify page, and print goes through the List & Label stand-in to its preview,
+        // whose file holds the report's values.
+        [Fact]
+        public void AReportIsFetchedVerifiedAndPrinted()
+        {
+            var db = Database.Shared;
+            string printed = null;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                int id = NewReport(src => src.SelectSingleNode("CyvaRix/Data/GeneralInformation/FacilityName").InnerText = "Harbor Plant");
+                using (var produce = new frmProduceReports(new[] { id }))
+                {
+                    var seen = Ui.Run(() => produce.ShowDialog(),
+                        (f => f is frmProduceReports, f => Ui.Click(f, "btnFetchData_Click")),
+                        (f => f is frmProduceReports && Item(f).ReportMap != null, f =>
+                        {
+                            var verify = ((List<FlexGridHostedControl>)Ui.Field(f, "_verifyButtons")).Single().Control;
+                            Ui.Call(f, "btnVerify_Click", verify, EventArgs.Empty);
+                        }),
+                        (f => f is frmReportVerify, f => Ui.Click(f, "btnOK_Click")),
+                        (f => f is frmProduceReports && Item(f).HasChanges, f => Ui.Click(f, "btnPrint_Click")),
+                        (f => f is Calendar, f =>
+                        {
+                            // The plug-in finds lst\ beside Application.ExecutablePath: the test host here, Reporting.exe (out/) in the program.
+                            var map = Item(f.Owner).ReportMap;
+                            map.SetLSTPath(Path.Combine(Path.GetDirectoryName(typeof(frmReporting).Assembly.Location), "lst", Path.GetFileName(map.LSTPath)));
+                            f.DialogResult = DialogResult.OK;
+                        }),
+                        (f => IsLLForm(f, typeof(ComboBox)), f =>
+                        {
+                            All<ComboBox>(f).Single().SelectedItem = "PRV";
+                            All<Button>(f).First(b => b.Text == "OK").PerformClick();
+                        }),
+                        (f => IsLLForm(f, typeof(TextBox)), f => { printed = All<TextBox>(f).Single().Text; f.Close(); }),
+                        (f => f is frmProduceReports, f => f.Close()));
+                    Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+                }
+                return 0;
+            });
+            Assert.Contains("FacilityName = Harbor Plant", printed);
+            Assert.Contains("ReportDate = " + DateTime.Today.FirstOfMonth().ToString("yyyyMMdd"), printed);
+        }
+
         /// <summary>The main window as the program has it once its Load has passed the licence check.</summary>
         static frmReporting Main()
         {
