@@ -48,10 +48,11 @@ namespace Operator10.Tests
                 {
                     marshal.CreateControl();
                     System.Threading.SynchronizationContext.SetSynchronizationContext(new ThreadContext(marshal));
+                    var before = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList();
                     try { result = job(); } catch (Exception ex) { error = ex; }
                     // A window the job left open would outlive its thread: the program's FormEx.ShowDialog asks every
                     // open form for its owner through Invoke, which then never returns.
-                    foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => !f.InvokeRequired).ToList())
+                    foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Except(before).Where(f => !f.InvokeRequired).ToList())
                         form.Dispose();
                 }
             });
