@@ -11,7 +11,7 @@ namespace ZendeLia
     /// </summary>
     public class ZendeLiaProgress : ZendeLiaForm
     {
-        private bool _cancelled;
+        private bool _cancelled, _done;
         private readonly System.Threading.Semaphore semaphore = new System.Threading.Semaphore(1, 1);
         private System.ComponentModel.IContainer components;
         private ProgressWork pw;
@@ -186,6 +186,10 @@ namespace ZendeLia
             var t = new System.Threading.Thread(new System.Threading.ThreadStart(pm.Work));
             t.Start();
             FormEx.ShowDialog(pm, ownerForm, icon);
+            // Closed by the finished job (not by the user while it still runs), the window is disposed. Left to the
+            // finalizer, Mono's ToolStripControlHost disposes the status label on the finalizer thread, which then
+            // measures text beside the UI thread (a crash in libgdiplus).
+            if (pm._done) pm.Dispose();
         }
 
         public static void ShowDialogSTA(IWin32Window ownerForm, Icon icon, ProgressWork work)
@@ -197,6 +201,7 @@ namespace ZendeLia
             t.SetApartmentState(System.Threading.ApartmentState.STA);
             t.Start();
             FormEx.ShowDialog(pm, ownerForm, icon);
+            if (pm._done) pm.Dispose();
         }
 
         /// <summary>
@@ -218,7 +223,7 @@ namespace ZendeLia
             // owns the dialog.
             if (this.InvokeRequired)
             {
-                this.Invoke(new MethodInvoker(() => FormEx.CloseDialogSafe(this)));
+                this.Invoke(new MethodInvoker(() => { _done = true; FormEx.CloseDialogSafe(this); }));
                 return;
             }
             else

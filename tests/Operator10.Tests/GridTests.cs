@@ -23,7 +23,8 @@ namespace Operator10.Tests
                 (f => f is frmPickList, f =>
                 {
                     var grid = ((frmPickList)f).c1TrueDBGrid1;
-                    for (int i = 0; i < 100 && grid.Splits[0].Rows.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    // The rows load on the grid's worker, hidden behind its busy bar until the worker shows the grid again.
+                    for (int i = 0; i < 100 && (grid.Splits[0].Rows.Count == 0 || !grid.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                     var description = grid.Splits[0].DisplayColumns.Cast<C1.Win.C1TrueDBGrid.C1DisplayColumn>().First(c => c.DataColumn.DataField == "Description");
                     shown = grid[0, "LocName"] + "/" + grid[0, "Description"];
                     // As the user does: the cell made current, its editor opened, text typed, the edit ended.

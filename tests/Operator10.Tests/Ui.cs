@@ -53,6 +53,7 @@ namespace Operator10.Tests
         {
             var queue = new Queue<(Func<Form, bool> Which, Action<Form> Act)>(steps);
             var seen = new List<string>();
+            Exception failed = null;
             using (var timer = new Timer { Interval = 100 })
             {
                 int ticks = 0;
@@ -70,12 +71,14 @@ namespace Operator10.Tests
                     var step = queue.Dequeue();
                     seen.Add(IsMessage(form) ? MessageText(form) : form.GetType().Name);
                     // Acted on from the message queue, so the tick ends before a step opens a modal window.
-                    form.BeginInvoke((Action)(() => step.Act(form)));
+                    // A step that throws ends the run (its windows closed on the next tick) and fails the test with its own error.
+                    form.BeginInvoke((Action)(() => { try { step.Act(form); } catch (Exception ex) { failed = ex; ticks = 600; } }));
                 };
                 timer.Start();
                 job();
                 for (int i = 0; i < 40 && queue.Count > 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             }
+            if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
             Assert.Empty(queue);
             return seen;
         }
