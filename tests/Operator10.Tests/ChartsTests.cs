@@ -134,6 +134,8 @@ namespace Operator10.Tests
                 seen = Ui.Run(() => { Ui.Call(main, "rbtnOpen_ItemClick", main, null); Application.DoEvents(); }, (f => f is frmPickList, f =>
                 {
                     var grid = ((frmPickList)f).c1TrueDBGrid1;
+                    // The list fills from the grid's workers and shows the grid again when they are done.
+                    for (int i = 0; i < 100 && (grid.ZendeLia_BindingSource?.List == null || !grid.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                     var list = grid.ZendeLia_BindingSource.List.Cast<DataRowView>().ToList();
                     grid.SelectMultiple(new[] { list.FindIndex(r => (string)r["ChartName"] == name) });
                     ((frmPickList)f).OK_Click(f, EventArgs.Empty);

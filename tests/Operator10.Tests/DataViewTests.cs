@@ -69,7 +69,7 @@ namespace Operator10.Tests
         static readonly (Func<Form, bool>, Action<Form>) PickAll = (f => f is frmQuickDV, f =>
         {
             var g = (ZendeLiaGrid)Ui.Field(f, "gridFLP");
-            for (int i = 0; i < 100 && g.Splits[0].Rows.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            for (int i = 0; i < 100 && (g.Splits[0].Rows.Count == 0 || !g.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             g.SelectAllRows();
             ((ToolStrip)Ui.Field(f, "toolStrip_Main")).Items["btnOK"].PerformClick();
         });
@@ -221,7 +221,7 @@ namespace Operator10.Tests
                     Ui.Run(() => Click(main, "rbtnOpen_ItemClick"), (f => f is frmPickList, f =>
                     {
                         var list = ((frmPickList)f).c1TrueDBGrid1;
-                        for (int i = 0; i < 100 && list.Splits[0].Rows.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        for (int i = 0; i < 100 && (list.Splits[0].Rows.Count == 0 || !list.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                         list.Select(0);
                         ((frmPickList)f).OK_Click(f, EventArgs.Empty);
                     }));
