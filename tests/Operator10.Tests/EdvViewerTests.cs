@@ -61,7 +61,7 @@ namespace Operator10.Tests
                             }, (f => f is frmQuickDV, f =>
                             {
                                 var g = (ZendeLiaGrid)Ui.Field(f, "gridFLP");
-                                for (int i = 0; i < 100 && g.Splits[0].Rows.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                                for (int i = 0; i < 100 && (g.Splits[0].Rows.Count == 0 || !g.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
                                 g.SelectAllRows();
                                 ((ToolStrip)Ui.Field(f, "toolStrip_Main")).Items["btnOK"].PerformClick();
                             }));
