@@ -41,32 +41,24 @@ namespace Operator10.Tests
         {
             T result = default(T);
             Exception error = null;
-            bool ran = false;
             var thread = new System.Threading.Thread(() =>
             {
-              try
-              {
                 System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
                 using (var marshal = new System.Windows.Forms.Control())
                 {
                     marshal.CreateControl();
                     System.Threading.SynchronizationContext.SetSynchronizationContext(new ThreadContext(marshal));
                     var before = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList();
-                    ran = true;
                     try { result = job(); } catch (Exception ex) { error = ex; }
                     // A window the job left open would outlive its thread: the program's FormEx.ShowDialog asks every
                     // open form for its owner through Invoke, which then never returns.
                     foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Except(before).Where(f => !f.InvokeRequired).ToList())
                         form.Dispose();
                 }
-              }
-              catch (Exception ex) when (!ran) { error = ex; }
             });
             thread.SetApartmentState(System.Threading.ApartmentState.STA);
             thread.Start();
             thread.Join();
-            // Mono's first window of a new thread now and then fails to open on the X display: the job, not yet begun, runs again.
-            if (!ran) return OnSta(job);
             if (error != null) throw new Exception(error.Message, error);
             return result;
         }
