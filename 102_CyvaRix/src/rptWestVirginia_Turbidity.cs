@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using combit.ListLabel20;
@@ -126,6 +127,71 @@ namespace CyvaRix
                 File.Delete(Path.ChangeExtension(LSTPath, ".lsp"));
                 File.Delete(Path.ChangeExtension(LSTPath, ".lsv"));
                 File.Delete(Path.ChangeExtension(LSTPath, ".ll"));
+            }
+        }
+
+        // The month's daily turbidity of the Reporting F:L:P, one value a day (filled by LoadDataArray).
+        private TypedDataArray tdaDaily = new TypedDataArray();
+
+        public override ReportMap GetReportMap(DateTime ReportDate, DateTime PrintDate)
+        {
+            ReportMap aReportMap = new ReportMap(ReportName);
+            if (ReportSource != null)
+            {
+                // A MinValue report date means the current month; any other date is moved to the first of its month.
+                ReportDate = ReportDate == DateTime.MinValue ? DateTimeEx.FirstOfMonth(DateTime.Today) : DateTimeEx.FirstOfMonth(ReportDate);
+                PrintDate = PrintDate == DateTime.MinValue ? DateTime.Today : PrintDate;
+                try
+                {
+                    aReportMap.SetLSTPath(Path.Combine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lst"), GetTemplate()));
+                    LoadDataArray(ReportDate);
+                    aReportMap.AddVariables(GetVariables(ReportDate, PrintDate));
+                    // One field row per calendar day.
+                    for (int i = 1; i <= DateTimeEx.LengthOfMonth(ReportDate); i++)
+                        aReportMap.AddFieldsRow(GetFields(ReportDate, i));
+                }
+                catch (Exception ex)
+                {
+                    ErrorHandler.WriteError(String.Format("Error in rptWestVirginia_Turbidity::GetReportMap() - {0}", ex.ToString()));
+                }
+            }
+            return aReportMap;
+        }
+
+        public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
+        {
+            LLDataItemCollection llVariables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+            llVariables.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(ReportDate)).Substring(0, 8), LlFieldType.Date_yyyyMMdd));
+            llVariables.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_yyyyMMdd));
+            foreach (string name in new[] { "SystemType", "PWSIDNumber", "SystemName", "PhoneNumber", "County", "Operator", "CertNumber", "DateExp", "CertClass" })
+                llVariables.Add(new LLDataItem(name == "DateExp" ? "ExpDate" : name, ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/" + name)));
+            llVariables.Add(new LLDataItem("FilterType", ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/Reporting/FilterType")));
+            // The month's average, highest and lowest daily turbidity; empty where there is no data.
+            foreach (KeyValuePair<string, TypedData> total in new Dictionary<string, TypedData> { { "C1.Avg", tdaDaily.Avg() }, { "C1.Max", tdaDaily.Max() }, { "C1.Min", tdaDaily.Min() } })
+                llVariables.Add(new LLDataItem(total.Key, total.Value == (TypedData)null || total.Value.IsBlank() ? string.Empty : total.Value.ToString()));
+            return llVariables;
+        }
+
+        public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
+        {
+            // Position 0 is the designer's schema row; 1..month length are the days.
+            LLDataItemCollection llFields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
+            TypedData tdDaily = Position == 0 ? new TypedData(0.0) : tdaDaily.FirstOrDefault(x => x.Source.DateTime.Day.Equals(Position));
+            llFields.Add(new LLDataItem("C1.Daily", tdDaily == (TypedData)null || tdDaily.IsBlank() ? string.Empty : tdDaily.ToString()));
+            return llFields;
+        }
+
+        /// <summary> Reads the month's daily values of the Reporting F:L:P; an unset or unknown one leaves the array empty. </summary>
+        public void LoadDataArray(DateTime ReportDate)
+        {
+            tdaDaily = new TypedDataArray();
+            XmlNode node = ReportSource.SelectSingleNode("CyvaRix/Data/Reporting");
+            string facName = node.SelectNodeTextOrReportError("FacName"), locName = node.SelectNodeTextOrReportError("LocName"), parName = node.SelectNodeTextOrReportError("ParName");
+            if (dataLP.IsValidLP(facName, locName, parName))
+            {
+                dataFormula.Context c = new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
+                c.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
+                tdaDaily = new TypedDataArray(dataData.Range.Daily, c);
             }
         }
 
