@@ -154,6 +154,58 @@ namespace CyvaRix
             }
         }
 
+        // The Section nodes of the five value columns, printed as C1..C5.
+        private static readonly string[] Columns = { "Loading1", "Loading2", "Concentration1", "Concentration2", "Concentration3" };
+
+        public override ReportMap GetReportMap(DateTime ReportDate, DateTime PrintDate)
+        {
+            return DMRColumn.Map(this, ReportDate, PrintDate);
+        }
+
+        public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
+        {
+            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+            XmlNode reporting = ReportSource.SelectSingleNode("CyvaRix/Data/Reporting");
+            variables.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            variables.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            variables.Add(new LLDataItem("NoDischarge", reporting.SelectNodeTextOrReportError("NoDischarge").Equals("1") ? "1" : "0", LlFieldType.Boolean));
+            variables.Add(new LLDataItem("Months", reporting.SelectNodeTextOrReportError("Months")));
+            variables.Add(new LLDataItem("NameTitle", reporting.SelectNodeTextOrReportError("NameTitleOfficer")));
+            variables.Add(new LLDataItem("Signature", reporting.SelectNodeTextOrReportError("Signature")));
+            variables.Add(new LLDataItem("PhoneArea", reporting.SelectNodeTextOrReportError("AreaCode")));
+            variables.Add(new LLDataItem("Phone", reporting.SelectNodeTextOrReportError("Telephone")));
+            variables.Add(new LLDataItem("Comment", ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/Comments/Comment")));
+            int numSections = ReportSource.SelectNodes("CyvaRix/Data/Sections/Section").Count;
+            variables.Add(new LLDataItem("Sections", numSections == 0 ? "1" : numSections.ToString(), LlFieldType.Numeric));
+            return variables;
+        }
+
+        /// <summary> The row of Section[Position]: its F:L:P and row setup, and per value column the permit, the month's sample and the no-data code. </summary>
+        public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
+        {
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
+            Func<string, string> text = DMRColumn.Section(ReportSource, Position);
+            string facName = text("FacName"), locName = text("LocName"), parName = text("ParName");
+            string months = ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/Reporting/Months");
+            fields.Add(new LLDataItem("FacName", facName));
+            fields.Add(new LLDataItem("LocName", locName));
+            fields.Add(new LLDataItem("ParName", parName));
+            fields.Add(new LLDataItem("Header", text("Header")));
+            fields.Add(new LLDataItem("ParCode", text("ParameterCode")));
+            fields.Add(new LLDataItem("StageCode", text("StageCode")));
+            for (int i = 0; i < Columns.Length; i++)
+            {
+                string column = Columns[i] + "/", c = String.Format("C{0}.", i + 1);
+                fields.Add(new LLDataItem(c + "Permit", text(column + "Permit")));
+                fields.Add(new LLDataItem(c + "PermitText", text(column + "PermitText")));
+                fields.Add(new LLDataItem(c + "Sample", DMRColumn.Sample(text(column + "Formula"),
+                    i < 2 ? text(column + "CalcType") : String.Empty, facName, locName, parName, ReportDate, months, text(column + "Permit"), -1,
+                    text(column + "NoDataText"), text(column + "LessThan"), text(column + "LessThanText"))));
+                fields.Add(new LLDataItem(c + "NonNumericCode", text(column + "NonNumericCode")));
+            }
+            return fields;
+        }
+
         /// <summary> No legacy records are known for this report; nothing is converted. </summary>
         public override bool ConvertReport(string FacName, RptSrcRecColl OldSourceRecs)
         {
