@@ -132,6 +132,48 @@ namespace CyvaRix
             }
         }
 
+        // The month's values each row prints, by the reporting formula that computes them.
+        private static readonly string[] Values = { "Average", "Maximum", "Minimum" };
+
+        public override ReportMap GetReportMap(DateTime ReportDate, DateTime PrintDate)
+        {
+            return DMRColumn.Map(this, ReportDate, PrintDate);
+        }
+
+        public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
+        {
+            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+            variables.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            variables.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            int numSections = ReportSource.SelectNodes("CyvaRix/Data/Sections/Section").Count;
+            variables.Add(new LLDataItem("Sections", numSections == 0 ? "1" : numSections.ToString(), LlFieldType.Numeric));
+            return variables;
+        }
+
+        /// <summary>
+        /// The row of Section[Position]: its F:L:P, row setup and units, and the month's average, maximum
+        /// and minimum at the row's decimals; the row's NODI code stands where the month has no value.
+        /// </summary>
+        public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
+        {
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
+            Func<string, string> text = DMRColumn.Section(ReportSource, Position);
+            string facName = text("FacName"), locName = text("LocName"), parName = text("ParName"), nodi = text("ParameterNODICode");
+            int decimals;
+            int.TryParse(text("Units1/Decimal"), out decimals);
+            fields.Add(new LLDataItem("FacName", facName));
+            fields.Add(new LLDataItem("LocName", locName));
+            fields.Add(new LLDataItem("ParName", parName));
+            fields.Add(new LLDataItem("Header", text("Header")));
+            fields.Add(new LLDataItem("PLMDL", text("PLMDL").Equals("1") ? "1" : "0", LlFieldType.Boolean));
+            fields.Add(new LLDataItem("NODI", nodi));
+            fields.Add(new LLDataItem("Units1Sample", text("Units1/UnitsSample")));
+            fields.Add(new LLDataItem("Units1Permit", text("Units1/UnitsPermit")));
+            foreach (string value in Values)
+                fields.Add(new LLDataItem(value, DMRColumn.Sample(value, String.Empty, facName, locName, parName, ReportDate, "1", String.Empty, decimals, nodi, String.Empty, String.Empty)));
+            return fields;
+        }
+
         /// <summary> No legacy records are known for this report; nothing is converted. </summary>
         public override bool ConvertReport(string FacName, RptSrcRecColl OldSourceRecs)
         {
