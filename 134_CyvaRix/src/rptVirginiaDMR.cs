@@ -162,6 +162,74 @@ namespace CyvaRix
             }
         }
 
+        // The five value columns (printed as C1..C5) and the reporting formula of each: quantity average
+        // and maximum, concentration minimum, average and maximum.
+        private static readonly string[][] Columns = { new[] { "Loading1", "Average" }, new[] { "Loading2", "Maximum" },
+            new[] { "Concentration1", "Minimum" }, new[] { "Concentration2", "Average" }, new[] { "Concentration3", "Maximum" } };
+
+        public override ReportMap GetReportMap(DateTime ReportDate, DateTime PrintDate)
+        {
+            return DMRColumn.Map(this, ReportDate, PrintDate);
+        }
+
+        public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
+        {
+            LLDataItemCollection variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+            variables.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(ReportDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            variables.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            foreach (string name in new[] { "DefaultTextSample", "DefaultTextPermit", "DefaultTextUnits" })
+                variables.Add(new LLDataItem(name, ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralProperties/" + name)));
+            foreach (string name in new[] { "FormTitle", "Name", "Address", "Facility", "Location", "PermitNumber", "PermitDate", "DischargeNumber", "RegionalOffice" })
+                variables.Add(new LLDataItem(name, ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/" + name)));
+            variables.Add(new LLDataItem("NoDischarge", ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/NoDischarge").Equals("1") ? "1" : "0", LlFieldType.Boolean));
+            XmlNode reporting = ReportSource.SelectSingleNode("CyvaRix/Data/Reporting");
+            foreach (string name in new[] { "Months", "OperatorName", "OperatorSignature", "CertificateNumber", "OfficerName", "OfficerSignature", "AreaCode", "Telephone" })
+                variables.Add(new LLDataItem(name, reporting.SelectNodeTextOrReportError(name)));
+            // The bypass/overflow BOD5: the month's total load in kg/day (from the flow at the same location).
+            int decimals;
+            int.TryParse(reporting.SelectNodeTextOrReportError("BOD5Decimals"), out decimals);
+            variables.Add(new LLDataItem("BOD5", DMRColumn.Sample("Sum", "1", reporting.SelectNodeTextOrReportError("BOD5Facility"), reporting.SelectNodeTextOrReportError("BOD5Location"),
+                reporting.SelectNodeTextOrReportError("BOD5Parameter"), ReportDate, reporting.SelectNodeTextOrReportError("Months"), String.Empty, decimals, String.Empty, String.Empty, String.Empty)));
+            int numSections = ReportSource.SelectNodes("CyvaRix/Data/Sections/Section").Count;
+            variables.Add(new LLDataItem("Sections", numSections == 0 ? "1" : numSections.ToString(), LlFieldType.Numeric));
+            return variables;
+        }
+
+        /// <summary>
+        /// The row of Section[Position]: its F:L:P, row setup and units, and the month's value of each column at
+        /// the row's decimals. The quantity columns load the parameter in the quantity units (kg, g or lbs a day);
+        /// a value under the column's less-than value (for a QL parameter, under the QL) prints its less-than text.
+        /// </summary>
+        public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
+        {
+            LLDataItemCollection fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
+            Func<string, string> text = DMRColumn.Section(ReportSource, Position);
+            string facName = text("FacName"), locName = text("LocName"), parName = text("ParName"), units = text("Units1/UnitsSample");
+            string months = ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/Reporting/Months");
+            string noData = ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralProperties/DefaultTextSample");
+            string calcType = units.EndsWith("KG/D") ? "1" : units.EndsWith("GRAMS/DAY") ? "2" : units.EndsWith("LBS/DY") ? "3" : String.Empty;
+            int decimals;
+            int.TryParse(text("Units1/Decimal"), out decimals);
+            fields.Add(new LLDataItem("FacName", facName));
+            fields.Add(new LLDataItem("LocName", locName));
+            fields.Add(new LLDataItem("ParName", parName));
+            fields.Add(new LLDataItem("Header", text("Header")));
+            fields.Add(new LLDataItem("QLType", text("QLType")));
+            fields.Add(new LLDataItem("QLValue", text("QLValue")));
+            fields.Add(new LLDataItem("ParCode", text("ParameterCode")));
+            fields.Add(new LLDataItem("Units1Sample", units));
+            fields.Add(new LLDataItem("Units1Permit", text("Units1/UnitsPermit")));
+            for (int i = 0; i < Columns.Length; i++)
+            {
+                string lessThan = text(Columns[i][0] + "/LessThan");
+                if (lessThan == String.Empty && text("QLType") == "1")
+                    lessThan = text("QLValue");
+                fields.Add(new LLDataItem(String.Format("C{0}.Sample", i + 1), DMRColumn.Sample(Columns[i][1],
+                    i < 2 ? calcType : String.Empty, facName, locName, parName, ReportDate, months, String.Empty, decimals, noData, lessThan, text(Columns[i][0] + "/LessThanText"))));
+            }
+            return fields;
+        }
+
         /// <summary> No legacy records are known for this report; nothing is converted. </summary>
         public override bool ConvertReport(string FacName, RptSrcRecColl OldSourceRecs)
         {

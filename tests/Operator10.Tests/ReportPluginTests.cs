@@ -18,7 +18,6 @@ namespace Operator10.Tests
             ["rptWestVirginiaMOR1.dll"] = "the written report class (009) has no GetReportMap/GetVariables yet: it produces nothing",
             ["rptMichiganMOR_WellSupply.dll"] = "the written report class (020) has no GetReportMap/GetVariables yet: it produces nothing",
             ["rptKentuckyMOR_SummarySheet.dll"] = "the written report class (055) has no GetReportMap/GetVariables yet: it produces nothing",
-            ["rptVirginiaDMR.dll"] = "the report class written for the forms-only folder 134 has no GetReportMap/GetVariables: it produces nothing (ReportFoldersTests sets it up)",
             ["rptTeldeRa_FOR3.dll"] = "no frmCol10 in any folder edits only this report's Column10 (FacName/LocName/ParName): 138's reads a Decimal node it lacks",
             ["rptWestVirginiaMOR3.dll"] = "GetVariables runs its formula on an unset column (empty facility: table _DATA): an error box",
             ["rptSepticHaulingBilling.dll"] = "produces only once a hauler (HaulerName, CostPerGallon) is chosen in its General Information: no hauler is set up here",
