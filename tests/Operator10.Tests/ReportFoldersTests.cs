@@ -100,5 +100,69 @@ namespace Operator10.Tests
             Assert.Equal(2, rows.Count);
             Assert.All(rows, row => Assert.Equal("12 Elm St", row["HaulerData.DischargerAccountAddress"].Value));
         }
+
+        // 102, 126, 130, 134: each prints the month's values of its F:L:P. EFF:TURB (mg/L) is 0.1, 0.3, 0.2 on days 1-3,
+        // with EFF:FLOW 2 MGD, the flow the loadings (kg/day) take; a value under a column's less-than value prints its text.
+        [Fact]
+        public void TheWrittenReportsPrintTheMonthsValuesOfTheirFLP()
+        {
+            var db = Database.OnSta(() => new Database("writtenrpt"));
+            DateTime month = new DateTime(2026, 3, 1);
+            userVars.FlowParNames["FLOW"] = 1;
+            userVars.ConcUnits["mg/L"] = 1;
+            try
+            {
+                Func<string, Action<XmlNode>, ReportMap> map = (dll, setUp) => Database.OnSta(() =>
+                {
+                    var report = baseReport.GetReportInstance(dll);
+                    report.AssignedFacility = db.Facility;
+                    report.Init(int.MinValue);
+                    XmlNode node = report.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting");
+                    if (report.IsListStyle)
+                        node = report.ReportSource.SelectSingleNode("CyvaRix/Data/Sections").AppendChild(report.CreateNewFLPNode(new FLP(db.Facility, "EFF", "TURB")));
+                    setUp(node);
+                    return report.GetReportMap(month, month.AddDays(40));
+                });
+                Database.OnSta(() =>
+                {
+                    using (var sql = new Sql(Database.Server, db.DataDb, false))
+                    {
+                        Assert.True(sql.Execute(string.Format("INSERT INTO \"{0}_Location\" (LocName, InService, LocType, Description) VALUES ('EFF', 1, 1, 'Effluent')", db.FacDir)));
+                        foreach (var p in new[] { "FLOW|MGD", "TURB|mg/L" })
+                            Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units, Hourly) VALUES (@dir, 'EFF', @par, @par, @units, 0)",
+                                new SqlParams(new ZendeLiaSqlParam("@dir", db.FacDir, SqlDbType.VarChar), new ZendeLiaSqlParam("@par", p.Split('|')[0], SqlDbType.VarChar),
+                                    new ZendeLiaSqlParam("@units", p.Split('|')[1], SqlDbType.VarChar))));
+                    }
+                    for (int i = 0; i < 3; i++)
+                        Assert.True(dataData.UpdateItem(db.FacDir, "EFF", "TURB", month.AddDays(i), new TypedData(new[] { 0.1, 0.3, 0.2 }[i])) &&
+                                    dataData.UpdateItem(db.FacDir, "EFF", "FLOW", month.AddDays(i), new TypedData(2.0)));
+                    return 0;
+                });
+
+                var turbidity = map("rptWestVirginia_Turbidity.dll", n => { n["FacName"].InnerText = db.Facility; n["LocName"].InnerText = "EFF"; n["ParName"].InnerText = "TURB"; });
+                Assert.Equal(new[] { "0.2", "0.3", "0.1" }, new[] { "C1.Avg", "C1.Max", "C1.Min" }.Select(v => turbidity.Variables[v].Value));
+                Assert.Equal(new[] { "0.1", "0.3", "0.2", "" }, turbidity.Fields.SelectMany(page => page).Take(4).Select(row => row["C1.Daily"].Value));
+
+                var row1 = map("rptAlabamaDMR.dll", n =>
+                {
+                    n["Loading1"]["Formula"].InnerText = "Average"; n["Loading1"]["CalcType"].InnerText = "1";
+                    n["Concentration1"]["Formula"].InnerText = "Minimum"; n["Concentration2"]["NoDataText"].InnerText = "NODATA";
+                    n["Concentration3"]["Formula"].InnerText = "Maximum"; n["Concentration3"]["LessThan"].InnerText = "0.5"; n["Concentration3"]["LessThanText"].InnerText = "<0.5";
+                }).Fields[0][0];
+                Assert.Equal(new[] { "1.51412", "0.1", "NODATA", "<0.5" }, new[] { "C1", "C3", "C4", "C5" }.Select(c => row1[c + ".Sample"].Value));
+
+                row1 = map("rptPennsylvaniaDMR.dll", n => n["Units1"]["Decimal"].InnerText = "2").Fields[0][0];
+                Assert.Equal(new[] { "0.20", "0.30", "0.10" }, new[] { "Average", "Maximum", "Minimum" }.Select(v => row1[v].Value));
+
+                var virginia = map("rptVirginiaDMR.dll", n => { n["Units1"]["Decimal"].InnerText = "2"; n["Units1"]["UnitsSample"].InnerText = "(01)  KG/D"; });
+                Assert.Equal(new[] { "1.51", "2.27", "0.10", "0.20", "0.30" }, Enumerable.Range(1, 5).Select(c => virginia.Fields[0][0]["C" + c + ".Sample"].Value));
+            }
+            finally
+            {
+                userVars.FlowParNames.Remove("FLOW");
+                userVars.ConcUnits.Remove("mg/L");
+                userVars.dbName = Database.Shared.DataDb;
+            }
+        }
     }
 }
