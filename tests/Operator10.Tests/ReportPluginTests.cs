@@ -22,7 +22,6 @@ namespace Operator10.Tests
             ["rptAlabamaDMR.dll"] = "the report class written for the forms-only folder 126 has no GetReportMap/GetVariables: it produces nothing (ReportFoldersTests sets it up)",
             ["rptPennsylvaniaDMR.dll"] = "the report class written for the forms-only folder 130 has no GetReportMap/GetVariables: it produces nothing (ReportFoldersTests sets it up)",
             ["rptVirginiaDMR.dll"] = "the report class written for the forms-only folder 134 has no GetReportMap/GetVariables: it produces nothing (ReportFoldersTests sets it up)",
-            ["rptTeldeRa_FOR3.dll"] = "no frmCol10 in any folder edits only this report's Column10 (FacName/LocName/ParName): 138's reads a Decimal node it lacks",
             ["rptWestVirginiaMOR3.dll"] = "GetVariables runs its formula on an unset column (empty facility: table _DATA): an error box",
             ["rptSepticHaulingBilling.dll"] = "produces only once a hauler (HaulerName, CostPerGallon) is chosen in its General Information: no hauler is set up here",
             ["rptFiveYearForecast.dll"] = "GetVariables runs its formula on an unset location (empty facility: table _DATA): an error box",
