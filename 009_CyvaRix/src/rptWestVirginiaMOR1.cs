@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using combit.ListLabel20;
@@ -117,6 +118,122 @@ namespace CyvaRix
             return doc;
         }
 
+        // Daily values of the month for Column1 to Column21, then the distribution and plant chlorine residuals.
+        private TypedDataArray[] tdaArrays = new TypedDataArray[23];
+
+        /// <summary>
+        /// Builds the printable data map for the month of ReportDate (default: this month), one field
+        /// row per day. Any exception is logged and the map built so far is returned.
+        /// </summary>
+        public override ReportMap GetReportMap(DateTime ReportDate, DateTime PrintDate)
+        {
+            ReportMap result = new ReportMap(this.ReportName);
+            if (ReportSource != null)
+            {
+                ReportDate = (ReportDate == default(DateTime)) ? DateTimeEx.FirstOfMonth(DateTime.Today) : DateTimeEx.FirstOfMonth(ReportDate);
+                PrintDate = (PrintDate == default(DateTime)) ? DateTime.Today : PrintDate;
+                try
+                {
+                    result.SetLSTPath(Path.Combine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lst"), GetTemplate()));
+                    LoadDataArrays(ReportDate);
+                    result.AddVariables(GetVariables(ReportDate, PrintDate));
+                    for (int Index = 1; Index <= DateTimeEx.LengthOfMonth(ReportDate); Index++)
+                        result.AddFieldsRow(GetFields(ReportDate, Index));
+                }
+                catch (Exception ex)
+                {
+                    ErrorHandler.WriteError(String.Format("Error in rptWestVirginiaMOR1::GetReportMap() - {0}", ex.ToString()));
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The General Information values, the chemical headers and each column's Total and Avg
+        /// (Min and Avg for the two chlorine residuals, with the Chlorine Decimal of Rev 04).
+        /// </summary>
+        public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
+        {
+            LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+            result.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(ReportDate)).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            result.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            foreach (string name in new[] { "PWSIDNumber", "SystemName", "PhoneNumber", "PageNumber", "PageOf", "SystemType", "MinReqPlantResidual" })
+                result.Add(new LLDataItem(name, ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/" + name)));
+            int county;
+            result.Add(new LLDataItem("County", int.TryParse(ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/County"), out county) && county >= 0 && county < Counties.Length ? Counties[county] : String.Empty));
+            for (int Index = 4; Index <= 15; Index++)
+                result.Add(new LLDataItem(String.Format("C{0}.Header", Index), ReportSource.SelectNodeTextOrReportError(String.Format("CyvaRix/Data/Column{0}/Header", Index))));
+            for (int Index = 1; Index <= 23; Index++)
+            {
+                if (Index <= 21)
+                    result.Add(new LLDataItem(ColumnName(Index) + ".Total", Format(tdaArrays[Index - 1].Sum(), Index)));
+                else
+                    result.Add(new LLDataItem(ColumnName(Index) + ".Min", Format(tdaArrays[Index - 1].Min(), Index)));
+                result.Add(new LLDataItem(ColumnName(Index) + ".Avg", Format(tdaArrays[Index - 1].Avg(), Index)));
+            }
+            return result;
+        }
+
+        /// <summary> The day's value of each column (Position 0: placeholders for the designer). </summary>
+        public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
+        {
+            LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Fields);
+            for (int Index = 1; Index <= 23; Index++)
+                result.Add(new LLDataItem(ColumnName(Index) + ".Daily", Position == 0 ? "0" : Format(tdaArrays[Index - 1].FirstOrDefault(x => x.Source.DateTime.Day.Equals(Position)), Index)));
+            return result;
+        }
+
+        /// <summary>
+        /// Reads the stored daily values of the month for each column's F:L:P and for the two chlorine
+        /// residuals; an unset or invalid F:L:P gives an empty array.
+        /// </summary>
+        public void LoadDataArrays(DateTime ReportDate)
+        {
+            XmlNode info = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation");
+            for (int Index = 1; Index <= 23; Index++)
+            {
+                string FacName, LocName, ParName;
+                if (Index <= 21)
+                {
+                    XmlNode column = ReportSource.SelectSingleNode(String.Format("CyvaRix/Data/Column{0}", Index));
+                    FacName = column.SelectNodeTextOrReportError("FacName");
+                    LocName = column.SelectNodeTextOrReportError("LocName");
+                    ParName = column.SelectNodeTextOrReportError("ParName");
+                }
+                else
+                {
+                    string prefix = Index == 22 ? "DistCL2Res" : "PlantCL2Res";
+                    FacName = info.SelectNodeTextOrReportError(prefix + "Facility");
+                    LocName = info.SelectNodeTextOrReportError(prefix + "Location");
+                    ParName = info.SelectNodeTextOrReportError(prefix + "Parameter");
+                }
+                tdaArrays[Index - 1] = new TypedDataArray();
+                if (dataLP.IsValidLP(FacName, LocName, ParName))
+                {
+                    dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
+                    context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
+                    tdaArrays[Index - 1] = new TypedDataArray(dataData.Range.Daily, context, false, false);
+                }
+            }
+        }
+
+        // Column1..21 print as C1..C21; the residuals as DistCL2Res and PlantCL2Res.
+        private static string ColumnName(int Index)
+        {
+            return Index <= 21 ? "C" + Index : (Index == 22 ? "DistCL2Res" : "PlantCL2Res");
+        }
+
+        // A value as printed: blank when missing; the residuals with the Chlorine Decimal.
+        private string Format(TypedData Value, int Index)
+        {
+            if (Value == null || Value.IsBlank())
+                return String.Empty;
+            int decimals;
+            if (Index > 21 && int.TryParse(ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/ChlorineDecimal"), out decimals))
+                Value.DecimalPlaces = decimals;
+            return Value.ToString();
+        }
+
         public override void DesignReport(IntPtr WindowHandle)
         {
             if (ReportSource == null)
@@ -130,7 +247,9 @@ namespace CyvaRix
             }
             try
             {
+                LoadDataArrays(DateTimeEx.FirstOfMonth(DateTime.Today));
                 AddVariablesToLL(GetVariables(DateTimeEx.FirstOfMonth(DateTime.Today), DateTime.Today), LL);
+                AddFieldsToLL(GetFields(DateTimeEx.FirstOfMonth(DateTime.Today), 0), LL);
                 LL.Core.LlDefineLayout(WindowHandle, String.Format("Operator10® Reporting - {0}", ReportDesc), LlProject.List, LSTPath);
             }
             catch (Exception e)
