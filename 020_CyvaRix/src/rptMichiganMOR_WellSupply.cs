@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using combit.ListLabel20;
@@ -102,6 +103,98 @@ namespace CyvaRix
             return doc;
         }
 
+        // Daily values of the month for C1 to C7.
+        private TypedDataArray[] tdaArrays = new TypedDataArray[7];
+
+        /// <summary>
+        /// Builds the printable data map for the month of ReportDate (default: this month), one field
+        /// row per day. Any exception is logged and the map built so far is returned.
+        /// </summary>
+        public override ReportMap GetReportMap(DateTime ReportDate, DateTime PrintDate)
+        {
+            ReportMap result = new ReportMap(this.ReportName);
+            if (ReportSource != null)
+            {
+                ReportDate = (ReportDate == default(DateTime)) ? DateTimeEx.FirstOfMonth(DateTime.Today) : DateTimeEx.FirstOfMonth(ReportDate);
+                PrintDate = (PrintDate == default(DateTime)) ? DateTime.Today : PrintDate;
+                try
+                {
+                    result.SetLSTPath(Path.Combine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lst"), GetTemplate()));
+                    LoadDataArrays(ReportDate);
+                    result.AddVariables(GetVariables(ReportDate, PrintDate));
+                    for (int Index = 1; Index <= DateTimeEx.LengthOfMonth(ReportDate); Index++)
+                        result.AddFieldsRow(GetFields(ReportDate, Index));
+                }
+                catch (Exception ex)
+                {
+                    ErrorHandler.WriteError(String.Format("Error in rptMichiganMOR_WellSupply::GetReportMap() - {0}", ex.ToString()));
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The General Information values and, per column, its ColType (reading multiplier, metered or
+        /// estimated, feet or psi) and the month's Total, Avg and Max with the column's decimals.
+        /// </summary>
+        public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
+        {
+            LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+            result.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(ReportDate)).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            result.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            foreach (string name in new[] { "WSSN", "WellNumber", "Remarks" })
+                result.Add(new LLDataItem(name, ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/" + name)));
+            for (int Index = 1; Index <= 7; Index++)
+            {
+                if (Index != 3 && Index != 4)
+                    result.Add(new LLDataItem(String.Format("C{0}.ColType", Index), ReportSource.SelectNodeTextOrReportError(String.Format("CyvaRix/Data/C{0}/ColType", Index))));
+                result.Add(new LLDataItem(String.Format("C{0}.Total", Index), Format(tdaArrays[Index - 1].Sum(), Index)));
+                result.Add(new LLDataItem(String.Format("C{0}.Avg", Index), Format(tdaArrays[Index - 1].Avg(), Index)));
+                result.Add(new LLDataItem(String.Format("C{0}.Max", Index), Format(tdaArrays[Index - 1].Max(), Index)));
+            }
+            return result;
+        }
+
+        /// <summary> The day's value of each column (Position 0: placeholders for the designer). </summary>
+        public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
+        {
+            LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Fields);
+            for (int Index = 1; Index <= 7; Index++)
+                result.Add(new LLDataItem(String.Format("C{0}.Daily", Index), Position == 0 ? "0" : Format(tdaArrays[Index - 1].FirstOrDefault(x => x.Source.DateTime.Day.Equals(Position)), Index)));
+            return result;
+        }
+
+        /// <summary>
+        /// Reads the stored daily values of the month for each column's F:L:P; an unset or invalid
+        /// F:L:P gives an empty array.
+        /// </summary>
+        public void LoadDataArrays(DateTime ReportDate)
+        {
+            for (int Index = 1; Index <= 7; Index++)
+            {
+                XmlNode column = ReportSource.SelectSingleNode(String.Format("CyvaRix/Data/C{0}", Index));
+                string FacName = column.SelectNodeTextOrReportError("FacName"), LocName = column.SelectNodeTextOrReportError("LocName"), ParName = column.SelectNodeTextOrReportError("ParName");
+                tdaArrays[Index - 1] = new TypedDataArray();
+                if (dataLP.IsValidLP(FacName, LocName, ParName))
+                {
+                    dataFormula.Context context = new dataFormula.Context(FacName, LocName, ParName, ReportDate, TypedData.GenericMethod.Default);
+                    context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1);
+                    tdaArrays[Index - 1] = new TypedDataArray(dataData.Range.Daily, context, false, false);
+                }
+            }
+        }
+
+        // A value as printed: blank when missing, else with the column's Decimal.
+        private string Format(TypedData Value, int Index)
+        {
+            if (Value == null || Value.IsBlank())
+                return String.Empty;
+            int decimals;
+            if (int.TryParse(ReportSource.SelectNodeTextOrReportError(String.Format("CyvaRix/Data/C{0}/Decimal", Index)), out decimals) && decimals >= 0)
+                Value.DecimalPlaces = decimals;
+            return Value.ToString();
+        }
+
         public override void DesignReport(IntPtr WindowHandle)
         {
             if (ReportSource == null)
@@ -115,7 +208,9 @@ namespace CyvaRix
             }
             try
             {
+                LoadDataArrays(DateTimeEx.FirstOfMonth(DateTime.Today));
                 AddVariablesToLL(GetVariables(DateTimeEx.FirstOfMonth(DateTime.Today), DateTime.Today), LL);
+                AddFieldsToLL(GetFields(DateTimeEx.FirstOfMonth(DateTime.Today), 0), LL);
                 LL.Core.LlDefineLayout(WindowHandle, String.Format("Operator10® Reporting - {0}", ReportDesc), LlProject.List, LSTPath);
             }
             catch (Exception e)
