@@ -85,6 +85,94 @@ namespace CyvaRix
             return doc;
         }
 
+        // The linked page 7 report's map for the month being printed (null when none is linked).
+        private ReportMap pg7Map = null;
+
+        /// <summary> The verify page saves the days and the purchases and sales to the stored report. </summary>
+        public override bool RequiresVerifyRefresh { get { return true; } }
+
+        /// <summary>
+        /// Builds the printable data map for the month of ReportDate (default: this month): the linked
+        /// page 7 report's map is fetched first, then the variables and one field row per purchase or
+        /// sale row. Any exception is logged and the map built so far is returned.
+        /// </summary>
+        public override ReportMap GetReportMap(DateTime ReportDate, DateTime PrintDate)
+        {
+            ReportMap result = new ReportMap(this.ReportName);
+            if (ReportSource != null)
+            {
+                ReportDate = (ReportDate == default(DateTime)) ? DateTimeEx.FirstOfMonth(DateTime.Today) : DateTimeEx.FirstOfMonth(ReportDate);
+                PrintDate = (PrintDate == default(DateTime)) ? DateTime.Today : PrintDate;
+                try
+                {
+                    result.SetLSTPath(Path.Combine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lst"), GetTemplate()));
+                    pg7Map = null;
+                    string editor = ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralProperties/Page7ReportEditor");
+                    int id;
+                    if (!String.IsNullOrEmpty(editor) && int.TryParse(ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralProperties/Page7ReportID"), out id))
+                    {
+                        using (baseReport r = baseReport.GetReportInstance(editor))
+                        {
+                            r.Init(id);
+                            pg7Map = r.GetReportMap(ReportDate, PrintDate);
+                        }
+                    }
+                    result.AddVariables(GetVariables(ReportDate, PrintDate));
+                    for (int Index = 1; Index <= ReportSource.SelectNodes("CyvaRix/Data/Sections/Section").Count; Index++)
+                        result.AddFieldsRow(GetFields(ReportDate, Index));
+                }
+                catch (Exception ex)
+                {
+                    ErrorHandler.WriteError(String.Format("Error in rptKentuckyMOR_SummarySheet::GetReportMap() - {0}", ex.ToString()));
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The days in operation (as verified; else the page 7 report's count of days with data), the
+        /// samples-each-day box, the gallons purchased and sold, and the page 7 report's system IDs and
+        /// monthly chlorine residual results (empty when no page 7 report is linked).
+        /// </summary>
+        public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
+        {
+            LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+            result.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(ReportDate)).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            result.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_yyyymmdd));
+            string numDays = ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/NumDays");
+            result.Add(new LLDataItem("NumDays", String.IsNullOrEmpty(numDays) ? Page7Value("NumDays") : numDays));
+            result.Add(new LLDataItem("EachDay", ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralInformation/EachDay"), LlFieldType.Boolean));
+            foreach (string name in new[] { "PurchGal", "SoldGal" })
+            {
+                TypedDataArray gallons = new TypedDataArray();
+                foreach (XmlNode section in ReportSource.SelectNodes("CyvaRix/Data/Sections/Section/" + name))
+                    if (!String.IsNullOrEmpty(section.InnerText))
+                        gallons.Add(new TypedData(section.InnerText));
+                TypedData total = gallons.Sum();
+                result.Add(new LLDataItem(name + ".Total", total == null || total.IsBlank() ? String.Empty : total.ToString()));
+            }
+            foreach (string name in new[] { "PWSID", "PlantID", "MonFreeMin", "MonCombMin", "MonFreeCnt", "MonCombCnt", "MonFreeLT", "MonCombLT" })
+                result.Add(new LLDataItem(name, Page7Value(name)));
+            return result;
+        }
+
+        /// <summary> The purchase or sale row at Position (1-based; 0: placeholders for the designer). </summary>
+        public override LLDataItemCollection GetFields(DateTime ReportDate, int Position)
+        {
+            LLDataItemCollection result = new LLDataItemCollection(LLDataItemCollectionType.Fields);
+            XmlNode section = Position == 0 ? null : ReportSource.SelectNodes("CyvaRix/Data/Sections/Section")[Position - 1];
+            foreach (string name in new[] { "PurchPWSID", "PurchGal", "SoldPWSID", "SoldGal" })
+                result.Add(new LLDataItem(name, section == null ? "t" + name : section.SelectNodeTextOrReportError(name)));
+            return result;
+        }
+
+        // A variable of the linked page 7 report's map, or empty.
+        private string Page7Value(string Name)
+        {
+            LLDataItem item = pg7Map == null ? null : pg7Map.GetVariable(Name);
+            return item == null ? String.Empty : item.Value;
+        }
+
         public override void DesignReport(IntPtr WindowHandle)
         {
             if (ReportSource == null)
@@ -99,6 +187,7 @@ namespace CyvaRix
             try
             {
                 AddVariablesToLL(GetVariables(DateTimeEx.FirstOfMonth(DateTime.Today), DateTime.Today), LL);
+                AddFieldsToLL(GetFields(DateTimeEx.FirstOfMonth(DateTime.Today), 0), LL);
                 LL.Core.LlDefineLayout(WindowHandle, String.Format("Operator10® Reporting - {0}", ReportDesc), LlProject.List, LSTPath);
             }
             catch (Exception e)

@@ -15,7 +15,6 @@ namespace Operator10.Tests
         // Plug-ins that can't run their job here yet, with the reason.
         static readonly Dictionary<string, string> Left = new Dictionary<string, string>
         {
-            ["rptKentuckyMOR_SummarySheet.dll"] = "the written report class (055) has no GetReportMap/GetVariables yet: it produces nothing",
             ["rptWestVirginia_Turbidity.dll"] = "the report class written for the forms-only folder 102 has no GetReportMap/GetVariables: it produces nothing (ReportFoldersTests sets it up)",
             ["rptAlabamaDMR.dll"] = "the report class written for the forms-only folder 126 has no GetReportMap/GetVariables: it produces nothing (ReportFoldersTests sets it up)",
             ["rptPennsylvaniaDMR.dll"] = "the report class written for the forms-only folder 130 has no GetReportMap/GetVariables: it produces nothing (ReportFoldersTests sets it up)",
