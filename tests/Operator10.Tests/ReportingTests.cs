@@ -24,12 +24,12 @@ namespace Operator10.Tests
             c.Controls.Cast<Control>().SelectMany(x => (x is T t ? new List<T> { t } : new List<T>()).Concat(All<T>(x))).ToList();
 
         /// <summary>A new Florida DMR-D report through the host's create path, its ID.</summary>
-        static int NewReport(Action<XmlDocument> setup = null)
+        static int NewReport(Action<baseReport> setup = null, string editor = Editor)
         {
-            var report = baseReport.GetReportInstance(Editor);
+            var report = baseReport.GetReportInstance(editor);
             report.AssignedFacility = Database.Shared.Facility;
             report.Init(int.MinValue);
-            setup?.Invoke(report.ReportSource);
+            setup?.Invoke(report);
             report.SaveReportSource();
             return report.ReportID;
         }
@@ -109,7 +109,7 @@ namespace Operator10.Tests
             Database.OnSta(() =>
             {
                 userVars.dbName = db.DataDb;
-                int id = NewReport(src => src.SelectSingleNode("CyvaRix/Data/GeneralInformation/FacilityName").InnerText = "Harbor Plant");
+                int id = NewReport(r => r.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation/FacilityName").InnerText = "Harbor Plant");
                 using (var produce = new frmProduceReports(new[] { id }))
                 {
                     var seen = Ui.Run(() => produce.ShowDialog(),
@@ -141,6 +141,63 @@ namespace Operator10.Tests
             });
             Assert.Contains("FacilityName = Harbor Plant", printed);
             Assert.Contains("ReportDate = " + DateTime.Today.FirstOfMonth().ToString("yyyyMMdd"), printed);
+        }
+
+        // Export (frmProduceReports): the Michigan Daily DMR with a column on a location whose daily values were
+        // entered is fetched and exported; the report's export data, through its XSLT resource, is written to the
+        // facility's export folder under the report's file name, holding the entered values and settings.
+        [Fact]
+        public void AReportIsExported()
+        {
+            var db = Database.Shared;
+            string loc = "Outfall " + Guid.NewGuid().ToString("N").Substring(0, 6), folder = null;
+            DateTime first = DateTime.Today.FirstOfMonth();
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+            {
+                Assert.True(sql.Execute($"INSERT INTO \"{db.FacDir}_Location\" (Sort, LocName, InService, LocType, Description) VALUES (1, @loc, 1, 1, @loc)",
+                    new SqlParams("@loc", loc, SqlDbType.VarChar)));
+                Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units, ParDecimal) VALUES (@facDir, @loc, 'CBOD', 'CBOD', 'mg/l', 1)",
+                    new SqlParams(new ZendeLiaSqlParam("@facDir", db.FacDir, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@loc", loc, SqlDbType.VarChar, false))));
+                foreach (var (day, value) in new[] { (0, 4.5), (1, 12.5) })
+                    Assert.True(sql.Execute($"INSERT INTO \"{db.FacDir}_Data\" (\"Type\", LocName, ParName, \"DateTime\", Value) VALUES (0, @loc, 'CBOD', @dateTime, @value)",
+                        new SqlParams(new ZendeLiaSqlParam("@loc", loc, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@dateTime", first.AddDays(day).ToString("yyyyMMdd") + "0000", SqlDbType.VarChar, false),
+                            new ZendeLiaSqlParam("@value", value, SqlDbType.Float, false))));
+            }
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                // The storage folder the start-up sets (the reporting folder lies under it).
+                userVars.StoragePath = Path.Combine(Database.Folder, "storage");
+                int id = NewReport(r =>
+                {
+                    r.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation/PermitNumber").InnerText = "MI0022802";
+                    // As frmSetupFrame's Add button adds a column.
+                    var flp = new FLP(db.Facility, loc, "CBOD");
+                    flp.Init();
+                    r.AddFLPToReportSource(flp, -1);
+                }, "rptMichigan_DailyDMR.dll");
+                using (var produce = new frmProduceReports(new[] { id }))
+                {
+                    var seen = Ui.Run(() => produce.ShowDialog(),
+                        (f => f is frmProduceReports, f => Ui.Click(f, "btnFetchData_Click")),
+                        (f => f is frmProduceReports && Item(f).ReportMap != null, f =>
+                        {
+                            ((CheckBox)Ui.Field(f, "chkExportAll")).Checked = true;
+                            Ui.Click(f, "chkExportAll_Click");
+                            Ui.Click(f, "btnExport_Click");
+                        }),
+                        (f => f is CyvaRix.frmReportExport, f => { folder = ((CyvaRix.frmReportExport)f).lnkReportExportLocation.Text; f.Close(); }),
+                        (f => f is frmProduceReports, f => f.Close()));
+                    Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+                }
+                return 0;
+            });
+            var export = new XmlDocument();
+            export.Load(Path.Combine(folder, $"DMR_PartB_{first:yyyy}_{first.Month}.xml"));
+            var report = export.SelectSingleNode("output/report");
+            Assert.Equal("MI0022802", report.SelectSingleNode("PermitNum").InnerText);
+            Assert.Equal("CBOD", report.SelectSingleNode("C01/PName").InnerText);
+            Assert.Equal(new[] { "4.5", "12.5", "" }, report.SelectNodes("C01/Daily/row").Cast<XmlNode>().Take(3).Select(n => n.InnerText));
         }
 
         /// <summary>The main window as the program has it once its Load has passed the licence check.</summary>
@@ -251,7 +308,7 @@ namespace Operator10.Tests
             Database.OnSta(() =>
             {
                 userVars.dbName = db.DataDb;
-                int id = NewReport(src => src.SelectSingleNode("CyvaRix/Data/GeneralInformation/PermitNumber").InnerText = "FL0041234");
+                int id = NewReport(r => r.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation/PermitNumber").InnerText = "FL0041234");
                 using (var list = new frmReportList(db.Facility))
                     Ui.Run(() => list.ShowDialog(), (f => f is frmReportList && Rows(f).Any(r => (int)r["ReportID"] == id), f =>
                     {
