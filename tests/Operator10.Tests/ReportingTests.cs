@@ -200,6 +200,67 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "4.5", "12.5", "" }, report.SelectNodes("C01/Daily/row").Cast<XmlNode>().Take(3).Select(n => n.InnerText));
         }
 
+        static int Newest() { using (var sql = new Sql()) return sql.ReadInt("SELECT MAX(ReportID) FROM Reports"); }
+
+        static string[] Sections(int id, string editor) => Database.OnSta(() =>
+        {
+            var report = baseReport.GetReportInstance(editor);
+            report.Init(id);
+            return report.ReportSource.SelectNodes("CyvaRix/Data/Sections/Section/LocName").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+        });
+
+        // Report list tools (frmReportList): "Combine Report Pages" (frmCombinePages) makes a new Tennessee DMR of
+        // two checked ones, their columns in order; "Edit Report Source" (frmReportSourceEditor) shows a report's
+        // XML and saves the text changed.
+        [Fact]
+        public void ReportsAreCombinedAndASourceEdited()
+        {
+            var db = Database.Shared;
+            const string tn = "rptTennesseeDMR.dll";
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 6);
+            int a = 0, b = 0, combined = 0;
+            string shown = null;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                // A column each, as frmSetupFrame's Add button adds one.
+                a = NewReport(r => r.AddFLPToReportSource(new FLP(db.Facility, "East " + mark, "Flow"), -1), tn);
+                b = NewReport(r => r.AddFLPToReportSource(new FLP(db.Facility, "West " + mark, "Flow"), -1), tn);
+                using (var list = new frmReportList(db.Facility))
+                {
+                    var seen = Ui.Run(() => list.ShowDialog(), (f => f is frmReportList && Rows(f).Any(r => (int)r["ReportID"] == b), f => Ui.Click(f, "btnCombinePages_Click")),
+                        (f => f is frmCombinePages, f =>
+                        {
+                            var rows = (List<DataRow>)Ui.Field(f, "_rows");
+                            var boxes = (CheckedListBox)Ui.Field(f, "lstReports");
+                            boxes.SetItemChecked(rows.FindIndex(r => (int)r["ReportID"] == a), true);
+                            boxes.SetItemChecked(rows.FindIndex(r => (int)r["ReportID"] == b), true);
+                            Ui.Click(f, "btnOK_Click");
+                            combined = Newest();
+                        }),
+                        (f => f is frmReportList && Rows(f).Any(r => (int)r["ReportID"] == combined), f =>
+                        {
+                            ((ZendeLiaGrid)Ui.Field(f, "grid")).SelectMultiple(new[] { Rows(f).FindIndex(r => (int)r["ReportID"] == a) });
+                            Ui.Click(f, "btnEditReportSource_Click");
+                        }),
+                        (f => f is frmReportSourceEditor, f =>
+                        {
+                            var text = (TextBox)Ui.Field(f, "txtSource");
+                            shown = text.Text;
+                            text.Text = text.Text.Replace("East " + mark, "North " + mark);
+                            Ui.Click(f, "btnSave_Click");
+                        }),
+                        (f => f is frmReportList, f => f.Close()));
+                    Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+                }
+                return 0;
+            });
+            Assert.NotEqual(b, combined);
+            Assert.Equal(new[] { "East " + mark, "West " + mark }, Sections(combined, tn));
+            Assert.Contains("<LocName>East " + mark + "</LocName>", shown);
+            Assert.Equal(new[] { "North " + mark }, Sections(a, tn));
+        }
+
         /// <summary>The main window as the program has it once its Load has passed the licence check.</summary>
         static frmReporting Main()
         {
