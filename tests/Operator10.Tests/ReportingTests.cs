@@ -261,6 +261,37 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "North " + mark }, Sections(a, tn));
         }
 
+        // frmAvailableReportChooser (nothing in the program opens it): a category lists the plug-ins of rpt_dll that
+        // belong to it, the ones already chosen come checked, and a report ticked joins the caller's list on Save.
+        [Fact]
+        public void AvailableReportsAreChosen()
+        {
+            var chosen = new List<string> { "Florida DMR Part D" };
+            List<string> stock = null, state = null;
+            Database.OnSta(() =>
+            {
+                using (var chooser = new frmAvailableReportChooser(chosen))
+                    Ui.Run(() => chooser.ShowDialog(), (f => f is frmAvailableReportChooser, f =>
+                    {
+                        var type = (ComboBox)Ui.Field(f, "cmbReportType");
+                        var list = (CheckedListBox)Ui.Field(f, "checkedListBox");
+                        type.SelectedIndex = 1;
+                        Ui.Call(f, "cmbReportType_SelectionChangeCommitted", type, EventArgs.Empty);
+                        stock = list.Items.Cast<string>().ToList();
+                        type.SelectedIndex = 2;
+                        Ui.Call(f, "cmbReportType_SelectionChangeCommitted", type, EventArgs.Empty);
+                        state = list.CheckedItems.Cast<string>().ToList();
+                        list.SetItemChecked(list.Items.IndexOf("Tennessee DMR"), true);
+                        Ui.Click(f, "btnSave_Click");
+                    }));
+                return 0;
+            });
+            Assert.NotEmpty(stock);
+            Assert.DoesNotContain("Tennessee DMR", stock);
+            Assert.Equal(new[] { "Florida DMR Part D" }, state);
+            Assert.Equal(new[] { "Florida DMR Part D", "Tennessee DMR" }, chosen);
+        }
+
         /// <summary>The main window as the program has it once its Load has passed the licence check.</summary>
         static frmReporting Main()
         {
