@@ -261,6 +261,42 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "North " + mark }, Sections(a, tn));
         }
 
+        // The list tools' own checks: source text that is no XML, or whose root is not CyvaRix, is refused with its
+        // message and the stored source stays; a combine with one report checked asks for two.
+        [Fact]
+        public void MistakesInTheListToolsAreRefused()
+        {
+            var db = Database.Shared;
+            const string tn = "rptTennesseeDMR.dll";
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 6);
+            List<string> edit = null, combine = null;
+            int id = 0;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                id = NewReport(r => r.AddFLPToReportSource(new FLP(db.Facility, "East " + mark, "Flow"), -1), tn);
+                void Save(Form f, string text)
+                {
+                    ((TextBox)Ui.Field(f, "txtSource")).Text = text;
+                    Ui.Click(f, "btnSave_Click");
+                }
+                using (var editor = new frmReportSourceEditor(id, tn))
+                    edit = Ui.Run(() => editor.ShowDialog(), (f => f is frmReportSourceEditor, f => Save(f, "<CyvaRix><Data>")), (Ui.IsMessage, f => f.Close()),
+                        (f => f is frmReportSourceEditor, f => Save(f, "<Report />")), (Ui.IsMessage, f => f.Close()), (f => f is frmReportSourceEditor, f => f.Close()));
+                using (var pages = new frmCombinePages(db.Facility))
+                    combine = Ui.Run(() => pages.ShowDialog(), (f => f is frmCombinePages, f =>
+                    {
+                        ((CheckedListBox)Ui.Field(f, "lstReports")).SetItemChecked(((List<DataRow>)Ui.Field(f, "_rows")).FindIndex(r => (int)r["ReportID"] == id), true);
+                        Ui.Click(f, "btnOK_Click");
+                    }), (Ui.IsMessage, f => f.Close()), (f => f is frmCombinePages, f => f.Close()));
+                return 0;
+            });
+            Assert.StartsWith("Invalid Source: The report source is not valid XML", edit[1]);
+            Assert.Equal("Invalid Source: The report source must have the root element 'CyvaRix'.", edit[3]);
+            Assert.Equal(new[] { "East " + mark }, Sections(id, tn));
+            Assert.Equal("Nothing To Combine: Check at least two reports to combine.", combine[1]);
+        }
+
         // frmAvailableReportChooser (nothing in the program opens it): a category lists the plug-ins of rpt_dll that
         // belong to it, the ones already chosen come checked, and a report ticked joins the caller's list on Save.
         [Fact]
