@@ -12,7 +12,7 @@ namespace Operator10.Tests
 {
     /// <summary>
     /// Reporting.exe (121) and the report host forms, behind the licence check, with the Florida DMR-D
-    /// plug-in (rpt_dll/rptFloridaDMRD.dll) on the shared database.
+    /// plug-in (rpt_dll/rptFloridaDMRD.dll), the Michigan Daily DMR (export) and the Tennessee DMR (combine) on the shared database.
     /// </summary>
     public class ReportingTests
     {
