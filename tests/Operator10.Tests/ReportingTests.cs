@@ -12,7 +12,7 @@ namespace Operator10.Tests
 {
     /// <summary>
     /// Reporting.exe (121) and the report host forms, behind the licence check, with the Florida DMR-D
-    /// plug-in (rpt_dll/rptFloridaDMRD.dll) on the shared database.
+    /// plug-in (rpt_dll/rptFloridaDMRD.dll), the Michigan Daily DMR (export) and the Tennessee DMR (combine) on the shared database.
     /// </summary>
     public class ReportingTests
     {
@@ -24,12 +24,12 @@ namespace Operator10.Tests
             c.Controls.Cast<Control>().SelectMany(x => (x is T t ? new List<T> { t } : new List<T>()).Concat(All<T>(x))).ToList();
 
         /// <summary>A new Florida DMR-D report through the host's create path, its ID.</summary>
-        static int NewReport(Action<XmlDocument> setup = null)
+        static int NewReport(Action<baseReport> setup = null, string editor = Editor)
         {
-            var report = baseReport.GetReportInstance(Editor);
+            var report = baseReport.GetReportInstance(editor);
             report.AssignedFacility = Database.Shared.Facility;
             report.Init(int.MinValue);
-            setup?.Invoke(report.ReportSource);
+            setup?.Invoke(report);
             report.SaveReportSource();
             return report.ReportID;
         }
@@ -109,7 +109,7 @@ namespace Operator10.Tests
             Database.OnSta(() =>
             {
                 userVars.dbName = db.DataDb;
-                int id = NewReport(src => src.SelectSingleNode("CyvaRix/Data/GeneralInformation/FacilityName").InnerText = "Harbor Plant");
+                int id = NewReport(r => r.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation/FacilityName").InnerText = "Harbor Plant");
                 using (var produce = new frmProduceReports(new[] { id }))
                 {
                     var seen = Ui.Run(() => produce.ShowDialog(),
@@ -141,6 +141,191 @@ namespace Operator10.Tests
             });
             Assert.Contains("FacilityName = Harbor Plant", printed);
             Assert.Contains("ReportDate = " + DateTime.Today.FirstOfMonth().ToString("yyyyMMdd"), printed);
+        }
+
+        // Export (frmProduceReports): the Michigan Daily DMR with a column on a location whose daily values were
+        // entered is fetched and exported; the report's export data, through its XSLT resource, is written to the
+        // facility's export folder under the report's file name, holding the entered values and settings.
+        [Fact]
+        public void AReportIsExported()
+        {
+            var db = Database.Shared;
+            string loc = "Outfall " + Guid.NewGuid().ToString("N").Substring(0, 6), folder = null;
+            DateTime first = DateTime.Today.FirstOfMonth();
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+            {
+                Assert.True(sql.Execute($"INSERT INTO \"{db.FacDir}_Location\" (Sort, LocName, InService, LocType, Description) VALUES (1, @loc, 1, 1, @loc)",
+                    new SqlParams("@loc", loc, SqlDbType.VarChar)));
+                Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units, ParDecimal) VALUES (@facDir, @loc, 'CBOD', 'CBOD', 'mg/l', 1)",
+                    new SqlParams(new ZendeLiaSqlParam("@facDir", db.FacDir, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@loc", loc, SqlDbType.VarChar, false))));
+                foreach (var (day, value) in new[] { (0, 4.5), (1, 12.5) })
+                    Assert.True(sql.Execute($"INSERT INTO \"{db.FacDir}_Data\" (\"Type\", LocName, ParName, \"DateTime\", Value) VALUES (0, @loc, 'CBOD', @dateTime, @value)",
+                        new SqlParams(new ZendeLiaSqlParam("@loc", loc, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@dateTime", first.AddDays(day).ToString("yyyyMMdd") + "0000", SqlDbType.VarChar, false),
+                            new ZendeLiaSqlParam("@value", value, SqlDbType.Float, false))));
+            }
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                // The storage folder the start-up sets (the reporting folder lies under it).
+                userVars.StoragePath = Path.Combine(Database.Folder, "storage");
+                int id = NewReport(r =>
+                {
+                    r.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation/PermitNumber").InnerText = "MI0022802";
+                    // As frmSetupFrame's Add button adds a column.
+                    var flp = new FLP(db.Facility, loc, "CBOD");
+                    flp.Init();
+                    r.AddFLPToReportSource(flp, -1);
+                }, "rptMichigan_DailyDMR.dll");
+                using (var produce = new frmProduceReports(new[] { id }))
+                {
+                    var seen = Ui.Run(() => produce.ShowDialog(),
+                        (f => f is frmProduceReports, f => Ui.Click(f, "btnFetchData_Click")),
+                        (f => f is frmProduceReports && Item(f).ReportMap != null, f =>
+                        {
+                            ((CheckBox)Ui.Field(f, "chkExportAll")).Checked = true;
+                            Ui.Click(f, "chkExportAll_Click");
+                            Ui.Click(f, "btnExport_Click");
+                        }),
+                        (f => f is CyvaRix.frmReportExport, f => { folder = ((CyvaRix.frmReportExport)f).lnkReportExportLocation.Text; f.Close(); }),
+                        (f => f is frmProduceReports, f => f.Close()));
+                    Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+                }
+                return 0;
+            });
+            var export = new XmlDocument();
+            export.Load(Path.Combine(folder, $"DMR_PartB_{first:yyyy}_{first.Month}.xml"));
+            var report = export.SelectSingleNode("output/report");
+            Assert.Equal("MI0022802", report.SelectSingleNode("PermitNum").InnerText);
+            Assert.Equal("CBOD", report.SelectSingleNode("C01/PName").InnerText);
+            Assert.Equal(new[] { "4.5", "12.5", "" }, report.SelectNodes("C01/Daily/row").Cast<XmlNode>().Take(3).Select(n => n.InnerText));
+        }
+
+        static int Newest() { using (var sql = new Sql()) return sql.ReadInt("SELECT MAX(ReportID) FROM Reports"); }
+
+        static string[] Sections(int id, string editor) => Database.OnSta(() =>
+        {
+            var report = baseReport.GetReportInstance(editor);
+            report.Init(id);
+            return report.ReportSource.SelectNodes("CyvaRix/Data/Sections/Section/LocName").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+        });
+
+        // Report list tools (frmReportList): "Combine Report Pages" (frmCombinePages) makes a new Tennessee DMR of
+        // two checked ones, their columns in order; "Edit Report Source" (frmReportSourceEditor) shows a report's
+        // XML and saves the text changed.
+        [Fact]
+        public void ReportsAreCombinedAndASourceEdited()
+        {
+            var db = Database.Shared;
+            const string tn = "rptTennesseeDMR.dll";
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 6);
+            int a = 0, b = 0, combined = 0;
+            string shown = null;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                // A column each, as frmSetupFrame's Add button adds one.
+                a = NewReport(r => r.AddFLPToReportSource(new FLP(db.Facility, "East " + mark, "Flow"), -1), tn);
+                b = NewReport(r => r.AddFLPToReportSource(new FLP(db.Facility, "West " + mark, "Flow"), -1), tn);
+                using (var list = new frmReportList(db.Facility))
+                {
+                    var seen = Ui.Run(() => list.ShowDialog(), (f => f is frmReportList && Rows(f).Any(r => (int)r["ReportID"] == b), f => Ui.Click(f, "btnCombinePages_Click")),
+                        (f => f is frmCombinePages, f =>
+                        {
+                            var rows = (List<DataRow>)Ui.Field(f, "_rows");
+                            var boxes = (CheckedListBox)Ui.Field(f, "lstReports");
+                            boxes.SetItemChecked(rows.FindIndex(r => (int)r["ReportID"] == a), true);
+                            boxes.SetItemChecked(rows.FindIndex(r => (int)r["ReportID"] == b), true);
+                            Ui.Click(f, "btnOK_Click");
+                            combined = Newest();
+                        }),
+                        (f => f is frmReportList && Rows(f).Any(r => (int)r["ReportID"] == combined), f =>
+                        {
+                            ((ZendeLiaGrid)Ui.Field(f, "grid")).SelectMultiple(new[] { Rows(f).FindIndex(r => (int)r["ReportID"] == a) });
+                            Ui.Click(f, "btnEditReportSource_Click");
+                        }),
+                        (f => f is frmReportSourceEditor, f =>
+                        {
+                            var text = (TextBox)Ui.Field(f, "txtSource");
+                            shown = text.Text;
+                            text.Text = text.Text.Replace("East " + mark, "North " + mark);
+                            Ui.Click(f, "btnSave_Click");
+                        }),
+                        (f => f is frmReportList, f => f.Close()));
+                    Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+                }
+                return 0;
+            });
+            Assert.NotEqual(b, combined);
+            Assert.Equal(new[] { "East " + mark, "West " + mark }, Sections(combined, tn));
+            Assert.Contains("<LocName>East " + mark + "</LocName>", shown);
+            Assert.Equal(new[] { "North " + mark }, Sections(a, tn));
+        }
+
+        // The list tools' own checks: source text that is no XML, or whose root is not CyvaRix, is refused with its
+        // message and the stored source stays; a combine with one report checked asks for two.
+        [Fact]
+        public void MistakesInTheListToolsAreRefused()
+        {
+            var db = Database.Shared;
+            const string tn = "rptTennesseeDMR.dll";
+            string mark = Guid.NewGuid().ToString("N").Substring(0, 6);
+            List<string> edit = null, combine = null;
+            int id = 0;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                id = NewReport(r => r.AddFLPToReportSource(new FLP(db.Facility, "East " + mark, "Flow"), -1), tn);
+                void Save(Form f, string text)
+                {
+                    ((TextBox)Ui.Field(f, "txtSource")).Text = text;
+                    Ui.Click(f, "btnSave_Click");
+                }
+                using (var editor = new frmReportSourceEditor(id, tn))
+                    edit = Ui.Run(() => editor.ShowDialog(), (f => f is frmReportSourceEditor, f => Save(f, "<CyvaRix><Data>")), (Ui.IsMessage, f => f.Close()),
+                        (f => f is frmReportSourceEditor, f => Save(f, "<Report />")), (Ui.IsMessage, f => f.Close()), (f => f is frmReportSourceEditor, f => f.Close()));
+                using (var pages = new frmCombinePages(db.Facility))
+                    combine = Ui.Run(() => pages.ShowDialog(), (f => f is frmCombinePages, f =>
+                    {
+                        ((CheckedListBox)Ui.Field(f, "lstReports")).SetItemChecked(((List<DataRow>)Ui.Field(f, "_rows")).FindIndex(r => (int)r["ReportID"] == id), true);
+                        Ui.Click(f, "btnOK_Click");
+                    }), (Ui.IsMessage, f => f.Close()), (f => f is frmCombinePages, f => f.Close()));
+                return 0;
+            });
+            Assert.StartsWith("Invalid Source: The report source is not valid XML", edit[1]);
+            Assert.Equal("Invalid Source: The report source must have the root element 'CyvaRix'.", edit[3]);
+            Assert.Equal(new[] { "East " + mark }, Sections(id, tn));
+            Assert.Equal("Nothing To Combine: Check at least two reports to combine.", combine[1]);
+        }
+
+        // frmAvailableReportChooser (nothing in the program opens it): a category lists the plug-ins of rpt_dll that
+        // belong to it, the ones already chosen come checked, and a report ticked joins the caller's list on Save.
+        [Fact]
+        public void AvailableReportsAreChosen()
+        {
+            var chosen = new List<string> { "Florida DMR Part D" };
+            List<string> stock = null, state = null;
+            Database.OnSta(() =>
+            {
+                using (var chooser = new frmAvailableReportChooser(chosen))
+                    Ui.Run(() => chooser.ShowDialog(), (f => f is frmAvailableReportChooser, f =>
+                    {
+                        var type = (ComboBox)Ui.Field(f, "cmbReportType");
+                        var list = (CheckedListBox)Ui.Field(f, "checkedListBox");
+                        type.SelectedIndex = 1;
+                        Ui.Call(f, "cmbReportType_SelectionChangeCommitted", type, EventArgs.Empty);
+                        stock = list.Items.Cast<string>().ToList();
+                        type.SelectedIndex = 2;
+                        Ui.Call(f, "cmbReportType_SelectionChangeCommitted", type, EventArgs.Empty);
+                        state = list.CheckedItems.Cast<string>().ToList();
+                        list.SetItemChecked(list.Items.IndexOf("Tennessee DMR"), true);
+                        Ui.Click(f, "btnSave_Click");
+                    }));
+                return 0;
+            });
+            Assert.NotEmpty(stock);
+            Assert.DoesNotContain("Tennessee DMR", stock);
+            Assert.Equal(new[] { "Florida DMR Part D" }, state);
+            Assert.Equal(new[] { "Florida DMR Part D", "Tennessee DMR" }, chosen);
         }
 
         /// <summary>The main window as the program has it once its Load has passed the licence check.</summary>
@@ -251,7 +436,7 @@ namespace Operator10.Tests
             Database.OnSta(() =>
             {
                 userVars.dbName = db.DataDb;
-                int id = NewReport(src => src.SelectSingleNode("CyvaRix/Data/GeneralInformation/PermitNumber").InnerText = "FL0041234");
+                int id = NewReport(r => r.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation/PermitNumber").InnerText = "FL0041234");
                 using (var list = new frmReportList(db.Facility))
                     Ui.Run(() => list.ShowDialog(), (f => f is frmReportList && Rows(f).Any(r => (int)r["ReportID"] == id), f =>
                     {
