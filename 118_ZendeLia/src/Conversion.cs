@@ -528,15 +528,15 @@ namespace ZendeLia
                                 StringBuilder sbRet = new StringBuilder(255);
                                 StringBuilder sbPar = new StringBuilder(255);
 
-                                if (NativeMethods.GetPrivateProfileString("Options", "GMeanType", "", sbRet, 255, uriInstallDir.LocalPath + @"\op10.cfg") > 0)
+                                if (NativeMethods.GetPrivateProfileString("Options", "GMeanType", "", sbRet, 255, uriInstallDir.LocalPath + "op10.cfg") > 0)
                                     Sql.SetOption(sql, "GMeanType", StringEx.SqlSafe(sbRet.ToString()));
 
                                 sbRet = new StringBuilder(255);
-                                if (NativeMethods.GetPrivateProfileString("Options", "StDevType", "", sbRet, 255, uriInstallDir.LocalPath + @"\op10.cfg") > 0)
+                                if (NativeMethods.GetPrivateProfileString("Options", "StDevType", "", sbRet, 255, uriInstallDir.LocalPath + "op10.cfg") > 0)
                                     Sql.SetOption(sql, "StDevType", StringEx.SqlSafe(sbRet.ToString()));
 
                                 sbRet = new StringBuilder(255);
-                                if (NativeMethods.GetPrivateProfileString("Options", "RoundingRule", "", sbRet, 255, uriInstallDir.LocalPath + @"\op10.cfg") > 0)
+                                if (NativeMethods.GetPrivateProfileString("Options", "RoundingRule", "", sbRet, 255, uriInstallDir.LocalPath + "op10.cfg") > 0)
                                     Sql.SetOption(sql, "RoundingRule", StringEx.SqlSafe(sbRet.ToString()));
 
                                 sbRet = new StringBuilder(255);
@@ -545,7 +545,7 @@ namespace ZendeLia
                                 // empty one, so a gap ends the list. For example, 1=A and 2=B with
                                 // no 3 gives "A,B". When nothing is found, the option is not
                                 // written.
-                                for (int i = 1; NativeMethods.GetPrivateProfileString("Fecals", i.ToString(), "", sbRet, 255, uriInstallDir.LocalPath + @"\op10.cfg") > 0; i++)
+                                for (int i = 1; NativeMethods.GetPrivateProfileString("Fecals", i.ToString(), "", sbRet, 255, uriInstallDir.LocalPath + "op10.cfg") > 0; i++)
                                 {
                                     strTmp += sbRet + ",";
                                     // The buffer is replaced on each pass so that a shorter value
@@ -564,10 +564,10 @@ namespace ZendeLia
                                 // factor defaulting to 1 when its matching key is missing. For
                                 // example, FlowPar 1=X with FlowMGD 1=2.5, plus FlowPar 2=Y with
                                 // no FlowMGD 2, gives "X,2.5,Y,1".
-                                for (int i = 1; NativeMethods.GetPrivateProfileString("FlowPar", i.ToString(), "", sbRet, 255, uriInstallDir.LocalPath + @"\op10.cfg") > 0; i++)
+                                for (int i = 1; NativeMethods.GetPrivateProfileString("FlowPar", i.ToString(), "", sbRet, 255, uriInstallDir.LocalPath + "op10.cfg") > 0; i++)
                                 {
                                     strTmp += sbRet + ",";
-                                    if (NativeMethods.GetPrivateProfileString("FlowMGD", i.ToString(), "", sbPar, 255, uriInstallDir.LocalPath + @"\op10.cfg") > 0)
+                                    if (NativeMethods.GetPrivateProfileString("FlowMGD", i.ToString(), "", sbPar, 255, uriInstallDir.LocalPath + "op10.cfg") > 0)
                                         strTmp += sbPar + ",";
                                     else
                                         strTmp += "1,";
@@ -583,10 +583,10 @@ namespace ZendeLia
                                 sbRet = new StringBuilder(255);
                                 sbPar = new StringBuilder(255);
                                 strTmp = string.Empty;
-                                for (int i = 1; NativeMethods.GetPrivateProfileString("ConUnit", i.ToString(), "", sbRet, 255, uriInstallDir.LocalPath + @"\op10.cfg") > 0; i++)
+                                for (int i = 1; NativeMethods.GetPrivateProfileString("ConUnit", i.ToString(), "", sbRet, 255, uriInstallDir.LocalPath + "op10.cfg") > 0; i++)
                                 {
                                     strTmp += sbRet + ",";
-                                    if (NativeMethods.GetPrivateProfileString("ConMGL", i.ToString(), "", sbPar, 255, uriInstallDir.LocalPath + @"\op10.cfg") > 0)
+                                    if (NativeMethods.GetPrivateProfileString("ConMGL", i.ToString(), "", sbPar, 255, uriInstallDir.LocalPath + "op10.cfg") > 0)
                                         strTmp += sbPar + ",";
                                     else
                                         strTmp += "1,";
@@ -602,10 +602,10 @@ namespace ZendeLia
                                 sbRet = new StringBuilder(255);
                                 sbPar = new StringBuilder(255);
                                 strTmp = string.Empty;
-                                for (int i = 1; NativeMethods.GetPrivateProfileString("BioUnit", i.ToString(), "", sbRet, 255, uriInstallDir.LocalPath + @"\op10.cfg") > 0; i++)
+                                for (int i = 1; NativeMethods.GetPrivateProfileString("BioUnit", i.ToString(), "", sbRet, 255, uriInstallDir.LocalPath + "op10.cfg") > 0; i++)
                                 {
                                     strTmp += sbRet + ",";
-                                    if (NativeMethods.GetPrivateProfileString("BioMGKG", i.ToString(), "", sbPar, 255, uriInstallDir.LocalPath + @"\op10.cfg") > 0)
+                                    if (NativeMethods.GetPrivateProfileString("BioMGKG", i.ToString(), "", sbPar, 255, uriInstallDir.LocalPath + "op10.cfg") > 0)
                                         strTmp += sbPar + ",";
                                     else
                                         strTmp += "1,";

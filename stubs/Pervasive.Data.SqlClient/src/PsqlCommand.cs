@@ -39,6 +39,8 @@ namespace Pervasive.Data.SqlClient
 
         public override int ExecuteNonQuery()
         {
+            string[] alter = PsqlDialect.DictionaryAlter(CommandText);
+            if (alter != null) return AlterDefinition(alter[0], alter[1], alter[2]);
             List<Tuple<string, string, bool>> dataFiles = new List<Tuple<string, string, bool>>();
             using (SqliteCommand cmd = Translate(null, dataFiles))
             {
@@ -83,6 +85,33 @@ namespace Pervasive.Data.SqlClient
             catch (SqliteException ex)
             {
                 throw new PsqlException(ex.Message, ex);
+            }
+        }
+
+        // A definition changed in the dictionary only: the column's declaration in the table's SQLite definition is
+        // replaced and the rows stay as they are (SQLite's documented way: writable_schema, then a new schema_version).
+        private int AlterDefinition(string table, string column, string definition)
+        {
+            using (SqliteCommand cmd = ((PsqlConnection)DbConnection).Inner.CreateCommand())
+            {
+                cmd.CommandText = "SELECT name, sql FROM sqlite_master WHERE type = 'table' AND name = ? COLLATE NOCASE";
+                cmd.Parameters.Add(new SqliteParameter { Value = table });
+                string name, create;
+                using (SqliteDataReader reader = cmd.ExecuteReader())
+                {
+                    if (!reader.Read()) throw new PsqlException("Table not found: " + table + ".");
+                    name = reader.GetString(0);
+                    create = PsqlDialect.ToSqlite(PsqlDialect.ReplaceColumn(reader.GetString(1), column, "\"" + column + "\" " + definition),
+                        new List<string>(), new Dictionary<string, string>());
+                }
+                cmd.CommandText = "PRAGMA schema_version";
+                long version = (long)cmd.ExecuteScalar();
+                cmd.CommandText = "PRAGMA writable_schema = ON; UPDATE sqlite_master SET sql = ? WHERE type = 'table' AND name = ?; PRAGMA schema_version = "
+                    + (version + 1) + "; PRAGMA writable_schema = OFF";
+                cmd.Parameters.Clear();
+                cmd.Parameters.Add(new SqliteParameter { Value = create });
+                cmd.Parameters.Add(new SqliteParameter { Value = name });
+                return Run(() => cmd.ExecuteNonQuery());
             }
         }
 

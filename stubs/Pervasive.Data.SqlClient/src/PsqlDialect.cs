@@ -9,12 +9,14 @@
 //   in CREATE/ALTER TABLE: IDENTITY [PRIMARY KEY] -> INTEGER PRIMARY KEY AUTOINCREMENT, column attribute CASE ->
 //   COLLATE NOCASE;  NOW() -> (datetime('now','localtime'))
 //   INSERT INTO t VALUES (.., DEFAULT, ..) -> INSERT INTO t (the other columns) VALUES (..) (DefaultValues)
+//   ALTER TABLE t IN DICTIONARY ALTER c def -> the declaration of c in t's definition is replaced (PsqlCommand)
 //   ? and @name               -> ?, noting for each whether it takes the next parameter (null) or the named one.
 // It also notes the type of each CAST(... AS type) AS alias, the result's column type where Pervasive gives one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Pervasive.Data.Common
 {
@@ -127,6 +129,35 @@ namespace Pervasive.Data.Common
             List<int> kept = Enumerable.Range(0, values.Count).Where(i => !Is(values[i].Trim(), "DEFAULT")).ToList();
             return columns.Count != values.Count ? sql : "INSERT INTO " + t[2] + " (" + string.Join(", ", kept.Select(i => "\"" + columns[i] + "\"")) +
                 ") VALUES (" + string.Join(",", kept.Select(i => values[i])) + ")";
+        }
+
+        // ALTER TABLE t IN DICTIONARY ALTER|MODIFY [COLUMN] c definition: the engine changes the column's definition and
+        // leaves the data as it is. Gives { table, column, definition } of such a statement, else null.
+        internal static string[] DictionaryAlter(string sql)
+        {
+            Match m = Regex.Match(sql ?? "", @"^\s*ALTER\s+TABLE\s+(""[^""]+""|\S+)\s+IN\s+DICTIONARY\s+(?:ALTER|MODIFY)\s+(?:COLUMN\s+)?(""[^""]+""|\S+)\s+(.+?)[\s;]*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            return m.Success ? new[] { m.Groups[1].Value.Trim('"'), m.Groups[2].Value.Trim('"'), m.Groups[3].Value } : null;
+        }
+
+        // The table definition create with the declaration of column (a part of its outer parentheses) replaced.
+        internal static string ReplaceColumn(string create, string column, string declaration)
+        {
+            StringBuilder result = new StringBuilder();
+            int depth = 0;
+            bool start = false, skip = false;
+            foreach (string t in Tokens(create))
+            {
+                if (t == ")" && --depth == 0) skip = false;
+                if (t == "," && depth == 1) { skip = false; start = true; }
+                else if (start && !char.IsWhiteSpace(t[0]))
+                {
+                    start = false;
+                    if (Is(t.Trim('"', '[', ']'), column)) { skip = true; result.Append(declaration); }
+                }
+                if (!skip) result.Append(t);
+                if (t == "(" && ++depth == 1) start = true;
+            }
+            return result.ToString();
         }
 
         private static bool Is(string token, string word)
