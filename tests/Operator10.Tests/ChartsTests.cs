@@ -228,7 +228,7 @@ namespace Operator10.Tests
                 var child = NewChart(main, 1, "FLOW");
                 child.Chart.Dirty = false;
                 var seen = Ui.Run(() => Ui.Call(main, "rbtnPreview_ItemClick", main, null),
-                    (f => f.Name == "frmMessageBox", f => f.DialogResult = DialogResult.No),
+                    (Ui.IsMessage, f => f.DialogResult = DialogResult.No),
                     (f => f.Text == "Print Preview", f => f.Close()));
                 // (Mono's preview control says no printer is installed here; the preview window opens all the same.)
                 Assert.Contains("PrintPreviewRibbonFormEx", seen);

@@ -36,7 +36,6 @@ namespace Operator10.Tests
                 if (made == null)
                     Database.OnSta(() =>
                     {
-                        MonoPosting.ToThisThread();
                         made = new Database("edv");
                         using (var sql = new Sql(Database.Server, made.DataDb, false))
                         {
@@ -117,7 +116,6 @@ namespace Operator10.Tests
 
         static void OnViewer(Action<frmEDV> job) => Database.OnSta(() =>
         {
-            MonoPosting.ToThisThread();
             using (var viewer = new frmEDV(new string[0]))
             {
                 viewer.Show();

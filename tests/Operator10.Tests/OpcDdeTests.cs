@@ -87,7 +87,6 @@ namespace Operator10.Tests
         /// </summary>
         void Run(Action job) => Database.OnSta(() =>
         {
-            MonoPosting.ToThisThread();
             form = new frmOpcDdeInterface(null, null);
             form.Show();
             Pump(() => (bool)Ui.Field(form, "_collecting"));
@@ -291,21 +290,6 @@ namespace Operator10.Tests
                 Assert.Contains("Daily, Current", printed);
                 Assert.Contains(MemoryServer + ", Plant.Flow", printed);
             });
-        }
-    }
-
-    /// <summary>
-    /// Mono's WindowsFormsSynchronizationContext posts (a BackgroundWorker's completion, for one) through one static
-    /// control, made on the first UI thread that used it; once that thread has ended (Database.OnSta), every post
-    /// is lost. A test's UI thread takes that control over while it runs.
-    /// </summary>
-    static class MonoPosting
-    {
-        public static void ToThisThread()
-        {
-            var control = new Control();
-            control.CreateControl();
-            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.SetValue(null, control);
         }
     }
 }

@@ -131,7 +131,6 @@ namespace Operator10.Tests
         }
 
         /// <summary>The program's own message box (ZendeLiaMessageBox) and its text.</summary>
-        static bool IsBox(Form f) => f.Name == "frmMessageBox";
         static string BoxText(Form f) => f.Controls.Find("txt_Body", true)[0].Text;
 
         static string Unique(string text) => text + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
@@ -146,7 +145,7 @@ namespace Operator10.Tests
             OnMain(main => Open(main, "rbtnDischargeType_ItemClick", (f => f is frmDischargeType, New), (f => f is frmDischargeTypeAdd, add), (f => f is frmDischargeType, f => f.Close()))
                 .Concat(Open(main, "rbtnDischargeType_ItemClick",
                     (f => f is frmDischargeType && Listed(f, "Name", name), New), (f => f is frmDischargeTypeAdd, add),
-                    (IsBox, f => { box = BoxText(f); f.Close(); }),
+                    (Ui.IsMessage, f => { box = BoxText(f); f.Close(); }),
                     (f => f is frmDischargeTypeAdd, f => f.Close()), (f => f is frmDischargeType, f => f.Close()))).ToList());
             Assert.Equal("A discharge type with the name " + name + " already exists in the selected facility.", box);
         }
@@ -176,7 +175,7 @@ namespace Operator10.Tests
             string box = null;
             Ribbon("rbtnSepticHaulingNewItem_ItemClick",
                 (f => f is frmSepticHaulingAdd, f => ((Button)f.AcceptButton).PerformClick()),
-                (IsBox, f => { box = BoxText(f); f.Close(); }),
+                (Ui.IsMessage, f => { box = BoxText(f); f.Close(); }),
                 (f => f is frmSepticHaulingAdd, f => f.Close()));
             Assert.Equal("Select a hauler, a discharger account and a discharge type.", box);
         }
