@@ -330,7 +330,10 @@ namespace ZendeLia
             using (Sql sql = new Sql(userVars.serverName, userVars.dbLicenseName, false))
             {
                 if (sql != null && sql.ConnectionOpen)
+                {
                     userVars.strKeyCode = sql.ReadString("SELECT KeyCode FROM License");
+                    userVars.StoragePath = sql.ReadString("SELECT StoragePath FROM License");
+                }
             }
             if (useSeatValidation)
             {

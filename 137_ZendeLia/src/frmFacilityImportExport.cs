@@ -25,7 +25,7 @@ namespace ZendeLia
         private bool _userCanceled = false;
         public bool UserCanceled { get { return _userCanceled; } }
 
-        public bool Importing { get { return _importing; } }
+        public bool Importing { get { return rdoImport.Checked; } }
         public string NewFacName { get { return _newFacName; } }
 
         public frmFacilityImportExport(System.Drawing.Icon OwnerIcon, string SelectedFacility)

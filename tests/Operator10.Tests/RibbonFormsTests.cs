@@ -181,6 +181,41 @@ namespace Operator10.Tests
             Assert.Equal("Select a hauler, a discharger account and a discharge type.", box);
         }
 
+        // Tools > Export: the export folder is the licence's storage path, which the program reads at its start
+        // with the keycode; a facility is exported there as a zip and imported back under a new name.
+        [Fact]
+        public void FacilityIsExportedToTheStoragePathAndImportedBack()
+        {
+            string plant = Database.Shared.DataDb, folder = System.IO.Path.Combine(Database.Folder, "storage"), name = Unique("Imported"), zip = null;
+            System.IO.Directory.CreateDirectory(folder);
+            var db = Database.OnSta(() => new Database("exportdb"));
+            using (var lic = new Sql(Database.Server, Database.License, false))
+                Assert.True(lic.Execute("INSERT INTO License (StoragePath) VALUES (@path)", new SqlParams("@path", folder, System.Data.SqlDbType.VarChar)));
+            try
+            {
+                Func<Form, bool> ok = f => f is frmFacilityImportExport && ((ToolStripButton)Ui.Field(f, "btnOk")).Enabled;
+                Action<Form> press = f => ((ToolStripButton)Ui.Field(f, "btnOk")).PerformClick();
+                var seen = OnMain(main => ZendeLiaLicense.AppStartup(main, false, false)
+                    ? Open(main, "rbtnExport_ItemClick", (ok, f => { zip = ((ZendeLiaTextBox)Ui.Field(f, "txtFileName")).Text; press(f); }), (IsBox, f => f.Close()))
+                    .Concat(Open(main, "rbtnExport_ItemClick", (f => f is frmFacilityImportExport, f =>
+                    {
+                        ((RadioButton)Ui.Field(f, "rdoImport")).Checked = true;
+                        ((ZendeLiaTextBox)Ui.Field(f, "txtFacilityName")).Text = name;
+                        ((ZendeLiaTextBox)Ui.Field(f, "txtFileName")).Text = zip;
+                    }), (ok, press), (IsBox, f => f.Close()))).ToList() : null);
+                Assert.Equal(System.IO.Path.Combine(folder, "ZendeLia Facility Export " + DateTime.Today.ToString("yyyyMMdd") + ".zip"), zip);
+                Assert.True(System.IO.File.Exists(zip));
+                Assert.Equal(new[] { "frmFacilityImportExport", ": Exporting Progress", "frmFacilityImportExport", "frmFacilityImportExport", ": Importing Progress" }, seen);
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                    Assert.True(sql.TableExists(dataFacility.FacilityDir(name, sql) + "_Location"));
+            }
+            finally
+            {
+                using (var lic = new Sql(Database.Server, Database.License, false)) lic.Execute("DELETE FROM License");
+                userVars.dbName = plant;
+            }
+        }
+
         /// <summary>Types values into the one row of the grid's add/edit window (MultiEdit), as its cells do.</summary>
         static void Fill(Form edit, params (string Column, object Value)[] values)
         {
