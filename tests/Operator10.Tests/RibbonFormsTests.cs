@@ -236,6 +236,26 @@ namespace Operator10.Tests
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
         }
 
+        /// <summary>Types values into the fields of a data class's add dialog (frmDataItemAdd) and presses OK.</summary>
+        static void AddItem(Form add, params (string Column, string Text)[] values)
+        {
+            var fields = (Dictionary<System.Data.DataColumn, Control>)Ui.Field(add, "_fields");
+            foreach (var (column, text) in values) fields.First(f => f.Key.ColumnName == column).Value.Text = text;
+            ((Button)add.AcceptButton).PerformClick();
+        }
+
+        // Biosolids > Sites: a site with its area is added through the list's add window and listed on reopen.
+        [Fact]
+        public void BiosolidsSiteIsAddedAndListedOnReopen()
+        {
+            string site = Unique("Field");
+            var seen = OnMain(main => Open(main, "rbtnSites_ItemClick", (f => f is frmSites, New),
+                (f => f is frmLocationAdd, f => AddItem(f, ("FacName", Database.Shared.Facility), ("LocName", site), ("SiteArea", "12.5"))),
+                (f => f is frmSites, f => f.Close()))
+                .Concat(Open(main, "rbtnSites_ItemClick", (f => f is frmSites && Listed(f, "LocName", site) && Listed(f, "SiteArea", "12.5"), f => f.Close()))).ToList());
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+        }
+
         /// <summary>A location of the facility, saved as the location add window saves it (VerifyDataRow with Save).</summary>
         static string AddLocation(string name)
         {
