@@ -216,6 +216,34 @@ namespace Operator10.Tests
             }
         }
 
+        /// <summary>Picks the item of a load's list box by its name.</summary>
+        static void Pick(Form f, string box, string name) { var c = (ComboBox)Ui.Field(f, box); c.SelectedIndex = c.FindStringExact(name); }
+
+        // Septic hauling > New load: a load of a hauler, account and type (each added by its data class) is saved
+        // with its gallons and listed in Septic hauling. Its own database: the lists would fill the form of the test above.
+        [Fact]
+        public void SepticLoadIsSavedAndListed()
+        {
+            string plant = Database.Shared.DataDb, hauler = Unique("Hauler"), account = Unique("Account"), type = Unique("Grease");
+            var db = Database.OnSta(() => new Database("septicdb"));
+            try
+            {
+                var seen = OnMain(main =>
+                {
+                    Assert.True(new dataHauler(db.Facility).AddHauler(hauler, db.FacDir, "1 Main St") && new dataDischargeType(db.Facility).AddDischargeType(type, db.FacDir)
+                        && new dataDischargerAccount(db.Facility).AddDischargerAccount(account, db.FacDir, "2 Mill Rd"));
+                    return Open(main, "rbtnSepticHaulingNewItem_ItemClick", (f => f is frmSepticHaulingAdd, f =>
+                    {
+                        Pick(f, "cmbHauler", hauler); Pick(f, "cmbDischarger", account); Pick(f, "cmbDischargeType", type);
+                        ((TextBox)Ui.Field(f, "txtGallons")).Text = "1500";
+                        ((Button)f.AcceptButton).PerformClick();
+                    })).Concat(Open(main, "rbtnSepticHauling_ItemClick", (f => f is frmSepticHauling && Listed(f, "Hauler", hauler) && Listed(f, "Gallons", "1500"), f => f.Close()))).ToList();
+                });
+                Assert.Equal(new[] { "frmSepticHaulingAdd", "frmSepticHauling" }, seen);
+            }
+            finally { userVars.dbName = plant; }
+        }
+
         /// <summary>Types values into the one row of the grid's add/edit window (MultiEdit), as its cells do.</summary>
         static void Fill(Form edit, params (string Column, object Value)[] values)
         {

@@ -3,6 +3,7 @@
 //   SELECT TOP n ...          -> SELECT ... LIMIT n (at the end of its own SELECT, also in a subquery)
 //   ISNULL(a, b)              -> IFNULL(a, b);   LEFT(s, n), RIGHT(s, n) -> PSQL_LEFT, PSQL_RIGHT (functions)
 //   {fn f(...)}               -> f(...);         @@IDENTITY -> last_insert_rowid()
+//   INSERT ... OUTPUT INSERTED.c VALUES (...) -> INSERT ... VALUES (...) RETURNING c
 //   IN DICTIONARY, USING 'f'  -> removed (the dictionary and the data are one SQLite file); the table a CREATE TABLE
 //                                lays over f goes to dataFiles with f and whether the engine makes f (not IN DICTIONARY)
 //   SET ... (OWNER, TRUEBITCREATE, TRUENULLCREATE ...) -> nothing: the session settings mean nothing to SQLite
@@ -32,6 +33,7 @@ namespace Pervasive.Data.Common
             int depth = 0, fn = 0;
             string previous = null;
             bool dictionaryOnly = false;
+            string returning = null;
 
             for (int i = 0; i <= tokens.Count; i++)
             {
@@ -39,6 +41,7 @@ namespace Pervasive.Data.Common
                 if (i == tokens.Count || (t == ";" && depth <= 0))
                 {
                     foreach (int[] top in tops) statement.Append(" LIMIT " + top[1]);
+                    if (returning != null) statement.Append(" RETURNING " + returning);
                     bool ddl = words.Count > 1 && Is(words[1], "TABLE");
                     // A SET statement, or an ALTER TABLE left with nothing to alter, is not run.
                     if (words.Count > 0 && !Is(words[0], "SET") && !(Is(words[0], "ALTER") && ddl && words.Count <= 3))
@@ -47,7 +50,7 @@ namespace Pervasive.Data.Common
                         parameters.AddRange(statementParameters);
                     }
                     statement.Clear(); statementParameters.Clear(); words.Clear(); tops.Clear(); casts.Clear();
-                    depth = 0; fn = 0; previous = null; dictionaryOnly = false;
+                    depth = 0; fn = 0; previous = null; dictionaryOnly = false; returning = null;
                     continue;
                 }
 
@@ -62,6 +65,12 @@ namespace Pervasive.Data.Common
                     continue;
                 }
                 if (t == "{" && Is(next, "fn")) { fn++; i = n1; continue; }
+                if (Is(t, "OUTPUT") && Is(next, "INSERTED") && after == "." && words.Count > 0 && Is(words[0], "INSERT"))
+                {
+                    i = Next(tokens, n2);
+                    returning = tokens[i];
+                    continue;
+                }
                 if (t == "}" && fn > 0) { fn--; continue; }
                 if (Is(t, "IN") && Is(next, "DICTIONARY")) { dictionaryOnly = true; i = n1; continue; }
                 if (Is(t, "USING") && next.StartsWith("'"))
