@@ -108,7 +108,7 @@ namespace ZendeLia
                 if (sql == null || !sql.ConnectionOpen)
                     return;
                 string facName = cmbFacility.SelectedItem as string;
-                int sort = sql.ReadInt(dataFacility.FacilitySql("SELECT MAX(Sort) FROM \"{0}BioApp\"", facName, sql)) + 1;
+                int sort = sql.ReadInt(dataFacility.FacilitySql("SELECT ISNULL(MAX(Sort), 0) FROM \"{0}BioApp\"", facName, sql)) + 1;
                 string insert = dataFacility.FacilitySql("INSERT INTO \"{0}BioApp\" (Sort, \"Date\", BioSiteName, BioSolid, Trips, Applied, AppliedType, AppliedBy, Remarks, MethodType) VALUES (@sort, @date, @site, @bioSolid, @trips, @applied, @appliedType, @appliedBy, @remarks, @method)", facName, sql);
                 SqlParams parameters = new SqlParams(
                     new ZendeLiaSqlParam("@sort", sort, SqlDbType.SmallInt),

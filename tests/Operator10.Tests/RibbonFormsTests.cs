@@ -285,9 +285,9 @@ namespace Operator10.Tests
         }
 
         /// <summary>A location of the facility, saved as the location add window saves it (VerifyDataRow with Save).</summary>
-        static string AddLocation(string name)
+        static string AddLocation(string name, dataLocation.LocType type = dataLocation.LocType.Location)
         {
-            var data = new dataLocation(Database.Shared.Facility, dataLocation.LocType.Location);
+            var data = new dataLocation(Database.Shared.Facility, type);
             var row = data.GetSchemaPatched().NewRow();
             DataTableEx.MakeEmpty(row);
             data.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
@@ -314,6 +314,20 @@ namespace Operator10.Tests
                 (f => f is frmSampling, f => f.Close()))
                 .Concat(Open(main, "rbtnSamplingEvents_ItemClick", (f => f is frmSampling && Listed(f, "LocName", location), f => f.Close()))).ToList());
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+        }
+
+        // Biosolids > New application: an application of a biosolid on a site is saved and listed in Applications.
+        [Fact]
+        public void BioApplicationIsSavedAndListed()
+        {
+            string site = Database.OnSta(() => AddLocation(Unique("Site"), dataLocation.LocType.BioSite)), cake = Database.OnSta(() => AddLocation(Unique("Cake"), dataLocation.LocType.BioSolid));
+            var seen = OnMain(main => Open(main, "rbtnNewApplication_ItemClick", (f => f is frmBioApplicationAdd, f =>
+            {
+                Pick(f, "cmbSite", site); Pick(f, "cmbBioSolid", cake);
+                ((TextBox)Ui.Field(f, "txtTrips")).Text = "3";
+                ((Button)f.AcceptButton).PerformClick();
+            })).Concat(Open(main, "rbtnApplications_ItemClick", (f => f is frmBioApplication && Listed(f, "BioSiteName", site) && Listed(f, "BioSolid", cake), f => f.Close()))).ToList());
+            Assert.Equal(new[] { "frmBioApplicationAdd", "frmBioApplication" }, seen);
         }
 
         /// <summary>The security level shown for a section of the selected user, once the sections are listed.</summary>
