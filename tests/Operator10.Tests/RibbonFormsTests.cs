@@ -181,39 +181,67 @@ namespace Operator10.Tests
             Assert.Equal("Select a hauler, a discharger account and a discharge type.", box);
         }
 
+        static readonly string Storage = System.IO.Path.Combine(Database.Folder, "storage");
+
+        /// <summary>
+        /// Runs a job on the main window with the licence's storage path set as the licence makers write it, after the
+        /// program's start (AppStartup, which reads the licence row) has run.
+        /// </summary>
+        static T WithStorage<T>(Func<Main, T> job)
+        {
+            System.IO.Directory.CreateDirectory(Storage);
+            using (var lic = new Sql(Database.Server, Database.License, false))
+                Assert.True(lic.Execute("INSERT INTO License (StoragePath) VALUES (@path)", new SqlParams("@path", Storage, System.Data.SqlDbType.VarChar)));
+            try { return OnMain(main => { Assert.True(ZendeLiaLicense.AppStartup(main, false, false)); return job(main); }); }
+            finally { using (var lic = new Sql(Database.Server, Database.License, false)) lic.Execute("DELETE FROM License"); }
+        }
+
         // Tools > Export: the export folder is the licence's storage path, which the program reads at its start
         // with the keycode; a facility is exported there as a zip and imported back under a new name.
         [Fact]
         public void FacilityIsExportedToTheStoragePathAndImportedBack()
         {
-            string plant = Database.Shared.DataDb, folder = System.IO.Path.Combine(Database.Folder, "storage"), name = Unique("Imported"), zip = null;
-            System.IO.Directory.CreateDirectory(folder);
+            string plant = Database.Shared.DataDb, name = Unique("Imported"), zip = null;
             var db = Database.OnSta(() => new Database("exportdb"));
-            using (var lic = new Sql(Database.Server, Database.License, false))
-                Assert.True(lic.Execute("INSERT INTO License (StoragePath) VALUES (@path)", new SqlParams("@path", folder, System.Data.SqlDbType.VarChar)));
             try
             {
                 Func<Form, bool> ok = f => f is frmFacilityImportExport && ((ToolStripButton)Ui.Field(f, "btnOk")).Enabled;
                 Action<Form> press = f => ((ToolStripButton)Ui.Field(f, "btnOk")).PerformClick();
-                var seen = OnMain(main => ZendeLiaLicense.AppStartup(main, false, false)
-                    ? Open(main, "rbtnExport_ItemClick", (ok, f => { zip = ((ZendeLiaTextBox)Ui.Field(f, "txtFileName")).Text; press(f); }), (IsBox, f => f.Close()))
+                var seen = WithStorage(main => Open(main, "rbtnExport_ItemClick", (ok, f => { zip = ((ZendeLiaTextBox)Ui.Field(f, "txtFileName")).Text; press(f); }), (IsBox, f => f.Close()))
                     .Concat(Open(main, "rbtnExport_ItemClick", (f => f is frmFacilityImportExport, f =>
                     {
                         ((RadioButton)Ui.Field(f, "rdoImport")).Checked = true;
                         ((ZendeLiaTextBox)Ui.Field(f, "txtFacilityName")).Text = name;
                         ((ZendeLiaTextBox)Ui.Field(f, "txtFileName")).Text = zip;
-                    }), (ok, press), (IsBox, f => f.Close()))).ToList() : null);
-                Assert.Equal(System.IO.Path.Combine(folder, "ZendeLia Facility Export " + DateTime.Today.ToString("yyyyMMdd") + ".zip"), zip);
+                    }), (ok, press), (IsBox, f => f.Close()))).ToList());
+                Assert.Equal(System.IO.Path.Combine(Storage, "ZendeLia Facility Export " + DateTime.Today.ToString("yyyyMMdd") + ".zip"), zip);
                 Assert.True(System.IO.File.Exists(zip));
                 Assert.Equal(new[] { "frmFacilityImportExport", ": Exporting Progress", "frmFacilityImportExport", "frmFacilityImportExport", ": Importing Progress" }, seen);
                 using (var sql = new Sql(Database.Server, db.DataDb, false))
                     Assert.True(sql.TableExists(dataFacility.FacilityDir(name, sql) + "_Location"));
             }
-            finally
-            {
-                using (var lic = new Sql(Database.Server, Database.License, false)) lic.Execute("DELETE FROM License");
-                userVars.dbName = plant;
-            }
+            finally { userVars.dbName = plant; }
+        }
+
+        // Logged documents: a file picked in the open dialog is logged with its comment, copied into the database's
+        // LoggedDocs folder under the storage path, and listed.
+        [Fact]
+        public void DocumentIsLoggedWithItsCommentAndListed()
+        {
+            string doc = System.IO.Path.Combine(Database.Folder, "permit.txt"), comment = Unique("Permit renewed");
+            System.IO.File.WriteAllText(doc, "Discharge permit");
+            var seen = WithStorage(main => Open(main, "rbtnLoggedDocs_ItemClick",
+                (f => f is frmLoggedDocuments, f => Press(f, "zendeLiaBindingNavigator1", "btnLogDocument")),
+                (f => f.GetType().Name == "DialogForm", f =>
+                {
+                    var dialog = Ui.Field(f, "owner");
+                    ((ComboBox)Ui.Field(dialog, "fileNameComboBox")).Text = doc;
+                    Ui.Call(dialog, "OnClickOpenSaveButton", null, EventArgs.Empty);
+                }),
+                (f => f is frmLogDocument, f => { ((frmLogDocument)f).Comment = comment; Ui.Call(f, "btnYes_Click", null, EventArgs.Empty); }),
+                (f => f is frmLoggedDocuments && Listed(f, "Comment", comment), f => f.Close())));
+            Assert.Equal(new[] { "frmLoggedDocuments", "DialogForm", "frmLogDocument", "frmLoggedDocuments" }, seen);
+            Assert.Contains(System.IO.Directory.GetFiles(System.IO.Path.Combine(Storage, Database.Shared.DataDb, "LoggedDocs")), f => f.EndsWith("_permit.txt"));
         }
 
         /// <summary>Picks the item of a load's list box by its name.</summary>
