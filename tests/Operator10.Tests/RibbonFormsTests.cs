@@ -180,6 +180,97 @@ namespace Operator10.Tests
             Assert.Equal("Select a hauler, a discharger account and a discharge type.", box);
         }
 
+        static readonly string Storage = System.IO.Path.Combine(Database.Folder, "storage");
+
+        /// <summary>
+        /// Runs a job on the main window with the licence's storage path set as the licence makers write it, after the
+        /// program's start (AppStartup, which reads the licence row) has run.
+        /// </summary>
+        static T WithStorage<T>(Func<Main, T> job)
+        {
+            System.IO.Directory.CreateDirectory(Storage);
+            using (var lic = new Sql(Database.Server, Database.License, false))
+                Assert.True(lic.Execute("INSERT INTO License (StoragePath) VALUES (@path)", new SqlParams("@path", Storage, System.Data.SqlDbType.VarChar)));
+            try { return OnMain(main => { Assert.True(ZendeLiaLicense.AppStartup(main, false, false)); return job(main); }); }
+            finally { using (var lic = new Sql(Database.Server, Database.License, false)) lic.Execute("DELETE FROM License"); }
+        }
+
+        // Tools > Export: the export folder is the licence's storage path, which the program reads at its start
+        // with the keycode; a facility is exported there as a zip and imported back under a new name.
+        [Fact]
+        public void FacilityIsExportedToTheStoragePathAndImportedBack()
+        {
+            string plant = Database.Shared.DataDb, name = Unique("Imported"), zip = null;
+            var db = Database.OnSta(() => new Database("exportdb"));
+            try
+            {
+                Func<Form, bool> ok = f => f is frmFacilityImportExport && ((ToolStripButton)Ui.Field(f, "btnOk")).Enabled;
+                Action<Form> press = f => ((ToolStripButton)Ui.Field(f, "btnOk")).PerformClick();
+                var seen = WithStorage(main => Open(main, "rbtnExport_ItemClick", (ok, f => { zip = ((ZendeLiaTextBox)Ui.Field(f, "txtFileName")).Text; press(f); }), (IsBox, f => f.Close()))
+                    .Concat(Open(main, "rbtnExport_ItemClick", (f => f is frmFacilityImportExport, f =>
+                    {
+                        ((RadioButton)Ui.Field(f, "rdoImport")).Checked = true;
+                        ((ZendeLiaTextBox)Ui.Field(f, "txtFacilityName")).Text = name;
+                        ((ZendeLiaTextBox)Ui.Field(f, "txtFileName")).Text = zip;
+                    }), (ok, press), (IsBox, f => f.Close()))).ToList());
+                Assert.Equal(System.IO.Path.Combine(Storage, "ZendeLia Facility Export " + DateTime.Today.ToString("yyyyMMdd") + ".zip"), zip);
+                Assert.True(System.IO.File.Exists(zip));
+                Assert.Equal(new[] { "frmFacilityImportExport", ": Exporting Progress", "frmFacilityImportExport", "frmFacilityImportExport", ": Importing Progress" }, seen);
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                    Assert.True(sql.TableExists(dataFacility.FacilityDir(name, sql) + "_Location"));
+            }
+            finally { userVars.dbName = plant; }
+        }
+
+        // Logged documents: a file picked in the open dialog is logged with its comment, copied into the database's
+        // LoggedDocs folder under the storage path, and listed.
+        [Fact]
+        public void DocumentIsLoggedWithItsCommentAndListed()
+        {
+            string doc = System.IO.Path.Combine(Database.Folder, "permit.txt"), comment = Unique("Permit renewed");
+            System.IO.File.WriteAllText(doc, "Discharge permit");
+            var seen = WithStorage(main => Open(main, "rbtnLoggedDocs_ItemClick",
+                (f => f is frmLoggedDocuments, f => Press(f, "zendeLiaBindingNavigator1", "btnLogDocument")),
+                (f => f.GetType().Name == "DialogForm", f =>
+                {
+                    var dialog = Ui.Field(f, "owner");
+                    ((ComboBox)Ui.Field(dialog, "fileNameComboBox")).Text = doc;
+                    Ui.Call(dialog, "OnClickOpenSaveButton", null, EventArgs.Empty);
+                }),
+                (f => f is frmLogDocument, f => { ((frmLogDocument)f).Comment = comment; Ui.Call(f, "btnYes_Click", null, EventArgs.Empty); }),
+                (f => f is frmLoggedDocuments && Listed(f, "Comment", comment), f => f.Close())));
+            Assert.Equal(new[] { "frmLoggedDocuments", "DialogForm", "frmLogDocument", "frmLoggedDocuments" }, seen);
+            Assert.Contains(System.IO.Directory.GetFiles(System.IO.Path.Combine(Storage, Database.Shared.DataDb, "LoggedDocs")), f => f.EndsWith("_permit.txt"));
+        }
+
+        /// <summary>Picks the item of a load's list box by its name.</summary>
+        static void Pick(Form f, string box, string name) { var c = (ComboBox)Ui.Field(f, box); c.SelectedIndex = c.FindStringExact(name); }
+
+        // Septic hauling > New load: a load of a hauler, account and type (each added by its data class) is saved
+        // with its gallons and listed in Septic hauling. Its own database: the lists would fill the form of the test above.
+        [Fact]
+        public void SepticLoadIsSavedAndListed()
+        {
+            string plant = Database.Shared.DataDb, hauler = Unique("Hauler"), account = Unique("Account"), type = Unique("Grease");
+            var db = Database.OnSta(() => new Database("septicdb"));
+            try
+            {
+                var seen = OnMain(main =>
+                {
+                    Assert.True(new dataHauler(db.Facility).AddHauler(hauler, db.FacDir, "1 Main St") && new dataDischargeType(db.Facility).AddDischargeType(type, db.FacDir)
+                        && new dataDischargerAccount(db.Facility).AddDischargerAccount(account, db.FacDir, "2 Mill Rd"));
+                    return Open(main, "rbtnSepticHaulingNewItem_ItemClick", (f => f is frmSepticHaulingAdd, f =>
+                    {
+                        Pick(f, "cmbHauler", hauler); Pick(f, "cmbDischarger", account); Pick(f, "cmbDischargeType", type);
+                        ((TextBox)Ui.Field(f, "txtGallons")).Text = "1500";
+                        ((Button)f.AcceptButton).PerformClick();
+                    })).Concat(Open(main, "rbtnSepticHauling_ItemClick", (f => f is frmSepticHauling && Listed(f, "Hauler", hauler) && Listed(f, "Gallons", "1500"), f => f.Close()))).ToList();
+                });
+                Assert.Equal(new[] { "frmSepticHaulingAdd", "frmSepticHauling" }, seen);
+            }
+            finally { userVars.dbName = plant; }
+        }
+
         /// <summary>Types values into the one row of the grid's add/edit window (MultiEdit), as its cells do.</summary>
         static void Fill(Form edit, params (string Column, object Value)[] values)
         {
@@ -200,10 +291,30 @@ namespace Operator10.Tests
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
         }
 
-        /// <summary>A location of the facility, saved as the location add window saves it (VerifyDataRow with Save).</summary>
-        static string AddLocation(string name)
+        /// <summary>Types values into the fields of a data class's add dialog (frmDataItemAdd) and presses OK.</summary>
+        static void AddItem(Form add, params (string Column, string Text)[] values)
         {
-            var data = new dataLocation(Database.Shared.Facility, dataLocation.LocType.Location);
+            var fields = (Dictionary<System.Data.DataColumn, Control>)Ui.Field(add, "_fields");
+            foreach (var (column, text) in values) fields.First(f => f.Key.ColumnName == column).Value.Text = text;
+            ((Button)add.AcceptButton).PerformClick();
+        }
+
+        // Biosolids > Sites: a site with its area is added through the list's add window and listed on reopen.
+        [Fact]
+        public void BiosolidsSiteIsAddedAndListedOnReopen()
+        {
+            string site = Unique("Field");
+            var seen = OnMain(main => Open(main, "rbtnSites_ItemClick", (f => f is frmSites, New),
+                (f => f is frmLocationAdd, f => AddItem(f, ("FacName", Database.Shared.Facility), ("LocName", site), ("SiteArea", "12.5"))),
+                (f => f is frmSites, f => f.Close()))
+                .Concat(Open(main, "rbtnSites_ItemClick", (f => f is frmSites && Listed(f, "LocName", site) && Listed(f, "SiteArea", "12.5"), f => f.Close()))).ToList());
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+        }
+
+        /// <summary>A location of the facility, saved as the location add window saves it (VerifyDataRow with Save).</summary>
+        static string AddLocation(string name, dataLocation.LocType type = dataLocation.LocType.Location)
+        {
+            var data = new dataLocation(Database.Shared.Facility, type);
             var row = data.GetSchemaPatched().NewRow();
             DataTableEx.MakeEmpty(row);
             data.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
@@ -230,6 +341,20 @@ namespace Operator10.Tests
                 (f => f is frmSampling, f => f.Close()))
                 .Concat(Open(main, "rbtnSamplingEvents_ItemClick", (f => f is frmSampling && Listed(f, "LocName", location), f => f.Close()))).ToList());
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+        }
+
+        // Biosolids > New application: an application of a biosolid on a site is saved and listed in Applications.
+        [Fact]
+        public void BioApplicationIsSavedAndListed()
+        {
+            string site = Database.OnSta(() => AddLocation(Unique("Site"), dataLocation.LocType.BioSite)), cake = Database.OnSta(() => AddLocation(Unique("Cake"), dataLocation.LocType.BioSolid));
+            var seen = OnMain(main => Open(main, "rbtnNewApplication_ItemClick", (f => f is frmBioApplicationAdd, f =>
+            {
+                Pick(f, "cmbSite", site); Pick(f, "cmbBioSolid", cake);
+                ((TextBox)Ui.Field(f, "txtTrips")).Text = "3";
+                ((Button)f.AcceptButton).PerformClick();
+            })).Concat(Open(main, "rbtnApplications_ItemClick", (f => f is frmBioApplication && Listed(f, "BioSiteName", site) && Listed(f, "BioSolid", cake), f => f.Close()))).ToList());
+            Assert.Equal(new[] { "frmBioApplicationAdd", "frmBioApplication" }, seen);
         }
 
         /// <summary>The security level shown for a section of the selected user, once the sections are listed.</summary>
