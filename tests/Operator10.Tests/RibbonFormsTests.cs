@@ -206,13 +206,13 @@ namespace Operator10.Tests
             {
                 Func<Form, bool> ok = f => f is frmFacilityImportExport && ((ToolStripButton)Ui.Field(f, "btnOk")).Enabled;
                 Action<Form> press = f => ((ToolStripButton)Ui.Field(f, "btnOk")).PerformClick();
-                var seen = WithStorage(main => Open(main, "rbtnExport_ItemClick", (ok, f => { zip = ((ZendeLiaTextBox)Ui.Field(f, "txtFileName")).Text; press(f); }), (IsBox, f => f.Close()))
+                var seen = WithStorage(main => Open(main, "rbtnExport_ItemClick", (ok, f => { zip = ((ZendeLiaTextBox)Ui.Field(f, "txtFileName")).Text; press(f); }), (Ui.IsMessage, f => f.Close()))
                     .Concat(Open(main, "rbtnExport_ItemClick", (f => f is frmFacilityImportExport, f =>
                     {
                         ((RadioButton)Ui.Field(f, "rdoImport")).Checked = true;
                         ((ZendeLiaTextBox)Ui.Field(f, "txtFacilityName")).Text = name;
                         ((ZendeLiaTextBox)Ui.Field(f, "txtFileName")).Text = zip;
-                    }), (ok, press), (IsBox, f => f.Close()))).ToList());
+                    }), (ok, press), (Ui.IsMessage, f => f.Close()))).ToList());
                 Assert.Equal(System.IO.Path.Combine(Storage, "ZendeLia Facility Export " + DateTime.Today.ToString("yyyyMMdd") + ".zip"), zip);
                 Assert.True(System.IO.File.Exists(zip));
                 Assert.Equal(new[] { "frmFacilityImportExport", ": Exporting Progress", "frmFacilityImportExport", "frmFacilityImportExport", ": Importing Progress" }, seen);
