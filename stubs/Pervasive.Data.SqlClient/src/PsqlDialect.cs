@@ -98,6 +98,8 @@ namespace Pervasive.Data.Common
                         if (Is(next, "AS") && after.Length > 0) castTypes[after.Trim('\'', '"', '[', ']')] = casts.Peek().Value;
                         casts.Pop();
                     }
+                    // A function whose last argument is a text literal, e.g. COALESCE(t.Name, '') AS Name, gives text.
+                    else if (previous != null && previous.StartsWith("'") && Is(next, "AS") && after.Length > 0) castTypes[after.Trim('\'', '"', '[', ']')] = "VARCHAR";
                     foreach (int[] top in tops.Where(top => top[0] == depth)) statement.Append(" LIMIT " + top[1]);
                     tops.RemoveAll(top => top[0] == depth);
                     depth--;
