@@ -19,6 +19,10 @@ namespace Operator10.Tests
         static readonly object gate = new object();
         static Database made;
         public string DataDb, Facility = "Main Plant", FacDir;
+        /// <summary>The month of <see cref="EnterMonth"/>: 31 days, a value a day.</summary>
+        public static readonly DateTime Month = new DateTime(2026, 3, 1);
+        public const string Loc = "Effluent", Par = "Flow";
+        bool entered;
 
         static Database()
         {
@@ -81,6 +85,45 @@ namespace Operator10.Tests
             userVars.dbName = DataDb;
             Assert.True(new dataFacility().AddItem(Facility));
             FacDir = dataFacility.FacilityDir(Facility);
+        }
+
+        /// <summary>Day d of <see cref="Month"/> holds 1000 + d*d at Effluent:Flow.</summary>
+        public static double Value(int day) => 1000 + day * day;
+
+        /// <summary>
+        /// The location Effluent, the parameter Flow, their L:P and one month of values, entered once through the
+        /// data classes as the setup grids and DataView enter them.
+        /// </summary>
+        public Database EnterMonth()
+        {
+            lock (gate)
+            {
+                if (entered) return this;
+                entered = true;
+                var loc = new dataLocation(Facility);
+                DataRow row = loc.FetchRawData().NewRow();
+                row["LocName"] = Loc;
+                Assert.True(loc.AddItem(row));
+                var par = new dataParameter(Facility);
+                row = par.FetchRawData().NewRow();
+                row["ParName"] = Par;
+                row["Units"] = "MGD";
+                Assert.True(par.AddItem(row));
+                // As dataLP.CreateBioLP adds one: a patched row with the empty-row defaults.
+                var lp = new dataLP(Facility);
+                row = lp.GetSchemaPatched().NewRow();
+                lp.grid_ZendeLia_VerifyDataRow(lp, new RowEventArgs(row, false, true, false, false));
+                row["FacDir"] = FacDir;
+                row["FacName"] = Facility;
+                row["LocType"] = dataLocation.LocType.Location;
+                row["LocName"] = Loc;
+                row["ParName"] = Par;
+                row["Units"] = "MGD";
+                Assert.True(lp.AddItem(Facility, row));
+                for (int d = 1; d <= 31; d++)
+                    Assert.True(dataData.UpdateItem(Facility, Loc, Par, Month.AddDays(d - 1), new TypedData(Value(d))));
+                return this;
+            }
         }
     }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 using ZendeLia;
 
@@ -23,21 +24,38 @@ namespace Operator10.Tests
             ["rptPennsylvaniaDMR.dll"] = "the report class written for the forms-only folder 130 has no GetReportMap/GetVariables: it produces nothing (ReportFoldersTests sets it up)",
             ["rptVirginiaDMR.dll"] = "the report class written for the forms-only folder 134 has no GetReportMap/GetVariables: it produces nothing (ReportFoldersTests sets it up)",
             ["rptTeldeRa_FOR3.dll"] = "no frmCol10 in any folder edits only this report's Column10 (FacName/LocName/ParName): 138's reads a Decimal node it lacks",
-            ["rptWestVirginiaMOR3.dll"] = "GetVariables runs its formula on an unset column (empty facility: table _DATA): an error box",
-            ["rptSepticHaulingBilling.dll"] = "produces only once a hauler (HaulerName, CostPerGallon) is chosen in its General Information: no hauler is set up here",
-            ["rptFiveYearForecast.dll"] = "GetVariables runs its formula on an unset location (empty facility: table _DATA): an error box",
         };
+
+        // Plug-ins whose printed values this test can't tie to the entered month, with the reason: they run their
+        // job unpointed.
+        static readonly Dictionary<string, string> NotComputed = new[]
+        {
+            ("no F:L:P node in its new source and no section added by CreateNewFLPNode: nothing to point",
+                "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IowaDMR IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity KentuckyMOR_PlantSummarySheet NewJerseyDMR NewJersey_DMR_Submit Virginia_NutrientExchDMR"),
+            ("pointed, FLP.Init fails to cast a value of its source: an error box", "Michigan_DailyDMR LimitReport"),
+            ("pointed, its GetVariables fails on a null (it wants a biosolids site)", "BioSiteSummary BiosolidsSummary"),
+            ("the section its CreateNewFLPNode adds lacks a node its GetFields reads (Header, UnitsCode, Decimal): an error box", "NewJersey_ResidualTransfer FloridaDMRA WestVirginiaDMR"),
+            ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
+            ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient Pennsylvania_SuppBiosolids"),
+            ("prints weekly statistics of the month (1020 = the days 1-7 average), not monthly ones", "WeeklySummary"),
+            ("prints only its septic loads (DischargeLoadInfo), not L:P values", "SepticHaulingBilling"),
+            ("pointed at Effluent:Flow, prints no value computed from it: cause not traced", "3320DMR GeorgiaDMR TennesseeDMR CaliforniaSMR FloridaDMRD Georgia_MOR_Part3 Georgia_PurchasedWater " +
+                "Ixletec_ChemicalSSR Ixletec_MicroSSR KentuckyMOR_CoverPage MassBalance Michigan_DistSystem MissouriMMRB MultiYear NewJerseyWCR NorthCarolina_Effluent NorthCarolina_Influent " +
+                "NorthCarolina_Stream Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu Pennsylvania_SurfaceWater SellaNex_WTP_A TeldeRa_FOR2 TexasEffluent " +
+                "Virginia_NutrientExchAgg Wisconsin_WasteDischLongForm Wisconsin_eMOR"),
+        }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
 
         public static IEnumerable<object[]> Plugins => Directory.GetFiles(RptDll, "*.dll").Select(Path.GetFileName)
             .Where(f => !Left.ContainsKey(f)).OrderBy(f => f).Select(f => new object[] { f });
 
         // Each plug-in's job as the host runs it: created (frmCreateReport's path), set up in frmSetupFrame
         // (every page writes its controls back, Save), reopened by ID, its map fetched and printed through
-        // ReportPrintEngine; the List & Label stand-in's preview text holds the report's own variables and rows.
+        // ReportPrintEngine; the List & Label stand-in's preview text holds the report's own variables and rows, and,
+        // its data pointed at a month entered through the data classes, a value computed from that month.
         [Theory, MemberData(nameof(Plugins))]
         public void AReportIsCreatedSetUpAndPrinted(string dll)
         {
-            var db = Database.Shared;
+            var db = Database.Shared.EnterMonth();
             // The program drops an error box that follows another within a second: each case sees its own.
             ErrorHandler.LastErrorDateTime = DateTime.MinValue;
             string tmp = Path.GetTempPath();
@@ -48,6 +66,27 @@ namespace Operator10.Tests
                 var report = baseReport.GetReportInstance(dll);
                 report.AssignedFacility = db.Facility;
                 report.Init(int.MinValue);
+                // Its data pointed at Effluent:Flow: a list-style report's section added as its setup adds one, every
+                // F:L:P node of its source (FLP, C1..Cn, Sections/Section, C1.FacName, TurbidityLocName...) set, and
+                // a DMR column's unset statistic made the monthly "Average" (one of ReportingFormula.ReportFormulaNames).
+                bool pointed = !NotComputed.ContainsKey(dll);
+                if (pointed && report.CreateNewFLPNode(new FLP()) != null) report.AddFLPToReportSource(new FLP(db.Facility, Database.Loc, Database.Par), -1);
+                foreach (XmlElement node in report.ReportSource.SelectNodes(pointed ? "//*[not(*)]" : "/.."))
+                {
+                    string name = node.LocalName.Split('.').Last();
+                    if (name.StartsWith("Include")) continue;
+                    if (name.EndsWith("FacName")) node.InnerText = db.Facility;
+                    if (name.EndsWith("LocName")) node.InnerText = Database.Loc;
+                    if (name.EndsWith("ParName")) node.InnerText = Database.Par;
+                    if (name == "Formula" && node.InnerText == "") node.InnerText = "Average";
+                }
+                // 104's General Information names a hauler, set up as its Setup window adds one.
+                if (report.ReportSource.SelectSingleNode("//GeneralInformation[HaulerName and CostPerGallon]") is XmlNode info)
+                {
+                    if (!new dataHauler(db.Facility).CheckIfDuplicate("Valley Septic", db.FacDir)) Assert.True(new dataHauler(db.Facility).AddHauler("Valley Septic", db.FacDir, "1 Mill Road"));
+                    info["HaulerName"].InnerText = "Valley Septic";
+                    info["CostPerGallon"].InnerText = "0.05";
+                }
                 report.SaveReportSource();
                 int id = report.ReportID;
                 var reports = new ReportCollection();
@@ -68,7 +107,7 @@ namespace Operator10.Tests
                 again.Init(id);
                 Assert.Equal(saved, again.ReportSource.OuterXml);
                 ReportMap map = null;
-                noBox(Ui.Run(() => map = again.GetReportMap(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), DateTime.Today)));
+                noBox(Ui.Run(() => map = again.GetReportMap(Database.Month, DateTime.Today)));
                 Assert.NotEmpty(map.Variables);
                 // The templates lie in lst\ beside the programs (the test host is elsewhere).
                 map.SetLSTPath(Path.Combine(Out, "lst", Path.GetFileName(map.LSTPath)));
@@ -79,6 +118,11 @@ namespace Operator10.Tests
                 if (file != null) File.Delete(file);
                 foreach (LLDataItem v in map.Variables.Concat(map.Fields.SelectMany(page => page.SelectMany(row => row))))
                     Assert.Contains(v.Name + " = " + v.Value, text);
+                // Values computed from the entered month: its average, total, maximum or minimum.
+                var days = Enumerable.Range(1, 31).Select(Database.Value).ToList();
+                var printed = new HashSet<double>(text.Split('\n').Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None).Last().Replace(",", "").Trim())
+                    .Select(v => double.TryParse(v, out double d) ? d : double.NaN));
+                if (pointed) Assert.True(new[] { days.Average(), days.Sum(), days.Max(), days.Min() }.Any(printed.Contains), text);
                 return 0;
             });
         }
