@@ -30,19 +30,21 @@ namespace Operator10.Tests
         // job unpointed.
         static readonly Dictionary<string, string> NotComputed = new[]
         {
-            ("no F:L:P node in its new source and no section added by CreateNewFLPNode: nothing to point",
-                "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IowaDMR IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity KentuckyMOR_PlantSummarySheet NewJerseyDMR NewJersey_DMR_Submit Virginia_NutrientExchDMR"),
+            ("no F:L:P node in its new source and none added by CreateNewFLPNode: nothing to point",
+                "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity KentuckyMOR_PlantSummarySheet NewJersey_DMR_Submit"),
             ("pointed, FLP.Init fails to cast a value of its source: an error box", "Michigan_DailyDMR LimitReport"),
             ("pointed, its GetVariables fails on a null (it wants a biosolids site)", "BioSiteSummary BiosolidsSummary"),
-            ("the section its CreateNewFLPNode adds lacks a node its GetFields reads (Header, UnitsCode, Decimal): an error box", "NewJersey_ResidualTransfer FloridaDMRA WestVirginiaDMR"),
+            ("pointed, an error box: a node its pages or GetFields read is missing (Header, UnitsCode, Decimal)", "NewJersey_ResidualTransfer FloridaDMRA WestVirginiaDMR"),
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
-            ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient Pennsylvania_SuppBiosolids"),
-            ("prints weekly statistics of the month (1020 = the days 1-7 average), not monthly ones", "WeeklySummary"),
+            ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient"),
+            ("SDWA sample report: prints per-contaminant sample results and counts (SDWAS: RoutineTaken = 31), no statistic of the values", "Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu"),
+            ("prints counts and checks of the month (Count = 31, NumLT = 0), no statistic of the values", "Georgia_MOR_Part3"),
+            ("prints a ratio of two of its L:Ps (BackwashPercent): both on Effluent:Flow give 100", "KentuckyMOR_CoverPage"),
+            ("prints a column's statistic only where its ShowAvg/ShowMax/ShowMin is chosen", "NorthCarolina_Stream"),
+            ("prints its summary columns only once a statistic is chosen in SummaryColumns/Col1-8", "MultiYear"),
+            ("prints nitrogen and phosphorus loads (MonLoadN = NaN): one L:P gives no N or P", "Virginia_NutrientExchAgg"),
             ("prints only its septic loads (DischargeLoadInfo), not L:P values", "SepticHaulingBilling"),
-            ("pointed at Effluent:Flow, prints no value computed from it: cause not traced", "3320DMR GeorgiaDMR TennesseeDMR CaliforniaSMR FloridaDMRD Georgia_MOR_Part3 Georgia_PurchasedWater " +
-                "Ixletec_ChemicalSSR Ixletec_MicroSSR KentuckyMOR_CoverPage MassBalance Michigan_DistSystem MissouriMMRB MultiYear NewJerseyWCR NorthCarolina_Effluent NorthCarolina_Influent " +
-                "NorthCarolina_Stream Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu Pennsylvania_SurfaceWater SellaNex_WTP_A TeldeRa_FOR2 TexasEffluent " +
-                "Virginia_NutrientExchAgg Wisconsin_WasteDischLongForm Wisconsin_eMOR"),
+            ("pointed at Effluent:Flow, prints no value computed from it: cause not traced", "NewJerseyWCR"),
         }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
 
         public static IEnumerable<object[]> Plugins => Directory.GetFiles(RptDll, "*.dll").Select(Path.GetFileName)
@@ -120,7 +122,7 @@ namespace Operator10.Tests
                     Assert.Contains(v.Name + " = " + v.Value, text);
                 // Values computed from the entered month: its average, total, maximum or minimum.
                 var days = Enumerable.Range(1, 31).Select(Database.Value).ToList();
-                var printed = new HashSet<double>(text.Split('\n').Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None).Last().Replace(",", "").Trim())
+                var printed = new HashSet<double>(text.Split(new[] { "\n", " | " }, StringSplitOptions.None).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None).Last().Replace(",", "").Trim())
                     .Select(v => double.TryParse(v, out double d) ? d : double.NaN));
                 if (pointed) Assert.True(new[] { days.Average(), days.Sum(), days.Max(), days.Min() }.Any(printed.Contains), text);
                 return 0;
