@@ -100,10 +100,16 @@ namespace Operator10.Tests
             {
                 if (entered) return this;
                 entered = true;
-                var loc = new dataLocation(Facility);
-                DataRow row = loc.FetchRawData().NewRow();
+                // As the location add window saves one (VerifyDataRow: the empty row's defaults, then Save).
+                var loc = new dataLocation(Facility, dataLocation.LocType.Location);
+                DataRow row = loc.GetSchemaPatched().NewRow();
+                DataTableEx.MakeEmpty(row);
+                loc.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+                row["FacName"] = Facility;
                 row["LocName"] = Loc;
-                Assert.True(loc.AddItem(row));
+                var save = new RowEventArgs(row, true, false, false, false);
+                loc.grid_ZendeLia_VerifyDataRow(null, save);
+                Assert.True(save.Success);
                 var par = new dataParameter(Facility);
                 row = par.FetchRawData().NewRow();
                 row["ParName"] = Par;

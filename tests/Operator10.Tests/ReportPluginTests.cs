@@ -32,11 +32,9 @@ namespace Operator10.Tests
         {
             ("no F:L:P node in its new source and none added by CreateNewFLPNode: nothing to point",
                 "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity KentuckyMOR_PlantSummarySheet NewJersey_DMR_Submit"),
-            ("pointed, FLP.Init fails to cast a value of its source: an error box", "Michigan_DailyDMR LimitReport"),
-            ("pointed, its GetVariables fails on a null (it wants a biosolids site)", "BioSiteSummary BiosolidsSummary"),
-            ("pointed, an error box: a node its pages or GetFields read is missing (Header, UnitsCode, Decimal)", "NewJersey_ResidualTransfer FloridaDMRA WestVirginiaDMR"),
+            ("pointed, a setup page's box: a node it reads is missing from the section (Header, UnitsCode, Decimal)", "NewJersey_ResidualTransfer FloridaDMRA WestVirginiaDMR"),
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
-            ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient"),
+            ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),
             ("SDWA sample report: prints per-contaminant sample results and counts (SDWAS: RoutineTaken = 31), no statistic of the values", "Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu"),
             ("prints counts and checks of the month (Count = 31, NumLT = 0), no statistic of the values", "Georgia_MOR_Part3"),
             ("prints a ratio of two of its L:Ps (BackwashPercent): both on Effluent:Flow give 100", "KentuckyMOR_CoverPage"),
