@@ -74,7 +74,7 @@ namespace Operator10.Tests
                 foreach (XmlElement node in report.ReportSource.SelectNodes(pointed ? "//*[not(*)]" : "/.."))
                 {
                     string name = node.LocalName.Split('.').Last();
-                    if (name.StartsWith("Include")) continue;
+                    if (name.StartsWith("Include")) continue;   // IncludeFacName...: a flag, not a name
                     if (name.EndsWith("FacName")) node.InnerText = db.Facility;
                     if (name.EndsWith("LocName")) node.InnerText = Database.Loc;
                     if (name.EndsWith("ParName")) node.InnerText = Database.Par;
