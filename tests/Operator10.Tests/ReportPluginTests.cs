@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 using ZendeLia;
 
@@ -12,24 +13,35 @@ namespace Operator10.Tests
     {
         static readonly string Out = Path.GetDirectoryName(typeof(baseReport).Assembly.Location), RptDll = Path.Combine(Out, "rpt_dll");
 
-        // Plug-ins that can't run their job here yet, with the reason.
-        static readonly Dictionary<string, string> Left = new Dictionary<string, string>
+        // Plug-ins whose printed values this test can't tie to the entered month, with the reason: they run their
+        // job unpointed.
+        static readonly Dictionary<string, string> NotComputed = new[]
         {
-            ["rptWestVirginiaMOR3.dll"] = "GetVariables runs its formula on an unset column (empty facility: table _DATA): an error box",
-            ["rptSepticHaulingBilling.dll"] = "produces only once a hauler (HaulerName, CostPerGallon) is chosen in its General Information: no hauler is set up here",
-            ["rptFiveYearForecast.dll"] = "GetVariables runs its formula on an unset location (empty facility: table _DATA): an error box",
-        };
+            ("no F:L:P node in its new source and none added by CreateNewFLPNode: nothing to point",
+                "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity KentuckyMOR_PlantSummarySheet NewJersey_DMR_Submit"),
+            ("pointed, a box from a page it links from another folder, which reads a node its sections lack (036 frmRowSetup: Header; 036 frmUnits1: UnitsCode; 128 frmLoading1: Decimal)", "NewJersey_ResidualTransfer FloridaDMRA WestVirginiaDMR"),
+            ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
+            ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),
+            ("SDWA sample report: prints per-contaminant sample results and counts (SDWAS: RoutineTaken = 31), no statistic of the values", "Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu"),
+            ("prints counts and checks of the month (Count = 31, NumLT = 0), no statistic of the values", "Georgia_MOR_Part3"),
+            ("prints a ratio of two of its L:Ps (BackwashPercent): both on Effluent:Flow give 100", "KentuckyMOR_CoverPage"),
+            ("prints a column's statistic only where its ShowAvg/ShowMax/ShowMin is chosen", "NorthCarolina_Stream"),
+            ("prints its summary columns only once a statistic is chosen in SummaryColumns/Col1-8", "MultiYear"),
+            ("prints nitrogen and phosphorus loads (MonLoadN = NaN): one L:P gives no N or P", "Virginia_NutrientExchAgg"),
+            ("prints only its septic loads (DischargeLoadInfo), not L:P values", "SepticHaulingBilling"),
+            ("the 014 frmGeneralProperties it links saves LessThanType as text ('Preserve Types'); its GetFields reads hex: no rows", "NewJerseyWCR"),
+        }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
 
-        public static IEnumerable<object[]> Plugins => Directory.GetFiles(RptDll, "*.dll").Select(Path.GetFileName)
-            .Where(f => !Left.ContainsKey(f)).OrderBy(f => f).Select(f => new object[] { f });
+        public static IEnumerable<object[]> Plugins => Directory.GetFiles(RptDll, "*.dll").Select(Path.GetFileName).OrderBy(f => f).Select(f => new object[] { f });
 
         // Each plug-in's job as the host runs it: created (frmCreateReport's path), set up in frmSetupFrame
         // (every page writes its controls back, Save), reopened by ID, its map fetched and printed through
-        // ReportPrintEngine; the List & Label stand-in's preview text holds the report's own variables and rows.
+        // ReportPrintEngine; the List & Label stand-in's preview text holds the report's own variables and rows, and,
+        // its data pointed at a month entered through the data classes, a value computed from that month.
         [Theory, MemberData(nameof(Plugins))]
         public void AReportIsCreatedSetUpAndPrinted(string dll)
         {
-            var db = Database.Shared;
+            var db = Database.Shared.EnterMonth();
             // The program drops an error box that follows another within a second: each case sees its own.
             ErrorHandler.LastErrorDateTime = DateTime.MinValue;
             string tmp = Path.GetTempPath();
@@ -40,6 +52,27 @@ namespace Operator10.Tests
                 var report = baseReport.GetReportInstance(dll);
                 report.AssignedFacility = db.Facility;
                 report.Init(int.MinValue);
+                // Its data pointed at Effluent:Flow: a list-style report's section added as its setup adds one, every
+                // F:L:P node of its source (FLP, C1..Cn, Sections/Section, C1.FacName, TurbidityLocName...) set, and
+                // a DMR column's unset statistic made the monthly "Average" (one of ReportingFormula.ReportFormulaNames).
+                bool pointed = !NotComputed.ContainsKey(dll);
+                if (pointed && report.CreateNewFLPNode(new FLP()) != null) report.AddFLPToReportSource(new FLP(db.Facility, Database.Loc, Database.Par), -1);
+                foreach (XmlElement node in report.ReportSource.SelectNodes(pointed ? "//*[not(*)]" : "/.."))
+                {
+                    string name = node.LocalName.Split('.').Last();
+                    if (name.StartsWith("Include")) continue;   // IncludeFacName...: a flag, not a name
+                    if (name.EndsWith("FacName")) node.InnerText = db.Facility;
+                    if (name.EndsWith("LocName")) node.InnerText = Database.Loc;
+                    if (name.EndsWith("ParName")) node.InnerText = Database.Par;
+                    if (name == "Formula" && node.InnerText == "") node.InnerText = "Average";
+                }
+                // 104's General Information names a hauler, set up as its Setup window adds one.
+                if (report.ReportSource.SelectSingleNode("//GeneralInformation[HaulerName and CostPerGallon]") is XmlNode info)
+                {
+                    if (!new dataHauler(db.Facility).CheckIfDuplicate("Valley Septic", db.FacDir)) Assert.True(new dataHauler(db.Facility).AddHauler("Valley Septic", db.FacDir, "1 Mill Road"));
+                    info["HaulerName"].InnerText = "Valley Septic";
+                    info["CostPerGallon"].InnerText = "0.05";
+                }
                 report.SaveReportSource();
                 int id = report.ReportID;
                 var reports = new ReportCollection();
@@ -60,7 +93,7 @@ namespace Operator10.Tests
                 again.Init(id);
                 Assert.Equal(saved, again.ReportSource.OuterXml);
                 ReportMap map = null;
-                noBox(Ui.Run(() => map = again.GetReportMap(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), DateTime.Today)));
+                noBox(Ui.Run(() => map = again.GetReportMap(Database.Month, DateTime.Today)));
                 Assert.NotEmpty(map.Variables);
                 // The templates lie in lst\ beside the programs (the test host is elsewhere).
                 map.SetLSTPath(Path.Combine(Out, "lst", Path.GetFileName(map.LSTPath)));
@@ -71,6 +104,11 @@ namespace Operator10.Tests
                 if (file != null) File.Delete(file);
                 foreach (LLDataItem v in map.Variables.Concat(map.Fields.SelectMany(page => page.SelectMany(row => row))))
                     Assert.Contains(v.Name + " = " + v.Value, text);
+                // Values computed from the entered month: its average, total, maximum or minimum.
+                var days = Enumerable.Range(1, 31).Select(Database.Value).ToList();
+                var printed = new HashSet<double>(text.Split(new[] { "\n", " | " }, StringSplitOptions.None).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None).Last().Replace(",", "").Trim())
+                    .Select(v => double.TryParse(v, out double d) ? d : double.NaN));
+                if (pointed) Assert.True(new[] { days.Average(), days.Sum(), days.Max(), days.Min() }.Any(printed.Contains), text);
                 return 0;
             });
         }
