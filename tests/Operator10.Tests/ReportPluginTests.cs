@@ -24,6 +24,7 @@ namespace Operator10.Tests
             ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),
             ("SDWA sample report: prints per-contaminant sample results and counts (SDWAS: RoutineTaken = 31), no statistic of the values", "Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu"),
             ("prints counts and checks of the month (Count = 31, NumLT = 0), no statistic of the values", "Georgia_MOR_Part3"),
+            ("prints the values of the page 7 report it links (none linked here) and of its purchase/sale sections", "KentuckyMOR_SummarySheet"),
             ("prints a ratio of two of its L:Ps (BackwashPercent): both on Effluent:Flow give 100", "KentuckyMOR_CoverPage"),
             ("prints a column's statistic only where its ShowAvg/ShowMax/ShowMin is chosen", "NorthCarolina_Stream"),
             ("prints its summary columns only once a statistic is chosen in SummaryColumns/Col1-8", "MultiYear"),
