@@ -9,7 +9,7 @@ using ZendeLia;
 
 namespace Operator10.Tests
 {
-    public class ReportPluginTests
+    public partial class ReportPluginTests
     {
         static readonly string Out = Path.GetDirectoryName(typeof(baseReport).Assembly.Location), RptDll = Path.Combine(Out, "rpt_dll");
 
