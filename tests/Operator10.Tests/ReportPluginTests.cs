@@ -19,7 +19,6 @@ namespace Operator10.Tests
         {
             ("no F:L:P node in its new source and none added by CreateNewFLPNode: nothing to point",
                 "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity KentuckyMOR_PlantSummarySheet NewJersey_DMR_Submit"),
-            ("pointed, a box from a page it links from another folder, which reads a node its sections lack (128 frmLoading1: Decimal)", "WestVirginiaDMR"),
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
             ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),
             ("SDWA sample report: prints per-contaminant sample results and counts (SDWAS: RoutineTaken = 31), no statistic of the values", "Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu"),
