@@ -29,7 +29,6 @@ namespace Operator10.Tests
             ("prints its summary columns only once a statistic is chosen in SummaryColumns/Col1-8", "MultiYear"),
             ("prints nitrogen and phosphorus loads (MonLoadN = NaN): one L:P gives no N or P", "Virginia_NutrientExchAgg"),
             ("prints only its septic loads (DischargeLoadInfo), not L:P values", "SepticHaulingBilling"),
-            ("the 014 frmGeneralProperties it links saves LessThanType as text ('Preserve Types'); its GetFields reads hex: no rows", "NewJerseyWCR"),
         }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
 
         public static IEnumerable<object[]> Plugins => Directory.GetFiles(RptDll, "*.dll").Select(Path.GetFileName).OrderBy(f => f).Select(f => new object[] { f });
