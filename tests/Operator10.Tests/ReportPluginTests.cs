@@ -29,7 +29,6 @@ namespace Operator10.Tests
             ("prints a column's statistic only where its ShowAvg/ShowMax/ShowMin is chosen", "NorthCarolina_Stream"),
             ("prints its summary columns only once a statistic is chosen in SummaryColumns/Col1-8", "MultiYear"),
             ("prints nitrogen and phosphorus loads (MonLoadN = NaN): one L:P gives no N or P", "Virginia_NutrientExchAgg"),
-            ("prints only its septic loads (DischargeLoadInfo), not L:P values", "SepticHaulingBilling"),
             ("the 014 frmGeneralProperties it links saves LessThanType as text ('Preserve Types'); its GetFields reads hex: no rows", "NewJerseyWCR"),
         }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
 
@@ -74,6 +73,7 @@ namespace Operator10.Tests
                     info["HaulerName"].InnerText = "Valley Septic";
                     info["CostPerGallon"].InnerText = "0.05";
                 }
+                var domain = EnterDomainData(dll, report, db);
                 report.SaveReportSource();
                 int id = report.ReportID;
                 var reports = new ReportCollection();
@@ -109,7 +109,8 @@ namespace Operator10.Tests
                 var days = Enumerable.Range(1, 31).Select(Database.Value).ToList();
                 var printed = new HashSet<double>(text.Split(new[] { "\n", " | " }, StringSplitOptions.None).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None).Last().Replace(",", "").Trim())
                     .Select(v => double.TryParse(v, out double d) ? d : double.NaN));
-                if (pointed) Assert.True(new[] { days.Average(), days.Sum(), days.Max(), days.Min() }.Any(printed.Contains), text);
+                if (domain != null) domain(text);
+                else if (pointed) Assert.True(new[] { days.Average(), days.Sum(), days.Max(), days.Min() }.Any(printed.Contains), text);
                 return 0;
             });
         }
