@@ -112,7 +112,7 @@ namespace ZendeLia
                 string insert = dataFacility.FacilitySql("INSERT INTO \"{0}BioApp\" (Sort, \"Date\", BioSiteName, BioSolid, Trips, Applied, AppliedType, AppliedBy, Remarks, MethodType) VALUES (@sort, @date, @site, @bioSolid, @trips, @applied, @appliedType, @appliedBy, @remarks, @method)", facName, sql);
                 SqlParams parameters = new SqlParams(
                     new ZendeLiaSqlParam("@sort", sort, SqlDbType.SmallInt),
-                    new ZendeLiaSqlParam("@date", dtpDate.Value.Date.ToYYYYMMDDHHMM(), SqlDbType.VarChar),
+                    new ZendeLiaSqlParam("@date", dtpDate.Value.Date.ToYYYYMMDDHHMM().Substring(0, 8), SqlDbType.VarChar),
                     new ZendeLiaSqlParam("@site", cmbSite.SelectedItem as string, SqlDbType.VarChar),
                     new ZendeLiaSqlParam("@bioSolid", cmbBioSolid.SelectedItem as string, SqlDbType.VarChar),
                     new ZendeLiaSqlParam("@trips", trips, SqlDbType.Float),
