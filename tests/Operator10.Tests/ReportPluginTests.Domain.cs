@@ -38,8 +38,72 @@ namespace Operator10.Tests
                         Assert.Contains("TotalGallons = 3845", text);
                         Assert.Contains("TotalAmountToBill = $192.25", text);   // 3845 gallons at 0.05
                     };
+                case "rptBiosolidsSummary.dll":
+                    // The biosolid's month: the wet tons the biosolids calculation makes of its applications (3 trips of
+                    // 2 tons, 4 of 2.5), summed by the report.
+                    Point(report, "Reporting", db.Facility, EnterBiosolids(db).Cake);
+                    return text => Assert.Contains("TotalTonsWet = 16", text);
+                case "rptBioSiteSummary.dll":
+                    // The site's month: the wet tons the calculation makes of its applications, and the listed applications,
+                    // each with its dry tons (trips * tons applied, solids 100%).
+                    Point(report, "Reporting", db.Facility, EnterBiosolids(db).Site);
+                    report.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/IncludeAppList").InnerText = "1";
+                    return text => { Assert.Contains("TotalAppliedTonsWet = 16", text); Assert.Contains("AppSum.DryTons = 6", text); Assert.Contains("AppSum.DryTons = 10", text); };
             }
             return null;
+        }
+
+        /// <summary>Points a report's node (FacName, LocName) at a location, as its setup page's picker writes it.</summary>
+        static void Point(baseReport report, string node, string facName, string locName)
+        {
+            var n = report.ReportSource.SelectSingleNode("CyvaRix/Data/" + node);
+            n["FacName"].InnerText = facName;
+            n["LocName"].InnerText = locName;
+        }
+
+        static (string Site, string Cake)? biosolids;
+
+        /// <summary>
+        /// A site and a biosolid (locations saved as their add window saves them, with the calculated parameters their
+        /// list's "bio calc parameters" adds), two applications of the month saved through the application window,
+        /// then the month calculated as Calculate runs the facility's "~ BioSolids ~" entry.
+        /// </summary>
+        static (string Site, string Cake) EnterBiosolids(Database db)
+        {
+            if (biosolids != null) return biosolids.Value;
+            string site = "North Field", cake = "Belt Cake";
+            foreach (var (name, type) in new[] { (site, dataLocation.LocType.BioSite), (cake, dataLocation.LocType.BioSolid) })
+            {
+                var data = new dataLocation(db.Facility, type);
+                var row = data.GetSchemaPatched().NewRow();
+                DataTableEx.MakeEmpty(row);
+                data.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+                row["FacName"] = db.Facility;
+                row["LocName"] = name;
+                if (type == dataLocation.LocType.BioSite) row["SiteArea"] = 12.5;
+                var save = new RowEventArgs(row, true, false, false, false);
+                data.grid_ZendeLia_VerifyDataRow(null, save);
+                Assert.True(save.Success);
+                new dataLP(db.Facility, type).CreateDefaultBioLPs(row, false, type);
+            }
+            foreach (var (day, trips, tons) in new[] { (5, "3", "2"), (19, "4", "2.5") })
+                Assert.Empty(Ui.Run(() =>
+                {
+                    using (var add = new frmBioApplicationAdd())
+                    {
+                        add.Show();
+                        ((DateTimePicker)Ui.Field(add, "dtpDate")).Value = Database.Month.AddDays(day - 1);
+                        foreach (var (box, item) in new[] { ("cmbSite", site), ("cmbBioSolid", cake) })
+                            ((ComboBox)Ui.Field(add, box)).SelectedItem = item;
+                        ((TextBox)Ui.Field(add, "txtTrips")).Text = trips;
+                        ((TextBox)Ui.Field(add, "txtApplied")).Text = tons;
+                        ((Button)add.AcceptButton).PerformClick();
+                        Assert.Equal(DialogResult.OK, add.DialogResult);
+                    }
+                }));
+            Assert.True(ZendeLia.Calculation.CalculateClass.CalculateNoProgress(null, new List<string[]> { new[] { db.Facility, "~ BioSolids ~" } }, Database.Month, Database.Month.AddMonths(1)));
+            biosolids = (site, cake);
+            return biosolids.Value;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Operator10.Tests
                 "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity KentuckyMOR_PlantSummarySheet NewJersey_DMR_Submit"),
             ("pointed, a box from a page it links from another folder, which reads a node its sections lack (036 frmRowSetup: Header; 036 frmUnits1: UnitsCode; 128 frmLoading1: Decimal)", "NewJersey_ResidualTransfer FloridaDMRA WestVirginiaDMR"),
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
-            ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),
+            ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient"),
             ("SDWA sample report: prints per-contaminant sample results and counts (SDWAS: RoutineTaken = 31), no statistic of the values", "Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu"),
             ("prints counts and checks of the month (Count = 31, NumLT = 0), no statistic of the values", "Georgia_MOR_Part3"),
             ("prints the values of the page 7 report it links (none linked here) and of its purchase/sale sections", "KentuckyMOR_SummarySheet"),
