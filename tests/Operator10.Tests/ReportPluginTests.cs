@@ -20,7 +20,7 @@ namespace Operator10.Tests
             ("no F:L:P node in its new source and none added by CreateNewFLPNode: nothing to point",
                 "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity KentuckyMOR_PlantSummarySheet NewJersey_DMR_Submit"),
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
-            ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),
+            ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient"),
             ("SDWA sample report: prints per-contaminant sample results and counts (SDWAS: RoutineTaken = 31), no statistic of the values", "Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu"),
             ("prints counts and checks of the month (Count = 31, NumLT = 0), no statistic of the values", "Georgia_MOR_Part3"),
             ("prints the values of the page 7 report it links (none linked here) and of its purchase/sale sections", "KentuckyMOR_SummarySheet"),
@@ -28,7 +28,6 @@ namespace Operator10.Tests
             ("prints a column's statistic only where its ShowAvg/ShowMax/ShowMin is chosen", "NorthCarolina_Stream"),
             ("prints its summary columns only once a statistic is chosen in SummaryColumns/Col1-8", "MultiYear"),
             ("prints nitrogen and phosphorus loads (MonLoadN = NaN): one L:P gives no N or P", "Virginia_NutrientExchAgg"),
-            ("prints only its septic loads (DischargeLoadInfo), not L:P values", "SepticHaulingBilling"),
         }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
 
         public static IEnumerable<object[]> Plugins => Directory.GetFiles(RptDll, "*.dll").Select(Path.GetFileName).OrderBy(f => f).Select(f => new object[] { f });
@@ -72,6 +71,7 @@ namespace Operator10.Tests
                     info["HaulerName"].InnerText = "Valley Septic";
                     info["CostPerGallon"].InnerText = "0.05";
                 }
+                var domain = EnterDomainData(dll, report, db);
                 report.SaveReportSource();
                 int id = report.ReportID;
                 var reports = new ReportCollection();
@@ -107,7 +107,8 @@ namespace Operator10.Tests
                 var days = Enumerable.Range(1, 31).Select(Database.Value).ToList();
                 var printed = new HashSet<double>(text.Split(new[] { "\n", " | " }, StringSplitOptions.None).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None).Last().Replace(",", "").Trim())
                     .Select(v => double.TryParse(v, out double d) ? d : double.NaN));
-                if (pointed) Assert.True(new[] { days.Average(), days.Sum(), days.Max(), days.Min() }.Any(printed.Contains), text);
+                if (domain != null) domain(text);
+                else if (pointed) Assert.True(new[] { days.Average(), days.Sum(), days.Max(), days.Min() }.Any(printed.Contains), text);
                 return 0;
             });
         }
