@@ -23,11 +23,7 @@ namespace Operator10.Tests
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
             ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),
             ("SDWA sample report: prints per-contaminant sample results and counts (SDWAS: RoutineTaken = 31), no statistic of the values", "Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu"),
-            ("prints counts and checks of the month (Count = 31, NumLT = 0), no statistic of the values", "Georgia_MOR_Part3"),
             ("prints the values of the page 7 report it links (none linked here) and of its purchase/sale sections", "KentuckyMOR_SummarySheet"),
-            ("prints a ratio of two of its L:Ps (BackwashPercent): both on Effluent:Flow give 100", "KentuckyMOR_CoverPage"),
-            ("prints a column's statistic only where its ShowAvg/ShowMax/ShowMin is chosen", "NorthCarolina_Stream"),
-            ("prints its summary columns only once a statistic is chosen in SummaryColumns/Col1-8", "MultiYear"),
             ("prints nitrogen and phosphorus loads (MonLoadN = NaN): one L:P gives no N or P", "Virginia_NutrientExchAgg"),
             ("prints only its septic loads (DischargeLoadInfo), not L:P values", "SepticHaulingBilling"),
             ("the 014 frmGeneralProperties it links saves LessThanType as text ('Preserve Types'); its GetFields reads hex: no rows", "NewJerseyWCR"),
@@ -74,6 +70,7 @@ namespace Operator10.Tests
                     info["HaulerName"].InnerText = "Valley Septic";
                     info["CostPerGallon"].InnerText = "0.05";
                 }
+                if (pointed) SetUpChoices(dll, report, db);
                 report.SaveReportSource();
                 int id = report.ReportID;
                 var reports = new ReportCollection();
@@ -109,7 +106,7 @@ namespace Operator10.Tests
                 var days = Enumerable.Range(1, 31).Select(Database.Value).ToList();
                 var printed = new HashSet<double>(text.Split(new[] { "\n", " | " }, StringSplitOptions.None).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None).Last().Replace(",", "").Trim())
                     .Select(v => double.TryParse(v, out double d) ? d : double.NaN));
-                if (pointed) Assert.True(new[] { days.Average(), days.Sum(), days.Max(), days.Min() }.Any(printed.Contains), text);
+                if (pointed && !CheckedChoice(dll, text, days)) Assert.True(new[] { days.Average(), days.Sum(), days.Max(), days.Min() }.Any(printed.Contains), text);
                 return 0;
             });
         }

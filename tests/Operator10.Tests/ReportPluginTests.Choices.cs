@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Xml;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    // Reports that print the entered month only once a choice of theirs is made (a statistic, a second L:P):
+    // the choice written into their source as their setup page writes it, and the printed value checked.
+    public partial class ReportPluginTests
+    {
+        static readonly object choiceGate = new object();
+
+        /// <summary>A second parameter at Effluent with value(d) on each day of the month, entered as EnterMonth enters Flow.</summary>
+        static void EnterLP(Database db, string par, Func<int, double> value)
+        {
+            lock (choiceGate)
+            {
+                if (dataLP.IsValidLP(db.Facility, Database.Loc, par)) return;
+                var row = new dataParameter(db.Facility).FetchRawData().NewRow();
+                row["ParName"] = par;
+                row["Units"] = "MG";
+                Assert.True(new dataParameter(db.Facility).AddItem(row));
+                var lp = new dataLP(db.Facility);
+                row = lp.GetSchemaPatched().NewRow();
+                lp.grid_ZendeLia_VerifyDataRow(lp, new RowEventArgs(row, false, true, false, false));
+                row["FacDir"] = db.FacDir;
+                row["FacName"] = db.Facility;
+                row["LocType"] = dataLocation.LocType.Location;
+                row["LocName"] = Database.Loc;
+                row["ParName"] = par;
+                row["Units"] = "MG";
+                Assert.True(lp.AddItem(db.Facility, row));
+                for (int d = 1; d <= 31; d++)
+                    Assert.True(dataData.UpdateItem(db.Facility, Database.Loc, par, Database.Month.AddDays(d - 1), new TypedData(value(d))));
+            }
+        }
+
+        static double Wash(int d) => d;
+
+        /// <summary>The report's choices, made before its source is first saved.</summary>
+        static void SetUpChoices(string dll, baseReport report, Database db)
+        {
+            XmlDocument src = report.ReportSource;
+            switch (dll)
+            {
+                case "rptNorthCarolina_Stream.dll":
+                    // Each column page's Average/Maximum/Minimum boxes.
+                    foreach (XmlNode show in src.SelectNodes("//ShowAvg|//ShowMax|//ShowMin")) show.InnerText = "1";
+                    break;
+                case "rptMultiYear.dll":
+                    // frmSummaryColumns' In Use list (Col1..) and frmParameters' number of years.
+                    string[] use = { "Sum Daily", "Avg Daily", "Max Daily", "Min Daily" };
+                    for (int i = 0; i < use.Length; i++) src.SelectSingleNode("CyvaRix/Data/SummaryColumns/Col" + (i + 1)).InnerText = use[i];
+                    foreach (XmlNode years in src.SelectNodes("CyvaRix/Data/Sections/Section/NumYears")) years.InnerText = "1";
+                    break;
+                case "rptKentuckyMOR_CoverPage.dll":
+                    // frmPlantInfo's wash water L:P, the raw water one being Effluent:Flow.
+                    EnterLP(db, "Backwash", Wash);
+                    src.SelectSingleNode("CyvaRix/Data/PlantInfo/WashParName").InnerText = "Backwash";
+                    break;
+            }
+        }
+
+        /// <summary>Checks the printed values of a report set up by SetUpChoices; false for the others.</summary>
+        static bool CheckedChoice(string dll, string text, List<double> days)
+        {
+            switch (dll)
+            {
+                case "rptKentuckyMOR_CoverPage.dll":
+                    // The month's wash water as a percentage of its raw water.
+                    double wash = Enumerable.Range(1, 31).Select(Wash).Sum();
+                    Assert.Contains("BackwashPercent = " + (wash / days.Sum() * 100).ToString("0.0"), text);
+                    return true;
+                case "rptGeorgia_MOR_Part3.dll":
+                    // The days with data, the ones under 0.3 and over 1.
+                    Assert.Contains("Count = " + days.Count, text);
+                    Assert.Contains("NumLT = " + days.Count(v => v < 0.3), text);
+                    return true;
+            }
+            return false;
+        }
+    }
+}
