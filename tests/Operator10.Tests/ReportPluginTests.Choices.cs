@@ -41,6 +41,38 @@ namespace Operator10.Tests
 
         static double Wash(int d) => d;
 
+        /// <summary>
+        /// A report another one links, made as frmCreateReport makes it, its F:L:P nodes on Effluent:Flow; its
+        /// link written as the linking page writes the report it chose (ID, name, editor).
+        /// </summary>
+        static void Link(Database db, XmlNode link, string page, string dll, Action<XmlDocument> setUp = null)
+        {
+            using (var linked = baseReport.GetReportInstance(dll))
+            {
+                linked.AssignedFacility = db.Facility;
+                linked.Init(int.MinValue);
+                if (linked.CreateNewFLPNode(new FLP()) != null) linked.AddFLPToReportSource(new FLP(db.Facility, Database.Loc, Database.Par), -1);
+                foreach (XmlElement node in linked.ReportSource.SelectNodes("//*[not(*)]"))
+                {
+                    if (node.LocalName.EndsWith("FacName")) node.InnerText = db.Facility;
+                    if (node.LocalName.EndsWith("LocName")) node.InnerText = Database.Loc;
+                    if (node.LocalName.EndsWith("ParName")) node.InnerText = Database.Par;
+                }
+                setUp?.Invoke(linked.ReportSource);
+                linked.SaveReportSource();
+                link[page + "ReportID"].InnerText = linked.ReportID.ToString();
+                link[page + "ReportName"].InnerText = linked.ReportName;
+                link[page + "ReportEditor"].InnerText = dll;
+            }
+        }
+
+        /// <summary>The printed value of a variable.</summary>
+        static double Printed(string text, string name)
+        {
+            string line = text.Split('\n').First(l => l.StartsWith(name + " = "));
+            return double.Parse(line.Substring(name.Length + 3).Replace(",", ""));
+        }
+
         /// <summary>The report's choices, made before its source is first saved.</summary>
         static void SetUpChoices(string dll, baseReport report, Database db)
         {
@@ -62,6 +94,16 @@ namespace Operator10.Tests
                     EnterLP(db, "Backwash", Wash);
                     src.SelectSingleNode("CyvaRix/Data/PlantInfo/WashParName").InnerText = "Backwash";
                     break;
+                case "rptKentuckyMOR_PlantSummarySheet.dll":
+                    // frmGeneralInformation's page 1 report: its C1 (treated volume) gives the flow figures.
+                    Link(db, src.SelectSingleNode("CyvaRix/Data/GeneralInformation"), "Page1", "rptKentuckyMOR_Page1Chemical.dll");
+                    break;
+                case "rptKentuckyMOR_SummarySheet.dll":
+                    // frmGeneralProperties' page 7 report, its section the location as the setup adds one and
+                    // its free chlorine parameter (frmGeneralInformation's CLFree) the entered one.
+                    Link(db, src.SelectSingleNode("CyvaRix/Data/GeneralProperties"), "Page7", "rptKentuckyMOR_Page7Distribution.dll",
+                        page7 => page7.SelectSingleNode("CyvaRix/Data/GeneralInformation/CLFree").InnerText = Database.Par);
+                    break;
             }
         }
 
@@ -79,6 +121,16 @@ namespace Operator10.Tests
                     // The days with data, the ones under 0.3 and over 1.
                     Assert.Contains("Count = " + days.Count, text);
                     Assert.Contains("NumLT = " + days.Count(v => v < 0.3), text);
+                    return true;
+                case "rptKentuckyMOR_PlantSummarySheet.dll":
+                    Assert.Equal(days.Sum(), Printed(text, "FlowTotalGal"));
+                    Assert.Equal(days.Max(), Printed(text, "GPDMax"));
+                    Assert.Equal(days.Count, Printed(text, "NumDaysOper"));
+                    return true;
+                case "rptKentuckyMOR_SummarySheet.dll":
+                    // Page 7's days with a residual and the month's least free residual.
+                    Assert.Equal(days.Count, Printed(text, "NumDays"));
+                    Assert.Equal(days.Min(), Printed(text, "MonFreeMin"));
                     return true;
             }
             return false;

@@ -18,12 +18,11 @@ namespace Operator10.Tests
         static readonly Dictionary<string, string> NotComputed = new[]
         {
             ("no F:L:P node in its new source and none added by CreateNewFLPNode: nothing to point",
-                "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity KentuckyMOR_PlantSummarySheet NewJersey_DMR_Submit"),
+                "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity NewJersey_DMR_Submit"),
             ("pointed, a box from a page it links from another folder, which reads a node its sections lack (036 frmRowSetup: Header; 036 frmUnits1: UnitsCode; 128 frmLoading1: Decimal)", "NewJersey_ResidualTransfer FloridaDMRA WestVirginiaDMR"),
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
             ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),
             ("SDWA sample report: prints per-contaminant sample results and counts (SDWAS: RoutineTaken = 31), no statistic of the values", "Pennsylvania_SDWA1 Pennsylvania_SDWA4 Pennsylvania_SDWAS Pennsylvania_SDWA_PbCu"),
-            ("prints the values of the page 7 report it links (none linked here) and of its purchase/sale sections", "KentuckyMOR_SummarySheet"),
             ("prints nitrogen and phosphorus loads (MonLoadN = NaN): one L:P gives no N or P", "Virginia_NutrientExchAgg"),
             ("prints only its septic loads (DischargeLoadInfo), not L:P values", "SepticHaulingBilling"),
             ("the 014 frmGeneralProperties it links saves LessThanType as text ('Preserve Types'); its GetFields reads hex: no rows", "NewJerseyWCR"),
