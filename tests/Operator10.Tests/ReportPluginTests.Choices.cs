@@ -66,11 +66,11 @@ namespace Operator10.Tests
             }
         }
 
-        /// <summary>The printed value of a variable.</summary>
+        /// <summary>The printed value of a variable (or of the first row's field).</summary>
         static double Printed(string text, string name)
         {
-            string line = text.Split('\n').First(l => l.StartsWith(name + " = "));
-            return double.Parse(line.Substring(name.Length + 3).Replace(",", ""));
+            string item = text.Split(new[] { "\n", " | " }, StringSplitOptions.None).First(l => l.StartsWith(name + " = "));
+            return double.Parse(item.Substring(name.Length + 3).Replace(",", ""));
         }
 
         /// <summary>The report's choices, made before its source is first saved.</summary>
@@ -104,6 +104,17 @@ namespace Operator10.Tests
                     Link(db, src.SelectSingleNode("CyvaRix/Data/GeneralProperties"), "Page7", "rptKentuckyMOR_Page7Distribution.dll",
                         page7 => page7.SelectSingleNode("CyvaRix/Data/GeneralInformation/CLFree").InnerText = Database.Par);
                     break;
+                case "rptPennsylvania_SDWAS.dll":
+                    // frmFLP's contaminant, chosen from its list (PAContaminants): a residual prints the lowest
+                    // readings' count and the month's average.
+                    XmlNode flp = src.SelectSingleNode("CyvaRix/Data/FLP");
+                    flp["ContaminantName"].InnerText = "Chlorine Residual";
+                    flp["ContaminantID"].InnerText = "1012";
+                    break;
+                case "rptPennsylvania_SDWA4.dll":
+                    // The sample's date, as its verify page writes it.
+                    src.SelectSingleNode("CyvaRix/Data/Location/SampleDate").InnerText = "20260315";
+                    break;
             }
         }
 
@@ -131,6 +142,24 @@ namespace Operator10.Tests
                     // Page 7's days with a residual and the month's least free residual.
                     Assert.Equal(days.Count, Printed(text, "NumDays"));
                     Assert.Equal(days.Min(), Printed(text, "MonFreeMin"));
+                    return true;
+                case "rptPennsylvania_SDWAS.dll":
+                    // Samples taken, those under 0.02 and their average.
+                    Assert.Equal(days.Count, Printed(text, "RoutineTaken"));
+                    Assert.Equal(days.Count(v => v < 0.02), Printed(text, "PosRoutine"));
+                    Assert.Equal(days.Average(), Printed(text, "AvgResult"));
+                    return true;
+                case "rptPennsylvania_SDWA4.dll":
+                    // The contaminant's result on the sample date.
+                    Assert.Equal(days[14], Printed(text, "Result"));
+                    return true;
+                case "rptPennsylvania_SDWA_PbCu.dll":
+                    // Lead and copper: samples in the period and their 90th percentile (nearest rank).
+                    double pct90 = days.OrderBy(v => v).ElementAt((int)Math.Ceiling(0.9 * days.Count) - 1);
+                    Assert.Equal(days.Count, Printed(text, "CountPb"));
+                    Assert.Equal(days.Count, Printed(text, "CountMax"));
+                    Assert.Equal(pct90, Printed(text, "Pb90"));
+                    Assert.Equal(pct90, Printed(text, "Cu90"));
                     return true;
             }
             return false;
