@@ -14,7 +14,7 @@ namespace Operator10.Tests
     {
         static readonly object choiceGate = new object();
 
-        /// <summary>A second parameter at Effluent with value(d) on each day of the month, entered as EnterMonth enters Flow.</summary>
+        /// <summary>Another parameter at Effluent with value(d) on each day of the month, entered as EnterMonth enters Flow.</summary>
         static void EnterLP(Database db, string par, Func<int, double> value)
         {
             lock (choiceGate)
