@@ -14,32 +14,54 @@ namespace Operator10.Tests
     {
         static readonly object choiceGate = new object();
 
-        /// <summary>Another parameter at Effluent with value(d) on each day of the month, entered as EnterMonth enters Flow.</summary>
-        static void EnterLP(Database db, string par, Func<int, double> value)
+        /// <summary>
+        /// An L:P with value(d) on each day of the month, its location and parameter added first where missing, entered
+        /// as EnterMonth enters Effluent:Flow.
+        /// </summary>
+        static void EnterLP(Database db, string loc, string par, string units, Func<int, double> value)
         {
             lock (choiceGate)
             {
-                if (dataLP.IsValidLP(db.Facility, Database.Loc, par)) return;
-                var row = new dataParameter(db.Facility).FetchRawData().NewRow();
-                row["ParName"] = par;
-                row["Units"] = "MG";
-                Assert.True(new dataParameter(db.Facility).AddItem(row));
+                if (dataLP.IsValidLP(db.Facility, loc, par)) return;
+                DataRow row;
+                if (!new dataLocation(db.Facility, dataLocation.LocType.Location).ItemExists(db.Facility, loc))
+                {
+                    var location = new dataLocation(db.Facility, dataLocation.LocType.Location);
+                    row = location.GetSchemaPatched().NewRow();
+                    DataTableEx.MakeEmpty(row);
+                    location.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+                    row["FacName"] = db.Facility;
+                    row["LocName"] = loc;
+                    var save = new RowEventArgs(row, true, false, false, false);
+                    location.grid_ZendeLia_VerifyDataRow(null, save);
+                    Assert.True(save.Success, "location " + loc);
+                }
+                if (!new dataParameter(db.Facility).ItemExists(db.Facility, par))
+                {
+                    row = new dataParameter(db.Facility).FetchRawData().NewRow();
+                    row["ParName"] = par;
+                    row["Units"] = units;
+                    Assert.True(new dataParameter(db.Facility).AddItem(row), "parameter " + par);
+                }
                 var lp = new dataLP(db.Facility);
                 row = lp.GetSchemaPatched().NewRow();
                 lp.grid_ZendeLia_VerifyDataRow(lp, new RowEventArgs(row, false, true, false, false));
                 row["FacDir"] = db.FacDir;
                 row["FacName"] = db.Facility;
                 row["LocType"] = dataLocation.LocType.Location;
-                row["LocName"] = Database.Loc;
+                row["LocName"] = loc;
                 row["ParName"] = par;
-                row["Units"] = "MG";
-                Assert.True(lp.AddItem(db.Facility, row));
+                row["Units"] = units;
+                Assert.True(lp.AddItem(db.Facility, row), "L:P " + par);
                 for (int d = 1; d <= 31; d++)
-                    Assert.True(dataData.UpdateItem(db.Facility, Database.Loc, par, Database.Month.AddDays(d - 1), new TypedData(value(d))));
+                    Assert.True(dataData.UpdateItem(db.Facility, loc, par, Database.Month.AddDays(d - 1), new TypedData(value(d))));
             }
         }
 
         static double Wash(int d) => d;
+        static double OutfallFlow(int d) => 1 + d / 10.0;
+        static double Nitrogen(int d) => 2 + d / 100.0;
+        static double Phosphorus(int d) => 0.5;
 
         /// <summary>
         /// A report another one links, made as frmCreateReport makes it, its F:L:P nodes on Effluent:Flow; its
@@ -91,7 +113,7 @@ namespace Operator10.Tests
                     break;
                 case "rptKentuckyMOR_CoverPage.dll":
                     // frmPlantInfo's wash water L:P, the raw water one being Effluent:Flow.
-                    EnterLP(db, "Backwash", Wash);
+                    EnterLP(db, Database.Loc, "Backwash", "MG", Wash);
                     src.SelectSingleNode("CyvaRix/Data/PlantInfo/WashParName").InnerText = "Backwash";
                     break;
                 case "rptKentuckyMOR_PlantSummarySheet.dll":
@@ -103,6 +125,20 @@ namespace Operator10.Tests
                     // its free chlorine parameter (frmGeneralInformation's CLFree) the entered one.
                     Link(db, src.SelectSingleNode("CyvaRix/Data/GeneralProperties"), "Page7", "rptKentuckyMOR_Page7Distribution.dll",
                         page7 => page7.SelectSingleNode("CyvaRix/Data/GeneralInformation/CLFree").InnerText = Database.Par);
+                    break;
+                case "rptVirginia_NutrientExchAgg.dll":
+                    // An outfall with its flow (a flow parameter of the program's options) and its nitrogen and
+                    // phosphorus, named in frmParameterSetup; frmGeneralProperties' delivery factors.
+                    EnterLP(db, "Outfall", "Flow MGD", "MGD", OutfallFlow);
+                    EnterLP(db, "Outfall", "Total Nitrogen", "mg/l", Nitrogen);
+                    EnterLP(db, "Outfall", "Total Phosphorus", "mg/l", Phosphorus);
+                    userVars.ReadOptions();   // the flow parameter names and concentration units, as the program reads them
+                    XmlNode section = src.SelectSingleNode("CyvaRix/Data/Sections/Section");
+                    section["NLocName"].InnerText = section["PLocName"].InnerText = "Outfall";
+                    section["NParName"].InnerText = "Total Nitrogen";
+                    section["PParName"].InnerText = "Total Phosphorus";
+                    src.SelectSingleNode("CyvaRix/Data/GeneralProperties/NitrogenFactor").InnerText = "1";
+                    src.SelectSingleNode("CyvaRix/Data/GeneralProperties/PhosphorusFactor").InnerText = "1";
                     break;
                 case "rptPennsylvania_SDWAS.dll":
                     // frmFLP's contaminant, chosen from its list (PAContaminants): a residual prints the lowest
@@ -142,6 +178,13 @@ namespace Operator10.Tests
                     // Page 7's days with a residual and the month's least free residual.
                     Assert.Equal(days.Count, Printed(text, "NumDays"));
                     Assert.Equal(days.Min(), Printed(text, "MonFreeMin"));
+                    return true;
+                case "rptVirginia_NutrientExchAgg.dll":
+                    // The month's loads: each day's concentration (mg/l) x flow (MGD) x 8.3438 lb, rounded, summed.
+                    Func<Func<int, double>, double> load = c => Enumerable.Range(1, 31)
+                        .Sum(d => Math.Round(Math.Round(c(d), 2) * Math.Round(OutfallFlow(d), 2) * 8.3438, MidpointRounding.AwayFromZero));
+                    Assert.Equal(load(Nitrogen), Printed(text, "MonLoadN"));
+                    Assert.Equal(load(Phosphorus), Printed(text, "MonLoadP"));
                     return true;
                 case "rptPennsylvania_SDWAS.dll":
                     // Samples taken, those under 0.02 and their average.

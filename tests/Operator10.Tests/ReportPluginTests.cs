@@ -23,7 +23,6 @@ namespace Operator10.Tests
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
             ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),
             ("SDWA sample report of an hourly L:P only: lists the daily values the calculation (I_H_ALL) writes for it; hourly readings entered here and the facility's calculation wrote none (H_VAL(LP(~,~),0,0) blank), not traced", "Pennsylvania_SDWA1"),
-            ("prints nitrogen and phosphorus loads (MonLoadN = NaN): one L:P gives no N or P", "Virginia_NutrientExchAgg"),
             ("prints only its septic loads (DischargeLoadInfo), not L:P values", "SepticHaulingBilling"),
             ("the 014 frmGeneralProperties it links saves LessThanType as text ('Preserve Types'); its GetFields reads hex: no rows", "NewJerseyWCR"),
         }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
