@@ -14,6 +14,21 @@ namespace Operator10.Tests
     {
         static readonly object choiceGate = new object();
 
+        /// <summary>A location of the type, saved as the location add window saves one (as EnterMonth adds Effluent).</summary>
+        static void AddLocation(Database db, dataLocation.LocType type, string loc)
+        {
+            var location = new dataLocation(db.Facility, type);
+            if (location.ItemExists(db.Facility, loc)) return;
+            DataRow row = location.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(row);
+            location.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+            row["FacName"] = db.Facility;
+            row["LocName"] = loc;
+            var save = new RowEventArgs(row, true, false, false, false);
+            location.grid_ZendeLia_VerifyDataRow(null, save);
+            Assert.True(save.Success, "location " + loc);
+        }
+
         /// <summary>
         /// An L:P with value(d) on each day of the month, its location and parameter added first where missing, entered
         /// as EnterMonth enters Effluent:Flow.
@@ -23,19 +38,8 @@ namespace Operator10.Tests
             lock (choiceGate)
             {
                 if (dataLP.IsValidLP(db.Facility, loc, par)) return;
+                AddLocation(db, dataLocation.LocType.Location, loc);
                 DataRow row;
-                if (!new dataLocation(db.Facility, dataLocation.LocType.Location).ItemExists(db.Facility, loc))
-                {
-                    var location = new dataLocation(db.Facility, dataLocation.LocType.Location);
-                    row = location.GetSchemaPatched().NewRow();
-                    DataTableEx.MakeEmpty(row);
-                    location.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
-                    row["FacName"] = db.Facility;
-                    row["LocName"] = loc;
-                    var save = new RowEventArgs(row, true, false, false, false);
-                    location.grid_ZendeLia_VerifyDataRow(null, save);
-                    Assert.True(save.Success, "location " + loc);
-                }
                 if (!new dataParameter(db.Facility).ItemExists(db.Facility, par))
                 {
                     row = new dataParameter(db.Facility).FetchRawData().NewRow();
@@ -59,6 +63,42 @@ namespace Operator10.Tests
         }
 
         static double Wash(int d) => d;
+
+        /// <summary>Biosolids applications at one site in the month, entered as the Bio Applications grid saves a row.</summary>
+        static readonly (int day, int trips, double applied, dataBioApp.BioApplicationType type, double tons)[] Applications =
+            { (5, 3, 10, dataBioApp.BioApplicationType.Tons, 10), (20, 2, 4000, dataBioApp.BioApplicationType.Pounds, 2) };
+        const string Site = "North Field";
+
+        static bool applied;
+
+        static void EnterApplications(Database db)
+        {
+            lock (choiceGate)
+            {
+                if (applied) return;
+                applied = true;
+                AddLocation(db, dataLocation.LocType.BioSite, Site);
+                AddLocation(db, dataLocation.LocType.BioSolid, "Cake");
+                var apps = new dataBioApp(db.Facility);
+                foreach (var a in Applications)
+                {
+                    DataRow row = apps.GetSchemaPatched().NewRow();
+                    apps.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+                    row["FacName"] = db.Facility;
+                    row["Date"] = new TypedDate(Database.Month.AddDays(a.day - 1));
+                    row["BioSiteName"] = Site;
+                    row["BioSolid"] = "Cake";
+                    row["MethodType"] = dataBioApp.BioMethodType.Surface;
+                    row["Trips"] = a.trips;
+                    row["Applied"] = a.applied;
+                    row["AppliedType"] = a.type;
+                    var save = new RowEventArgs(row, true, false, false, false);
+                    apps.grid_ZendeLia_VerifyDataRow(null, save);
+                    Assert.True(save.Success, "application " + a.day);
+                }
+            }
+        }
+
         static double OutfallFlow(int d) => 1 + d / 10.0;
         static double Nitrogen(int d) => 2 + d / 100.0;
         static double Phosphorus(int d) => 0.5;
@@ -126,6 +166,9 @@ namespace Operator10.Tests
                     Link(db, src.SelectSingleNode("CyvaRix/Data/GeneralProperties"), "Page7", "rptKentuckyMOR_Page7Distribution.dll",
                         page7 => page7.SelectSingleNode("CyvaRix/Data/GeneralInformation/CLFree").InnerText = Database.Par);
                     break;
+                case "rptBioApp.dll":
+                    EnterApplications(db);
+                    break;
                 case "rptVirginia_NutrientExchAgg.dll":
                     // An outfall with its flow (a flow parameter of the program's options) and its nitrogen and
                     // phosphorus, named in frmParameterSetup; frmGeneralProperties' delivery factors.
@@ -178,6 +221,16 @@ namespace Operator10.Tests
                     // Page 7's days with a residual and the month's least free residual.
                     Assert.Equal(days.Count, Printed(text, "NumDays"));
                     Assert.Equal(days.Min(), Printed(text, "MonFreeMin"));
+                    return true;
+                case "rptBioApp.dll":
+                    // A row an application at the site: trips x amount, and the wet tons.
+                    var rows = text.Split('\n').Where(l => l.Contains("Site = " + Site + " |")).ToList();
+                    Assert.Equal(Applications.Length, rows.Count);
+                    for (int i = 0; i < rows.Count; i++)
+                    {
+                        Assert.Equal(Applications[i].trips * Applications[i].applied, Printed(rows[i], "AppSum"));
+                        Assert.Equal(Applications[i].trips * Applications[i].tons, Printed(rows[i], "WetTons"));
+                    }
                     return true;
                 case "rptVirginia_NutrientExchAgg.dll":
                     // The month's loads: each day's concentration (mg/l) x flow (MGD) x 8.3438 lb, rounded, summed.

@@ -17,8 +17,8 @@ namespace Operator10.Tests
         // job unpointed.
         static readonly Dictionary<string, string> NotComputed = new[]
         {
-            ("no F:L:P node in its new source and none added by CreateNewFLPNode: nothing to point",
-                "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental BioApp Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity NewJersey_DMR_Submit"),
+            ("a form of typed entries only (its pages and verify page: information, questions, well readings, contacts, checks, exceedances), it reads no L:P, sample or linked report",
+                "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity NewJersey_DMR_Submit"),
             ("pointed, a box from a page it links from another folder, which reads a node its sections lack (036 frmRowSetup: Header; 036 frmUnits1: UnitsCode; 128 frmLoading1: Decimal)", "NewJersey_ResidualTransfer FloridaDMRA WestVirginiaDMR"),
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
             ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),

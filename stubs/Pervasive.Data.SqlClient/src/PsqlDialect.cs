@@ -11,6 +11,7 @@
 //   COLLATE NOCASE;  NOW() -> (datetime('now','localtime'))
 //   INSERT INTO t VALUES (.., DEFAULT, ..) -> INSERT INTO t (the other columns) VALUES (..) (DefaultValues)
 //   ALTER TABLE t IN DICTIONARY ALTER c def -> the declaration of c in t's definition is replaced (PsqlCommand)
+//   Limit (a column name: SiteLimit's; Pervasive has no LIMIT clause) -> "Limit"
 //   ? and @name               -> ?, noting for each whether it takes the next parameter (null) or the named one.
 // It also notes the type of each CAST(... AS type) AS alias, the result's column type where Pervasive gives one.
 using System;
@@ -86,6 +87,7 @@ namespace Pervasive.Data.Common
                 if (Is(t, "ISNULL") && next == "(") t = "IFNULL";
                 else if ((Is(t, "LEFT") || Is(t, "RIGHT")) && next == "(") t = "PSQL_" + t.ToUpperInvariant();
                 else if (Is(t, "@@IDENTITY")) t = "last_insert_rowid()";
+                else if (Is(t, "LIMIT")) t = "\"" + t + "\"";
                 else if (Is(t, "NOW") && next == "(" && after == ")") { t = "(datetime('now','localtime'))"; i = n2; }
                 else if (Is(t, "IDENTITY") && inTableDdl)
                 {
