@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Xml;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    // Reports that print the entered month only once a choice of theirs is made (a statistic, a second L:P):
+    // the choice written into their source as their setup page writes it, and the printed value checked.
+    public partial class ReportPluginTests
+    {
+        static readonly object choiceGate = new object();
+
+        /// <summary>A location of the type, saved as the location add window saves one (as EnterMonth adds Effluent).</summary>
+        static void AddLocation(Database db, dataLocation.LocType type, string loc)
+        {
+            var location = new dataLocation(db.Facility, type);
+            if (location.ItemExists(db.Facility, loc)) return;
+            DataRow row = location.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(row);
+            location.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+            row["FacName"] = db.Facility;
+            row["LocName"] = loc;
+            var save = new RowEventArgs(row, true, false, false, false);
+            location.grid_ZendeLia_VerifyDataRow(null, save);
+            Assert.True(save.Success, "location " + loc);
+        }
+
+        /// <summary>
+        /// An L:P with value(d) on each day of the month, its location and parameter added first where missing, entered
+        /// as EnterMonth enters Effluent:Flow.
+        /// </summary>
+        static void EnterLP(Database db, string loc, string par, string units, Func<int, double> value)
+        {
+            lock (choiceGate)
+            {
+                if (dataLP.IsValidLP(db.Facility, loc, par)) return;
+                AddLocation(db, dataLocation.LocType.Location, loc);
+                DataRow row;
+                if (!new dataParameter(db.Facility).ItemExists(db.Facility, par))
+                {
+                    row = new dataParameter(db.Facility).FetchRawData().NewRow();
+                    row["ParName"] = par;
+                    row["Units"] = units;
+                    Assert.True(new dataParameter(db.Facility).AddItem(row), "parameter " + par);
+                }
+                var lp = new dataLP(db.Facility);
+                row = lp.GetSchemaPatched().NewRow();
+                lp.grid_ZendeLia_VerifyDataRow(lp, new RowEventArgs(row, false, true, false, false));
+                row["FacDir"] = db.FacDir;
+                row["FacName"] = db.Facility;
+                row["LocType"] = dataLocation.LocType.Location;
+                row["LocName"] = loc;
+                row["ParName"] = par;
+                row["Units"] = units;
+                Assert.True(lp.AddItem(db.Facility, row), "L:P " + par);
+                for (int d = 1; d <= 31; d++)
+                    Assert.True(dataData.UpdateItem(db.Facility, loc, par, Database.Month.AddDays(d - 1), new TypedData(value(d))));
+            }
+        }
+
+        static double Wash(int d) => d;
+
+        /// <summary>Biosolids applications at one site in the month, entered as the Bio Applications grid saves a row.</summary>
+        static readonly (int day, int trips, double applied, dataBioApp.BioApplicationType type, double tons)[] Applications =
+            { (5, 3, 10, dataBioApp.BioApplicationType.Tons, 10), (20, 2, 4000, dataBioApp.BioApplicationType.Pounds, 2) };
+        const string Site = "North Field";
+
+        static bool applied;
+
+        static void EnterApplications(Database db)
+        {
+            lock (choiceGate)
+            {
+                if (applied) return;
+                applied = true;
+                AddLocation(db, dataLocation.LocType.BioSite, Site);
+                AddLocation(db, dataLocation.LocType.BioSolid, "Cake");
+                var apps = new dataBioApp(db.Facility);
+                foreach (var a in Applications)
+                {
+                    DataRow row = apps.GetSchemaPatched().NewRow();
+                    apps.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+                    row["FacName"] = db.Facility;
+                    row["Date"] = new TypedDate(Database.Month.AddDays(a.day - 1));
+                    row["BioSiteName"] = Site;
+                    row["BioSolid"] = "Cake";
+                    row["MethodType"] = dataBioApp.BioMethodType.Surface;
+                    row["Trips"] = a.trips;
+                    row["Applied"] = a.applied;
+                    row["AppliedType"] = a.type;
+                    var save = new RowEventArgs(row, true, false, false, false);
+                    apps.grid_ZendeLia_VerifyDataRow(null, save);
+                    Assert.True(save.Success, "application " + a.day);
+                }
+            }
+        }
+
+        static double OutfallFlow(int d) => 1 + d / 10.0;
+        static double Nitrogen(int d) => 2 + d / 100.0;
+        static double Phosphorus(int d) => 0.5;
+
+        /// <summary>
+        /// A report another one links, made as frmCreateReport makes it, its F:L:P nodes on Effluent:Flow; its
+        /// link written as the linking page writes the report it chose (ID, name, editor).
+        /// </summary>
+        static void Link(Database db, XmlNode link, string page, string dll, Action<XmlDocument> setUp = null)
+        {
+            using (var linked = baseReport.GetReportInstance(dll))
+            {
+                linked.AssignedFacility = db.Facility;
+                linked.Init(int.MinValue);
+                if (linked.CreateNewFLPNode(new FLP()) != null) linked.AddFLPToReportSource(new FLP(db.Facility, Database.Loc, Database.Par), -1);
+                foreach (XmlElement node in linked.ReportSource.SelectNodes("//*[not(*)]"))
+                {
+                    if (node.LocalName.EndsWith("FacName")) node.InnerText = db.Facility;
+                    if (node.LocalName.EndsWith("LocName")) node.InnerText = Database.Loc;
+                    if (node.LocalName.EndsWith("ParName")) node.InnerText = Database.Par;
+                }
+                setUp?.Invoke(linked.ReportSource);
+                linked.SaveReportSource();
+                link[page + "ReportID"].InnerText = linked.ReportID.ToString();
+                link[page + "ReportName"].InnerText = linked.ReportName;
+                link[page + "ReportEditor"].InnerText = dll;
+            }
+        }
+
+        /// <summary>The printed value of a variable (or of the first row's field).</summary>
+        static double Printed(string text, string name)
+        {
+            string item = text.Split(new[] { "\n", " | " }, StringSplitOptions.None).First(l => l.StartsWith(name + " = "));
+            return double.Parse(item.Substring(name.Length + 3).Replace(",", ""));
+        }
+
+        /// <summary>The report's choices, made before its source is first saved.</summary>
+        static void SetUpChoices(string dll, baseReport report, Database db)
+        {
+            XmlDocument src = report.ReportSource;
+            switch (dll)
+            {
+                case "rptNorthCarolina_Stream.dll":
+                    // Each column page's Average/Maximum/Minimum boxes.
+                    foreach (XmlNode show in src.SelectNodes("//ShowAvg|//ShowMax|//ShowMin")) show.InnerText = "1";
+                    break;
+                case "rptMultiYear.dll":
+                    // frmSummaryColumns' In Use list (Col1..) and frmParameters' number of years.
+                    string[] use = { "Sum Daily", "Avg Daily", "Max Daily", "Min Daily" };
+                    for (int i = 0; i < use.Length; i++) src.SelectSingleNode("CyvaRix/Data/SummaryColumns/Col" + (i + 1)).InnerText = use[i];
+                    foreach (XmlNode years in src.SelectNodes("CyvaRix/Data/Sections/Section/NumYears")) years.InnerText = "1";
+                    break;
+                case "rptKentuckyMOR_CoverPage.dll":
+                    // frmPlantInfo's wash water L:P, the raw water one being Effluent:Flow.
+                    EnterLP(db, Database.Loc, "Backwash", "MG", Wash);
+                    src.SelectSingleNode("CyvaRix/Data/PlantInfo/WashParName").InnerText = "Backwash";
+                    break;
+                case "rptKentuckyMOR_PlantSummarySheet.dll":
+                    // frmGeneralInformation's page 1 report: its C1 (treated volume) gives the flow figures.
+                    Link(db, src.SelectSingleNode("CyvaRix/Data/GeneralInformation"), "Page1", "rptKentuckyMOR_Page1Chemical.dll");
+                    break;
+                case "rptKentuckyMOR_SummarySheet.dll":
+                    // frmGeneralProperties' page 7 report, its section the location as the setup adds one and
+                    // its free chlorine parameter (frmGeneralInformation's CLFree) the entered one.
+                    Link(db, src.SelectSingleNode("CyvaRix/Data/GeneralProperties"), "Page7", "rptKentuckyMOR_Page7Distribution.dll",
+                        page7 => page7.SelectSingleNode("CyvaRix/Data/GeneralInformation/CLFree").InnerText = Database.Par);
+                    break;
+                case "rptBioApp.dll":
+                    EnterApplications(db);
+                    break;
+                case "rptVirginia_NutrientExchAgg.dll":
+                    // An outfall with its flow (a flow parameter of the program's options) and its nitrogen and
+                    // phosphorus, named in frmParameterSetup; frmGeneralProperties' delivery factors.
+                    EnterLP(db, "Outfall", "Flow MGD", "MGD", OutfallFlow);
+                    EnterLP(db, "Outfall", "Total Nitrogen", "mg/l", Nitrogen);
+                    EnterLP(db, "Outfall", "Total Phosphorus", "mg/l", Phosphorus);
+                    userVars.ReadOptions();   // the flow parameter names and concentration units, as the program reads them
+                    XmlNode section = src.SelectSingleNode("CyvaRix/Data/Sections/Section");
+                    section["NLocName"].InnerText = section["PLocName"].InnerText = "Outfall";
+                    section["NParName"].InnerText = "Total Nitrogen";
+                    section["PParName"].InnerText = "Total Phosphorus";
+                    src.SelectSingleNode("CyvaRix/Data/GeneralProperties/NitrogenFactor").InnerText = "1";
+                    src.SelectSingleNode("CyvaRix/Data/GeneralProperties/PhosphorusFactor").InnerText = "1";
+                    break;
+                case "rptPennsylvania_SDWAS.dll":
+                    // frmFLP's contaminant, chosen from its list (PAContaminants): a residual prints the lowest
+                    // readings' count and the month's average.
+                    XmlNode flp = src.SelectSingleNode("CyvaRix/Data/FLP");
+                    flp["ContaminantName"].InnerText = "Chlorine Residual";
+                    flp["ContaminantID"].InnerText = "1012";
+                    break;
+                case "rptPennsylvania_SDWA4.dll":
+                    // The sample's date, as its verify page writes it.
+                    src.SelectSingleNode("CyvaRix/Data/Location/SampleDate").InnerText = "20260315";
+                    break;
+            }
+        }
+
+        /// <summary>Checks the printed values of a report set up by SetUpChoices; false for the others.</summary>
+        static bool CheckedChoice(string dll, string text, List<double> days)
+        {
+            switch (dll)
+            {
+                case "rptKentuckyMOR_CoverPage.dll":
+                    // The month's wash water as a percentage of its raw water.
+                    double wash = Enumerable.Range(1, 31).Select(Wash).Sum();
+                    Assert.Contains("BackwashPercent = " + (wash / days.Sum() * 100).ToString("0.0"), text);
+                    return true;
+                case "rptGeorgia_MOR_Part3.dll":
+                    // The days with data, the ones under 0.3 and over 1.
+                    Assert.Contains("Count = " + days.Count, text);
+                    Assert.Contains("NumLT = " + days.Count(v => v < 0.3), text);
+                    return true;
+                case "rptKentuckyMOR_PlantSummarySheet.dll":
+                    Assert.Equal(days.Sum(), Printed(text, "FlowTotalGal"));
+                    Assert.Equal(days.Max(), Printed(text, "GPDMax"));
+                    Assert.Equal(days.Count, Printed(text, "NumDaysOper"));
+                    return true;
+                case "rptKentuckyMOR_SummarySheet.dll":
+                    // Page 7's days with a residual and the month's least free residual.
+                    Assert.Equal(days.Count, Printed(text, "NumDays"));
+                    Assert.Equal(days.Min(), Printed(text, "MonFreeMin"));
+                    return true;
+                case "rptBioApp.dll":
+                    // A row an application at the site: trips x amount, and the wet tons.
+                    var rows = text.Split('\n').Where(l => l.Contains("Site = " + Site + " |")).ToList();
+                    Assert.Equal(Applications.Length, rows.Count);
+                    for (int i = 0; i < rows.Count; i++)
+                    {
+                        Assert.Equal(Applications[i].trips * Applications[i].applied, Printed(rows[i], "AppSum"));
+                        Assert.Equal(Applications[i].trips * Applications[i].tons, Printed(rows[i], "WetTons"));
+                    }
+                    return true;
+                case "rptVirginia_NutrientExchAgg.dll":
+                    // The month's loads: each day's concentration (mg/l) x flow (MGD) x 8.3438 lb, rounded, summed.
+                    Func<Func<int, double>, double> load = c => Enumerable.Range(1, 31)
+                        .Sum(d => Math.Round(Math.Round(c(d), 2) * Math.Round(OutfallFlow(d), 2) * 8.3438, MidpointRounding.AwayFromZero));
+                    Assert.Equal(load(Nitrogen), Printed(text, "MonLoadN"));
+                    Assert.Equal(load(Phosphorus), Printed(text, "MonLoadP"));
+                    return true;
+                case "rptPennsylvania_SDWAS.dll":
+                    // Samples taken, those under 0.02 and their average.
+                    Assert.Equal(days.Count, Printed(text, "RoutineTaken"));
+                    Assert.Equal(days.Count(v => v < 0.02), Printed(text, "PosRoutine"));
+                    Assert.Equal(days.Average(), Printed(text, "AvgResult"));
+                    return true;
+                case "rptPennsylvania_SDWA4.dll":
+                    // The contaminant's result on the sample date.
+                    Assert.Equal(days[14], Printed(text, "Result"));
+                    return true;
+                case "rptPennsylvania_SDWA_PbCu.dll":
+                    // Lead and copper: samples in the period and their 90th percentile (nearest rank).
+                    double pct90 = days.OrderBy(v => v).ElementAt((int)Math.Ceiling(0.9 * days.Count) - 1);
+                    Assert.Equal(days.Count, Printed(text, "CountPb"));
+                    Assert.Equal(days.Count, Printed(text, "CountMax"));
+                    Assert.Equal(pct90, Printed(text, "Pb90"));
+                    Assert.Equal(pct90, Printed(text, "Cu90"));
+                    return true;
+            }
+            return false;
+        }
+    }
+}
