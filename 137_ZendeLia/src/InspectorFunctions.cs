@@ -175,10 +175,10 @@ namespace ZendeLia
                         processedParm++;
                         continue;
                     }
+                }
 
-                    // This readiness check sits inside the parameter loop. It is therefore tested
-                    // after each non-continued parameter, not once after the loop, and the
-                    // contexts can be rebuilt more than once in a single call.
+                    // The readiness check runs once the parameters are counted (inside the loop the constants'
+                    // "continue" skipped it, so an H_VAL(LP, 0, 0) never got its contexts, its data or a value).
                     if (func.Parameters[0].pType == Parameter.Type.LP && processedParm == func.Parameters.Count - 1)
                     {
                         LP lp = func.Parameters[0].LP;
@@ -212,7 +212,6 @@ namespace ZendeLia
                         func.Parameters[0].pState = Parameter.State.GetData;
                         func.funcState = Function.State.Defined;
                     }
-                }
             }
 
             /// <summary>

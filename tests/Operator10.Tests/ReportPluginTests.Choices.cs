@@ -31,9 +31,11 @@ namespace Operator10.Tests
 
         /// <summary>
         /// An L:P with value(d) on each day of the month, its location and parameter added first where missing, entered
-        /// as EnterMonth enters Effluent:Flow.
+        /// as EnterMonth enters Effluent:Flow; with hours, an hourly one (the L:P grid's entry type: 1 + its hourly type)
+        /// with value(d) + h / 6 at each hour (an hourly time has a millisecond, as DataView's), its daily values then
+        /// calculated (the facility's internal formulas).
         /// </summary>
-        static void EnterLP(Database db, string loc, string par, string units, Func<int, double> value)
+        static void EnterLP(Database db, string loc, string par, string units, Func<int, double> value, int entryType = 0, params int[] hours)
         {
             lock (choiceGate)
             {
@@ -56,9 +58,13 @@ namespace Operator10.Tests
                 row["LocName"] = loc;
                 row["ParName"] = par;
                 row["Units"] = units;
+                row["EntryType"] = entryType;
                 Assert.True(lp.AddItem(db.Facility, row), "L:P " + par);
-                for (int d = 1; d <= 31; d++)
-                    Assert.True(dataData.UpdateItem(db.Facility, loc, par, Database.Month.AddDays(d - 1), new TypedData(value(d))));
+                foreach (int h in hours.DefaultIfEmpty())
+                    for (int d = 1; d <= 31; d++)
+                        Assert.True(dataData.UpdateItem(db.Facility, loc, par, Database.Month.AddDays(d - 1).AddHours(h).AddMilliseconds(hours.Length > 0 ? 1 : 0), new TypedData(value(d) + h / 6)));
+                if (hours.Length > 0)
+                    Assert.True(dataFormula.CalculateNoProgress(null, new List<string[]> { new[] { db.FacDir, "~ Internal Formulas ~" } }, Database.Month, Database.Month.AddMonths(1)));
             }
         }
 
@@ -102,6 +108,7 @@ namespace Operator10.Tests
         static double OutfallFlow(int d) => 1 + d / 10.0;
         static double Nitrogen(int d) => 2 + d / 100.0;
         static double Phosphorus(int d) => 0.5;
+        static double Chlorine(int d) => d / 100.0;
 
         /// <summary>
         /// A report another one links, made as frmCreateReport makes it, its F:L:P nodes on Effluent:Flow; its
@@ -190,6 +197,16 @@ namespace Operator10.Tests
                     flp["ContaminantName"].InnerText = "Chlorine Residual";
                     flp["ContaminantID"].InnerText = "1012";
                     break;
+                case "rptPennsylvania_SDWA1.dll":
+                    // frmParameters' hourly parameter (its day: the least reading, the L:P grid's hourly type
+                    // Minimum) and its contaminant, from its list.
+                    EnterLP(db, Database.Loc, "Free Chlorine", "mg/l", Chlorine, 4, 6, 18);
+                    XmlNode pars = src.SelectSingleNode("CyvaRix/Data/Parameters");
+                    pars["ParName"].InnerText = "Free Chlorine";
+                    pars["ContaminantName"].InnerText = "Free Chlorine";
+                    pars["ContaminantID"].InnerText = "1012";
+                    pars["Decimal"].InnerText = "2";
+                    break;
                 case "rptPennsylvania_SDWA4.dll":
                     // The sample's date, as its verify page writes it.
                     src.SelectSingleNode("CyvaRix/Data/Location/SampleDate").InnerText = "20260315";
@@ -244,6 +261,11 @@ namespace Operator10.Tests
                     Assert.Equal(days.Count, Printed(text, "RoutineTaken"));
                     Assert.Equal(days.Count(v => v < 0.02), Printed(text, "PosRoutine"));
                     Assert.Equal(days.Average(), Printed(text, "AvgResult"));
+                    return true;
+                case "rptPennsylvania_SDWA1.dll":
+                    // A row a day: its least reading (6 o'clock's).
+                    var results = text.Split(new[] { "\n", " | " }, StringSplitOptions.None).Where(i => i.StartsWith("Result = ")).Select(i => i.Substring(9));
+                    Assert.Equal(Enumerable.Range(1, 31).Select(d => (Chlorine(d) + 1).ToString("0.00")), results);
                     return true;
                 case "rptPennsylvania_SDWA4.dll":
                     // The contaminant's result on the sample date.

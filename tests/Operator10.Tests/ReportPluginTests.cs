@@ -22,7 +22,6 @@ namespace Operator10.Tests
             ("pointed, a box from a page it links from another folder, which reads a node its sections lack (036 frmRowSetup: Header; 036 frmUnits1: UnitsCode; 128 frmLoading1: Decimal)", "NewJersey_ResidualTransfer FloridaDMRA WestVirginiaDMR"),
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
             ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient BioSiteSummary BiosolidsSummary"),
-            ("SDWA sample report of an hourly L:P only: lists the daily values the calculation (I_H_ALL) writes for it; for hourly readings entered here H_VAL(LP(~,~),0,0) (InspectorFunctions.mH_VAL/wH_VAL) gives blank while H_MIN reads them, so none is written: not traced", "Pennsylvania_SDWA1"),
             ("prints only its septic loads (DischargeLoadInfo), not L:P values", "SepticHaulingBilling"),
             ("the 014 frmGeneralProperties it links saves LessThanType as text ('Preserve Types'); its GetFields reads hex: no rows", "NewJerseyWCR"),
         }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
