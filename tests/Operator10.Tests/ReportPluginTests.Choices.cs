@@ -8,8 +8,10 @@ using ZendeLia;
 
 namespace Operator10.Tests
 {
-    // Reports that print the entered month only once a choice of theirs is made (a statistic, a second L:P):
-    // the choice written into their source as their setup page writes it, and the printed value checked.
+    // Reports that print entered data only once a choice of theirs is made (a statistic, a contaminant, a second L:P,
+    // a linked report) or once data of their own kind is entered (hourly readings, N and P, biosolids applications):
+    // the choice written into their source as their setup page writes it, the data entered through the data classes,
+    // and the printed values checked against the ones computed here.
     public partial class ReportPluginTests
     {
         static readonly object choiceGate = new object();
