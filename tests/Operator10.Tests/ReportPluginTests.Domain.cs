@@ -71,7 +71,7 @@ namespace Operator10.Tests
         static (string Site, string Cake) EnterBiosolids(Database db)
         {
             if (biosolids != null) return biosolids.Value;
-            string site = "North Field", cake = "Belt Cake";
+            string site = "South Field", cake = "Belt Cake";
             foreach (var (name, type) in new[] { (site, dataLocation.LocType.BioSite), (cake, dataLocation.LocType.BioSolid) })
             {
                 var data = new dataLocation(db.Facility, type);

@@ -21,7 +21,6 @@ namespace Operator10.Tests
                 "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity NewJersey_DMR_Submit"),
             ("pretreatment report: prints industries' samples and limits (Pre* tables), not L:P values", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
             ("biosolids report: prints biosolids sites' values", "BioLimit BioNutrient"),
-            ("SDWA sample report of an hourly L:P only: lists the daily values the calculation (I_H_ALL) writes for it; hourly readings entered here and the facility's calculation wrote none (H_VAL(LP(~,~),0,0) blank), not traced", "Pennsylvania_SDWA1"),
         }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
 
         public static IEnumerable<object[]> Plugins => Directory.GetFiles(RptDll, "*.dll").Select(Path.GetFileName).OrderBy(f => f).Select(f => new object[] { f });
