@@ -3,6 +3,7 @@
 //   SELECT TOP n ...          -> SELECT ... LIMIT n (at the end of its own SELECT, also in a subquery)
 //   ISNULL(a, b)              -> IFNULL(a, b);   LEFT(s, n), RIGHT(s, n) -> PSQL_LEFT, PSQL_RIGHT (functions)
 //   {fn f(...)}               -> f(...);         @@IDENTITY -> last_insert_rowid()
+//   Limit (a column name to Pervasive, e.g. SiteLimit.Limit; a keyword to SQLite) -> "Limit"
 //   INSERT ... OUTPUT INSERTED.c VALUES (...) -> INSERT ... VALUES (...) RETURNING c
 //   IN DICTIONARY, USING 'f'  -> removed (the dictionary and the data are one SQLite file); the table a CREATE TABLE
 //                                lays over f goes to dataFiles with f and whether the engine makes f (not IN DICTIONARY)
@@ -86,6 +87,7 @@ namespace Pervasive.Data.Common
                 if (Is(t, "ISNULL") && next == "(") t = "IFNULL";
                 else if ((Is(t, "LEFT") || Is(t, "RIGHT")) && next == "(") t = "PSQL_" + t.ToUpperInvariant();
                 else if (Is(t, "@@IDENTITY")) t = "last_insert_rowid()";
+                else if (Is(t, "LIMIT")) t = "\"" + t + "\"";
                 else if (Is(t, "NOW") && next == "(" && after == ")") { t = "(datetime('now','localtime'))"; i = n2; }
                 else if (Is(t, "IDENTITY") && inTableDdl)
                 {
