@@ -282,7 +282,7 @@ namespace ZendeLia
                 }
                 return;
             }
-            if (!(new dataLP(FacName, dataLocation.LocType.BioSite).ItemExists(Directory, e.Row["LocName"], e.Row["ParName"])))
+            if (!(new dataLP(FacName, dataLocation.LocType.BioSite).ItemExists(Directory, Directory, e.Row["LocName"], e.Row["ParName"])))
             {
                 if (e.ShowError)
                 {
