@@ -468,7 +468,7 @@ namespace CyvaRix
                 {
                     string fDir = sql.ReadString("SELECT Directory FROM Facility WHERE FacName = @facName", new SqlParams("@facName", facName, SqlDbType.NVarChar));
                     String cmdText = string.Format("SELECT Description, InService FROM {0}_Location WHERE LocType = @locType AND LocName = @locName", fDir);
-                    SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@locType", (int)dataLocation.LocType.BioSolid, SqlDbType.SmallInt, false),
+                    SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@locType", (int)dataLocation.LocType.BioSite, SqlDbType.SmallInt, false),
                                                              new ZendeLiaSqlParam("@locName", locName));
                     DataTable locTbl = sql.ReadDataTable(cmdText, sqlParams);
                     // The section's location is expected to exist as a biosolids location. With no
@@ -725,7 +725,7 @@ namespace CyvaRix
             {
                 string fDir = sql.ReadString("SELECT Directory FROM Facility WHERE FacName = @facName", new SqlParams("@facName", facName, SqlDbType.NVarChar));
                 String cmdText = string.Format("SELECT LocName, Description, InService FROM {0}_Location WHERE LocType = @locType ORDER BY LocName", fDir);
-                SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@locType", (int)dataLocation.LocType.BioSolid, SqlDbType.SmallInt, false));
+                SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@locType", (int)dataLocation.LocType.BioSite, SqlDbType.SmallInt, false));
                 DataTable locTbl = sql.ReadDataTable(cmdText, sqlParams);
 
                 foreach (DataRow row in locTbl.Rows)
