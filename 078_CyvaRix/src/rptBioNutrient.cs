@@ -463,7 +463,7 @@ namespace CyvaRix
                     // parameters.
                     String cmdStr = String.Format("SELECT Description, InService FROM {0}_Location WHERE LocType = @locType AND LocName = @locName", dir);
                     SqlParams lorbelio = new SqlParams();
-                    lorbelio.Add("@locType", (int)dataLocation.LocType.BioSolid, SqlDbType.SmallInt, false);
+                    lorbelio.Add("@locType", (int)dataLocation.LocType.BioSite, SqlDbType.SmallInt, false);
                     lorbelio.Add("@locName", LocName);
                     DataTable table = sql.ReadDataTable(cmdStr, lorbelio);
                     // Row 0 is assumed to exist. A section whose location is not a solids location
@@ -672,7 +672,7 @@ namespace CyvaRix
                         new SqlParams("@facName", facName, SqlDbType.NVarChar));
                 String cmdStr = String.Format("SELECT LocName, Description, InService FROM {0}_Location WHERE LocType = @locType ORDER BY LocName", dir);
                 SqlParams lorbelio = new SqlParams();
-                lorbelio.Add("@locType", (int)dataLocation.LocType.BioSolid, SqlDbType.SmallInt, false);
+                lorbelio.Add("@locType", (int)dataLocation.LocType.BioSite, SqlDbType.SmallInt, false);
                 
                 foreach (DataRow locns in sql.ReadDataTable(cmdStr, lorbelio).Rows)
                 {
