@@ -49,6 +49,25 @@ namespace Operator10.Tests
                     Point(report, "Reporting", db.Facility, EnterBiosolids(db).Site);
                     report.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/IncludeAppList").InnerText = "1";
                     return text => { Assert.Contains("TotalAppliedTonsWet = 16", text); Assert.Contains("AppSum.DryTons = 6", text); Assert.Contains("AppSum.DryTons = 10", text); };
+                case "rptBioLimit.dll":
+                case "rptBioNutrient.dll":
+                    // The site's month-sum limit on its dry tons (40, warned at 75%; federal, or the nutrient agency the
+                    // nutrient report lists), added as the site limits grid adds one, against the month's 16 tons: 40%.
+                    string limitSite = EnterBiosolids(db).Site;
+                    var limits = new dataSiteLimit(db.Facility);
+                    var limit = limits.GetSchemaPatched().NewRow();
+                    DataTableEx.MakeEmpty(limit);
+                    limits.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(limit, false, true, false, false));
+                    var agency = dll == "rptBioLimit.dll" ? dataSiteLimit.SiteLimitAgency.Federal : dataSiteLimit.SiteLimitAgency.Nutrient;
+                    foreach (var (column, value) in new (string, object)[] { ("FacName", db.Facility), ("LocName", limitSite), ("ParName", "~TONS"), ("Description", "Dry tons"),
+                        ("Agency", (int)agency), ("CalcType", (int)dataSiteLimit.SiteLimitCalcType.MonthSum), ("LimitType", (int)dataSiteLimit.SiteLimitType.Upper), ("Limit", 40.0), ("WarnPercent", 75.0) })
+                        limit[column] = value;
+                    var saved = new RowEventArgs(limit, true, false, false, false);
+                    Assert.Empty(Ui.Run(() => limits.grid_ZendeLia_VerifyDataRow(null, saved)));
+                    Assert.True(saved.Success);
+                    report.ReportSource.SelectSingleNode("CyvaRix/Data/Sections/Section/LocName").InnerText = limitSite;
+                    return text => Assert.Contains(dll == "rptBioLimit.dll" ? "App = 16 | Base =  | Total = 16 | Limit = 40 | WarnLevel = 30 | CurrPerc = 40.00"
+                        : "App = 16 | Base =  | Total = 16 | AppValue = 0.00 | Limit = 40 | TargPerc = 40.00", text);
             }
             return null;
         }
