@@ -3,6 +3,7 @@
 //   SELECT TOP n ...          -> SELECT ... LIMIT n (at the end of its own SELECT, also in a subquery)
 //   ISNULL(a, b)              -> IFNULL(a, b);   LEFT(s, n), RIGHT(s, n) -> PSQL_LEFT, PSQL_RIGHT (functions)
 //   {fn f(...)}               -> f(...);         @@IDENTITY -> last_insert_rowid()
+//   Limit (a column name to Pervasive, e.g. SiteLimit.Limit; a keyword to SQLite) -> "Limit"
 //   INSERT ... OUTPUT INSERTED.c VALUES (...) -> INSERT ... VALUES (...) RETURNING c
 //   IN DICTIONARY, USING 'f'  -> removed (the dictionary and the data are one SQLite file); the table a CREATE TABLE
 //                                lays over f goes to dataFiles with f and whether the engine makes f (not IN DICTIONARY)
@@ -11,7 +12,6 @@
 //   COLLATE NOCASE;  NOW() -> (datetime('now','localtime'))
 //   INSERT INTO t VALUES (.., DEFAULT, ..) -> INSERT INTO t (the other columns) VALUES (..) (DefaultValues)
 //   ALTER TABLE t IN DICTIONARY ALTER c def -> the declaration of c in t's definition is replaced (PsqlCommand)
-//   Limit (a column name: SiteLimit's; Pervasive has no LIMIT clause) -> "Limit"
 //   ? and @name               -> ?, noting for each whether it takes the next parameter (null) or the named one.
 // It also notes the type of each CAST(... AS type) AS alias, the result's column type where Pervasive gives one.
 using System;
