@@ -92,7 +92,7 @@ namespace Operator10.Tests
                 noBox(Ui.Run(() => { using (var engine = new ReportPrintEngine()) engine.PrintReports(new List<ReportMap> { map }); }));
                 // The preview text of this job (other test runs may print beside it).
                 string job = "[Job] " + Path.GetFileName(map.LSTPath), file = Directory.GetFiles(tmp, "~LL*.txt").Except(before)
-                    .FirstOrDefault(f => File.ReadAllText(f).Contains(job)), text = file == null ? "" : File.ReadAllText(file);
+                    .FirstOrDefault(f => { try { return File.ReadAllText(f).Contains(job); } catch (IOException) { return false; } }), text = file == null ? "" : File.ReadAllText(file);
                 if (file != null) File.Delete(file);
                 foreach (LLDataItem v in map.Variables.Concat(map.Fields.SelectMany(page => page.SelectMany(row => row))))
                     Assert.Contains(v.Name + " = " + v.Value, text);
