@@ -22,6 +22,11 @@ namespace Operator10.Tests
             ("pretreatment report: prints industries' sampling points (LocType PreSampPoint), their samples and limits; a wastewater (WAS) install, as the tests' licence is, refuses that location type (dataLocationEx: \"PickList type PreSampPoint not supported in Type WAS\"): only a pretreatment (PRE) install holds them", "PREIndustry PRELimit PRESNC PRESampling PRESurcharge"),
         }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
 
+        // Plug-ins whose verify forms (NotVerified) or export (NotExported) this test can't run, with the reason.
+        static readonly Dictionary<string, string> NotVerified = "rptKentuckyMOR_Page10ChloriteChlorine.dll rptKentuckyMOR_SummarySheet.dll".Split(' ').ToDictionary(r => r, r =>
+            "its verify form reads its ReportSource in Shown, which frmReportVerify's LoadFromReportMap fills after StripVerifyForms sets Visible; Mono raises Shown right there (.NET queues it), so the form finds an empty source"),
+            NotExported = new Dictionary<string, string> { ["rptIxletec_MicroSSR.dll"] = "its XML export needs the transform rptIxletec_MicroSSRxslt (a loose .xslt in rpt_dll or a resource of the DLL); part 111 ships neither, so XslCompiledTransform.Load fails on the empty stylesheet" };
+
         public static IEnumerable<object[]> Plugins => Directory.GetFiles(RptDll, "*.dll").Select(Path.GetFileName).OrderBy(f => f).Select(f => new object[] { f });
 
         // Each plug-in's job as the host runs it: created (frmCreateReport's path), set up in frmSetupFrame
@@ -87,6 +92,8 @@ namespace Operator10.Tests
                 ReportMap map = null;
                 noBox(Ui.Run(() => map = again.GetReportMap(Database.Month, DateTime.Today)));
                 Assert.NotEmpty(map.Variables);
+                // Its verify forms, as frmReportVerify shows them (each loaded from the map) and OK saves them back.
+                if (!NotVerified.ContainsKey(dll)) noBox(Ui.Run(() => { using (var verify = new frmReportVerify(again, map)) { verify.Show(); Ui.Click(verify, "btnOK_Click"); } }));
                 // The templates lie in lst\ beside the programs (the test host is elsewhere).
                 map.SetLSTPath(Path.Combine(Out, "lst", Path.GetFileName(map.LSTPath)));
                 noBox(Ui.Run(() => { using (var engine = new ReportPrintEngine()) engine.PrintReports(new List<ReportMap> { map }); }));
@@ -102,6 +109,27 @@ namespace Operator10.Tests
                     .Select(v => double.TryParse(v, out double d) ? d : double.NaN));
                 if (domain != null) domain(text);
                 else if (pointed && !CheckedChoice(dll, text, days)) Assert.True(new[] { days.Average(), days.Sum(), days.Max(), days.Min() }.Any(printed.Contains), text);
+                // Its export for the month, as frmProduceReports runs it (fetch, export ticked, Export): the written file holds
+                // a value of the map.
+                if (!again.CanExport || NotExported.ContainsKey(dll)) return 0;
+                userVars.dbName = db.DataDb;
+                userVars.StoragePath = Path.Combine(Database.Folder, "storage");
+                string folder = null;
+                DateTime start = DateTime.Now;
+                using (var produce = new frmProduceReports(new[] { id }))
+                    noBox(Ui.Run(() => produce.ShowDialog(),
+                        (f => f is frmProduceReports, f => { ((Control)Ui.Field(f, "atbReportDate")).Text = Database.Month.ToShortDateString(); Ui.Click(f, "atbReportDate_Validated"); Ui.Click(f, "btnFetchData_Click"); }),
+                        (f => f is frmProduceReports && ((List<ReportPrintItem>)Ui.Field(f, "_reports")).Single().ReportMap != null, f =>
+                        {
+                            map = ((List<ReportPrintItem>)Ui.Field(f, "_reports")).Single().ReportMap;
+                            ((CheckBox)Ui.Field(f, "chkExportAll")).Checked = true;
+                            Ui.Click(f, "chkExportAll_Click");
+                            Ui.Click(f, "btnExport_Click");
+                        }),
+                        (f => f is CyvaRix.frmReportExport, f => { folder = ((CyvaRix.frmReportExport)f).lnkReportExportLocation.Text; f.Close(); }),
+                        (f => f is frmProduceReports && folder != null, f => f.Close())));
+                string written = string.Concat(Directory.GetFiles(folder).Where(f => File.GetLastWriteTime(f) >= start).Select(File.ReadAllText));
+                Assert.True(map.Variables.Concat(map.Fields.SelectMany(page => page.SelectMany(row => row))).Any(v => $"{v.Value}".Trim().Length > 2 && written.Contains($"{v.Value}".Trim())), folder + "\n" + written);
                 return 0;
             });
         }
