@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// The pretreatment reports on a pretreatment install: op10.dat's App=PRE, which the program reads into userVars.app
+    /// (ZendeLiaLicense.AssureInitialized), is what makes sampling points a location type it accepts.
+    /// </summary>
+    public sealed class PretreatmentReportTests : IDisposable
+    {
+        readonly string app, dbName = userVars.dbName;
+
+        public PretreatmentReportTests()
+        {
+            ZendeLiaLicense.AssureInitialized();
+            app = userVars.app;
+            userVars.app = "PRE";
+        }
+
+        public void Dispose()
+        {
+            userVars.app = app;
+            userVars.dbName = dbName;
+        }
+
+        // An industry, its sampling point, the point's Zinc samples of March 2026 (0.9 on the 1st, 1.5 on the 8th, 15th, 22nd and 29th)
+        // and a Zinc maximum limit of 1.2, entered through the data classes as their grids enter them: the limit report
+        // lists the month's samples above the limit, each with its value and running count.
+        [Fact]
+        public void TheLimitReportListsTheSamplesAboveTheLimit()
+        {
+            // On the job's own thread, as the program's UI thread runs it; a message box would be recorded, not wait.
+            Database.OnSta(() => { Assert.Empty(Ui.Run(Enter)); return 0; });
+        }
+
+        void Enter()
+        {
+            var db = new Database("pretreat");
+            string fac = db.Facility, point = "Outfall 1", par = "Zinc";
+            DataRow Row(dataBaseClass data, DataTable schema, Action<DataRow> fill)
+            {
+                DataRow row = schema.NewRow();
+                DataTableEx.MakeEmpty(row);
+                data.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+                row["FacName"] = fac;
+                fill(row);
+                var save = new RowEventArgs(row, true, false, false, false);
+                data.grid_ZendeLia_VerifyDataRow(null, save);
+                Assert.True(save.Success);
+                return row;
+            }
+            var industry = new dataPreIndustry(fac);
+            Row(industry, industry.GetSchemaPatched(), r => { r["IndustryName"] = "Acme Plating"; r["FullName"] = "Acme Plating Co."; });
+            var loc = new dataLocation(fac, dataLocation.LocType.PreSampPoint);
+            Row(loc, loc.GetSchemaPatched(), r => { r["LocName"] = point; r["PreIndustry"] = "Acme Plating"; });
+            var lp = new dataLP(fac);
+            DataRow lpRow = lp.GetSchemaPatched().NewRow();
+            lp.grid_ZendeLia_VerifyDataRow(lp, new RowEventArgs(lpRow, false, true, false, false));
+            lpRow["FacDir"] = db.FacDir;
+            lpRow["FacName"] = fac;
+            lpRow["LocType"] = dataLocation.LocType.PreSampPoint;
+            lpRow["LocName"] = point;
+            lpRow["ParName"] = par;
+            lpRow["Units"] = "mg/L";
+            var parameter = new dataParameter(fac);
+            DataRow parRow = parameter.FetchRawData().NewRow();
+            parRow["ParName"] = par;
+            parRow["Units"] = "mg/L";
+            Assert.True(parameter.AddItem(parRow));
+            Assert.True(lp.AddItem(fac, lpRow));
+            for (int d = 1; d <= 31; d += 7)
+                Assert.True(dataData.UpdateItem(fac, point, par, Database.Month.AddDays(d - 1), new TypedData(d == 1 ? 0.9 : 1.5)));
+            var limit = new dataPreLimit(fac, dataPreLimit.LimitType.PreLimit);
+            DataRow limitRow = limit.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(limitRow);
+            limit.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(limitRow, false, true, false, false));
+            limitRow["FacName"] = fac;
+            limitRow["LocName"] = point;
+            limitRow["ParName"] = par;
+            limitRow["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
+            limitRow["Limit"] = 1.2;
+            var check = new RowEventArgs(limitRow, false, false, true, false);
+            limit.grid_ZendeLia_VerifyDataRow(null, check);
+            Assert.True(check.Success);
+            // Saved as the grid's save saves it (AddItem); the grid's read-back of the saved row fails on SQLite (see report).
+            Assert.True(dataPreLimit.AddItem(limitRow, dataPreLimit.LimitType.PreLimit));
+
+            // Produced as the report plug-in test produces one: its section pointed at the sampling point, its map printed.
+            string tmp = Path.GetTempPath();
+            var before = Directory.GetFiles(tmp, "~LL*.txt");
+            var report = baseReport.GetReportInstance("rptPRELimit.dll");
+            report.AssignedFacility = fac;
+            report.Init(int.MinValue);
+            report.CreateNewFLPNode(new FLP());
+            report.AddFLPToReportSource(new FLP(fac, point, par), -1);
+            report.SaveReportSource();
+            ReportMap map = report.GetReportMap(Database.Month, DateTime.Today);
+            map.SetLSTPath(Path.Combine(Path.GetDirectoryName(typeof(baseReport).Assembly.Location), "lst", Path.GetFileName(map.LSTPath)));
+            using (var engine = new ReportPrintEngine()) engine.PrintReports(new List<ReportMap> { map });
+            string job = "[Job] " + Path.GetFileName(map.LSTPath), file = Directory.GetFiles(tmp, "~LL*.txt").Except(before).First(f => File.ReadAllText(f).Contains(job)), text = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.Contains("Industry = Acme Plating", text);
+            Assert.Contains("ExDate = 20260308 | Decimal = 0 | LineType = 0 | Offset = 0 | Ex = 1.5 | ExCount = 1", text);
+            Assert.Contains("ExCount = 4", text);   // days 8, 15, 22, 29 above 1.2; day 1's 0.9 is not
+            Assert.Contains("ExTotal = 4", text);
+            Assert.DoesNotContain("Ex = 0.9", text);
+        }
+    }
+}
