@@ -26,7 +26,7 @@ namespace Operator10.Tests
         // Plug-ins whose verify forms (NotVerified) or export (NotExported) this test can't run, with the reason.
         static readonly Dictionary<string, string> NotVerified = "rptKentuckyMOR_Page10ChloriteChlorine.dll rptKentuckyMOR_SummarySheet.dll".Split(' ').ToDictionary(r => r, r =>
             "its verify form reads its ReportSource in Shown, which frmReportVerify's LoadFromReportMap fills after StripVerifyForms sets Visible; Mono raises Shown right there (.NET queues it), so the form finds an empty source"),
-            NotExported = new Dictionary<string, string> { ["rptIxletec_MicroSSR.dll"] = "its XML export needs the transform rptIxletec_MicroSSRxslt (a loose .xslt in rpt_dll or a resource of the DLL); part 111 ships neither, so XslCompiledTransform.Load fails on the empty stylesheet" };
+            NotExported = new Dictionary<string, string>();
 
         public static IEnumerable<object[]> Plugins => Directory.GetFiles(RptDll, "*.dll").Select(Path.GetFileName).OrderBy(f => f).Select(f => new object[] { f });
 
