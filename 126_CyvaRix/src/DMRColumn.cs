@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using combit.ListLabel20;
 using ZendeLia;
 
 namespace CyvaRix
@@ -72,6 +73,48 @@ namespace CyvaRix
             if (!String.IsNullOrEmpty(LessThan) && value < new TypedData(LessThan))
                 return LessThanText;
             return value.ToString();
+        }
+
+        /// <summary> The report's template opened in the List &amp; Label designer with its variables for this month (DesignReport). </summary>
+        internal static void Design(baseReport Report, IntPtr WindowHandle)
+        {
+            if (Report.ReportSource == null)
+                return;
+            string LSTPath = Path.Combine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lst"), Report.GetTemplate());
+            if (!File.Exists(LSTPath))
+            {
+                ErrorHandler.WriteError(String.Format("{0}\tCannot print report, template file not found: {1}", DateTime.Now, LSTPath));
+                ErrorHandler.Show(String.Format("Cannot find the template file: {0}", LSTPath), "Cannot Print Report");
+                return;
+            }
+            try
+            {
+                Report.AddVariablesToLL(Report.GetVariables(DateTimeEx.FirstOfMonth(DateTime.Today), DateTime.Today), Report.LL);
+                Report.LL.Core.LlDefineLayout(WindowHandle, String.Format("Operator10® Reporting - {0}", Report.ReportDesc), LlProject.List, LSTPath);
+            }
+            catch (Exception e)
+            {
+                if (e is LL_User_Aborted_Exception)
+                    Report.LL.Core.LlPrintAbort();
+                if (!(e is LL_User_Aborted_Exception) && !(e is LL_LicenseViolation_Exception) && !(e is EntryPointNotFoundException))
+                    ErrorHandler.Show(String.Format(ZendeLia.SharedResources.Properties.Resources.err_Print, LSTPath.Replace('\\', '/')), e);
+            }
+            finally
+            {
+                File.Delete(Path.ChangeExtension(LSTPath, ".~lst"));
+                File.Delete(Path.ChangeExtension(LSTPath, ".lsp"));
+                File.Delete(Path.ChangeExtension(LSTPath, ".lsv"));
+                File.Delete(Path.ChangeExtension(LSTPath, ".ll"));
+            }
+        }
+
+        /// <summary> The caption of a setup page (Pages: the page's form name, then its caption); the name where none is listed. </summary>
+        internal static string ToolTip(string[][] Pages, string PageName)
+        {
+            foreach (string[] page in Pages)
+                if (page[0] == PageName)
+                    return page[1];
+            return PageName;
         }
     }
 }

@@ -56,10 +56,7 @@ namespace CyvaRix
 
         public override string GetToolTip(XmlDocument ReportSource, string PageName, Point MousePosition)
         {
-            foreach (string[] page in Pages)
-                if (page[0] == PageName)
-                    return page[1];
-            return PageName;
+            return DMRColumn.ToolTip(Pages, PageName);
         }
 
         public override XmlDocument GetNewReportSource()
@@ -102,34 +99,7 @@ namespace CyvaRix
 
         public override void DesignReport(IntPtr WindowHandle)
         {
-            if (ReportSource == null)
-                return;
-            string LSTPath = Path.Combine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lst"), GetTemplate());
-            if (!File.Exists(LSTPath))
-            {
-                ErrorHandler.WriteError(String.Format("{0}\tCannot print report, template file not found: {1}", DateTime.Now, LSTPath));
-                ErrorHandler.Show(String.Format("Cannot find the template file: {0}", LSTPath), "Cannot Print Report");
-                return;
-            }
-            try
-            {
-                AddVariablesToLL(GetVariables(DateTimeEx.FirstOfMonth(DateTime.Today), DateTime.Today), LL);
-                LL.Core.LlDefineLayout(WindowHandle, String.Format("Operator10® Reporting - {0}", ReportDesc), LlProject.List, LSTPath);
-            }
-            catch (Exception e)
-            {
-                if (e is LL_User_Aborted_Exception)
-                    LL.Core.LlPrintAbort();
-                if (!(e is LL_User_Aborted_Exception) && !(e is LL_LicenseViolation_Exception) && !(e is EntryPointNotFoundException))
-                    ErrorHandler.Show(String.Format(ZendeLia.SharedResources.Properties.Resources.err_Print, LSTPath.Replace('\\', '/')), e);
-            }
-            finally
-            {
-                File.Delete(Path.ChangeExtension(LSTPath, ".~lst"));
-                File.Delete(Path.ChangeExtension(LSTPath, ".lsp"));
-                File.Delete(Path.ChangeExtension(LSTPath, ".lsv"));
-                File.Delete(Path.ChangeExtension(LSTPath, ".ll"));
-            }
+            DMRColumn.Design(this, WindowHandle);
         }
 
         // The month's values each row prints, by the reporting formula that computes them.
