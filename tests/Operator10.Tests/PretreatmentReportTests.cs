@@ -12,7 +12,7 @@ namespace Operator10.Tests
     /// The pretreatment reports on a pretreatment install: op10.dat's App=PRE, which the program reads into userVars.app
     /// (ZendeLiaLicense.AssureInitialized), is what makes sampling points a location type it accepts.
     /// </summary>
-    public sealed class PretreatmentReportTests : IDisposable
+    public partial class PretreatmentReportTests : IDisposable
     {
         readonly string app, dbName = userVars.dbName;
 
@@ -43,6 +43,35 @@ namespace Operator10.Tests
         {
             var db = new Database("pretreat");
             string fac = db.Facility, point = "Outfall 1", par = "Zinc";
+            EnterSamples(db, point, par);
+            var limit = new dataPreLimit(fac, dataPreLimit.LimitType.PreLimit);
+            DataRow limitRow = limit.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(limitRow);
+            limit.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(limitRow, false, true, false, false));
+            limitRow["FacName"] = fac;
+            limitRow["LocName"] = point;
+            limitRow["ParName"] = par;
+            limitRow["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
+            limitRow["Limit"] = 1.2;
+            var check = new RowEventArgs(limitRow, false, false, true, false);
+            limit.grid_ZendeLia_VerifyDataRow(null, check);
+            Assert.True(check.Success);
+            // Saved as the grid's save saves it (AddItem); the grid's read-back of the saved row fails on SQLite (see report).
+            Assert.True(dataPreLimit.AddItem(limitRow, dataPreLimit.LimitType.PreLimit));
+
+            string text = Print("rptPRELimit.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, point, par), -1));
+            Assert.Contains("Industry = Acme Plating", text);
+            Assert.Contains("ExDate = 20260308 | Decimal = 0 | LineType = 0 | Offset = 0 | Ex = 1.5 | ExCount = 1", text);
+            Assert.Contains("ExCount = 4", text);   // days 8, 15, 22, 29 above 1.2; day 1's 0.9 is not
+            Assert.Contains("ExTotal = 4", text);
+            Assert.DoesNotContain("Ex = 0.9", text);
+        }
+
+        // The industry "Acme Plating" with its sampling point and the point's samples of March 2026 (0.9 on the 1st, 1.5 on
+        // the 8th, 15th, 22nd and 29th), entered through the data classes as their grids enter them.
+        static void EnterSamples(Database db, string point, string par)
+        {
+            string fac = db.Facility;
             DataRow Row(dataBaseClass data, DataTable schema, Action<DataRow> fill)
             {
                 DataRow row = schema.NewRow();
@@ -76,40 +105,26 @@ namespace Operator10.Tests
             Assert.True(lp.AddItem(fac, lpRow));
             for (int d = 1; d <= 31; d += 7)
                 Assert.True(dataData.UpdateItem(fac, point, par, Database.Month.AddDays(d - 1), new TypedData(d == 1 ? 0.9 : 1.5)));
-            var limit = new dataPreLimit(fac, dataPreLimit.LimitType.PreLimit);
-            DataRow limitRow = limit.GetSchemaPatched().NewRow();
-            DataTableEx.MakeEmpty(limitRow);
-            limit.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(limitRow, false, true, false, false));
-            limitRow["FacName"] = fac;
-            limitRow["LocName"] = point;
-            limitRow["ParName"] = par;
-            limitRow["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
-            limitRow["Limit"] = 1.2;
-            var check = new RowEventArgs(limitRow, false, false, true, false);
-            limit.grid_ZendeLia_VerifyDataRow(null, check);
-            Assert.True(check.Success);
-            // Saved as the grid's save saves it (AddItem); the grid's read-back of the saved row fails on SQLite (see report).
-            Assert.True(dataPreLimit.AddItem(limitRow, dataPreLimit.LimitType.PreLimit));
+        }
 
-            // Produced as the report plug-in test produces one: its section pointed at the sampling point, its map printed.
+        // Produced as the report plug-in test produces one: a new source, pointed by `point` as the report's setup pages
+        // point it, its map for the month printed through the List & Label stand-in; returns the printed text.
+        static string Print(string dll, string fac, Action<baseReport> point)
+        {
             string tmp = Path.GetTempPath();
             var before = Directory.GetFiles(tmp, "~LL*.txt");
-            var report = baseReport.GetReportInstance("rptPRELimit.dll");
+            var report = baseReport.GetReportInstance(dll);
             report.AssignedFacility = fac;
             report.Init(int.MinValue);
             report.CreateNewFLPNode(new FLP());
-            report.AddFLPToReportSource(new FLP(fac, point, par), -1);
+            point(report);
             report.SaveReportSource();
             ReportMap map = report.GetReportMap(Database.Month, DateTime.Today);
             map.SetLSTPath(Path.Combine(Path.GetDirectoryName(typeof(baseReport).Assembly.Location), "lst", Path.GetFileName(map.LSTPath)));
             using (var engine = new ReportPrintEngine()) engine.PrintReports(new List<ReportMap> { map });
             string job = "[Job] " + Path.GetFileName(map.LSTPath), file = Directory.GetFiles(tmp, "~LL*.txt").Except(before).First(f => File.ReadAllText(f).Contains(job)), text = File.ReadAllText(file);
             File.Delete(file);
-            Assert.Contains("Industry = Acme Plating", text);
-            Assert.Contains("ExDate = 20260308 | Decimal = 0 | LineType = 0 | Offset = 0 | Ex = 1.5 | ExCount = 1", text);
-            Assert.Contains("ExCount = 4", text);   // days 8, 15, 22, 29 above 1.2; day 1's 0.9 is not
-            Assert.Contains("ExTotal = 4", text);
-            Assert.DoesNotContain("Ex = 0.9", text);
+            return text;
         }
     }
 }
