@@ -964,7 +964,7 @@ namespace CyvaRix
                     if ((prop != null) && (OldSourceRecs.ContainsName("tOffsetY"))) prop.InnerText = OldSourceRecs.GetRecByName("tOffsetY").Value;
 
                     // tRemark_
-                    prop = propSection.SelectSingleNode("AllowComments");
+                    prop = propSection.SelectSingleNode("AllowComment");
                     if ((prop != null) && (OldSourceRecs.ContainsName("tRemark_"))) prop.InnerText = OldSourceRecs.GetRecByName("tRemark_").Value;
 
                     // nInclude

@@ -892,11 +892,11 @@ namespace CyvaRix
       if ((Element != null) && OldSourceRecs.ContainsName("tOffsetY"))
         Element.InnerText = OldSourceRecs.GetRecByName("tOffsetY").Value;
 
-      Element = CyvaRix.SelectSingleNode("AllowComments");
+      Element = CyvaRix.SelectSingleNode("AllowComment");
       if ((Element != null) && OldSourceRecs.ContainsName("tRemark_"))
         Element.InnerText = OldSourceRecs.GetRecByName("tRemark_").Value;
 
-      Element = CyvaRix.SelectSingleNode("MonthsReported");
+      Element = CyvaRix.SelectSingleNode("Months");
       if ((Element != null) && OldSourceRecs.ContainsName("tMonths"))
         Element.InnerText = OldSourceRecs.GetRecByName("tMonths").Value;
 

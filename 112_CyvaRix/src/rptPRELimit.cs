@@ -814,13 +814,13 @@ namespace CyvaRix
                         nd.InnerText = OldSourceRecs.GetRecByName("tOffsetY").Value;
                     }
 
-                    nd = propertiesNode.SelectSingleNode("AllowComments");
+                    nd = propertiesNode.SelectSingleNode("AllowComment");
                     if (nd != null && OldSourceRecs.ContainsName("tRemark_"))
                     {
                         nd.InnerText = OldSourceRecs.GetRecByName("tRemark_").Value;
                     }
 
-                    nd = propertiesNode.SelectSingleNode("MonthsReported");
+                    nd = propertiesNode.SelectSingleNode("Months");
                     if (nd != null && OldSourceRecs.ContainsName("tMonths"))
                     {
                         nd.InnerText = OldSourceRecs.GetRecByName("tMonths").Value;
