@@ -1,0 +1,49 @@
+using System;
+using System.Data;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    public partial class PretreatmentReportTests
+    {
+        // The point's Zinc samples of March 2026 (the 1st, 8th, 10th, 15th, 22nd and 29th) and a Zinc limit asking for two
+        // samples a week, entered through the data classes as their grids enter them: the sampling report counts the month's
+        // samples and lists each whole week (from the 1st) with fewer samples than asked, with the week's start and count.
+        [Fact]
+        public void TheSamplingReportCountsTheSamplesAndListsTheWeeksShortOfSamples()
+        {
+            Database.OnSta(() => { Assert.Empty(Ui.Run(EnterSampling)); return 0; });
+        }
+
+        void EnterSampling()
+        {
+            var db = new Database("presampling");
+            string fac = db.Facility, point = "Outfall 1", par = "Zinc";
+            EnterSamples(db, point, par);
+            Assert.True(dataData.UpdateItem(fac, point, par, new DateTime(2026, 3, 10), new TypedData(1.1)));
+            var limit = new dataPreLimit(fac, dataPreLimit.LimitType.PreLimit);
+            DataRow limitRow = limit.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(limitRow);
+            limit.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(limitRow, false, true, false, false));
+            limitRow["FacName"] = fac;
+            limitRow["LocName"] = point;
+            limitRow["ParName"] = par;
+            limitRow["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
+            limitRow["SamplingFrequency"] = 2;
+            limitRow["SamplingPeriod"] = dataPreLimit.SamplingPeriod.Weekly;
+            var check = new RowEventArgs(limitRow, false, false, true, false);
+            limit.grid_ZendeLia_VerifyDataRow(null, check);
+            Assert.True(check.Success);
+            Assert.True(dataPreLimit.AddItem(limitRow, dataPreLimit.LimitType.PreLimit));
+
+            string text = Print("rptPRESampling.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, point, ""), -1));
+            Assert.Contains("Count = 6 | Ex =  | ExCount = 0 | IndDesc = Acme Plating Co. | IndTotal = 3 | Industry = Acme Plating | IsViolation = 0", text);
+            // Weeks of the 1st, 15th and 22nd hold one sample each; the week of the 8th holds two; the 29th's week is not whole.
+            foreach (string week in new[] { "20260301", "20260315", "20260322" })
+                Assert.Contains("ExDate = " + week + " | Decimal = 0 | Offset = 0 | Count =  | Ex = 1 | ExCount = 3", text);
+            Assert.DoesNotContain("ExDate = 20260308", text);
+            Assert.DoesNotContain("ExDate = 20260329", text);
+        }
+    }
+}
