@@ -1,0 +1,62 @@
+using System;
+using System.Data;
+using System.Linq;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    public partial class PretreatmentReportTests
+    {
+        // The samples of EnterSamples under a Zinc limit entered as the limit grid enters it: daily maximum 1.2, daily
+        // minimum 1.0, monthly average 1.3. Over the six months from March the SNC report prints each exceedance (the
+        // 1.5s above 1.2, the 0.9 below 1.0, the month's average 6.9/5 = 1.38 above 1.3), whether it passes the technical
+        // review criteria (1.2 times the limit, Zinc not being conventional: 1.44, 1.2, 1.56), and counts them per
+        // line type, or, with the general properties page's CJP method, over all line types.
+        [Fact]
+        public void TheSNCReportCountsTheExceedancesOfTheSixMonths()
+        {
+            Database.OnSta(() => { Assert.Empty(Ui.Run(EnterSNC)); return 0; });
+        }
+
+        void EnterSNC()
+        {
+            var db = new Database("presnc");
+            string fac = db.Facility, point = "Outfall 1", par = "Zinc";
+            EnterSamples(db, point, par);
+            var limit = new dataPreLimit(fac, dataPreLimit.LimitType.PreLimit);
+            DataRow limitRow = limit.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(limitRow);
+            limit.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(limitRow, false, true, false, false));
+            limitRow["FacName"] = fac;
+            limitRow["LocName"] = point;
+            limitRow["ParName"] = par;
+            limitRow["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
+            limitRow["Limit"] = 1.2;
+            limitRow["LowLimit"] = 1.0;
+            limitRow["MonthLimit"] = 1.3;
+            var check = new RowEventArgs(limitRow, false, false, true, false);
+            limit.grid_ZendeLia_VerifyDataRow(null, check);
+            Assert.True(check.Success);
+            Assert.True(dataPreLimit.AddItem(limitRow, dataPreLimit.LimitType.PreLimit));
+
+            foreach (bool cjp in new[] { false, true })
+            {
+                string text = Print("rptPRESNC.dll", fac, report =>
+                {
+                    report.AddFLPToReportSource(new FLP(fac, point, ""), -1);
+                    report.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/CJP").InnerText = cjp ? "1" : "0";
+                });
+                var rows = text.Split('\n').Where(l => l.StartsWith("[Row] ")).Select(l => l.Substring(6).Trim().Split(new[] { " | " }, StringSplitOptions.None)
+                    .Select(f => f.Split(new[] { " = " }, 2, StringSplitOptions.None)).ToDictionary(f => f[0], f => f[1])).ToList();
+                // Per line type: one row per month without an exceedance (April to August), one per exceedance in March.
+                Assert.Equal(9 + 6 + 6, rows.Count);
+                Assert.All(rows, r => Assert.Equal("Acme Plating|5|1|6|1.44|1.2|1.56", string.Join("|", r["Industry"], r["DailyCount"], r["MonthAvgCount"], r["TotalMonthCount"], r["TRCLimit"], r["TRCLowLimit"], r["TRCMonLimit"])));
+                string max = cjp ? "6 4" : "4 4", min = cjp ? "6 4" : "1 0";
+                Assert.Equal(new[] { "0 20260308 1.5 " + max + " True", "0 20260315 1.5 " + max + " True", "0 20260322 1.5 " + max + " True",
+                        "0 20260329 1.5 " + max + " True", "1 20260301 0.9 " + min + " False", "2 20260301 1.38 " + min + " False" },
+                    rows.Where(r => r["IsViolation"] == "True").Select(r => string.Join(" ", r["LineType"], r["ExDate"], r["Ex"], r["ExCount"], r["TRCCount"], r["IsTRC"])));
+            }
+        }
+    }
+}
