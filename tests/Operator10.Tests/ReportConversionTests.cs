@@ -1,0 +1,35 @@
+using System.Linq;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// A report page of the old version, converted as the database update (Update_2400) converts it: a new source (Init), then
+    /// ConvertReport with the page's old settings rows. Each case: the old rows ("name=value;..."), the node of the new source
+    /// the report and its setup pages read the setting from, and the value that must land there.
+    /// </summary>
+    public class ReportConversionTests
+    {
+        [Theory]
+        // 001-045
+        // 046-090
+        [InlineData("rptPREIndustry.dll", "tRemark_=0;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
+        // 091-139
+        [InlineData("rptPRESampling.dll", "tRemark_=0;tMonths=3;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
+        [InlineData("rptPRESampling.dll", "tRemark_=0;tMonths=3;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/Months", "3")]
+        [InlineData("rptPRELimit.dll", "tRemark_=0;tMonths=3;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
+        [InlineData("rptPRELimit.dll", "tRemark_=0;tMonths=3;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/Months", "3")]
+        public void AnOldPageKeepsItsSetting(string dll, string oldRows, string node, string value)
+        {
+            var old = new RptSrcRecColl();
+            foreach (var pair in oldRows.Split(';').Select(r => r.Split(new[] { '=' }, 2)))
+                old.Add(new RptSrcRec(pair[0], "", "", pair[1]));
+            var report = baseReport.GetReportInstance(dll);
+            report.AssignedFacility = Database.Shared.Facility;
+            report.Init(int.MinValue);
+            Assert.True(report.ConvertReport(Database.Shared.Facility, old));
+            Assert.Equal(value, report.ReportSource.SelectSingleNode(node).InnerText);
+        }
+    }
+}
