@@ -12,6 +12,7 @@
 //   COLLATE NOCASE;  NOW() -> (datetime('now','localtime'))
 //   INSERT INTO t VALUES (.., DEFAULT, ..) -> INSERT INTO t (the other columns) VALUES (..) (DefaultValues)
 //   ALTER TABLE t IN DICTIONARY ALTER c def -> the declaration of c in t's definition is replaced (PsqlCommand)
+//   a JOIN b ON c             -> a name in c that only one table joined so far has gets that table's alias (JoinScope)
 //   ? and @name               -> ?, noting for each whether it takes the next parameter (null) or the named one.
 // It also notes the type of each CAST(... AS type) AS alias, the result's column type where Pervasive gives one.
 using System;
@@ -142,6 +143,42 @@ namespace Pervasive.Data.Common
             List<int> kept = Enumerable.Range(0, values.Count).Where(i => !Is(values[i].Trim(), "DEFAULT")).ToList();
             return columns.Count != values.Count ? sql : "INSERT INTO " + t[2] + " (" + string.Join(", ", kept.Select(i => "\"" + columns[i] + "\"")) +
                 ") VALUES (" + string.Join(",", kept.Select(i => values[i])) + ")";
+        }
+
+        // a JOIN b ON c: a name in c is looked for only in the tables joined so far (SQL-92's scope of an ON, which the
+        // engine keeps; SQLite looks in every table of the FROM), so a name only one of those tables has is given its
+        // table's alias: FROM t1 JOIN t3 ON FacDir = '' LEFT JOIN LP ... is t3's FacDir, which SQLite finds ambiguous.
+        internal static string JoinScope(string sql, Func<string, List<string>> columnsOf)
+        {
+            List<string> t = Tokens(sql ?? "");
+            List<int> w = Enumerable.Range(0, t.Count).Where(i => !char.IsWhiteSpace(t[i][0])).ToList();   // the non-blank tokens
+            if (!w.Any(i => Is(t[i], "JOIN"))) return sql;
+            Dictionary<int, List<Tuple<string, List<string>>>> scope = new Dictionary<int, List<Tuple<string, List<string>>>>();   // a FROM's tables by depth
+            string[] clauses = { "WHERE", "GROUP", "ORDER", "HAVING", "UNION" }, ends = clauses.Concat(new[] { "ON", "INNER", "LEFT", "RIGHT", "FULL", "CROSS", "JOIN", ",", ")", ";", "" }).ToArray();
+            int depth = 0, on = -1;
+            bool table = false;
+            for (int k = 0; k < w.Count; k++)
+            {
+                string x = t[w[k]], next = k + 1 < w.Count ? t[w[k + 1]] : "";
+                if (x == "(") { depth++; table = false; if (Is(next, "SELECT")) on = -1; }
+                else if (x == ")") { scope.Remove(depth--); if (on > depth) on = -1; }
+                else if (Is(x, "FROM")) { scope[depth] = new List<Tuple<string, List<string>>>(); table = true; }
+                else if (scope.ContainsKey(depth) && (Is(x, "JOIN") || x == ",")) { table = true; on = -1; }
+                else if (scope.ContainsKey(depth) && Is(x, "ON")) on = depth;
+                else if (clauses.Any(e => Is(x, e))) { scope.Remove(depth); on = -1; }
+                else if (table)
+                {
+                    string alias = Is(next, "AS") && k + 2 < w.Count ? t[w[k + 2]] : ends.Any(e => Is(next, e)) ? x : next;
+                    scope[depth].Add(Tuple.Create(alias, columnsOf(x.Trim('"', '[', ']'))));
+                    table = false;
+                }
+                else if (on >= 0 && (char.IsLetter(x[0]) || x[0] == '_') && (k == 0 || t[w[k - 1]] != ".") && next != "." && next != "(")
+                {
+                    List<Tuple<string, List<string>>> has = scope[on].Where(s => s.Item2.Any(c => Is(c, x))).ToList();
+                    if (has.Count == 1) t[w[k]] = has[0].Item1 + "." + x;
+                }
+            }
+            return string.Concat(t);
         }
 
         // ALTER TABLE t IN DICTIONARY ALTER|MODIFY [COLUMN] c definition: the engine changes the column's definition and
