@@ -1,0 +1,48 @@
+using System;
+using System.Data;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    public partial class PretreatmentReportTests
+    {
+        // The industry's Zinc samples of March 2026 (average (0.9 + 4 * 1.5) / 5 = 1.38) and a Zinc surcharge limit of 1
+        // (base rate 10, surcharge rate 100 per unit above the limit, on the month's average), entered and saved as the
+        // surcharge grid saves a new row: the surcharge report charges 1.38 * 10 + (1.38 - 1) * 100 = 51.8 for the month.
+        [Fact]
+        public void TheSurchargeReportChargesTheMonthsAverageAboveTheLimit()
+        {
+            Database.OnSta(() => { Assert.Empty(Ui.Run(EnterSurcharge)); return 0; });
+        }
+
+        void EnterSurcharge()
+        {
+            var db = new Database("surcharge");
+            string fac = db.Facility, point = "Outfall 1", par = "Zinc";
+            EnterSamples(db, point, par);
+            var surcharge = new dataPreLimit(fac, dataPreLimit.LimitType.Surcharge);
+            DataRow row = surcharge.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(row);
+            surcharge.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+            row["FacName"] = fac;
+            row["LocName"] = point;
+            row["ParName"] = par;
+            row["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
+            row["SurchargeLimit"] = 1.0;
+            row["BaseRate"] = 10.0;
+            row["SurchargeRate"] = 100.0;
+            var save = new RowEventArgs(row, true, false, true, false);
+            surcharge.grid_ZendeLia_VerifyDataRow(null, save);
+            Assert.True(save.Success);
+
+            string text = Print("rptPRESurcharge.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, point, ""), -1));
+            // One row, March's: the average 1.38 (printed with the L:P's 0 decimals) charged 51.8, also the industry's and report's total.
+            Assert.Contains("BaseRate = 10 | ExRate = 100 | FacName = Main Plant | LocName = Outfall 1 |", text);
+            Assert.Contains("EffDate = 20260101 | Date = 20260301 | Decimal = 0 | Option = 0 | IndDesc = Acme Plating Co. | IndTotal = 51.8 | Industry = Acme Plating | Limit = 1 | Param = Zinc |", text);
+            Assert.Contains("Surch = 51.8 | Units = mg/L | Value = 1", text);
+            Assert.Contains("RptTot = 51.8", text);
+            Assert.Single(text.Split('\n'), l => l.StartsWith("[Row]"));
+        }
+    }
+}
