@@ -24,21 +24,7 @@ namespace Operator10.Tests
             var db = new Database("presnc");
             string fac = db.Facility, point = "Outfall 1", par = "Zinc";
             EnterSamples(db, point, par);
-            var limit = new dataPreLimit(fac, dataPreLimit.LimitType.PreLimit);
-            DataRow limitRow = limit.GetSchemaPatched().NewRow();
-            DataTableEx.MakeEmpty(limitRow);
-            limit.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(limitRow, false, true, false, false));
-            limitRow["FacName"] = fac;
-            limitRow["LocName"] = point;
-            limitRow["ParName"] = par;
-            limitRow["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
-            limitRow["Limit"] = 1.2;
-            limitRow["LowLimit"] = 1.0;
-            limitRow["MonthLimit"] = 1.3;
-            var check = new RowEventArgs(limitRow, false, false, true, false);
-            limit.grid_ZendeLia_VerifyDataRow(null, check);
-            Assert.True(check.Success);
-            Assert.True(dataPreLimit.AddItem(limitRow, dataPreLimit.LimitType.PreLimit));
+            EnterLimit(fac, point, par, dataPreLimit.LimitType.PreLimit, r => { r["Limit"] = 1.2; r["LowLimit"] = 1.0; r["MonthLimit"] = 1.3; });
 
             foreach (bool cjp in new[] { false, true })
             {

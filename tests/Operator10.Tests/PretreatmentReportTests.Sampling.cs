@@ -22,20 +22,7 @@ namespace Operator10.Tests
             string fac = db.Facility, point = "Outfall 1", par = "Zinc";
             EnterSamples(db, point, par);
             Assert.True(dataData.UpdateItem(fac, point, par, new DateTime(2026, 3, 10), new TypedData(1.1)));
-            var limit = new dataPreLimit(fac, dataPreLimit.LimitType.PreLimit);
-            DataRow limitRow = limit.GetSchemaPatched().NewRow();
-            DataTableEx.MakeEmpty(limitRow);
-            limit.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(limitRow, false, true, false, false));
-            limitRow["FacName"] = fac;
-            limitRow["LocName"] = point;
-            limitRow["ParName"] = par;
-            limitRow["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
-            limitRow["SamplingFrequency"] = 2;
-            limitRow["SamplingPeriod"] = dataPreLimit.SamplingPeriod.Weekly;
-            var check = new RowEventArgs(limitRow, false, false, true, false);
-            limit.grid_ZendeLia_VerifyDataRow(null, check);
-            Assert.True(check.Success);
-            Assert.True(dataPreLimit.AddItem(limitRow, dataPreLimit.LimitType.PreLimit));
+            EnterLimit(fac, point, par, dataPreLimit.LimitType.PreLimit, r => { r["SamplingFrequency"] = 2; r["SamplingPeriod"] = dataPreLimit.SamplingPeriod.Weekly; });
 
             string text = Print("rptPRESampling.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, point, ""), -1));
             Assert.Contains("Count = 6 | Ex =  | ExCount = 0 | IndDesc = Acme Plating Co. | IndTotal = 3 | Industry = Acme Plating | IsViolation = 0", text);

@@ -21,20 +21,7 @@ namespace Operator10.Tests
             var db = new Database("surcharge");
             string fac = db.Facility, point = "Outfall 1", par = "Zinc";
             EnterSamples(db, point, par);
-            var surcharge = new dataPreLimit(fac, dataPreLimit.LimitType.Surcharge);
-            DataRow row = surcharge.GetSchemaPatched().NewRow();
-            DataTableEx.MakeEmpty(row);
-            surcharge.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
-            row["FacName"] = fac;
-            row["LocName"] = point;
-            row["ParName"] = par;
-            row["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
-            row["SurchargeLimit"] = 1.0;
-            row["BaseRate"] = 10.0;
-            row["SurchargeRate"] = 100.0;
-            var save = new RowEventArgs(row, true, false, true, false);
-            surcharge.grid_ZendeLia_VerifyDataRow(null, save);
-            Assert.True(save.Success);
+            EnterLimit(fac, point, par, dataPreLimit.LimitType.Surcharge, r => { r["SurchargeLimit"] = 1.0; r["BaseRate"] = 10.0; r["SurchargeRate"] = 100.0; });
 
             string text = Print("rptPRESurcharge.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, point, ""), -1));
             // One row, March's: the average 1.38 (printed with the L:P's 0 decimals) charged 51.8, also the industry's and report's total.

@@ -44,20 +44,7 @@ namespace Operator10.Tests
             var db = new Database("pretreat");
             string fac = db.Facility, point = "Outfall 1", par = "Zinc";
             EnterSamples(db, point, par);
-            var limit = new dataPreLimit(fac, dataPreLimit.LimitType.PreLimit);
-            DataRow limitRow = limit.GetSchemaPatched().NewRow();
-            DataTableEx.MakeEmpty(limitRow);
-            limit.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(limitRow, false, true, false, false));
-            limitRow["FacName"] = fac;
-            limitRow["LocName"] = point;
-            limitRow["ParName"] = par;
-            limitRow["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
-            limitRow["Limit"] = 1.2;
-            var check = new RowEventArgs(limitRow, false, false, true, false);
-            limit.grid_ZendeLia_VerifyDataRow(null, check);
-            Assert.True(check.Success);
-            // Saved as the grid's save saves it (AddItem); the grid's read-back of the saved row fails on SQLite (see report).
-            Assert.True(dataPreLimit.AddItem(limitRow, dataPreLimit.LimitType.PreLimit));
+            EnterLimit(fac, point, par, dataPreLimit.LimitType.PreLimit, r => { r["Limit"] = 1.2; });
 
             string text = Print("rptPRELimit.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, point, par), -1));
             Assert.Contains("Industry = Acme Plating", text);
@@ -105,6 +92,23 @@ namespace Operator10.Tests
             Assert.True(lp.AddItem(fac, lpRow));
             for (int d = 1; d <= 31; d += 7)
                 Assert.True(dataData.UpdateItem(fac, point, par, Database.Month.AddDays(d - 1), new TypedData(d == 1 ? 0.9 : 1.5)));
+        }
+
+        // A limit of `type` for the point's parameter, effective 1 January 2026, entered and saved as the limit grid saves a new row.
+        static void EnterLimit(string fac, string point, string par, dataPreLimit.LimitType type, Action<DataRow> fill)
+        {
+            var limit = new dataPreLimit(fac, type);
+            DataRow row = limit.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(row);
+            limit.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+            row["FacName"] = fac;
+            row["LocName"] = point;
+            row["ParName"] = par;
+            row["EffectiveDate"] = new TypedDate(new DateTime(2026, 1, 1));
+            fill(row);
+            var save = new RowEventArgs(row, true, false, true, false);
+            limit.grid_ZendeLia_VerifyDataRow(null, save);
+            Assert.True(save.Success);
         }
 
         // Produced as the report plug-in test produces one: a new source, pointed by `point` as the report's setup pages
