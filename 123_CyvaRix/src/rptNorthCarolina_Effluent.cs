@@ -812,8 +812,7 @@ namespace CyvaRix
                 {
                     XmlNode node = nodeC.SelectSingleNode("FacName");
                     // Older column keys are numbered one higher than the new columns, so Column1
-                    // reads the _C2 keys. The decimal format below is the exception and uses the
-                    // same number.
+                    // reads the _C2 keys.
                     string sOldName = string.Format("_C{0}.Parameter", nCol + 1);
                     if (node != null && OldReportSource.ContainsName(sOldName))
                         node.InnerText = FacName;
@@ -826,7 +825,7 @@ namespace CyvaRix
                     if (node != null && OldReportSource.ContainsName(sOldName))
                         node.InnerText = OldReportSource.GetRecByName(sOldName).Value;
                     node = nodeC.SelectSingleNode("Decimal");
-                    sOldName = string.Format("_C{0}.Format", nCol);
+                    sOldName = string.Format("_C{0}.Format", nCol + 1);
                     if (node != null && OldReportSource.ContainsName(sOldName))
                     {
                         string sDecs = OldReportSource.GetRecByName(sOldName).Value;

@@ -16,6 +16,7 @@ namespace Operator10.Tests
         // 046-090
         [InlineData("rptPREIndustry.dll", "tRemark_=0;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
         // 091-139
+        [InlineData("rptNorthCarolina_Effluent.dll", "_C1.Format=F0;_C2.Location=Effluent;_C2.Parameter=Flow;_C2.Format=F2", "CyvaRix/Data/Column1/Decimal", "2")]
         [InlineData("rptPRESampling.dll", "tRemark_=0;tMonths=3;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
         [InlineData("rptPRESampling.dll", "tRemark_=0;tMonths=3;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/Months", "3")]
         [InlineData("rptPRELimit.dll", "tRemark_=0;tMonths=3;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
