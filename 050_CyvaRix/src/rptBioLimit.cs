@@ -968,7 +968,7 @@ namespace CyvaRix
                 if (tempGenPropNode != null && OldSourceRecs.ContainsName("nOrderBy")) { tempGenPropNode.InnerText = OldSourceRecs.GetRecByName("nOrderBy").Value; }
                 tempGenPropNode = generalNode.SelectSingleNode("MonthsReported");
                 if (tempGenPropNode != null && OldSourceRecs.ContainsName("tMonths")) { tempGenPropNode.InnerText = OldSourceRecs.GetRecByName("tMonths").Value; }
-                tempGenPropNode = generalNode.SelectSingleNode("DecimalPrecision");
+                tempGenPropNode = generalNode.SelectSingleNode("../Reporting/DecimalPrecision");
                 if (tempGenPropNode != null && OldSourceRecs.ContainsName("_Format"))
                 {
                     tempGenPropNode.InnerText = "0";
@@ -987,11 +987,11 @@ namespace CyvaRix
                     }
                 }
 
-                generalNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation");
+                generalNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
 
                 if (generalNode == null) { return false; }
 
-                XmlNode tempGenInfoNode = generalNode.SelectSingleNode("ReportName");
+                XmlNode tempGenInfoNode = generalNode.SelectSingleNode("ReportTitle");
                 if (tempGenInfoNode != null && OldSourceRecs.ContainsName("tName")) { tempGenInfoNode.InnerText = OldSourceRecs.GetRecByName("tName").Value; }
                 tempGenInfoNode = generalNode.SelectSingleNode("Facility");
                 if (tempGenInfoNode != null && OldSourceRecs.ContainsName("tFacility")) { tempGenInfoNode.InnerText = OldSourceRecs.GetRecByName("tFacility").Value; }
@@ -1057,7 +1057,7 @@ namespace CyvaRix
                     if (numCreated != numSections) { return false; }
                 }
 
-                generalNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/Comments");
+                generalNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
 
                 if (generalNode == null) { return false; }
 

@@ -567,10 +567,10 @@ namespace CyvaRix
 			// The method always returns true; nothing in it changes keepOldXML.
 			bool keepOldXML = true;
 
-			// The page-layout settings are copied only when an OldReportSource node exists under
+			// The page-layout settings are copied only when a GeneralProperties node exists under
 			// Data. Each field is copied only when both the target node and the old record name
 			// exist; otherwise the current value stays.
-			XmlNode dataNode = ReportSource.SelectSingleNode("CyvaRix/Data/OldReportSource");
+			XmlNode dataNode = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
 
 			if (dataNode != null)
 			{

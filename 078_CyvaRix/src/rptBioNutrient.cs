@@ -879,7 +879,7 @@ namespace CyvaRix
                 elementNode.InnerText = OldSourceRecs.GetRecByName("tMonths").Value;
             }
 
-            elementNode = dataNode.SelectSingleNode("DecimalPrecision");
+            elementNode = dataNode.SelectSingleNode("../Reporting/DecimalPrecision");
             if (elementNode != null && OldSourceRecs.ContainsName("_Format"))
             {
                 // Cut over to new system with default decimal precision of 0.
@@ -898,15 +898,14 @@ namespace CyvaRix
             #endregion General Properties
 
             #region General Information
-            // GeneralInformation and Comments are not created by GetNewReportSource, so this
-            // conversion returns false here for a source built by it.
-            dataNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation");
+            // The old page's general information and comment settings live in GeneralProperties.
+            dataNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
             if (dataNode == null)
             {
                 return false;
             }
 
-            elementNode = dataNode.SelectSingleNode("ReportName");
+            elementNode = dataNode.SelectSingleNode("ReportTitle");
             if (elementNode != null && OldSourceRecs.ContainsName("tName"))
             {
                 elementNode.InnerText = OldSourceRecs.GetRecByName("tName").Value;
@@ -1011,7 +1010,7 @@ namespace CyvaRix
             #endregion Sections
 
             #region Comments
-            dataNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/Comments");
+            dataNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
             if (dataNode == null)
             {
                 return false;

@@ -1802,7 +1802,7 @@ namespace CyvaRix
                     reportNodeProp.InnerText = OldReportSource.GetRecByName("tFacility").Value;
 
                 // tFormTitle
-                reportNodeProp = report.SelectSingleNode("FormTitle");
+                reportNodeProp = report.SelectSingleNode("DMRZipCode");
                 if (reportNodeProp != null && OldReportSource.ContainsName("tFormTitle"))
                     reportNodeProp.InnerText = OldReportSource.GetRecByName("tFormTitle").Value;
 
@@ -2025,7 +2025,7 @@ namespace CyvaRix
                             // units
                             Row = String.Format("tR{0}.Units{1}", i, j);
 
-                            flpPage = SubSection.SelectSingleNode("UnitsCode");
+                            flpPage = SubSection.SelectSingleNode("UnitsSample");
                             if (flpPage != null && OldReportSource.ContainsName(Row))
                                 flpPage.InnerText = OldReportSource.GetRecByName(Row).Value;
 

@@ -14,6 +14,17 @@ namespace Operator10.Tests
         [Theory]
         // 001-045
         // 046-090
+        [InlineData("rptBioLimit.dll", "tNumPage=3;tSections=0", "CyvaRix/Data/GeneralProperties/BeginningPageNum", "3")]
+        [InlineData("rptBioLimit.dll", "tName=Sludge Sites;tSections=0", "CyvaRix/Data/GeneralProperties/ReportTitle", "Sludge Sites")]
+        [InlineData("rptBioLimit.dll", "_Remark=Limed;tSections=0", "CyvaRix/Data/GeneralProperties/Comment", "Limed")]
+        [InlineData("rptBioLimit.dll", "_Format=%.2f;tSections=0", "CyvaRix/Data/Reporting/DecimalPrecision", "2")]
+        [InlineData("rptBioNutrient.dll", "tNumPage=3;tSections=0", "CyvaRix/Data/GeneralProperties/BeginningPageNum", "3")]
+        [InlineData("rptBioNutrient.dll", "tName=Sludge Sites;tSections=0", "CyvaRix/Data/GeneralProperties/ReportTitle", "Sludge Sites")]
+        [InlineData("rptBioNutrient.dll", "_Remark=Limed;tSections=0", "CyvaRix/Data/GeneralProperties/Comment", "Limed")]
+        [InlineData("rptBioNutrient.dll", "_Format=%.2f;tSections=0", "CyvaRix/Data/Reporting/DecimalPrecision", "2")]
+        [InlineData("rptMichiganMOR_WTP.dll", "tPercent=80", "CyvaRix/Data/GeneralProperties/PageSizePercent", "80")]
+        [InlineData("rptTennesseeDMR.dll", "tFormTitle=37243", "CyvaRix/Data/GeneralInformation/DMRZipCode", "37243")]
+        [InlineData("rptTennesseeDMR.dll", "tR1.Units1=MGD", "CyvaRix/Data/Sections/Section/Units1/UnitsSample", "MGD")]
         [InlineData("rptPREIndustry.dll", "tRemark_=0;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
         // 091-139
         [InlineData("rptPRESampling.dll", "tRemark_=0;tMonths=3;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
