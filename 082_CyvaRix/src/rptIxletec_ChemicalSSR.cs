@@ -928,7 +928,7 @@ namespace CyvaRix
                     if (OldReportSource.ContainsName(sRecordName))
                         int.TryParse(OldReportSource.GetRecByName(sRecordName).Value, out iDecimal);
 
-                    FLP tFLP = new FLP();
+                    FLP tFLP = new FLP(FacName, "", "");
                     // The list type decides which names the section keeps. Facility lists use only
                     // the FacName argument and drop the stored location and parameter.
                     switch (ListType)

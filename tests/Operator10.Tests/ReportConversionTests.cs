@@ -25,6 +25,7 @@ namespace Operator10.Tests
         [InlineData("rptMichiganMOR_WTP.dll", "tPercent=80", "CyvaRix/Data/GeneralProperties/PageSizePercent", "80")]
         [InlineData("rptTennesseeDMR.dll", "tFormTitle=37243", "CyvaRix/Data/GeneralInformation/DMRZipCode", "37243")]
         [InlineData("rptTennesseeDMR.dll", "tR1.Units1=MGD", "CyvaRix/Data/Sections/Section/Units1/UnitsSample", "MGD")]
+        [InlineData("rptIxletec_ChemicalSSR.dll", "tSections=1;_Location.001=Effluent;_Parameter.001=Flow", "CyvaRix/Data/Sections/Section/FacName", "Main Plant")]
         [InlineData("rptPREIndustry.dll", "tRemark_=0;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
         // 091-139
         [InlineData("rptPRESampling.dll", "tRemark_=0;tMonths=3;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
