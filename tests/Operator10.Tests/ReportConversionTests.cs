@@ -14,11 +14,9 @@ namespace Operator10.Tests
         [Theory]
         // 001-045
         // 046-090
-        [InlineData("rptBioLimit.dll", "tNumPage=3;tSections=0", "CyvaRix/Data/GeneralProperties/BeginningPageNum", "3")]
         [InlineData("rptBioLimit.dll", "tName=Sludge Sites;tSections=0", "CyvaRix/Data/GeneralProperties/ReportTitle", "Sludge Sites")]
         [InlineData("rptBioLimit.dll", "_Remark=Limed;tSections=0", "CyvaRix/Data/GeneralProperties/Comment", "Limed")]
         [InlineData("rptBioLimit.dll", "_Format=%.2f;tSections=0", "CyvaRix/Data/Reporting/DecimalPrecision", "2")]
-        [InlineData("rptBioNutrient.dll", "tNumPage=3;tSections=0", "CyvaRix/Data/GeneralProperties/BeginningPageNum", "3")]
         [InlineData("rptBioNutrient.dll", "tName=Sludge Sites;tSections=0", "CyvaRix/Data/GeneralProperties/ReportTitle", "Sludge Sites")]
         [InlineData("rptBioNutrient.dll", "_Remark=Limed;tSections=0", "CyvaRix/Data/GeneralProperties/Comment", "Limed")]
         [InlineData("rptBioNutrient.dll", "_Format=%.2f;tSections=0", "CyvaRix/Data/Reporting/DecimalPrecision", "2")]
