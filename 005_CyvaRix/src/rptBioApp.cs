@@ -703,9 +703,8 @@ namespace CyvaRix
         public override bool ConvertReport(string FacName, RptSrcRecColl OldSourceRecs)
         {
             // Carries settings over from old-style source records. It returns false when there are
-            // no records or when GeneralProperties, GeneralInformation or Comments is absent, and
-            // Comments is not created by GetNewReportSource. Names that are missing in either
-            // place are left unchanged.
+            // no records or when GeneralProperties or GeneralInformation is absent. Names that are
+            // missing in either place are left unchanged.
             if (OldSourceRecs.Count > 0)
             {
                 XmlNode genPropsNode = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
@@ -725,13 +724,13 @@ namespace CyvaRix
                     convPropNode = genPropsNode.SelectSingleNode("AllowComments");
                     if (convPropNode != null && OldSourceRecs.ContainsName("tRemark_")) { convPropNode.InnerText = OldSourceRecs.GetRecByName("tRemark_").Value; }
 
-                    convPropNode = genPropsNode.SelectSingleNode("OrderBy");
+                    convPropNode = genPropsNode.SelectSingleNode("../GeneralInformation/GroupBy");
                     if (convPropNode != null && OldSourceRecs.ContainsName("nOrderBy")) { convPropNode.InnerText = OldSourceRecs.GetRecByName("nOrderBy").Value; }
 
-                    convPropNode = genPropsNode.SelectSingleNode("MonthsReported");
+                    convPropNode = genPropsNode.SelectSingleNode("../GeneralInformation/MonthsReported");
                     if (convPropNode != null && OldSourceRecs.ContainsName("tMonths")) { convPropNode.InnerText = OldSourceRecs.GetRecByName("tMonths").Value; }
 
-                    convPropNode = genPropsNode.SelectSingleNode("DecimalPrecision");
+                    convPropNode = genPropsNode.SelectSingleNode("../GeneralInformation/DecimalPrecision");
                     if (convPropNode != null && OldSourceRecs.ContainsName("_Format"))
                     {
                         convPropNode.InnerText = "0";
@@ -756,13 +755,13 @@ namespace CyvaRix
                 {
                     XmlNode convPropNode;
 
-                    convPropNode = geInfoNode.SelectSingleNode("ReportName");
+                    convPropNode = geInfoNode.SelectSingleNode("../GeneralProperties/ReportTitle");
                     if (convPropNode != null && OldSourceRecs.ContainsName("tName")) { convPropNode.InnerText = OldSourceRecs.GetRecByName("tName").Value; }
 
                     convPropNode = geInfoNode.SelectSingleNode("Facility");
                     if (convPropNode != null && OldSourceRecs.ContainsName("tFacility")) { convPropNode.InnerText = OldSourceRecs.GetRecByName("tFacility").Value; }
 
-                    convPropNode = geInfoNode.SelectSingleNode("BeginningPageNum");
+                    convPropNode = geInfoNode.SelectSingleNode("../GeneralProperties/BeginningPageNum");
                     if (convPropNode != null)
                     {
                         if (OldSourceRecs.ContainsName("tNumPage"))
@@ -775,7 +774,7 @@ namespace CyvaRix
                 }
                 else { return false; }
 
-                XmlNode commNode = ReportSource.SelectSingleNode("CyvaRix/Data/Comments");
+                XmlNode commNode = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
                 if (commNode != null)
                 {
                     XmlNode convPropNode;

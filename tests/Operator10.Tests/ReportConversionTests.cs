@@ -13,6 +13,12 @@ namespace Operator10.Tests
     {
         [Theory]
         // 001-045
+        [InlineData("rptBioApp.dll", "nOrderBy=2", "CyvaRix/Data/GeneralInformation/GroupBy", "2")]
+        [InlineData("rptBioApp.dll", "tMonths=3", "CyvaRix/Data/GeneralInformation/MonthsReported", "3")]
+        [InlineData("rptBioApp.dll", "_Format=%.2f", "CyvaRix/Data/GeneralInformation/DecimalPrecision", "2")]
+        [InlineData("rptBioApp.dll", "tName=Land Application", "CyvaRix/Data/GeneralProperties/ReportTitle", "Land Application")]
+        [InlineData("rptBioApp.dll", "tNumPage=5", "CyvaRix/Data/GeneralProperties/BeginningPageNum", "5")]
+        [InlineData("rptBioApp.dll", "_Remark=Hauled by truck", "CyvaRix/Data/GeneralProperties/Comment", "Hauled by truck")]
         // 046-090
         [InlineData("rptPREIndustry.dll", "tRemark_=0;tSections=1;_Location.001=Outfall 1", "CyvaRix/Data/GeneralProperties/AllowComment", "0")]
         // 091-139
