@@ -841,7 +841,7 @@ namespace CyvaRix
                         //Retrieve the details for required data
                         switch (sSamplePeriods)
                         {
-                            case "daily":
+                            case "per day (hourly data)":
                                 // The daily check applies only to hourly data. For daily data it
                                 // is turned off.
                                 if (isHourly)
@@ -921,7 +921,7 @@ namespace CyvaRix
                                     bRequired = false;
                                 }
                                 break;
-                            case "weekly":
+                            case "per week":
                                 foreach (TypedData dt in data)
                                 {
                                     if (bFirst)
@@ -939,12 +939,12 @@ namespace CyvaRix
                                         {
                                             dicReqSamp.Add(dtPrevious, iCount);
                                         }
-                                        iCount = 0;
+                                        iCount = 1;
                                     }
                                     dtPrevious = dt.Source.DateTime;
                                 }
                                 break;
-                            case "monthly":
+                            case "per month":
                                 foreach (TypedData dt in data)
                                 {
                                     if (bFirst)
@@ -962,12 +962,12 @@ namespace CyvaRix
                                         {
                                             dicReqSamp.Add(dtPrevious, iCount);
                                         }
-                                        iCount = 0;
+                                        iCount = 1;
                                     }
                                     dtPrevious = dt.Source.DateTime;
                                 }
                                 break;
-                            case "quarterly":
+                            case "per quarter":
                                 // A quarterly check needs a report span of at least three months,
                                 // and is turned off otherwise.
                                 if (iMonths >= 3)
@@ -994,7 +994,7 @@ namespace CyvaRix
                                             {
                                                 dicReqSamp.Add(dtPrevious, iCount);
                                             }
-                                            iCount = 0;
+                                            iCount = 1;
                                         }
                                         dtPrevious = dt.Source.DateTime;
                                     }
@@ -1004,7 +1004,7 @@ namespace CyvaRix
                                     bRequired = false;
                                 }
                                 break;
-                            case "semi-annually":
+                            case "per six months":
                                 // A six-month check needs a span of at least six months. Periods
                                 // are six months from iPreviousMonth, and iPreviousMonth never
                                 // moves forward.
@@ -1029,7 +1029,7 @@ namespace CyvaRix
                                             {
                                                 dicReqSamp.Add(dtPrevious, iCount);
                                             }
-                                            iCount = 0;
+                                            iCount = 1;
                                         }
                                         dtPrevious = dt.Source.DateTime;
                                     }
@@ -1039,7 +1039,7 @@ namespace CyvaRix
                                     bRequired = false;
                                 }
                                 break;
-                            case "annually":
+                            case "per twelve months":
                                 // An annual check needs a span of at least twelve months. Periods
                                 // are grouped by calendar year.
                                 if (iMonths >= 12)
@@ -1061,7 +1061,7 @@ namespace CyvaRix
                                             {
                                                 dicReqSamp.Add(dtPrevious, iCount);
                                             }
-                                            iCount = 0;
+                                            iCount = 1;
                                         }
                                         dtPrevious = dt.Source.DateTime;
                                     }

@@ -178,6 +178,11 @@ namespace Operator10.Tests
                 case "rptBioApp.dll":
                     EnterApplications(db);
                     break;
+                case "rptLimitReport.dll":
+                    // frmLimits' required samples: 8 per week, more than the month's daily values give.
+                    src.SelectSingleNode("CyvaRix/Data/Sections/Section/RequiredSamples").InnerText = "8";
+                    src.SelectSingleNode("CyvaRix/Data/Sections/Section/SamplePeriods").InnerText = "per week";
+                    break;
                 case "rptVirginia_NutrientExchAgg.dll":
                     // An outfall with its flow (a flow parameter of the program's options) and its nitrogen and
                     // phosphorus, named in frmParameterSetup; frmGeneralProperties' delivery factors.
@@ -240,6 +245,11 @@ namespace Operator10.Tests
                     // Page 7's days with a residual and the month's least free residual.
                     Assert.Equal(days.Count, Printed(text, "NumDays"));
                     Assert.Equal(days.Min(), Printed(text, "MonFreeMin"));
+                    return true;
+                case "rptLimitReport.dll":
+                    // Its maximum, and each whole week of March (Sunday to Saturday) short of the 8 samples, with its 7 days.
+                    Assert.Contains("Description = Maximum | ShowBegin = 0 | Sample = " + days.Max(), text);
+                    Assert.Equal(new[] { "20260307", "20260314", "20260321", "20260328" }, text.Split('\n').Where(l => l.Contains("CustomEx = ** | Ex = 7 |")).Select(l => Printed(l, "ExDate").ToString()));
                     return true;
                 case "rptBioApp.dll":
                     // A row an application at the site: trips x amount, and the wet tons.
