@@ -13,9 +13,11 @@
 //   INSERT INTO t VALUES (.., DEFAULT, ..) -> INSERT INTO t (the other columns) VALUES (..) (DefaultValues)
 //   ALTER TABLE t IN DICTIONARY ALTER c def -> the declaration of c in t's definition is replaced (PsqlCommand)
 //   ? and @name               -> ?, noting for each whether it takes the next parameter (null) or the named one.
+//   a number beyond 1E307     -> (mantissa * pow(2, exponent)), which SQLite reads exactly (its text a step off or infinite)
 // It also notes the type of each CAST(... AS type) AS alias, the result's column type where Pervasive gives one.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -98,6 +100,15 @@ namespace Pervasive.Data.Common
                 else if (t == "?") statementParameters.Add(null);
                 else if (t.StartsWith("'") && Is(next, "AS") && after.Length > 0 && (previous == "," || Is(previous, "SELECT") || Is(previous, "DISTINCT"))) castTypes[after.Trim('\'', '"', '[', ']')] = "VARCHAR";
                 else if (t.Length > 1 && t[0] == '@') { statementParameters.Add(t); t = "?"; }
+                // A number at the end of the double range, e.g. the blank marker -1.7976931348623157E308: SQLite reads its
+                // text a step off or as infinity, so it goes as its exact (mantissa * pow(2, exponent)); after DEFAULT with its sign.
+                else if ((char.IsDigit(t[0]) || (t == "-" && Is(previous, "DEFAULT"))) && Regex.Match(string.Concat(tokens.Skip(i).Take(6)), @"^-?\d+(\.\d+)?[eE][+-]?\d+(?![\w.])") is Match m
+                         && m.Success && double.TryParse(m.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out double big) && Math.Abs(big) > 1e307)
+                {
+                    long bits = BitConverter.DoubleToInt64Bits(Math.Abs(big));
+                    t = string.Format("({0}{1} * pow(2, {2}))", big < 0 ? "-" : "", (bits & 0xFFFFFFFFFFFFFL) | (1L << 52), (bits >> 52) - 1075);
+                    for (int used = tokens[i].Length; used < m.Length; ) used += tokens[++i].Length;
+                }
                 else if (t == "(")
                 {
                     depth++;
