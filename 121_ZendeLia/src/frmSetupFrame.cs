@@ -280,10 +280,11 @@ namespace ZendeLia
 
             foreach (DataRow row in _report.AddFLP(this))
             {
-                FLP flp = new FLP(RowText(row, "FacName"), RowText(row, "LocName"), RowText(row, "ParName"));
+                // An industry list's rows (dataPreIndustry) name the industry and its full name where a location's name its description.
+                FLP flp = new FLP(RowText(row, "FacName"), RowText(row, "LocName") ?? RowText(row, "IndustryName"), RowText(row, "ParName"));
                 flp.Init();
                 if (string.IsNullOrEmpty(flp.LocDesc))
-                    flp.LocDesc = RowText(row, row.Table.Columns.Contains("ParName") ? "LocDesc" : "Description");
+                    flp.LocDesc = RowText(row, row.Table.Columns.Contains("ParName") ? "LocDesc" : "Description") ?? RowText(row, "FullName");
 
                 if (_report.CanAdd(flp))
                     _report.AddFLPToReportSource(flp, -1);
