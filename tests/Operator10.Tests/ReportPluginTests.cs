@@ -19,8 +19,8 @@ namespace Operator10.Tests
         {
             ("a form of typed entries only (its pages and verify page: information, questions, well readings, contacts, checks, exceedances), it reads no L:P, sample or linked report",
                 "Bellanex_SWTR_Submittal Bellanex_SWTR_Supplemental Georgia_GroundwaterWithdrawal2 IxletecMOR_5109A IxletecMOR_5109B KentuckyMOR_AnnualData KentuckyMOR_Page9IndividualTurbidity NewJersey_DMR_Submit"),
-            ("pretreatment report: prints industries' sampling points (LocType PreSampPoint), their samples and limits; a wastewater (WAS) install, as the tests' licence is, refuses that location type (dataLocationEx: \"PickList type PreSampPoint not supported in Type WAS\"): only a pretreatment (PRE) install holds them", "PREIndustry PRESNC PRESampling PRESurcharge"),
-            ("pretreatment report: its values computed from entered samples are checked in PretreatmentReportTests, on a PRE install of its own (the tests' licence db is WAS)", "PRELimit"),
+            ("pretreatment report: prints industries' sampling points (LocType PreSampPoint), their samples and limits; a wastewater (WAS) install, as the tests' licence is, refuses that location type (dataLocationEx: \"PickList type PreSampPoint not supported in Type WAS\"): only a pretreatment (PRE) install holds them", "PRESNC PRESampling PRESurcharge"),
+            ("pretreatment report: its values computed from entered samples are checked in PretreatmentReportTests, on a PRE install of its own (the tests' licence db is WAS)", "PRELimit PREIndustry"),
         }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
 
         // Plug-ins whose verify forms (NotVerified) or export (NotExported) this test can't run, with the reason.
