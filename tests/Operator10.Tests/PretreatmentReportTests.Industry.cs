@@ -13,16 +13,8 @@ namespace Operator10.Tests
         // schedules entered in the industry list's Labor dialog: each schedule prints its working days as the template's
         // Monday-to-Sunday cells ("X" a day worked), its shifts with two decimals; the industry's sampling points are listed.
         [Fact]
-        public void TheIndustryReportListsTheIndustrysScheduleAndSamplingPoints()
+        public void TheIndustryReportListsTheIndustrysScheduleAndSamplingPoints() => OnSamples("industry", fac =>
         {
-            Database.OnSta(() => { Assert.Empty(Ui.Run(EnterIndustry)); return 0; });
-        }
-
-        void EnterIndustry()
-        {
-            var db = new Database("industry");
-            string fac = db.Facility;
-            EnterSamples(db, "Outfall 1", "Zinc");
             // As the industry grid's Labor button opens it (dataPreIndustry.grid_ZendeLia_OnButtonClick): two schedules added
             // as the grid adds rows, then OK.
             DataRow industry = new dataPreIndustry(fac).FetchPatchedData().Select("IndustryName = 'Acme Plating'").Single();
@@ -69,6 +61,6 @@ namespace Operator10.Tests
             Assert.Contains("Labor.Days = ,,,,,X,X | Labor.Employees = 1.00 | Labor.Schedule = Weekend", text);
             Assert.Contains("Sampling.Name = Outfall 1", text);
             Assert.DoesNotContain("LineType = 10 ", text);
-        }
+        });
     }
 }

@@ -14,23 +14,15 @@ namespace Operator10.Tests
         // review criteria (1.2 times the limit, Zinc not being conventional: 1.44, 1.2, 1.56), and counts them per
         // line type, or, with the general properties page's CJP method, over all line types.
         [Fact]
-        public void TheSNCReportCountsTheExceedancesOfTheSixMonths()
+        public void TheSNCReportCountsTheExceedancesOfTheSixMonths() => OnSamples("presnc", fac =>
         {
-            Database.OnSta(() => { Assert.Empty(Ui.Run(EnterSNC)); return 0; });
-        }
-
-        void EnterSNC()
-        {
-            var db = new Database("presnc");
-            string fac = db.Facility, point = "Outfall 1", par = "Zinc";
-            EnterSamples(db, point, par);
-            EnterLimit(fac, point, par, dataPreLimit.LimitType.PreLimit, r => { r["Limit"] = 1.2; r["LowLimit"] = 1.0; r["MonthLimit"] = 1.3; });
+            EnterLimit(fac, Point, Par, dataPreLimit.LimitType.PreLimit, r => { r["Limit"] = 1.2; r["LowLimit"] = 1.0; r["MonthLimit"] = 1.3; });
 
             foreach (bool cjp in new[] { false, true })
             {
                 string text = Print("rptPRESNC.dll", fac, report =>
                 {
-                    report.AddFLPToReportSource(new FLP(fac, point, ""), -1);
+                    report.AddFLPToReportSource(new FLP(fac, Point, ""), -1);
                     report.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/CJP").InnerText = cjp ? "1" : "0";
                 });
                 var rows = text.Split('\n').Where(l => l.StartsWith("[Row] ")).Select(l => l.Substring(6).Trim().Split(new[] { " | " }, StringSplitOptions.None)
@@ -43,6 +35,6 @@ namespace Operator10.Tests
                         "0 20260329 1.5 " + max + " True", "1 20260301 0.9 " + min + " False", "2 20260301 1.38 " + min + " False" },
                     rows.Where(r => r["IsViolation"] == "True").Select(r => string.Join(" ", r["LineType"], r["ExDate"], r["Ex"], r["ExCount"], r["TRCCount"], r["IsTRC"])));
             }
-        }
+        });
     }
 }

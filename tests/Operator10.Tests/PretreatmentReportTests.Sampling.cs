@@ -11,26 +11,18 @@ namespace Operator10.Tests
         // samples a week, entered through the data classes as their grids enter them: the sampling report counts the month's
         // samples and lists each whole week (from the 1st) with fewer samples than asked, with the week's start and count.
         [Fact]
-        public void TheSamplingReportCountsTheSamplesAndListsTheWeeksShortOfSamples()
+        public void TheSamplingReportCountsTheSamplesAndListsTheWeeksShortOfSamples() => OnSamples("presampling", fac =>
         {
-            Database.OnSta(() => { Assert.Empty(Ui.Run(EnterSampling)); return 0; });
-        }
+            Assert.True(dataData.UpdateItem(fac, Point, Par, new DateTime(2026, 3, 10), new TypedData(1.1)));
+            EnterLimit(fac, Point, Par, dataPreLimit.LimitType.PreLimit, r => { r["SamplingFrequency"] = 2; r["SamplingPeriod"] = dataPreLimit.SamplingPeriod.Weekly; });
 
-        void EnterSampling()
-        {
-            var db = new Database("presampling");
-            string fac = db.Facility, point = "Outfall 1", par = "Zinc";
-            EnterSamples(db, point, par);
-            Assert.True(dataData.UpdateItem(fac, point, par, new DateTime(2026, 3, 10), new TypedData(1.1)));
-            EnterLimit(fac, point, par, dataPreLimit.LimitType.PreLimit, r => { r["SamplingFrequency"] = 2; r["SamplingPeriod"] = dataPreLimit.SamplingPeriod.Weekly; });
-
-            string text = Print("rptPRESampling.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, point, ""), -1));
+            string text = Print("rptPRESampling.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, Point, ""), -1));
             Assert.Contains("Count = 6 | Ex =  | ExCount = 0 | IndDesc = Acme Plating Co. | IndTotal = 3 | Industry = Acme Plating | IsViolation = 0", text);
             // Weeks of the 1st, 15th and 22nd hold one sample each; the week of the 8th holds two; the 29th's week is not whole.
             foreach (string week in new[] { "20260301", "20260315", "20260322" })
                 Assert.Contains("ExDate = " + week + " | Decimal = 0 | Offset = 0 | Count =  | Ex = 1 | ExCount = 3", text);
             Assert.DoesNotContain("ExDate = 20260308", text);
             Assert.DoesNotContain("ExDate = 20260329", text);
-        }
+        });
     }
 }

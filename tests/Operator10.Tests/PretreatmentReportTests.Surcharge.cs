@@ -11,25 +11,17 @@ namespace Operator10.Tests
         // (base rate 10, surcharge rate 100 per unit above the limit, on the month's average), entered and saved as the
         // surcharge grid saves a new row: the surcharge report charges 1.38 * 10 + (1.38 - 1) * 100 = 51.8 for the month.
         [Fact]
-        public void TheSurchargeReportChargesTheMonthsAverageAboveTheLimit()
+        public void TheSurchargeReportChargesTheMonthsAverageAboveTheLimit() => OnSamples("surcharge", fac =>
         {
-            Database.OnSta(() => { Assert.Empty(Ui.Run(EnterSurcharge)); return 0; });
-        }
+            EnterLimit(fac, Point, Par, dataPreLimit.LimitType.Surcharge, r => { r["SurchargeLimit"] = 1.0; r["BaseRate"] = 10.0; r["SurchargeRate"] = 100.0; });
 
-        void EnterSurcharge()
-        {
-            var db = new Database("surcharge");
-            string fac = db.Facility, point = "Outfall 1", par = "Zinc";
-            EnterSamples(db, point, par);
-            EnterLimit(fac, point, par, dataPreLimit.LimitType.Surcharge, r => { r["SurchargeLimit"] = 1.0; r["BaseRate"] = 10.0; r["SurchargeRate"] = 100.0; });
-
-            string text = Print("rptPRESurcharge.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, point, ""), -1));
+            string text = Print("rptPRESurcharge.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, Point, ""), -1));
             // One row, March's: the average 1.38 (printed with the L:P's 0 decimals) charged 51.8, also the industry's and report's total.
             Assert.Contains("BaseRate = 10 | ExRate = 100 | FacName = Main Plant | LocName = Outfall 1 |", text);
             Assert.Contains("EffDate = 20260101 | Date = 20260301 | Decimal = 0 | Option = 0 | IndDesc = Acme Plating Co. | IndTotal = 51.8 | Industry = Acme Plating | Limit = 1 | Param = Zinc |", text);
             Assert.Contains("Surch = 51.8 | Units = mg/L | Value = 1", text);
             Assert.Contains("RptTot = 51.8", text);
             Assert.Single(text.Split('\n'), l => l.StartsWith("[Row]"));
-        }
+        });
     }
 }

@@ -33,26 +33,32 @@ namespace Operator10.Tests
         // and a Zinc maximum limit of 1.2, entered through the data classes as their grids enter them: the limit report
         // lists the month's samples above the limit, each with its value and running count.
         [Fact]
-        public void TheLimitReportListsTheSamplesAboveTheLimit()
+        public void TheLimitReportListsTheSamplesAboveTheLimit() => OnSamples("pretreat", fac =>
         {
-            // On the job's own thread, as the program's UI thread runs it; a message box would be recorded, not wait.
-            Database.OnSta(() => { Assert.Empty(Ui.Run(Enter)); return 0; });
-        }
+            EnterLimit(fac, Point, Par, dataPreLimit.LimitType.PreLimit, r => { r["Limit"] = 1.2; });
 
-        void Enter()
-        {
-            var db = new Database("pretreat");
-            string fac = db.Facility, point = "Outfall 1", par = "Zinc";
-            EnterSamples(db, point, par);
-            EnterLimit(fac, point, par, dataPreLimit.LimitType.PreLimit, r => { r["Limit"] = 1.2; });
-
-            string text = Print("rptPRELimit.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, point, par), -1));
+            string text = Print("rptPRELimit.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, Point, Par), -1));
             Assert.Contains("Industry = Acme Plating", text);
             Assert.Contains("ExDate = 20260308 | Decimal = 0 | LineType = 0 | Offset = 0 | Ex = 1.5 | ExCount = 1", text);
             Assert.Contains("ExCount = 4", text);   // days 8, 15, 22, 29 above 1.2; day 1's 0.9 is not
             Assert.Contains("ExTotal = 4", text);
             Assert.DoesNotContain("Ex = 0.9", text);
-        }
+        });
+
+        const string Point = "Outfall 1", Par = "Zinc";
+
+        // On the job's own thread, as the program's UI thread runs it (a message box would be recorded, not wait): a data
+        // database of its own, the samples entered (EnterSamples), then the job with the facility's name.
+        static void OnSamples(string dbName, Action<string> job) => Database.OnSta(() =>
+        {
+            Assert.Empty(Ui.Run(() =>
+            {
+                var db = new Database(dbName);
+                EnterSamples(db, Point, Par);
+                job(db.Facility);
+            }));
+            return 0;
+        });
 
         // The industry "Acme Plating" with its sampling point and the point's samples of March 2026 (0.9 on the 1st, 1.5 on
         // the 8th, 15th, 22nd and 29th), entered through the data classes as their grids enter them.
