@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.IO;
-using System.Linq;
 using Xunit;
 using ZendeLia;
 
@@ -121,20 +118,13 @@ namespace Operator10.Tests
         // point it, its map for the month printed through the List & Label stand-in; returns the printed text.
         static string Print(string dll, string fac, Action<baseReport> point)
         {
-            string tmp = Path.GetTempPath();
-            var before = Directory.GetFiles(tmp, "~LL*.txt");
             var report = baseReport.GetReportInstance(dll);
             report.AssignedFacility = fac;
             report.Init(int.MinValue);
             report.CreateNewFLPNode(new FLP());
             point(report);
             report.SaveReportSource();
-            ReportMap map = report.GetReportMap(Database.Month, DateTime.Today);
-            map.SetLSTPath(Path.Combine(Path.GetDirectoryName(typeof(baseReport).Assembly.Location), "lst", Path.GetFileName(map.LSTPath)));
-            using (var engine = new ReportPrintEngine()) engine.PrintReports(new List<ReportMap> { map });
-            string job = "[Job] " + Path.GetFileName(map.LSTPath), file = Directory.GetFiles(tmp, "~LL*.txt").Except(before).First(f => File.ReadAllText(f).Contains(job)), text = File.ReadAllText(file);
-            File.Delete(file);
-            return text;
+            return ReportPluginTests.Preview(report.GetReportMap(Database.Month, DateTime.Today), print => print());
         }
     }
 }

@@ -22,6 +22,22 @@ namespace Operator10.Tests
             ("pretreatment report: its values computed from entered samples are checked in PretreatmentReportTests, on a PRE install of its own (the tests' licence db is WAS)", "PRELimit PREIndustry PRESNC PRESampling PRESurcharge"),
         }.SelectMany(g => g.Item2.Split(' ').Select(r => new { dll = "rpt" + r + ".dll", why = g.Item1 })).ToDictionary(r => r.dll, r => r.why);
 
+        /// <summary>
+        /// Prints the map as the host prints it, through `print` (its templates lie in lst\ beside the programs, the test host
+        /// being elsewhere), and returns this job's preview text from the List &amp; Label stand-in ("" when none was written).
+        /// </summary>
+        internal static string Preview(ReportMap map, Action<Action> print)
+        {
+            var before = Directory.GetFiles(Path.GetTempPath(), "~LL*.txt");
+            map.SetLSTPath(Path.Combine(Out, "lst", Path.GetFileName(map.LSTPath)));
+            print(() => { using (var engine = new ReportPrintEngine()) engine.PrintReports(new List<ReportMap> { map }); });
+            // The preview text of this job (other test runs may print beside it).
+            string job = "[Job] " + Path.GetFileName(map.LSTPath), file = Directory.GetFiles(Path.GetTempPath(), "~LL*.txt").Except(before)
+                .FirstOrDefault(f => { try { return File.ReadAllText(f).Contains(job); } catch (IOException) { return false; } }), text = file == null ? "" : File.ReadAllText(file);
+            if (file != null) File.Delete(file);
+            return text;
+        }
+
         // Plug-ins whose verify forms (NotVerified) or export (NotExported) this test can't run, with the reason.
         static readonly Dictionary<string, string> NotVerified = "rptKentuckyMOR_Page10ChloriteChlorine.dll rptKentuckyMOR_SummarySheet.dll".Split(' ').ToDictionary(r => r, r =>
             "its verify form reads its ReportSource in Shown, which frmReportVerify's LoadFromReportMap fills after StripVerifyForms sets Visible; Mono raises Shown right there (.NET queues it), so the form finds an empty source"),
@@ -39,8 +55,6 @@ namespace Operator10.Tests
             var db = Database.Shared.EnterMonth();
             // The program drops an error box that follows another within a second: each case sees its own.
             ErrorHandler.LastErrorDateTime = DateTime.MinValue;
-            string tmp = Path.GetTempPath();
-            var before = Directory.GetFiles(tmp, "~LL*.txt");
             Action<List<string>> noBox = seen => Assert.True(!seen.Any(w => w.StartsWith("unexpected")), string.Join("\n", seen) + "\n" + ErrorHandler.LastError);
             Database.OnSta(() =>
             {
@@ -94,13 +108,7 @@ namespace Operator10.Tests
                 Assert.NotEmpty(map.Variables);
                 // Its verify forms, as frmReportVerify shows them (each loaded from the map) and OK saves them back.
                 if (!NotVerified.ContainsKey(dll)) noBox(Ui.Run(() => { using (var verify = new frmReportVerify(again, map)) { verify.Show(); Ui.Click(verify, "btnOK_Click"); } }));
-                // The templates lie in lst\ beside the programs (the test host is elsewhere).
-                map.SetLSTPath(Path.Combine(Out, "lst", Path.GetFileName(map.LSTPath)));
-                noBox(Ui.Run(() => { using (var engine = new ReportPrintEngine()) engine.PrintReports(new List<ReportMap> { map }); }));
-                // The preview text of this job (other test runs may print beside it).
-                string job = "[Job] " + Path.GetFileName(map.LSTPath), file = Directory.GetFiles(tmp, "~LL*.txt").Except(before)
-                    .FirstOrDefault(f => { try { return File.ReadAllText(f).Contains(job); } catch (IOException) { return false; } }), text = file == null ? "" : File.ReadAllText(file);
-                if (file != null) File.Delete(file);
+                string text = Preview(map, print => noBox(Ui.Run(print)));
                 foreach (LLDataItem v in map.Variables.Concat(map.Fields.SelectMany(page => page.SelectMany(row => row))))
                     Assert.Contains(v.Name + " = " + v.Value, text);
                 // Values computed from the entered month: its average, total, maximum or minimum.
