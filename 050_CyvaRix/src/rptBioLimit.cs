@@ -471,7 +471,7 @@ namespace CyvaRix
                     SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@locType", (int)dataLocation.LocType.BioSite, SqlDbType.SmallInt, false),
                                                              new ZendeLiaSqlParam("@locName", locName));
                     DataTable locTbl = sql.ReadDataTable(cmdText, sqlParams);
-                    // The section's location is expected to exist as a biosolids location. With no
+                    // The section's location is expected to exist as a biosolids site. With no
                     // matching row, Rows[0] throws and the whole map build ends in the catch of
                     // GetReportMap.
                     string description = locTbl.Rows[0]["Description"] as String;
@@ -711,7 +711,7 @@ namespace CyvaRix
         }
 
         /// <summary>
-        /// Builds rows for every biosolids location of one facility, ordered by LocName. It is used
+        /// Builds rows for every biosolids site of one facility, ordered by LocName. It is used
         /// when the report has no sections defined. Unlike GetFields, each row takes its decimal
         /// places from the parameter's ParDecimal in LP.
         /// </summary>

@@ -324,7 +324,7 @@ namespace CyvaRix
                     Map.AddVariables(GetVariables(ReportDate, PrintDate));
 
                     // When sections are selected, only those are printed, in document order. When
-                    // none are selected, every facility's solids locations are printed.
+                    // none are selected, every facility's biosolids sites are printed.
                     int SectionCount = base.ReportSource.SelectNodes("CyvaRix/Data/Sections/Section").Count;
                     List<LLDataItemCollection> ListOfFields = new List<LLDataItemCollection>();
                     if (SectionCount > 0)
@@ -466,7 +466,7 @@ namespace CyvaRix
                     lorbelio.Add("@locType", (int)dataLocation.LocType.BioSite, SqlDbType.SmallInt, false);
                     lorbelio.Add("@locName", LocName);
                     DataTable table = sql.ReadDataTable(cmdStr, lorbelio);
-                    // Row 0 is assumed to exist. A section whose location is not a solids location
+                    // Row 0 is assumed to exist. A section whose location is not a biosolids site
                     // of that facility has no row here.
                     string LocDesc = table.Rows[0]["Description"] as String;
                     bool LocInSrv = (bool)table.Rows[0]["InService"];
@@ -657,7 +657,7 @@ namespace CyvaRix
             return rt;
         }
         /// <summary>
-        /// Same rows as GetFields, but for every solids location of one facility in LocName order.
+        /// Same rows as GetFields, but for every biosolids site of one facility in LocName order.
         /// GetReportMap uses it when no sections are selected.
         /// </summary>
         public List<LLDataItemCollection> GetFieldsAllSites(DateTime ReportDate, string facName)
