@@ -13,7 +13,7 @@ namespace Operator10.Tests
     /// the program's own code. The main window is made behind the licence check (its Load, which runs
     /// the check, is skipped).
     /// </summary>
-    public class RibbonFormsTests : IClassFixture<RibbonFormsTests.UiThread>
+    public partial class RibbonFormsTests : IClassFixture<RibbonFormsTests.UiThread>
     {
         /// <summary>Ends the UI thread after these jobs: a second thread reading X events beside the next tests' would take theirs.</summary>
         public sealed class UiThread : IDisposable
