@@ -154,9 +154,9 @@ namespace ZendeLia
 			_cmbRange.DropDownStyle = ComboBoxStyle.DropDownList;
 			// FillDateRangeCombo resets the selection to -1, so the default range index has to be
 			// set after it. ContainerType is already assigned above, which decides which list is
-			// filled.
+			// filled: Chart and InternalChart containers get only "Custom", at index 0.
 			FillDateRangeCombo();
-			_cmbRange.SelectedIndex = 1;
+			_cmbRange.SelectedIndex = 0;
 			_cmbRange.DropDownClosed += _cmbRange_DropDownClosed;
 
 			_cmbRange.DropDownClosed += RefocusMainPanel;
