@@ -353,6 +353,11 @@ namespace ZendeLia
             return viewManager.Name;
         }
 
+        public int GetViewID()
+        {
+            return viewManager.SelectedViewID;
+        }
+
         public ZendeLiaViewPage GetCurrentPage()
         {
             // Returns null rather than casting when the view has no pages.

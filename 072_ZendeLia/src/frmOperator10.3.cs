@@ -908,7 +908,7 @@ namespace ZendeLia
             // saved, ID -1, is routed to Save As.
             if (frmDashboard.Instance.Visible)
             {
-                if (SelectedViewID == -1)
+                if (frmDashboard.Instance.GetViewID() == -1)
                 {
                     rbtnSaveAs_ItemClick(sender, e);
                 }
@@ -921,6 +921,19 @@ namespace ZendeLia
 
         private void rbtnSaveAs_ItemClick(object sender, ItemClickEventArgs e)
         {
+            // As the dashboard's close prompt saves a new view: a name not in use is asked, the
+            // view is saved under it as a new view and the Views menu is rebuilt to list it.
+            if (frmDashboard.Instance.Visible)
+            {
+                using (frmViewName name = new frmViewName())
+                {
+                    if (name.ShowDialog(this, null) == DialogResult.OK)
+                    {
+                        frmDashboard.Instance.SaveView(name.ViewName);
+                        BuildViewsMenu();
+                    }
+                }
+            }
         }
 
         #endregion

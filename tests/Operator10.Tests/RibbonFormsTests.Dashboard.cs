@@ -44,5 +44,30 @@ namespace Operator10.Tests
             });
             Assert.Equal(new[] { "Page 1: Chart" }, added);
         }
+
+        // Dashboard > Save on a new view asks its name; Save > Save As... asks another, refuses the one in use, and
+        // saves the view again as a new view under the name given. Both are in the database with their pages and containers.
+        [Fact]
+        public void NewViewIsSavedWithSaveAndAgainUnderAnotherNameWithSaveAs()
+        {
+            string first = Unique("Clarifiers"), second = Unique("Clarifiers copy"), refused = null;
+            OnMain(main =>
+            {
+                try
+                {
+                    Click(main, "rbtnNewView", "rbtnAddViewPage", "rbtnAddChartContainer");
+                    return Ui.Run(() => Click(main, "rbtnSave"), (f => f is frmViewName, f => NameView(f, first)))
+                        .Concat(Ui.Run(() => Click(main, "rbtnCopy_Item"), (f => f is frmViewName, f => NameView(f, first)),
+                            (Ui.IsMessage, box => { refused = Ui.MessageText(box); box.Close(); }), (f => f is frmViewName, f => NameView(f, second)))).ToList();
+                }
+                finally { CloseDashboard(); }
+            });
+            Assert.Equal("Name Already In Use: A view with the name '" + first + "' already exists.  Please enter a unique name.", refused);
+            using (var sql = new Sql(Database.Server, Database.Shared.DataDb, false))
+                foreach (string view in new[] { first, second })
+                    Assert.Equal("Page 1: 0, Page 2: 1", string.Join(", ", sql.ReadDataTable("SELECT PageName, (SELECT COUNT(*) FROM Containers c WHERE c.ViewPageID = p.ViewPageID AND c.ContType = 0) AS Charts " +
+                        "FROM ViewPages p WHERE ViewID = (SELECT ViewID FROM Views WHERE ViewName = @name) ORDER BY PageOrder", new SqlParams("@name", view, System.Data.SqlDbType.VarChar))
+                        .Rows.Cast<System.Data.DataRow>().Select(r => r["PageName"] + ": " + r["Charts"])));
+        }
     }
 }
