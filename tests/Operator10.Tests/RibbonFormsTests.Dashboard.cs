@@ -69,5 +69,27 @@ namespace Operator10.Tests
                         "FROM ViewPages p WHERE ViewID = (SELECT ViewID FROM Views WHERE ViewName = @name) ORDER BY PageOrder", new SqlParams("@name", view, System.Data.SqlDbType.VarChar))
                         .Rows.Cast<System.Data.DataRow>().Select(r => r["PageName"] + ": " + r["Charts"])));
         }
+
+        // Dashboard > Views: a saved view is listed in the menu and opens, with its containers, from its own entry as a
+        // user clicks it there (the entries are made as the menu drops down).
+        [Fact]
+        public void SavedViewOpensFromItsEntryInTheViewsMenu()
+        {
+            string name = Unique("Digesters");
+            var opened = OnMain(main =>
+            {
+                Click(main, "rbtnNewView", "rbtnAddViewPage", "rbtnAddChartContainer");
+                Ui.Run(() => Click(main, "rbtnSave"), (f => f is frmViewName, f => NameView(f, name)));
+                CloseDashboard();
+                var ribbon = (DevExpress.XtraBars.Ribbon.RibbonControl)Ui.Field(main, "ribbon");
+                Ui.Call(ribbon, "SelectPage", Ui.Field(main, "rpageDashboard"));
+                var views = ((ToolStrip)Ui.Field(ribbon, "body")).Items.OfType<ToolStripDropDownItem>().Single(i => i.Text == "Views");
+                views.ShowDropDown();
+                views.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == name).PerformClick();
+                try { return frmDashboard.Instance.Text + " " + string.Join(", ", Containers()); }
+                finally { CloseDashboard(); }
+            });
+            Assert.Equal(name + " Page 2: Chart", opened);
+        }
     }
 }
