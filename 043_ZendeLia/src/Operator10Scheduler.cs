@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Xml;
 using Operator10Sync.Models.Config;
@@ -18,12 +19,13 @@ namespace ZendeLia
     /// Runs the Schedules table of every "server|database[|app]" entry on the checklist. A row is
     /// due when its stored job (LinkSchedule) has a trigger time after the row's LastRun (after the
     /// previous check when it never ran) that is not later than now. LastRun is written before the
-    /// job starts, so a check that overlaps a long job does not start it again.
+    /// job starts; one check runs at a time, so no check reads a row before a running one writes it.
     /// </summary>
     public class Operator10Scheduler
     {
         private const string LogSource = "Operator10AgentService";
 
+        private static readonly object _checking = new object();
         private DateTime _lastCheck = DateTime.Now;
 
         public List<String> ServerChecklist { get; set; }
@@ -37,6 +39,21 @@ namespace ZendeLia
         }
 
         public void CheckSchedules(Object stateObject)
+        {
+            // The agent's timer ticks on while a check runs (a sync can take a minute): such a tick is skipped.
+            if (!Monitor.TryEnter(_checking))
+                return;
+            try
+            {
+                Check();
+            }
+            finally
+            {
+                Monitor.Exit(_checking);
+            }
+        }
+
+        private void Check()
         {
             DateTime now = DateTime.Now, lastCheck = _lastCheck;
             _lastCheck = now;
@@ -77,7 +94,15 @@ namespace ZendeLia
                             sql.Execute("UPDATE Schedules SET LastRun = @lastRun WHERE SchedID = @id", new SqlParams(
                                 new ZendeLiaSqlParam("@lastRun", now, SqlDbType.DateTime),
                                 new ZendeLiaSqlParam("@id", row["SchedID"], SqlDbType.Int)));
-                            RunJob((SchedulerVars.ScheduleType)Convert.ToInt32(row["SchedType"]), linkData, parts.Length > 2 ? parts[2] : "WAS", now);
+                            try
+                            {
+                                RunJob((SchedulerVars.ScheduleType)Convert.ToInt32(row["SchedType"]), linkData, parts.Length > 2 ? parts[2] : "WAS", now);
+                            }
+                            catch (Exception err)
+                            {
+                                // One schedule's failure leaves the database's other schedules to run.
+                                EventLog.WriteEntry(LogSource, string.Format("{0}\tError running schedule {1} of {2}:  {3}", DateTime.Now, row["SchedID"], check, err), EventLogEntryType.Error);
+                            }
                         }
                     }
                 }
@@ -132,6 +157,10 @@ namespace ZendeLia
                         // into the database userVars names, from that database's import folders.
                         userVars.serverName = linkData["ServerName"];
                         userVars.dbName = linkData["DbName"];
+                        // The storage root, which the import and sync folders default under, is read from the licence
+                        // database as the programs' start reads it (ZendeLiaLicense.AppStartup).
+                        using (Sql license = new Sql(userVars.serverName, userVars.dbLicenseName, false))
+                            userVars.StoragePath = license.ReadString("SELECT StoragePath FROM License");
                         userVars.Storage = new ZendeLiaStorage();
                         if (!Op10Import.DoImport(null))
                             EventLog.WriteEntry(LogSource, string.Format("{0}\tScheduled import into {1} failed; see Import.log in the import folder.", now, userVars.dbName), EventLogEntryType.Warning);
