@@ -7,6 +7,7 @@
 // <folder>/<name in lower case> as the database's dictionary path. The names under the folder are in lower case
 // because PervasiveDti.GetDbPath lowers the path it is given, and Linux file names keep their case.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.IO;
@@ -21,7 +22,22 @@ namespace Pervasive.Data.SqlClient
         private string _connectionString = "";
         private string _host = "";
         private string _database = "";
-        internal SqliteConnection Inner;
+        private string _file;
+        private SqliteConnection _own;
+
+        // The engine locks records, so a second connection of a process goes on while the first holds a transaction
+        // (070's UpsertData writes a note on one); SQLite locks the whole file, so while a connection of this thread
+        // holds a transaction on a file, this thread's other connections to that file run their statements in it.
+        [ThreadStatic] private static Dictionary<string, SqliteTransaction> _transactions;
+
+        internal SqliteConnection Inner
+        {
+            get
+            {
+                SqliteTransaction open = null;
+                return _own != null && _transactions != null && _transactions.TryGetValue(_file, out open) && open.Connection?.State == ConnectionState.Open ? open.Connection : _own;
+            }
+        }
 
         static PsqlConnection()
         {
@@ -63,7 +79,7 @@ namespace Pervasive.Data.SqlClient
         public override string Database { get { return _database; } }
         public override string DataSource { get { return _host; } }
         public override string ServerVersion { get { return SqliteConnection.SQLiteVersion; } }
-        public override ConnectionState State { get { return Inner?.State ?? ConnectionState.Closed; } }
+        public override ConnectionState State { get { return _own?.State ?? ConnectionState.Closed; } }
 
         public override void Open()
         {
@@ -78,11 +94,12 @@ namespace Pervasive.Data.SqlClient
 
             // WAL lets one connection write while another still reads, as the engine does.
             SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder { DataSource = file, FailIfMissing = true };
-            Inner = new SqliteConnection(builder.ConnectionString + ";Journal Mode=WAL");
+            _file = file;
+            _own = new SqliteConnection(builder.ConnectionString + ";Journal Mode=WAL");
             try
             {
-                Inner.Open();
-                using (SqliteCommand cmd = Inner.CreateCommand())
+                _own.Open();
+                using (SqliteCommand cmd = _own.CreateCommand())
                 {
                     cmd.CommandText = PsqlFunctions.CatalogViews(Path.GetFileName(file));
                     cmd.ExecuteNonQuery();
@@ -90,16 +107,16 @@ namespace Pervasive.Data.SqlClient
             }
             catch (SqliteException ex)
             {
-                Inner.Dispose();
-                Inner = null;
+                _own.Dispose();
+                _own = null;
                 throw new PsqlException(ex.Message, ex);
             }
         }
 
         public override void Close()
         {
-            Inner?.Close();
-            Inner = null;
+            _own?.Close();
+            _own = null;
         }
 
         public override void ChangeDatabase(string databaseName)
@@ -117,7 +134,11 @@ namespace Pervasive.Data.SqlClient
 
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
         {
-            return new PsqlTransaction(this, Inner.BeginTransaction(), isolationLevel);
+            SqliteConnection inner = Inner;
+            SqliteTransaction transaction = inner.BeginTransaction();
+            if (inner == _own)
+                (_transactions ?? (_transactions = new Dictionary<string, SqliteTransaction>()))[_file] = transaction;
+            return new PsqlTransaction(this, transaction, isolationLevel);
         }
 
         protected override DbCommand CreateDbCommand()
