@@ -430,9 +430,12 @@ namespace ZendeLia
 
             // This dry run makes the renderer paginate with the new margins. PrintPage sees
             // IsDryRun, clears it and cancels after setup, so nothing reaches the printer but
-            // PageCount is refreshed.
+            // PageCount is refreshed. It runs through a preview controller: Mono's standard
+            // controller ignores the cancelled page and sends it to the printer as a blank page.
             _printProperties.IsPrinting = true;
             _printProperties.IsDryRun = true;
+            PrintController printController = _printProperties.Document.PrintController;
+            _printProperties.Document.PrintController = new PreviewPrintController();
             try
             {
                 _printProperties.Document.Print();
@@ -452,6 +455,25 @@ namespace ZendeLia
                     ErrorHandler.Show("Error attempting to start DataView print process.", e);
                 }
             }
+            finally
+            {
+                _printProperties.Document.PrintController = printController;
+            }
+        }
+        /// <summary>
+        /// The printer's measurement graphics. Mono has none (NotImplementedException); there the text
+        /// is measured on the screen's graphics in the printer's page unit, hundredths of an inch.
+        /// </summary>
+        private static Graphics MeasurementGraphics(PrinterSettings settings)
+        {
+            try { return settings.CreateMeasurementGraphics(); }
+            catch (NotImplementedException)
+            {
+                Graphics gfx = Graphics.FromHwnd(IntPtr.Zero);
+                gfx.PageUnit = GraphicsUnit.Inch;
+                gfx.PageScale = 0.01f;
+                return gfx;
+            }
         }
         /// <summary>
         /// Header and footer rectangles are measured on the printer's measurement graphics, so the
@@ -461,7 +483,7 @@ namespace ZendeLia
         private void CalculatePrintRegions(Rectangle marginBounds)
         {
             _printProperties.ResetPrintRegions();
-            using (Graphics gfx = _printProperties.Document.PrinterSettings.CreateMeasurementGraphics())
+            using (Graphics gfx = MeasurementGraphics(_printProperties.Document.PrinterSettings))
             {
                 using (StringFormat sf = new StringFormat(StringFormatFlags.LineLimit))
                 {
@@ -734,6 +756,15 @@ namespace ZendeLia
                 e.HasMorePages = false;
                 e.Cancel = true;
                 return;
+            }
+
+            // Mono's libgdiplus places text on a printer's page in points, while lines and fills
+            // follow the page unit (hundredths of an inch): there the page is drawn in points,
+            // scaled to hundredths of an inch, so text and cells land where the layout puts them.
+            if (!_previewing && Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
             }
 
             // Size the page

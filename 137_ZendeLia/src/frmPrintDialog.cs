@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing.Printing;
 using System.Linq;
-using System.Management;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -141,17 +140,15 @@ namespace ZendeLia
 
             // setup list of printers
             string defaultPrinter = null;
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Printer");
-            foreach (ManagementObject printer in searcher.Get())
+            // The installed printers, as System.Drawing lists them (Mono has no WMI query for
+            // Win32_Printer: it throws NotImplementedException).
+            foreach (string name in PrinterSettings.InstalledPrinters)
             {
-                var name = printer["Name"] as string;
                 // Printers with an empty name are skipped and never appear in the list.
                 if (!string.IsNullOrEmpty(name))
                 {
                     cmbPrinter.Items.Add(name);
-                    // The Default property can come back null from WMI, so it is tested before
-                    // being cast to bool.
-                    if (printer["Default"] != null && (bool)printer["Default"])
+                    if (new PrinterSettings { PrinterName = name }.IsDefaultPrinter)
                     {
                         defaultPrinter = name;
                     }
