@@ -14,7 +14,7 @@ namespace Operator10.Tests
     /// own handlers, on a database made by the program's own code. Location "Basin" holds Flow (upper limit 10)
     /// and pH (upper limit 14).
     /// </summary>
-    public class DataViewTests
+    public partial class DataViewTests
     {
         class Main : frmDataViewMain
         {
@@ -258,21 +258,32 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "frmQuickDV" }, seen);
         }
 
-        // OK in the properties dialog writes the paper size to the print document, whose getter Mono refuses with
-        // InvalidPrinterException when no printer is installed; so this shows the dialog on the view's own settings.
+        // Properties: the column picked in the column setup gets 3 decimals in the property grid; OK applies it to the grid.
         [Fact]
-        public void PropertiesShowTheViewsColumnsAndSettings()
+        public void PropertiesOkAppliesAChangedColumnSetting()
         {
             var db = MakeDatabase("dvprops");
             string shown = null;
             WithNewView(db, (main, grid) =>
-                Ui.Run(() => Click(main, "rbtnProperties_ItemClick"), (f => f is frmAllProperties, f =>
+            {
+                Enter(grid, 1, 1, "5.5");
+                Ui.Run(() => Click(main, "rbtnProperties_ItemClick"), ((Func<Form, bool>)(f => f is frmAllProperties), f =>
                 {
-                    shown = string.Join(",", ((DataViewColumns)Ui.Field(f, "_dvColumns")).Cast<DVColumn>().Skip(1).Select(c => c.ParName))
-                        + " " + ((CheckBox)Ui.Field(f, "chkbx_DVProperties_Intermittent")).Checked + " " + f.Text;
-                    f.Close();
-                })));
-            Assert.Equal("Flow,pH False All Properties", shown);
+                    ((TabControl)Ui.Field(f, "tabControl")).SelectedTab = (TabPage)Ui.Field(f, "tabPageColumnSetup");
+                    var columns = (ZendeLiaGrid)Ui.Field(f, "gridColumnSetup");
+                    for (int i = 0; i < 100 && (columns.Splits[0].Rows.Count == 0 || !columns.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    var rows = columns.ZendeLia_BindingSource.List.Cast<DataRowView>().ToList();
+                    columns.Select(rows.FindIndex(r => r["ColumnName"] as string == grid.DVColumns.Cast<DVColumn>().First(c => c.ParName == "Flow").Name));
+                    var flow = ((PropertyGrid)Ui.Field(f, "propertyGrid_ColumnProperties")).SelectedObjects.Cast<DVColumn>().Single();
+                    System.ComponentModel.TypeDescriptor.GetProperties(flow)["Decimal"].SetValue(flow, 3);
+                    Ui.Click(f, "btnOK_Click");
+                }));
+                // What the grid shows of the cell, as its Copy hands it on.
+                Ready(main).Select(1, 1);
+                Click(main, "rbtnCopy_ItemClick");
+                shown = Clipboard.GetText();
+            });
+            Assert.Equal("5.500", shown.Trim());
         }
 
         [Fact]
