@@ -15,7 +15,7 @@ namespace Operator10.Tests
     /// Charts.exe (058): frmChartsMain behind its licence check (the form's Load, which runs the check,
     /// is not run), with charts of daily and hourly values entered through dataData.UpdateItem.
     /// </summary>
-    public class ChartsTests
+    public partial class ChartsTests
     {
         static readonly object made = new object();
         static Database db;
@@ -227,11 +227,13 @@ namespace Operator10.Tests
             {
                 var child = NewChart(main, 1, "FLOW");
                 child.Chart.Dirty = false;
+                Bitmap page = null;
                 var seen = Ui.Run(() => Ui.Call(main, "rbtnPreview_ItemClick", main, null),
                     (Ui.IsMessage, f => f.DialogResult = DialogResult.No),
-                    (f => f.Text == "Print Preview", f => f.Close()));
-                // (Mono's preview control says no printer is installed here; the preview window opens all the same.)
+                    (f => f.Text == "Print Preview", f => { page = PreviewPage(f); f.Close(); }));
                 Assert.Contains("PrintPreviewRibbonFormEx", seen);
+                // The preview's page holds the chart: more than its margins' white.
+                Assert.True(Enumerable.Range(0, page.Width).Any(x => page.GetPixel(x, page.Height / 3).ToArgb() != Color.White.ToArgb()));
                 foreach (var kind in new[] { "PDF", "XLS", "XLSX", "Image", "HTML", "RTF", "MHT" })
                 {
                     string ext = kind == "Image" ? "png" : kind.ToLower(), path = Path.Combine(folder, "flow." + ext);

@@ -1,0 +1,35 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Operator10.Tests
+{
+    public partial class ChartsTests
+    {
+        // Print: the chart's picture, landscape, goes to the default printer (README's CUPS queue).
+        [Fact]
+        public void PrintSendsTheChartToThePrinter()
+        {
+            Size size = Size.Empty;
+            string printed = null;
+            WithMain(main =>
+            {
+                size = NewChart(main, 1, "FLOW").Chart.Size;
+                printed = Printer.Printed(() => Ui.Call(main, "rbtnPrint_ItemClick", main, null));
+            });
+            Assert.Contains($"/Width {size.Width}\n  /Height {size.Height}", printed);
+            Assert.Matches(@"%%PageBoundingBox: \d+ \d+ 7\d\d 5\d\d", printed);
+        }
+
+        /// <summary>The page the print preview window (PrintPreviewRibbonFormEx) drew, once it has drawn it.</summary>
+        static Bitmap PreviewPage(Form preview)
+        {
+            var control = preview.Controls.OfType<PrintPreviewControl>().Single();
+            for (int i = 0; i < 100 && Ui.Field(control, "page_infos") == null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            var pages = (System.Drawing.Printing.PreviewPageInfo[])Ui.Field(control, "page_infos");
+            Assert.NotNull(pages);
+            return new Bitmap(pages.Single().Image);
+        }
+    }
+}
