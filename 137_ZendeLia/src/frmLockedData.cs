@@ -313,9 +313,9 @@ namespace ZendeLia
                     }
                     else
                     {
-                        // An absolute date is stored as a 12-digit yyyyMMddHHmm string, e.g. 2
-                        // March 2021 14:05 gives "202103021405".
-                        d = DateTimeEx.ToYYYYMMDDHHMM(StringEx.ToDateTime(atbDate.Text));
+                        // The box shows a display date; it is stored as a 12-digit yyyyMMddHHmm
+                        // string, e.g. 2 March 2021 14:05 gives "202103021405".
+                        d = DateTimeEx.ToYYYYMMDDHHMM(new DateTime(new TypedDateTime(atbDate.Text).Value));
                     }
                 }
                 else
@@ -386,7 +386,7 @@ namespace ZendeLia
         {
             using (Calendar dlg = new Calendar())
             {
-                dlg.DateTime = StringEx.ToDateTime(atbDate.Text);
+                dlg.DateTime = new DateTime(new TypedDateTime(atbDate.Text).Value);
                 if (FormEx.ShowDialog(dlg, this) == DialogResult.OK)
                 {
                     // A relative date picked in the calendar takes precedence over its absolute
