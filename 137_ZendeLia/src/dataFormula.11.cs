@@ -424,16 +424,49 @@ namespace ZendeLia
 			#region CT data
 
 			/// <summary>
+			/// The diagonal tables hold the CT values of the EPA's SWTR Guidance Manual (Appendix E):
+			/// Giardia at 0.5 to 3 log (chlorine dioxide, ozone, chloramine), viruses at 2 to 4 log
+			/// (free chlorine at pH 6-9 and at pH 10, chlorine dioxide, ozone, chloramine), each
+			/// tabulated at its first temperature (0.5 C for free chlorine, 1 C for the others), 5,
+			/// 10, 15, 20 and 25 C. EpaTable lays one out as getCT reads it: row 0 holds the
+			/// temperature headers, the first one and then every whole degree to 25 C, each further
+			/// row its log header and the CT at each header, linearly interpolated between the
+			/// tabulated temperatures as the manual allows.
+			/// </summary>
+			private static double[] EpaTable(double first, double[] logs, double[,] ct)
+			{
+				double[] tabulated = { first, 5, 10, 15, 20, 25 };
+				List<double> temps = new List<double> { first };
+				for (double t = Math.Floor(first) + 1; t <= 25; t++) temps.Add(t);
+				int cols = temps.Count + 1;
+				double[] table = new double[(logs.Length + 1) * cols];
+				for (int c = 1; c < cols; c++) table[c] = temps[c - 1];
+				for (int r = 1; r <= logs.Length; r++)
+				{
+					table[r * cols] = logs[r - 1];
+					for (int c = 1; c < cols; c++)
+					{
+						int i = 1;
+						while (i < 5 && temps[c - 1] > tabulated[i]) i++;
+						table[r * cols + c] = Interpolate(tabulated[i - 1], tabulated[i], ct[r - 1, i - 1], ct[r - 1, i], temps[c - 1]);
+					}
+				}
+				return table;
+			}
+
+			private static readonly double[] GiardiaLogs = { 0.5, 1, 1.5, 2, 2.5, 3 };
+
+			/// <summary>
 			/// Each CT table is a flat array read as Y rows by X columns, so its length should
 			/// equal Y*X. For example, 4*27 gives 108 entries for this table.
 			/// </summary>
 			private const int CT_V_Chlorine_Y = 4;
 			private const int CT_V_Chlorine_X = 27;
-			private static readonly double[] CT_V_Chlorine;
+			private static readonly double[] CT_V_Chlorine = EpaTable(0.5, new double[] { 2, 3, 4 }, new double[,] { { 6, 4, 3, 2, 1, 1 }, { 9, 6, 4, 3, 2, 1 }, { 12, 8, 6, 4, 3, 2 } });
 
 			private const int CT_V_Chlorine10_Y = 4;
 			private const int CT_V_Chlorine10_X = 27;
-			private static readonly double[] CT_V_Chlorine10;
+			private static readonly double[] CT_V_Chlorine10 = EpaTable(0.5, new double[] { 2, 3, 4 }, new double[,] { { 45, 30, 22, 15, 11, 7 }, { 66, 44, 33, 22, 16, 11 }, { 90, 60, 45, 30, 22, 15 } });
 
 			/// <summary>
 			/// Tables with the G_ prefix have 7 rows, and those with V_ have 4, against 26 or 27
@@ -441,27 +474,27 @@ namespace ZendeLia
 			/// </summary>
 			private const int CT_G_ChlorineDioxide_Y = 7;
 			private const int CT_G_ChlorineDioxide_X = 26;
-			private static readonly double[] CT_G_ChlorineDioxide;
+			private static readonly double[] CT_G_ChlorineDioxide = EpaTable(1, GiardiaLogs, new double[,] { { 10, 4.3, 4, 3.2, 2.5, 2 }, { 21, 8.7, 7.7, 6.3, 5, 3.7 }, { 32, 13, 12, 10, 7.5, 5.5 }, { 42, 17, 15, 13, 10, 7.3 }, { 52, 22, 19, 16, 13, 9 }, { 63, 26, 23, 19, 15, 11 } });
 
 			private const int CT_V_ChlorineDioxide_Y = 4;
 			private const int CT_V_ChlorineDioxide_X = 26;
-			private static readonly double[] CT_V_ChlorineDioxide;
+			private static readonly double[] CT_V_ChlorineDioxide = EpaTable(1, new double[] { 2, 3, 4 }, new double[,] { { 8.4, 5.6, 4.2, 2.8, 2.1, 1.4 }, { 25.6, 17.1, 12.8, 8.6, 6.4, 4.3 }, { 50.1, 33.4, 25.1, 16.7, 12.5, 8.4 } });
 
 			private const int CT_G_Chloramine_Y = 7;
 			private const int CT_G_Chloramine_X = 26;
-			private static readonly double[] CT_G_Chloramine;
+			private static readonly double[] CT_G_Chloramine = EpaTable(1, GiardiaLogs, new double[,] { { 635, 365, 310, 250, 185, 125 }, { 1270, 735, 615, 500, 370, 250 }, { 1900, 1100, 930, 750, 550, 375 }, { 2535, 1470, 1230, 1000, 735, 500 }, { 3170, 1830, 1540, 1250, 915, 625 }, { 3800, 2200, 1850, 1500, 1100, 750 } });
 
 			private const int CT_V_Chloramine_Y = 4;
 			private const int CT_V_Chloramine_X = 26;
-			private static readonly double[] CT_V_Chloramine;
+			private static readonly double[] CT_V_Chloramine = EpaTable(1, new double[] { 2, 3, 4 }, new double[,] { { 1243, 857, 643, 428, 321, 214 }, { 2063, 1423, 1067, 712, 534, 356 }, { 2883, 1988, 1491, 994, 746, 497 } });
 
 			private const int CT_G_Ozone_Y = 7;
 			private const int CT_G_Ozone_X = 26;
-			private static readonly double[] CT_G_Ozone;
+			private static readonly double[] CT_G_Ozone = EpaTable(1, GiardiaLogs, new double[,] { { 0.48, 0.32, 0.23, 0.16, 0.12, 0.08 }, { 0.97, 0.63, 0.48, 0.32, 0.24, 0.16 }, { 1.5, 0.95, 0.72, 0.48, 0.36, 0.24 }, { 1.9, 1.3, 0.95, 0.63, 0.48, 0.32 }, { 2.4, 1.6, 1.2, 0.79, 0.6, 0.4 }, { 2.9, 1.9, 1.43, 0.95, 0.72, 0.48 } });
 
 			private const int CT_V_Ozone_Y = 4;
 			private const int CT_V_Ozone_X = 26;
-			private static readonly double[] CT_V_Ozone;
+			private static readonly double[] CT_V_Ozone = EpaTable(1, new double[] { 2, 3, 4 }, new double[,] { { 0.9, 0.6, 0.5, 0.3, 0.25, 0.15 }, { 1.4, 0.9, 0.8, 0.5, 0.4, 0.25 }, { 1.8, 1.2, 1.0, 0.6, 0.5, 0.3 } });
 
 			/// <summary>
 			/// Shared DataTable with no initializer, so it is null until assigned.
