@@ -71,8 +71,17 @@ namespace combit.ListLabel20
         public void LlDefineFieldExt(string name, string value, LlFieldType type) { _fields[name] = value; }
         public void LlDefineChartFieldExt(string name, string value, LlFieldType type) { _chartFields[name] = value; }
 
-        // The layout designer is a renderer feature: nothing to design, success.
-        public int LlDefineLayout(IntPtr window, string title, LlProject project, string projectFile) { return 0; }
+        // The layout designer: nothing is drawn, so a project file it is given that is missing is saved as a
+        // blank placeholder project (as lst\ holds for the reports), and one there is kept as it is.
+        public int LlDefineLayout(IntPtr window, string title, LlProject project, string projectFile)
+        {
+            if (!File.Exists(projectFile))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(projectFile)));
+                File.WriteAllText(projectFile, "");
+            }
+            return 0;
+        }
 
         public void LlPrintStart(LlProject project, string projectFile, LlPrintMode mode)
         {
