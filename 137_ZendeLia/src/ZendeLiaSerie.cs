@@ -624,7 +624,7 @@ namespace ZendeLia
             // a formula to parse.
             dataFormula formula = new dataFormula(this._facName);
 
-            if (formula.ItemExists(this._formulaNameOrText))
+            if (formula.ItemExists(new object[] { this._formulaNameOrText }))
             {
                 flp.FormulaName = this._formulaNameOrText;
             }

@@ -89,7 +89,7 @@ namespace ZendeLia
                 errorProvider.SetError(atbParameter, "Parameter is required");
                 return;
             }
-            else if (!(new dataParameter(null)).ItemExists(atbParameter.Text))
+            else if (!(new dataParameter(null)).ItemExists(new object[] { atbParameter.Text }))
             {
                 errorProvider.SetError(atbParameter, "Parameter does not exist");
                 return;
@@ -202,7 +202,7 @@ namespace ZendeLia
             // Inputs unlock in order: a parameter only after the facility exists, and a value only
             // after the parameter exists for that facility.
             atbParameter.Enabled = (!string.IsNullOrEmpty(atbFacility.Text) && (new dataFacility("")).ItemExists(atbFacility.Text));
-            nupdnValue.Enabled = (!string.IsNullOrEmpty(atbParameter.Text) && (new dataParameter(atbFacility.Text)).ItemExists(atbParameter.Text));
+            nupdnValue.Enabled = (!string.IsNullOrEmpty(atbParameter.Text) && (new dataParameter(atbFacility.Text)).ItemExists(new object[] { atbParameter.Text }));
 
             if (btnSave != null)
             {

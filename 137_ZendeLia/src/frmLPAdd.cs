@@ -985,7 +985,7 @@ namespace ZendeLia
 
                         // The duplicate check looks up the name as typed, while the save strips
                         // "-:,\t" first, so the two names can differ.
-                        if (locWork.ItemExists(atbLocation.Text))
+                        if (locWork.ItemExists(new object[] { atbLocation.Text }))
                         {
                             errorProvider1.SetError(atbLocation, "Location already exists in Facility.");
                             btnCreate.Enabled = false;

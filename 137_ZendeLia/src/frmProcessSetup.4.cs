@@ -228,11 +228,11 @@ namespace ZendeLia
 			// use sample points.
 			if (ZendeLiaLicense.AppSplit(false) == dataFacility.FacilityType.PreTreatment)
 			{
-				return new dataLocation(_facName, dataLocation.LocType.PreSampPoint).ItemExists(LocationName);
+				return new dataLocation(_facName, dataLocation.LocType.PreSampPoint).ItemExists(new object[] { LocationName });
 			}
 			else
 			{
-				return new dataLocation(_facName, dataLocation.LocType.Location).ItemExists(LocationName);
+				return new dataLocation(_facName, dataLocation.LocType.Location).ItemExists(new object[] { LocationName });
 			}
 		}
 
