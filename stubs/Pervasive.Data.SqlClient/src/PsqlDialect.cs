@@ -15,6 +15,8 @@
 //   a JOIN b ON c             -> a name in c that only one table joined so far has gets that table's alias (JoinScope)
 //   ? and @name               -> ?, noting for each whether it takes the next parameter (null) or the named one.
 //   a number beyond 1E307     -> (mantissa * pow(2, exponent)), which SQLite reads exactly (its text a step off or infinite)
+//   CAST(x AS INTEGER) (or another integer type) -> CAST(PSQL_INTEGER(x) AS INTEGER): x bound as binary is stored as its
+//                                bytes, which the engine reads as the column's little-endian number (SQLite's CAST as text)
 // It also notes the type of each CAST(... AS type) AS alias, the result's column type where Pervasive gives one.
 using System;
 using System.Collections.Generic;
@@ -36,6 +38,7 @@ namespace Pervasive.Data.Common
             List<string> words = new List<string>();          // the statement's tokens as kept, blanks left out
             List<int[]> tops = new List<int[]>();             // { paren depth, n } of each TOP n still to place
             Stack<KeyValuePair<int, string>> casts = new Stack<KeyValuePair<int, string>>();   // { paren depth, type }
+            Stack<int> castStarts = new Stack<int>();         // where each of those casts' argument starts in statement
             int depth = 0, fn = 0;
             string previous = null;
             bool dictionaryOnly = false;
@@ -55,7 +58,7 @@ namespace Pervasive.Data.Common
                         result.Append(statement).Append(i < tokens.Count ? ";" : "");
                         parameters.AddRange(statementParameters);
                     }
-                    statement.Clear(); statementParameters.Clear(); words.Clear(); tops.Clear(); casts.Clear();
+                    statement.Clear(); statementParameters.Clear(); words.Clear(); tops.Clear(); casts.Clear(); castStarts.Clear();
                     depth = 0; fn = 0; previous = null; dictionaryOnly = false; returning = null;
                     continue;
                 }
@@ -113,15 +116,22 @@ namespace Pervasive.Data.Common
                 else if (t == "(")
                 {
                     depth++;
-                    if (Is(previous, "CAST")) casts.Push(new KeyValuePair<int, string>(depth, null));
+                    if (Is(previous, "CAST")) { casts.Push(new KeyValuePair<int, string>(depth, null)); castStarts.Push(statement.Length + 1); }
                 }
-                else if (Is(t, "AS") && casts.Count > 0 && casts.Peek().Key == depth) casts.Push(new KeyValuePair<int, string>(casts.Pop().Key, next));
+                else if (Is(t, "AS") && casts.Count > 0 && casts.Peek().Key == depth)
+                {
+                    casts.Push(new KeyValuePair<int, string>(casts.Pop().Key, next));
+                    Type type = Pervasive.AdoNetSql.PsqlTypes.ClrType(next);
+                    if (type == typeof(int) || type == typeof(short) || type == typeof(long) || type == typeof(byte))
+                        statement.Insert(castStarts.Peek(), "PSQL_INTEGER(").Append(") ");
+                }
                 else if (t == ")")
                 {
                     if (casts.Count > 0 && casts.Peek().Key == depth)
                     {
                         if (Is(next, "AS") && after.Length > 0) castTypes[after.Trim('\'', '"', '[', ']')] = casts.Peek().Value;
                         casts.Pop();
+                        castStarts.Pop();
                     }
                     // A function whose last argument is a text literal, e.g. COALESCE(t.Name, '') AS Name, gives text.
                     else if (previous != null && previous.StartsWith("'") && Is(next, "AS") && after.Length > 0) castTypes[after.Trim('\'', '"', '[', ']')] = "VARCHAR";

@@ -1,5 +1,6 @@
 // Stand-in for the Pervasive PSQL ADO.NET provider's type knowledge (namespace Pervasive.AdoNetSql): the CLR types
-// Pervasive gives its column types, the Pervasive functions SQLite lacks (LEFT, RIGHT, CONCAT, YEAR, MONTH), and the
+// Pervasive gives its column types, the Pervasive functions SQLite lacks (LEFT, RIGHT, CONCAT, YEAR, MONTH),
+// the number an integer column's stored bytes give (PSQL_INTEGER), and the
 // dictionary views X$File and X$Field over SQLite's own catalog.
 using System;
 using Mono.Data.Sqlite;
@@ -43,7 +44,7 @@ namespace Pervasive.AdoNetSql
     {
         internal static void Register()
         {
-            foreach (Type function in new[] { typeof(Left), typeof(Right), typeof(Concat), typeof(Year), typeof(Month), typeof(FieldType), typeof(FieldSize) })
+            foreach (Type function in new[] { typeof(Left), typeof(Right), typeof(Concat), typeof(Year), typeof(Month), typeof(BinaryInteger), typeof(FieldType), typeof(FieldSize) })
                 SqliteFunction.RegisterFunction(function);
         }
 
@@ -102,6 +103,21 @@ namespace Pervasive.AdoNetSql
             public override object Invoke(object[] args)
             {
                 return args[0] is DBNull ? null : (object)Convert.ToDateTime(args[0]).Month;
+            }
+        }
+
+        // An integer column's value bound as binary (e.g. BitConverter.GetBytes) is its stored bytes: the engine reads
+        // them as a little-endian signed number of that size. Any other value goes on as it is.
+        [SqliteFunction(Name = "PSQL_INTEGER", Arguments = 1, FuncType = FunctionType.Scalar)]
+        private sealed class BinaryInteger : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                if (!(args[0] is byte[] bytes) || bytes.Length == 0 || bytes.Length > 8) return args[0];
+                long value = 0;
+                for (int i = 0; i < bytes.Length; i++) value |= (long)bytes[i] << (8 * i);
+                if (bytes.Length < 8 && (bytes[bytes.Length - 1] & 0x80) != 0) value -= 1L << (8 * bytes.Length);
+                return value;
             }
         }
 
