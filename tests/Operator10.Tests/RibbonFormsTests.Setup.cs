@@ -51,18 +51,7 @@ namespace Operator10.Tests
         [Fact]
         public void NutrientValuesAreSavedAndListed()
         {
-            Database.OnSta(() =>
-            {
-                var par = new dataParameter(Database.Shared.Facility);
-                foreach (string name in new[] { "Nitrogen", "Phosphorus" })
-                {
-                    var row = par.FetchRawData().NewRow();
-                    row["ParName"] = name;
-                    row["Units"] = "%";
-                    Assert.True(par.AddItem(row));
-                }
-                return 0;
-            });
+            Database.OnSta(() => AddParameter("Nitrogen", "%") + AddParameter("Phosphorus", "%"));
             Action<Form> enter(string name, decimal value) => f =>
             {
                 ((Control)Ui.Field(f, "atbParameter")).Text = name;
@@ -109,8 +98,7 @@ namespace Operator10.Tests
         [Fact]
         public void LocationParameterWithALocationInUseIsReported()
         {
-            Database.Shared.EnterMonth();
-            string error = null;
+            string loc = Database.OnSta(() => AddLocation(Unique("Lagoon"))), error = null;
             bool create = true;
             var seen = OnMain(main => Ui.Run(() => { using (var add = new frmLPAdd(dataLocation.LocType.Location)) add.ShowDialog(main); },
                 (f => f is frmLPAdd, f =>
@@ -119,7 +107,7 @@ namespace Operator10.Tests
                     var facLoc = Ui.Field(f, "_NewFacLoc");
                     facLoc.GetType().GetProperty("FacDir").SetValue(facLoc, Database.Shared.FacDir);
                     ((Control)Ui.Field(f, "atbFacility")).Text = Database.Shared.Facility;
-                    ((Control)Ui.Field(f, "atbLocation")).Text = Database.Loc;
+                    ((Control)Ui.Field(f, "atbLocation")).Text = loc;
                     Ui.Call(f, "atbLocation_Validated", null, EventArgs.Empty);
                     error = ((ErrorProvider)Ui.Field(f, "errorProvider1")).GetError((Control)Ui.Field(f, "atbLocation"));
                     create = ((Control)Ui.Field(f, "btnCreate")).Enabled;

@@ -81,18 +81,9 @@ namespace Operator10.Tests
             string fac = Database.Shared.Facility, loc = Database.OnSta(() => AddLocation(Unique("Tank"))), par = Unique("Cl2");
             Assert.True(Database.OnSta(() =>
             {
-                // As the parameter and L:P grids' add windows save a row: the empty row's defaults, then the entered names.
-                var parameters = new dataParameter(fac);
-                var row = parameters.GetSchemaPatched().NewRow();
-                DataTableEx.MakeEmpty(row);
-                parameters.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
-                row["ParName"] = par;
-                row["Units"] = "mg/l";
-                var save = new RowEventArgs(row, true, false, false, false);
-                parameters.grid_ZendeLia_VerifyDataRow(null, save);
-                Assert.True(save.Success);
+                AddParameter(par, "mg/l");
                 var lp = new dataLP(fac);
-                row = lp.GetSchemaPatched().NewRow();
+                var row = lp.GetSchemaPatched().NewRow();
                 DataTableEx.MakeEmpty(row);
                 lp.grid_ZendeLia_VerifyDataRow(lp, new RowEventArgs(row, false, true, false, false));
                 row["FacDir"] = Database.Shared.FacDir;

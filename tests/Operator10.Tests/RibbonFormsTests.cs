@@ -326,6 +326,21 @@ namespace Operator10.Tests
             return name;
         }
 
+        /// <summary>A parameter of the facility, saved as the parameter add window saves it (the empty row's defaults, then Save).</summary>
+        static string AddParameter(string name, string units)
+        {
+            var data = new dataParameter(Database.Shared.Facility);
+            var row = data.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(row);
+            data.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+            row["ParName"] = name;
+            row["Units"] = units;
+            var save = new RowEventArgs(row, true, false, false, false);
+            data.grid_ZendeLia_VerifyDataRow(null, save);
+            Assert.True(save.Success);
+            return name;
+        }
+
         // View > Sampling events: an event at a location is added through the add window and listed on reopen.
         [Fact]
         public void SamplingEventIsAddedAndListedOnReopen()
