@@ -453,7 +453,7 @@ namespace ZendeLia
                 try
                 {
                     // The utility is looked for next to the running executable, not on the PATH.
-                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "calculateutility.exe");
+                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "CalculateUtility.exe");
                     // The argument line takes this form: "server,db,user" None "facility". The
                     // first three values are joined by commas inside one quoted argument. The
                     // second argument, None, selects no date range.
@@ -467,8 +467,8 @@ namespace ZendeLia
                 {
                     // The failure is written to the error log with only the exception message and
                     // is also shown to the user.
-                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "calculateutility.exe"), ex.Message));
-                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"calculateutility.exe\""), ex);
+                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "CalculateUtility.exe"), ex.Message));
+                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"CalculateUtility.exe\""), ex);
                 }
             }
             else
@@ -484,7 +484,7 @@ namespace ZendeLia
             {
                 try
                 {
-                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "calculateutility.exe");
+                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "CalculateUtility.exe");
                     string d = "\"{0},{1},{2}\" \"{3}\" \"{4}\"";
                     // The number of whole days from the first of this month to today. On the 15th,
                     // this is 14. On the 1st, it is 0.
@@ -498,8 +498,8 @@ namespace ZendeLia
                 }
                 catch (Exception ex)
                 {
-                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "calculateutility.exe"), ex.Message));
-                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"calculateutility.exe\""), ex);
+                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "CalculateUtility.exe"), ex.Message));
+                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"CalculateUtility.exe\""), ex);
                 }
             }
             else
@@ -515,7 +515,7 @@ namespace ZendeLia
             {
                 try
                 {
-                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "calculateutility.exe");
+                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "CalculateUtility.exe");
                     string d = "\"{0},{1},{2}\" \"{3}\" \"{4}\"";
                     // The count runs from the first of last month, so it spans the whole previous
                     // month plus this month so far. On March 15 of a non-leap year, this is 28 +
@@ -528,8 +528,8 @@ namespace ZendeLia
                 }
                 catch (Exception ex)
                 {
-                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "calculateutility.exe"), ex.Message));
-                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"calculateutility.exe\""), ex);
+                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "CalculateUtility.exe"), ex.Message));
+                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"CalculateUtility.exe\""), ex);
                 }
             }
             else
