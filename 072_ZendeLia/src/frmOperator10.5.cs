@@ -556,8 +556,8 @@ namespace ZendeLia
                 }
                 catch (Exception ex)
                 {
-                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "importutility.exe"), ex.Message));
-                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"importutility.exe\""), ex);
+                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "ImportUtility.exe"), ex.Message));
+                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"ImportUtility.exe\""), ex);
                 }
             }
             else
@@ -619,14 +619,14 @@ namespace ZendeLia
 
                             try
                             {
-                                System.Diagnostics.Process.Start(Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "importutility.exe"), sb.ToString());
+                                System.Diagnostics.Process.Start(Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "ImportUtility.exe"), sb.ToString());
                             }
                             catch (Exception ex)
                             {
                                 // Unlike the calculation handlers, this logs ex.ToString(), so the
                                 // stack trace goes into the error log.
-                                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "importutility.exe"), ex.ToString()));
-                                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"importutility.exe\""), ex);
+                                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "ImportUtility.exe"), ex.ToString()));
+                                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"ImportUtility.exe\""), ex);
                             }
                         }
                     }
