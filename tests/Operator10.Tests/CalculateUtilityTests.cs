@@ -18,7 +18,7 @@ namespace Operator10.Tests
         static readonly string Ago10 = DateTime.Today.AddDays(-10).ToString("yyyyMMdd") + "0000";
         static readonly string Ago40 = DateTime.Today.AddDays(-40).ToString("yyyyMMdd") + "0000";
 
-        static Database MakeDatabase(string name)
+        internal static Database MakeDatabase(string name)
         {
             var db = new Database(name);
             using (var sql = new Sql(Database.Server, name, false))
@@ -47,7 +47,7 @@ namespace Operator10.Tests
             return db;
         }
 
-        static string Values(Database db, string par)
+        internal static string Values(Database db, string par)
         {
             using (var sql = new Sql(Database.Server, db.DataDb, false))
                 return string.Join(" ", sql.ReadDataTable($"SELECT \"DateTime\", Value FROM \"{db.FacDir}_Data\" WHERE ParName = @par ORDER BY \"DateTime\"",
