@@ -657,5 +657,153 @@ namespace ZendeLia
         }
 
         #endregion
+
+        #region Support Menu Click Events
+
+        private void rbtnGo2Tech_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                this.supportMenu_GoToWebPage(ZendeLia.SharedResources.Properties.Resources.app_support_portal_url);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_support_portal_url), ex.Message));
+                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_support_portal_url), ex);
+            }
+        }
+
+        /// <summary>
+        /// Opens a support mail whose body ends with the licence, product and version lines (%0D is
+        /// the encoded line break between them).
+        /// </summary>
+        private void rbtnEmail_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            string mailTo = "mailto:<support@vendor.example>?subject=Support%20Message&body=%20%20%20...%20insert%20message%20here ...";
+            string strLicense, strAppName, strAppVer;
+            SupportInformation(out strLicense, out strAppName, out strAppVer);
+            mailTo += "%0D%0DApplication Information:%0DLicense: " + StringEx.WebSafe(strLicense) + "%0DProduct: " + StringEx.WebSafe(strAppName) + "%0DVersion: " + StringEx.WebSafe(strAppVer);
+            try
+            {
+                System.Diagnostics.Process.Start(mailTo);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_Email), ex.Message));
+                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_Email), ex);
+            }
+        }
+
+        private void rbtnWebsite_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                this.supportMenu_GoToWebPage(ZendeLia.SharedResources.Properties.Resources.app_website_url);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_website_url), ex.Message));
+                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_website_url), ex);
+            }
+        }
+
+        /// <summary>
+        /// The licence (the keycode's first six characters and its seats, 255 shown as unlimited), the
+        /// product and the version, as the support mail and web pages carry them.
+        /// </summary>
+        private static void SupportInformation(out string strLicense, out string strAppName, out string strAppVer)
+        {
+            strLicense = null;
+            strAppName = null;
+            if (!string.IsNullOrEmpty(userVars.strKeyCode))
+                strLicense = ZendeLiaLicense.AppSplit(userVars.strKeyCode.Substring(0, 6));
+            ZendeLiaLicense.KeyCodeMembers keyMembers = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.Any);
+            if (keyMembers.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Invalid)
+                strLicense += keyMembers.UserCount == 0xFF ? " (unlimited)" : " (" + keyMembers.UserCount.ToString() + ")";
+            switch (ZendeLiaLicense.AppSplit(false))
+            {
+                case dataFacility.FacilityType.WasteWater:
+                    strAppName = ZendeLia.SharedResources.Properties.Resources.app_TypeWAS;
+                    break;
+                case dataFacility.FacilityType.Water:
+                    strAppName = ZendeLia.SharedResources.Properties.Resources.app_TypeWTR;
+                    break;
+                case dataFacility.FacilityType.PreTreatment:
+                    strAppName = ZendeLia.SharedResources.Properties.Resources.app_TypePRE;
+                    break;
+            }
+            strAppVer = ZendeLiaLicense.ActualVersion.ToString() + '.' + ZendeLiaLicense.ActualReleaseMajor.ToString() + '.' + ZendeLiaLicense.ActualReleaseMinor.ToString();
+        }
+
+        /// <summary>
+        /// Opens a support web page with the licence, product and version in its CField2 to CField4
+        /// query parameters.
+        /// </summary>
+        private void supportMenu_GoToWebPage(string WebPage)
+        {
+            string strLicense, strAppName, strAppVer;
+            SupportInformation(out strLicense, out strAppName, out strAppVer);
+            string link = string.Format("{0}?CField2={1}&CField3={2}&CField4={3}", WebPage, strLicense.WebSafe(), strAppName.WebSafe(), strAppVer.WebSafe());
+            try
+            {
+                System.Diagnostics.Process.Start(link);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_Browser), ex.Message));
+                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_Browser), ex);
+            }
+        }
+
+        private void rbtnLicense_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            ZendeLiaLicense.NewKeyCode();
+        }
+
+        /// <summary>
+        /// The update check of the program's start, forced: it tells when the update information can't
+        /// be read. Ctrl+Shift held at the click reads OP10UpdateInfo.xml beside the program instead,
+        /// when there is one.
+        /// </summary>
+        private void rbtnUpdates_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            string updateFilePath = @"https://www.updates.example/AutoUpdate.xml";
+            AutoUpdater.AppType appType = AutoUpdater.AppType.AppSplitting;
+            switch (ZendeLiaLicense.AppSplit(false))
+            {
+                case dataFacility.FacilityType.WasteWater:
+                    appType = AutoUpdater.AppType.Operator10WW;
+                    break;
+                case dataFacility.FacilityType.Water:
+                    appType = AutoUpdater.AppType.Operator10W;
+                    break;
+                case dataFacility.FacilityType.PreTreatment:
+                    appType = AutoUpdater.AppType.Operator10P;
+                    break;
+            }
+            if (ModifierKeys == (Keys.Shift | Keys.Control))
+            {
+                string testPath = Path.Combine(System.Windows.Forms.Application.StartupPath, "OP10UpdateInfo.xml");
+                if (File.Exists(testPath))
+                    updateFilePath = testPath;
+            }
+            AutoUpdater.DoUpdate(updateFilePath, appType, userVars.strKeyCode, true, true, 1, AutoUpdater.RemindLaterFormat.Days);
+        }
+
+        private void rbtnFileVersions_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                // The utility is looked for next to the running executable, not on the PATH.
+                System.Diagnostics.Process.Start(Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "CheckVersionUtility.exe"));
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "CheckVersionUtility.exe"), ex.Message));
+                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"CheckVersionUtility.exe\""), ex);
+            }
+        }
+
+        #endregion
     }
 }

@@ -870,6 +870,7 @@ namespace ZendeLia
             this.rbtnGo2Tech.Id = 70;
             this.rbtnGo2Tech.Name = "rbtnGo2Tech";
             this.rbtnGo2Tech.RibbonStyle = RibbonItemStyles.Large;
+            this.rbtnGo2Tech.ItemClick += new ItemClickEventHandler(this.rbtnGo2Tech_ItemClick);
             // 
             // rbtnEmail
             // 
@@ -877,6 +878,7 @@ namespace ZendeLia
             this.rbtnEmail.Id = 71;
             this.rbtnEmail.Name = "rbtnEmail";
             this.rbtnEmail.RibbonStyle = RibbonItemStyles.Large;
+            this.rbtnEmail.ItemClick += new ItemClickEventHandler(this.rbtnEmail_ItemClick);
             // 
             // rbtnWebsite
             // 
@@ -884,6 +886,7 @@ namespace ZendeLia
             this.rbtnWebsite.Id = 72;
             this.rbtnWebsite.Name = "rbtnWebsite";
             this.rbtnWebsite.RibbonStyle = RibbonItemStyles.Large;
+            this.rbtnWebsite.ItemClick += new ItemClickEventHandler(this.rbtnWebsite_ItemClick);
             // 
             // rbtnLicense
             // 
@@ -891,6 +894,7 @@ namespace ZendeLia
             this.rbtnLicense.Id = 73;
             this.rbtnLicense.Name = "rbtnLicense";
             this.rbtnLicense.RibbonStyle = RibbonItemStyles.Large;
+            this.rbtnLicense.ItemClick += new ItemClickEventHandler(this.rbtnLicense_ItemClick);
             // 
             // rbtnUpdates
             // 
@@ -898,6 +902,7 @@ namespace ZendeLia
             this.rbtnUpdates.Id = 74;
             this.rbtnUpdates.Name = "rbtnUpdates";
             this.rbtnUpdates.RibbonStyle = RibbonItemStyles.Large;
+            this.rbtnUpdates.ItemClick += new ItemClickEventHandler(this.rbtnUpdates_ItemClick);
             // 
             // rbtnFileVersions
             // 
@@ -905,6 +910,7 @@ namespace ZendeLia
             this.rbtnFileVersions.Id = 75;
             this.rbtnFileVersions.Name = "rbtnFileVersions";
             this.rbtnFileVersions.RibbonStyle = RibbonItemStyles.Large;
+            this.rbtnFileVersions.ItemClick += new ItemClickEventHandler(this.rbtnFileVersions_ItemClick);
             // 
             // rbtnServerDB
             // 
