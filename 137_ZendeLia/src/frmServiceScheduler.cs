@@ -291,15 +291,15 @@ namespace ZendeLia {
             sb.Append("Local Scheduler Service \"Operator10Agent\" Properties and Settings\n");
             String strOp10AgentStatus = "Operator10 Agent offline";
             // The service is looked up by name before a ServiceController is opened, so a machine
-            // without it reports "offline" and not an exception.
-            if (ServiceController.GetServices().FirstOrDefault(x => x.ServiceName.Equals("Operator10Agent")) != null) {
-                try {
+            // without it, or whose service list can't be had (Mono), reports "offline" and not an exception.
+            try {
+                if (ServiceController.GetServices().FirstOrDefault(x => x.ServiceName.Equals("Operator10Agent")) != null) {
                     using (ServiceController op10Service = new ServiceController("Operator10Agent")) {
                         strOp10AgentStatus = op10Service.Status.ToString();
                     }
                 }
-                catch { }
             }
+            catch { }
             sb.Append(String.Format(
                 "    Service Status:  {0}\n",
                 strOp10AgentStatus));
