@@ -29,13 +29,8 @@ namespace Operator10.Tests
             finally { mono_runtime_set_main_args(args.Length, args); }
         }
 
-        /// <summary>Waits for a utility the ribbon started to have done its work.</summary>
-        static string Until(string expected, Func<string> read)
-        {
-            string now = read();
-            for (int i = 0; i < 600 && now != expected; i++) { System.Threading.Thread.Sleep(200); now = read(); }
-            return now;
-        }
+        /// <summary>What a utility the ribbon started has stored, once it is the expected (or after two minutes).</summary>
+        static string Until(string expected, Func<string> read) => AgentFixture.WaitFor(() => read() == expected, 120) ? expected : read();
 
         static string Day(DateTime d) => d.ToString("yyyyMMdd") + "0000";
 
@@ -100,6 +95,80 @@ namespace Operator10.Tests
                 Assert.Equal("DO=4.25 PH=7.5", Until("DO=4.25 PH=7.5", values));
             }
             finally { userVars.dbName = plant; }
+        }
+
+        // Tools > Setup schedules: the form opens (the agent reported offline, as Mono lists no services) and saves
+        // a calculate schedule of the database the agent's checklist names.
+        [Fact]
+        public void SetupSchedulesOpensAndSavesASchedule()
+        {
+            string config = SchedulerVars.ConfigFilePath, kept = File.Exists(config) ? File.ReadAllText(config) : null;
+            Directory.CreateDirectory(Path.GetDirectoryName(config));
+            Assert.True((bool)typeof(Operator10Agent).GetMethod("CreateDefaultConfigXML", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null));
+            SchedulerVars.SchedulerChecklist = new List<string> { Database.Server + "|" + Database.Shared.DataDb + "|WAS" };
+            string status = null;
+            try
+            {
+                var seen = Ribbon("rbtnSetupSchedules_ItemClick",
+                    (f => f is frmServiceScheduler && ((ZendeLiaGrid)Ui.Field(f, "gridServerDB")).Splits[0].Rows.Count > 0, f =>
+                    {
+                        status = ((ZendeLiaToolStrip)Ui.Field(f, "statusBar_Main")).ZendeLia_StatusText;
+                        ((ZendeLiaGrid)Ui.Field(f, "gridServerDB")).Row = 0;
+                        Ui.Click(f, "btnCalculate_Click");
+                    }),
+                    (f => f is frmCalcSchedule, f => ((Button)f.AcceptButton).PerformClick()),
+                    (f => f.GetType().Name == "ScheduleDialog", f =>
+                    {
+                        ((DateTimePicker)Ui.Field(f, "_when")).Value = DateTime.Today;
+                        f.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).First(b => b.Text == "Add").PerformClick();
+                        ((Button)f.AcceptButton).PerformClick();
+                    }),
+                    (f => f is frmServiceScheduler, f => f.Close()));
+                Assert.Equal(new[] { "frmServiceScheduler", "frmCalcSchedule", "ScheduleDialog", "frmServiceScheduler" }, seen);
+            }
+            finally
+            {
+                if (kept == null) File.Delete(config); else File.WriteAllText(config, kept);
+            }
+            Assert.Contains("Service Status:  Operator10 Agent offline", status);
+            using (var sql = new Sql(Database.Server, Database.Shared.DataDb, false))
+                Assert.Equal(1, sql.ReadInt("SELECT COUNT(*) FROM Schedules WHERE SchedType = @type", new SqlParams("@type", (int)SchedulerVars.ScheduleType.Calculate, SqlDbType.Int)));
+        }
+
+        static bool Owner(Form f, string name) => ((ZendeLiaGrid)Ui.Field(f, "grid")).ZendeLia_BindingSource.DataSource is DataTable dt &&
+            dt.Rows.Cast<DataRow>().Any(r => (string)r["OwnerName"] == name);
+
+        // Biosolids > Owners: two owners are added through the list's add window and listed on reopen.
+        [Fact]
+        public void SiteOwnersAreAddedAndListedOnReopen()
+        {
+            string first = Unique("Miller"), second = Unique("County");
+            Action<Form> add = f => Press(f, "navSiteOwners", "zendeLiaBindingNewItem");
+            var seen = OnMain(main => Open(main, "rbtnOwners_ItemClick",
+                (f => f is frmSiteOwner, add), (f => f is frmSiteOwnerAdd, f => AddItem(f, ("FacName", Database.Shared.Facility), ("OwnerName", first))),
+                (f => f is frmSiteOwner, add), (f => f is frmSiteOwnerAdd, f => AddItem(f, ("FacName", Database.Shared.Facility), ("OwnerName", second))),
+                (f => f is frmSiteOwner, f => f.Close()))
+                .Concat(Open(main, "rbtnOwners_ItemClick", (f => f is frmSiteOwner && Owner(f, first) && Owner(f, second), f => f.Close()))).ToList());
+            Assert.Equal(new[] { "frmSiteOwner", "frmSiteOwnerAdd", "frmSiteOwner", "frmSiteOwnerAdd", "frmSiteOwner", "frmSiteOwner" }, seen);
+        }
+
+        // Support > License asks for a new keycode (none is accepted here); Check for Updates runs the update check
+        // forced, which tells when the update information (Options UpdateUrl) can't be read.
+        [Fact]
+        public void SupportLicenseAndUpdatesDoTheirJobs()
+        {
+            const string options = @"Software\ZendeLiaSoftware\Operator10_WAS\Options";
+            string info = Path.Combine(Database.Folder, "AutoUpdate.xml");
+            using (var key = Registry.CurrentUser.CreateSubKey(options)) key.SetValue("UpdateUrl", info);
+            try
+            {
+                // Through the items themselves, which the ribbon's click reaches.
+                var seen = OnMain(main => Ui.Run(() => ((DevExpress.XtraBars.BarItem)Ui.Field(main, "rbtnLicense")).PerformClick(), (f => f is frmKeycode, f => f.Close())));
+                seen.AddRange(OnMain(main => Ui.Run(() => ((DevExpress.XtraBars.BarItem)Ui.Field(main, "rbtnUpdates")).PerformClick(), (Ui.IsMessage, f => f.Close()))));
+                Assert.Equal(new[] { "frmKeycode" }, seen.Take(1));
+                Assert.StartsWith("Unable to check for updates at " + info, seen[1]);
+            }
+            finally { using (var key = Registry.CurrentUser.CreateSubKey(options)) key.DeleteValue("UpdateUrl", false); }
         }
     }
 }
