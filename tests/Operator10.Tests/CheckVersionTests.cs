@@ -61,7 +61,7 @@ namespace Operator10.Tests
             // A file some process has loaded is in use, at that process's path (here this one, or another test run's).
             Assert.Contains("Op10_Net.dll (11.25.1.0) (in use)", shown);
             Assert.Contains(shown, s => s.StartsWith("Charts.exe (11.25.1.0)"));
-            Assert.Contains("*ImportUtility.exe (version N/A)", shown);
+            Assert.Contains("*KeycodeDeliveryPrompt.exe (version N/A)", shown);
             Assert.Contains("--------------------- Report DLLs ---------------------", shown);
             Assert.Contains("rptBellanex_PlantMonReport.dll (11.25.0.0)", shown);
             // Save and copy give the same text: the header, the time, then the list.
