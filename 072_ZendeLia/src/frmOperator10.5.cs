@@ -453,7 +453,7 @@ namespace ZendeLia
                 try
                 {
                     // The utility is looked for next to the running executable, not on the PATH.
-                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "calculateutility.exe");
+                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "CalculateUtility.exe");
                     // The argument line takes this form: "server,db,user" None "facility". The
                     // first three values are joined by commas inside one quoted argument. The
                     // second argument, None, selects no date range.
@@ -467,8 +467,8 @@ namespace ZendeLia
                 {
                     // The failure is written to the error log with only the exception message and
                     // is also shown to the user.
-                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "calculateutility.exe"), ex.Message));
-                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"calculateutility.exe\""), ex);
+                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "CalculateUtility.exe"), ex.Message));
+                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"CalculateUtility.exe\""), ex);
                 }
             }
             else
@@ -484,7 +484,7 @@ namespace ZendeLia
             {
                 try
                 {
-                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "calculateutility.exe");
+                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "CalculateUtility.exe");
                     string d = "\"{0},{1},{2}\" \"{3}\" \"{4}\"";
                     // The number of whole days from the first of this month to today. On the 15th,
                     // this is 14. On the 1st, it is 0.
@@ -498,8 +498,8 @@ namespace ZendeLia
                 }
                 catch (Exception ex)
                 {
-                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "calculateutility.exe"), ex.Message));
-                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"calculateutility.exe\""), ex);
+                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "CalculateUtility.exe"), ex.Message));
+                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"CalculateUtility.exe\""), ex);
                 }
             }
             else
@@ -515,7 +515,7 @@ namespace ZendeLia
             {
                 try
                 {
-                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "calculateutility.exe");
+                    string path = Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "CalculateUtility.exe");
                     string d = "\"{0},{1},{2}\" \"{3}\" \"{4}\"";
                     // The count runs from the first of last month, so it spans the whole previous
                     // month plus this month so far. On March 15 of a non-leap year, this is 28 +
@@ -528,8 +528,8 @@ namespace ZendeLia
                 }
                 catch (Exception ex)
                 {
-                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "calculateutility.exe"), ex.Message));
-                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"calculateutility.exe\""), ex);
+                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "CalculateUtility.exe"), ex.Message));
+                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"CalculateUtility.exe\""), ex);
                 }
             }
             else
@@ -556,8 +556,8 @@ namespace ZendeLia
                 }
                 catch (Exception ex)
                 {
-                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "importutility.exe"), ex.Message));
-                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"importutility.exe\""), ex);
+                    ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "ImportUtility.exe"), ex.Message));
+                    ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"ImportUtility.exe\""), ex);
                 }
             }
             else
@@ -619,14 +619,14 @@ namespace ZendeLia
 
                             try
                             {
-                                System.Diagnostics.Process.Start(Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "importutility.exe"), sb.ToString());
+                                System.Diagnostics.Process.Start(Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "ImportUtility.exe"), sb.ToString());
                             }
                             catch (Exception ex)
                             {
                                 // Unlike the calculation handlers, this logs ex.ToString(), so the
                                 // stack trace goes into the error log.
-                                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "importutility.exe"), ex.ToString()));
-                                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"importutility.exe\""), ex);
+                                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "ImportUtility.exe"), ex.ToString()));
+                                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"ImportUtility.exe\""), ex);
                             }
                         }
                     }
@@ -654,6 +654,154 @@ namespace ZendeLia
             // Trailing backslashes are doubled so they do not escape the closing quote the caller
             // adds. For example, C:\dir\ becomes C:\dir\\, which is read back as C:\dir\.
             return Regex.Replace(escaped, @"(\\+)$", @"$1$1");
+        }
+
+        #endregion
+
+        #region Support Menu Click Events
+
+        private void rbtnGo2Tech_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                this.supportMenu_GoToWebPage(ZendeLia.SharedResources.Properties.Resources.app_support_portal_url);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_support_portal_url), ex.Message));
+                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_support_portal_url), ex);
+            }
+        }
+
+        /// <summary>
+        /// Opens a support mail whose body ends with the licence, product and version lines (%0D is
+        /// the encoded line break between them).
+        /// </summary>
+        private void rbtnEmail_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            string mailTo = "mailto:<support@vendor.example>?subject=Support%20Message&body=%20%20%20...%20insert%20message%20here ...";
+            string strLicense, strAppName, strAppVer;
+            SupportInformation(out strLicense, out strAppName, out strAppVer);
+            mailTo += "%0D%0DApplication Information:%0DLicense: " + StringEx.WebSafe(strLicense) + "%0DProduct: " + StringEx.WebSafe(strAppName) + "%0DVersion: " + StringEx.WebSafe(strAppVer);
+            try
+            {
+                System.Diagnostics.Process.Start(mailTo);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_Email), ex.Message));
+                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_Email), ex);
+            }
+        }
+
+        private void rbtnWebsite_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                this.supportMenu_GoToWebPage(ZendeLia.SharedResources.Properties.Resources.app_website_url);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_website_url), ex.Message));
+                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_website_url), ex);
+            }
+        }
+
+        /// <summary>
+        /// The licence (the keycode's first six characters and its seats, 255 shown as unlimited), the
+        /// product and the version, as the support mail and web pages carry them.
+        /// </summary>
+        private static void SupportInformation(out string strLicense, out string strAppName, out string strAppVer)
+        {
+            strLicense = null;
+            strAppName = null;
+            if (!string.IsNullOrEmpty(userVars.strKeyCode))
+                strLicense = ZendeLiaLicense.AppSplit(userVars.strKeyCode.Substring(0, 6));
+            ZendeLiaLicense.KeyCodeMembers keyMembers = ZendeLiaLicense.KeyCodeValidate(userVars.strKeyCode, ZendeLiaLicense.PackageType.Any);
+            if (keyMembers.ValidationResult != ZendeLiaLicense.KeyCodeValidation.Invalid)
+                strLicense += keyMembers.UserCount == 0xFF ? " (unlimited)" : " (" + keyMembers.UserCount.ToString() + ")";
+            switch (ZendeLiaLicense.AppSplit(false))
+            {
+                case dataFacility.FacilityType.WasteWater:
+                    strAppName = ZendeLia.SharedResources.Properties.Resources.app_TypeWAS;
+                    break;
+                case dataFacility.FacilityType.Water:
+                    strAppName = ZendeLia.SharedResources.Properties.Resources.app_TypeWTR;
+                    break;
+                case dataFacility.FacilityType.PreTreatment:
+                    strAppName = ZendeLia.SharedResources.Properties.Resources.app_TypePRE;
+                    break;
+            }
+            strAppVer = ZendeLiaLicense.ActualVersion.ToString() + '.' + ZendeLiaLicense.ActualReleaseMajor.ToString() + '.' + ZendeLiaLicense.ActualReleaseMinor.ToString();
+        }
+
+        /// <summary>
+        /// Opens a support web page with the licence, product and version in its CField2 to CField4
+        /// query parameters.
+        /// </summary>
+        private void supportMenu_GoToWebPage(string WebPage)
+        {
+            string strLicense, strAppName, strAppVer;
+            SupportInformation(out strLicense, out strAppName, out strAppVer);
+            string link = string.Format("{0}?CField2={1}&CField3={2}&CField4={3}", WebPage, strLicense.WebSafe(), strAppName.WebSafe(), strAppVer.WebSafe());
+            try
+            {
+                System.Diagnostics.Process.Start(link);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_Browser), ex.Message));
+                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, ZendeLia.SharedResources.Properties.Resources.app_Browser), ex);
+            }
+        }
+
+        private void rbtnLicense_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            ZendeLiaLicense.NewKeyCode();
+        }
+
+        /// <summary>
+        /// The update check of the program's start, forced: it tells when the update information can't
+        /// be read. Ctrl+Shift held at the click reads OP10UpdateInfo.xml beside the program instead,
+        /// when there is one.
+        /// </summary>
+        private void rbtnUpdates_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            string updateFilePath = @"https://www.updates.example/AutoUpdate.xml";
+            AutoUpdater.AppType appType = AutoUpdater.AppType.AppSplitting;
+            switch (ZendeLiaLicense.AppSplit(false))
+            {
+                case dataFacility.FacilityType.WasteWater:
+                    appType = AutoUpdater.AppType.Operator10WW;
+                    break;
+                case dataFacility.FacilityType.Water:
+                    appType = AutoUpdater.AppType.Operator10W;
+                    break;
+                case dataFacility.FacilityType.PreTreatment:
+                    appType = AutoUpdater.AppType.Operator10P;
+                    break;
+            }
+            if (ModifierKeys == (Keys.Shift | Keys.Control))
+            {
+                string testPath = Path.Combine(System.Windows.Forms.Application.StartupPath, "OP10UpdateInfo.xml");
+                if (File.Exists(testPath))
+                    updateFilePath = testPath;
+            }
+            AutoUpdater.DoUpdate(updateFilePath, appType, userVars.strKeyCode, true, true, 1, AutoUpdater.RemindLaterFormat.Days);
+        }
+
+        private void rbtnFileVersions_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            try
+            {
+                // The utility is looked for next to the running executable, not on the PATH.
+                System.Diagnostics.Process.Start(Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "CheckVersionUtility.exe"));
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.WriteError(string.Format("{0} - {1}", string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "CheckVersionUtility.exe"), ex.Message));
+                ErrorHandler.Show(string.Format(ZendeLia.SharedResources.Properties.Resources.err_Open, "\"CheckVersionUtility.exe\""), ex);
+            }
         }
 
         #endregion

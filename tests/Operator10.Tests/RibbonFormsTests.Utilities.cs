@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>
+    /// Tools (Calculate, Import > Browse, Setup schedules), Biosolids > Owners and the Support page, each from
+    /// its ribbon item. The utilities the ribbon starts are looked for beside the program (Application.ExecutablePath).
+    /// </summary>
+    public partial class RibbonFormsTests
+    {
+        [DllImport("__Internal")]
+        static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        /// <summary>Runs a job with the program's path as Application.ExecutablePath: Operator10.exe in out/, beside its utilities.</summary>
+        static T AsProgram<T>(Func<T> job)
+        {
+            var args = Environment.GetCommandLineArgs();
+            mono_runtime_set_main_args(1, new[] { typeof(frmOperator10).Assembly.Location });
+            try { return job(); }
+            finally { mono_runtime_set_main_args(args.Length, args); }
+        }
+
+        /// <summary>What a utility the ribbon started has stored, once it is the expected (or after two minutes).</summary>
+        static string Until(string expected, Func<string> read) => AgentFixture.WaitFor(() => read() == expected, 120) ? expected : read();
+
+        static string Day(DateTime d) => d.ToString("yyyyMMdd") + "0000";
+
+        // Tools > Calculate Now, Month to Date, Previous Month to Date: CalculateUtility computes the
+        // facility's formulas for today, from the 1st, from the previous month's 1st.
+        [Fact]
+        public void CalculationsStoreTheirValuesFromTheRibbon()
+        {
+            string plant = Database.Shared.DataDb;
+            var db = Database.OnSta(() => CalculateUtilityTests.MakeDatabase("calcribbon"));
+            try
+            {
+                DateTime first = DateTimeEx.FirstOfMonth(DateTime.Today), previous = DateTimeEx.FirstOfMonth(DateTime.Today.AddMonths(-1));
+                var sums = new SortedDictionary<string, double> { [Day(DateTime.Today)] = 3.75, [Day(DateTime.Today.AddDays(-10))] = 7, [Day(DateTime.Today.AddDays(-40))] = 11 };
+                foreach (var day in new[] { first, previous })
+                {
+                    Assert.True(dataData.UpdateItem(db.Facility, "Plant", "Flow A", day, new TypedData(1.0)) && dataData.UpdateItem(db.Facility, "Plant", "Flow B", day, new TypedData(2.0)));
+                    sums[Day(day)] = 3;
+                }
+                foreach (var (handler, from) in new[] { ("rbtnCalculateNow_ItemClick", DateTime.Today), ("rbtnCalculateMTD_ItemClick", first), ("rbtnCalculatePMTD_ItemClick", previous) })
+                {
+                    Assert.Empty(AsProgram(() => Ribbon(handler)));
+                    string expected = string.Join(" ", sums.Where(s => string.CompareOrdinal(s.Key, Day(from)) >= 0).Select(s => $"{s.Key}={s.Value}"));
+                    Assert.Equal(expected, Until(expected, () => CalculateUtilityTests.Values(db, "Sum AB")));
+                }
+            }
+            finally { userVars.dbName = plant; }
+        }
+
+        // Tools > Import > Browse: two files picked in the open dialog are imported by ImportUtility.
+        [Fact]
+        public void BrowsedFilesAreImported()
+        {
+            string plant = Database.Shared.DataDb, folder = Path.Combine(Database.Folder, "browse");
+            var db = Database.OnSta(() => new Database("importdb"));
+            try
+            {
+                Directory.CreateDirectory(folder);
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                {
+                    foreach (var par in new[] { "PH", "DO" })
+                        Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description) VALUES (@dir, 'INFL', @par, @par)",
+                            new SqlParams(new ZendeLiaSqlParam("@dir", db.FacDir, SqlDbType.VarChar), new ZendeLiaSqlParam("@par", par, SqlDbType.VarChar))));
+                    Assert.True(Sql.SetOption(sql, "ImportPath", folder) && Sql.SetOption(sql, "DataPortSyncPath", Path.Combine(folder, "sync")));
+                }
+                string date = DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), fac = db.FacDir.Substring(5);
+                string[] files = { Path.Combine(folder, "ph.imp"), Path.Combine(folder, "do.imp") };
+                File.WriteAllText(files[0], $"{date}\t{fac}\tINFL\tPH\t7.5\r\n");
+                File.WriteAllText(files[1], $"{date}\t{fac}\tINFL\tDO\t4.25\r\n");
+                var seen = AsProgram(() => Ribbon("rbtnImportBrowse_ItemClick", (f => f.GetType().Name == "DialogForm", f =>
+                {
+                    var dialog = Ui.Field(f, "owner");
+                    ((ComboBox)Ui.Field(dialog, "fileNameComboBox")).Text = string.Join(" ", files.Select(n => "\"" + n + "\""));
+                    Ui.Call(dialog, "OnClickOpenSaveButton", null, EventArgs.Empty);
+                })));
+                Assert.Equal(new[] { "DialogForm" }, seen);
+                Func<string> values = () =>
+                {
+                    using (var sql = new Sql(Database.Server, db.DataDb, false))
+                        return string.Join(" ", sql.ReadDataTable($"SELECT ParName, Value FROM \"{db.FacDir}_Data\" ORDER BY ParName").Rows.Cast<DataRow>().Select(r => $"{r["ParName"]}={r["Value"]}"));
+                };
+                Assert.Equal("DO=4.25 PH=7.5", Until("DO=4.25 PH=7.5", values));
+            }
+            finally { userVars.dbName = plant; }
+        }
+
+        // Tools > Setup schedules: the form opens (the agent reported offline, as Mono lists no services) and saves
+        // a calculate schedule of the database the agent's checklist names.
+        [Fact]
+        public void SetupSchedulesOpensAndSavesASchedule()
+        {
+            string config = SchedulerVars.ConfigFilePath, kept = File.Exists(config) ? File.ReadAllText(config) : null;
+            Directory.CreateDirectory(Path.GetDirectoryName(config));
+            Assert.True((bool)typeof(Operator10Agent).GetMethod("CreateDefaultConfigXML", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null));
+            SchedulerVars.SchedulerChecklist = new List<string> { Database.Server + "|" + Database.Shared.DataDb + "|WAS" };
+            string status = null;
+            try
+            {
+                var seen = Ribbon("rbtnSetupSchedules_ItemClick",
+                    (f => f is frmServiceScheduler && ((ZendeLiaGrid)Ui.Field(f, "gridServerDB")).Splits[0].Rows.Count > 0, f =>
+                    {
+                        status = ((ZendeLiaToolStrip)Ui.Field(f, "statusBar_Main")).ZendeLia_StatusText;
+                        ((ZendeLiaGrid)Ui.Field(f, "gridServerDB")).Row = 0;
+                        Ui.Click(f, "btnCalculate_Click");
+                    }),
+                    (f => f is frmCalcSchedule, f => ((Button)f.AcceptButton).PerformClick()),
+                    (f => f.GetType().Name == "ScheduleDialog", f =>
+                    {
+                        ((DateTimePicker)Ui.Field(f, "_when")).Value = DateTime.Today;
+                        f.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).First(b => b.Text == "Add").PerformClick();
+                        ((Button)f.AcceptButton).PerformClick();
+                    }),
+                    (f => f is frmServiceScheduler, f => f.Close()));
+                Assert.Equal(new[] { "frmServiceScheduler", "frmCalcSchedule", "ScheduleDialog", "frmServiceScheduler" }, seen);
+            }
+            finally
+            {
+                if (kept == null) File.Delete(config); else File.WriteAllText(config, kept);
+            }
+            Assert.Contains("Service Status:  Operator10 Agent offline", status);
+            using (var sql = new Sql(Database.Server, Database.Shared.DataDb, false))
+                Assert.Equal(1, sql.ReadInt("SELECT COUNT(*) FROM Schedules WHERE SchedType = @type", new SqlParams("@type", (int)SchedulerVars.ScheduleType.Calculate, SqlDbType.Int)));
+        }
+
+        static bool Owner(Form f, string name) => ((ZendeLiaGrid)Ui.Field(f, "grid")).ZendeLia_BindingSource.DataSource is DataTable dt &&
+            dt.Rows.Cast<DataRow>().Any(r => (string)r["OwnerName"] == name);
+
+        // Biosolids > Owners: two owners are added through the list's add window and listed on reopen.
+        [Fact]
+        public void SiteOwnersAreAddedAndListedOnReopen()
+        {
+            string first = Unique("Miller"), second = Unique("County");
+            Action<Form> add = f => Press(f, "navSiteOwners", "zendeLiaBindingNewItem");
+            var seen = OnMain(main => Open(main, "rbtnOwners_ItemClick",
+                (f => f is frmSiteOwner, add), (f => f is frmSiteOwnerAdd, f => AddItem(f, ("FacName", Database.Shared.Facility), ("OwnerName", first))),
+                (f => f is frmSiteOwner, add), (f => f is frmSiteOwnerAdd, f => AddItem(f, ("FacName", Database.Shared.Facility), ("OwnerName", second))),
+                (f => f is frmSiteOwner, f => f.Close()))
+                .Concat(Open(main, "rbtnOwners_ItemClick", (f => f is frmSiteOwner && Owner(f, first) && Owner(f, second), f => f.Close()))).ToList());
+            Assert.Equal(new[] { "frmSiteOwner", "frmSiteOwnerAdd", "frmSiteOwner", "frmSiteOwnerAdd", "frmSiteOwner", "frmSiteOwner" }, seen);
+        }
+
+        // Support > License asks for a new keycode (none is accepted here); Check for Updates runs the update check
+        // forced, which tells when the update information (Options UpdateUrl) can't be read.
+        [Fact]
+        public void SupportLicenseAndUpdatesDoTheirJobs()
+        {
+            const string options = @"Software\ZendeLiaSoftware\Operator10_WAS\Options";
+            string info = Path.Combine(Database.Folder, "AutoUpdate.xml");
+            using (var key = Registry.CurrentUser.CreateSubKey(options)) key.SetValue("UpdateUrl", info);
+            try
+            {
+                // Through the items themselves, which the ribbon's click reaches.
+                var seen = OnMain(main => Ui.Run(() => ((DevExpress.XtraBars.BarItem)Ui.Field(main, "rbtnLicense")).PerformClick(), (f => f is frmKeycode, f => f.Close())));
+                seen.AddRange(OnMain(main => Ui.Run(() => ((DevExpress.XtraBars.BarItem)Ui.Field(main, "rbtnUpdates")).PerformClick(), (Ui.IsMessage, f => f.Close()))));
+                Assert.Equal(new[] { "frmKeycode" }, seen.Take(1));
+                Assert.StartsWith("Unable to check for updates at " + info, seen[1]);
+            }
+            finally { using (var key = Registry.CurrentUser.CreateSubKey(options)) key.DeleteValue("UpdateUrl", false); }
+        }
+    }
+}
