@@ -172,9 +172,10 @@ namespace ZendeLia
                             }
                             else if (!userVars.OPCDDELicense)
                             {
+                                _startupSuccess = false;
                                 Text = AppName;
                                 rlblStatus.Caption = "Not licensed for use";
-                                _opcDdeLog.WriteLogEntry("Start-up failed:  license '" + userVars.strKeyCode.Substring(0, 6) + "' not valid for OPC/DDE Interface.", GroupID);
+                                _opcDdeLog.WriteLogEntry("Start-up failed:  license '" + string.Concat((userVars.strKeyCode ?? "").Take(6)) + "' not valid for OPC/DDE Interface.", GroupID);
                                 ZendeLiaMessageBox.Show(this, "To purchase the ZendeLia OPC/DDE Interface, please contact ZendeLia sales at 1-800-555-0100. \nThe application will now close.", "Not licensed for the ZendeLia OPC/DDE Interface", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 // Application.Exit only requests shutdown. Execution continues to
                                 // SetProviderType below.
@@ -255,6 +256,7 @@ namespace ZendeLia
             }
             else
             {
+                _startupSuccess = false;
                 if (ZendeLiaMessageBox.Show(this, "OPC Core Components 108.41 is not installed on this machine, and is required for the ZendeLia OPC/DDE Interface.\nOnly the PC that will host the ZendeLia OPC/DDE Interface requires OPC Core Components, would you like to install OPC Core Components 108.41 now?", "OPC Core Components 108.41 Not Installed", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     try

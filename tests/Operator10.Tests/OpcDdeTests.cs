@@ -164,6 +164,25 @@ namespace Operator10.Tests
             });
         }
 
+        // With no keycode in the licence database the start ends at the program's licence message and the window
+        // closes; nothing is collected.
+        [Fact]
+        public void AStartWithoutAKeycodeEndsAtTheLicenceMessage()
+        {
+            userVars.OPCDDELicense = false;
+            string message = null;
+            Database.OnSta(() =>
+            {
+                form = new frmOpcDdeInterface(null, null);
+                Ui.Run(form.Show, (IsBox, f => { message = BoxText(f); f.DialogResult = DialogResult.OK; }));
+                Pump(() => form.IsDisposed);
+                Assert.True(form.IsDisposed);
+                Assert.False((bool)Ui.Field(form, "_collecting"));
+                return 0;
+            });
+            Assert.StartsWith("To purchase the ZendeLia OPC/DDE Interface", message);
+        }
+
         [Fact]
         public void ALinkIsAddedEditedAndDeleted()
         {
