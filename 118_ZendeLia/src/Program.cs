@@ -14,6 +14,7 @@ namespace ZendeLia
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            userVars.ReadRegistry();
             Application.Run(new Conversion(args[0], args[1], args[2], args[3]));
         }
     }

@@ -37,12 +37,19 @@ namespace Operator10.Tests
             }
         }
 
-        // Runs the conversion and answers the program's message boxes (ZendeLiaMessageBox); gives the messages shown.
+        // Runs the conversion from the program's Main, with no keycode, and answers the program's message boxes
+        // (ZendeLiaMessageBox); gives the messages shown. The provider is the one a new process starts with
+        // (userVars.cs) until Main reads it.
         static string[] Convert(string db, string legacy, int boxes = 1)
         {
             var shown = new System.Collections.Generic.List<string>();
-            Database.OnSta(() => Ui.Run(() => Application.Run(new Conversion(db, legacy, Database.Folder + "/", "ABCD-EFGH")),
-                Enumerable.Repeat<(Func<Form, bool>, Action<Form>)>((f => f.Controls.ContainsKey("tsc_top"), f => { shown.Add(f.Controls.Find("txt_Body", true)[0].Text); f.Close(); }), boxes).ToArray()));
+            userVars.providerType = DBProviderType.SqlServer;
+            try
+            {
+                Database.OnSta(() => Ui.Run(() => typeof(Conversion).Assembly.EntryPoint.Invoke(null, new object[] { new[] { db, legacy, Database.Folder + "/", "" } }),
+                    Enumerable.Repeat<(Func<Form, bool>, Action<Form>)>((f => f.Controls.ContainsKey("tsc_top"), f => { shown.Add(f.Controls.Find("txt_Body", true)[0].Text); f.Close(); }), boxes).ToArray()));
+            }
+            finally { userVars.providerType = DBProviderType.Pervasive; userVars.serverName = Database.Server; }
             return shown.ToArray();
         }
 
