@@ -378,6 +378,9 @@ namespace ZendeLia
                             sql.Execute("SET TRUEBITCREATE=OFF");
                             sql.Execute("SET TRUENULLCREATE=OFF");
 
+                            // Alpha is made at the conversion's era, before Update_2503 adds
+                            // LastUpdated: CombineAlphaLists inserts its four columns.
+                            new DatabaseTables().CreateTableDef(sql, "oldAlpha", null, true);
                             if (new DatabaseTables().CreateTableDef(sql, "Facility", null, true))
                             {
                                 DataTable dt = sql.ReadDataTable("SELECT * FROM \"Facility\"");

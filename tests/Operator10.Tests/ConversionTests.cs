@@ -64,6 +64,7 @@ namespace Operator10.Tests
             DataFile("data1/location.btr", "Sort, LocName, InService, LocType, Description, Notes, Detail, reserved1",
                 "0, 'INFL', 1, 8, 'Influent', '', 0, 0", "1, 'EFFL', 1, 1, 'Effluent', '', 0, 0");
             DataFile("data1/parlist.btr", "Sort, ParName, Description, Units, reserved1, ParDecimal, reserved2", "0, 'BOD', 'Biochemical oxygen demand', 'mg/l', 0, 1, 0");
+            DataFile("data1/alpha.btr", "Sort, AlphaName, Description, reserved1", "0, 'LOST', 'Sample lost in transit', 0");
             DataFile("data1/lp.btr", "LocName, ParName, Hourly, HourlyType, Formula, FormulaName, LowerLimit, UpperLimit", "'EFFL', 'BOD', 0, 0, 0, 'unused', 2.5, 30");
             DataFile("data1/data.btr", "Type, LocName, ParName, DateTime, Value", "0, 'INFL', 'FLOW', '202001010000', 1.5");
 
@@ -75,8 +76,9 @@ namespace Operator10.Tests
                 // The facility's parameter list becomes the database's; its locations join the standard location list.
                 Assert.Equal("Biochemical oxygen demand", sql.ReadString("SELECT Description FROM Parameter WHERE ParName = 'BOD'"));
                 Assert.Equal("Effluent", sql.ReadString("SELECT Description FROM StandardLoc WHERE LocName = 'EFFL'"));
-                // A facility's Location:Parameters join LP with their parameter's details (a name without a formula
-                // number keeps none); the options of op10.cfg become the database's.
+                // The alpha code lists become the database's; a facility's Location:Parameters join LP with their parameter's
+                // details (a name without a formula number keeps none); the options of op10.cfg become the database's.
+                Assert.Equal("Sample lost in transit", sql.ReadString("SELECT Description FROM Alpha WHERE AlphaName = 'LOST'"));
                 var lp = sql.ReadDataTable("SELECT * FROM LP WHERE FacDir = 'data1'").Rows.Cast<System.Data.DataRow>()
                     .Select(r => $"{r["LocName"]}:{r["ParName"]} {r["Units"]} [{r["LowerLimit"]}, {r["UpperLimit"]}] '{r["FormulaName"]}'");
                 Assert.Equal(new[] { "EFFL:BOD mg/l [2.5, 30] ''" }, lp);
