@@ -37,12 +37,19 @@ namespace Operator10.Tests
             }
         }
 
-        // Runs the conversion and answers the program's message boxes (ZendeLiaMessageBox); gives the messages shown.
+        // Runs the conversion from the program's Main, with no keycode, and answers the program's message boxes
+        // (ZendeLiaMessageBox); gives the messages shown. The provider is the one a new process starts with
+        // (userVars.cs) until Main reads it.
         static string[] Convert(string db, string legacy, int boxes = 1)
         {
             var shown = new System.Collections.Generic.List<string>();
-            Database.OnSta(() => Ui.Run(() => Application.Run(new Conversion(db, legacy, Database.Folder + "/", "ABCD-EFGH")),
-                Enumerable.Repeat<(Func<Form, bool>, Action<Form>)>((f => f.Controls.ContainsKey("tsc_top"), f => { shown.Add(f.Controls.Find("txt_Body", true)[0].Text); f.Close(); }), boxes).ToArray()));
+            userVars.providerType = DBProviderType.SqlServer;
+            try
+            {
+                Database.OnSta(() => Ui.Run(() => typeof(Conversion).Assembly.EntryPoint.Invoke(null, new object[] { new[] { db, legacy, Database.Folder + "/", "" } }),
+                    Enumerable.Repeat<(Func<Form, bool>, Action<Form>)>((f => f.Controls.ContainsKey("tsc_top"), f => { shown.Add(f.Controls.Find("txt_Body", true)[0].Text); f.Close(); }), boxes).ToArray()));
+            }
+            finally { userVars.providerType = DBProviderType.Pervasive; userVars.serverName = Database.Server; }
             return shown.ToArray();
         }
 
@@ -57,6 +64,7 @@ namespace Operator10.Tests
             DataFile("data1/location.btr", "Sort, LocName, InService, LocType, Description, Notes, Detail, reserved1",
                 "0, 'INFL', 1, 8, 'Influent', '', 0, 0", "1, 'EFFL', 1, 1, 'Effluent', '', 0, 0");
             DataFile("data1/parlist.btr", "Sort, ParName, Description, Units, reserved1, ParDecimal, reserved2", "0, 'BOD', 'Biochemical oxygen demand', 'mg/l', 0, 1, 0");
+            DataFile("data1/alpha.btr", "Sort, AlphaName, Description, reserved1", "0, 'LOST', 'Sample lost in transit', 0");
             DataFile("data1/lp.btr", "LocName, ParName, Hourly, HourlyType, Formula, FormulaName, LowerLimit, UpperLimit", "'EFFL', 'BOD', 0, 0, 0, 'unused', 2.5, 30");
             DataFile("data1/data.btr", "Type, LocName, ParName, DateTime, Value", "0, 'INFL', 'FLOW', '202001010000', 1.5");
 
@@ -68,8 +76,9 @@ namespace Operator10.Tests
                 // The facility's parameter list becomes the database's; its locations join the standard location list.
                 Assert.Equal("Biochemical oxygen demand", sql.ReadString("SELECT Description FROM Parameter WHERE ParName = 'BOD'"));
                 Assert.Equal("Effluent", sql.ReadString("SELECT Description FROM StandardLoc WHERE LocName = 'EFFL'"));
-                // A facility's Location:Parameters join LP with their parameter's details (a name without a formula
-                // number keeps none); the options of op10.cfg become the database's.
+                // The alpha code lists become the database's; a facility's Location:Parameters join LP with their parameter's
+                // details (a name without a formula number keeps none); the options of op10.cfg become the database's.
+                Assert.Equal("Sample lost in transit", sql.ReadString("SELECT Description FROM Alpha WHERE AlphaName = 'LOST'"));
                 var lp = sql.ReadDataTable("SELECT * FROM LP WHERE FacDir = 'data1'").Rows.Cast<System.Data.DataRow>()
                     .Select(r => $"{r["LocName"]}:{r["ParName"]} {r["Units"]} [{r["LowerLimit"]}, {r["UpperLimit"]}] '{r["FormulaName"]}'");
                 Assert.Equal(new[] { "EFFL:BOD mg/l [2.5, 30] ''" }, lp);
