@@ -1069,7 +1069,10 @@ namespace ZendeLia
 
 		private void tbl_ColumnChanging(object sender, DataColumnChangeEventArgs e)
 		{
-			ObjectEx.RaiseEvent((DataTable)this.main.ZendeLia_BindingSource.DataSource, "onColumnChangingDelegate", new Object[] { this.grid, e });
+			// The table's handler list is a private field: onColumnChangingDelegate in the .NET
+			// Framework, _onColumnChangingDelegate in Mono.
+			DataTable dt = (DataTable)this.main.ZendeLia_BindingSource.DataSource;
+			if (!ObjectEx.RaiseEvent(dt, "onColumnChangingDelegate", new Object[] { this.grid, e })) ObjectEx.RaiseEvent(dt, "_onColumnChangingDelegate", new Object[] { this.grid, e });
 		}
 
 		/// <summary>

@@ -63,6 +63,61 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "frmIndustry", "MultiEdit", "frmIndustry", "frmIndustry" }, seen);
         }
 
+        /// <summary>A pretreatment sampling point, a parameter and their L:P, entered through the data classes as their grids enter them.</summary>
+        static (string Point, string Par) PreLP() => Database.OnSta(() =>
+        {
+            string point = AddLocation(Unique("Outfall"), dataLocation.LocType.PreSampPoint), par = AddParameter(Unique("Zn"), "mg/L");
+            var lp = new dataLP(Database.Shared.Facility);
+            DataRow row = lp.GetSchemaPatched().NewRow();
+            lp.grid_ZendeLia_VerifyDataRow(lp, new RowEventArgs(row, false, true, false, false));
+            row["FacDir"] = Database.Shared.FacDir;
+            row["FacName"] = Database.Shared.Facility;
+            row["LocType"] = dataLocation.LocType.PreSampPoint;
+            row["LocName"] = point;
+            row["ParName"] = par;
+            row["Units"] = "mg/L";
+            Assert.True(lp.AddItem(Database.Shared.Facility, row));
+            return (point, par);
+        });
+
+        /// <summary>No window of the type is open: a list closed while its add window is still being disposed stays open.</summary>
+        static bool Closed<T>() where T : Form => !Application.OpenForms.OfType<T>().Any();
+
+        /// <summary>The limit list (once its refresh has filled it) holds the point's limit with the value.</summary>
+        static bool LimitListed(Form f, string point, double limit) => Grid(f).ZendeLia_BindingSource.DataSource is DataTable dt &&
+            dt.Rows.Cast<DataRow>().Any(r => r["LocName"] as string == point && r["Limit"] is double v && v == limit);
+
+        // Pretreatment > Limits > New: a limit is entered in the add window's cells (its date typed), saved and listed on reopen;
+        // then its Limit is edited through the list's edit window, and the new value is listed on reopen.
+        [Fact]
+        public void LimitIsEnteredInItsWindowListedAndEdited()
+        {
+            var seen = OnPre(() =>
+            {
+                var (point, par) = PreLP();
+                return OnMain(main => Open(main, "rbtnPreLimits_ItemClick",
+                    (f => f is frmPickList, New),
+                    (f => f is MultiEdit, f =>
+                    {
+                        Type(f, ("EffectiveDate", "1/15/2026"), ("FacName", Database.Shared.Facility), ("LocName", point), ("ParName", par), ("Limit", "1.2"));
+                        Press(f, "zendeLiaToolStrip2", "btnOk");
+                    }),
+                    (f => f is frmPickList && Closed<MultiEdit>() && LimitListed(f, point, 1.2), f => f.Close()))
+                    .Concat(Open(main, "rbtnPreLimits_ItemClick",
+                        (f => f is frmPickList && LimitListed(f, point, 1.2), f =>
+                        {
+                            Grid(f).Select(Grid(f).ZendeLia_BindingSource.List.Cast<DataRowView>().ToList().FindIndex(r => r["LocName"] as string == point));
+                            Press(f, "zendeLiaBindingNavigator1", "zendeLiaBindingEditItem");
+                        }),
+                        (f => f is MultiEdit, f => { Type(f, ("Limit", "2.5")); Press(f, "zendeLiaToolStrip2", "btnOk"); }),
+                        (Ui.IsMessage, box => ((ToolStripButton)((ToolStrip)box.Controls.Find("ts_top", true)[0]).Items["btnYes"]).DefaultClick()),
+                        (f => f is frmPickList && Closed<MultiEdit>(), f => f.Close())))
+                    .Concat(Open(main, "rbtnPreLimits_ItemClick", (f => f is frmPickList && LimitListed(f, point, 2.5), f => f.Close()))).ToList());
+            });
+            Assert.Equal(8, seen.Count);
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+        }
+
         // Setup > Locations, Parameters, Alpha codes: each list window carries the plain name of its list.
         [Fact]
         public void ListWindowsCarryThePlainNamesOfTheirLists()
