@@ -125,6 +125,9 @@ namespace C1.Win.C1FlexGrid
             get => Rows[r].Data.TryGetValue(Cols[c], out var v) ? v : null;
             set
             {
+                // A worker thread's write (a report fetch) is made on the grid's thread: the cell maps are plain dictionaries,
+                // and Mono's X11 driver keeps a window's invalid areas unlocked, so a paint meanwhile threw and ended the program.
+                if (InvokeRequired) { Invoke((Action)(() => this[r, c] = value)); return; }
                 var rw = Rows[r];
                 if (value == null) rw.Data.Remove(Cols[c]); else rw.Data[Cols[c]] = value;
                 CellChanged?.Invoke(this, new RowColEventArgs(r, c));
@@ -155,7 +158,7 @@ namespace C1.Win.C1FlexGrid
         }
 
         public CellStyle GetCellStyle(int r, int c) => Rows[r].Styles.TryGetValue(Cols[c], out var s) ? s : null;
-        public void SetCellStyle(int r, int c, CellStyle style) { if (style == null) Rows[r].Styles.Remove(Cols[c]); else Rows[r].Styles[Cols[c]] = style; Invalidate(); }
+        public void SetCellStyle(int r, int c, CellStyle style) { if (InvokeRequired) { Invoke((Action)(() => SetCellStyle(r, c, style))); return; } if (style == null) Rows[r].Styles.Remove(Cols[c]); else Rows[r].Styles[Cols[c]] = style; Invalidate(); }
         public void SetCellStyle(int r, int c, string style) => SetCellStyle(r, c, Styles[style]);
         public void SetCellImage(int r, int c, Image image) { if (image == null) Rows[r].Images.Remove(Cols[c]); else Rows[r].Images[Cols[c]] = image; Invalidate(); }
         internal Image GetCellImage(int r, int c) => IsCellValid(r, c) && Rows[r].Images.TryGetValue(Cols[c], out var i) ? i : null;
