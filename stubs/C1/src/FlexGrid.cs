@@ -126,7 +126,7 @@ namespace C1.Win.C1FlexGrid
             set
             {
                 // A worker thread's write (a report fetch) is made on the grid's thread: the cell maps are plain dictionaries,
-                // and Mono's X11 driver keeps a window's invalid areas unlocked, so a paint meanwhile threw and ended the program.
+                // and Mono's X11 driver keeps a window's invalid areas unlocked; an exception in Mono's message loop ends the program.
                 if (InvokeRequired) { Invoke((Action)(() => this[r, c] = value)); return; }
                 var rw = Rows[r];
                 if (value == null) rw.Data.Remove(Cols[c]); else rw.Data[Cols[c]] = value;
