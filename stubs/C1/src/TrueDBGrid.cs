@@ -724,17 +724,6 @@ namespace C1.Win.C1TrueDBGrid
             if (WrapCellPointer) SetRowCol(row + step, step > 0 ? 0 : split.DisplayColumns.Count - 1);
         }
 
-        /// <summary>
-        /// Redraws the grid. A worker thread's change (the project's grid refreshes, fills and selects from its workers) is
-        /// redrawn from the grid's own thread: Mono's X11 driver keeps a window's invalid areas unlocked, and an exception in
-        /// Mono's message loop ends the program. A grid whose window is gone needs no redraw.
-        /// </summary>
-        public new void Invalidate()
-        {
-            if (!InvokeRequired) base.Invalidate();
-            else if (IsHandleCreated) try { BeginInvoke((Action)base.Invalidate); } catch (InvalidOperationException) { }
-        }
-
         public void RefreshRow() => Invalidate();
         public void RefreshCol() => Invalidate();
         #endregion
