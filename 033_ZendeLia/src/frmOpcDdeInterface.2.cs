@@ -177,9 +177,10 @@ namespace ZendeLia
                                 rlblStatus.Caption = "Not licensed for use";
                                 _opcDdeLog.WriteLogEntry("Start-up failed:  license '" + string.Concat((userVars.strKeyCode ?? "").Take(6)) + "' not valid for OPC/DDE Interface.", GroupID);
                                 ZendeLiaMessageBox.Show(this, "To purchase the ZendeLia OPC/DDE Interface, please contact ZendeLia sales at 1-800-555-0100. \nThe application will now close.", "Not licensed for the ZendeLia OPC/DDE Interface", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                // Application.Exit only requests shutdown. Execution continues to
-                                // SetProviderType below.
+                                // Application.Exit closes and disposes this form, so Load ends here,
+                                // as the OPC Core Components branch ends at its exit.
                                 Application.Exit();
+                                return;
                             }
 
                             #endregion
@@ -195,8 +196,8 @@ namespace ZendeLia
                                 Text = String.Format("{0}/{1} - {2}", userVars.serverName, userVars.dbName, AppName);
                             }
 
-                            // This runs for every start that has both names, whatever the licence
-                            // result was.
+                            // This runs for every start that has both names, also when AppStartup
+                            // failed.
                             SetProviderType();
                         }
                         else

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -164,23 +165,34 @@ namespace Operator10.Tests
             });
         }
 
-        // With no keycode in the licence database the start ends at the program's licence message and the window
-        // closes; nothing is collected.
+        // With no keycode in the licence database the start ends at the program's licence message: after OK the
+        // program quits cleanly. It runs as its own process, as Operator10 starts it (the user as its argument), so an
+        // exception after the message shows in its exit code and its error log (Program.Main logs what no handler caught).
         [Fact]
         public void AStartWithoutAKeycodeEndsAtTheLicenceMessage()
         {
-            userVars.OPCDDELicense = false;
-            string message = null;
-            Database.OnSta(() =>
+            ErrorHandler.SetErrorLog();
+            long errorsStart = File.Exists(ErrorHandler.ErrorLog) ? new FileInfo(ErrorHandler.ErrorLog).Length : 0;
+            string exe = Path.Combine(Path.GetDirectoryName(typeof(frmOpcDdeInterface).Assembly.Location), "OpcDdeInterface.exe");
+            using (var program = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + User) { UseShellExecute = false }))
             {
-                form = new frmOpcDdeInterface(null, null);
-                Ui.Run(form.Show, (IsBox, f => { message = BoxText(f); f.DialogResult = DialogResult.OK; }));
-                Pump(() => form.IsDisposed);
-                Assert.True(form.IsDisposed);
-                Assert.False((bool)Ui.Field(form, "_collecting"));
-                return 0;
-            });
-            Assert.StartsWith("To purchase the ZendeLia OPC/DDE Interface", message);
+                try
+                {
+                    // Enter is the message box's OK, pressed while the box is there (a window can have its name before it is shown).
+                    bool answered = false;
+                    for (int i = 0; i < 120 && !program.WaitForExit(500); i++)
+                        answered |= Operator10StartTests.X11.Press("Not licensed for the ZendeLia OPC/DDE Interface", Operator10StartTests.X11.Return);
+                    Assert.True(answered, "no licence message");
+                    Assert.True(program.HasExited, "the program did not quit");
+                }
+                finally
+                {
+                    if (!program.HasExited) { program.Kill(); program.WaitForExit(); }
+                }
+                Assert.Equal(0, program.ExitCode);
+            }
+            Assert.Contains("Start-up failed:  license '' not valid for OPC/DDE Interface.", NewLog());
+            Assert.DoesNotContain("Unhandled exception", File.ReadAllText(ErrorHandler.ErrorLog).Substring((int)errorsStart));
         }
 
         [Fact]

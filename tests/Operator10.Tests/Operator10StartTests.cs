@@ -60,8 +60,11 @@ namespace Operator10.Tests
             }
         }
 
-        /// <summary>The names (titles, control texts) of the windows on the X display, as Mono's WinForms sets them.</summary>
-        static class X11
+        /// <summary>
+        /// The names (titles, control texts) of the windows on the X display, as Mono's WinForms sets them, and a key
+        /// pressed in one of them, as the keyboard sends it, for a program running as its own process.
+        /// </summary>
+        internal static class X11
         {
             [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
             [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
@@ -69,24 +72,58 @@ namespace Operator10.Tests
             [DllImport("libX11.so.6")] static extern int XQueryTree(IntPtr display, IntPtr w, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
             [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr display, IntPtr w, out IntPtr name);
             [DllImport("libX11.so.6")] static extern int XFree(IntPtr data);
+            [DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+            [DllImport("libX11.so.6")] static extern int XSendEvent(IntPtr display, IntPtr w, bool propagate, IntPtr mask, ref XKeyEvent e);
+            [DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
+
+            /// <summary>Xlib's XKeyEvent, in an XEvent's 24 longs.</summary>
+            [StructLayout(LayoutKind.Sequential, Size = 192)]
+            struct XKeyEvent
+            {
+                public int type; public IntPtr serial; public int send_event; public IntPtr display, window, root, subwindow, time;
+                public int x, y, x_root, y_root; public uint state, keycode; public int same_screen;
+            }
+
+            public const int Return = 0xff0d;
 
             public static List<string> WindowNames()
             {
-                var names = new List<string>();
+                var windows = new List<(IntPtr Window, string Name)>();
                 IntPtr display = XOpenDisplay(null);
-                try { Walk(display, XDefaultRootWindow(display), names); }
+                try { Walk(display, XDefaultRootWindow(display), windows); }
                 finally { XCloseDisplay(display); }
-                return names;
+                return windows.Select(w => w.Name).ToList();
             }
 
-            static void Walk(IntPtr display, IntPtr w, List<string> names)
+            /// <summary>Presses and releases the key (an X keysym) in the window of that name; false when no window has it.</summary>
+            public static bool Press(string windowName, int keysym)
             {
-                if (XFetchName(display, w, out IntPtr name) != 0 && name != IntPtr.Zero) { names.Add(Marshal.PtrToStringAnsi(name)); XFree(name); }
+                var windows = new List<(IntPtr Window, string Name)>();
+                IntPtr display = XOpenDisplay(null);
+                try
+                {
+                    IntPtr root = XDefaultRootWindow(display);
+                    Walk(display, root, windows);
+                    IntPtr w = windows.FirstOrDefault(x => x.Name == windowName).Window;
+                    if (w == IntPtr.Zero) return false;
+                    var key = new XKeyEvent { type = 2 /* KeyPress */, display = display, window = w, root = root, same_screen = 1, keycode = XKeysymToKeycode(display, (IntPtr)keysym) };
+                    XSendEvent(display, w, true, (IntPtr)1 /* KeyPressMask */, ref key);
+                    key.type = 3;   // KeyRelease
+                    XSendEvent(display, w, true, (IntPtr)2 /* KeyReleaseMask */, ref key);
+                    XFlush(display);
+                    return true;
+                }
+                finally { XCloseDisplay(display); }
+            }
+
+            static void Walk(IntPtr display, IntPtr w, List<(IntPtr, string)> windows)
+            {
+                if (XFetchName(display, w, out IntPtr name) != 0 && name != IntPtr.Zero) { windows.Add((w, Marshal.PtrToStringAnsi(name))); XFree(name); }
                 if (XQueryTree(display, w, out _, out _, out IntPtr children, out int count) == 0 || children == IntPtr.Zero) return;
                 var list = new IntPtr[count];
                 Marshal.Copy(children, list, 0, count);
                 XFree(children);
-                foreach (IntPtr child in list) Walk(display, child, names);
+                foreach (IntPtr child in list) Walk(display, child, windows);
             }
         }
 
