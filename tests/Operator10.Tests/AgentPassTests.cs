@@ -86,7 +86,8 @@ namespace Operator10.Tests
                     Assert.True(sql.Execute("UPDATE Schedules SET LastRun = @lastRun", new SqlParams("@lastRun", DateTime.Now.AddDays(-1), SqlDbType.DateTime)));
 
                 string lockFile = Path.Combine(Database.Folder, "agentpass.lock");
-                var psi = new ProcessStartInfo("mono-service", "-l:" + lockFile + " " + Path.Combine(Path.GetDirectoryName(typeof(Operator10Agent).Assembly.Location), "Operator10Agent.exe")) { UseShellExecute = false };
+                string outDir = Path.GetDirectoryName(typeof(Operator10Agent).Assembly.Location);
+                var psi = new ProcessStartInfo("mono-service", "-d:" + outDir + " -l:" + lockFile + " " + Path.Combine(outDir, "Operator10Agent.exe")) { UseShellExecute = false };
                 psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + EventLogFolder;
                 try
                 {

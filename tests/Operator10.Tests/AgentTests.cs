@@ -268,7 +268,9 @@ namespace Operator10.Tests
                 });
                 f.SetLastRun((int)SchedulerVars.ScheduleType.Sync, lastRun);
                 f.SetLastRun((int)SchedulerVars.ScheduleType.Import, lastRun);
-                var psi = new ProcessStartInfo("mono-service", "-l:" + lockFile + " " + Path.Combine(Path.GetDirectoryName(typeof(Operator10Agent).Assembly.Location), "Operator10Agent.exe")) { UseShellExecute = false };
+                // As the README starts it: from the project root, in out/ (-d:out).
+                string outDir = Path.GetDirectoryName(typeof(Operator10Agent).Assembly.Location);
+                var psi = new ProcessStartInfo("mono-service", "-d:" + Path.GetFileName(outDir) + " -l:" + lockFile + " Operator10Agent.exe") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(outDir) };
                 psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + evDir;
                 psi.EnvironmentVariables.Remove("DISPLAY");   // a service has no desktop
                 try
