@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using ZendeLia;
 
@@ -17,6 +19,21 @@ namespace Operator10.Tests
             }, (f => f is frmPrintDialog, f => Ui.Click(f, "btnOK_Click")), (f => f is frmLogDocument, f => Ui.Click(f, "btnNo_Click"))));
             string text = Printer.Text();
             Assert.Matches(@"12/01/2026 +5\.50", text);
+        }
+
+        // Print: values stored before the view opens print as the grid shows them (its own cell drawing formats them by
+        // the column's decimals, grouped), not as the cells hold them ("2.1", "3010", "6").
+        [Fact]
+        public void PrintShowsTheStoredValuesAsTheGridFormatsThem()
+        {
+            var db = MakeDatabase("dvprintformat");
+            var shown = new[] { "2.10", "3,010.00", "6.00" };
+            Assert.DoesNotContain(false, Database.OnSta(() => new[] { "2.1", "3010", "6" }.Select((v, i) => dataData.UpdateItem(db.FacDir, "Basin", "Flow", First.AddDays(i), new TypedData(v))).ToList()));
+            Printer.Printed(() => WithNewView(db, (main, grid) => Click(main, "rbtnPrint_ItemClick"),
+                (f => f is frmPrintDialog, f => Ui.Click(f, "btnOK_Click")), (f => f is frmLogDocument, f => Ui.Click(f, "btnNo_Click"))));
+            string text = Printer.Text();
+            for (int i = 0; i < shown.Length; i++)
+                Assert.Matches(Regex.Escape(First.AddDays(i).ToString("d")) + " +" + Regex.Escape(shown[i]), text);
         }
     }
 }

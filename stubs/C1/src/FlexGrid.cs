@@ -374,7 +374,8 @@ namespace C1.Win.C1FlexGrid
             g.Restore(state);
         }
 
-        void PaintCell(Graphics g, int r, int c, Rectangle rc)
+        /// <summary>Paints one cell, as the screen shows it (through OwnerDrawCell in owner-draw mode); printing leaves out the focus.</summary>
+        internal void PaintCell(Graphics g, int r, int c, Rectangle rc, bool printing = false)
         {
             var style = GetCellStyleDisplay(r, c);
             string text = GetDataDisplay(r, c);
@@ -385,13 +386,13 @@ namespace C1.Win.C1FlexGrid
             {
                 var e = new OwnerDrawCellEventArgs(this, g, r, c, rc, style, text, false);
                 OnOwnerDrawCell(e);
-                if (e.Handled) { PaintFocus(g, r, c, rc); return; }
+                if (e.Handled) { if (!printing) PaintFocus(g, r, c, rc); return; }
                 style = e.Style; text = e.Text;
             }
             DrawCellParts(g, rc, style, text, GetCellImage(r, c), DrawCellFlags.All, AlignOf(r, c, style));
             if (this[r, c] is bool b && Cols[c].DataType == typeof(bool))
                 ControlPaint.DrawCheckBox(g, rc.X + (rc.Width - 13) / 2, rc.Y + (rc.Height - 13) / 2, 13, 13, b ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
-            PaintFocus(g, r, c, rc);
+            if (!printing) PaintFocus(g, r, c, rc);
         }
 
         bool SpilledInto(int r, int c)
@@ -810,8 +811,7 @@ namespace C1.Win.C1FlexGrid
                 {
                     if (!grid.Cols[c].Visible) continue;
                     var rc = new Rectangle(x, y, grid.Cols[c].WidthDisplay, h);
-                    var style = grid.GetCellStyleDisplay(r, c);
-                    C1FlexGrid.DrawCellParts(g, rc, style, grid.GetDataDisplay(r, c), grid.GetCellImage(r, c), DrawCellFlags.All, style.TextAlign);
+                    grid.PaintCell(g, r, c, rc, true);
                     x += rc.Width;
                 }
                 y += h;
