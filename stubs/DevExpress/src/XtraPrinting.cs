@@ -340,7 +340,19 @@ namespace DevExpress.XtraPrinting.Preview
         public PrintingSystemBase PrintingSystem
         {
             get { return printingSystem; }
-            set { printingSystem = value; preview.Document = value?.Link?.CreatePrintDocument(); }
+            set
+            {
+                printingSystem = value;
+                PrintDocument doc = value?.Link?.CreatePrintDocument();
+                // Mono's preview makes every page portrait from the paper size: a landscape page is previewed on the paper turned.
+                if (doc != null && doc.DefaultPageSettings.Landscape)
+                {
+                    PaperSize paper = doc.DefaultPageSettings.PaperSize;
+                    doc.DefaultPageSettings.Landscape = false;
+                    doc.DefaultPageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+                }
+                preview.Document = doc;
+            }
         }
     }
 }
