@@ -475,7 +475,7 @@ namespace ZendeLia
 		/// <param name="e"></param>
 		public override void grid_ZendeLia_OnButtonClick(object sender, ZendeLia_ColEventArgs e)
 		{
-			DataRow row = ((DataRowView)((BindingSource)((C1.Win.C1TrueDBGrid.BaseGrid.Frame)((C1TrueDBGrid)sender).DataSource)).Current).Row;
+			DataRow row = ((DataRowView)((BindingSource)((C1.Win.C1TrueDBGrid.BaseGrid.Frame)(C1TrueDBGrid)sender).DataSource).Current).Row;
 			DataRow newRow;
 			switch (e.Column.DataColumn.DataField)
 			{
