@@ -271,7 +271,7 @@ namespace ZendeLia {
               return;
             }
 
-            if (!new dataLP(e.Row["FacName"] as string, _locType).ItemExists(e.Row["FacDir"] as string, _locName, _parName)) {
+            if (!new dataLP(e.Row["FacName"] as string, _locType).ItemExists(new object[] { e.Row["FacDir"], _locName, _parName })) {
               if (e.ShowError) {
                 ZendeLiaMessageBox.Show($"The L:P '{e.Row["LPName"]}' does not exist in facility '{e.Row["FacName"]}'.",
                      "Invalid F:L:P", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -296,7 +296,7 @@ namespace ZendeLia {
           return;
         }
 
-        if (!new dataLP(e.Row["FacName"] as string, _locType).ItemExists(e.Row["FacDir"] as string, _locName, _parName)) {
+        if (!new dataLP(e.Row["FacName"] as string, _locType).ItemExists(new object[] { e.Row["FacDir"], _locName, _parName })) {
           if (e.ShowError) {
             string msg = $"The L:P '{e.Row["LPName"]}' does not exist in facility '{e.Row["FacName"]}'.";
             ZendeLiaMessageBox.Show(((Control)grid).FindForm(), msg,
