@@ -50,7 +50,7 @@ namespace Operator10.Tests
 
         static int Count(string sql, params (string Name, object Value)[] values)
         {
-            using (var db = new Sql(Database.Server, Database.Shared.DataDb, false))
+            using (var db = new Sql(Database.Server, userVars.dbName, false))
                 return db.ReadInt(sql, new SqlParams(values.Select(v => new ZendeLiaSqlParam(v.Name, v.Value, v.Value is int ? SqlDbType.Int : SqlDbType.VarChar)).ToArray()));
         }
 
@@ -223,28 +223,34 @@ namespace Operator10.Tests
         });
 
         // File > Security > Users > New: a database user and the facility picked through the cells' buttons (OK disabled
-        // until both are given); OK stores the UserSecurity row for the pair, listed on reopen.
+        // until both are given); OK stores the UserSecurity row for the pair, listed on reopen. Its own database: a second user in the
+        // shared one would be the list's first row, whose levels UserSecurityChangeIsSavedAndShownOnReopen changes.
         [Fact]
         public void UserIsGivenAFacilityThroughTheButtonsAndListedOnReopen()
         {
-            var db = Database.Shared;
-            string user = AddUser(Unique("Clerk"));
-            Func<Form, ZendeLiaGrid> users = f => ((frmUserSecurity)f).gridUserSecurityList;
-            var seen = OnMain(main => Open(main, "bsbtnSecurity_ItemClick",
-                (f => f is frmUserSecurity && ListedIn(users(f), "UserName", ZendeLiaLicense.UserName), f => NewOnTab(f, "tabUserSecurityList", users(f))),
-                (f => f is MultiEdit, f =>
-                {
-                    PressCell(f, "UserName");
-                    Assert.False(CanSave(f), "OK is enabled with no facility");
-                    PressCell(f, "FacName");
-                    Save(f);
-                }),
-                (Picker<dataUser>, f => Choose(f, r => r["UserName"] as string == user)),
-                (Picker<dataFacility>, f => Choose(f, r => r["FacName"] as string == db.Facility)),
-                (f => f is frmUserSecurity && Closed<MultiEdit>() && ListedIn(users(f), "UserName", user), f => f.Close()))
-                .Concat(Open(main, "bsbtnSecurity_ItemClick", (f => f is frmUserSecurity && ListedIn(users(f), "UserName", user), f => f.Close()))).ToList());
-            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM UserSecurity WHERE UserName = @user AND FacDir = @dir", ("@user", user), ("@dir", db.FacDir)));
+            string plant = Database.Shared.DataDb;
+            var db = Database.OnSta(() => new Database("securitydb"));
+            try
+            {
+                string user = AddUser(Unique("Clerk"));
+                Func<Form, ZendeLiaGrid> users = f => ((frmUserSecurity)f).gridUserSecurityList;
+                var seen = OnMain(main => Open(main, "bsbtnSecurity_ItemClick",
+                    (f => f is frmUserSecurity && ListedIn(users(f), "UserName", ZendeLiaLicense.UserName), f => NewOnTab(f, "tabUserSecurityList", users(f))),
+                    (f => f is MultiEdit, f =>
+                    {
+                        PressCell(f, "UserName");
+                        Assert.False(CanSave(f), "OK is enabled with no facility");
+                        PressCell(f, "FacName");
+                        Save(f);
+                    }),
+                    (Picker<dataUser>, f => Choose(f, r => r["UserName"] as string == user)),
+                    (Picker<dataFacility>, f => Choose(f, r => r["FacName"] as string == db.Facility)),
+                    (f => f is frmUserSecurity && Closed<MultiEdit>() && ListedIn(users(f), "UserName", user), f => f.Close()))
+                    .Concat(Open(main, "bsbtnSecurity_ItemClick", (f => f is frmUserSecurity && ListedIn(users(f), "UserName", user), f => f.Close()))).ToList());
+                Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM UserSecurity WHERE UserName = @user AND FacDir = @dir", ("@user", user), ("@dir", db.FacDir)));
+            }
+            finally { userVars.dbName = plant; }
         }
     }
 }
