@@ -96,7 +96,14 @@ namespace ZendeLia
                             Convert.ToBoolean(hs["HotSpotShowImage"]), new Rectangle((int)hs["HotSpotPosX"], (int)hs["HotSpotPosY"], (int)hs["HotSpotWidth"], (int)hs["HotSpotHeight"]));
 
                     foreach (DataRow c in sql.ReadDataTable("SELECT * FROM Containers WHERE ViewPageID = @pageID ORDER BY ZOrder", pageParam).Rows)
-                        page.AddContainer(LoadContainer(sql, page, c));
+                    {
+                        frmBaseContainer container = LoadContainer(sql, page, c);
+                        page.AddContainer(container);
+                        container.Show();
+                        // In ZOrder, so the highest ends on top, and above the page's picture box: under Mono a container
+                        // shown while the dashboard is still hidden (it loads the view hidden) stays under the picture box.
+                        container.BringToFront();
+                    }
                 }
             }
             IsDirty = false;
@@ -121,11 +128,17 @@ namespace ZendeLia
                 chart.DataType = (ChartContainerDataType)(int)c["DataType"];
                 chart.ChartType = (int)c["ChartType"];
                 chart.DateRange = (int)c["DateRange"];
+                // Dates are saved only for a Custom range; without them the container keeps its own.
+                chart.StartDate = c["StartDate"] as string ?? chart.StartDate;
+                chart.EndDate = c["EndDate"] as string ?? chart.EndDate;
             }
             else if (container is frmGaugeContainer gauge)
             {
                 gauge.GaugeType = (int)c["GaugeType"];
                 gauge.DataType = (GaugeContainerDataType)(int)c["DataType"];
+                // Before the range: its setter keeps a Custom range's dates and recomputes the others.
+                gauge.StartDate = c["StartDate"] as string ?? gauge.StartDate;
+                gauge.EndDate = c["EndDate"] as string ?? gauge.EndDate;
                 gauge.DateRange = (int)c["DateRange"];
             }
             else if (container is frmNavigationContainer navigation)

@@ -70,15 +70,45 @@ namespace Operator10.Tests
                         .Rows.Cast<System.Data.DataRow>().Select(r => r["PageName"] + ": " + r["Charts"])));
         }
 
-        // Dashboard > Views: a saved view is listed in the menu and opens, with its containers, from its own entry as a
-        // user clicks it there (the entries are made as the menu drops down).
+        /// <summary>
+        /// The containers the open view's page shows (shown, and on top at their middle), in their order: type, place and
+        /// the settings each was saved with.
+        /// </summary>
+        static string Shown() => string.Join(", ", ((ZendeLiaViewPage)View().SelectedTab).Panel.Controls.OfType<frmBaseContainer>()
+            .Where(c => c.Visible && c.Parent.GetChildAtPoint(new System.Drawing.Point(c.Left + c.Width / 2, c.Top + c.Height / 2)) == c).OrderBy(c => c.Index)
+            .Select(c => c.ContainerType + " at " + c.Location.X + "," + c.Location.Y + (c is frmGaugeContainer g ? " range " + g.DateRange + " " + g.StartDate + "-" + g.EndDate
+                : c is frmChartContainer chart ? " chart " + chart.SelectedChartID + " range " + chart.DateRange + " " + chart.StartDate + "-" + chart.EndDate : "")));
+
+        /// <summary>Types a date range into the calendar and presses OK.</summary>
+        static void Dates(Form calendar, DateTime from, DateTime through)
+        {
+            ((ComboBox)Ui.Field(calendar, "cmbDate")).Text = from.ToString(userVars.dateFormat);
+            ((ComboBox)Ui.Field(calendar, "cmbDate2")).Text = through.ToString(userVars.dateFormat);
+            Press(calendar, "toolStrip1", "btnOk");
+        }
+
+        // Dashboard > Views: a saved view is listed in the menu and opens from its own entry as a user clicks it there (the
+        // entries are made as the menu drops down). Its page shows each container where it was saved (tiled from the page's
+        // menu), with its settings: the gauge's Custom range and the chart container's range (its only one, Custom) with the
+        // dates given in the calendar. Its chart stays unset (int.MinValue): the container's "Select Existing Chart..." does
+        // nothing (frmChartContainer overrides it empty).
         [Fact]
         public void SavedViewOpensFromItsEntryInTheViewsMenu()
         {
             string name = Unique("Digesters");
-            var opened = OnMain(main =>
+            var (saved, opened) = OnMain(main =>
             {
-                Click(main, "rbtnNewView", "rbtnAddViewPage", "rbtnAddChartContainer");
+                Click(main, "rbtnNewView", "rbtnAddDataContainer", "rbtnAddGaugeContainer", "rbtnAddChartContainer");
+                var page = (ZendeLiaViewPage)View().SelectedTab;
+                Ui.Call(page, "mnu_TileContainers", null, EventArgs.Empty);
+                var gauge = page.Panel.Controls.OfType<frmGaugeContainer>().Single();
+                var chart = page.Panel.Controls.OfType<frmChartContainer>().Single();
+                var range = (ComboBox)Ui.Field(gauge, "_cmbRange");
+                Ui.Run(() => { range.SelectedIndex = (int)GaugeContainerDailyRange.Custom; Ui.Call(gauge, "_cmbRange_SelectionChangeCommitted", range, EventArgs.Empty); },
+                    (f => f is ZendeLia.Calendar, f => Dates(f, Database.Month, Database.Month.AddDays(30))));
+                Ui.Run(() => Ui.Call(chart, "_cmbRange_DropDownClosed", Ui.Field(chart, "_cmbRange"), EventArgs.Empty),
+                    (f => f is ZendeLia.Calendar, f => Dates(f, Database.Month.AddMonths(-1), Database.Month.AddDays(-1))));
+                string before = Shown();
                 Ui.Run(() => Click(main, "rbtnSave"), (f => f is frmViewName, f => NameView(f, name)));
                 CloseDashboard();
                 var ribbon = (DevExpress.XtraBars.Ribbon.RibbonControl)Ui.Field(main, "ribbon");
@@ -86,10 +116,12 @@ namespace Operator10.Tests
                 var views = ((ToolStrip)Ui.Field(ribbon, "body")).Items.OfType<ToolStripDropDownItem>().Single(i => i.Text == "Views");
                 views.ShowDropDown();
                 views.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == name).PerformClick();
-                try { return frmDashboard.Instance.Text + " " + string.Join(", ", Containers()); }
+                try { return (before, frmDashboard.Instance.Text + ": " + Shown()); }
                 finally { CloseDashboard(); }
             });
-            Assert.Equal(name + " Page 2: Chart", opened);
+            Assert.Equal("Data at 0,0, Gauge at 301,0 range " + (int)GaugeContainerDailyRange.Custom + " 202603010000-202603310000, " +
+                "Chart at 602,0 chart " + int.MinValue + " range 0 202602010000-202602280000", saved);
+            Assert.Equal(name + ": " + saved, opened);
         }
     }
 }
