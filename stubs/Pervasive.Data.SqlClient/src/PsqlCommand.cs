@@ -133,7 +133,7 @@ namespace Pervasive.Data.SqlClient
             List<string> names = new List<string>();
             List<Tuple<string, string, bool>> files = new List<Tuple<string, string, bool>>();
             SqliteCommand cmd = ((PsqlConnection)DbConnection).Inner.CreateCommand();
-            cmd.CommandText = PsqlDialect.ToSqlite(PsqlDialect.JoinScope(PsqlDialect.DefaultValues(CommandText, Columns), Columns), names, castTypes ?? new Dictionary<string, string>(), files);
+            cmd.CommandText = PsqlDialect.ToSqlite(PsqlDialect.JoinScope(PsqlDialect.DefaultValues(PsqlDialect.DeleteJoin(CommandText), Columns), Columns), names, castTypes ?? new Dictionary<string, string>(), files);
             // A table made with USING 'file' has that file in the database's folder, as the engine keeps it (lower case, as
             // the folder's names are); its rows stay in the one SQLite file. BackupUtility knows a database folder by options.btr.
             string folder = Path.GetDirectoryName(new SqliteConnectionStringBuilder(cmd.Connection.ConnectionString).DataSource);

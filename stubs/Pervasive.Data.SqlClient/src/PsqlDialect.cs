@@ -5,6 +5,8 @@
 //   {fn f(...)}               -> f(...);         @@IDENTITY -> last_insert_rowid()
 //   Limit (a column name to Pervasive, e.g. SiteLimit.Limit; a keyword to SQLite) -> "Limit"
 //   INSERT ... OUTPUT INSERTED.c VALUES (...) -> INSERT ... VALUES (...) RETURNING c
+//   DELETE [FROM] a FROM t AS a JOIN ... WHERE ... -> DELETE FROM t WHERE rowid IN (SELECT a.rowid FROM t AS a JOIN ...
+//                                WHERE ...): the rows of t the joins and WHERE select (DeleteJoin)
 //   IN DICTIONARY, USING 'f'  -> removed (the dictionary and the data are one SQLite file); the table a CREATE TABLE
 //                                lays over f goes to dataFiles with f and whether the engine makes f (not IN DICTIONARY)
 //   SET ... (OWNER, TRUEBITCREATE, TRUENULLCREATE ...) -> nothing: the session settings mean nothing to SQLite
@@ -200,6 +202,15 @@ namespace Pervasive.Data.Common
                 }
             }
             return string.Concat(t);
+        }
+
+        // DELETE [FROM] a FROM t AS a JOIN ... WHERE ...: the engine deletes from the table the alias a names the rows the
+        // joins and WHERE select; SQLite deletes from one table only, so those rows go by their rowid. Other statements stay.
+        internal static string DeleteJoin(string sql)
+        {
+            Match m = Regex.Match(sql ?? "", @"^\s*DELETE\s+(?:FROM\s+)?(\w+)\s+FROM\s+(.+?)[\s;]*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            Match table = m.Success ? Regex.Match(m.Groups[2].Value, @"(""[^""]+""|\w+)\s+(?:AS\s+)?" + m.Groups[1].Value + @"(?![\w.])", RegexOptions.IgnoreCase) : m;
+            return table.Success ? "DELETE FROM " + table.Groups[1].Value + " WHERE rowid IN (SELECT " + m.Groups[1].Value + ".rowid FROM " + m.Groups[2].Value + ")" : sql;
         }
 
         // ALTER TABLE t IN DICTIONARY ALTER|MODIFY [COLUMN] c definition: the engine changes the column's definition and
