@@ -754,7 +754,7 @@ namespace ZendeLia
             {
                 try
                 {
-                    System.IO.Directory.Delete(dbPath + "\\" + facDir, true);
+                    System.IO.Directory.Delete(System.IO.Path.Combine(dbPath, facDir), true);
                 }
                 catch
                 {
