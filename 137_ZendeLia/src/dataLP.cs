@@ -535,7 +535,7 @@ namespace ZendeLia
                             // one is rejected, because RowPatchHourly needs a number.
                             case "EntryType":
                             case "UseAsType":
-                                if (!e.IsNullOrEmpty())
+                                if (e.IsNullOrEmpty())
                                 {
                                     e.RejectChanging();
                                 }
