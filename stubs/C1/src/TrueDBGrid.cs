@@ -189,7 +189,6 @@ namespace C1.Win.C1TrueDBGrid
 
         void DataSourceSet(bool holdFields)
         {
-            CloseEditor(false);
             if (list is IBindingList old) old.ListChanged -= ListChanged;
             if (list is BindingSource oldBs) oldBs.PositionChanged -= PositionChanged;
             list = DataSource == null ? null : ListBindingHelper.GetList(DataSource) as IList;
@@ -210,6 +209,8 @@ namespace C1.Win.C1TrueDBGrid
                     }
             }
             rowsDirty = true; row = Math.Max(0, Math.Min(row, RowCount - 1)); firstRow = 0; col = Math.Max(0, Math.Min(col, split.DisplayColumns.Count - 1));
+            // Closed once the columns are the list's as it is now: hiding the editor repaints the grid at once.
+            CloseEditor(false);
             LayoutBars();
             Invalidate();
             OnDataSourceChanged(EventArgs.Empty);

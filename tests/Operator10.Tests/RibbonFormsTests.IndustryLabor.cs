@@ -1,0 +1,71 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    public partial class RibbonFormsTests
+    {
+        /// <summary>An industry of the facility, saved as the industry add window saves it (the empty row's defaults, then Save).</summary>
+        static string AddIndustry(string name) => Database.OnSta(() =>
+        {
+            var data = new dataPreIndustry(Database.Shared.Facility);
+            var row = data.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(row);
+            data.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
+            row["FacName"] = Database.Shared.Facility;
+            row["IndustryName"] = name;
+            row["FullName"] = name + " Co.";
+            var save = new RowEventArgs(row, true, false, false, false);
+            data.grid_ZendeLia_VerifyDataRow(null, save);
+            Assert.True(save.Success);
+            return name;
+        });
+
+        /// <summary>The industry picked in the industry list and its Labor page chosen in the tree.</summary>
+        static void OpenLabor(Form f, string industry)
+        {
+            var grid = (ZendeLiaGrid)Ui.Field(f, "gridIndustry");
+            grid.Select(grid.ZendeLia_BindingSource.List.Cast<DataRowView>().ToList().FindIndex(r => r["IndustryName"] as string == industry));
+            var tree = (TreeView)Ui.Field(f, "tree_Detail");
+            tree.SelectedNode = tree.Nodes.Find("nodeLabor", true)[0];
+        }
+
+        /// <summary>The labor list holds the schedules, each with its day columns (the stored day flags decoded), and no Text2.</summary>
+        static bool LaborListed(Form f, params (string Schedule, int Day)[] shifts)
+        {
+            var grid = (ZendeLiaGrid)Ui.Field(f, "gridLabor");
+            return Closed<MultiEdit>() && grid.ZendeLia_BindingSource.DataSource is DataTable dt && dt.Columns.Contains("Day1")
+                && shifts.All(s => dt.Rows.Cast<DataRow>().Any(r => r["Text1"] as string == s.Schedule && r["Day" + s.Day].Equals(true)))
+                && grid.Columns.Cast<C1.Win.C1TrueDBGrid.C1DataColumn>().Select(c => c.DataField).SequenceEqual(dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+        }
+
+        // Pretreatment > Industries, an industry, Labor > New, twice: each shift is entered in the add window's cells and
+        // listed with its day columns; both are listed so on reopen.
+        [Fact]
+        public void IndustryLaborShiftsAreAddedAndListedOnReopen()
+        {
+            string industry = AddIndustry(Unique("Tanner"));
+            Func<string, string, Action<Form>> shift = (name, day) => f =>
+            {
+                Type(f, ("Text1", name), ("Double1", "2.5"), (day, "1"));
+                Press(f, "zendeLiaToolStrip2", "btnOk");
+            };
+            Action<Form> add = f => Press(f, "navLabor", "zendeLiaBindingNewItem");
+            var seen = OnPre(() => OnMain(main => Open(main, "rbtnPreIndustries_ItemClick",
+                (f => f is frmIndustry && IndustryListed(f, industry), f => OpenLabor(f, industry)),
+                (f => f is frmIndustry && LaborListed(f), add),
+                (f => f is MultiEdit, shift("Day", "Day1")),
+                (f => f is frmIndustry && LaborListed(f, ("Day", 1)), add),
+                (f => f is MultiEdit, shift("Weekend", "Day6")),
+                (f => f is frmIndustry && LaborListed(f, ("Day", 1), ("Weekend", 6)), f => f.Close()))
+                .Concat(Open(main, "rbtnPreIndustries_ItemClick",
+                    (f => f is frmIndustry && IndustryListed(f, industry), f => OpenLabor(f, industry)),
+                    (f => f is frmIndustry && LaborListed(f, ("Day", 1), ("Weekend", 6)), f => f.Close()))).ToList()));
+            Assert.Equal(new[] { "frmIndustry", "frmIndustry", "MultiEdit", "frmIndustry", "MultiEdit", "frmIndustry", "frmIndustry", "frmIndustry" }, seen);
+        }
+    }
+}
