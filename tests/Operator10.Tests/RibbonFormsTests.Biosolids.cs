@@ -9,12 +9,13 @@ namespace Operator10.Tests
 {
     public partial class RibbonFormsTests
     {
-        /// <summary>Picks the row of a pick list (once its refresh has filled it) whose column holds the text, and presses OK.</summary>
+        /// <summary>Picks the row of a pick list (once its refresh has listed it) whose column holds the text, and presses OK.</summary>
         static void PickRow(Form f, string column, string text)
         {
             var grid = ((frmPickList)f).c1TrueDBGrid1;
-            for (int i = 0; i < 100 && (grid.ZendeLia_BindingSource?.List == null || !grid.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-            grid.SelectMultiple(new[] { grid.ZendeLia_BindingSource.List.Cast<DataRowView>().ToList().FindIndex(r => r[column] as string == text) });
+            int Row() => grid.Visible && grid.ZendeLia_BindingSource?.List is System.Collections.IList list ? list.Cast<DataRowView>().ToList().FindIndex(r => r[column] as string == text) : -1;
+            for (int i = 0; i < 100 && Row() < 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            grid.SelectMultiple(new[] { Row() });
             ((frmPickList)f).OK_Click(f, EventArgs.Empty);
         }
 
