@@ -63,16 +63,16 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "frmIndustry", "MultiEdit", "frmIndustry", "frmIndustry" }, seen);
         }
 
-        /// <summary>A pretreatment sampling point, a parameter and their L:P, entered through the data classes as their grids enter them.</summary>
-        static (string Point, string Par) PreLP() => Database.OnSta(() =>
+        /// <summary>A pretreatment sampling point (or a location of the type), a parameter and their L:P, entered through the data classes as their grids enter them.</summary>
+        static (string Point, string Par) PreLP(dataLocation.LocType type = dataLocation.LocType.PreSampPoint) => Database.OnSta(() =>
         {
-            string point = AddLocation(Unique("Outfall"), dataLocation.LocType.PreSampPoint), par = AddParameter(Unique("Zn"), "mg/L");
+            string point = AddLocation(Unique("Outfall"), type), par = AddParameter(Unique("Zn"), "mg/L");
             var lp = new dataLP(Database.Shared.Facility);
             DataRow row = lp.GetSchemaPatched().NewRow();
             lp.grid_ZendeLia_VerifyDataRow(lp, new RowEventArgs(row, false, true, false, false));
             row["FacDir"] = Database.Shared.FacDir;
             row["FacName"] = Database.Shared.Facility;
-            row["LocType"] = dataLocation.LocType.PreSampPoint;
+            row["LocType"] = type;
             row["LocName"] = point;
             row["ParName"] = par;
             row["Units"] = "mg/L";

@@ -1,6 +1,7 @@
 // Stand-in for the Pervasive PSQL ADO.NET provider's data reader: reads SQLite's rows and gives each column the CLR
 // type Pervasive gives its declared type (INTEGER is Int32 there, Int64 in SQLite) or, for CAST(... AS type) AS name,
-// its CAST type (BIT is Boolean); any other expression gives integers as Int32 when they fit, as the engine does.
+// its CAST type (BIT is Boolean), for COALESCE(column, integer) AS name Int32; any other expression gives integers as
+// Int32 when they fit, as the engine does.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -17,7 +17,8 @@
 //   a number beyond 1E307     -> (mantissa * pow(2, exponent)), which SQLite reads exactly (its text a step off or infinite)
 //   CAST(x AS INTEGER) (or another integer type) -> CAST(PSQL_INTEGER(x) AS INTEGER): x bound as binary is stored as its
 //                                bytes, which the engine reads as the column's little-endian number (SQLite's CAST as text)
-// It also notes the type of each CAST(... AS type) AS alias, the result's column type where Pervasive gives one.
+// It also notes the type of each CAST(... AS type) AS alias (and of COALESCE(column, integer) AS alias: INTEGER), the
+// result's column type where Pervasive gives one.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -135,6 +136,9 @@ namespace Pervasive.Data.Common
                     }
                     // A function whose last argument is a text literal, e.g. COALESCE(t.Name, '') AS Name, gives text.
                     else if (previous != null && previous.StartsWith("'") && Is(next, "AS") && after.Length > 0) castTypes[after.Trim('\'', '"', '[', ']')] = "VARCHAR";
+                    // COALESCE (or ISNULL) of a column and an integer literal, e.g. COALESCE(t2.ParDecimal, 0) AS ParDecimal, gives an integer.
+                    else if (previous != null && previous.All(char.IsDigit) && words[words.Count - 2] == "," && Is(next, "AS") && after.Length > 0
+                             && Regex.IsMatch(statement.ToString(), @"\b(COALESCE|IFNULL)\s*\([^()]*$", RegexOptions.IgnoreCase)) castTypes[after.Trim('\'', '"', '[', ']')] = "INTEGER";
                     foreach (int[] top in tops.Where(top => top[0] == depth)) statement.Append(" LIMIT " + top[1]);
                     tops.RemoveAll(top => top[0] == depth);
                     depth--;

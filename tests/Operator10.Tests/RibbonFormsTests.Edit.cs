@@ -1,0 +1,36 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZendeLia;
+
+namespace Operator10.Tests
+{
+    /// <summary>The add and edit windows of the data classes (frmDataItemAdd) as the lists open them, and their titles.</summary>
+    public partial class RibbonFormsTests
+    {
+        /// <summary>The row of the list in the form's grid field (once its refresh has filled it) whose column holds the text.</summary>
+        static DataRow Row(Form f, string grid, string column, string text) => ((ZendeLiaGrid)Ui.Field(f, grid)).ZendeLia_BindingSource.DataSource is DataTable dt
+            ? dt.Rows.Cast<DataRow>().FirstOrDefault(r => r[column] as string == text) : null;
+
+        // Setup > L:P > Edit: the decimals of a location's parameter are changed in the edit window and listed on reopen.
+        [Fact]
+        public void LocationParameterDecimalsAreEditedAndListedOnReopen()
+        {
+            string loc = PreLP(dataLocation.LocType.Location).Point;
+            object decimals = null;
+            Func<Form, ZendeLiaGrid> grid = f => (ZendeLiaGrid)Ui.Field(f, "gridLP");
+            var seen = OnMain(main => Open(main, "rbtnLP_ItemClick",
+                (f => f is frmLP && Row(f, "gridLP", "LocName", loc) != null,
+                    f => grid(f).Select(grid(f).ZendeLia_BindingSource.List.Cast<DataRowView>().ToList().FindIndex(r => r["LocName"] as string == loc))),
+                (f => f is frmLP && grid(f).ZendeLia_SelectedRows.Cast<DataRowView>().Any(r => r["LocName"] as string == loc) && ((ToolStrip)Ui.Field(f, "navLP")).Items["zendeLiaBindingEditItem"].Enabled,
+                    f => Press(f, "navLP", "zendeLiaBindingEditItem")),
+                (f => f is frmLPEdit, f => AddItem(f, ("ParDecimal", "3"))),
+                (f => f is frmLP && Closed<frmLPEdit>(), f => f.Close()))
+                .Concat(Open(main, "rbtnLP_ItemClick", (f => f is frmLP && Row(f, "gridLP", "LocName", loc) != null, f => { decimals = Row(f, "gridLP", "LocName", loc)["ParDecimal"]; f.Close(); }))).ToList());
+            Assert.Equal(new[] { "frmLP", "frmLP", "frmLPEdit", "frmLP", "frmLP" }, seen);
+            Assert.Equal(3, decimals);
+        }
+    }
+}
