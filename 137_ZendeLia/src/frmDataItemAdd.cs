@@ -12,7 +12,8 @@ namespace ZendeLia
     /// defaults (VerifyDataRow with MakeEmpty), copies an add-similar row, and on OK hands the row
     /// to VerifyDataRow with Save, which checks and inserts it. Editing shows the selected rows'
     /// values (blank where they differ) and writes each changed field to every row through the
-    /// class's UpdateItem. Key, sort, security and hidden (~) columns are not edited here.
+    /// class's UpdateItem. Key, sort, security and hidden (~) columns are not edited here. A column
+    /// holding an enum's number (Enums) is picked by the enum's names, as the class's grid shows them.
     /// </summary>
     public class frmDataItemAdd : ZendeLiaForm
     {
@@ -21,10 +22,12 @@ namespace ZendeLia
         private readonly bool _edit;
         private readonly DataRow _newRow;
         private readonly Dictionary<DataColumn, Control> _fields = new Dictionary<DataColumn, Control>();
+        private readonly Dictionary<string, Type> _enums;
 
-        public frmDataItemAdd(dataBaseClass Data, MultiEdit.Mode Mode, List<DataRow> Rows)
+        public frmDataItemAdd(dataBaseClass Data, MultiEdit.Mode Mode, List<DataRow> Rows, Dictionary<string, Type> Enums = null)
         {
             _data = Data;
+            _enums = Enums ?? new Dictionary<string, Type>();
             _rows = Rows ?? new List<DataRow>();
             _edit = (Mode == MultiEdit.Mode.editMode || Mode == MultiEdit.Mode.propertiesMode) && _rows.Count > 0;
             Text = (_edit ? "Edit " : "Add ") + Data.Text;
@@ -51,6 +54,7 @@ namespace ZendeLia
                 object value = values.Count == 1 ? values[0] : DBNull.Value;
                 Control field = dc.DataType == typeof(bool)
                     ? new CheckBox { Checked = value is bool && (bool)value, ThreeState = values.Count > 1 } as Control
+                    : _enums.ContainsKey(dc.ColumnName) ? EnumField(_enums[dc.ColumnName], value)
                     : new TextBox { Width = 240, Text = value is DBNull ? "" : value.ToString(), MaxLength = dc.MaxLength > 0 ? dc.MaxLength : 32767 };
                 field.Tag = field is CheckBox ? (object)((CheckBox)field).CheckState : field.Text;
                 _fields.Add(dc, field);
@@ -73,9 +77,19 @@ namespace ZendeLia
                    && !dc.AutoIncrement && dc.DataType != typeof(byte[]) && (dc.DataType == typeof(string) || dc.DataType == typeof(bool) || dc.DataType.IsPrimitive || dc.DataType.GetConstructor(new[] { typeof(string) }) != null);
         }
 
-        private static object Parse(DataColumn dc, Control field)
+        /// <summary>A pick list of the enum's names as the grid shows them (their enm_ resources), the value's name picked.</summary>
+        private static ComboBox EnumField(Type EnumType, object value)
+        {
+            var field = new ComboBox { Width = 240, DropDownStyle = ComboBoxStyle.DropDownList };
+            foreach (Enum item in Enum.GetValues(EnumType)) field.Items.Add(PrivateResources.GetString("enm_" + EnumType.Name + "_" + item));
+            field.SelectedIndex = value is DBNull ? -1 : Array.IndexOf(Enum.GetValues(EnumType), Enum.ToObject(EnumType, value));
+            return field;
+        }
+
+        private object Parse(DataColumn dc, Control field)
         {
             if (field is CheckBox) return ((CheckBox)field).Checked;
+            if (field is ComboBox) return ((ComboBox)field).SelectedIndex < 0 ? DBNull.Value : Convert.ChangeType(Enum.GetValues(_enums[dc.ColumnName]).GetValue(((ComboBox)field).SelectedIndex), dc.DataType);
             string text = field.Text.Trim();
             if (dc.DataType == typeof(string)) return text;
             if (text.Length == 0) return DBNull.Value;

@@ -7,6 +7,7 @@ namespace ZendeLia
     public class frmSiteLimitAdd : frmDataItemAdd
     {
         public frmSiteLimitAdd(MultiEdit.Mode Mode, List<DataRow> Rows = null)
-            : base(new dataSiteLimit(null), Mode, Rows) { }
+            : base(new dataSiteLimit(null), Mode, Rows, new Dictionary<string, System.Type> { { "Agency", typeof(dataSiteLimit.SiteLimitAgency) },
+                { "CalcType", typeof(dataSiteLimit.SiteLimitCalcType) }, { "LimitType", typeof(dataSiteLimit.SiteLimitType) } }) { }
     }
 }

@@ -32,5 +32,22 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "frmLP", "frmLP", "frmLPEdit", "frmLP", "frmLP" }, seen);
             Assert.Equal(3, decimals);
         }
+
+        // Biosolids > Site limits > New: a limit's agency, calculation and limit type are picked by the names the list shows;
+        // the limit is saved and listed with them.
+        [Fact]
+        public void SiteLimitIsAddedWithTheNamesTheListShows()
+        {
+            var (site, par) = PreLP(dataLocation.LocType.BioSite);
+            DataRow listed = null;
+            var seen = OnMain(main => Open(main, "rbtnSiteLimits_ItemClick",
+                (f => f is frmSiteLimits, f => Press(f, "navSiteLimits", "zendeLiaBindingNewItem")),
+                (f => f is frmSiteLimitAdd, f => AddItem(f, ("FacName", Database.Shared.Facility), ("LocName", site), ("ParName", par),
+                    ("Agency", "State"), ("CalcType", "Year Sum"), ("LimitType", "Upper"), ("Limit", "40"))),
+                (f => f is frmSiteLimits && Row(f, "grid", "LocName", site) != null, f => { listed = Row(f, "grid", "LocName", site); f.Close(); })));
+            Assert.Equal(new[] { "frmSiteLimits", "frmSiteLimitAdd", "frmSiteLimits" }, seen);
+            Assert.Equal(new object[] { (int)dataSiteLimit.SiteLimitAgency.State, (int)dataSiteLimit.SiteLimitCalcType.YearSum, (int)dataSiteLimit.SiteLimitType.Upper, 40.0 },
+                new[] { listed["Agency"], listed["CalcType"], listed["LimitType"], listed["Limit"] });
+        }
     }
 }
