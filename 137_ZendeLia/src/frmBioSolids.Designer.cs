@@ -1046,7 +1046,7 @@ namespace ZendeLia
             this.Controls.Add(this.toolStrip);
             this.KeyPreview = true;
             this.Name = "frmBioSolids";
-            this.Text = "BioSolids (Location)";
+            this.Text = "BioSolids";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmBioSolids_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmBioSolids_FormClosed);
             this.Load += new System.EventHandler(this.frmBioSolids_Load);

@@ -49,5 +49,18 @@ namespace Operator10.Tests
             Assert.Equal(new object[] { (int)dataSiteLimit.SiteLimitAgency.State, (int)dataSiteLimit.SiteLimitCalcType.YearSum, (int)dataSiteLimit.SiteLimitType.Upper, 40.0 },
                 new[] { listed["Agency"], listed["CalcType"], listed["LimitType"], listed["Limit"] });
         }
+
+        // Biosolids > Biosolids: the window and its add window carry the plain name of the list.
+        [Fact]
+        public void BiosolidsWindowsCarryThePlainNameOfTheirList()
+        {
+            string list = null, add = null;
+            var seen = Ribbon("rbtnBiosolids_ItemClick",
+                (f => f is frmBioSolids, f => { list = f.Text; Press(f, "bindingNavigator", "zendeLiaBindingNewItem"); }),
+                (f => f is frmLocationAdd, f => { add = f.Text; f.Close(); }),
+                (f => f is frmBioSolids && Closed<frmLocationAdd>(), f => f.Close()));
+            Assert.Equal(new[] { "frmBioSolids", "frmLocationAdd", "frmBioSolids" }, seen);
+            Assert.Equal(new[] { "BioSolids", "Add BioSolids" }, new[] { list, add });
+        }
     }
 }
