@@ -18,7 +18,7 @@ namespace Operator10.Tests
                 Click(main, "rbtnPrint_ItemClick");
             }, (f => f is frmPrintDialog, f => Ui.Click(f, "btnOK_Click")), (f => f is frmLogDocument, f => Ui.Click(f, "btnNo_Click"))));
             string text = Printer.Text();
-            Assert.Matches(@"12/01/2026 +5\.50", text);
+            Assert.Matches(Regex.Escape(First.ToString("d")) + @" +5\.50", text);
         }
 
         // Print: values stored before the view opens print as the grid shows them (its own cell drawing formats them by
