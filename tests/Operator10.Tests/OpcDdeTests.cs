@@ -50,6 +50,10 @@ namespace Operator10.Tests
                 key.SetValue("Server", Database.Server);
                 key.SetValue("Database", db.DataDb);
             }
+            // A config file left by a test host ended mid-test (empty where a save was cut short) would stop the next
+            // start at the program's "Failed to Set Provider" box: each test starts with none, as Dispose leaves it.
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ZendeLia", "Operator10",
+                dataFacility.FacilityType.WasteWater.ToStringAppName(), "OpcDde", "OpcDdeConfig.xml"));
             // What a keycode with the OPC/DDE option grants: the jobs begin behind the licence check.
             userVars.OPCDDELicense = true;
             logStart = File.Exists(LogFile) ? new FileInfo(LogFile).Length : 0;
