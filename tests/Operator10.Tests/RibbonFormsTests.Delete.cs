@@ -28,12 +28,6 @@ namespace Operator10.Tests
             for (int i = 0; i < 1200 && Application.OpenForms.Cast<Form>().Any(f => f != main && f.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
         }, steps);
 
-        static int Count(string query, params ZendeLiaSqlParam[] values)
-        {
-            using (var sql = new Sql(Database.Server, Database.Shared.DataDb, false))
-                return sql.ReadInt(query, new SqlParams(values));
-        }
-
         // Setup > Locations: two locations are deleted from the list, one with a sampling event under it (its SamplingLoc,
         // SamplingPar, SamplingMPar and SamplingMulti rows go too); neither is listed on reopen nor left in the database.
         [Fact]
@@ -60,28 +54,10 @@ namespace Operator10.Tests
                     f.Close();
                 }))).ToList());
             Assert.Equal(new[] { "frmPickList", ": &Delete: Locations, 1", "frmPickList", ": &Delete: Locations, 1", "frmPickList", "frmPickList" }, seen);
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM \"" + Database.Shared.FacDir + "_Location\" WHERE LocName IN (@plain, @sampled)", new ZendeLiaSqlParam("@plain", plain), new ZendeLiaSqlParam("@sampled", sampled)));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM SamplingLoc WHERE ID = @id", new ZendeLiaSqlParam("@id", loc)));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM SamplingPar WHERE ID = @id", new ZendeLiaSqlParam("@id", par)));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM SamplingMulti WHERE IDRef = @id", new ZendeLiaSqlParam("@id", par)) + Count("SELECT COUNT(*) FROM SamplingMPar WHERE IDRef = @id", new ZendeLiaSqlParam("@id", par)));
-        }
-
-        /// <summary>The facility's location, parameter and L:P, with a value on each of the days, entered as Database.EnterMonth enters them.</summary>
-        static void AddLP(string loc, string par, params int[] days)
-        {
-            AddLocation(loc);
-            AddParameter(par, "mg/L");
-            var lp = new dataLP(Database.Shared.Facility);
-            var row = lp.GetSchemaPatched().NewRow();
-            lp.grid_ZendeLia_VerifyDataRow(lp, new RowEventArgs(row, false, true, false, false));
-            row["FacDir"] = Database.Shared.FacDir;
-            row["FacName"] = Database.Shared.Facility;
-            row["LocType"] = dataLocation.LocType.Location;
-            row["LocName"] = loc;
-            row["ParName"] = par;
-            row["Units"] = "mg/L";
-            Assert.True(lp.AddItem(Database.Shared.Facility, row));
-            foreach (int d in days) Assert.True(dataData.UpdateItem(Database.Shared.Facility, loc, par, Database.Month.AddDays(d - 1), new TypedData(2.5 * d)));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM \"" + Database.Shared.FacDir + "_Location\" WHERE LocName IN (@plain, @sampled)", ("@plain", plain), ("@sampled", sampled)));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM SamplingLoc WHERE ID = @id", ("@id", loc)));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM SamplingPar WHERE ID = @id", ("@id", par)));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM SamplingMulti WHERE IDRef = @id", ("@id", par)) + Count("SELECT COUNT(*) FROM SamplingMPar WHERE IDRef = @id", ("@id", par)));
         }
 
         /// <summary>The L:P window lists the L:P (or, with no parameter named, a row of the location).</summary>
@@ -93,8 +69,8 @@ namespace Operator10.Tests
         [Fact]
         public void LocationParameterIsDeletedWithItsValues()
         {
-            string loc = Unique("Basin"), par = Unique("BOD");
-            Database.OnSta(() => { AddLP(loc, par, 1, 2, 3); return 0; });
+            var (loc, par) = PreLP(dataLocation.LocType.Location);
+            Database.OnSta(() => new[] { 1, 2, 3 }.Select(d => dataData.UpdateItem(Database.Shared.Facility, loc, par, Database.Month.AddDays(d - 1), new TypedData(2.5 * d))).ToList()).ForEach(Assert.True);
             var seen = OnMain(main => Child(main, "rbtnLP_ItemClick",
                 (f => f is frmLP && ListedLP(f, loc, par), f => Delete(f, "gridLP", "navLP", ("LocName", loc), ("ParName", par))), (Ui.IsMessage, Yes),
                 (f => f is frmLP && !ListedLP(f, loc, par), f => f.Close()))
@@ -104,7 +80,7 @@ namespace Operator10.Tests
                     f.Close();
                 }))).ToList());
             Assert.Equal(new[] { "frmLP", "Please confirm that you wish to delete the selected\nLocation:Parameter record(s) as it will remove the selected\nrecord(s) as well as data from the following sections:\n\n     • Data Values (3)\n: Do you wish to continue?", "frmLP", "frmLP" }, seen);
-            var at = new[] { new ZendeLiaSqlParam("@loc", loc), new ZendeLiaSqlParam("@par", par) };
+            var at = new (string, object)[] { ("@loc", loc), ("@par", par) };
             Assert.Equal(0, Count("SELECT COUNT(*) FROM LP WHERE LocName = @loc AND ParName = @par", at));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM \"" + Database.Shared.FacDir + "_Data\" WHERE LocName = @loc AND ParName = @par", at));
         }
@@ -131,7 +107,7 @@ namespace Operator10.Tests
                     f.Close();
                 }))).ToList());
             Assert.Equal(new[] { "frmPickList" }, seen);
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM Facility WHERE FacName = @name", new ZendeLiaSqlParam("@name", name)));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM Facility WHERE FacName = @name", ("@name", name)));
             using (var sql = new Sql(Database.Server, Database.Shared.DataDb, false))
                 Assert.False(sql.TableExists(dir + "_Location"));
             Assert.False(System.IO.Directory.Exists(folder));
