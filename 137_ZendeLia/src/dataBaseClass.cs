@@ -189,13 +189,14 @@ namespace ZendeLia
 					DataTable dtNew = FetchRawData(e.Argument);
 					dt_Patch(dtNew, e.Argument);
 					if (OnRefreshReady != null) OnRefreshReady(this, new RefreshEventArgs(dtNew));
-					// Clear and Merge are marshalled to the grid's thread by InvokeEx, since this
+					// Clear and Merge, and the binding's suspend and resume (which redraw the grid and
+					// its navigator), are marshalled to the grid's thread by InvokeEx, since this
 					// handler may run off the UI thread. Any exception ends the refresh silently,
 					// with no data flagged as available.
-					g.ZendeLia_BindingSource.SuspendBinding();
+					g.InvokeEx(x => g.ZendeLia_BindingSource.SuspendBinding());
 					g.InvokeEx(x => ((DataTable)g.ZendeLia_BindingSource.DataSource).Clear());
 					g.InvokeEx(x => ((DataTable)g.ZendeLia_BindingSource.DataSource).Merge(dtNew));
-					g.ZendeLia_BindingSource.ResumeBinding();
+					g.InvokeEx(x => g.ZendeLia_BindingSource.ResumeBinding());
 					DataAvailable = true;
 					if (OnRefreshComplete != null) OnRefreshComplete(this, new RefreshEventArgs((DataTable)g.ZendeLia_BindingSource.DataSource));
 				}

@@ -39,5 +39,29 @@ namespace Operator10.Tests
             using (var sql = new Sql(Database.Server, db.DataDb, false))
                 Assert.Equal("Aeration basin", sql.ReadString($"SELECT Description FROM \"{db.FacDir}_Location\" WHERE LocName = @loc", new SqlParams("@loc", "Basin", SqlDbType.VarChar)));
         }
+
+        // A worker started while a window loads (as a list's refresh starts in its Load) does the window's work through
+        // InvokeEx on the window's thread: Mono knows that thread only after Load, and a worker once ran it on its own.
+        [Fact]
+        public void AWorkerStartedInLoadDoesTheWindowsWorkOnItsThread()
+        {
+            System.Threading.Thread ran = null;
+            var ui = Database.OnSta(() =>
+            {
+                using (var form = new Form())
+                using (var done = new System.Threading.ManualResetEvent(false))
+                {
+                    form.Load += (s, e) =>
+                    {
+                        System.Threading.ThreadPool.QueueUserWorkItem(_ => { form.InvokeEx(f => ran = System.Threading.Thread.CurrentThread); done.Set(); });
+                        done.WaitOne(500);
+                    };
+                    form.Show();
+                    for (int i = 0; i < 100 && ran == null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    return System.Threading.Thread.CurrentThread;
+                }
+            });
+            Assert.Same(ui, ran);
+        }
     }
 }

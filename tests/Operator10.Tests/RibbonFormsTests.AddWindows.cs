@@ -183,6 +183,13 @@ namespace Operator10.Tests
             list.AttachedNavigator.NewItem.PerformButtonClick();
         }
 
+        /// <summary>
+        /// A list whose refresh has ended, as a user finds it: its worker done and the selection it held before the refresh put
+        /// back (none on a first open), the refresh's last step, taken after the rows are shown.
+        /// </summary>
+        static bool Settled(ZendeLiaGrid list) => list.Visible && !((System.ComponentModel.BackgroundWorker)Ui.Field(list, "refreshWork")).IsBusy
+            && list.SelectedRows.Count == (((System.Collections.ArrayList)Ui.Field(list, "_selectedRows"))?.Count ?? 0);
+
         /// <summary>A list of the security window (once its refresh has filled it) holds a row whose column is the text.</summary>
         static bool ListedIn(ZendeLiaGrid list, string column, string text) => list.ZendeLia_BindingSource.DataSource is DataTable dt &&
             dt.Rows.Cast<DataRow>().Any(r => r[column] as string == text);
@@ -235,7 +242,7 @@ namespace Operator10.Tests
                 string user = AddUser(Unique("Clerk"));
                 Func<Form, ZendeLiaGrid> users = f => ((frmUserSecurity)f).gridUserSecurityList;
                 var seen = OnMain(main => Open(main, "bsbtnSecurity_ItemClick",
-                    (f => f is frmUserSecurity && ListedIn(users(f), "UserName", ZendeLiaLicense.UserName), f => NewOnTab(f, "tabUserSecurityList", users(f))),
+                    (f => f is frmUserSecurity && ListedIn(users(f), "UserName", ZendeLiaLicense.UserName) && Settled(users(f)), f => NewOnTab(f, "tabUserSecurityList", users(f))),
                     (f => f is MultiEdit, f =>
                     {
                         PressCell(f, "UserName");

@@ -78,6 +78,8 @@ namespace Operator10.Tests
         {
             var ts = (ToolStrip)Ui.Field(f, strip);
             var item = ts.Items[name];
+            // As a user waits for it: a list's buttons are enabled once its refresh has filled it.
+            for (int i = 0; i < 100 && !item.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             if (item is ToolStripSplitButton split) { split.PerformButtonClick(); return; }
             var at = new System.Drawing.Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
             foreach (var (handler, button) in new[] { ("OnMouseMove", MouseButtons.None), ("OnMouseDown", MouseButtons.Left), ("OnMouseUp", MouseButtons.Left) })

@@ -77,10 +77,12 @@ namespace Operator10.Tests
                 };
                 timer.Start();
                 job();
-                for (int i = 0; i < 40 && queue.Count > 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                // The steps of windows the job left open (shown without a dialog) run after it returns: on a busy machine
+                // they take seconds, so the run waits for them as long as the timer would (60 s), not two seconds.
+                for (int i = 0; i < 1200 && queue.Count > 0 && ticks <= 600; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             }
             if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
-            Assert.Empty(queue);
+            Assert.True(queue.Count == 0, queue.Count + " step(s) not reached; windows seen: " + string.Join(" | ", seen));
             return seen;
         }
     }
