@@ -75,14 +75,16 @@ namespace Operator10.Tests
                     // A step that throws ends the run (its windows closed on the next tick) and fails the test with its own error.
                     form.BeginInvoke((Action)(() => { try { step.Act(form); } catch (Exception ex) { failed = ex; ticks = 600; } }));
                 };
+                var before = Application.OpenForms.Cast<Form>().ToList();
                 timer.Start();
                 job();
-                // The steps of windows the job left open (shown without a dialog) run after it returns: on a busy machine
-                // they take seconds, so the run waits for them as long as the timer would (60 s), not two seconds.
-                for (int i = 0; i < 1200 && queue.Count > 0 && ticks <= 600; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                // The steps of windows the job left open (shown without a dialog) run after it returns: on a busy machine they
+                // take seconds, so while such a window is open the run waits for them as long as the timer would (60 s).
+                for (int i = 0; queue.Count > 0 && ticks <= 600 && (i < 40 || Application.OpenForms.Cast<Form>().Any(f => f.Visible && !before.Contains(f))); i++)
+                { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             }
             if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
-            Assert.True(queue.Count == 0, queue.Count + " step(s) not reached; windows seen: " + string.Join(" | ", seen));
+            Assert.Empty(queue);
             return seen;
         }
     }
