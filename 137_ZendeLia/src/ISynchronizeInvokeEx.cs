@@ -10,8 +10,7 @@ namespace ZendeLia
         {
           // Under Mono a window's thread is recorded only after its Load, and until then InvokeRequired is false and
           // Invoke runs on the caller: a worker posts to the form's window (made) and waits, as Invoke does.
-          System.Windows.Forms.Control control = @this as System.Windows.Forms.Control;
-          System.Windows.Forms.Form form = control == null ? null : control as System.Windows.Forms.Form ?? control.FindForm();
+          System.Windows.Forms.Form form = (@this as System.Windows.Forms.Control)?.FindForm();
           if (!@this.InvokeRequired && form != null && form.IsHandleCreated && !form.IsDisposed && System.Threading.Thread.CurrentThread.IsThreadPoolThread)
           {
             form.EndInvoke(form.BeginInvoke(action, new object[] {@this}));
