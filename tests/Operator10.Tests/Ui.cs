@@ -56,12 +56,19 @@ namespace Operator10.Tests
             var queue = new Queue<(Func<Form, bool> Which, Action<Form> Act)>(steps);
             var seen = new List<string>();
             Exception failed = null;
+            // The number of modal windows up as each running step began: a step runs to its end before the next is taken, as a
+            // user waits for a window's handler, unless it opened a modal window whose steps follow. A tick inside a step that
+            // pumps (MultiEdit's OK, Press waiting for a button) otherwise acted on the window below its dialog, and Mono ignores
+            // a Close while another modal window is active.
+            var running = new Stack<int>();
+            int modal() => Application.OpenForms.Cast<Form>().Count(f => f.Visible && f.Modal);
             using (var timer = new Timer { Interval = 100 })
             {
                 int ticks = 0;
                 timer.Tick += (s, e) =>
                 {
                     if (++ticks > 600) { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); return; }
+                    if (running.Count > 0 && modal() <= running.Peek()) return;
                     var form = queue.Count == 0 ? null : Shown(queue.Peek().Which);
                     if (form == null)
                     {
@@ -73,7 +80,7 @@ namespace Operator10.Tests
                     seen.Add(IsMessage(form) ? MessageText(form) : form.GetType().Name);
                     // Acted on from the message queue, so the tick ends before a step opens a modal window.
                     // A step that throws ends the run (its windows closed on the next tick) and fails the test with its own error.
-                    form.BeginInvoke((Action)(() => { try { step.Act(form); } catch (Exception ex) { failed = ex; ticks = 600; } }));
+                    form.BeginInvoke((Action)(() => { running.Push(modal()); try { step.Act(form); } catch (Exception ex) { failed = ex; ticks = 600; } finally { running.Pop(); } }));
                 };
                 var before = Application.OpenForms.Cast<Form>().ToList();
                 timer.Start();
