@@ -91,7 +91,8 @@ namespace Operator10.Tests
                 { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             }
             if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
-            Assert.Empty(queue);
+            // Thrown as Assert.Empty throws it (AutoUpdateTests catches it), with the windows seen.
+            if (queue.Count > 0) throw Xunit.Sdk.EmptyException.ForNonEmptyCollection(queue.Count + " steps left; seen: " + string.Join(", ", seen));
             return seen;
         }
     }
