@@ -10,12 +10,12 @@ namespace ZendeLia
         {
           // Under Mono a window's thread is recorded only after its Load, and until then InvokeRequired is false and
           // Invoke runs on the caller: a worker posts to the form's window (made) and waits, as Invoke does.
-          System.Windows.Forms.Form form = (@this as System.Windows.Forms.Control)?.FindForm();
+          System.Windows.Forms.Form form = System.Threading.Thread.CurrentThread.IsThreadPoolThread ? (@this as System.Windows.Forms.Control)?.FindForm() : null;
           // A dialog about to open (a pick list starts its refresh just before it is shown) is waited for a moment, so its
           // controls are not changed from the worker while the window makes them.
-          for (int i = 0; i < 100 && form != null && !form.IsHandleCreated && !form.IsDisposed && !@this.InvokeRequired && System.Threading.Thread.CurrentThread.IsThreadPoolThread; i++)
+          for (int i = 0; i < 100 && form != null && !form.IsHandleCreated && !form.IsDisposed && !@this.InvokeRequired; i++)
             System.Threading.Thread.Sleep(10);
-          if (!@this.InvokeRequired && form != null && form.IsHandleCreated && !form.IsDisposed && System.Threading.Thread.CurrentThread.IsThreadPoolThread)
+          if (form != null && form.IsHandleCreated && !form.IsDisposed && !@this.InvokeRequired)
           {
             form.EndInvoke(form.BeginInvoke(action, new object[] {@this}));
             return;

@@ -187,7 +187,7 @@ namespace Operator10.Tests
         /// A list whose refresh has ended, as a user finds it: its worker done and the selection it held before the refresh put
         /// back (none on a first open), the refresh's last step, taken after the rows are shown.
         /// </summary>
-        static bool Settled(ZendeLiaGrid list) => list.Visible && !((System.ComponentModel.BackgroundWorker)Ui.Field(list, "refreshWork")).IsBusy
+        static bool Settled(ZendeLiaGrid list) => list.Visible && !Refreshing(list)
             && list.SelectedRows.Count == (((System.Collections.ArrayList)Ui.Field(list, "_selectedRows"))?.Count ?? 0);
 
         /// <summary>A list of the security window (once its refresh has filled it) holds a row whose column is the text.</summary>

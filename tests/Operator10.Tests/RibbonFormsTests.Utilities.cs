@@ -110,8 +110,7 @@ namespace Operator10.Tests
             try
             {
                 var seen = Ribbon("rbtnSetupSchedules_ItemClick",
-                    (f => f is frmServiceScheduler && ((ZendeLiaGrid)Ui.Field(f, "gridServerDB")).Splits[0].Rows.Count > 0
-                        && !((System.ComponentModel.BackgroundWorker)Ui.Field(Ui.Field(f, "gridServerDB"), "refreshWork")).IsBusy, f =>
+                    (f => f is frmServiceScheduler && ((ZendeLiaGrid)Ui.Field(f, "gridServerDB")).Splits[0].Rows.Count > 0 && !Refreshing((ZendeLiaGrid)Ui.Field(f, "gridServerDB")), f =>
                     {
                         status = ((ZendeLiaToolStrip)Ui.Field(f, "statusBar_Main")).ZendeLia_StatusText;
                         ((ZendeLiaGrid)Ui.Field(f, "gridServerDB")).Row = 0;

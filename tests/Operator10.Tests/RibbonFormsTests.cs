@@ -88,6 +88,8 @@ namespace Operator10.Tests
         }
 
         static ZendeLiaGrid Grid(Form f) => (ZendeLiaGrid)Ui.Field(f, "c1TrueDBGrid1");
+        /// <summary>The list's refresh worker is still running.</summary>
+        static bool Refreshing(ZendeLiaGrid list) => ((System.ComponentModel.BackgroundWorker)Ui.Field(list, "refreshWork")).IsBusy;
         /// <summary>The form's list (once its refresh has filled it) holds a row whose column contains the text.</summary>
         static bool Listed(Form f, string column, string text) => Grid(f).ZendeLia_BindingSource.DataSource is System.Data.DataTable dt &&
             dt.Rows.Cast<System.Data.DataRow>().Any(r => Convert.ToString(r[column]).Contains(text));
@@ -375,7 +377,7 @@ namespace Operator10.Tests
         }
 
         /// <summary>The security level shown for a section of the selected user, once the sections are listed.</summary>
-        static System.Data.DataRow Section(Form f, string id) => ((frmUserSecurity)f).gridUserSections is ZendeLiaGrid g && !((System.ComponentModel.BackgroundWorker)Ui.Field(g, "refreshWork")).IsBusy
+        static System.Data.DataRow Section(Form f, string id) => ((frmUserSecurity)f).gridUserSections is ZendeLiaGrid g && !Refreshing(g)
             && g.ZendeLia_BindingSource.DataSource is System.Data.DataTable dt ? dt.Rows.Cast<System.Data.DataRow>().FirstOrDefault(r => (string)r["SectionID"] == id) : null;
 
         // Backstage > Security: a user's level for a section is changed in the sections grid, saved at
