@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
+using C1.Win.C1TrueDBGrid;
 
 namespace ZendeLia
 {
@@ -60,6 +62,9 @@ namespace ZendeLia
         {
             help.SetHelpKeyword(this, "dataUserSecurity.htm");
             Attach(new dataUserSecurity(), gridUserSecurityList, "UserSecurityList");
+            // The users' GroupID drop-down offers the security groups by name.
+            foreach (DataRow group in dataGroupSecurity.GetList().Rows)
+                gridUserSecurityList.Columns["GroupID"].ValueItems.Values.Add(new ValueItem(group["GroupID"].ToString(), group["GroupName"]));
             Attach(new dataGroupSecurity(), gridGroupList, "GroupList");
             Attach(new dataUser(), gridDBuserList, "DBuserList");
             Attach(new dataLPUser(), gridLPUserList, "LPUserList");

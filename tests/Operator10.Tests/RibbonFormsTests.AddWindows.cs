@@ -259,5 +259,51 @@ namespace Operator10.Tests
             }
             finally { userVars.dbName = plant; }
         }
+
+        /// <summary>Clicks the item of the drop-down menu a cell's button opened (Mono lists every tool strip in ToolStripManager's toolstrips).</summary>
+        static void PickDropDown(string text)
+        {
+            var strips = (System.Collections.Generic.List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            var menu = strips.Select(w => w.Target).OfType<ContextMenuStrip>().Last(m => m.Visible);
+            var item = menu.Items.Cast<ToolStripItem>().FirstOrDefault(i => i.Text == text);
+            Assert.True(item != null, "the drop-down offers no " + text);
+            Ui.Call(menu, "OnItemClicked", new ToolStripItemClickedEventArgs(item));
+            menu.Close();
+        }
+
+        // File > Security > Users > New, twice: a user and the facility picked through the cells' buttons and the group
+        // (Restricted, then Full) from the GroupID cell's drop-down. UserSecurity holds each user's group, and the list
+        // shows the group's name, also on reopen. Its own database, as the test above.
+        [Fact]
+        public void UsersAreGivenGroupsThroughTheDropDownAndListedByGroupName()
+        {
+            string plant = Database.Shared.DataDb;
+            var db = Database.OnSta(() => new Database("groupsdb"));
+            try
+            {
+                string clerk = AddUser(Unique("Clerk")), chief = AddUser(Unique("Chief"));
+                Func<Form, ZendeLiaGrid> users = f => ((frmUserSecurity)f).gridUserSecurityList;
+                Func<Form, string, string> group = (f, user) => users(f).ZendeLia_BindingSource.List.Cast<DataRowView>().ToList().FindIndex(r => r["UserName"] as string == user) is int i
+                    && i >= 0 ? users(f).Columns["GroupID"].CellText(i) : null;
+                Func<string, Action<Form>> add = name => f => { PressCell(f, "UserName"); PressCell(f, "FacName"); PressCell(f, "GroupID"); PickDropDown(name); Save(f); };
+                Action<Form> facility = f => Choose(f, r => r["FacName"] as string == db.Facility);
+                var seen = OnMain(main => Open(main, "bsbtnSecurity_ItemClick",
+                    (f => f is frmUserSecurity && ListedIn(users(f), "UserName", ZendeLiaLicense.UserName) && Settled(users(f)), f => NewOnTab(f, "tabUserSecurityList", users(f))),
+                    (f => f is MultiEdit, add("Restricted")),
+                    (Picker<dataUser>, f => Choose(f, r => r["UserName"] as string == clerk)),
+                    (Picker<dataFacility>, facility),
+                    (f => f is frmUserSecurity && Closed<MultiEdit>() && group(f, clerk) == "Restricted" && Settled(users(f)), f => NewOnTab(f, "tabUserSecurityList", users(f))),
+                    (f => f is MultiEdit, add("Full")),
+                    (Picker<dataUser>, f => Choose(f, r => r["UserName"] as string == chief)),
+                    (Picker<dataFacility>, facility),
+                    (f => f is frmUserSecurity && Closed<MultiEdit>() && group(f, chief) == "Full", f => f.Close()))
+                    .Concat(Open(main, "bsbtnSecurity_ItemClick", (f => f is frmUserSecurity && group(f, clerk) == "Restricted" && group(f, chief) == "Full", f => f.Close()))).ToList());
+                Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+                string stored = "SELECT COUNT(*) FROM UserSecurity WHERE UserName = @user AND FacDir = @dir AND GroupID = (SELECT GroupID FROM SecurityGroup WHERE GroupName = @group)";
+                Assert.Equal(1, Count(stored, ("@user", clerk), ("@dir", db.FacDir), ("@group", "Restricted")));
+                Assert.Equal(1, Count(stored, ("@user", chief), ("@dir", db.FacDir), ("@group", "Full")));
+            }
+            finally { userVars.dbName = plant; }
+        }
     }
 }
