@@ -110,6 +110,11 @@ namespace Operator10.Tests
 
         static bool IsFileDialog(Form f) => f.GetType().Name == "DialogForm";
 
+        // Started as its own process with no keycode, the start ends at the licence message; after OK it quits cleanly.
+        [Fact]
+        public void AStartWithoutAKeycodeQuitsCleanlyAfterTheLicenceMessage() =>
+            Assert.Equal(0, Operator10StartTests.ExitCodeAfterTheLicenceMessage("Charts.exe"));
+
         // New chart (frmQuickChart): a daily chart of INFL:FLOW plots this month's values; saved under a
         // name (frmRequestName), it opens again from the chart list (dataCharts pick list) with its values.
         [Fact]

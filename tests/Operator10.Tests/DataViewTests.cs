@@ -121,6 +121,11 @@ namespace Operator10.Tests
                 return sql.ReadInt("SELECT DataViewID FROM DataView WHERE DVName = @name", new SqlParams("@name", name, SqlDbType.VarChar));
         }
 
+        // Started as its own process with no keycode, the start ends at the licence message; after OK it quits cleanly.
+        [Fact]
+        public void AStartWithoutAKeycodeQuitsCleanlyAfterTheLicenceMessage() =>
+            Assert.Equal(0, Operator10StartTests.ExitCodeAfterTheLicenceMessage("DataView.exe"));
+
         [Fact]
         public void EnteredValuesAreStoredAndUndoRedoTakeThemBackAndForth()
         {

@@ -31,33 +31,77 @@ namespace Operator10.Tests
         // no keycode is stored. The code exits the process after the message, so the program runs as its own
         // process and the message is read off its window on the X display.
         [Fact]
-        public void AStartWithoutAKeycodeEndsAtTheLicenceMessage()
+        public void AStartWithoutAKeycodeEndsAtTheLicenceMessage() => OnTheSharedDatabase(() =>
         {
-            var db = Database.Shared;
-            var saved = new[] { (MainKey, "ServerName"), (MainKey, "DbName"), (MainKey, "ProviderType"), (OptionsKey, "CheckForUpdates") }
-                .Select(v => (v.Item1, v.Item2, Value: Registry.CurrentUser.CreateSubKey(v.Item1).GetValue(v.Item2))).ToList();
             Process program = null;
             try
             {
-                using (var key = Registry.CurrentUser.CreateSubKey(MainKey)) { key.SetValue("ServerName", Database.Server); key.SetValue("DbName", db.DataDb); key.SetValue("ProviderType", (int)DBProviderType.Pervasive); }
-                using (var key = Registry.CurrentUser.CreateSubKey(OptionsKey)) key.SetValue("CheckForUpdates", "0");
-                string exe = Path.Combine(Path.GetDirectoryName(typeof(frmOperator10).Assembly.Location), "Operator10.exe");
-                program = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false });
+                program = Process.Start(new ProcessStartInfo("mono", "\"" + Exe("Operator10.exe") + "\"") { UseShellExecute = false });
                 string message = null;
                 for (int i = 0; i < 120 && message == null && !program.HasExited; i++)
                 {
                     Thread.Sleep(500);
                     message = X11.WindowNames().FirstOrDefault(n => n.StartsWith("The license database"));
                 }
-                Assert.Equal("The license database 'WAS123456' does not contain a keycode.", message);
+                Assert.Equal(Message, message);
             }
             finally
             {
                 if (program != null && !program.HasExited) { program.Kill(); program.WaitForExit(); }
+            }
+        });
+
+        const string Message = "The license database 'WAS123456' does not contain a keycode.";
+        static string Exe(string name) => Path.Combine(Path.GetDirectoryName(typeof(frmOperator10).Assembly.Location), name);
+
+        /// <summary>Runs a start with the registry naming the shared database and the update check off; the values are put back after.</summary>
+        static void OnTheSharedDatabase(Action start)
+        {
+            var db = Database.Shared;
+            var saved = new[] { (MainKey, "ServerName"), (MainKey, "DbName"), (MainKey, "ProviderType"), (OptionsKey, "CheckForUpdates") }
+                .Select(v => (v.Item1, v.Item2, Value: Registry.CurrentUser.CreateSubKey(v.Item1).GetValue(v.Item2))).ToList();
+            try
+            {
+                using (var key = Registry.CurrentUser.CreateSubKey(MainKey)) { key.SetValue("ServerName", Database.Server); key.SetValue("DbName", db.DataDb); key.SetValue("ProviderType", (int)DBProviderType.Pervasive); }
+                using (var key = Registry.CurrentUser.CreateSubKey(OptionsKey)) key.SetValue("CheckForUpdates", "0");
+                start();
+            }
+            finally
+            {
                 foreach (var (path, name, value) in saved)
                     using (var key = Registry.CurrentUser.CreateSubKey(path))
                         if (value == null) key.DeleteValue(name, false); else key.SetValue(name, value);
             }
+        }
+
+        /// <summary>
+        /// Starts a program of the suite (DataView.exe, Charts.exe) as its own process, as the main program's start is
+        /// made above, up to its licence message, and presses the box's OK (Enter, while the box is there): the program
+        /// quits. Its exit code shows an exception after the message.
+        /// </summary>
+        internal static int ExitCodeAfterTheLicenceMessage(string exe)
+        {
+            int exitCode = -1;
+            OnTheSharedDatabase(() =>
+            {
+                using (var program = Process.Start(new ProcessStartInfo("mono", "\"" + Exe(exe) + "\"") { UseShellExecute = false }))
+                {
+                    try
+                    {
+                        bool answered = false;
+                        for (int i = 0; i < 120 && !program.WaitForExit(500); i++)
+                            answered |= X11.Press(Message, X11.Return);
+                        Assert.True(answered, "no licence message");
+                        Assert.True(program.HasExited, "the program did not quit");
+                    }
+                    finally
+                    {
+                        if (!program.HasExited) { program.Kill(); program.WaitForExit(); }
+                    }
+                    exitCode = program.ExitCode;
+                }
+            });
+            return exitCode;
         }
 
         /// <summary>

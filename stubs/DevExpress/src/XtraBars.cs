@@ -233,6 +233,9 @@ namespace DevExpress.XtraBars
             box.Controls.Add(new Label { AutoSize = true, Anchor = AnchorStyles.Left, Margin = new Padding(0, 0, 2, 0) });
             box.Controls.Add(editor);
             ToolStripControlHost host = new ToolStripControlHost(box) { Tag = editor };
+            // Disposed with the strip that holds it, as its other items; Mono's host finalizer would dispose the box on
+            // the finalizer thread, which at a program's exit runs after GDI+ and X11 are gone.
+            GC.SuppressFinalize(host);
             BarEditItemLink elink = link as BarEditItemLink;
             editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
             editor.Enter += (s, e) => { if (Manager != null) Manager.ActiveEditItemLink = elink; };
