@@ -250,9 +250,9 @@ namespace Operator10.Tests
         }
 
         [Fact]
-        public void ServiceStartedWithMonoServiceRunsDueSchedulesWithoutADisplay()
+        public void ServiceStartedAsTheReadmeSaysImportsAndWritesTheBackupZipInOnePass()
         {
-            string evDir = Path.Combine(f.Root, "eventlog"), lockFile = Path.Combine(f.Root, "agent.lock");
+            string evDir = Path.Combine(f.Root, "eventlog"), lockFile = Path.Combine(f.Root, "agent.lock"), zip = Path.Combine(f.ZipFolder, f.Db.DataDb + ".zip");
             DateTime day = f.Yesterday.AddDays(-1), lastRun = DateTime.Now.AddDays(-1);
             File.WriteAllText(Path.Combine(f.ImportFolder, "service.imp"),
                 day.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "\t" + f.Db.FacDir.Substring(5) + "\tINFL\tPH\t6.8\r\n");
@@ -268,15 +268,20 @@ namespace Operator10.Tests
                 });
                 f.SetLastRun((int)SchedulerVars.ScheduleType.Sync, lastRun);
                 f.SetLastRun((int)SchedulerVars.ScheduleType.Import, lastRun);
-                // As the README starts it: from the project root, in out/ (-d:out).
+                f.SetLastRun((int)SchedulerVars.ScheduleType.Backup, lastRun);
+                // As the README starts it: from the project root, in out/ (-d:out), in the foreground of an xvfb-run
+                // that gives its utilities a display (a service has no desktop) and ends with it.
                 string outDir = Path.GetDirectoryName(typeof(Operator10Agent).Assembly.Location);
-                var psi = new ProcessStartInfo("mono-service", "-d:" + Path.GetFileName(outDir) + " -l:" + lockFile + " Operator10Agent.exe") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(outDir) };
+                var psi = new ProcessStartInfo("xvfb-run", "-a -s \"-screen 0 1280x1024x24 -noreset\" mono-service --no-daemon -d:" + Path.GetFileName(outDir) + " -l:" + lockFile + " Operator10Agent.exe") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(outDir) };
                 psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + evDir;
-                psi.EnvironmentVariables.Remove("DISPLAY");   // a service has no desktop
+                psi.EnvironmentVariables.Remove("DISPLAY");
+                DateTime started = DateTime.Now;
+                Process agent = Process.Start(psi);
                 try
                 {
-                    Process.Start(psi).WaitForExit();
-                    Assert.True(AgentFixture.WaitFor(() => server.Bodies("/operatorlog/download").Any() && f.Value("PH", day) != null, 60), "the service's sync or import did not run");
+                    // The database is read only once the zip is written (see AgentFixture).
+                    Assert.True(AgentFixture.WaitFor(() => File.Exists(zip) && File.GetLastWriteTime(zip) >= started &&
+                        server.Bodies("/operatorlog/download").Any() && f.Value("PH", day) != null, 60), "the service's backup, sync or import did not run");
                     Assert.Equal(6.8, Convert.ToDouble(f.Value("PH", day)));
                     // The provider the service's check saved is the one a missing setting means.
                     var config = new XmlDocument();
@@ -293,6 +298,7 @@ namespace Operator10.Tests
                         doc.SelectSingleNode("/ZendeLia/Scheduler/SchedulerSettings/SchedulerInterval").InnerText = "60000";
                     });
                 }
+                Assert.True(agent.WaitForExit(10000), "xvfb-run did not end with the service");
                 Assert.True(AgentFixture.WaitFor(() => Directory.Exists(evDir) && Directory.GetFiles(evDir, "*.log", SearchOption.AllDirectories)
                     .Any(e => File.ReadAllText(e).Contains("Operator10Agent stopped.")), 10), "no stop entry in the service's event log");
                 Assert.Contains(Directory.GetFiles(evDir, "*.log", SearchOption.AllDirectories), e => File.ReadAllText(e).Contains("Operator10Agent started."));
