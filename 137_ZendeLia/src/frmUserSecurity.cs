@@ -49,6 +49,8 @@ namespace ZendeLia
             sections.Name = list.Name + "Sections";
             SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
             ZendeLiaBindingNavigator navigator = new ZendeLiaBindingNavigator { AttachGrid = list, Dock = DockStyle.Top };
+            // The record count; with it the navigator follows the list's selection (its New, Edit and Delete buttons).
+            navigator.Items.Add(navigator.CountItem = new ToolStripLabel());
             split.Panel1.Controls.Add(list);
             split.Panel1.Controls.Add(navigator);
             split.Panel2.Controls.Add(sections);

@@ -271,9 +271,9 @@ namespace Operator10.Tests
             menu.Close();
         }
 
-        // File > Security > Users > New, twice: a user and the facility picked through the cells' buttons and the group
-        // (Restricted, then Full) from the GroupID cell's drop-down. UserSecurity holds each user's group, and the list
-        // shows the group's name, also on reopen. Its own database, as the test above.
+        // File > Security > Users > New (the button the list's selection shows), twice: a user and the facility picked through
+        // the cells' buttons and the group (Restricted, then Full) from the GroupID cell's drop-down. UserSecurity holds each
+        // user's group, and the list shows the group's name, also on reopen. Its own database, as the test above.
         [Fact]
         public void UsersAreGivenGroupsThroughTheDropDownAndListedByGroupName()
         {
@@ -288,11 +288,11 @@ namespace Operator10.Tests
                 Func<string, Action<Form>> add = name => f => { PressCell(f, "UserName"); PressCell(f, "FacName"); PressCell(f, "GroupID"); PickDropDown(name); Save(f); };
                 Action<Form> facility = f => Choose(f, r => r["FacName"] as string == db.Facility);
                 var seen = OnMain(main => Open(main, "bsbtnSecurity_ItemClick",
-                    (f => f is frmUserSecurity && ListedIn(users(f), "UserName", ZendeLiaLicense.UserName) && Settled(users(f)), f => NewOnTab(f, "tabUserSecurityList", users(f))),
+                    (f => f is frmUserSecurity && ListedIn(users(f), "UserName", ZendeLiaLicense.UserName) && Settled(users(f)) && users(f).AttachedNavigator.NewItem.Available, f => NewOnTab(f, "tabUserSecurityList", users(f))),
                     (f => f is MultiEdit, add("Restricted")),
                     (Picker<dataUser>, f => Choose(f, r => r["UserName"] as string == clerk)),
                     (Picker<dataFacility>, facility),
-                    (f => f is frmUserSecurity && Closed<MultiEdit>() && group(f, clerk) == "Restricted" && Settled(users(f)), f => NewOnTab(f, "tabUserSecurityList", users(f))),
+                    (f => f is frmUserSecurity && Closed<MultiEdit>() && group(f, clerk) == "Restricted" && Settled(users(f)) && users(f).AttachedNavigator.NewItem.Available, f => NewOnTab(f, "tabUserSecurityList", users(f))),
                     (f => f is MultiEdit, add("Full")),
                     (Picker<dataUser>, f => Choose(f, r => r["UserName"] as string == chief)),
                     (Picker<dataFacility>, facility),
