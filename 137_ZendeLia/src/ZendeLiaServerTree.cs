@@ -381,9 +381,8 @@ namespace ZendeLia {
 				if (results.Length == 1) {
 					results = results[0].Nodes.Find(Facility, false);
 					if (results.Length == 1) {
-						// This removes through the root collection rather than through the
-						// facility's parent collection.
-						treeView.Nodes.Remove(results[0]);
+						// Removed from its own parent: the root collection holds only databases.
+						results[0].Remove();
 					}
 				}
 			});

@@ -112,5 +112,38 @@ namespace Operator10.Tests
                 Assert.False(sql.TableExists(dir + "_Location"));
             Assert.False(System.IO.Directory.Exists(folder));
         }
+
+        /// <summary>The Open Database window's tree: each database with its facilities.</summary>
+        static ZendeLiaServerTree Tree(Form f) => (ZendeLiaServerTree)Ui.Field(f, "zendeLiaServerTree");
+        static bool InTree(Form f, string facility) => ((TreeView)Ui.Field(Tree(f), "treeView")).Nodes.Find(facility, true).Length > 0;
+
+        // Backstage > Open database: a facility added there (Add Facility) and deleted (Delete Facility, Yes) is gone from
+        // the tree at once; the shared facility stays listed and opens. The window lists a licence database only once it
+        // holds a keycode (else it asks for a licence): here one that does not validate, on WithStorage's licence row.
+        [Fact]
+        public void FacilityDeletedInOpenDatabaseLeavesItsTree()
+        {
+            string db = Database.Shared.DataDb, plant = Database.Shared.Facility, name = Unique("Hilltop WTP");
+            var opened = DialogResult.None;
+            WithStorage(main =>
+            {
+                using (var lic = new Sql(Database.Server, Database.License, false))
+                    Assert.True(lic.Execute("UPDATE License SET KeyCode = @key", new SqlParams("@key", "NOT A KEYCODE", SqlDbType.VarChar)));
+                return Open(main, "bsbtnOpenDatabase_ItemClick",
+                    (f => f is frmDatabase && InTree(f, plant), f => { Tree(f).SelectDatabase(db); Ui.Call(f, "rbtnAddFacility_ItemClick", null, null); }),
+                    (f => f is MultiEdit, f => { Fill(f, ("FacName", name)); Press(f, "zendeLiaToolStrip2", "btnOk"); }),
+                    (f => f is frmDatabase && Tree(f).SelectedFacility == name, f => Ui.Call(f, "rbtnDeleteFacility_ItemClick", null, null)), (Ui.IsMessage, Yes),
+                    (f => f is frmDatabase, f =>
+                    {
+                        Assert.False(InTree(f, name));
+                        Tree(f).SelectFacility(db, plant);
+                        Assert.Equal(plant, Tree(f).SelectedFacility);
+                        Ui.Call(f, "rbtnOpenDatabase_ItemClick", null, null);
+                        opened = f.DialogResult;
+                    }));
+            });
+            Assert.Equal(DialogResult.OK, opened);
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM Facility WHERE FacName = @name", ("@name", name)));
+        }
     }
 }
