@@ -126,6 +126,27 @@ namespace Operator10.Tests
             parent.Controls.OfType<T>().FirstOrDefault(which) ?? parent.Controls.Cast<Control>().Select(c => Find(c, which)).FirstOrDefault(c => c != null);
 
         /// <summary>Adds a link through the Add button's dialog, with a daily schedule that is already due (or due tomorrow).</summary>
+        /// <summary>
+        /// Runs a step that saves a link and pumps until the list's last refresh has ended, the list holding the one link and
+        /// the selection put back (a refresh empties and fills the table, and its end puts back the selection it began with,
+        /// so a row selected before that end is lost). A fetch clears what an earlier refresh's end set.
+        /// </summary>
+        static void AfterRefresh(ZendeLiaGrid grid, Action step)
+        {
+            bool ended = false;
+            EventHandler end = (s, e) => ended = true;
+            EventHandler<RefreshEventArgs> fetched = (s, e) => ended = false;
+            grid.RefreshFetchData += fetched;
+            grid.ZendeLia_AfterBusy += end;
+            try
+            {
+                step();
+                Pump(() => ended && grid.RowCount == 1);
+                Application.DoEvents();   // what the refresh posted to the list before its end
+            }
+            finally { grid.RefreshFetchData -= fetched; grid.ZendeLia_AfterBusy -= end; }
+        }
+
         void AddLink(string name, bool opc, string service, string topic, string item, bool due = true)
         {
             Ui.Run(() => Ui.Call(form, "rbtnAddLink_ItemClick", null, null),
@@ -204,25 +225,23 @@ namespace Operator10.Tests
         {
             Run(() =>
             {
-                AddLink("Effluent flow", true, "", MemoryServer, "Plant.Level", false);
+                var grid = (ZendeLiaGrid)Ui.Field(form, "gridLinks");
+                AfterRefresh(grid, () => AddLink("Effluent flow", true, "", MemoryServer, "Plant.Level", false));
                 var link = Links().Rows.Cast<DataRow>().Single();
                 Assert.Equal("Plant.Level", link["Item"]);
                 Assert.True(((byte[])link["Schedule"]).Length > 0);
 
-                var grid = (ZendeLiaGrid)Ui.Field(form, "gridLinks");
-                Pump(() => grid.RowCount == 1);
                 grid.SelectAllRows();
                 string shown = null;
-                Ui.Run(() => Ui.Call(form, "rbtnEditLink_ItemClick", null, null), (f => f is frmLinkSetup, f =>
+                AfterRefresh(grid, () => Ui.Run(() => Ui.Call(form, "rbtnEditLink_ItemClick", null, null), (f => f is frmLinkSetup, f =>
                 {
                     shown = ((TextBox)Ui.Field(f, "txtLinkName")).Text;
                     ((TextBox)Ui.Field(f, "txtItem")).Text = "Plant.Flow";
                     Ui.Click(f, "btnSave_Click");
-                }));
+                })));
                 Assert.Equal("Effluent flow", shown);
                 Assert.Equal("Plant.Flow", Links().Rows[0]["Item"]);
 
-                Pump(() => grid.RowCount == 1);
                 grid.SelectAllRows();
                 string question = null;
                 Ui.Run(() => Ui.Call(form, "rbtnDeleteLink_ItemClick", null, null), (IsBox, f => { question = BoxText(f); f.DialogResult = DialogResult.Yes; }));
