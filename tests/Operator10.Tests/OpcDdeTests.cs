@@ -198,24 +198,7 @@ namespace Operator10.Tests
         {
             ErrorHandler.SetErrorLog();
             long errorsStart = File.Exists(ErrorHandler.ErrorLog) ? new FileInfo(ErrorHandler.ErrorLog).Length : 0;
-            string exe = Path.Combine(Path.GetDirectoryName(typeof(frmOpcDdeInterface).Assembly.Location), "OpcDdeInterface.exe");
-            using (var program = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + User) { UseShellExecute = false }))
-            {
-                try
-                {
-                    // Enter is the message box's OK, pressed while the box is there (a window can have its name before it is shown).
-                    bool answered = false;
-                    for (int i = 0; i < 120 && !program.WaitForExit(500); i++)
-                        answered |= Operator10StartTests.X11.Press("Not licensed for the ZendeLia OPC/DDE Interface", Operator10StartTests.X11.Return);
-                    Assert.True(answered, "no licence message");
-                    Assert.True(program.HasExited, "the program did not quit");
-                }
-                finally
-                {
-                    if (!program.HasExited) { program.Kill(); program.WaitForExit(); }
-                }
-                Assert.Equal(0, program.ExitCode);
-            }
+            Assert.Equal(0, Operator10StartTests.ExitCodeAfterOk("OpcDdeInterface.exe", User, "Not licensed for the ZendeLia OPC/DDE Interface"));
             Assert.Contains("Start-up failed:  license '' not valid for OPC/DDE Interface.", NewLog());
             Assert.DoesNotContain("Unhandled exception", File.ReadAllText(ErrorHandler.ErrorLog).Substring((int)errorsStart));
         }

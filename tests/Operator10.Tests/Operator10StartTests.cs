@@ -75,32 +75,35 @@ namespace Operator10.Tests
         }
 
         /// <summary>
-        /// Starts a program of the suite (DataView.exe, Charts.exe) as its own process, as the main program's start is
-        /// made above, up to its licence message, and presses the box's OK (Enter, while the box is there): the program
-        /// quits. Its exit code shows an exception after the message.
+        /// Starts a program of the suite as its own process, presses its message box's OK (Enter, while the box is there: a
+        /// window can have its name before it is shown) and returns its exit code once it has quit, which shows an exception
+        /// after the message.
         /// </summary>
+        internal static int ExitCodeAfterOk(string exe, string arguments, string message)
+        {
+            using (var program = Process.Start(new ProcessStartInfo("mono", "\"" + Exe(exe) + "\" " + arguments) { UseShellExecute = false }))
+            {
+                try
+                {
+                    bool answered = false;
+                    for (int i = 0; i < 120 && !program.WaitForExit(500); i++)
+                        answered |= X11.Press(message, X11.Return);
+                    Assert.True(answered, "no message " + message);
+                    Assert.True(program.HasExited, "the program did not quit");
+                }
+                finally
+                {
+                    if (!program.HasExited) { program.Kill(); program.WaitForExit(); }
+                }
+                return program.ExitCode;
+            }
+        }
+
+        /// <summary>DataView.exe or Charts.exe started on the shared database, as the main program's start above, to its licence message.</summary>
         internal static int ExitCodeAfterTheLicenceMessage(string exe)
         {
             int exitCode = -1;
-            OnTheSharedDatabase(() =>
-            {
-                using (var program = Process.Start(new ProcessStartInfo("mono", "\"" + Exe(exe) + "\"") { UseShellExecute = false }))
-                {
-                    try
-                    {
-                        bool answered = false;
-                        for (int i = 0; i < 120 && !program.WaitForExit(500); i++)
-                            answered |= X11.Press(Message, X11.Return);
-                        Assert.True(answered, "no licence message");
-                        Assert.True(program.HasExited, "the program did not quit");
-                    }
-                    finally
-                    {
-                        if (!program.HasExited) { program.Kill(); program.WaitForExit(); }
-                    }
-                    exitCode = program.ExitCode;
-                }
-            });
+            OnTheSharedDatabase(() => exitCode = ExitCodeAfterOk(exe, "", Message));
             return exitCode;
         }
 
