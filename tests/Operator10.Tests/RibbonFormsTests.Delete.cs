@@ -120,17 +120,24 @@ namespace Operator10.Tests
         // Backstage > Open database: a facility added there (Add Facility) and deleted (Delete Facility, Yes) is gone from
         // the tree at once; the shared facility stays listed and opens. The window lists a licence database only once it
         // holds a keycode (else it asks for a licence): here one that does not validate, on WithStorage's licence row.
+        // The selected database's page shows whole, from its licence to its document prompts, with no error box.
         [Fact]
         public void FacilityDeletedInOpenDatabaseLeavesItsTree()
         {
             string db = Database.Shared.DataDb, plant = Database.Shared.Facility, name = Unique("Hilltop WTP");
             var opened = DialogResult.None;
-            WithStorage(main =>
+            string page = null;
+            var seen = WithStorage(main =>
             {
                 using (var lic = new Sql(Database.Server, Database.License, false))
                     Assert.True(lic.Execute("UPDATE License SET KeyCode = @key", new SqlParams("@key", "NOT A KEYCODE", SqlDbType.VarChar)));
                 return Open(main, "bsbtnOpenDatabase_ItemClick",
-                    (f => f is frmDatabase && InTree(f, plant), f => { Tree(f).SelectDatabase(db); Ui.Call(f, "rbtnAddFacility_ItemClick", null, null); }),
+                    (f => f is frmDatabase && InTree(f, plant), f =>
+                    {
+                        Tree(f).SelectDatabase(db);
+                        page = string.Join(" ", ((Control)Ui.Field(f, "htmlPanelDatabase")).Controls.Cast<Control>().Select(c => c.Text));
+                        Ui.Call(f, "rbtnAddFacility_ItemClick", null, null);
+                    }),
                     (f => f is MultiEdit, f => { Fill(f, ("FacName", name)); Press(f, "zendeLiaToolStrip2", "btnOk"); }),
                     (f => f is frmDatabase && Tree(f).SelectedFacility == name, f => Ui.Call(f, "rbtnDeleteFacility_ItemClick", null, null)), (Ui.IsMessage, Yes),
                     (f => f is frmDatabase, f =>
@@ -144,6 +151,10 @@ namespace Operator10.Tests
             });
             Assert.Equal(DialogResult.OK, opened);
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Facility WHERE FacName = @name", ("@name", name)));
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+            Assert.StartsWith("License Information: Name: " + Database.License, page);
+            Assert.Contains("Database Information: Name: " + db.ToUpperInvariant(), page);
+            Assert.EndsWith("Reporting: Prompt Sampling Events: Prompt", page);
         }
     }
 }

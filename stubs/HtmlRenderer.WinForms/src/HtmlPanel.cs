@@ -1,7 +1,8 @@
 // Stand-in for HtmlRenderer / HtmlRenderer.WinForms (TheArtOfDev.HtmlRenderer.WinForms.HtmlPanel and
 // Core.Entities.HtmlLinkClickedEventArgs): a scrolling Panel that shows the text of its HTML (head and styles dropped,
-// block tags and <br> as line breaks, table cells separated by tabs, entities decoded) in a LinkLabel whose <a> links
-// are clickable and raise LinkClicked with the link's attributes. Only the members this project calls.
+// block tags and <br> as line breaks, entities decoded) a line per row, a table's cells in columns, each piece a Label,
+// or a LinkLabel whose <a> links are clickable and raise LinkClicked with the link's attributes. Only the members this
+// project calls.
 using System;
 using System.Collections.Generic;
 using System.Drawing.Text;
@@ -39,17 +40,14 @@ namespace TheArtOfDev.HtmlRenderer.WinForms
         private static readonly HashSet<string> Blocks = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
             { "p", "div", "table", "tr", "ul", "ol", "li", "h1", "h2", "h3", "h4", "h5", "h6", "hr", "body", "html" };
 
-        private readonly LinkLabel _view = new LinkLabel { AutoSize = true, LinkBehavior = LinkBehavior.HoverUnderline };
+        // One Mono LinkLabel can't hold a page: it measures a character range per line piece, and GDI+ takes 32 at most.
+        private readonly List<Label[]> _rows = new List<Label[]>();
         private string _html = string.Empty;
 
         public HtmlPanel()
         {
             AutoScroll = true;
             BackColor = System.Drawing.SystemColors.Window;
-            _view.Location = new System.Drawing.Point(3, 3);
-            _view.LinkClicked += (s, e) => OnLinkClicked(new HtmlLinkClickedEventArgs((Dictionary<string, string>)e.Link.LinkData));
-            _view.KeyUp += (s, e) => OnKeyUp(e);
-            Controls.Add(_view);
         }
 
         public event EventHandler<HtmlLinkClickedEventArgs> LinkClicked;
@@ -80,7 +78,63 @@ namespace TheArtOfDev.HtmlRenderer.WinForms
         protected override void OnClientSizeChanged(EventArgs e)
         {
             base.OnClientSizeChanged(e);
-            _view.MaximumSize = new System.Drawing.Size(Math.Max(1, ClientSize.Width - 8), 0);
+            Arrange();
+        }
+
+        /// <summary>Puts the rows one below the other, the cells of a row in columns as wide as their widest cell; a
+        /// row's last cell takes the rest of the line, and a row of one cell wraps at the panel's width.</summary>
+        private void Arrange()
+        {
+            List<int> widths = new List<int>();
+            foreach (Label[] row in _rows)
+            {
+                for (int i = 0; i < row.Length - 1; i++)
+                {
+                    if (widths.Count <= i)
+                        widths.Add(0);
+                    widths[i] = Math.Max(widths[i], row[i].PreferredSize.Width);
+                }
+            }
+            int y = 3 + AutoScrollPosition.Y;
+            foreach (Label[] row in _rows)
+            {
+                int x = 3 + AutoScrollPosition.X, height = 0;
+                if (row.Length == 1)
+                    row[0].MaximumSize = new System.Drawing.Size(Math.Max(1, ClientSize.Width - 8), 0);
+                for (int i = 0; i < row.Length; i++)
+                {
+                    row[i].Location = new System.Drawing.Point(x, y);
+                    if (i < row.Length - 1)
+                        x += widths[i] + 6;
+                    height = Math.Max(height, row[i].PreferredSize.Height);
+                }
+                y += height;
+            }
+        }
+
+        /// <summary>A cell's label: a LinkLabel holding the parts of the links that fall in it, else a Label.</summary>
+        private Label Cell(string text, int start, List<LinkLabel.Link> links)
+        {
+            List<LinkLabel.Link> parts = new List<LinkLabel.Link>();
+            foreach (LinkLabel.Link link in links)
+            {
+                int from = Math.Max(link.Start, start), to = Math.Min(link.Start + link.Length, start + text.Length);
+                if (from < to)
+                    parts.Add(new LinkLabel.Link(from - start, to - from, link.LinkData));
+            }
+            Label cell = parts.Count == 0 ? new Label() : new LinkLabel { LinkBehavior = LinkBehavior.HoverUnderline };
+            cell.AutoSize = true;
+            cell.UseMnemonic = false;
+            cell.Text = text;
+            LinkLabel view = cell as LinkLabel;
+            if (view != null)
+            {
+                view.Links.Clear();
+                parts.ForEach(part => view.Links.Add(part));
+                view.LinkClicked += (s, e) => OnLinkClicked(new HtmlLinkClickedEventArgs((Dictionary<string, string>)e.Link.LinkData));
+                view.KeyUp += (s, e) => OnKeyUp(e);
+            }
+            return cell;
         }
 
         private void Render()
@@ -126,13 +180,23 @@ namespace TheArtOfDev.HtmlRenderer.WinForms
                 }
             }
             AppendText(text, html.Substring(pos));
-            _view.Text = text.ToString().TrimEnd('\n', ' ', '\t');
-            _view.Links.Clear();
-            foreach (LinkLabel.Link link in links)
+            SuspendLayout();
+            while (Controls.Count > 0)
+                Controls[0].Dispose();
+            _rows.Clear();
+            int start = 0;
+            foreach (string line in text.ToString().TrimEnd('\n', ' ', '\t').Split('\n'))
             {
-                if (link.Start < _view.Text.Length)
-                    _view.Links.Add(link);
+                string[] cells = line.TrimEnd('\t').Split('\t');
+                Label[] row = new Label[cells.Length];
+                for (int i = 0, at = start; i < cells.Length; at += cells[i].Length + 1, i++)
+                    row[i] = Cell(cells[i], at, links);
+                Controls.AddRange(row);
+                _rows.Add(row);
+                start += line.Length + 1;
             }
+            Arrange();
+            ResumeLayout();
         }
 
         private static void AppendText(StringBuilder text, string raw)
