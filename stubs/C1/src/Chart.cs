@@ -315,14 +315,13 @@ namespace C1.Win.C1Chart
             if (bars) { yMin = Math.Min(0, yMin); double pad = (xMax - xMin) / Math.Max(1, CountPoints(series)); xMin -= pad / 2; xMax += pad / 2; }
             // axis X is horizontal unless the area is inverted (horizontal bars)
             var xAxis = area.AxisX; var yAxis = area.AxisY;
-            int labelW = TextRenderer.MeasureText(yAxis.Label(yMax, false), yAxis.Font).Width + 6;
             int labelH = (xAxis.AnnoVerticalText || xAxis.AnnotationRotation != 0) && !area.Inverted
                 ? TextRenderer.MeasureText(xAxis.Label(xMax, dates), xAxis.Font).Width + 6 : xAxis.Font.Height + 6;
-            var plot = area.Inverted
-                ? new Rectangle(r.X + TextRenderer.MeasureText(xAxis.Label(xMax, dates), xAxis.Font).Width + 6, r.Y + 4, 0, 0)
-                : new Rectangle(r.X + labelW, r.Y + 4, 0, 0);
-            plot.Width = Math.Max(10, r.Right - 6 - plot.X);
+            var plot = new Rectangle(r.X, r.Y + 4, 0, 0);
             plot.Height = Math.Max(10, r.Bottom - (area.Inverted ? yAxis.Font.Height + 6 : labelH) - plot.Y);
+            // the label column on the left is as wide as the widest of the labels drawn in it
+            plot.X += (area.Inverted ? WidestLabel(xAxis, xMin, xMax, dates, plot.Height) : WidestLabel(yAxis, yMin, yMax, false, plot.Height)) + 6;
+            plot.Width = Math.Max(10, r.Right - 6 - plot.X);
             using (var b = new SolidBrush(area.PlotArea.BackColor)) g.FillRectangle(b, plot);
             var old = g.SmoothingMode;
             if (area.PlotArea.UseAntiAlias) g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -366,9 +365,19 @@ namespace C1.Win.C1Chart
             return n;
         }
 
+        static int Ticks(int length, bool horizontal) => Math.Max(2, length / (horizontal ? 90 : 40));
+
+        static int WidestLabel(Axis axis, double min, double max, bool dates, int height)
+        {
+            int ticks = Ticks(height, false), width = 0;
+            for (int i = 0; i <= ticks; i++)
+                width = Math.Max(width, TextRenderer.MeasureText(axis.Label(min + (max - min) * i / ticks, dates), axis.Font).Width);
+            return width;
+        }
+
         void DrawGrid(Graphics g, Rectangle plot, Axis axis, double min, double max, bool dates, bool horizontal)
         {
-            int ticks = Math.Max(2, (horizontal ? plot.Width : plot.Height) / (horizontal ? 90 : 40));
+            int ticks = Ticks(horizontal ? plot.Width : plot.Height, horizontal);
             for (int i = 0; i <= ticks; i++)
             {
                 double v = min + (max - min) * i / ticks;

@@ -413,8 +413,9 @@ namespace C1.Win.C1Gauge
                         using (var b = new SolidBrush(label.Color))
                         {
                             string t = label.Text ?? LabelText(label.PointerIndex >= 0 ? Pointer.Value : label.Value, label.Format);
-                            float x = double.IsNaN(label.Position) ? r.X + r.Width / 2f : X(label.Position);
-                            g.DrawString(t, f, b, x - g.MeasureString(t, f).Width / 2, Y(label.Location));
+                            // Position is a fraction of the scale's length (0.5 its middle); the caption stays inside the gauge
+                            float x = r.X + r.Width * (float)(double.IsNaN(label.Position) ? 0.5 : label.Position), w = g.MeasureString(t, f).Width;
+                            g.DrawString(t, f, b, Math.Max(r.X, Math.Min(x - w / 2, r.Right - w)), Y(label.Location));
                         }
                         break;
                 }
