@@ -26,6 +26,35 @@ namespace Operator10.Tests
             Ui.Call(grid, "OnButtonClick", new ColEventArgs(grid.Col, cell));
         }
 
+        /// <summary>
+        /// Clicks a field of the add window where its grid draws it (the field's row: its value, or the button at its right), through
+        /// the grid's mouse handlers; fails when the grid does not draw the field's row inside itself.
+        /// </summary>
+        static void ClickField(Form edit, string column, bool button = false)
+        {
+            var grid = (C1TrueDBGrid)Ui.Field(edit, "grid");
+            var cell = Cell(edit, column);
+            Assert.True(cell != null, "no cell for " + column);
+            var r = grid.Splits[0].GetCellBounds(0, grid.Splits[0].DisplayColumns.IndexOf(cell));
+            Assert.True(r.Height >= grid.Font.Height && grid.ClientRectangle.Contains(r), column + " is not drawn: " + r + " in " + grid.ClientRectangle);
+            var at = new MouseEventArgs(MouseButtons.Left, 1, button ? r.Right - 8 : r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            Ui.Call(grid, "OnMouseDown", at);
+            Ui.Call(grid, "OnMouseUp", at);
+        }
+
+        /// <summary>Types on the keyboard into the window's focused control: each character as its WM_CHAR message, '\r' as the Enter key.</summary>
+        static void TypeKeys(Form edit, string keys)
+        {
+            Func<Control, Control> focused = null;
+            focused = c => c.Focused ? c : c.Controls.Cast<Control>().Select(focused).FirstOrDefault(x => x != null);
+            foreach (char key in keys)
+            {
+                var control = focused(edit);
+                Assert.True(control != null, "nothing has the focus");
+                Ui.Call(control, "WndProc", key == '\r' ? Message.Create(control.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero) : Message.Create(control.Handle, 0x102, (IntPtr)key, IntPtr.Zero));
+            }
+        }
+
         /// <summary>A picker a cell's button opened: a pick list of the data class.</summary>
         static bool Picker<T>(Form f) where T : dataBaseClass => f is frmPickList p && p.c1TrueDBGrid1.DataClass is T;
 
@@ -194,7 +223,8 @@ namespace Operator10.Tests
         static bool ListedIn(ZendeLiaGrid list, string column, string text) => list.ZendeLia_BindingSource.DataSource is DataTable dt &&
             dt.Rows.Cast<DataRow>().Any(r => r[column] as string == text);
 
-        // File > Security > Database Users > New, twice: OK stays disabled until the user name is typed; both users are
+        // File > Security > Database Users > New, twice: OK stays disabled until the user name is typed; the second user's name
+        // is typed as a user does, clicking its field where the window draws it and typing its keys and Enter. Both users are
         // stored in the User table and listed on reopen.
         [Fact]
         public void DatabaseUsersAreAddedByTheirNamesAndListedOnReopen()
@@ -211,7 +241,7 @@ namespace Operator10.Tests
                     Save(f);
                 }),
                 (f => f is frmUserSecurity && Closed<MultiEdit>() && ListedIn(users(f), "UserName", a), f => NewOnTab(f, "tabDBuserList", users(f))),
-                (f => f is MultiEdit, f => { Type(f, ("UserName", b)); Save(f); }),
+                (f => f is MultiEdit, f => { ClickField(f, "UserName"); TypeKeys(f, b + "\r"); Save(f); }),
                 (f => f is frmUserSecurity && Closed<MultiEdit>() && ListedIn(users(f), "UserName", b), f => f.Close()))
                 .Concat(Open(main, "bsbtnSecurity_ItemClick", (f => f is frmUserSecurity && ListedIn(users(f), "UserName", a) && ListedIn(users(f), "UserName", b), f => f.Close()))).ToList());
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));

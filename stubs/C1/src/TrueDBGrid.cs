@@ -1,7 +1,8 @@
 // Stand-in for ComponentOne C1TrueDBGrid (C1.Win.C1TrueDBGrid.C1TrueDBGrid and its base BaseGrid.Frame): a small
 // working replacement on a WinForms Control. It binds to a list (BindingSource, DataTable, DataView), builds a
-// column per field, draws headings, filter bar, group rows and cells, edits cells in a TextBox (GridEditor) and
-// raises the events and virtuals the project's ZendeLiaGrid uses. Only the members this project calls.
+// column per field, draws headings, filter bar, group rows and cells (the inverted view: a row per field), edits
+// cells in a TextBox (GridEditor) and raises the events and virtuals the project's ZendeLiaGrid uses. Only the
+// members this project calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -398,29 +399,55 @@ namespace C1.Win.C1TrueDBGrid
 
         int LastVisibleCol { get { for (int i = split.DisplayColumns.Count - 1; i >= 0; i--) if (split.DisplayColumns[i].Visible) return i; return -1; } }
 
+        /// <summary>
+        /// The inverted view shows the records as columns: each visible display column is a row of its Height and a 1-pixel
+        /// line, its caption in ViewCaptionWidth at the left, each record's value in ViewColumnWidth beside it.
+        /// </summary>
+        bool Inverted => dataView == DataViewEnum.Inverted;
+
+        /// <summary>Top of a display column's row in the inverted view.</summary>
+        int FieldTop(int index)
+        {
+            int y = 0;
+            for (int i = 0; i < index; i++) if (split.DisplayColumns[i].Visible) y += split.DisplayColumns[i].Height + 1;
+            return y;
+        }
+
         public Rectangle CellRect(int viewRow, int colIndex)
         {
             if (colIndex < 0 || colIndex >= split.DisplayColumns.Count) return Rectangle.Empty;
+            if (Inverted)
+                return new Rectangle(ViewCaptionWidth + (viewRow - firstRow) * ViewColumnWidth, FieldTop(colIndex), ViewColumnWidth,
+                    split.DisplayColumns[colIndex].Visible ? split.DisplayColumns[colIndex].Height : 0);
             return new Rectangle(ColLeft(colIndex), DataTop + (viewRow - firstRow) * RowHeight, ColWidth(colIndex), RowHeight);
         }
 
+        /// <summary>The view row at y; in the inverted view, where records run across, at x.</summary>
         public int RowContaining(int y)
         {
-            if (y < DataTop || y >= DataBottom) return -1;
-            int r = firstRow + (y - DataTop) / RowHeight;
+            int start = Inverted ? ViewCaptionWidth : DataTop, size = Inverted ? ViewColumnWidth : RowHeight;
+            if (y < start || y >= (Inverted ? DataRight : DataBottom) || size <= 0) return -1;
+            int r = firstRow + (y - start) / size;
             return r < ViewRows.Count + (AllowAddNew ? 1 : 0) ? r : -1;
         }
 
+        /// <summary>The display column at x; in the inverted view, where the display columns run down, at y.</summary>
         public int ColContaining(int x)
         {
             for (int i = 0; i < split.DisplayColumns.Count; i++)
-                if (split.DisplayColumns[i].Visible && x >= ColLeft(i) && x < ColLeft(i) + ColWidth(i)) return i;
+            {
+                int at = Inverted ? FieldTop(i) : ColLeft(i), size = Inverted ? split.DisplayColumns[i].Height : ColWidth(i);
+                if (split.DisplayColumns[i].Visible && x >= at && x < at + size) return i;
+            }
             return -1;
         }
 
+        int ColAt(int x, int y) => ColContaining(Inverted ? y : x);
+        int RowAt(int x, int y) => RowContaining(Inverted ? x : y);
+
         public bool CellContaining(int x, int y, out int rowAt, out int colAt)
         {
-            rowAt = RowContaining(y); colAt = ColContaining(x);
+            rowAt = RowAt(x, y); colAt = ColAt(x, y);
             return rowAt >= 0 && colAt >= 0;
         }
 
@@ -428,6 +455,8 @@ namespace C1.Win.C1TrueDBGrid
         public PointAtEnum PointAt(int x, int y)
         {
             if (!ClientRectangle.Contains(x, y) || x >= DataRight || y >= DataBottom) return PointAtEnum.NotInGrid;
+            if (Inverted)
+                return ColAt(x, y) < 0 ? PointAtEnum.NotInGrid : x < ViewCaptionWidth ? PointAtEnum.AtColumnHeader : RowAt(x, y) >= 0 ? PointAtEnum.AtDataArea : PointAtEnum.NotInGrid;
             if (y >= HeadingTop && y < FilterTop)
             {
                 for (int i = 0; i < split.DisplayColumns.Count; i++)
@@ -464,6 +493,7 @@ namespace C1.Win.C1TrueDBGrid
         void LayoutBars()
         {
             if (split == null) return;
+            if (Inverted) { vBar.Visible = hBar.Visible = false; return; }
             int total = ViewRows.Count + (AllowAddNew ? 1 : 0), visible = VisibleRowCount;
             vBar.Visible = VScrollBar.Style == ScrollBarStyleEnum.Always || total > visible;
             vBar.Enabled = total > visible;
@@ -488,6 +518,7 @@ namespace C1.Win.C1TrueDBGrid
             g.FillRectangle(SystemBrushes.AppWorkspace, ClientRectangle);
             var rows = ViewRows;
             if (dataView == DataViewEnum.GroupBy) PaintGroupArea(g);
+            if (Inverted) { PaintInverted(g); return; }
             for (int i = 0; i < split.DisplayColumns.Count; i++)
             {
                 var dc = split.DisplayColumns[i];
@@ -518,6 +549,18 @@ namespace C1.Win.C1TrueDBGrid
             g.ResetClip();
             if (borderStyle != System.Windows.Forms.BorderStyle.None)
                 ControlPaint.DrawBorder(g, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+        }
+
+        /// <summary>The inverted view: a row per visible display column, its caption at the left and the records' values beside it.</summary>
+        void PaintInverted(Graphics g)
+        {
+            for (int i = 0; i < split.DisplayColumns.Count; i++)
+            {
+                var dc = split.DisplayColumns[i];
+                if (!dc.Visible) continue;
+                PaintBox(g, new Rectangle(0, FieldTop(i), ViewCaptionWidth, dc.Height), dc.HeadingStyle, dc.DataColumn.Caption, true);
+                for (int vr = firstRow; vr < ViewRows.Count && CellRect(vr, i).X < DataRight; vr++) PaintCell(g, vr, i);
+            }
         }
 
         void PaintGroupArea(Graphics g)
@@ -706,15 +749,20 @@ namespace C1.Win.C1TrueDBGrid
                 case Keys.Escape: editor.Text = editStart; CloseEditor(false); e.Handled = true; break;
                 case Keys.Enter:
                     CloseEditor(true); e.Handled = e.SuppressKeyPress = true;
-                    if (DirectionAfterEnter == DirectionAfterEnterEnum.MoveDown) Row = row + 1; else MoveRight(1);
+                    if (DirectionAfterEnter == DirectionAfterEnterEnum.MoveDown) MoveDown(1); else MoveRight(1);
                     break;
                 case Keys.Tab: CloseEditor(true); MoveRight(e.Shift ? -1 : 1); e.Handled = e.SuppressKeyPress = true; break;
                 case Keys.Up: case Keys.Down:
                     if (ComboOpen()) break;
-                    CloseEditor(true); Row = row + (e.KeyCode == Keys.Up ? -1 : 1); e.Handled = true; break;
+                    CloseEditor(true); MoveDown(e.KeyCode == Keys.Up ? -1 : 1); e.Handled = true; break;
             }
         }
         bool ComboOpen() => combo.Visible && combo.DroppedDown;
+
+        /// <summary>Moves down the screen: to the next row, in the inverted view to the next field.</summary>
+        void MoveDown(int step) { if (Inverted) MoveRight(step); else Row = row + step; }
+        /// <summary>Moves across the screen: to the next column, in the inverted view to the next record.</summary>
+        void MoveAcross(int step) { if (Inverted) Row = row + step; else MoveRight(step); }
 
         void MoveRight(int step)
         {
@@ -746,14 +794,14 @@ namespace C1.Win.C1TrueDBGrid
             if (e.Handled) return;
             switch (e.KeyCode)
             {
-                case Keys.Up: Row = row - 1; break;
-                case Keys.Down: Row = row + 1; break;
+                case Keys.Up: MoveDown(-1); break;
+                case Keys.Down: MoveDown(1); break;
                 case Keys.PageUp: Row = row - VisibleRowCount; break;
                 case Keys.PageDown: Row = row + VisibleRowCount; break;
-                case Keys.Left: MoveRight(-1); break;
-                case Keys.Right: MoveRight(1); break;
+                case Keys.Left: MoveAcross(-1); break;
+                case Keys.Right: MoveAcross(1); break;
                 case Keys.Tab: MoveRight(e.Shift ? -1 : 1); break;
-                case Keys.Enter: if (DirectionAfterEnter == DirectionAfterEnterEnum.MoveDown) Row = row + 1; else MoveRight(1); break;
+                case Keys.Enter: if (DirectionAfterEnter == DirectionAfterEnterEnum.MoveDown) MoveDown(1); else MoveRight(1); break;
                 case Keys.F2: StartEdit('\0', false); break;
                 default: return;
             }
@@ -772,7 +820,7 @@ namespace C1.Win.C1TrueDBGrid
             if (!Focused) Focus();
             if (e.Button != MouseButtons.Left) return;
             var at = PointAt(e.X, e.Y);
-            int c = ColContaining(e.X);
+            int c = ColAt(e.X, e.Y);
             downCol = -1;
             if (at == PointAtEnum.AtColumnSize)
             {
@@ -791,7 +839,7 @@ namespace C1.Win.C1TrueDBGrid
                 return;
             }
             if (dataView == DataViewEnum.GroupBy && GroupByRectangle.Contains(e.Location)) return;
-            int r = RowContaining(e.Y);
+            int r = RowAt(e.X, e.Y);
             if (r < 0) return;
             if (r < ViewRows.Count && viewRows[r] is GroupRow gr)
             {
@@ -851,7 +899,7 @@ namespace C1.Win.C1TrueDBGrid
                 resizeCol = -1; LayoutBars(); Invalidate();
                 return;
             }
-            int c = ColContaining(e.X);
+            int c = ColAt(e.X, e.Y);
             if (downCol >= 0 && c == downCol && PointAt(e.X, e.Y) == PointAtEnum.AtColumnHeader) OnHeadClick(new ColEventArgs(c, split.DisplayColumns[c]));
             else if (downCol >= 0 && dataView == DataViewEnum.GroupBy && GroupByRectangle.Contains(e.Location))
             {

@@ -156,7 +156,8 @@ namespace C1.Win.C1TrueDBGrid
         public Style HeadingStyle { get; }
         public Style EditorStyle { get; }
         public int Width { get; set; } = 100;
-        public int Height { get; internal set; }
+        /// <summary>Height of the column's row in the inverted view (DataView Inverted): the grid's row height.</summary>
+        public int Height => DataColumn.Grid?.RowHeight ?? 0;
         public bool Visible { get; set; } = true;
         public bool Locked { get; set; }
         public bool Frozen { get; set; }
