@@ -189,7 +189,7 @@ namespace Operator10.Tests
             });
         }
 
-        // Chart type from the ribbon gallery (Bar), display range (7 days) and, on an hourly chart, the
+        // Chart type from the ribbon gallery (Radar Line, from its last group), display range (7 days) and, on an hourly chart, the
         // hourly interval (30 minutes: twice the periods).
         [Fact]
         public void ChartTypeRangeAndIntervalChange()
@@ -200,9 +200,14 @@ namespace Operator10.Tests
                 var gallery = (DevExpress.XtraBars.Commands.CommandBarGalleryDropDown)Ui.Field(main, "commandBarGalleryDropDown1");
                 gallery.ShowPopup(main.PointToScreen(Point.Empty));
                 var menu = (ToolStripDropDown)typeof(DevExpress.XtraBars.PopupControl).GetProperty("DropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gallery);
-                menu.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Bar").PerformClick();
+                // The last group's sub-menu, as the pointer opens it: its types are on the screen to be chosen.
+                var radar = menu.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Radar");
+                radar.ShowDropDown();
+                var line = radar.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "Radar Line");
+                Assert.True(Screen.PrimaryScreen.Bounds.Contains(radar.DropDown.RectangleToScreen(line.Bounds)));
+                line.PerformClick();
                 menu.Close();
-                Assert.Equal(DevExpress.XtraCharts.ViewType.Bar, DevExpress.XtraCharts.Native.SeriesViewFactory.GetViewType(child.Chart.Series[0].View));
+                Assert.Equal(DevExpress.XtraCharts.ViewType.RadarLine, DevExpress.XtraCharts.Native.SeriesViewFactory.GetViewType(child.Chart.Series[0].View));
 
                 var range = (BarSubItem)Ui.Field(main, "rmenuDisplayRange");
                 var week = range.ItemLinks.Cast<BarItemLink>().Select(l => l.Item).First(i => (int)i.Tag == (int)ChartDailyRange.OneWeek);

@@ -638,7 +638,14 @@ namespace DevExpress.XtraBars.Ribbon
         {
             foreach (GalleryItemGroup group in Gallery.Groups)
             {
-                if (Gallery.ShowGroupCaption && group.Caption.Length > 0) dropDown.Items.Add(new ToolStripLabel(group.Caption) { Font = new Font(dropDown.Font, FontStyle.Bold) });
+                // A group with a caption is a sub-menu, so a long gallery (87 chart types) fits on the screen.
+                ToolStripItemCollection items = dropDown.Items;
+                if (Gallery.ShowGroupCaption && group.Caption.Length > 0)
+                {
+                    ToolStripMenuItem sub = new ToolStripMenuItem(group.Caption);
+                    dropDown.Items.Add(sub);
+                    items = sub.DropDownItems;
+                }
                 foreach (GalleryItem item in group.Items)
                 {
                     GalleryItem it = item;
@@ -649,7 +656,7 @@ namespace DevExpress.XtraBars.Ribbon
                         Gallery.RaiseItemClick(this, it);
                         GalleryItemClick?.Invoke(this, new GalleryItemClickEventArgs(it));
                     };
-                    dropDown.Items.Add(m);
+                    items.Add(m);
                 }
             }
         }
