@@ -214,15 +214,29 @@ namespace Operator10.Tests
                 Assert.Equal("Plant.Level", link["Item"]);
                 Assert.True(((byte[])link["Schedule"]).Length > 0);
 
+                // The edit adds a run at a start the schedule dialog's date/time box shows.
                 grid.SelectAllRows();
-                string shown = null;
+                string shown = null, picked = null, schedule = null;
+                var start = DateTime.Today.AddDays(2).AddHours(6).AddMinutes(30);
                 AfterRefresh(grid, () => Ui.Run(() => Ui.Call(form, "rbtnEditLink_ItemClick", null, null), (f => f is frmLinkSetup, f =>
                 {
                     shown = ((TextBox)Ui.Field(f, "txtLinkName")).Text;
                     ((TextBox)Ui.Field(f, "txtItem")).Text = "Plant.Flow";
+                    Ui.Click(f, "btnSchedule_Click");
+                    schedule = ((Label)Ui.Field(f, "lblScheduleData")).Text;
                     Ui.Click(f, "btnSave_Click");
+                }), (f => f.GetType().Name == "ScheduleDialog", f =>
+                {
+                    Find<ComboBox>(f, c => true).SelectedItem = "Once";
+                    var when = Find<DateTimePicker>(f, p => true);
+                    when.Value = start;
+                    picked = when.Text;
+                    Find<Button>(f, b => b.Text == "Add").PerformClick();
+                    f.DialogResult = DialogResult.OK;
                 })));
                 Assert.Equal("Effluent flow", shown);
+                Assert.Equal(start.ToString("g"), picked);
+                Assert.Contains(string.Format("At {0:t} on {0:d}", start), schedule);
                 Assert.Equal("Plant.Flow", Links().Rows[0]["Item"]);
 
                 grid.SelectAllRows();

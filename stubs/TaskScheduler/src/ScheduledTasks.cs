@@ -384,7 +384,7 @@ namespace TaskScheduler
     {
         private readonly ListBox _list = new ListBox { Dock = DockStyle.Fill };
         private readonly ComboBox _kind = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 90 };
-        private readonly DateTimePicker _when = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "g", Width = 150 };
+        private readonly DateTimePicker _when = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern, Width = 150 };
 
         internal ScheduleDialog(string title, List<Trigger> triggers)
         {
