@@ -98,12 +98,13 @@ namespace Operator10.Tests
             return 0;
         });
 
+        /// <summary>A window's controls, and theirs.</summary>
+        static System.Collections.Generic.IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
+
         /// <summary>Answers the program's save dialog (Mono's file dialog) with a path.</summary>
         static void SaveTo(Form dialog, string path)
         {
-            var all = new System.Collections.Generic.List<Control>();
-            void walk(Control c) { foreach (Control x in c.Controls) { all.Add(x); walk(x); } }
-            walk(dialog);
+            var all = Controls(dialog).ToList();
             all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
         }
@@ -216,6 +217,12 @@ namespace Operator10.Tests
                 Assert.Equal(6, (child.Chart.EndDate - child.Chart.StartDate).Days);
                 Assert.Equal(child.Chart.StartDate, ((BarEditItem)Ui.Field(main, "rdateStartDate")).EditValue);
                 Assert.Equal("7 Days", range.Caption);
+                // The ribbon's Start Date box shows its whole date, beside the picker's drop-down arrow, within the box.
+                var box = Controls(main).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripControlHost>()).First(h => h.Control.Controls[0].Text == "Start Date:").Control;
+                var date = Controls(box).OfType<DateTimePicker>().Single();
+                Assert.StartsWith(child.Chart.StartDate.ToString("d"), date.Text);
+                Assert.True(TextRenderer.MeasureText(date.Text, date.Font).Width + SystemInformation.VerticalScrollBarWidth <= date.Width);
+                Assert.True(box.ClientRectangle.Contains(box.RectangleToClient(date.Parent.RectangleToScreen(date.Parent.ClientRectangle))));
 
                 var hourly = NewChart(main, 0, "PH");
                 int periods = hourly.Chart.Series[0].Points.Count;

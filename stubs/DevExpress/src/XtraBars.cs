@@ -232,6 +232,14 @@ namespace DevExpress.XtraBars
             FlowLayoutPanel box = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty };
             box.Controls.Add(new Label { AutoSize = true, Anchor = AnchorStyles.Left, Margin = new Padding(0, 0, 2, 0) });
             box.Controls.Add(editor);
+            // A strip sizes the host, not the box in it: the box takes the size of what it holds, and the editor is at least as
+            // wide as the text it shows (a date, there once its handle is) beside its drop-down arrow and buttons.
+            box.Layout += (s, e) =>
+            {
+                editor.Width = Math.Max(editor.Width, TextRenderer.MeasureText(editor.Text, editor.Font).Width + SystemInformation.VerticalScrollBarWidth + 8 + editor.Width - editor.Inner.Width);
+                box.Size = box.PreferredSize;
+            };
+            editor.Inner.HandleCreated += (s, e) => box.PerformLayout();
             ToolStripControlHost host = new ToolStripControlHost(box) { Tag = editor };
             // Disposed with the strip that holds it, as its other items; Mono's host finalizer would dispose the box on
             // the finalizer thread, which at a program's exit runs after GDI+ and X11 are gone.
