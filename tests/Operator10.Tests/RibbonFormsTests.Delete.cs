@@ -117,9 +117,9 @@ namespace Operator10.Tests
         static ZendeLiaServerTree Tree(Form f) => (ZendeLiaServerTree)Ui.Field(f, "zendeLiaServerTree");
         static bool InTree(Form f, string facility) => ((TreeView)Ui.Field(Tree(f), "treeView")).Nodes.Find(facility, true).Length > 0;
 
-        // Backstage > Open database: a facility added there (Add Facility) and deleted (Delete Facility, Yes) is gone from
-        // the tree at once; the shared facility stays listed and opens. The window lists a licence database only once it
-        // holds a keycode (else it asks for a licence): here one that does not validate, on WithStorage's licence row.
+        // Backstage > Open database: a facility added there (Add Facility, its name typed in its field) and deleted (Delete
+        // Facility, Yes) is gone from the tree at once; the shared facility stays listed and opens. The window lists a licence
+        // database only once it holds a keycode (else it asks for a licence): here one that does not validate, on WithStorage's licence row.
         // The selected database's page shows whole, from its licence to its document prompts, with no error box.
         [Fact]
         public void FacilityDeletedInOpenDatabaseLeavesItsTree()
@@ -138,7 +138,7 @@ namespace Operator10.Tests
                         page = string.Join(" ", ((Control)Ui.Field(f, "htmlPanelDatabase")).Controls.Cast<Control>().Select(c => c.Text));
                         Ui.Call(f, "rbtnAddFacility_ItemClick", null, null);
                     }),
-                    (f => f is MultiEdit, f => { Fill(f, ("FacName", name)); Press(f, "zendeLiaToolStrip2", "btnOk"); }),
+                    (f => f is MultiEdit, f => { ClickField(f, "FacName"); TypeKeys(f, name + "\r"); Save(f); }),
                     (f => f is frmDatabase && Tree(f).SelectedFacility == name, f => Ui.Call(f, "rbtnDeleteFacility_ItemClick", null, null)), (Ui.IsMessage, Yes),
                     (f => f is frmDatabase, f =>
                     {
