@@ -1244,10 +1244,6 @@ namespace ZendeLia
 
 		private void MultiEdit_Resize(object sender, EventArgs e)
 		{
-			if (this.panel1.AutoScroll)
-			{
-				this.panel1.AutoScroll = false;
-			}
 			if (!this.panel1.VerticalScroll.Visible)
 			{
 				this.panel1.VerticalScroll.Visible = true;

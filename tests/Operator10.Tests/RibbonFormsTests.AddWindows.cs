@@ -28,7 +28,7 @@ namespace Operator10.Tests
 
         /// <summary>
         /// Clicks a field of the add window where its grid draws it (the field's row: its value, or the button at its right), through
-        /// the grid's mouse handlers; fails when the grid does not draw the field's row inside itself.
+        /// the grid's mouse handlers; fails when the grid does not draw the field's row inside itself, or its panel is not scrolled to it.
         /// </summary>
         static void ClickField(Form edit, string column, bool button = false)
         {
@@ -37,6 +37,7 @@ namespace Operator10.Tests
             Assert.True(cell != null, "no cell for " + column);
             var r = grid.Splits[0].GetCellBounds(0, grid.Splits[0].DisplayColumns.IndexOf(cell));
             Assert.True(r.Height >= grid.Font.Height && grid.ClientRectangle.Contains(r), column + " is not drawn: " + r + " in " + grid.ClientRectangle);
+            Assert.True(grid.Parent.ClientRectangle.Contains(new System.Drawing.Rectangle(grid.Left + r.X, grid.Top + r.Y, r.Width, r.Height)), column + " is not shown: " + r + " of the grid at " + grid.Location);
             var at = new MouseEventArgs(MouseButtons.Left, 1, button ? r.Right - 8 : r.X + r.Width / 2, r.Y + r.Height / 2, 0);
             Ui.Call(grid, "OnMouseDown", at);
             Ui.Call(grid, "OnMouseUp", at);

@@ -46,7 +46,9 @@ namespace Operator10.Tests
         static bool IndustryListed(Form f, string name) => ((ZendeLiaGrid)Ui.Field(f, "gridIndustry")).ZendeLia_BindingSource.DataSource is DataTable dt &&
             dt.Rows.Cast<DataRow>().Any(r => r["IndustryName"] as string == name);
 
-        // Pretreatment > Industries > New: an industry is entered in the add window's cells, saved and listed on reopen.
+        // Pretreatment > Industries > New: an industry is entered in the add window's cells, saved and listed on reopen. Its
+        // fourth contact's remark, far below the window's bottom, is reached as a user does: from the first field, Enter moves
+        // down field by field and the window scrolls along; the remark is clicked and typed, and stored.
         [Fact]
         public void IndustryIsEnteredInItsWindowAndListedOnReopen()
         {
@@ -56,11 +58,17 @@ namespace Operator10.Tests
                 (f => f is MultiEdit, f =>
                 {
                     Type(f, ("FacName", Database.Shared.Facility), ("IndustryName", industry), ("FullName", industry + " Co."));
+                    ClickField(f, "FacName");
+                    TypeKeys(f, new string('\r', ((C1TrueDBGrid)Ui.Field(f, "grid")).Splits[0].DisplayColumns.IndexOf(Cell(f, "Contact4_Remark"))));
+                    ClickField(f, "Contact4_Remark");
+                    TypeKeys(f, "Night shift\r");
                     Press(f, "zendeLiaToolStrip2", "btnOk");
                 }),
                 (f => f is frmIndustry && IndustryListed(f, industry), f => f.Close()))
                 .Concat(Open(main, "rbtnPreIndustries_ItemClick", (f => f is frmIndustry && IndustryListed(f, industry), f => f.Close()))).ToList()));
             Assert.Equal(new[] { "frmIndustry", "MultiEdit", "frmIndustry", "frmIndustry" }, seen);
+            Assert.Equal(1, Count(dataFacility.FacilitySql("SELECT COUNT(*) FROM \"{0}PreIndustry\" WHERE IndustryName = @name AND Contact4_Remark = @remark", Database.Shared.Facility, null),
+                ("@name", industry), ("@remark", "Night shift")));
         }
 
         /// <summary>A pretreatment sampling point (or a location of the type), a parameter and their L:P, entered through the data classes as their grids enter them.</summary>
