@@ -348,6 +348,18 @@ namespace ZendeLia
         }
 
         /// <summary>
+        /// Mono paints a TextBox itself and never calls its OnPaint, so the button is drawn over the box
+        /// after each WM_PAINT.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg == 0x000F) // WM_PAINT
+                using (Graphics g = CreateGraphics())
+                    OnPaint(new PaintEventArgs(g, ClientRectangle));
+        }
+
+        /// <summary>
         /// Clicks more than Width - 18 count as button clicks, slightly narrower than the 21-pixel
         /// drawn area. A subscribed OnButtonClick replaces the built-in calendar dialog completely.
         /// </summary>

@@ -143,6 +143,53 @@ namespace Operator10.Tests
             Assert.Contains("ReportDate = " + DateTime.Today.FirstOfMonth().ToString("yyyyMMdd"), printed);
         }
 
+        // Setup (frmSetupFrame) of a Five Year Forecast: its Facility:Location:Parameter field shows its button where a
+        // click opens the L:P picker; Effluent:Flow is picked and saved, and the report's fetch reads it.
+        [Fact]
+        public void AFiveYearForecastsFLPIsPickedThroughItsButton()
+        {
+            var db = Database.Shared.EnterMonth();
+            string picked = null;
+            ReportMap map = null;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                int id = NewReport(editor: "rptFiveYearForecast.dll");
+                var reports = new ReportCollection();
+                reports.Add(new ReportItem(id, db.Facility, "Five Year Forecast", "", "rptFiveYearForecast.dll"));
+                using (var setup = new frmSetupFrame(db.Facility, reports))
+                    Ui.Run(() => setup.ShowDialog(), (f => f is frmSetupFrame, f =>
+                    {
+                        var tabs = (TabControl)Ui.Field(f, "tabPages");
+                        tabs.SelectedTab = tabs.TabPages["frmParameter"];
+                        var box = (ZendeLiaTextBox)Ui.Field(tabs.SelectedTab.Controls[0], "atbFLP");
+                        // The click area at the box's right edge, as the screen shows it: a button's dark edge, not the box's plain face.
+                        var area = new System.Drawing.Rectangle(box.Width - 17, 0, box.ClientSize.Width - box.Width + 17, box.ClientSize.Height);
+                        bool Drawn()
+                        {
+                            using (var shot = new System.Drawing.Bitmap(area.Width, area.Height))
+                            {
+                                using (var g = System.Drawing.Graphics.FromImage(shot)) g.CopyFromScreen(box.PointToScreen(area.Location), System.Drawing.Point.Empty, area.Size);
+                                return Enumerable.Range(0, area.Width * area.Height).Any(i => shot.GetPixel(i % area.Width, i / area.Width).GetBrightness() < 0.5);
+                            }
+                        }
+                        for (int i = 0; i < 40 && !Drawn(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        Assert.True(Drawn(), "no button is drawn where the F:L:P field is clicked");
+                        Ui.Call(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, area.X + area.Width / 2, area.Height / 2, 0));
+                        picked = box.Text;
+                        Ui.Click(f, "btnSave_Click");
+                        f.Close();
+                    }), (f => f is frmPickList, f => RibbonFormsTests.Choose(f, r => r["LocName"] as string == Database.Loc && r["ParName"] as string == Database.Par)));
+                using (var produce = new frmProduceReports(new[] { id }))
+                    Assert.DoesNotContain(Ui.Run(() => produce.ShowDialog(), (f => f is frmProduceReports, f => Ui.Click(f, "btnFetchData_Click")),
+                        (f => f is frmProduceReports && ((Button)Ui.Field(f, "btnFetchData")).Enabled && Item(f).ReportMap != null, f => { map = Item(f).ReportMap; f.Close(); })),
+                        s => s.StartsWith("unexpected"));
+                return 0;
+            });
+            Assert.Equal(db.Facility + ":" + Database.Loc + ":" + Database.Par, picked);
+            Assert.Contains(map.Variables, v => v.Name == "LocName1" && v.Value == Database.Loc);
+        }
+
         // Export (frmProduceReports): the Michigan Daily DMR with a column on a location whose daily values were
         // entered is fetched and exported; the report's export data, through its XSLT resource, is written to the
         // facility's export folder under the report's file name, holding the entered values and settings.

@@ -30,7 +30,7 @@ namespace Operator10.Tests
         static bool Picker<T>(Form f) where T : dataBaseClass => f is frmPickList p && p.c1TrueDBGrid1.DataClass is T;
 
         /// <summary>Selects the picker's row that matches, once its list is filled, and presses OK.</summary>
-        static void Choose(Form picker, Func<DataRowView, bool> which)
+        internal static void Choose(Form picker, Func<DataRowView, bool> which)
         {
             var grid = ((frmPickList)picker).c1TrueDBGrid1;
             for (int i = 0; i < 100 && (grid.ZendeLia_BindingSource?.List == null || !grid.ZendeLia_BindingSource.List.Cast<DataRowView>().Any(which)); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
