@@ -109,7 +109,13 @@ namespace ZendeLia
 			}
 
 			LastError = Error;
-			ZendeLiaMessageBox.Show(Text, StatusText, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			// Under Mono a box made on a worker's thread (a report's fetch) can come up empty, without its OK, and the worker
+			// never ends: a worker shows it on the thread of the window opened last, and waits for its OK.
+			Form form = System.Threading.Thread.CurrentThread.IsThreadPoolThread ? Application.OpenForms.Cast<Form>().LastOrDefault() : null;
+			if (form != null)
+				form.InvokeEx(x => ZendeLiaMessageBox.Show(Text, StatusText, MessageBoxButtons.OK, MessageBoxIcon.Error));
+			else
+				ZendeLiaMessageBox.Show(Text, StatusText, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 	}
 }

@@ -190,6 +190,41 @@ namespace Operator10.Tests
             Assert.Contains(map.Variables, v => v.Name == "LocName1" && v.Value == Database.Loc);
         }
 
+        // Produce (frmProduceReports) of a Five Year Forecast whose F:L:P is not set: its fetch's query fails on the
+        // worker, and the error box shows the database's message on the window's thread (under Mono a box of the worker's
+        // thread can be drawn empty, without its OK); OK closes it, the fetch ends and the window's controls are back.
+        [Fact]
+        public void AFetchErrorIsShownAndTheFetchEnds()
+        {
+            string message = null, status = null;
+            bool windowsThread = false;
+            ErrorHandler.LastErrorDateTime = DateTime.MinValue;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = Database.Shared.DataDb;
+                int id = NewReport(editor: "rptFiveYearForecast.dll");
+                using (var produce = new frmProduceReports(new[] { id }))
+                    Ui.Run(() => produce.ShowDialog(), (f => f is frmProduceReports, f => Ui.Click(f, "btnFetchData_Click")),
+                        (IsBox, f =>
+                        {
+                            // The step runs on the box's own thread.
+                            windowsThread = !produce.InvokeRequired;
+                            message = BoxText(f);
+                            var ok = ((ToolStrip)All<Control>(f).First(c => c.Name == "ts_top")).Items["btnOk"];
+                            Ui.Call(ok.Owner, "OnItemClicked", new ToolStripItemClickedEventArgs(ok));
+                        }),
+                        (f => f is frmProduceReports && ((Button)Ui.Field(f, "btnFetchData")).Enabled, f =>
+                        {
+                            status = ((ToolStripStatusLabel)Ui.Field(f, "statusLabel")).Text;
+                            f.Close();
+                        }));
+                return 0;
+            });
+            Assert.True(windowsThread, "the error box is not on the window's thread");
+            Assert.Contains("FROM _DATA WHERE", message);
+            Assert.StartsWith("Number of Reports:", status);
+        }
+
         // Export (frmProduceReports): the Michigan Daily DMR with a column on a location whose daily values were
         // entered is fetched and exported; the report's export data, through its XSLT resource, is written to the
         // facility's export folder under the report's file name, holding the entered values and settings.
