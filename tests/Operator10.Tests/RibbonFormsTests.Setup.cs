@@ -43,6 +43,44 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "frmPickList", "frmAddJournalEventType", "frmPickList", "frmPickList" }, seen);
         }
 
+        /// <summary>The window's field, where a user finds it: drawn on the window, and on top at its middle.</summary>
+        static T At<T>(Form f, string name) where T : Control
+        {
+            var c = (T)Ui.Field(f, name);
+            Control at = f;
+            var middle = c.PointToScreen(new System.Drawing.Point(c.Width / 2, c.Height / 2));
+            for (Control next; at != c && (next = at.GetChildAtPoint(at.PointToClient(middle))) != null && next.Visible; ) at = next;
+            Assert.True(at == c && f.ClientRectangle.Contains(f.PointToClient(middle)), name + " is not drawn on " + f.Name + " (found " + at.Name + ")");
+            return c;
+        }
+
+        // Setup > Formulas > New: a formula is named and written in the formula window, tested there with its test values
+        // (4 for the first L:P gives 8) and saved; the list shows it. Every field of the window is drawn where a user finds it
+        // (its layout is frmFormula.resx) and used there.
+        [Fact]
+        public void FormulaIsWrittenTestedAndSavedInTheFormulaWindow()
+        {
+            string name = Unique("Double flow"), result = null;
+            var seen = OnMain(main => Open(main, "rbtnFormulas_ItemClick",
+                (f => f is frmFormulaList, f => Press(f, "navFormulaList", "zendeLiaBindingNewItem")),
+                (f => f is frmFormula, f =>
+                {
+                    foreach (var field in new[] { "txtFacName", "btnFacName", "txtAttachedLP", "btnAttachedLP", "txtRemark", "cboFunctions", "btnFunctionHelp",
+                        "btnLocationParameter", "btnZoomOut", "btnZoomIn", "txtDate", "btnDate", "txtLPSecond", "txtLPThird", "txtLPFourth", "rdoDatabase", "txtDefaultLoc", "btnDefaultLoc" })
+                        At<Control>(f, field);
+                    At<TextBox>(f, "txtFormulaName").Text = name;
+                    At<TextBox>(f, "txtFormula").Text = "[" + Database.Loc + ":" + Database.Par + "] * 2";
+                    At<RadioButton>(f, "rdoTestData").PerformClick();
+                    At<TextBox>(f, "txtLPFirst").Text = "4";
+                    At<Button>(f, "btnTestResult").PerformClick();
+                    result = At<TextBox>(f, "txtTestResult").Text;
+                    Press(f, "toolStrip", "btnSave");
+                }),
+                (f => f is frmFormulaList && ((ZendeLiaGrid)Ui.Field(f, "gridFormulaList")).ZendeLia_BindingSource.Find("FormulaName", name) >= 0, f => f.Close())));
+            Assert.Equal(new[] { "frmFormulaList", "frmFormula", "frmFormulaList" }, seen);
+            Assert.Equal("8", result);
+        }
+
         /// <summary>The list (once filled) holds a row whose column equals the value, at the row of the name.</summary>
         static bool Listed(Form f, string name, string column, object value) => Grid(f).ZendeLia_BindingSource.DataSource is DataTable dt &&
             dt.Rows.Cast<DataRow>().Any(r => (string)r["ParName"] == name && r[column].Equals(value));
