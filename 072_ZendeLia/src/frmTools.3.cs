@@ -2087,7 +2087,6 @@ namespace ZendeLia
             // lblLoading_Concentration
             // 
             this.lblLoading_Concentration.AutoSize = true;
-            this.movableTableLayout8.SetColumnSpan(this.lblLoading_Concentration, 2);
             this.lblLoading_Concentration.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblLoading_Concentration.Location = new System.Drawing.Point(13, 10);
             this.lblLoading_Concentration.Name = "lblLoading_Concentration";
@@ -2111,7 +2110,6 @@ namespace ZendeLia
             // lblLoading_FlowRate
             // 
             this.lblLoading_FlowRate.AutoSize = true;
-            this.movableTableLayout8.SetColumnSpan(this.lblLoading_FlowRate, 2);
             this.lblLoading_FlowRate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblLoading_FlowRate.Location = new System.Drawing.Point(13, 63);
             this.lblLoading_FlowRate.Name = "lblLoading_FlowRate";
@@ -2135,7 +2133,6 @@ namespace ZendeLia
             // lblLoading_LoadingIn
             // 
             this.lblLoading_LoadingIn.AutoSize = true;
-            this.movableTableLayout8.SetColumnSpan(this.lblLoading_LoadingIn, 2);
             this.lblLoading_LoadingIn.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblLoading_LoadingIn.Location = new System.Drawing.Point(13, 116);
             this.lblLoading_LoadingIn.Name = "lblLoading_LoadingIn";
@@ -2196,7 +2193,6 @@ namespace ZendeLia
             // lblLoading_Result
             // 
             this.lblLoading_Result.AutoSize = true;
-            this.movableTableLayout8.SetColumnSpan(this.lblLoading_Result, 2);
             this.lblLoading_Result.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblLoading_Result.Location = new System.Drawing.Point(13, 176);
             this.lblLoading_Result.Name = "lblLoading_Result";

@@ -73,6 +73,28 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "4.00", "0.23", "310.00", "3.00", "4.20", "0.50", "643.00" }, others);
         }
 
+        // Tools > Calculator, Loading page: 10 mg/L at 2 MGD is 166.9 lb/day, read from the result box, which lies inside
+        // the page as drawn (its labels drawn a letter a line pushed it below the page).
+        [Fact]
+        public void LoadingCalculatorShowsTheResultInsideItsPage()
+        {
+            string result = null;
+            bool shown = false;
+            Ribbon("rbtnTools_ItemClick", (f => f is frmTools, f =>
+            {
+                var tree = (TreeView)Ui.Field(f, "treeTools");
+                tree.SelectedNode = tree.Nodes.Find("nodeLoading", true).Single();
+                ((Control)Ui.Field(f, "atbLoading_Concentration")).Text = "10";
+                ((Control)Ui.Field(f, "atbLoading_FlowRate")).Text = "2";
+                Control page = (Control)Ui.Field(f, "tabPageLoading"), box = (Control)Ui.Field(f, "atbLoading_Result");
+                shown = page.RectangleToScreen(page.ClientRectangle).Contains(box.RectangleToScreen(box.ClientRectangle));
+                result = box.Text;
+                f.Close();
+            }));
+            Assert.True(shown, "the result box lies outside the Loading page");
+            Assert.Equal(166.9, Math.Round(double.Parse(result), 1));
+        }
+
         // Setup > Labels list: two labels are added (a name, then the designer saves the new label) and listed; each of the
         // four label prints (facility, location, parameter, L:P) writes its output file with the picked item's fields.
         [Fact]
