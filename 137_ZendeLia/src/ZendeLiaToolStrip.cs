@@ -128,6 +128,33 @@ namespace ZendeLia
             }
         }
 
+        /// <summary>
+        /// In the table or flow a status strip lays out, the status text spans the strip's free width
+        /// and is as tall as its lines; Mono's host keeps its control at the control's own size.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            bool stretch = Created && _IsStatus && Items.Contains(_status) && (LayoutStyle == ToolStripLayoutStyle.Table || LayoutStyle == ToolStripLayoutStyle.Flow);
+            if (stretch)
+            {
+                int width = DisplayRectangle.Width - _status.Margin.Horizontal;
+                foreach (ToolStripItem item in Items)
+                    if (item != _status && item.Available)
+                        width -= item.Width + item.Margin.Horizontal;
+                Size size = new Size(width, _status.Control.GetPreferredSize(new Size(width, 0)).Height);
+                if (width > 0 && _status.Size != size)
+                {
+                    _status.AutoSize = false;
+                    _status.Size = size;
+                }
+            }
+            base.OnLayout(e);
+            if (_IsStatus && Items.Contains(_status))
+                _status.Control.Bounds = _status.Bounds;
+            if (stretch && AutoSize && Height != _status.Bounds.Bottom + _status.Margin.Bottom + Padding.Bottom)
+                Height = _status.Bounds.Bottom + _status.Margin.Bottom + Padding.Bottom;
+        }
+
         protected override void InitLayout()
         {
             base.InitLayout();

@@ -95,6 +95,22 @@ namespace Operator10.Tests
             Assert.Equal(166.9, Math.Round(double.Parse(result), 1));
         }
 
+        /// <summary>A status strip's text shows all its lines inside the strip.</summary>
+        static bool ReadsWhole(ZendeLiaToolStrip strip) => strip.ZendeLia_StatusTextControl is Control text &&
+            text.Height >= text.GetPreferredSize(new System.Drawing.Size(text.Width, 0)).Height && strip.ClientRectangle.Contains(text.Bounds);
+
+        // The Tools window's instruction line and a message box's title read whole (they showed in a box 100 and 4 px wide).
+        [Fact]
+        public void InstructionLineAndMessageBoxTitleReadWhole()
+        {
+            bool line = false, title = false;
+            OnMain(main => Open(main, "rbtnTools_ItemClick", (f => f is frmTools, f => { line = ReadsWhole((ZendeLiaToolStrip)Ui.Field(f, "statusBar_Main")); f.Close(); }))
+                .Concat(Ui.Run(() => ZendeLiaMessageBox.Show(main, "The facility was saved.", "Facility Saved", MessageBoxButtons.OK, MessageBoxIcon.Asterisk),
+                    (Ui.IsMessage, f => { title = ReadsWhole((ZendeLiaToolStrip)f.Controls.Find("ts_main", true)[0]); f.Close(); }))).ToList());
+            Assert.True(line, "the instruction line is cut");
+            Assert.True(title, "the title is cut");
+        }
+
         // Setup > Labels list: two labels are added (a name, then the designer saves the new label) and listed; each of the
         // four label prints (facility, location, parameter, L:P) writes its output file with the picked item's fields.
         [Fact]
