@@ -712,7 +712,7 @@ namespace ZendeLia
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoValidate = System.Windows.Forms.AutoValidate.EnablePreventFocusChange;
-            this.ClientSize = new System.Drawing.Size(784, 828);
+            this.ClientSize = new System.Drawing.Size(784, 600);
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.toolStripMain);
             this.KeyPreview = true;

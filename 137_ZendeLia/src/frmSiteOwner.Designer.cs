@@ -955,7 +955,7 @@ namespace ZendeLia
             Appearance.Options.UseFont = true;
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new System.Drawing.Size(765, 850);
+            ClientSize = new System.Drawing.Size(765, 600);
             Controls.Add(splitContainer1);
             KeyPreview = true;
             Name = "frmSiteOwner";

@@ -152,6 +152,32 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "frmSiteOwner", "frmSiteOwnerAdd", "frmSiteOwner", "frmSiteOwnerAdd", "frmSiteOwner", "frmSiteOwner" }, seen);
         }
 
+        // Biosolids > Owners: the window opens within the main window's work area (it opened taller, its remarks below the
+        // work area) and its remarks, with its fields scrolled to the bottom, lie inside it; remarks typed there are saved.
+        [Fact]
+        public void SiteOwnerRemarksAreReachedTypedAndSaved()
+        {
+            string owner = Unique("Walker"), remarks = "Gate code 4411", saved = null;
+            bool shown = false;
+            DataRow row(Form f) => ((DataTable)((ZendeLiaGrid)Ui.Field(f, "grid")).ZendeLia_BindingSource.DataSource).Rows.Cast<DataRow>().First(r => (string)r["OwnerName"] == owner);
+            OnMain(main => Open(main, "rbtnOwners_ItemClick",
+                (f => f is frmSiteOwner, f => Press(f, "navSiteOwners", "zendeLiaBindingNewItem")),
+                (f => f is frmSiteOwnerAdd, f => AddItem(f, ("FacName", Database.Shared.Facility), ("OwnerName", owner))),
+                (f => f is frmSiteOwner && Owner(f, owner), f => ((ZendeLiaGrid)Ui.Field(f, "grid")).SelectMultiple(new[] { row(f).Table.Rows.IndexOf(row(f)) })),
+                (f => f is frmSiteOwner && ((Control)Ui.Field(f, "txtOwnerID")).Text == owner, f =>
+                {
+                    var box = (Control)Ui.Field(f, "txtRemarks");
+                    var panel = (ScrollableControl)Ui.Field(f, "tableLayoutPanel1");
+                    panel.AutoScrollPosition = new System.Drawing.Point(0, panel.DisplayRectangle.Height);
+                    shown = f.Height <= f.Parent.ClientSize.Height && f.RectangleToScreen(f.ClientRectangle).Contains(box.RectangleToScreen(box.ClientRectangle));
+                    box.Text = remarks;
+                    f.Close();
+                }))
+                .Concat(Open(main, "rbtnOwners_ItemClick", (f => f is frmSiteOwner && Owner(f, owner), f => { saved = row(f)["Remarks"] as string; f.Close(); }))).ToList());
+            Assert.True(shown, "the window is taller than the work area or its remarks lie outside it");
+            Assert.Equal(remarks, saved);
+        }
+
         // Support > License asks for a new keycode (none is accepted here); Check for Updates runs the update check
         // forced, which tells when the update information (Options UpdateUrl) can't be read.
         [Fact]
