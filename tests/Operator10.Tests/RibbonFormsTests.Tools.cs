@@ -73,6 +73,44 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "4.00", "0.23", "310.00", "3.00", "4.20", "0.50", "643.00" }, others);
         }
 
+        // Tools > Calculator, Loading page: 10 mg/L at 2 MGD is 166.9 lb/day, read from the result box, which lies inside
+        // the page as drawn (its labels drawn a letter a line pushed it below the page).
+        [Fact]
+        public void LoadingCalculatorShowsTheResultInsideItsPage()
+        {
+            string result = null;
+            bool shown = false;
+            Ribbon("rbtnTools_ItemClick", (f => f is frmTools, f =>
+            {
+                var tree = (TreeView)Ui.Field(f, "treeTools");
+                tree.SelectedNode = tree.Nodes.Find("nodeLoading", true).Single();
+                ((Control)Ui.Field(f, "atbLoading_Concentration")).Text = "10";
+                ((Control)Ui.Field(f, "atbLoading_FlowRate")).Text = "2";
+                Control page = (Control)Ui.Field(f, "tabPageLoading"), box = (Control)Ui.Field(f, "atbLoading_Result");
+                shown = page.RectangleToScreen(page.ClientRectangle).Contains(box.RectangleToScreen(box.ClientRectangle));
+                result = box.Text;
+                f.Close();
+            }));
+            Assert.True(shown, "the result box lies outside the Loading page");
+            Assert.Equal(166.9, Math.Round(double.Parse(result), 1));
+        }
+
+        /// <summary>A status strip's text shows all its lines inside the strip.</summary>
+        static bool ReadsWhole(ZendeLiaToolStrip strip) => strip.ZendeLia_StatusTextControl is Control text &&
+            text.Height >= text.GetPreferredSize(new System.Drawing.Size(text.Width, 0)).Height && strip.ClientRectangle.Contains(text.Bounds);
+
+        // The Tools window's instruction line and a message box's title read whole (they showed in a box 100 and 4 px wide).
+        [Fact]
+        public void InstructionLineAndMessageBoxTitleReadWhole()
+        {
+            bool line = false, title = false;
+            OnMain(main => Open(main, "rbtnTools_ItemClick", (f => f is frmTools, f => { line = ReadsWhole((ZendeLiaToolStrip)Ui.Field(f, "statusBar_Main")); f.Close(); }))
+                .Concat(Ui.Run(() => ZendeLiaMessageBox.Show(main, "The facility was saved.", "Facility Saved", MessageBoxButtons.OK, MessageBoxIcon.Asterisk),
+                    (Ui.IsMessage, f => { title = ReadsWhole((ZendeLiaToolStrip)f.Controls.Find("ts_main", true)[0]); f.Close(); }))).ToList());
+            Assert.True(line, "the instruction line is cut");
+            Assert.True(title, "the title is cut");
+        }
+
         // Setup > Labels list: two labels are added (a name, then the designer saves the new label) and listed; each of the
         // four label prints (facility, location, parameter, L:P) writes its output file with the picked item's fields.
         [Fact]
