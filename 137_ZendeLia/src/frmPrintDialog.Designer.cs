@@ -88,14 +88,14 @@ namespace ZendeLia
             // 
             // grpPrinter
             // 
-            this.grpPrinter.AutoSize = true;
+            this.grpPrinter.AutoSize = false;
             this.tableLayoutPanel5.SetColumnSpan(this.grpPrinter, 3);
             this.grpPrinter.Controls.Add(this.tableLayoutPanel1);
             this.grpPrinter.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grpPrinter.Location = new System.Drawing.Point(3, 13);
             this.grpPrinter.Name = "grpPrinter";
             this.grpPrinter.Padding = new System.Windows.Forms.Padding(5);
-            this.grpPrinter.Size = new System.Drawing.Size(461, 104);
+            this.grpPrinter.Size = new System.Drawing.Size(461, 116);
             this.grpPrinter.TabIndex = 0;
             this.grpPrinter.TabStop = false;
             this.grpPrinter.Text = "Printer";
@@ -309,7 +309,7 @@ namespace ZendeLia
             // 
             // grpPrintRange
             // 
-            this.grpPrintRange.AutoSize = true;
+            this.grpPrintRange.AutoSize = false;
             this.grpPrintRange.Controls.Add(this.tlpPrintRange);
             this.grpPrintRange.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grpPrintRange.Location = new System.Drawing.Point(3, 123);
@@ -425,7 +425,7 @@ namespace ZendeLia
             // 
             // grpCopies
             // 
-            this.grpCopies.AutoSize = true;
+            this.grpCopies.AutoSize = false;
             this.grpCopies.Controls.Add(this.tableLayoutPanel3);
             this.grpCopies.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grpCopies.Location = new System.Drawing.Point(341, 123);
@@ -480,7 +480,7 @@ namespace ZendeLia
             // 
             // grpOptions
             // 
-            this.grpOptions.AutoSize = true;
+            this.grpOptions.AutoSize = false;
             this.tableLayoutPanel5.SetColumnSpan(this.grpOptions, 3);
             this.grpOptions.Controls.Add(this.tlpOptions);
             this.grpOptions.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -777,7 +777,7 @@ namespace ZendeLia
             // 
             // grpOrientation
             // 
-            this.grpOrientation.AutoSize = true;
+            this.grpOrientation.AutoSize = false;
             this.grpOrientation.Controls.Add(this.tableLayoutPanel4);
             this.grpOrientation.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grpOrientation.Location = new System.Drawing.Point(341, 178);
@@ -818,7 +818,7 @@ namespace ZendeLia
             // 
             // grpOutput
             // 
-            this.grpOutput.AutoSize = true;
+            this.grpOutput.AutoSize = false;
             this.grpOutput.Controls.Add(this.tableLayoutPanel2);
             this.grpOutput.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grpOutput.Location = new System.Drawing.Point(224, 123);

@@ -484,10 +484,13 @@ namespace ZendeLia
             int newHeight;
             if (haveOptions)
             {
-                // The form shrinks by the difference between the designed and preferred heights of
-                // the options, plus 25. For example, with a design height of 138 and a preferred
-                // group height of 100, the form loses 38 + 25 = 63 pixels.
-                newHeight = Height - (_optionsDesignHeight - grpOptions.PreferredSize.Height) - 25;
+                // The options group and the form shrink by the rows of the options table left
+                // unused. For example, with a design height of 138 and a preferred table height of
+                // 100, both lose 38 pixels. (Mono's GroupBox reports its own height plus a text line
+                // as its preferred height, so the group's own can't be asked.)
+                int unused = _optionsDesignHeight - tlpOptions.PreferredSize.Height;
+                grpOptions.Height -= unused;
+                newHeight = Height - unused;
             }
             else
             {
