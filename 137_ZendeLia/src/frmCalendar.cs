@@ -10,8 +10,10 @@ namespace ZendeLia
     /// </summary>
     public class frmCalendar : ZendeLiaForm
     {
-        private readonly MonthCalendar _start = new MonthCalendar { MaxSelectionCount = 1 };
-        private readonly MonthCalendar _end = new MonthCalendar { MaxSelectionCount = 1 };
+        // Date boxes the user types into or steps with the arrows (Mono's MonthCalendar drew no days in
+        // this window).
+        private readonly DateTimePicker _start = new DateTimePicker { Format = DateTimePickerFormat.Short, ShowUpDown = true };
+        private readonly DateTimePicker _end = new DateTimePicker { Format = DateTimePickerFormat.Short, ShowUpDown = true };
 
         public frmCalendar(bool PromptForRange, DateTime StartDate, DateTime EndDate, Point Location, bool CenterOnParent)
         {
@@ -30,11 +32,11 @@ namespace ZendeLia
             }
 
             FlowLayoutPanel calendars = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true };
-            _start.SetDate(StartDate.Year > 1 ? StartDate : DateTime.Today);
+            _start.Value = StartDate.Year > 1 ? StartDate : DateTime.Today;
             calendars.Controls.Add(_start);
             if (PromptForRange)
             {
-                _end.SetDate(EndDate.Year > 1 ? EndDate : _start.SelectionStart);
+                _end.Value = EndDate.Year > 1 ? EndDate : _start.Value;
                 calendars.Controls.Add(_end);
             }
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
@@ -61,8 +63,8 @@ namespace ZendeLia
         }
 
         private readonly bool _promptForRange;
-        private DateTime StartDate_ { get { return _start.SelectionStart.Date; } }
-        private DateTime EndDate_ { get { return _promptForRange ? _end.SelectionStart.Date : _start.SelectionStart.Date; } }
+        private DateTime StartDate_ { get { return _start.Value.Date; } }
+        private DateTime EndDate_ { get { return _promptForRange ? _end.Value.Date : _start.Value.Date; } }
 
         public DateTime StartDate { get { return StartDate_; } }
         public DateTime EndDate { get { return EndDate_; } }

@@ -291,6 +291,43 @@ namespace Operator10.Tests
             Assert.Equal("5.500", shown.Trim());
         }
 
+        /// <summary>Types a date into a date box as the keyboard does: each part, in the box's order, selected with Right and its digits typed.</summary>
+        static void TypeDate(DateTimePicker box, DateTime date)
+        {
+            foreach (char part in System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Where(char.IsLetter).Distinct())
+            {
+                Ui.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Right));
+                foreach (char digit in date.ToString(part == 'y' ? "yyyy" : new string(part, 2)))
+                    Ui.Call(box, "OnKeyPress", new KeyPressEventArgs(digit));
+            }
+        }
+
+        // Display Range > Custom opens the Date Range window (frmCalendar); the dates typed into its two boxes, OK, become the
+        // view's range: its header and rows run from the start to the end, and the ribbon shows them.
+        [Fact]
+        public void ADateRangeTypedInTheDateRangeWindowIsShownByTheView()
+        {
+            var db = MakeDatabase("dvrange");
+            DateTime start = First.AddDays(2), end = First.AddDays(5);
+            var seen = WithNewView(db, (main, grid) =>
+            {
+                var range = (DevExpress.XtraBars.BarSubItem)Ui.Field(main, "rmenuDisplayRange");
+                range.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Select(l => l.Item).First(i => (int)i.Tag == (int)DVDailyRange.Custom).PerformClick();
+                grid = Ready(main);
+                Assert.Equal(new[] { start, end }, new[] { grid.StartDate, grid.EndDate }.Select(d => d.ToDateTime()));
+                Assert.EndsWith(start.ToString("d") + " - " + end.ToString("d"), Convert.ToString(grid[0, 0]));
+                Assert.Equal(Enumerable.Range(0, 4).Select(i => start.AddDays(i).ToString("d")).Concat(new[] { "Sum" }), Enumerable.Range(1, 5).Select(r => Convert.ToString(grid[r, 0])));
+                Assert.Equal(end, ((DevExpress.XtraBars.BarEditItem)Ui.Field(main, "rdateEnd")).EditValue);
+            }, (f => f is frmCalendar, f =>
+            {
+                var dates = f.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<DateTimePicker>()).ToList();
+                TypeDate(dates[0], start);
+                TypeDate(dates[1], end);
+                ((Button)f.AcceptButton).PerformClick();
+            }));
+            Assert.Equal(new[] { "frmQuickDV", "frmCalendar" }, seen);
+        }
+
         [Fact]
         public void AValueOverTheColumnsLimitGetsTheGridsMessage()
         {
