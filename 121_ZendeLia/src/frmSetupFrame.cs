@@ -65,6 +65,15 @@ namespace ZendeLia
             if (!string.IsNullOrEmpty(_facName))
                 this.Text += " - " + _facName;
 
+            // Centred on its owner as far as the screen allows, so that it opens whole on the screen.
+            if (this.Owner != null)
+            {
+                Rectangle area = Screen.FromControl(this.Owner).WorkingArea;
+                this.StartPosition = FormStartPosition.Manual;
+                this.Location = new Point(Math.Max(area.Left, Math.Min(this.Owner.Left + (this.Owner.Width - this.Width) / 2, area.Right - this.Width)),
+                    Math.Max(area.Top, Math.Min(this.Owner.Top + (this.Owner.Height - this.Height) / 2, area.Bottom - this.Height)));
+            }
+
             foreach (ReportItem item in _reportItems)
                 navBar.AddReport(item.ID, item.Facility, item.Name, item.Editor);
 
@@ -512,7 +521,8 @@ namespace ZendeLia
             // frmSetupFrame
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
+            // Kept at its designed pixel size, which fits the screen (scaled by Mono's larger font it was 1350 px wide).
+            this.AutoScaleMode = AutoScaleMode.None;
             this.ClientSize = new Size(1150, 640);
             this.Controls.Add(this.tabPages);
             this.Controls.Add(this.pnlSections);

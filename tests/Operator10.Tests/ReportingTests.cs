@@ -42,8 +42,8 @@ namespace Operator10.Tests
         }
 
         // Create (frmCreateReport lists the plug-ins of rpt_dll; the Florida DMR-D is checked and saved), then its
-        // setup (frmSetupFrame with the report's own pages): the facility name is changed and saved, and the
-        // setup opened again shows it.
+        // setup (frmSetupFrame with the report's own pages, over the main window): the facility name is changed and saved
+        // with the frame's Save, which lies on the screen, and the setup opened again shows it.
         [Fact]
         public void AReportIsCreatedSetUpAndReopened()
         {
@@ -70,26 +70,32 @@ namespace Operator10.Tests
                 Assert.Single(created);
                 int id = created[0].ID;
 
+                var main = Main();
                 string Edit(string name)
                 {
                     string shown = null;
                     using (var setup = new frmSetupFrame(db.Facility, created))
-                        Ui.Run(() => setup.ShowDialog(), (f => f is frmSetupFrame, f =>
+                        Ui.Run(() => FormEx.ShowDialog(setup, main), (f => f is frmSetupFrame, f =>
                         {
                             var text = All<TextBox>(f).First(t => t.Name == "txtFacilityName");
                             shown = text.Text;
                             if (name != null)
                             {
+                                Assert.True(Screen.PrimaryScreen.Bounds.Contains(f.Bounds), "the frame at " + f.Bounds);
                                 text.Text = name;
-                                Ui.Click(f, "btnSave_Click");
+                                ((ToolStripButton)Ui.Field(f, "btnSave")).PerformClick();
                             }
                             f.Close();
                         }));
                     return shown;
                 }
-                Edit("Bayside WWTP");
-                Assert.Equal("Bayside WWTP", Setting(id, "CyvaRix/Data/GeneralInformation/FacilityName"));
-                Assert.Equal("Bayside WWTP", Edit(null));
+                try
+                {
+                    Edit("Bayside WWTP");
+                    Assert.Equal("Bayside WWTP", Setting(id, "CyvaRix/Data/GeneralInformation/FacilityName"));
+                    Assert.Equal("Bayside WWTP", Edit(null));
+                }
+                finally { main.Dispose(); }
                 return 0;
             });
         }
