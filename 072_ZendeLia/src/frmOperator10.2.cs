@@ -985,6 +985,10 @@ namespace ZendeLia
     {
       // Form is shown, so close splasher.
       frmSplashScreen.CloseForm();
+      // A normal window is kept within the screen's working area, as Windows keeps it within the screen: its designed
+      // size grown by the font scaling, or a saved position, can be larger than the screen.
+      if (this.WindowState == FormWindowState.Normal)
+        this.Bounds = Rectangle.Intersect(this.Bounds, Screen.GetWorkingArea(this));
       // Activate brings the main window to the front once the splash screen has closed.
       this.Activate();
     }

@@ -152,7 +152,8 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "frmSiteOwner", "frmSiteOwnerAdd", "frmSiteOwner", "frmSiteOwnerAdd", "frmSiteOwner", "frmSiteOwner" }, seen);
         }
 
-        // Biosolids > Owners: the window opens within the main window's work area (it opened taller, its remarks below the
+        // Biosolids > Owners: the main window lies within the screen (it opened wider, its work area's right side past the
+        // screen), the window opens within the main window's work area (it opened taller, its remarks below the
         // work area) and its remarks, with its fields scrolled to the bottom, lie inside it; remarks typed there are saved.
         [Fact]
         public void SiteOwnerRemarksAreReachedTypedAndSaved()
@@ -169,12 +170,12 @@ namespace Operator10.Tests
                     var box = (Control)Ui.Field(f, "txtRemarks");
                     var panel = (ScrollableControl)Ui.Field(f, "tableLayoutPanel1");
                     panel.AutoScrollPosition = new System.Drawing.Point(0, panel.DisplayRectangle.Height);
-                    shown = f.Height <= f.Parent.ClientSize.Height && f.RectangleToScreen(f.ClientRectangle).Contains(box.RectangleToScreen(box.ClientRectangle));
+                    shown = Screen.GetWorkingArea(main).Contains(main.Bounds) && f.Height <= f.Parent.ClientSize.Height && f.RectangleToScreen(f.ClientRectangle).Contains(box.RectangleToScreen(box.ClientRectangle));
                     box.Text = remarks;
                     f.Close();
                 }))
                 .Concat(Open(main, "rbtnOwners_ItemClick", (f => f is frmSiteOwner && Owner(f, owner), f => { saved = row(f)["Remarks"] as string; f.Close(); }))).ToList());
-            Assert.True(shown, "the window is taller than the work area or its remarks lie outside it");
+            Assert.True(shown, "the main window passes the screen, the window is taller than the work area or its remarks lie outside it");
             Assert.Equal(remarks, saved);
         }
 
