@@ -164,7 +164,7 @@ namespace Operator10.Tests
             OnMain(main => Open(main, "rbtnOwners_ItemClick",
                 (f => f is frmSiteOwner, f => Press(f, "navSiteOwners", "zendeLiaBindingNewItem")),
                 (f => f is frmSiteOwnerAdd, f => AddItem(f, ("FacName", Database.Shared.Facility), ("OwnerName", owner))),
-                (f => f is frmSiteOwner && Owner(f, owner), f => ((ZendeLiaGrid)Ui.Field(f, "grid")).SelectMultiple(new[] { row(f).Table.Rows.IndexOf(row(f)) })),
+                (f => f is frmSiteOwner && Owner(f, owner) && !Refreshing((ZendeLiaGrid)Ui.Field(f, "grid")), f => ((ZendeLiaGrid)Ui.Field(f, "grid")).SelectMultiple(new[] { row(f).Table.Rows.IndexOf(row(f)) })),
                 (f => f is frmSiteOwner && ((Control)Ui.Field(f, "txtOwnerID")).Text == owner, f =>
                 {
                     var box = (Control)Ui.Field(f, "txtRemarks");
