@@ -217,6 +217,7 @@ namespace ZendeLia
                 settings.NewLineChars = "\r\n";
                 settings.OmitXmlDeclaration = false;
 
+                Directory.CreateDirectory(Path.GetDirectoryName(SchedulerVars.ConfigFilePath));
                 using (XmlWriter w = XmlWriter.Create(SchedulerVars.ConfigFilePath, settings))
                 {
                     // Passing true writes standalone="yes" in the declaration.

@@ -52,8 +52,9 @@ namespace Operator10.Tests
                     wc.UploadString(sync.BaseAddress + "/data/upload", "{\"FacilityID\":" + facilityID + ",\"Records\":[{\"DateTime\":\"" + Yesterday.ToString("s") +
                         "\",\"FacDir\":\"" + Db.FacDir + "\",\"LocName\":\"INFL\",\"ParName\":\"DO\",\"Value\":\"4.5\",\"Note\":\"Probe recalibrated\"}]}");
 
-                Directory.CreateDirectory(Path.GetDirectoryName(SchedulerVars.ConfigFilePath));
-                File.Delete(SchedulerVars.ConfigFilePath);
+                // As on a machine where the agent never ran: no Agent folder, which the agent makes with its config.xml.
+                if (Directory.Exists(Path.GetDirectoryName(SchedulerVars.ConfigFilePath)))
+                    Directory.Delete(Path.GetDirectoryName(SchedulerVars.ConfigFilePath), true);
                 Assert.True((bool)typeof(Operator10Agent).GetMethod("CreateDefaultConfigXML", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
                 SchedulerVars.SchedulerChecklist = new List<string> { Database.Server + "|" + Db.DataDb + "|WAS" };
                 AgentFixture.EditConfig(doc =>

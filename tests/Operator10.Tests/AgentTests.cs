@@ -68,8 +68,9 @@ namespace Operator10.Tests
                     "\",\"FacDir\":\"" + Db.FacDir + "\",\"LocName\":\"INFL\",\"ParName\":\"DO\",\"Value\":\"4.5\"}]}");
 
             // The agent's config.xml as the agent writes it, the checklist as the program stores it, the sync account.
-            Directory.CreateDirectory(Path.GetDirectoryName(SchedulerVars.ConfigFilePath));
-            File.Delete(SchedulerVars.ConfigFilePath);
+            // As on a machine where the agent never ran: no Agent folder, which the agent makes with its config.xml.
+            if (Directory.Exists(Path.GetDirectoryName(SchedulerVars.ConfigFilePath)))
+                Directory.Delete(Path.GetDirectoryName(SchedulerVars.ConfigFilePath), true);
             Assert.True((bool)typeof(Operator10Agent).GetMethod("CreateDefaultConfigXML", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
             SchedulerVars.SchedulerChecklist = new List<string> { Server + "|" + Db.DataDb + "|" + App };
             EditConfig(doc =>

@@ -103,7 +103,6 @@ namespace Operator10.Tests
         public void SetupSchedulesOpensAndSavesASchedule()
         {
             string config = SchedulerVars.ConfigFilePath, kept = File.Exists(config) ? File.ReadAllText(config) : null;
-            Directory.CreateDirectory(Path.GetDirectoryName(config));
             Assert.True((bool)typeof(Operator10Agent).GetMethod("CreateDefaultConfigXML", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null));
             SchedulerVars.SchedulerChecklist = new List<string> { Database.Server + "|" + Database.Shared.DataDb + "|WAS" };
             string status = null;
