@@ -336,5 +336,20 @@ namespace Operator10.Tests
             }
             finally { userVars.dbName = plant; }
         }
+
+        // Setup > Parameters > New: the unit is picked from the Units button's menu, whose items read "unit - description";
+        // the parameter is stored with the unit alone.
+        [Fact]
+        public void ParameterUnitIsPickedFromTheUnitsMenu()
+        {
+            string par = Unique("NH3");
+            var seen = OnMain(main => Open(main, "rbtnParameters_ItemClick",
+                (f => f is frmPickList, New),
+                (f => f is MultiEdit, f => { Type(f, ("ParName", par)); PressCell(f, "Units"); PickDropDown("mg/l - milligrams per liter"); Save(f); }),
+                (f => f is frmPickList && Closed<MultiEdit>() && Listed(f, "ParName", par), f => f.Close())));
+            Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+            using (var db = new Sql(Database.Server, userVars.dbName, false))
+                Assert.Equal("mg/l", db.ReadString("SELECT Units FROM Parameter WHERE ParName = @par", new SqlParams("@par", par, SqlDbType.VarChar)));
+        }
     }
 }
