@@ -644,6 +644,7 @@ namespace ZendeLia
             // ZendeLia_BindingSource accessor all depend on that type.
             if (!(DataSource is BindingSource)) DataSource = new BindingSource();
             refreshWork.DoWork += new DoWorkEventHandler(RefreshWork_DoWork);
+            refreshWork.RunWorkerCompleted += new RunWorkerCompletedEventHandler(RefreshWork_RunWorkerCompleted);
 
             #region Create cell images for sorting
             // The two sort arrows are the same menu arrow glyph, rotated 270 and 90 degrees, sized
@@ -1120,7 +1121,8 @@ namespace ZendeLia
             _RefreshUseResult = false;
             refreshArgument = Argument;
             // If the worker is already running, it is not restarted. Clearing _RefreshUseResult
-            // above is enough to make the running loop fetch once more with the new argument.
+            // above is enough: the running loop fetches once more with the new argument, or, once
+            // the loop has ended, the worker's end begins the refresh again.
             if (!Abort && !refreshWork.IsBusy)
             {
                 refreshWork.RunWorkerAsync();
@@ -1146,7 +1148,6 @@ namespace ZendeLia
                 RefreshFetchData(this, new RefreshEventArgs(refreshArgument));
                 _semaphore.WaitOne();
             }
-            _RefreshUseResult = false;
 
             // Thread to end the busy form
             BackgroundWorker showBusyStop = new BackgroundWorker();
@@ -1156,6 +1157,17 @@ namespace ZendeLia
             // finishing before this line runs.
             showBusyStop.RunWorkerCompleted += new RunWorkerCompletedEventHandler(RefreshShowBusy_RunWorkerCompleted);
 
+            _semaphore.Release();
+        }
+        private void RefreshWork_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // The worker stays busy until its end reaches the thread that began it, after its loop
+            // has ended: a RefreshBegin made meanwhile cleared _RefreshUseResult and started
+            // nothing, so the refresh it asked for is begun now instead of being lost.
+            _semaphore.WaitOne();
+            bool again = !refreshAbort && !_RefreshUseResult;
+            _RefreshUseResult = false;
+            if (again) refreshWork.RunWorkerAsync();
             _semaphore.Release();
         }
         private void RefreshShowBusy_DoWork(object sender, DoWorkEventArgs e)

@@ -63,5 +63,32 @@ namespace Operator10.Tests
             });
             Assert.Same(ui, ran);
         }
+
+        // A list's refresh asked after its worker's loop has ended, while the worker is still busy until its end reaches the
+        // list's thread (a list saved to and refreshed as its first refresh ends), is begun again at that end: it was lost, and
+        // the row just saved was not listed.
+        [Fact]
+        public void ARefreshAskedAsTheListsWorkerEndsIsNotLost()
+        {
+            int fetches = 0;
+            Database.OnSta(() =>
+            {
+                using (var grid = new ZendeLiaGrid())
+                using (var fetched = new System.Threading.ManualResetEvent(false))
+                {
+                    grid.CreateControl();
+                    grid.RefreshFetchData += (s, e) => { System.Threading.Interlocked.Increment(ref fetches); fetched.Set(); };
+                    grid.RefreshBegin();
+                    // The list's thread takes nothing meanwhile, so the worker's end waits for it.
+                    Assert.True(fetched.WaitOne(5000));
+                    System.Threading.Thread.Sleep(500);
+                    Assert.True(((System.ComponentModel.BackgroundWorker)Ui.Field(grid, "refreshWork")).IsBusy);
+                    grid.RefreshBegin();
+                    for (int i = 0; i < 100 && fetches < 2; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                }
+                return 0;
+            });
+            Assert.Equal(2, fetches);
+        }
     }
 }

@@ -21,8 +21,11 @@ namespace Operator10.Tests
             string loc = PreLP(dataLocation.LocType.Location).Point;
             object decimals = null;
             Func<Form, ZendeLiaGrid> grid = f => (ZendeLiaGrid)Ui.Field(f, "gridLP");
-            var seen = OnMain(main => Open(main, "rbtnLP_ItemClick",
-                (f => f is frmLP && Row(f, "gridLP", "LocName", loc) != null,
+            // The refresh the window's Load begins puts back at its end (AfterBusy) the selection it began with: a row selected
+            // once listed, before that end, was lost. Hooked as the window opens, before that end can come.
+            bool ended = false;
+            var seen = OnMain(main => Open(main, "rbtnLP_ItemClick", () => grid(frmLP.Instance).ZendeLia_AfterBusy += (s, e) => ended = true,
+                (f => f is frmLP && ended && Row(f, "gridLP", "LocName", loc) != null,
                     f => grid(f).Select(grid(f).ZendeLia_BindingSource.List.Cast<DataRowView>().ToList().FindIndex(r => r["LocName"] as string == loc))),
                 (f => f is frmLP && grid(f).ZendeLia_SelectedRows.Cast<DataRowView>().Any(r => r["LocName"] as string == loc) && ((ToolStrip)Ui.Field(f, "navLP")).Items["zendeLiaBindingEditItem"].Enabled,
                     f => Press(f, "navLP", "zendeLiaBindingEditItem")),

@@ -55,15 +55,20 @@ namespace Operator10.Tests
                 Press(f, "zendeLiaToolStrip2", "btnOk");
             };
             Action<Form> add = f => Press(f, "navLabor", "zendeLiaBindingNewItem");
-            var seen = OnPre(() => OnMain(main => Open(main, "rbtnPreIndustries_ItemClick",
-                (f => f is frmIndustry && IndustryListed(f, industry), f => OpenLabor(f, industry)),
+            // The window's Load lists the industries and begins a refresh that empties and refills the list and at its end
+            // (AfterBusy) puts back the selection it began with: an industry picked before then was read from removed rows or
+            // lost. Hooked as the window opens, before that end can come.
+            bool ended = false;
+            Action opened = () => { ended = false; ((ZendeLiaGrid)Ui.Field(frmIndustry.Instance, "gridIndustry")).ZendeLia_AfterBusy += (s, e) => ended = true; };
+            var seen = OnPre(() => OnMain(main => Open(main, "rbtnPreIndustries_ItemClick", opened,
+                (f => f is frmIndustry && ended && IndustryListed(f, industry), f => OpenLabor(f, industry)),
                 (f => f is frmIndustry && LaborListed(f), add),
                 (f => f is MultiEdit, shift("Day", "Day1")),
                 (f => f is frmIndustry && LaborListed(f, ("Day", 1)), add),
                 (f => f is MultiEdit, shift("Weekend", "Day6")),
                 (f => f is frmIndustry && LaborListed(f, ("Day", 1), ("Weekend", 6)), f => f.Close()))
-                .Concat(Open(main, "rbtnPreIndustries_ItemClick",
-                    (f => f is frmIndustry && IndustryListed(f, industry), f => OpenLabor(f, industry)),
+                .Concat(Open(main, "rbtnPreIndustries_ItemClick", opened,
+                    (f => f is frmIndustry && ended && IndustryListed(f, industry), f => OpenLabor(f, industry)),
                     (f => f is frmIndustry && LaborListed(f, ("Day", 1), ("Weekend", 6)), f => f.Close()))).ToList()));
             Assert.Equal(new[] { "frmIndustry", "frmIndustry", "MultiEdit", "frmIndustry", "MultiEdit", "frmIndustry", "frmIndustry", "frmIndustry" }, seen);
         }

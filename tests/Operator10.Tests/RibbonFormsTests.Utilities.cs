@@ -159,12 +159,14 @@ namespace Operator10.Tests
         public void SiteOwnerRemarksAreReachedTypedAndSaved()
         {
             string owner = Unique("Walker"), remarks = "Gate code 4411", saved = null;
-            bool shown = false;
+            bool shown = false, listed = false;
             DataRow row(Form f) => ((DataTable)((ZendeLiaGrid)Ui.Field(f, "grid")).ZendeLia_BindingSource.DataSource).Rows.Cast<DataRow>().First(r => (string)r["OwnerName"] == owner);
+            // The list's refresh after the add puts back at its end (AfterBusy, after its worker is done) the selection it began
+            // with: an owner selected before then was lost. The owner is selected once a refresh that lists it has ended.
             OnMain(main => Open(main, "rbtnOwners_ItemClick",
-                (f => f is frmSiteOwner, f => Press(f, "navSiteOwners", "zendeLiaBindingNewItem")),
+                (f => f is frmSiteOwner, f => { ((ZendeLiaGrid)Ui.Field(f, "grid")).ZendeLia_AfterBusy += (s, e) => listed = Owner(f, owner); Press(f, "navSiteOwners", "zendeLiaBindingNewItem"); }),
                 (f => f is frmSiteOwnerAdd, f => AddItem(f, ("FacName", Database.Shared.Facility), ("OwnerName", owner))),
-                (f => f is frmSiteOwner && Owner(f, owner) && !Refreshing((ZendeLiaGrid)Ui.Field(f, "grid")), f => ((ZendeLiaGrid)Ui.Field(f, "grid")).SelectMultiple(new[] { row(f).Table.Rows.IndexOf(row(f)) })),
+                (f => f is frmSiteOwner && listed, f => ((ZendeLiaGrid)Ui.Field(f, "grid")).SelectMultiple(new[] { row(f).Table.Rows.IndexOf(row(f)) })),
                 (f => f is frmSiteOwner && ((Control)Ui.Field(f, "txtOwnerID")).Text == owner, f =>
                 {
                     var box = (Control)Ui.Field(f, "txtRemarks");

@@ -63,9 +63,12 @@ namespace Operator10.Tests
         }
 
         /// <summary>Clicks a ribbon item's handler and runs the steps; returns the windows seen.</summary>
-        static List<string> Open(Main main, string handler, params (Func<Form, bool>, Action<Form>)[] steps)
+        static List<string> Open(Main main, string handler, params (Func<Form, bool>, Action<Form>)[] steps) => Open(main, handler, null, steps);
+
+        /// <summary>As Open; opened runs as the handler returns, before the window's thread takes what its Load's workers post to it.</summary>
+        static List<string> Open(Main main, string handler, Action opened, params (Func<Form, bool>, Action<Form>)[] steps)
         {
-            var seen = Ui.Run(() => Ui.Call(main, handler, null, null), steps);
+            var seen = Ui.Run(() => { Ui.Call(main, handler, null, null); opened?.Invoke(); }, steps);
             // A window shown without a dialog is acted on after Run returns: let its last step run.
             for (int i = 0; i < 100 && Application.OpenForms.Cast<Form>().Any(f => f != main && f.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             return seen;
