@@ -180,11 +180,11 @@ namespace ZendeLia
         /// <param name="work"></param>
         public static void ShowDialog(IWin32Window ownerForm, Icon icon, ProgressWork work)
         {
-            // The thread is started before the dialog is shown, so the job's first updates may be
-            // issued before the window handle exists.
+            // The thread is started once the dialog is shown: before its window exists, InvokeEx runs the job's updates on
+            // the job's thread, which under Mono measured text beside the UI thread laying out the dialog (a crash in libgdiplus).
             var pm = new ZendeLiaProgress { pw = work, Status = "_static_" };
             var t = new System.Threading.Thread(new System.Threading.ThreadStart(pm.Work));
-            t.Start();
+            pm.Shown += delegate { t.Start(); };
             FormEx.ShowDialog(pm, ownerForm, icon);
             // Closed by the finished job (not by the user while it still runs), the window is disposed. Left to the
             // finalizer, Mono's ToolStripControlHost disposes the status label on the finalizer thread, which then
@@ -199,7 +199,7 @@ namespace ZendeLia
             // Same as ShowDialog but the job thread is STA, for work that needs a single-threaded
             // apartment.
             t.SetApartmentState(System.Threading.ApartmentState.STA);
-            t.Start();
+            pm.Shown += delegate { t.Start(); };
             FormEx.ShowDialog(pm, ownerForm, icon);
             if (pm._done) pm.Dispose();
         }

@@ -87,6 +87,17 @@ namespace Operator10.Tests
             Assert.Equal($"{Ago10}=-1 {Today}=-0.75", Values(db, "Diff AB"));
         }
 
+        // The calculation's progress window starts its job once it is shown, so the job's updates are made on the window's
+        // thread. Started before, the job set its status beside the UI thread laying the window out, and CalculateUtility
+        // died now and then by SIGSEGV in libgdiplus (text measured on both threads), storing nothing.
+        [Fact]
+        public void AProgressJobUpdatesItsWindowOnTheWindowsThread()
+        {
+            bool? marshalled = null;
+            Database.OnSta(() => Ui.Run(() => ZendeLiaProgress.ShowDialog(null, null, progress => { marshalled = progress.InvokeRequired; progress.Status = "Calculating"; })));
+            Assert.True(marshalled);
+        }
+
         [Theory]
         [InlineData(new[] { "localhost" }, "Usage: CalculateUtility")]
         [InlineData(new[] { "localhost,plant,me", "Weekly 3", "Main Plant" }, "Unknown calculation \"Weekly 3\".")]

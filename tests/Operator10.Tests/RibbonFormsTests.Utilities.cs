@@ -35,7 +35,9 @@ namespace Operator10.Tests
         static string Day(DateTime d) => d.ToString("yyyyMMdd") + "0000";
 
         // Tools > Calculate Now, Month to Date, Previous Month to Date: CalculateUtility computes the
-        // facility's formulas for today, from the 1st, from the previous month's 1st.
+        // facility's formulas for today, from the 1st, from the previous month's 1st. A utility that died now and then (SIGSEGV
+        // in libgdiplus, storing nothing) was the project's fault, not Mono's: its progress job set the window's status from the
+        // job's thread while the window was still laid out (mended in ZendeLiaProgress), so no calculation is started again here.
         [Fact]
         public void CalculationsStoreTheirValuesFromTheRibbon()
         {
