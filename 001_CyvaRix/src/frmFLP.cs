@@ -231,9 +231,17 @@ namespace CyvaRix
 
     public override void Clear()
     {
-      // Only the display text is cleared. _flp and the other fields keep their values, so the next
-      // UpdateData still writes the old triple.
+      // The display text, _flp and the other fields are all cleared, so the next UpdateData writes
+      // empty values.
+      _flp = new FLP();
       atbLocationParameter.Text = null;
+      txtContamName.Text = null;
+      txtContamID.Text = null;
+      txtTransID.Text = null;
+      txtSPName.Text = null;
+      txtSPID.Text = null;
+      txtSPRequired.Text = null;
+      txtSPMethod.Text = null;
     }
     #endregion
 
