@@ -118,13 +118,12 @@ namespace CyvaRix
 			{
 				toolStrip.ZendeLia_StatusText = "Edit Sewage Sludge Transfer Entries";
 
-				// The "//" prefix matches R1 at any depth, unlike the rooted paths used when
-				// saving.
-				XmlNode nodeSampleObtained = ReportSource.SelectSingleNode("//CyvaRix/Data/R1");
+				// The rooted path matches the one used when saving.
+				XmlNode nodeSampleObtained = ReportSource.SelectSingleNode("CyvaRix/Data/SampleObtained");
 
 				if (nodeSampleObtained != null)
 				{
-					XmlNode childNode = nodeSampleObtained.SelectSingleNode("ReceiverName");
+					XmlNode childNode = nodeSampleObtained.SelectSingleNode("Date");
 
 					if (childNode != null)
 					{
@@ -135,7 +134,7 @@ namespace CyvaRix
 		
                     }
 
-					childNode = nodeSampleObtained.SelectSingleNode("ReceiverPermit");
+					childNode = nodeSampleObtained.SelectSingleNode("Time");
 
 					if (childNode != null)
 					{
