@@ -96,7 +96,7 @@ namespace CyvaRix
                 LLDataItem filterType = _map.GetVariable("FilterType");
                 // Any filter type not starting with 'C' or 'D' disables every question. A missing
                 // FilterType variable leaves them enabled.
-                if (filterType != null && filterType.Value[0] != 'C' && filterType.Value[0] != 'D')
+                if (filterType != null && (filterType.Value.Length == 0 || (filterType.Value[0] != 'C' && filterType.Value[0] != 'D')))
                 {
                     groupBox1.Enabled = groupBox2.Enabled = groupBox3.Enabled =
                         groupBox4.Enabled = groupBox5.Enabled = false;
@@ -238,13 +238,13 @@ namespace CyvaRix
             // checked after loading.
             if (rdoIndFlt15N.Checked)
             {
-                groupBox3.Enabled = true;
+                groupBox3.Enabled = groupBox2.Enabled;
             }
             // Sampling can be answered only when monitoring was interrupted. This step runs after
             // the one above, so the Blank forced there stays and sampling stays disabled.
             if (rdoIndFltIntY.Checked)
             {
-                groupBox4.Enabled = true;
+                groupBox4.Enabled = groupBox2.Enabled;
             }
             else
             {
