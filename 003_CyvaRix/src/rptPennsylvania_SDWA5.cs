@@ -31,8 +31,8 @@ namespace CyvaRix
 				string ftype = XmlNodeEx.SelectNodeTextOrReportError(ReportSource, "CyvaRix/Data/Parameters/FilterType");
 				// Uses the same first-letter test as the IndFilter15 branch in GetVariables, so
 				// the verify form count stays in step with which report fields are filled. An
-				// empty FilterType string throws here, because index 0 does not exist.
-				return (ftype[0] == 'C' || ftype[0] == 'D' ? 1 : 0);
+				// empty FilterType gives no verify form.
+				return (!string.IsNullOrEmpty(ftype) && (ftype[0] == 'C' || ftype[0] == 'D') ? 1 : 0);
 			}
 		}
 
@@ -330,7 +330,7 @@ namespace CyvaRix
 			// type keeps the defaults above. The limits end in ...4999 so that a reading that
 			// rounds to the stated limit is not counted as over it: for example, 0.3049 is not a
 			// violation of 0.304999, but 0.305 is.
-			if (FilterType[0] == 'S' || FilterType[0] == 'E')
+			if (!string.IsNullOrEmpty(FilterType) && (FilterType[0] == 'S' || FilterType[0] == 'E'))
 			{
 				TurbLevelRequired = "1.04999";
 				TurbMax = "2.04999";
@@ -340,7 +340,7 @@ namespace CyvaRix
 			string IndTriggerExceed = "";
 			// Only filter types starting with 'C' or 'D' set these indicators. For all other types
 			// they stay empty, so the template prints nothing for them.
-			if (FilterType[0] == 'C' || FilterType[0] == 'D')
+			if (!string.IsNullOrEmpty(FilterType) && (FilterType[0] == 'C' || FilterType[0] == 'D'))
 			{
 				IndFilter15 = "Y";
 				IndTriggerExceed = "N";
@@ -392,9 +392,8 @@ namespace CyvaRix
 				List.Add(new LLDataItem("NumOkay", NumOkay.IsBlank() ? "" : NumOkay.ToString()));
 
 				// Example: 712 okay out of 720 measurements gives 98.9 at one decimal place. When
-				// the month has no turbidity measurements, the divisor is zero, and the result
-				// depends on how TypedData handles that case.
-				TypedData PercentOkay = new TypedData((NumOkay.Value * 100d) / NumTurbMeasures.Value);
+				// the month has no turbidity measurements, the percentage is left blank.
+				TypedData PercentOkay = NumTurbMeasures.Value > 0 ? new TypedData((NumOkay.Value * 100d) / NumTurbMeasures.Value) : TypedData.Blank;
 				PercentOkay.DecimalPlaces = 1;
 				List.Add(new LLDataItem("PlantPerfLevel", PercentOkay.IsBlank() ? "" : PercentOkay.ToString()));
 
