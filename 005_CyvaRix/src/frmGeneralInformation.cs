@@ -321,6 +321,8 @@ namespace CyvaRix
                     }
                 }
             }
+
+            this.OnUpdate(sender, e);
         }
 
         /// <summary>
@@ -363,6 +365,8 @@ namespace CyvaRix
                             this._sites.Remove(b);
                     }
                 }
+
+                this.OnUpdate(sender, e);
             }
         }
 
@@ -399,8 +403,8 @@ namespace CyvaRix
         }
 
         /// <summary>
-        /// Shared handler for the settings controls; changes to the lists made through add and
-        /// delete do not pass through here.
+        /// Shared handler for the settings controls; the add and delete handlers of the lists
+        /// also call it.
         /// </summary>
         private void OnUpdate(object sender, EventArgs e)
         {
