@@ -524,6 +524,7 @@ namespace CyvaRix
                 dataColumns.Add(new LLDataItem("MethodType", ""));
                 dataColumns.Add(new LLDataItem("Trips", ""));
                 dataColumns.Add(new LLDataItem("Applied", ""));
+                dataColumns.Add(new LLDataItem("AppSum", ""));
                 dataColumns.Add(new LLDataItem("UnitStr", ""));
                 dataColumns.Add(new LLDataItem("WetTons", ""));
                 dataColumns.Add(new LLDataItem("PctSolids", ""));
