@@ -16,8 +16,8 @@ namespace CyvaRix
 
             txtReportName.TextChanged += new EventHandler(OnUpdate);
             txtFacility.TextChanged += new EventHandler(OnUpdate);
-            // Header and violation label raise no dirty flag here, so edits to only those two
-            // leave IsDirty unchanged.
+            txtHeader.TextChanged += new EventHandler(OnUpdate);
+            txtViolationLabel.TextChanged += new EventHandler(OnUpdate);
             txtBeginningPageNum.TextChanged += new EventHandler(OnUpdate);
         }
 
