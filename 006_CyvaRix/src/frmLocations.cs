@@ -93,7 +93,8 @@ namespace CyvaRix
         }
         private void atbLocation_OnButtonClick(object sender, EventArgs e)
         {
-            object[] path = new object[] { dataFacility.FacilityDir(_flp1.FacName, null, null), _flp1.LocName };
+            FLP current = _flp1 ?? new FLP();
+            object[] path = new object[] { dataFacility.FacilityDir(current.FacName, null, null), current.LocName };
             FLP flp = GetFLP(null, dataLocation.LocType.PreSampPoint, path, true, false);
             if (flp != null)
             {
@@ -107,7 +108,8 @@ namespace CyvaRix
 
         private void atbLocation2_OnButtonClick(object sender, EventArgs e)
         {
-            object[] path = new object[] { dataFacility.FacilityDir(_flp2.FacName, null, null), _flp2.LocName };
+            FLP current = _flp2 ?? new FLP();
+            object[] path = new object[] { dataFacility.FacilityDir(current.FacName, null, null), current.LocName };
             FLP flp = GetFLP(null, dataLocation.LocType.PreSampPoint, path, true, false);
             if (flp != null)
             {
@@ -140,10 +142,11 @@ namespace CyvaRix
 
         public override void Clear()
         {
-            // After Clear both fields are null. The picker handlers read _flp1 and _flp2 without a
-            // null check, and UpdateData writes their fields whenever the main box has text.
+            // After Clear _flp1 is null and _flp2 is empty. The picker handlers fall back to an
+            // empty FLP when building the path, and UpdateData writes their fields whenever the
+            // main box has text, which only the picker that sets _flp1 gives it.
             _flp1 = null;
-            _flp2 = null;
+            _flp2 = new FLP();
             atbLocation.Text = "";
             atbLocation2.Text = "";
         }
