@@ -609,8 +609,8 @@ namespace CyvaRix
                   int parameterProcessed = 0;
                   List<SNCRow> resultsTable = new List<SNCRow>();
                   // Rows arrive grouped by parameter with the newest effective date first. The
-                  // first row of each group sets effectiveDate, and older rows for the same
-                  // parameter only fill the months before that date.
+                  // first row of each group sets effectiveDate, and each older row for the same
+                  // parameter only fills the months before the next newer row's date.
                   foreach (DataRow dr in dt.Rows)
                   {
                      List<SNCRow> parameterResult = new List<SNCRow>();
@@ -869,6 +869,8 @@ namespace CyvaRix
                            }
                         }
                      }
+
+                     effectiveDate = currEffDate;
 
                      if (parameterResult.Count > 0)
                      {
