@@ -81,10 +81,14 @@ namespace CyvaRix
                     // Only "1" checks the box; any other stored text, including "0" or blank,
                     // leaves it unchecked.
                     this.chkbxAllowComments.Checked    = strallowcomments.Equals("1");
-                    // A stored span not in the list falls back to "1". cmbMonths is not a
-                    // drop-down list, so a typed span such as "4" is saved by UpdateData and
-                    // reloads here as "1".
+                    // A blank stored span falls back to "1". cmbMonths is not a drop-down
+                    // list, so a typed span such as "4" is saved by UpdateData and reloads
+                    // here as typed text.
                     this.cmbMonths.SelectedItem        = this.cmbMonths.Items.Contains(strmonths) ? strmonths : "1";
+                    if(!this.cmbMonths.Items.Contains(strmonths) && !string.IsNullOrEmpty(strmonths))
+                    {
+                        this.cmbMonths.Text            = strmonths;
+                    }
                     // An unknown type falls back to the first entry of
                     // ReportingFormula.ReportLessThanType.
                     this.cmbLessThanType.SelectedItem  = this.cmbLessThanType.Items.Contains(strlessthantype) ? strlessthantype : ReportingFormula.ReportLessThanType[0];
