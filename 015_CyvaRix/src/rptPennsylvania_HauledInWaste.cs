@@ -850,7 +850,7 @@ namespace CyvaRix
 
             #region  Columns  
 
-            for (int i = 1; i <= 10; i++)
+            for (int i = 1; i <= 12; i++)
             {
                 section = this.ReportSource.SelectSingleNode(string.Format(@"CyvaRix/Data/Column{0}", i));
                 if (section != null)
