@@ -662,12 +662,12 @@ namespace CyvaRix
 					String suseType2 = Section.SelectNodeTextOrReportError("Type2");
 					String useDecimal = Section.SelectNodeTextOrReportError("Decimal");
 					Int32 useType1;
-					// A value that is missing, not a number or negative falls back to 0, which
-					// means no calculation and an empty label.
-					if (!Int32.TryParse(suseType1, out useType1) || (useType1 < 0))
+					// A value that is missing, not a number, negative or past the last type falls
+					// back to 0, which means no calculation and an empty label.
+					if (!Int32.TryParse(suseType1, out useType1) || (useType1 < 0) || (useType1 >= AvgType.Length))
 						useType1 = 0;
 					Int32 useType2;
-					if (!Int32.TryParse(suseType2, out useType2) || (useType2 < 0))
+					if (!Int32.TryParse(suseType2, out useType2) || (useType2 < 0) || (useType2 >= AvgType.Length))
 						useType2 = 0;
 					Int32 UseDecimals;
 					if (!Int32.TryParse(useDecimal, out UseDecimals))
