@@ -102,9 +102,9 @@ namespace CyvaRix
                         string Value = xFrequency.SelectNodeTextOrReportError("EDMRSampFreq");
                         if (!String.IsNullOrEmpty(Value))
                         {
-                            // Single requires exactly one entry to start with the stored code, so
+                            // SingleOrDefault allows at most one entry to start with the stored code, so
                             // every code in _eDMRSampFreq must be a prefix of only one entry.
-                            string matchingValue = _eDMRSampFreq.Single(x => x.StartsWith(Value));
+                            string matchingValue = _eDMRSampFreq.SingleOrDefault(x => x.StartsWith(Value)) ?? Value;
                             if (cmbEDMRSampFreq.Items.Contains(matchingValue))
                                 cmbEDMRSampFreq.SelectedItem = matchingValue;
                             else
@@ -116,7 +116,7 @@ namespace CyvaRix
                         Value = xFrequency.SelectNodeTextOrReportError("EDMRSampType");
                         if (!String.IsNullOrEmpty(Value))
                         {
-                            string matchingValue = _eDMRSampType.Single(x => x.StartsWith(Value));
+                            string matchingValue = _eDMRSampType.SingleOrDefault(x => x.StartsWith(Value)) ?? Value;
                             if (cmbEDMRSampType.Items.Contains(matchingValue))
                                 cmbEDMRSampType.SelectedItem = matchingValue;
                             else
@@ -128,7 +128,7 @@ namespace CyvaRix
                         Value = xFrequency.SelectNodeTextOrReportError("EDMRReportFreq");
                         if (!String.IsNullOrEmpty(Value))
                         {
-                            string matchingValue = _eDMRReportFreq.Single(x => x.StartsWith(Value));
+                            string matchingValue = _eDMRReportFreq.SingleOrDefault(x => x.StartsWith(Value)) ?? Value;
                             if (cmbEDMRReportFreq.Items.Contains(matchingValue))
                                 cmbEDMRReportFreq.SelectedItem = matchingValue;
                             else
