@@ -86,9 +86,9 @@ namespace CyvaRix
                 this.txtLabAnalyst.Text = dataNode.SelectNodeTextOrReportError("LabAnalyst");
                 this.txtOfficerName.Text = dataNode.SelectNodeTextOrReportError("OfficerName");
                 this.txtOfficerTitle.Text = dataNode.SelectNodeTextOrReportError("OfficerTitle");
-                // Assigning a value that is not among the combo items (1, 2, 3, 6, 12) leaves the
-                // selection unchanged rather than adding the value.
-                this.cmbMonths.SelectedItem = dataNode.SelectNodeTextOrReportError("Months");
+                // Setting the text keeps a stored value that is not among the combo items
+                // (1, 2, 3, 6, 12), or an empty value, as it was saved.
+                this.cmbMonths.Text = dataNode.SelectNodeTextOrReportError("Months");
                 string tmp = dataNode.SelectNodeTextOrReportError("ReportFrequency");
                 // An empty or unrecognised code falls back to the blank first entry instead of
                 // failing.
