@@ -162,6 +162,8 @@ namespace CyvaRix
 				for (int i = 0; i < _map.GetFieldCount(); i++)
 				{
 					LLDataItemCollection row = _map.GetFieldRow(i);
+					if (row == null)
+						continue;
 					string strFacName = row.GetItemByName("FacName").Value;
 					string strLocName = row.GetItemByName("LocName").Value;
 					string strParName = row.GetItemByName("ParName").Value;
