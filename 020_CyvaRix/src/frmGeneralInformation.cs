@@ -18,8 +18,8 @@ namespace CyvaRix
 
     public override void LoadData(XmlDocument ReportSource, int ItemID)
     {
-      // Unlike the other dialogs, ReportSource is not checked for null here.
-      XmlNode ReportHeaderNode = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation");
+      // ReportSource is checked for null here, as in the other dialogs.
+      XmlNode ReportHeaderNode = ReportSource != null ? ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation") : null;
       if (ReportHeaderNode != null)
       {
         // Keeps OnUpdate from marking the dialog dirty while the stored values are copied in.
