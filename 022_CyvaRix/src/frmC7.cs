@@ -66,9 +66,8 @@ namespace CyvaRix
                     if (int.TryParse(node.SelectNodeTextOrReportError("Decimal"), out int temp))
                     {
                         // NumericUpDown throws ArgumentOutOfRangeException for values outside 0 to
-                        // 10, so a stored value such as 12 or -1 fails here and IsLoadingData
-                        // stays true.
-                        nupdnDecimal.Value = temp;
+                        // 10, so a stored value such as 12 or -1 is held to the control's range.
+                        nupdnDecimal.Value = Math.Min(nupdnDecimal.Maximum, Math.Max(nupdnDecimal.Minimum, temp));
                     }
                     else
                     {
