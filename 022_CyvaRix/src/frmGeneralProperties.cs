@@ -23,7 +23,8 @@ namespace CyvaRix
             this.txtAdjustPage_Size.TextChanged += new EventHandler(OnUpdate);
             this.txtAdjustPage_X.TextChanged += new EventHandler(OnUpdate);
             this.txtAdjustPage_Y.TextChanged += new EventHandler(OnUpdate);
-            // txtTOCAltRemPerc gets no handler, so editing only that box never sets IsDirty.
+            // txtTOCAltRemPerc gets the same handler, so editing only that box sets IsDirty.
+            this.txtTOCAltRemPerc.TextChanged += new EventHandler(OnUpdate);
             this.chkbxSoftening.CheckedChanged += new EventHandler(OnUpdate);
 		}
 		#endregion
