@@ -401,11 +401,10 @@ namespace CyvaRix
                         var Date = theRow[0];
                         
                         // Begin - collect the data
-                        DateTime dt = Date == null ? DateTime.MinValue : (DateTime)Date;
+                        DateTime dt = Date is DateTime d ? d : DateTime.MinValue;
                         // A DateTime.MinValue date, or a null cell, is written as an empty string,
                         // so an empty day reads back through the IsNullOrEmpty branch on load. Any
-                        // other non-null cell is cast straight to DateTime, so the grid column
-                        // must keep holding DateTime values.
+                        // cell that does not hold a DateTime is also written as an empty string.
                         string beginDate = (dt == DateTime.MinValue ? "" : dt.ToYYYYMMDDHHMM());
                         string beginTime = theRow[1] as string;
                         // The time is shown as 12-hour "hh:mm tt" but stored as 24-hour
