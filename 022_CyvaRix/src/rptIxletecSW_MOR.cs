@@ -2332,11 +2332,11 @@ namespace CyvaRix
                     }
 
                     // In per-clearwell mode the day's list gains one entry per clearwell in
-                    // section order, holding the lowest depth seen up to that clearwell. The
+                    // section order, holding that clearwell's own lowest depth for the day. The
                     // contact-time loop reads it with index cw - 1.
                     if (!isDailyTACT)
                     {
-                        TypedData tmpTypedDataTdValue = new TypedData(tempTypedDataMinValue);
+                        TypedData tmpTypedDataTdValue = new TypedData(TempTypedDataArray);
 
                         tmpTypedDataTdValue.Source.DateTime = new DateTime(ReportDate.Year, ReportDate.Month, day);
 
@@ -2693,6 +2693,9 @@ namespace CyvaRix
                     }
                     else
                     {
+                        tdaTurbMax = new TypedDataArray();
+                        tdaTurbMin = new TypedDataArray();
+                        tdaTurbAvg = new TypedDataArray();
                         FillTdaBlank(tdaTurbMax, ReportDate); // initialize invalid array as we iterate day by day
                         FillTdaBlank(tdaTurbMin, ReportDate); // initialize invalid array as we iterate day by day
                         FillTdaBlank(tdaTurbAvg, ReportDate); // initialize invalid array as we iterate day by day
