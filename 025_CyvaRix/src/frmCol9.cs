@@ -59,9 +59,9 @@ namespace CyvaRix
                     if (int.TryParse(column9.SelectNodeTextOrReportError("Decimal"), out int intVal))
                     {
                         // NumericUpDown throws if the stored value falls outside its range, which
-                        // is 0 to 10 here as set in the designer; a stored value such as 12 would
-                        // raise an exception.
-                        nupdnDecimal.Value = intVal;
+                        // is 0 to 10 here as set in the designer; the stored value is held within
+                        // that range.
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, intVal));
                     }
                     else
                     {
