@@ -93,8 +93,8 @@ namespace CyvaRix
                         txtTransID.Text = _contaminant.TransID;
                         txtMCL.Text = _contaminant.MCL.ToString();
                         // NumericUpDown throws if the value is outside 0–10, so a saved Decimal
-                        // above 10 fails here.
-                        nupdnDecimal.Value = _contaminant.Decimals;
+                        // is held to the control's range here.
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, _contaminant.Decimals));
                         string isDistrib = node.SelectNodeTextOrReportError("IsDistribution");
                         // Only the exact text "1" means distribution. Anything else, including an
                         // empty value, selects entry point.
