@@ -594,7 +594,8 @@ namespace CyvaRix {
                         TypedData blankData = TypedData.Blank.WithSource(
                            new TypedData.DataSource(facDir, locName, validationCheck, tmpDate));
 
-                        filteredData.Insert(j + 1, blankData);
+                        int insertAt = filteredData.TakeWhile(x => x.Source.DateTime.Date < tmpDate.Date).Count();
+                        filteredData.Insert(insertAt, blankData);
 
                         // Add to collection of blank dates to ignore later during output...
                         blankDates.Add(tmpDate);
