@@ -73,10 +73,13 @@ namespace CyvaRix
             this.statusBar_Main.Items.Add(tsbClear);
             this.statusBar_Main.ZendeLia_StatusText = reportName;
 
-            // Needs a non-null map that has a ReportDate variable. The month of that date picks
-            // the Comments node used when saving.
-            LLDataItem dI = this._map.GetVariable("ReportDate");
-            this._reportDate = dI.Value.ToDateTime();
+            // Read only when there is a map, which must have a ReportDate variable. The month of
+            // that date picks the Comments node used when saving.
+            if (this._map != null)
+            {
+                LLDataItem dI = this._map.GetVariable("ReportDate");
+                this._reportDate = dI.Value.ToDateTime();
+            }
 
             this.statusBar_Main.LayoutStyle = ToolStripLayoutStyle.Flow;
 
