@@ -562,7 +562,7 @@ namespace CyvaRix
 				node.InnerText = turbidityValue;
 				section.AppendChild(node);
 
-				sections.AppendChild(section);
+				if (sections != null) sections.AppendChild(section);
 			}
 		}
 
