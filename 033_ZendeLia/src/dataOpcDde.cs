@@ -614,6 +614,7 @@ namespace ZendeLia
           {
             DataRowView drv = (DataRowView)grid.ZendeLia_SelectedRows[0];
             grid.FindForm().Tag = drv["Tag"];
+            grid.FindForm().DialogResult = DialogResult.OK;
             grid.FindForm().Close();
           }
         }
@@ -649,9 +650,9 @@ namespace ZendeLia
             ZendeLiaGrid grid = (ZendeLiaGrid)dlgPickList.c1TrueDBGrid1;
             if (grid.Splits[0].DisplayColumns.Count > 0)
             {
-              // The fldOpcDdeID id column is hidden from the pick list only when the grid has
+              // The OpcDdeLinkID id column is hidden from the pick list only when the grid has
               // columns.
-              grid.Splits[0].DisplayColumns["fldOpcDdeID"].Visible = false;
+              grid.Splits[0].DisplayColumns["OpcDdeLinkID"].Visible = false;
             }
         }
     }
