@@ -44,7 +44,7 @@ namespace ZendeLia
                     File.CreateText(datapath).Close();
                 }
 
-                StringBuilder sb = new StringBuilder();
+                StringBuilder sb = new StringBuilder(255);
                 // The value is read with a buffer capacity of 255 characters. A missing section or
                 // key yields the empty default, which is handled the same way as a blank entry.
                 NativeMethods.GetPrivateProfileString("OP10", "App", "", sb, 255, datapath);
@@ -382,7 +382,7 @@ namespace ZendeLia
 
             // Escape goes through FormClosing, so a visible form is hidden to the tray rather than
             // closed.
-            if ((keyData & Keys.Escape) == Keys.Escape)
+            if (keyData == Keys.Escape)
             {
                 Close();
                 return true;
