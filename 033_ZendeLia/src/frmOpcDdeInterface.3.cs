@@ -706,6 +706,8 @@ namespace ZendeLia
 
 								if (!lastRun.Equals(dtSentinel))
 									lblLastRunData.Text = lastRun.ToString();
+								else
+									lblLastRunData.Text = "";
 
 								if (!(dr["LastAttemptValue"] is DBNull))
 								{
@@ -713,6 +715,8 @@ namespace ZendeLia
 									                       (TypedData.DataType) (int) dr["LastAttemptType"]);
 									lblLastResultData.Text = td.ToString();
 								}
+								else
+									lblLastResultData.Text = "";
 
 								// Get the schedule.
 								var scheduleStr = "";
