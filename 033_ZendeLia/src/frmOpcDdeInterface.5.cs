@@ -38,7 +38,7 @@ namespace ZendeLia
                 // rows leave the grid as it was.
                 if (dtbl.Rows.Count == 1)
                 {
-                    ((DataTable)gridLinks.ZendeLia_SelectedBindingSource.DataSource).Merge(dtbl);
+                    BeginInvoke((MethodInvoker)(() => ((DataTable)gridLinks.ZendeLia_SelectedBindingSource.DataSource).Merge(dtbl)));
                 }
 
             }).ContinueWith(t =>
