@@ -335,7 +335,7 @@ namespace ZendeLia
             set
             {
                 // Rejects values below 100 before the file is touched.
-                if ((value < 100) || (value > 600000)) { throw new ArgumentOutOfRangeException("Interval must be an integer value from 1 to 60."); }
+                if ((value < 100) || (value > 60000)) { throw new ArgumentOutOfRangeException("Interval must be an integer value from 1 to 60."); }
                 EnsureConfigExists();
                 try
                 {
@@ -606,7 +606,8 @@ namespace ZendeLia
                     {
                         XmlElement element = doc.CreateElement("DDENA");
                         XmlText text = doc.CreateTextNode("#N/A");
-                        doc.SelectSingleNode("OpcDdeConfig/Settings").AppendChild(element).AppendChild(text);
+                        if (node != null) { node.InnerText = "#N/A"; }
+                        else { doc.SelectSingleNode("OpcDdeConfig/Settings").AppendChild(element).AppendChild(text); }
                         doc.Save(ConfigFilePath);
                     }
                 }
