@@ -206,6 +206,10 @@ namespace CyvaRix
                 // the grid rows, in grid order.
                 nodeSections.RemoveAll();
             }
+            else
+            {
+                nodeSections = CreateSectionsNode();
+            }
 
             for (int y = 0; y < grid.GridData.Count; y++)
             {
@@ -271,6 +275,34 @@ namespace CyvaRix
 
                 nodeSections.AppendChild(nodeSection);
             }
+        }
+
+        /// <summary>
+        /// Creates the CyvaRix/Data/Sections path, adding only the elements that are missing.
+        /// </summary>
+        private XmlNode CreateSectionsNode()
+        {
+            XmlNode root = ReportSource.SelectSingleNode("//CyvaRix");
+            if (root == null)
+            {
+                root = ReportSource.CreateElement("CyvaRix");
+                if (ReportSource.DocumentElement == null)
+                {
+                    ReportSource.AppendChild(root);
+                }
+                else
+                {
+                    ReportSource.DocumentElement.AppendChild(root);
+                }
+            }
+
+            XmlNode data = root.SelectSingleNode("Data");
+            if (data == null)
+            {
+                data = root.AppendChild(ReportSource.CreateElement("Data"));
+            }
+
+            return data.AppendChild(ReportSource.CreateElement("Sections"));
         }
 
         /// <summary>
