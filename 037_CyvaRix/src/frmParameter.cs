@@ -106,11 +106,11 @@ namespace CyvaRix
                     string sDecimal = parameterNode.SelectNodeTextOrReportError("Decimal");
                     int nInt;
                     // An unparsable or missing value falls back to 0 decimal places.
-                    // NumericUpDown.Value throws ArgumentOutOfRangeException for values outside 0
-                    // to 10, for example a stored "12".
+                    // A parsed value outside 0 to 10, for example a stored "12", is clamped into
+                    // the control's range.
                     if(int.TryParse(sDecimal, out nInt))
                     {
-                        nupdnDecimal.Value = (decimal)nInt;
+                        nupdnDecimal.Value = Math.Min(nupdnDecimal.Maximum, Math.Max(nupdnDecimal.Minimum, (decimal)nInt));
                     }
                     else
                     {
