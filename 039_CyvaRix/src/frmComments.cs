@@ -35,7 +35,16 @@ namespace CyvaRix
 			if (ReportSource != null)
 			{
 				XmlNode commentNode = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
-				// A missing Comment node is not created, so the edit is dropped.
+				// A missing Comment node is created under Data, so the edit is kept.
+				if (commentNode == null)
+				{
+					XmlNode dataNode = ReportSource.SelectSingleNode("CyvaRix/Data");
+					if (dataNode != null)
+					{
+						XmlNode commentsNode = dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"));
+						commentNode = commentsNode.AppendChild(ReportSource.CreateElement("Comment"));
+					}
+				}
 				if (commentNode != null)
 				{
 					commentNode.InnerText = txtComments.Text;
