@@ -80,11 +80,11 @@ namespace CyvaRix
                     _flp = new FLP(node.SelectNodeTextOrReportError("FacName"), node.SelectNodeTextOrReportError("LocName"), node.SelectNodeTextOrReportError("ParName"));
                     atbFacLocPar.Text = _flp.ToString();
 
-                    // A missing Header node throws here, and then IsLoadingData stays true.
-                    txtName.Text = node.SelectSingleNode("Header").InnerText;
+                    // Header is read the same way as the names above.
+                    txtName.Text = node.SelectNodeTextOrReportError("Header");
 
                     //load adds - subtracts
-                    string add = node.SelectSingleNode("Adds").InnerText;
+                    string add = node.SelectNodeTextOrReportError("Adds");
                     int iadds = 1;
                     // A failed parse sets iadds to 0, so empty or non-numeric text selects
                     // Subtracts; only exactly 1 selects Adds.
