@@ -3,6 +3,7 @@ using static ZendeLia.dataFormula;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -337,8 +338,8 @@ namespace CyvaRix
                         generalProperties.AppendChild(generalNode);
 
                         generalNode = doc.CreateElement(@"Multiplier");
-                        // The multiplier is stored as text and parsed with Double.TryParse, so it
-                        // follows the current culture.
+                        // The multiplier is stored as text and parsed with the invariant culture
+                        // first, then the current culture.
                         generalNode.InnerText = "0.75";
                         generalProperties.AppendChild(generalNode);
 
@@ -498,8 +499,7 @@ namespace CyvaRix
                         File.Delete(Path.ChangeExtension(tFile, ".ll"));
 
                         // The totals are reset after design so that the next run starts from
-                        // blank. GenerateData only ever adds onto whatever value they already
-                        // hold.
+                        // blank. GenerateData also resets them before it sums.
                         _influentSum = TypedData.Blank;
                         _distSum = TypedData.Blank;
                     }
@@ -564,6 +564,8 @@ namespace CyvaRix
             // A fresh array on every run makes sure results from an earlier month or earlier
             // settings never show up in rows that are now blank.
             tda = new TypedData[MAXCOLS];
+            _influentSum = TypedData.Blank;
+            _distSum = TypedData.Blank;
 
             int decPlace = 0;
             if (!Int32.TryParse(ReportSource.SelectNodeTextOrReportError("CyvaRix/Data/GeneralProperties/Decimal"), out decPlace) && decPlace >= 0)
@@ -691,7 +693,8 @@ namespace CyvaRix
                     {
                         value = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/Multiplier").InnerText;
                         double dTemp = 1.0;
-                        Double.TryParse(value, out dTemp);
+                        if (!Double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out dTemp))
+                            Double.TryParse(value, out dTemp);
                         res = res * dTemp;
                     }
 
@@ -848,14 +851,14 @@ namespace CyvaRix
                 if (genInfo != null && OldReportSource.ContainsName("_Loading"))
                 {
                     string tt = OldReportSource.GetRecByName("_Loading").Value;
-                    // Old markers are mapped to numbers here: "##" becomes 1, "&&" becomes 2, "@@"
-                    // becomes 3, and anything else becomes 0.
+                    // Old markers are mapped to numbers here: "##" becomes 0, "&&" becomes 1, "@@"
+                    // becomes 2, and anything else becomes 0.
                     if (string.Compare(tt, "##") == 0)
-                        genInfo.InnerText = "1";
+                        genInfo.InnerText = "0";
                     else if (string.Compare(tt, "&&") == 0)
-                        genInfo.InnerText = "2";
+                        genInfo.InnerText = "1";
                     else if (string.Compare(tt, "@@") == 0)
-                        genInfo.InnerText = "3";
+                        genInfo.InnerText = "2";
                     else
                         genInfo.InnerText = "0";
                 }
