@@ -377,7 +377,7 @@ namespace CyvaRix
             XmlNode addr = xml.CreateElement("Address");
             // Every variable named here must exist in the map; the indexer is used directly, so
             // these names have to match those added by GetVariables.
-            addr.InnerText = vars["Address"].Value;
+            addr.InnerText = vars["ContactAddress"].Value;
             report.AppendChild(addr);
 
             XmlNode cert = xml.CreateElement("Certificate");
@@ -573,7 +573,7 @@ namespace CyvaRix
                 colHead.AppendChild(weekavg4);
 
                 XmlNode weekavglimit = xml.CreateElement("WeekAvgLimit");
-                weekavglimit.InnerText = vars[string.Format("C{0}.WeekAvgLimit", x)].Value;
+                weekavglimit.InnerText = vars[string.Format("C{0}.WeeklyAvgLimit", x)].Value;
                 colHead.AppendChild(weekavglimit);
 
                 XmlNode daily = xml.CreateElement("Daily");
@@ -1038,25 +1038,24 @@ namespace CyvaRix
                 returnvars.Add(new LLDataItem(string.Format("C{0}.WeekAvg4", i), val));
 
                 val = "";
-                if (IsValid && ShowWeekAvg && !string.IsNullOrEmpty(MonthAvgLimit))
+                if (IsValid && !string.IsNullOrEmpty(MonthAvgLimit))
                 {
-                    // The exceedance flags are computed only when the weekly-average option is on,
-                    // even for the monthly and daily limits; with ShowWeekAvg off, every flag in
-                    // this column stays empty whatever limits are set.
+                    // Each exceedance flag is computed only when its limit is set; with no limit
+                    // the flag stays empty.
                     val = dataFormula.GetValue(string.Format("nonblank(v_avg(lp(~,~),0,0,0,add({0},if({1},mul(256,7),0)),{2}))", IsFecal, BlanksAsZero ? "1" : "0", MonthAvgLimit),
                         statsContext, true, false).ToStringFull();
                 }
                 returnvars.Add(new LLDataItem(string.Format("C{0}.MAvgEx", i), val));
 
                 val = "";
-                if (IsValid && ShowWeekAvg && !string.IsNullOrEmpty(DailyMaxLimit))
+                if (IsValid && !string.IsNullOrEmpty(DailyMaxLimit))
                 {
                     val = dataFormula.GetValue(string.Format("nonblank(v_max(lp(~,~),0,0,0,0,{0}))", DailyMaxLimit), statsContext, true, false).ToStringFull();
                 }
                 returnvars.Add(new LLDataItem(string.Format("C{0}.DMaxEx", i), val));
 
                 val = "";
-                if (IsValid && ShowWeekAvg && !string.IsNullOrEmpty(DailyMinLimit))
+                if (IsValid && !string.IsNullOrEmpty(DailyMinLimit))
                 {
                     val = dataFormula.GetValue(string.Format("nonblank(v_min(lp(~,~),0,0,0,0,{0}))", DailyMinLimit), statsContext, true, false).ToStringFull();
                 }
