@@ -62,6 +62,7 @@ namespace ZendeLia
         {
             base.OnStop();
 
+            StopTimers();
             eventLog.WriteEntry("Operator10Agent stopped.", EventLogEntryType.SuccessAudit);
         }
 
@@ -69,6 +70,10 @@ namespace ZendeLia
         {
             base.OnPause();
 
+            if (scheduleTimer != null)
+                scheduleTimer.Change(Timeout.Infinite, Timeout.Infinite);
+            if (updateTimer != null)
+                updateTimer.Change(Timeout.Infinite, Timeout.Infinite);
             eventLog.WriteEntry("Operator10Agent paused.", EventLogEntryType.SuccessAudit);
         }
 
@@ -76,11 +81,32 @@ namespace ZendeLia
         {
             base.OnContinue();
 
+            if (scheduleTimer != null)
+                scheduleTimer.Change(0, SchedulerVars.SchedulerInterval);
+            if (updateTimer != null)
+                updateTimer.Change(0, (SchedulerVars.SchedulerInterval / 2));
             eventLog.WriteEntry("Operator10Agent continued.", EventLogEntryType.SuccessAudit);
+        }
+
+        private void StopTimers()
+        {
+            if (scheduleTimer != null)
+            {
+                scheduleTimer.Dispose();
+                scheduleTimer = null;
+            }
+
+            if (updateTimer != null)
+            {
+                updateTimer.Dispose();
+                updateTimer = null;
+            }
         }
 
         private void StartSchedulerProcess()
         {
+            StopTimers();
+
             try
             {
                 scheduler = new Operator10Scheduler(SchedulerVars.SchedulerChecklist);
@@ -115,16 +141,16 @@ namespace ZendeLia
             {
                 case (int)ServiceCommands.StartService:
                     {
-                        // Calling OnStart again builds a new scheduler and new timers, replacing
-                        // the references to the earlier ones without disposing them.
+                        // Calling OnStart again builds a new scheduler and new timers, after
+                        // disposing the earlier timers.
                         OnStart(null);
                         eventLog.WriteEntry(string.Format("{0}\tOperator10Agent start triggerd by remote connection.", DateTime.Now.ToString()), EventLogEntryType.Information);
                         break;
                     }
                 case (int)ServiceCommands.StopService:
                     {
-                        // These calls only write the log entry; they do not change the service
-                        // state the service control manager reports, and the timers keep running.
+                        // These calls do not change the service state the service control
+                        // manager reports.
                         OnStop();
                         eventLog.WriteEntry(string.Format("{0}\tOperator10Agent stop triggerd by remote connection.", DateTime.Now.ToString()), EventLogEntryType.Information);
                         break;
