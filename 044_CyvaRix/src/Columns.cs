@@ -161,9 +161,9 @@ namespace CyvaRix
                     int decimals = 0;
                     // If Decimals is missing or not a number, TryParse leaves decimals at 0.
                     int.TryParse(xmlNode.SelectNodeTextOrReportError("Decimals"), out decimals);
-                    // The control accepts only 0 to 10. A stored value outside that range makes
-                    // this assignment throw.
-                    nupdnDecimal.Value = decimals;
+                    // The control accepts only 0 to 10. A stored value outside that range is
+                    // limited to that range.
+                    nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, decimals));
                 }
                 IsLoadingData = false;
             }
