@@ -58,14 +58,14 @@ namespace CyvaRix
                     string sLocation = XmlNodeEx.SelectNodeTextOrReportError(FLPNode, "LocName");
                     string sParameter = XmlNodeEx.SelectNodeTextOrReportError(FLPNode, "ParName");
                     int iDecimal = 0;
-                    // Decimals that are missing or not a number give 0. The control's maximum is
-                    // 10, so a larger stored value cannot be loaded here.
+                    // Decimals that are missing or not a number give 0. A stored value outside the
+                    // control's range is limited to that range.
                     Int32.TryParse(XmlNodeEx.SelectNodeTextOrReportError(FLPNode, "Decimals"), out iDecimal);
 
                     FLP flp = new FLP(sFacility, sLocation, sParameter);
 
                     this.atbLocationParameter.Text = flp.ToString();
-                    this.nupdnDecimal.Value = iDecimal;
+                    this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, iDecimal));
                 }
 
                 IsLoadingData = false;
