@@ -60,6 +60,7 @@ namespace CyvaRix
 			// the report as changed and UpdateData will write it back.
 			this.txtSystemName.TextChanged += OnUpdate;
 			this.txtCounty.TextChanged += OnUpdate;
+			this.txtWSID.TextChanged += OnUpdate;
 
             this.txtPWSource1Name.TextChanged += OnUpdate;
             this.txtPWSource2Name.TextChanged += OnUpdate;
