@@ -75,10 +75,10 @@ namespace CyvaRix
                     if (xn != null)
                     {
                         int ivalue;
-                        // Non-numeric or missing Decimal becomes 0. Values outside 0 to 10 throw
-                        // when assigned to the control.
+                        // Non-numeric or missing Decimal becomes 0. Values outside 0 to 10 are
+                        // limited to the control's range.
                         if (int.TryParse(xn.SelectNodeTextOrReportError("Decimal"), out ivalue))
-                            this.nupdnDecimal.Value = (decimal)ivalue;
+                            this.nupdnDecimal.Value = Math.Min(this.nupdnDecimal.Maximum, Math.Max(this.nupdnDecimal.Minimum, (decimal)ivalue));
                         else
                             this.nupdnDecimal.Value = (decimal)0;
 
