@@ -481,7 +481,7 @@ namespace CyvaRix
                             DateTime dateTime = new DateTime(ReportDate.Year, ReportDate.Month, day);
                             // If either input is missing or blank, the day gets a blank entry, so
                             // every day of the month still has a dated entry in the even column.
-                            if (noon != null && !noon.IsBlank() && microliters != null && !microliters.IsBlank())
+                            if (noon != null && !noon.IsBlank() && noon.Value != 0 && microliters != null && !microliters.IsBlank())
                             {
                                 // Dose for the day is chemical amount divided by (volume /
                                 // 1,000,000 × 8.34). For example, 500,000 in column 1 and 41.7 in
