@@ -288,7 +288,10 @@ namespace CyvaRix
 
                     nde.AppendChild(ndeLocName);
 
-                    ndeSections.AppendChild(nde);
+                    if (ndeSections != null)
+                    {
+                        ndeSections.AppendChild(nde);
+                    }
                 }
             }
 
