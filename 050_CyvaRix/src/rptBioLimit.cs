@@ -629,10 +629,10 @@ namespace CyvaRix
                             TypedData lmt = new TypedData(limRow["Limit"]);
                             fields.Add(new LLDataItem("Limit", lmt.ToString(format)));
                             TypedData wrn = new TypedData(limRow["WarnPercent"]);
-                            // The warning level is Limit × WarnPercent / 100; for example, a limit
-                            // of 40 with 75 percent gives 30. It stays blank unless both inputs
-                            // are present.
-                            TypedData wrnLvl = (!wrn.IsBlank() && !lmt.IsBlank()) ? (new TypedData(wrn.Value * lmt.Value)) / 100 : TypedData.Blank;
+                            // For an upper limit, the warning level is Limit × WarnPercent / 100; for
+                            // example, a limit of 40 with 75 percent gives 30. For a lower limit it is
+                            // Limit / WarnPercent × 100. It stays blank unless both inputs are present.
+                            TypedData wrnLvl = (!wrn.IsBlank() && !lmt.IsBlank()) ? ((((int)(Int16)limRow["LimitType"]) == 0) ? (new TypedData(wrn.Value * lmt.Value)) / 100 : (new TypedData(lmt.Value / wrn.Value)) * 100) : TypedData.Blank;
                             fields.Add(new LLDataItem("WarnLevel", wrnLvl.ToString(format)));
 
                             if ((isNull == true) || (lmt.IsBlank()))
@@ -677,7 +677,7 @@ namespace CyvaRix
                                 }
                                 else
                                 {
-                                    warn = (tot < wrn * lmt / 100);
+                                    warn = (tot < lmt / wrn * 100);
                                 }
                             }
 
