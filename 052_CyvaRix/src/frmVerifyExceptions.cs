@@ -131,7 +131,7 @@ namespace CyvaRix
         {
             // The grid commits its edits to GridData before it is read below.
             grid.SaveGridData();
-            if (ReportSource != null)
+            if (ReportSource != null && ReportSource.SelectSingleNode("//CyvaRix/Data/VolatileUserData") != null)
             {
                 // All existing exceptions are removed and rebuilt from the grid rows, so a row
                 // deleted in the grid also leaves the XML.
