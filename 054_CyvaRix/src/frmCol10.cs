@@ -49,9 +49,9 @@ namespace CyvaRix
 					// get the decimal from the node
 					Int32 dec;
 					// Missing or non-numeric text falls back to 0. The control only accepts 0 to
-					// 10, so a stored value such as 12 throws here.
+					// 10, so a stored value such as 12 is limited to the control's range.
 					if (Int32.TryParse(nod.SelectNodeTextOrReportError("Decimal"), out dec) == true)
-						nupdnDecimal.Value = dec;
+						nupdnDecimal.Value = Math.Min(nupdnDecimal.Maximum, Math.Max(nupdnDecimal.Minimum, dec));
 					else nupdnDecimal.Value = 0;
 				}
 
