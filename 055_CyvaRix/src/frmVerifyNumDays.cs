@@ -180,6 +180,15 @@ namespace CyvaRix
                 // the grid rows are written back.
                 Sections.RemoveAll();
             }
+            else
+            {
+                XmlNode Data = ReportSource.SelectSingleNode("//CyvaRix/Data");
+                if (Data == null)
+                {
+                    return;
+                }
+                Sections = Data.AppendChild(ReportSource.CreateElement("Sections"));
+            }
 
             // String the table rows
             for (int i = 0; i < grid.GridData.Count; i++)
