@@ -512,11 +512,13 @@ namespace CyvaRix
         /// Fills one daily-value array per aquifer column (1 to 5) for the report month. GetFields
         /// reads these arrays, so this must run before any row with a Position of 1 or more is
         /// requested. An array is assigned only when at least one section carries that aquifer
-        /// number. An aquifer with no sections keeps whatever its field already held, and GetFields
+        /// number. An aquifer with no sections has its field cleared to null, and GetFields
         /// prints a null field as blank cells.
         /// </summary>
         private void GenerateFieldData(DateTime ReportDate)
         {
+            tdaAquifer1 = tdaAquifer2 = tdaAquifer3 = tdaAquifer4 = tdaAquifer5 = null;
+
             //grab a collection of all the nodes which match the aquifers 1-5 from the report source
             for (int i = 1; i <= 5; i++)
             {
@@ -890,7 +892,7 @@ namespace CyvaRix
                                 {
                                     //multiple lps in this column are added
                                     TypedData val = tdaAquifer2[j].FirstOrDefault(x => x.Source.DateTime.Day == Position);
-                                    if (val != TypedData.Blank)
+                                    if (val != null && val != TypedData.Blank)
                                     {
                                         if (daily == TypedData.Blank)
                                             daily = val;
@@ -921,7 +923,7 @@ namespace CyvaRix
                                 {
                                     //multiple lps in this column are added
                                     TypedData val = tdaAquifer3[j].FirstOrDefault(x => x.Source.DateTime.Day == Position);
-                                    if (val != TypedData.Blank)
+                                    if (val != null && val != TypedData.Blank)
                                     {
                                         if (daily == TypedData.Blank)
                                             daily = val;
@@ -952,7 +954,7 @@ namespace CyvaRix
                                 {
                                     //multiple lps in this column are added
                                     TypedData val = tdaAquifer4[j].FirstOrDefault(x => x.Source.DateTime.Day == Position);
-                                    if (val != TypedData.Blank)
+                                    if (val != null && val != TypedData.Blank)
                                     {
                                         if (daily == TypedData.Blank)
                                             daily = val;
@@ -983,7 +985,7 @@ namespace CyvaRix
                                 {
                                     //multiple lps in this column are added
                                     TypedData val = tdaAquifer5[j].FirstOrDefault(x => x.Source.DateTime.Day == Position);
-                                    if (val != TypedData.Blank)
+                                    if (val != null && val != TypedData.Blank)
                                     {
                                         if (daily == TypedData.Blank)
                                             daily = val;
