@@ -69,6 +69,8 @@ namespace CyvaRix
                 // flag set, OnUpdate leaves IsDirty alone, so loading a row does not mark the
                 // report as edited.
                 this.IsLoadingData = true;
+                try
+                {
 
                 this.lblEffluentCondition.Text = string.Format("Effluent Condition, Row {0}", ItemID + 1);
 
@@ -135,9 +137,13 @@ namespace CyvaRix
                     }
                 }
 
-                // If anything above throws, this reset is skipped and the form stops marking
-                // itself dirty.
-                this.IsLoadingData = false;
+                }
+                finally
+                {
+                    // This reset runs even if anything above throws, so the form keeps marking
+                    // itself dirty.
+                    this.IsLoadingData = false;
+                }
             }
         }
 
