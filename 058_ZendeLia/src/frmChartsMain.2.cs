@@ -819,7 +819,7 @@ namespace ZendeLia
 				return;
 			}
 			
-			chartBarController.Control = ((frmChart)ActiveMdiChild).Chart;
+			chartBarController.Control = (ActiveMdiChild as frmChart)?.Chart;
 			rbtnCloseAll.Enabled = (_mdiChildren.Count > 0);
 
 			if(child is frmChart)
