@@ -380,9 +380,8 @@ namespace ZendeLia
 
 
         /// <summary>
-        /// Sets the hourly interval from the ribbon. The Tag int is written both to
-        /// DisplayRangeIndex and, cast to ChartHourlyInterval, to HourlyInterval, so the two enums
-        /// must share values with the button Tags.
+        /// Sets the hourly interval from the ribbon. The Tag int is cast to ChartHourlyInterval
+        /// and written to HourlyInterval, so that enum must share values with the button Tags.
         /// </summary>
         private void rmenuHourlyInterval_ItemClicked(object sender, EventArgs e)
         {
@@ -399,14 +398,10 @@ namespace ZendeLia
                 frmChart ach = this.ActiveMdiChild as frmChart;
                 if (ach != null)
                 {
-                    // The check compares against DisplayRangeIndex, which this handler also
-                    // writes. Choosing an interval whose value equals the current range index does
-                    // nothing.
-                    if (ach.Chart.DisplayRangeIndex != (int)rhourlyinterval_item.Tag)
+                    // The check compares against HourlyInterval, which this handler also
+                    // writes. Choosing the interval that is already active does nothing.
+                    if ((int)ach.Chart.HourlyInterval != (int)rhourlyinterval_item.Tag)
                     {
-                        // set new display range index on chart
-                        ach.Chart.DisplayRangeIndex = (int)rhourlyinterval_item.Tag;
-
                         // set command value
                         rmenuHourlyInterval.Caption = rhourlyinterval_item.Caption;
 
@@ -601,8 +596,8 @@ namespace ZendeLia
                     link.Landscape = true;
                     link.CreateDocument();
                     HtmlExportOptions exportOptions = new HtmlExportOptions();
-                    // The character set is taken from the Unicode encoding object's string form.
-                    exportOptions.CharacterSet = System.Text.Encoding.Unicode.ToString();
+                    // The character set is taken from the Unicode encoding's web name.
+                    exportOptions.CharacterSet = System.Text.Encoding.Unicode.WebName;
                     exportOptions.Title = ((frmChart)this.ActiveMdiChild).Chart.ChartName;
                     exportOptions.RemoveSecondarySymbols = true;
                     link.PrintingSystem.ExportToHtml(fileName, exportOptions);
@@ -646,7 +641,7 @@ namespace ZendeLia
                     link.Landscape = true;
                     link.CreateDocument();
                     MhtExportOptions exportOptions = new MhtExportOptions();
-                    exportOptions.CharacterSet = System.Text.Encoding.Unicode.ToString();
+                    exportOptions.CharacterSet = System.Text.Encoding.Unicode.WebName;
                     exportOptions.Title = ((frmChart)this.ActiveMdiChild).Chart.ChartName;
                     link.PrintingSystem.ExportToMht(fileName, exportOptions);
                 }
