@@ -175,6 +175,12 @@ namespace CyvaRix
             XmlNode sections = ReportSource.SelectSingleNode("//CyvaRix/Data/Sections");
             if (sections != null)
                 sections.RemoveAll();
+            else
+            {
+                XmlNode data = ReportSource.SelectSingleNode("//CyvaRix/Data");
+                if (data != null)
+                    sections = data.AppendChild(ReportSource.CreateElement("Sections"));
+            }
             for (int row = 0; row < grid.GridData.Count; row++)
             {
                 DateTime dt = DateTime.MinValue;
@@ -210,7 +216,8 @@ namespace CyvaRix
                 child = ReportSource.CreateElement("MRDLEx");
                 child.InnerText = mrdlex;
                 section.AppendChild(child);
-                sections.AppendChild(section);
+                if (sections != null)
+                    sections.AppendChild(section);
             }
         }
 
