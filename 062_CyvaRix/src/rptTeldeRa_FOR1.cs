@@ -802,8 +802,16 @@ namespace CyvaRix
         }
       }
 
-      // With no positive column 3 total, every C13–C16 result keeps its earlier value instead of
-      // dividing by zero. In a fresh instance, that value is Blank.
+      // With no positive column 3 total, every C13–C16 result stays Blank instead of dividing by
+      // zero.
+      C13AvgQtyLd = TypedData.Blank;
+      C13FWAvg = TypedData.Blank;
+      C14FWAvg = TypedData.Blank;
+      C14PctRem = TypedData.Blank;
+      C15AvgQtyLd = TypedData.Blank;
+      C15FWAvg = TypedData.Blank;
+      C16FWAvg = TypedData.Blank;
+      C16PctRem = TypedData.Blank;
       if (tdDays.Value > 0)
       {
         // Flow-weighted average = sum(flow × concentration) / sum(flow). Example: flows 1.0 and
