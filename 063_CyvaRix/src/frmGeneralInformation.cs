@@ -15,7 +15,7 @@ namespace CyvaRix
         public frmGeneralInformation()
         {
             InitializeComponent();
-            // Each edit box marks the page dirty through OnUpdate. Values set by LoadData are
+            // Each edit box and checkbox marks the page dirty through OnUpdate. Values set by LoadData are
             // excluded by the IsLoadingData guard.
             this.txtPWSName.TextChanged += new EventHandler(this.OnUpdate);
             this.txtPWSID.TextChanged += new EventHandler(this.OnUpdate);
@@ -25,6 +25,12 @@ namespace CyvaRix
             this.txtOfficePhone.TextChanged += new EventHandler(this.OnUpdate);
             this.txtCellPhone.TextChanged += new EventHandler(this.OnUpdate);
             this.txtEmailAddress.TextChanged += new EventHandler(this.OnUpdate);
+            this.chkSummary.CheckedChanged += new EventHandler(this.OnUpdate);
+            this.chkFluoride.CheckedChanged += new EventHandler(this.OnUpdate);
+            this.chkSupplemental.CheckedChanged += new EventHandler(this.OnUpdate);
+            this.chkCTDetermination.CheckedChanged += new EventHandler(this.OnUpdate);
+            this.chkSWTRDistribution.CheckedChanged += new EventHandler(this.OnUpdate);
+            this.chkSWTRMonthly.CheckedChanged += new EventHandler(this.OnUpdate);
 
             this.txtPWSID.Focus();
         }
@@ -146,9 +152,12 @@ namespace CyvaRix
                         oNode.InnerText = this.txtEmailAddress.Text;
                     }
 
-                    // As in LoadData, a missing IncludedPages node is not checked for null before
-                    // its children are selected.
+                    // A missing IncludedPages node is skipped, so those values are not saved.
                     XmlNode oIncludedPages_Node = oGeneralInformation_Node.SelectSingleNode( "IncludedPages" );
+                    if( oIncludedPages_Node == null )
+                    {
+                        return ReportSource;
+                    }
                     XmlNode oPage_Node = oIncludedPages_Node.SelectSingleNode( "Summary" );
                     if( oPage_Node != null )
                     {
@@ -194,8 +203,8 @@ namespace CyvaRix
 
         /// <summary>
         /// Resets every control to empty or unchecked. IsLoadingData is not set here, so clearing a
-        /// box with text fires TextChanged and marks the page dirty. Checkbox changes are not wired
-        /// to OnUpdate, so they never mark it dirty, here or when the user clicks them.
+        /// box with text fires TextChanged, and unchecking a checked box fires CheckedChanged; both
+        /// mark the page dirty.
         /// </summary>
         public override void Clear()
         {
@@ -217,7 +226,7 @@ namespace CyvaRix
         }
 
         /// <summary>
-        /// Shared TextChanged handler. It only sets IsDirty, never clears it.
+        /// Shared TextChanged and CheckedChanged handler. It only sets IsDirty, never clears it.
         /// </summary>
         private void OnUpdate( Object sender, EventArgs e )
         {
