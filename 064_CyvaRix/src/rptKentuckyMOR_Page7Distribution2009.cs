@@ -659,7 +659,9 @@ namespace CyvaRix
 					catch
 					{
 						// Reached when the facility has no result table, among other failures; the
-						// same blank instance goes into both arrays.
+						// same blank instance goes into both arrays. The blank is recorded only
+						// for the last section, so a later section can still supply the day.
+						if (_NorthFLP.IndexOf(_flp) < _NorthFLP.Count - 1) { continue; }
 						TypedData td = TypedData.Blank;
 						td.Source.DateTime = tempDate;
 						tda[2].Add(td);
@@ -708,6 +710,7 @@ namespace CyvaRix
 					}
 					catch
 					{
+						if (_SouthFLP.IndexOf(_flp) < _SouthFLP.Count - 1) { continue; }
 						TypedData td = TypedData.Blank;
 						td.Source.DateTime = tempDate;
 						tda[4].Add(td);
@@ -756,6 +759,7 @@ namespace CyvaRix
 					}
 					catch
 					{
+						if (_EastFLP.IndexOf(_flp) < _EastFLP.Count - 1) { continue; }
 						TypedData td = TypedData.Blank;
 						td.Source.DateTime = tempDate;
 						tda[6].Add(td);
@@ -804,6 +808,7 @@ namespace CyvaRix
 					}
 					catch
 					{
+						if (_WestFLP.IndexOf(_flp) < _WestFLP.Count - 1) { continue; }
 						TypedData td = TypedData.Blank;
 						td.Source.DateTime = tempDate;
 						tda[8].Add(td);
