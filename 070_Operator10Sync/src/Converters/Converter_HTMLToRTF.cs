@@ -123,7 +123,7 @@ namespace Operator10Sync.Converters
                             rtfBuilder.Append(@"\strike0 ");
                             break;
                         case "ins":
-                            rtfBuilder.Append(@"\cf2 ");
+                            rtfBuilder.Append(@"\cf1 ");
                             ParseHtml(element, rtfBuilder);
                             rtfBuilder.Append(@"\cf0 ");
                             break;
@@ -138,20 +138,19 @@ namespace Operator10Sync.Converters
                             rtfBuilder.Append(@"\listdefault");
                             break;
                         case "li":
-                            // The doubled backslash here and in the link and list-end cases is a
-                            // verbatim string, so it emits two backslashes into the output, unlike
-                            // the other cases.
-                            rtfBuilder.Append(@"\\listtext ");
+                            // The list-item and link cases emit their control words with single
+                            // backslashes, as the other cases do.
+                            rtfBuilder.Append(@"\listtext ");
                             ParseHtml(element, rtfBuilder);
-                            rtfBuilder.Append(@" \\par ");
+                            rtfBuilder.Append(@" \par ");
                             break;
                         case "a":
-                            rtfBuilder.Append(@"\\fldinst {HYPERLINK ");
+                            rtfBuilder.Append(@"{\field{\*\fldinst {HYPERLINK """);
                             rtfBuilder.Append(EscapeRtf(element.GetAttribute("href")));
-                            rtfBuilder.Append(@"\\} ");
-                            rtfBuilder.Append(@"\\fldrslt ");
+                            rtfBuilder.Append(@"""}} ");
+                            rtfBuilder.Append(@"{\fldrslt ");
                             ParseHtml(element, rtfBuilder);
-                            rtfBuilder.Append(@" \\par ");
+                            rtfBuilder.Append(@"}} \par ");
                             break;
                         case "h1":
                         case "h2":
