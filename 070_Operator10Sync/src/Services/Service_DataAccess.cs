@@ -19,6 +19,8 @@ namespace Operator10Sync.Services
     {
         private int _facID = 0;
         private String _connString = "";
+        // Three parameters per record must stay below the server's 2100-parameter limit.
+        private const int MaxRecordsPerSelect = 2100 / 3 - 1;
 
         private String _lPsSelectQuery =
             @"SELECT * FROM LP ";
@@ -175,8 +177,11 @@ namespace Operator10Sync.Services
                         var existingRecords = new Dictionary<string, DTO_DataRecord>();
 
                         // Dynamically construct parameters for the query
+                        for (int start = 0; start < records.Count; start += MaxRecordsPerSelect)
+                        {
+                        List<DTO_DataRecord> chunk = records.Skip(start).Take(MaxRecordsPerSelect).ToList();
                         StringBuilder sb_query_parms = new StringBuilder();
-                        for (int i = 0; i < records.Count; i++)
+                        for (int i = 0; i < chunk.Count; i++)
                         {
                             if (i != 0)
                             {
@@ -198,7 +203,7 @@ namespace Operator10Sync.Services
                         Console.WriteLine(selectSql);
                         using (SqlCommand selectCommand = new SqlCommand(selectSql, conn, transaction))
                         {
-                            foreach ((DTO_DataRecord r, int index) in records.Select((r, index) => (r, index)))
+                            foreach ((DTO_DataRecord r, int index) in chunk.Select((r, index) => (r, index)))
                             {
                                 selectCommand.Parameters.AddWithValue($"@LocName{index + 1}", r.LocName ?? (object)DBNull.Value);
                                 selectCommand.Parameters.AddWithValue($"@ParName{index + 1}", r.ParName ?? (object)DBNull.Value);
@@ -230,6 +235,7 @@ namespace Operator10Sync.Services
                                 }
                             }
                         }
+                        }
 
                         // Step 2: Perform updates for existing records
                         foreach (var record in records)
@@ -247,7 +253,7 @@ namespace Operator10Sync.Services
                                     // A Value that does not parse as a float is written as NULL,
                                     // not rejected. "7.5" is stored as 7.5 and "n/a" is stored as
                                     // NULL.
-                                    updateCommand.Parameters.AddWithValue("@Value", float.TryParse(record.Value, out float val) ? (object)val : DBNull.Value);
+                                    updateCommand.Parameters.AddWithValue("@Value", float.TryParse(record.Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float val) ? (object)val : DBNull.Value);
                                     // Every updated or inserted row gets Type 0, whatever Type it
                                     // had before.
                                     updateCommand.Parameters.AddWithValue("@Type", 0);
@@ -299,7 +305,7 @@ namespace Operator10Sync.Services
                                             insertCommand.Parameters.AddWithValue("@LocName", record.LocName ?? (object)DBNull.Value);
                                             insertCommand.Parameters.AddWithValue("@ParName", record.ParName ?? (object)DBNull.Value);
                                             insertCommand.Parameters.AddWithValue("@DateTime", ZendeLia.DateTimeEx.ToYYYYMMDDHHMM(record.DateTime));
-                                            insertCommand.Parameters.AddWithValue("@Value", float.TryParse(record.Value, out float val) ? (object)val : DBNull.Value);
+                                            insertCommand.Parameters.AddWithValue("@Value", float.TryParse(record.Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float val) ? (object)val : DBNull.Value);
 
                                             rowsAffected += insertCommand.ExecuteNonQuery();
                                         }
@@ -384,9 +390,9 @@ namespace Operator10Sync.Services
                                     // LogDateTime is stored as yyyyMMddHHmm text, so seconds are
                                     // dropped.
                                     cmd.Parameters.AddWithValue($"@{nameof(DTO_OperatorLogRecord.LogDateTime)}_{i}", ZendeLia.DateTimeEx.ToYYYYMMDDHHMM(record.LogDateTime));
-                                    cmd.Parameters.AddWithValue($"@{nameof(DTO_OperatorLogRecord.UserName)}_{i}", record.UserName);
+                                    cmd.Parameters.AddWithValue($"@{nameof(DTO_OperatorLogRecord.UserName)}_{i}", record.UserName ?? (object)DBNull.Value);
                                     cmd.Parameters.AddWithValue($"@{nameof(DTO_OperatorLogRecord.Appended)}_{i}", record.Appended);
-                                    cmd.Parameters.AddWithValue($"@{nameof(DTO_OperatorLogRecord.NoteText)}_{i}", payload_Value.Value);
+                                    cmd.Parameters.AddWithValue($"@{nameof(DTO_OperatorLogRecord.NoteText)}_{i}", payload_Value.Value ?? (object)DBNull.Value);
                                 }
 
                                 // One round trip writes the whole batch. If any row fails, the
