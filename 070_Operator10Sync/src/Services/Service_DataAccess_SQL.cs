@@ -697,7 +697,7 @@ namespace Operator10Sync.Services
 
         /// <summary>
         /// This reads the Hourly flag for one LP. A missing row or a closed connection counts as
-        /// not hourly. A DBNull value is cast directly to bool.
+        /// not hourly. A DBNull value also counts as not hourly.
         /// </summary>
         private bool GetIsHourlyFromLP(string facDir, string locName, string parName)
         {
@@ -713,9 +713,9 @@ namespace Operator10Sync.Services
                     sp.Add(new ZendeLiaSqlParam("@ParName", parName));
 
                     object hourly = mXsql.ExecuteScalar(sql, sp);
-                    // ExecuteScalar returns null only when no row exists. Any other value is cast
-                    // straight to bool.
-                    result = hourly != null ? (bool)hourly : false;
+                    // ExecuteScalar returns null only when no row exists. A DBNull value counts as
+                    // not hourly. Any other value is cast straight to bool.
+                    result = hourly != null && hourly != DBNull.Value ? (bool)hourly : false;
                 }
             }
             EventLog.WriteEntry("Operator10AgentService", $"FacDir/LocName/ParName: {facDir}{locName}{parName} Hourly? {result}");
