@@ -67,6 +67,7 @@ namespace Operator10Sync.Services
 
             // FacilityIDs is known to be non-empty here, because GetSyncMeta fails on an empty
             // list.
+            bool anyFailed = false;
             foreach (int facID in metaPayload.Value.FacilityIDs)
             {
                 // IDs with no local Facility row are skipped with an info message. They do not
@@ -89,16 +90,19 @@ namespace Operator10Sync.Services
                 // All facilities share the single LastUpdated returned by the meta call.
                 Payload_Process start = await worker.StartAsync(metaPayload.Value.LastUpdated, facID);
 
-                // Success is overwritten on each pass, so only the last processed facility decides
-                // it. If every ID is skipped, it stays false and a failure is reported.
-                payload.Success = start.Success;
+                // Success stays false once any processed facility fails. If every ID is skipped,
+                // it stays false and a failure is reported.
+                anyFailed |= !start.Success;
+                payload.Success = !anyFailed;
+                if (!start.Success && (payload.RevertToDateTime == null || start.RevertToDateTime < payload.RevertToDateTime))
+                    payload.RevertToDateTime = start.RevertToDateTime;
                 payload.AddMessages(start.Messages);
             }
 
             if (!payload.Success)
             {
-                // payload.RevertToDateTime is never copied from start, so this argument stays null
-                // and the fallback date is always used.
+                // payload.RevertToDateTime holds the earliest revert point of the failed facilities,
+                // or null, in which case the fallback date is used.
                 Base_Payload rPayload = await ReportFailure(metaPayload.Value.LastUpdated, payload.RevertToDateTime);
                 payload.Messages.AddRange(rPayload.Messages);
                 return payload;
