@@ -68,21 +68,21 @@ namespace ZendeLia
         public bool ShowToolStrip
         {
             get { return _showToolStrip; }
-            set { _showToolStrip = value; }
+            set { _showToolStrip = value; _toolStrip.Visible = value; }
         }
 
         /// <summary>Gets or sets whether the filter control can be shown.</summary>
         public bool ShowFilters
         {
             get { return _showFilters; }
-            set { _showFilters = value; }
+            set { _showFilters = value; _filterControl.Visible = value; }
         }
 
         /// <summary>Gets or sets whether the status bar control can be shown.</summary>
         public bool ShowStatusBar
         {
             get { return _showStatusBar; }
-            set { _showStatusBar = value; }
+            set { _showStatusBar = value; _statusStrip.Visible = value; }
         }
 
 
