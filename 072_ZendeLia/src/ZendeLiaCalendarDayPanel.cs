@@ -125,6 +125,7 @@ namespace ZendeLia
                 // Counts above 999 show "..." so the text stays narrow enough for the 24x16 badge.
                 string countText = count > 999 ? "..." : count.ToString();
 
+                font.Dispose();
                 font = new Font("Microsoft Sans Serif", 6.5F, FontStyle.Bold);
                 size = TextRenderer.MeasureText(countText, font);
                 // Centres the count around x = 11 of the badge; a text width of 14 gives 11 - 7 =
@@ -134,6 +135,8 @@ namespace ZendeLia
 
                 gfx.DrawString(countText, font, Brushes.Blue, sourceRect);
                 gfx.Flush();
+                font.Dispose();
+                gfx.Dispose();
 
                 // The badge rectangle is stored here on every paint and is the only hit area for
                 // the click, double-click and cursor checks, so they see nothing until the first
@@ -141,6 +144,7 @@ namespace ZendeLia
                 _moreRect = new Rectangle(_titleRect.Right - button.Width - 2, _titleRect.Y + 2, button.Width, button.Height);
                 e.Graphics.DrawImage(bmp, _moreRect);
             }
+            button.Dispose();
             #endregion
 
             Rectangle _inner = new Rectangle(0, 0, _titleRect.Width - 1, _titleRect.Height - 1);
@@ -273,6 +277,7 @@ namespace ZendeLia
 
             RecalculateLayout();
 
+            this.ResumeLayout(false);
             this.PerformLayout();
             this.Invalidate();
         }
