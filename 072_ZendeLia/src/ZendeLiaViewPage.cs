@@ -38,6 +38,7 @@ namespace ZendeLia
         public int ContainerWidth = 300;
         public int ContainerHeight = 300;
         public List<DashboardHotSpot> HotSpots = new List<DashboardHotSpot>();
+        private List<int> _deletedHotSpotIDs = new List<int>();
         private Point DragOrigin = Point.Empty;
         private Point DragEnd = Point.Empty;
         private Point SizeOrigin = Point.Empty;
@@ -783,6 +784,19 @@ namespace ZendeLia
                             });
                             success = success && db.Execute(sql, updateParameters);
                         }
+                    }
+
+                    if (!isSaveAs)
+                    {
+                        foreach (int hotSpotID in _deletedHotSpotIDs)
+                        {
+                            sql = "DELETE FROM HotSpots WHERE HotSpotID = @hsID";
+                            success = success && db.Execute(sql, new SqlParams("@hsID", hotSpotID, SqlDbType.Int));
+                        }
+                    }
+                    if (success)
+                    {
+                        _deletedHotSpotIDs.Clear();
                     }
                 }
             }
@@ -1623,7 +1637,11 @@ namespace ZendeLia
             }
 
             // The hot spot is removed from the list only. Its row already saved in the database is
-            // not deleted here.
+            // deleted on the next save.
+            if (ActiveHotSpot.ID != -1)
+            {
+                _deletedHotSpotIDs.Add(ActiveHotSpot.ID);
+            }
             HotSpots.RemoveAt(HotSpots.IndexOf(ActiveHotSpot));
             // The repaint area is inflated by 1 pixel so the frame outline is erased along with
             // the interior.
