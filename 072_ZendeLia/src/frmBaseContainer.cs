@@ -677,9 +677,9 @@ namespace ZendeLia
 					int removeChars = 0;
 					StringBuilder infoText = null;
 					// Shortens the text one character at a time and adds "..." until it fits
-					// inside the bar's width minus its 3-pixel margins. Text shorter than 3
-					// characters that still does not fit would give a negative Substring length.
-					while (InfoTextSize.Width.CompareTo(InfoBarRect.Width - 6) > 0)
+					// inside the bar's width minus its 3-pixel margins. It stops once there are
+					// no more characters left to remove.
+					while (InfoTextSize.Width.CompareTo(InfoBarRect.Width - 6) > 0 && _infoText.Length - (3 + removeChars) >= 0)
 					{
 						infoText = new StringBuilder(_infoText.Substring(0, _infoText.Length - (3 + removeChars)));
 						infoText.Append("...");
