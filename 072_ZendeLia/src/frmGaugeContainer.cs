@@ -323,6 +323,7 @@ namespace ZendeLia
                     ((C1LinearGauge)gauge).Dispose();
                 }
             }
+            _c1Gauge.Gauges.Clear();
         }
         #endregion
 
@@ -636,8 +637,8 @@ namespace ZendeLia
                 // The scale is padded 15% below the minimum and 15% above the maximum, then
                 // rounded outward to whole numbers. Example: min 40 and max 100 give a scale of 34
                 // to 115. With no data, both ends are 0.
-                double minGaugeValue = Math.Floor(gaugeMin * 0.85);
-                double maxGaugeValue = Math.Ceiling(gaugeMax * 1.15);
+                double minGaugeValue = Math.Floor(gaugeMin - Math.Abs(gaugeMin) * 0.15);
+                double maxGaugeValue = Math.Ceiling(gaugeMax + Math.Abs(gaugeMax) * 0.15);
                 // The pointer and the value label show the most recent point, not the average.
                 double latestValue = dataArray.Count == 0 ? 0 : Math.Round(dataArray[dataArray.Count - 1].Value, numDecimals, MidpointRounding.AwayFromZero);
                 string latestValueTimestamp = dataArray.Count == 0 ? "" : $"{dataArray[dataArray.Count - 1].Source.DateTime.ToString(userVars.dateFormat)}";
