@@ -219,6 +219,7 @@ namespace ZendeLia
 					// here and the HotSpotType getter still reports ExternalLink.
 					rdoExternalLocation.Checked 			= (hotspot.Type==HotSpotType.External);
 					atbLinkLocation.Text					= hotspot.LinkText;
+					_linkID									= hotspot.LinkID;
 				}
 			}
 		}
