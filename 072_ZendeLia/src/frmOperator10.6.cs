@@ -19,9 +19,8 @@ namespace ZendeLia
 	{
 		public void PrintLabels(PrintLabelsSection Section, DataRow[] Rows)
 		{
-			// These five values carry over between rows: a Facilities row with an empty Directory
-			// keeps the previous row's values and prints them again, or prints nulls if it is the
-			// first row.
+			// These five values are set per row; a Facilities row with an empty Directory is
+			// skipped and no label is printed for it.
 			string autoName = null;
 			string plainName = null;
 			string description1 = null;
@@ -89,6 +88,10 @@ namespace ZendeLia
 														// "City, State Zip Country" last; null columns
 														// format as empty text.
 														description3 = string.Format("{0}\n{1}\n{2}\n{3}, {4} {5} {6}", new object[] { row["Address1"] as string, row["Address2"] as string, row["Address3"] as string, row["City"] as string, row["State"] as string, row["Zip"] as string, row["Country"] as string });
+													}
+													else
+													{
+														continue;
 													}
 													break;
 												}
