@@ -1080,6 +1080,7 @@ namespace ZendeLia
             this.atbLimeSoda_NonCarbonateHardness.Size = new System.Drawing.Size(200, 20);
             this.atbLimeSoda_NonCarbonateHardness.TabIndex = 21;
             this.atbLimeSoda_NonCarbonateHardness.OnButtonClick += new System.EventHandler(this.atbLimeSoda_NonCarbonateHardness_OnButtonClick);
+            this.atbLimeSoda_NonCarbonateHardness.TextChanged += new System.EventHandler(this.atbLimeSoda_PurityOfSoda_TextChanged);
             // 
             // atbLimeSoda_PurityOfSoda
             // 
