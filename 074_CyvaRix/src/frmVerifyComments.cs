@@ -23,6 +23,7 @@ namespace CyvaRix
         /// </summary>
         private int _reportID = int.MinValue;
         private bool _hasChanges = false;
+        private bool _sourceLoaded = false;
         #endregion
 
         #region Properties
@@ -111,6 +112,7 @@ namespace CyvaRix
                 #region Get XML Source
                 // The stored report XML replaces the in-memory document only when it is a string
                 // that parses; otherwise the previous document is kept.
+                this._sourceLoaded = false;
                 if (this._reportID != int.MinValue)
                 {
                     using (Sql sql = new Sql())
@@ -130,6 +132,7 @@ namespace CyvaRix
                                     if (doc != null)
                                     {
                                         this._reportSource = doc;
+                                        this._sourceLoaded = true;
                                     }
                                 }
                                 catch
@@ -170,7 +173,8 @@ namespace CyvaRix
                     }
 
                     if ((this._reportID != int.MinValue) &&
-                        (this.ReportSource != null))
+                        (this.ReportSource != null) &&
+                        this._sourceLoaded)
                     {
                         // The XML node gets the same value as the map variable, so the empty
                         // string is written when comments are not allowed.
