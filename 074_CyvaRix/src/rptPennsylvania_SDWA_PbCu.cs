@@ -500,10 +500,10 @@ namespace CyvaRix {
 				data90Cu = dataFormula.GetValue(
 					$"m_pct(lp(~,~),0,0,0,90,{monthCount})",
 					context, true, false);
-				// Copper uses the same 0.015 test as lead, while its result is printed with one
+				// Copper is tested against its 1.3 action level, while its result is printed with one
 				// decimal place instead of three. Changing either the threshold or the precision
 				// affects which copper results get flagged.
-				if (!data90Cu.IsBlank() && data90Cu.Value > 0.015) exCu = "X";
+				if (!data90Cu.IsBlank() && data90Cu.Value > 1.3) exCu = "X";
 
 				lastCu =
 					dataFormula.GetValue(
