@@ -757,9 +757,20 @@ namespace CyvaRix
                 node.InnerText = turbidity;
                 thisSource.AppendChild(node);
 
-                // sectionsNode can be null here when the report has no Sections element. The null
-                // check above only guards RemoveAll, not this append.
-                sectionsNode.AppendChild(thisSource);
+                // When the report has no Sections element, one is created under Data before the
+                // first append.
+                if (sectionsNode == null)
+                {
+                    System.Xml.XmlNode dataNode = this.ReportSource.SelectSingleNode("//CyvaRix/Data");
+                    if (dataNode != null)
+                    {
+                        sectionsNode = dataNode.AppendChild(this.ReportSource.CreateElement("Sections"));
+                    }
+                }
+                if (sectionsNode != null)
+                {
+                    sectionsNode.AppendChild(thisSource);
+                }
             }
         }
 
