@@ -165,9 +165,17 @@ namespace ZendeLia
 
 			using (var client = new WebClient())
 			{
-				// A failed download throws out of Load. Only an empty or whitespace response falls
-				// back to the built-in notice.
-				string content = client.DownloadString(_url);
+				// A failed download, like an empty or whitespace response, falls back to the
+				// built-in notice.
+				string content;
+				try
+				{
+					content = client.DownloadString(_url);
+				}
+				catch (WebException)
+				{
+					content = null;
+				}
 				if (string.IsNullOrWhiteSpace(content))
 				{
 					this.c1Editor.Xml =
