@@ -309,6 +309,7 @@ namespace CyvaRix
         public override ReportMap GetReportMap(DateTime ReportDate, DateTime PrintDate)
         {
             ReportMap Map = new ReportMap(base.ReportName);
+            TotalVio = new TypedData(0d);
 
             if (base.ReportSource != null)
             {
@@ -537,7 +538,7 @@ namespace CyvaRix
                         // month, 3 soil sample, 4 quarter. Adding a calculation type means
                         // extending all three together.
                         bool[] IncludeCalcType = new bool[] { AccumSum, YearSum, MonthSum, SoilSample, QuarterSum };
-                        string[] CalcType = new string[] { "accrue(lp(~,~),0)", "y_csum(lp(~,~),0,0)", "m_sum(lp(~,~),0)", "d_last(lp(~,~),1,-1)", "q_csum(lp(~,~),0))" };
+                        string[] CalcType = new string[] { "accrue(lp(~,~),0)", "y_csum(lp(~,~),0,0)", "m_sum(lp(~,~),0)", "d_last(lp(~,~),1,-1)", "q_csum(lp(~,~),0)" };
                         string[] Desc = new string[] { "accum sum", "year sum", "month sum", "soil sample", "quarter sum" };
 
                         cmdStr = String.Format("SELECT DISTINCT t1.ParName, t1.Description, t1.Include, t1.CalcType, t1.Limit, t1.LimitType, t2.Units, t2.ParDecimal, t3.Cost FROM {0}_SiteLimit AS t1 INNER JOIN LP AS t2 ON t1.ParName = t2.ParName LEFT JOIN {0}_Chemical AS t3 ON t1.ParName = t3.ParName WHERE t1.LocName = @locName AND t1.ParName IS NOT NULL AND t1.Agency = 3 ORDER BY t1.ParName", dir);
@@ -571,7 +572,7 @@ namespace CyvaRix
                                 // The generic method is read once per row from the LessThanType
                                 // setting and passed both to the formula context and to Normalize,
                                 // so App and Total treat less-than values the same way.
-                                TypedData.GenericMethod generic = ReportHelpers.GetGenericMethod(base.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/LessThanType").Value);
+                                TypedData.GenericMethod generic = ReportHelpers.GetGenericMethod(base.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/LessThanType").InnerText);
                                 dataFormula.Context context = new dataFormula.Context(FacName, LocName, COPN, ReportDate, generic);
                                 // PriorTo is one month past the first of the report month, so the
                                 // formula covers the whole report month. For a March report date
@@ -632,9 +633,9 @@ namespace CyvaRix
                                 if (isLimitViolation)
                                 {
                                     Fields.Add(new LLDataItem("Asterisk", "**"));
-                                    // TotalVio is a field of the instance and is never reset in
-                                    // the shown code, so it accumulates across every GetFields and
-                                    // GetFieldsAllSites call made on this object before
+                                    // TotalVio is a field of the instance and is reset at the
+                                    // start of GetReportMap, so it accumulates across every
+                                    // GetFields and GetFieldsAllSites call of one run before
                                     // GetReportMap writes it out.
                                     TotalVio = new TypedData(TotalVio.Value + 1);
                                 }
@@ -732,7 +733,7 @@ namespace CyvaRix
                         bool QuarterSum = base.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/QuarterSum").InnerText.Equals("1");
 
                         bool[] IncludeCalcType = new bool[] { AccumSum, YearSum, MonthSum, SoilSample, QuarterSum };
-                        string[] CalcType = new string[] { "accrue(lp(~,~),0)", "y_csum(lp(~,~),0,0)", "m_sum(lp(~,~),0)", "d_last(lp(~,~),1,-1)", "q_csum(lp(~,~),0))" };
+                        string[] CalcType = new string[] { "accrue(lp(~,~),0)", "y_csum(lp(~,~),0,0)", "m_sum(lp(~,~),0)", "d_last(lp(~,~),1,-1)", "q_csum(lp(~,~),0)" };
                         string[] Desc = new string[] { "accum sum", "year sum", "month sum", "soil sample", "quarter sum" };
 
                         cmdStr = String.Format("SELECT DISTINCT t1.ParName, t1.Description, t1.Include, t1.CalcType, t1.Limit, t1.LimitType, t2.Units, t2.ParDecimal, t3.Cost FROM {0}_SiteLimit AS t1 INNER JOIN LP AS t2 ON t1.ParName = t2.ParName LEFT JOIN {0}_Chemical AS t3 ON t1.ParName = t3.ParName WHERE t1.LocName = @locName AND t1.ParName IS NOT NULL AND t1.Agency = 3 ORDER BY t1.ParName", dir);
@@ -760,7 +761,7 @@ namespace CyvaRix
 
                                 int type = (short)row["CalcType"];
                                 string formula = CalcType[type];
-                                TypedData.GenericMethod generic = ReportHelpers.GetGenericMethod(base.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/LessThanType").Value);
+                                TypedData.GenericMethod generic = ReportHelpers.GetGenericMethod(base.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/LessThanType").InnerText);
                                 dataFormula.Context context = new dataFormula.Context(facName, LocName, COPN, ReportDate, generic);
                                 context.PriorTo = ReportDate.AddMonths(1);
                                 TypedData app = dataFormula.GetValue(formula, context, true, false);
