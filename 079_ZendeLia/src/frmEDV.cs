@@ -134,7 +134,7 @@ namespace ZendeLia
 
             // Command-line files that are missing or fail validation are skipped without a
             // message.
-            foreach (string _file in _args)
+            foreach (string _file in _args ?? new string[0])
             {
                 if (File.Exists(_file))
                 {
@@ -191,9 +191,10 @@ namespace ZendeLia
                         // Only field 1 (window state) and fields 6 to 9 (bounds) are read back on
                         // load. The other fields are always written as -1 to keep the ten-field
                         // layout.
+                        Rectangle _bounds = (WindowState == FormWindowState.Normal) ? Bounds : RestoreBounds;
                         string _value = string.Format(
                             "{0:D},{1:D},{2:D},{3:D},{4:D},{5:D},{6:D},{7:D},{8:D},{9:D}",
-                            -1, _wsf, -1, -1, -1, -1, Bounds.Left, Bounds.Top, Bounds.Right, Bounds.Bottom);
+                            -1, _wsf, -1, -1, -1, -1, _bounds.Left, _bounds.Top, _bounds.Right, _bounds.Bottom);
                         _hkcu.SetValue("eDVPosition", _value, RegistryValueKind.String);
                         ribbon.Toolbar.SaveLayoutToRegistry("Software\\ZendeLiaSoftware\\Operator10\\MRU_\\eDV");
                     }
