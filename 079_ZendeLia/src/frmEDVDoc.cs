@@ -173,7 +173,8 @@ namespace ZendeLia
 
                 if (res == DialogResult.Yes)
                 {
-                    SaveEDV(true);
+                    if (!SaveEDV(true))
+                        e.Cancel = true;
                 }
                 else if (res == DialogResult.Cancel)
                 {
@@ -257,7 +258,7 @@ namespace ZendeLia
                     if (e.Control)
                     {
                         //----- string label rows are not selectable -----
-                        flexGrid.Select(1, 1, flexGrid.Rows.Count - _summaryLabels.Length - 1, flexGrid.Cols.Count - 1);
+                        flexGrid.Select(1, 1, _inverted ? flexGrid.Rows.Count - 1 : flexGrid.Rows.Count - _summaryLabels.Length - 1, _inverted ? flexGrid.Cols.Count - _summaryLabels.Length - 1 : flexGrid.Cols.Count - 1);
                         e.Handled = true;
                         e.SuppressKeyPress = true;
                     }
@@ -551,16 +552,17 @@ namespace ZendeLia
         {
             if (flexGrid.IsCellValid(_cursorRow, _cursorCol))
             {
-                DateTime date = new DateTime(new TypedDateTime(flexGrid[_cursorRow, 0]).Value);
+                DateTime date = new DateTime(new TypedDateTime(_inverted ? flexGrid[0, _cursorCol] : flexGrid[_cursorRow, 0]).Value);
+                FLP flp = _columnFLPs[_inverted ? _cursorRow : _cursorCol];
 
-                string note = _columnFLPs[_cursorCol].NotesArray.ContainsKey(date) ? _columnFLPs[_cursorCol].NotesArray[date] : string.Empty;
+                string note = flp.NotesArray.ContainsKey(date) ? flp.NotesArray[date] : string.Empty;
 
-                using (frmQuickNoteEditor editor = new frmQuickNoteEditor(_columnFLPs[_cursorCol].Facility, _columnFLPs[_cursorCol].Location,
-                    _columnFLPs[_cursorCol].Parameter, date.ToString(), new TypedData(flexGrid[_cursorRow, _cursorCol]).ToString(), note))
+                using (frmQuickNoteEditor editor = new frmQuickNoteEditor(flp.Facility, flp.Location,
+                    flp.Parameter, date.ToString(), new TypedData(flexGrid[_cursorRow, _cursorCol]).ToString(), note))
                 {
                     if (FormEx.ShowDialog(editor, this, null) == DialogResult.OK)
                     {
-                        _columnFLPs[_cursorCol].NotesArray[date] = editor.NoteText;
+                        flp.NotesArray[date] = editor.NoteText;
                         flexGrid.SetCellStyle(_cursorRow, _cursorCol, string.IsNullOrEmpty(editor.NoteText) ? "Normal" : "Note");
                     }
                 }
@@ -694,14 +696,13 @@ namespace ZendeLia
                                 String[] values = lines[row].Split('\t');
                                 for (int col = 0; col < values.Length; col++)
                                 {
-                                    FLP flp = _columnFLPs[flexGrid.Selection.r1 + row];
-
                                     //Progress to next value
                                     progress.Status = "Pasting data (" + count + " of " + total + ")";
 
                                     if (flexGrid.IsCellValid(flexGrid.Selection.r1 + row, flexGrid.Selection.c1 + col) &&
-                                        flp.IsEditable && _rowDates.ContainsKey(flexGrid.Selection.c1 + col))
+                                        _columnFLPs[flexGrid.Selection.r1 + row].IsEditable && _rowDates.ContainsKey(flexGrid.Selection.c1 + col))
                                     {
+                                        FLP flp = _columnFLPs[flexGrid.Selection.r1 + row];
                                         DateTime rowDate = _rowDates[flexGrid.Selection.c1 + col];
                                         TypedData tdNew = new TypedData(values[col]);
                                         tdNew.Source.DateTime = rowDate;
@@ -1293,6 +1294,17 @@ namespace ZendeLia
                             xmlData.AppendChild(xmlVal);
                         }
 
+                        foreach (KeyValuePair<DateTime, string> notePair in _columnFLPs[i].NotesArray)
+                        {
+                            if (string.IsNullOrWhiteSpace(notePair.Value) || _columnFLPs[i].DataArray.GetElementByDateTime(notePair.Key) != null)
+                                continue;
+
+                            xmlVal = xmlDoc.CreateElement("Value");
+                            xmlVal.SetAttribute("DateTime", DateTimeEx.ToYYYYMMDDHHMM(notePair.Key));
+                            xmlVal.SetAttribute("Note", notePair.Value);
+                            xmlData.AppendChild(xmlVal);
+                        }
+
                         xmlCol.AppendChild(xmlData);
 
                         xmlCols.AppendChild(xmlCol);
@@ -1316,7 +1328,12 @@ namespace ZendeLia
                         {
                             ErrorHandler.WriteError("Failed to save eDV XML document: " + ex.Message);
                             ErrorHandler.Show("Failed to save eDV XML document.", "Save Failed", ex);
+                            success = false;
                         }
+                    }
+                    else
+                    {
+                        success = false;
                     }
                 });
             }
@@ -1504,7 +1521,13 @@ namespace ZendeLia
                                     {
                                         ErrorHandler.WriteError(String.Format("Error during eDV transfer to database - {0}", ex.Message));
                                         ErrorHandler.Show("An error occurred while transferring data to database.", "Error During Transfer", ex);
+                                        success = false;
                                     }
+                                }
+                                else
+                                {
+                                    ErrorHandler.WriteError("Could not open database connection during eDV transfer.");
+                                    success = false;
                                 }
                             }
                         });
