@@ -240,8 +240,8 @@ namespace CyvaRix
             newPropertyNode.InnerText = "0";
             dataNode.AppendChild(newPropertyNode);
 
-            // The default Period is "0". GetVariables reads it as a month count, so EndDate then
-            // falls on the day before the report month starts.
+            // The default Period is "0". GetVariables reads it as a position in the months array,
+            // so the default period is one month.
             newPropertyNode = newSource.CreateElement("Period");
             newPropertyNode.InnerText = "0";
             dataNode.AppendChild(newPropertyNode);
@@ -580,9 +580,10 @@ namespace CyvaRix
             returnValue.Add(new LLDataItem("Period", sPeriod));
             Int32 iPeriod;
             // A missing or non-numeric Period counts as one month.
-            if (!Int32.TryParse(sPeriod, out iPeriod)) { iPeriod = 1; }
+            if (!Int32.TryParse(sPeriod, out iPeriod) || iPeriod < 0 || iPeriod >= months.Length) { iPeriod = 0; }
+            iPeriod = months[iPeriod];
 
-            // EndDate is the last day of the period. For example, with Period 3 and a report month
+            // EndDate is the last day of the period. For example, with a 3-month period and a report month
             // starting on the 1st, this adds three months and steps back one day, which is the
             // last day of the third month.
             DateTime edt = dt.AddMonths(iPeriod).AddDays(-1);
