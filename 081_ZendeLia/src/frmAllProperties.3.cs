@@ -117,6 +117,12 @@ namespace ZendeLia
                         // the box to _dvName.
                         if (!hotSpotSql.Execute(upDVQuery, updDVParams))
                         {
+                            // Put the links back under the old name so they match the view row again.
+                            hotSpotSql.Execute(updHSQuery, new SqlParams(
+                                new ZendeLiaSqlParam("@newLink", txt_DVProperties_Name.Text, SqlDbType.VarChar, false),
+                                new ZendeLiaSqlParam("@hsType", 0, SqlDbType.Int, false),
+                                new ZendeLiaSqlParam("@oldLink", tmpRenameForm.NewName, SqlDbType.VarChar, false)
+                                ));
                             ZendeLiaMessageBox.Show(this, "An error occurred while saving the new DataView name.\nThe previous name has been restored and nothing was saved.",
                                 "Error saving new name", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             txt_DVProperties_Name.Text = _dvName;
