@@ -692,9 +692,11 @@ namespace ZendeLia
                 err = true;
             }
 
-            if (!err)
+            // A saved view keeping its stored name is not looked up (the lookup would find the view
+            // itself); _dvName already holds a name typed earlier, duplicate or not.
+            if (!err && (_zendeliaDataGrid.DataViewID <= 0 || !txt_DVProperties_Name.Text.Equals(_zendeliaDataGrid.DataViewName)))
             {
-                // The form is marked changed as soon as the name passes the character test,
+                // The form is marked changed as soon as a new name passes the character test,
                 // whether or not the lookup below finds a duplicate.
                 _isDirty = true;
 
