@@ -504,16 +504,21 @@ namespace ZendeLia
                              string oldEndDate = zendeLiaDataGrid.EndDate;
 
                             zendeLiaDataGrid.ShowBusy(true);
+                            try
+                            {
                             zendeLiaDataGrid.StartDate = DateTimeEx.ToYYYYMMDDHHMM(StartDate);
                             zendeLiaDataGrid.EndDate = DateTimeEx.ToYYYYMMDDHHMM(EndDate);
                             zendeLiaDataGrid.RefreshDataView();
 
                             zendeLiaDataGrid.ExportAsText(FileName, TextColumnHeaders, DataInQuotes, NonDataInQuotes, LTGTWithSymbol, TextSummaries, true);
-
+                            }
+                            finally
+                            {
                             zendeLiaDataGrid.StartDate = oldStartDate;
                             zendeLiaDataGrid.EndDate = oldEndDate;
                             zendeLiaDataGrid.RefreshDataView();
                             zendeLiaDataGrid.ShowBusy(false);
+                            }
                         }
                         catch (IOException ex)
                         {
@@ -542,16 +547,21 @@ namespace ZendeLia
 	                        var oldEndDate = zendeLiaDataGrid.EndDate;
 
 	                        zendeLiaDataGrid.ShowBusy(true);
+	                        try
+	                        {
 	                        zendeLiaDataGrid.StartDate = DateTimeEx.ToYYYYMMDDHHMM(StartDate);
 	                        zendeLiaDataGrid.EndDate = DateTimeEx.ToYYYYMMDDHHMM(EndDate);
 	                        zendeLiaDataGrid.RefreshDataView();
 
 	                        zendeLiaDataGrid.SaveExcel(FileName, name, (FileFlags)123);
-
+	                        }
+	                        finally
+	                        {
 	                        zendeLiaDataGrid.StartDate = oldStartDate;
 	                        zendeLiaDataGrid.EndDate = oldEndDate;
 	                        zendeLiaDataGrid.RefreshDataView();
 	                        zendeLiaDataGrid.ShowBusy(false);
+	                        }
                         }
                         catch (IOException ex)
                         {
@@ -810,7 +820,7 @@ namespace ZendeLia
 				zendeLiaDataGrid.ShowBusy(false);
             }
 
-            return true;
+            return result;
         }
 
         public void PrintGrid()
