@@ -824,6 +824,9 @@ namespace ZendeLia
                     // The resolved end is written back to the editor, so for a non-custom range it
                     // shows the calculated end rather than what was typed.
                     rdateEnd.EditValue = end;
+
+                    // Skipping the date change calendar, so refresh here
+                    frm.zendeLiaDataGrid.RefreshDataView();
                 }
             }
         }
