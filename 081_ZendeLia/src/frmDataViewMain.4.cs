@@ -26,9 +26,8 @@ namespace ZendeLia
             // leaves this method doing nothing.
             if (dataView != null)
             {
-                // These stay empty when no case below matches, for example a custom range stepped
-                // backward. The empty strings are then written to the grid and the view is
-                // refreshed with them.
+                // These stay empty when no case below matches. The empty strings are then written
+                // to the grid and the view is refreshed with them.
                 string startDate = "";
                 string endDate = "";
 
@@ -58,6 +57,9 @@ namespace ZendeLia
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.AddDays(6).ToYYYYMMDDHHMM();
                                     break;
+
+                                case DVHourlyRange.Custom: //Custom Range
+                                    return;
                             }
                             break;
                         case DataViewType.Daily:
@@ -101,6 +103,9 @@ namespace ZendeLia
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate = d.LastOfYear().ToYYYYMMDDHHMM();
                                     break;
+
+                                case DVDailyRange.Custom:
+                                    return;
                             }
                             break;
                         case DataViewType.Summary:
@@ -134,6 +139,9 @@ namespace ZendeLia
                                     startDate = d.ToYYYYMMDDHHMM();
                                     endDate =d.LastOfYear().ToYYYYMMDDHHMM();
                                     break;
+
+                                case DVSummaryRange.Custom:
+                                    return;
                             }
                             break;
                     }
