@@ -598,8 +598,8 @@ namespace CyvaRix
                     // permitted feature id. Example: "001-A" becomes "001A", which gives "001".
                     fileData.Append(String.Format("{0},", Vars["DischargeNum"].Value.Replace(" ", string.Empty).Replace("-", string.Empty).SubStringSafe(0, 3)));
                     // The characters after the first three go to the limit set column. The length
-                    // passed here is computed from the unstripped DischargeNum.
-                    fileData.Append(String.Format("{0},", Vars["DischargeNum"].Value.Replace(" ", string.Empty).Replace("-", string.Empty).SubStringSafe(3, Vars["DischargeNum"].Value.Length - 1 - 3)));
+                    // passed here is computed from the stripped DischargeNum.
+                    fileData.Append(String.Format("{0},", Vars["DischargeNum"].Value.Replace(" ", string.Empty).Replace("-", string.Empty).SubStringSafe(3, Vars["DischargeNum"].Value.Replace(" ", string.Empty).Replace("-", string.Empty).Length - 3)));
                     fileData.Append(field_with_date);
                     
                     ZendeLia.LLDataItemCollection Fields = map.Fields[0][i];
@@ -2102,7 +2102,7 @@ namespace CyvaRix
                 // required for auto-repair
                 ReportSource = (XmlDocument)OriginalSource.Clone();
                 UpdatedReportSource = RepairReportSource();
-                ReportSource = null;
+                ReportSource = UpdatedReportSource;
 
                 // Only sources from before release 2500 need the field moves below.
                 if (releaseNum < 2500)
@@ -2664,9 +2664,12 @@ namespace CyvaRix
                     {
                         // Any failure returns false. UpdatedSource still holds the original
                         // document.
+                        ReportSource = null;
                         return false;
                     }
                 }
+
+                ReportSource = null;
 
                 // Stamping the current release keeps the update from running again on the next
                 // load.
