@@ -77,10 +77,10 @@ namespace CyvaRix
             s = n.SelectNodeTextOrReportError("Decimal");
             int i;
             // A missing or non-numeric Decimal falls back to 0. The control's Maximum is 10, and a
-            // parsed value outside its range is rejected by the control.
+            // parsed value outside its range is limited to that range.
             if(int.TryParse(s, out i))
             {
-              this.nupdnDecimal.Value = i;
+              this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, (decimal)i));
             }
             else
             {
