@@ -56,7 +56,8 @@ namespace CyvaRix
 
 			// The measurement point list is passed by ref, so the callee may replace or fill it
 			// for later calls.
-			return ValidateASingleRecord(facility, location, parameter, globalRef, ref MPlist, ref auxDataInfo[0], out EffData, out RawData, ref userInfo);
+			AuxDataInfo firstAuxData = auxDataInfo[0];
+			return ValidateASingleRecord(facility, location, parameter, globalRef, ref MPlist, ref firstAuxData, out EffData, out RawData, ref userInfo);
     }
 
 		/// <summary>
