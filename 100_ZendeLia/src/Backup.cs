@@ -24,6 +24,8 @@ namespace ZendeLia
 		private bool _cancelling = false;
 		private bool _finished = false;
 		private bool _blockHelp = false;
+		private bool _started = false;
+		private bool _succeeded = false;
 
 		public Backup()
 		{
@@ -221,9 +223,9 @@ namespace ZendeLia
 
 		private void Backup_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Until the worker sets _finished, every close is refused and routed through
+			// Once the backup has started and until the worker sets _finished, every close is refused and routed through
 			// CheckCancel, so the window only goes away mid-backup through a confirmed cancel.
-			if (!_finished)
+			if (_started && !_finished)
 			{
 				CheckCancel();
 				e.Cancel = true;
@@ -237,6 +239,7 @@ namespace ZendeLia
 		{
 			// Runs the backup off the UI thread so Load returns and the form can show progress.
 			Thread backupZip = new Thread(() => BackupZip(pathOfZipFolder, pathToZipTo));
+			_started = true;
 			backupZip.Start();
 		}
 
@@ -252,7 +255,7 @@ namespace ZendeLia
 					// Appending "~" and taking the directory name strips the trailing backslash
 					// that the dialog branches add. For example, "C:\Data\" becomes "C:\Data\~"
 					// and then "C:\Data".
-					pathOfZipFolder = new FileInfo(pathOfZipFolder + "~").DirectoryName;
+					pathOfZipFolder = new FileInfo(Path.Combine(pathOfZipFolder, "~")).DirectoryName;
 					// Recursively adds every file except names matching *.zip*, so earlier backups
 					// in the folder are not nested. Entries sit at the archive root.
 					zipFile.AddSelectedFiles("name != *.zip*",
@@ -288,6 +291,7 @@ namespace ZendeLia
 					if (!_cancelling)
 					{
 						zipFile.Save(pathToZipTo);
+						_succeeded = true;
 					}
 				}
 				catch (Exception ex)
@@ -321,6 +325,10 @@ namespace ZendeLia
 								if (!sql.Execute(query))
 								{
 									ErrorHandler.WriteError("Unable to complete SqlServer backup - call to Sql::Execute failed.");
+								}
+								else
+								{
+									_succeeded = true;
 								}
 							}
 						}
@@ -374,9 +382,9 @@ namespace ZendeLia
 
 		private void CloseForm()
 		{
-			// Success is judged only by the target file existing. Errors are reported by the
+			// Success is judged by the backup completing and the target file existing. Errors are reported by the
 			// backup thread itself.
-			if (Environment.UserInteractive && File.Exists(_fileName))
+			if (Environment.UserInteractive && _succeeded && File.Exists(_fileName))
 			{
 				ZendeLiaMessageBox.Show(this, string.Format("The backup file '{0}' was created successfully.", Path.GetFileName(_fileName)),
 					 "Backup Successful", MessageBoxButtons.OK, MessageBoxIcon.Information);
