@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -271,14 +272,14 @@ namespace CyvaRix
                 return;
             }
             decimal dblValue;
-            // The parse uses the current culture, so the accepted decimal separator follows the
-            // machine's settings.
-            if (Decimal.TryParse(amount, out dblValue))
+            // The parse uses the invariant culture, so the accepted decimal separator is always
+            // the dot that the key filter allows.
+            if (Decimal.TryParse(amount, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dblValue))
             {
                 // Writes the parsed value back in its canonical form. For example, ".5" becomes
                 // "0.5", while "1.50" stays "1.50" because decimal keeps its scale. When the text
                 // actually changes, TextChanged fires and the report is marked as changed.
-                txtBoxCostPerGallon.Text = dblValue.ToString();
+                txtBoxCostPerGallon.Text = dblValue.ToString(CultureInfo.InvariantCulture);
                 errorProvider.SetError(this.txtBoxCostPerGallon, "");
                 e.Cancel = false;
             }
