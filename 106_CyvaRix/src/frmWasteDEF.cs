@@ -259,6 +259,7 @@ namespace CyvaRix
                 _flpD = new FLP(flpTemp);
                 this.atbLocationParameterD.Text = _flpD.ToString();
                 IsLoadingData = false;
+                IsDirty = true;
             }
         }
 
