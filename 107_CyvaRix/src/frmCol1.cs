@@ -37,8 +37,8 @@ namespace CyvaRix
         {
             if (ReportSource != null)
             {
-                // Unlike the other pages, OnUpdate here does not check this flag, so filling the
-                // controls during load marks the page dirty.
+                // OnUpdate checks this flag, so filling the controls during load does not mark the
+                // page dirty.
                 this.IsLoadingData = true;
 
                 lblColumn.Text = "Raw";
@@ -133,9 +133,12 @@ namespace CyvaRix
 
         private void OnUpdate(object sender, System.EventArgs e)
         {
-                // Sets IsDirty on every text or value change, including those made by LoadData and
-                // Clear.
-                IsDirty = true;
+                // Sets IsDirty on every text or value change, including those made by Clear but not
+                // those made by LoadData.
+                if (!this.IsLoadingData)
+                {
+                    IsDirty = true;
+                }
         }
 
         protected override void Dispose(bool disposing)
