@@ -54,8 +54,8 @@ namespace CyvaRix
                     // An unparsable Decimal becomes 0. Assigning a value above the control's
                     // Maximum of 10 makes NumericUpDown throw.
                     int.TryParse(node.SelectNodeTextOrReportError("Decimal"), out int decimalValue);
-                    // Setting the value raises ValueChanged, so OnUpdate marks the dialog dirty
-                    // even during a load.
+                    // Setting the value raises ValueChanged, but OnUpdate does not mark the
+                    // dialog dirty during a load.
                     nupdnDecimal.Value = decimalValue;
                 }
 
@@ -130,7 +130,7 @@ namespace CyvaRix
 
         private void OnUpdate(object sender, EventArgs e)
         {
-            IsDirty = true;
+            if (!IsLoadingData) IsDirty = true;
         }
         #endregion
         #endregion
