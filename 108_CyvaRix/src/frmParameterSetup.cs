@@ -93,7 +93,7 @@ namespace CyvaRix
                         atbFLPNitrogen.Text = _flpNitrogen.ToString();
                         int tmp;
                         // When the stored flag is missing or not an integer, the QL checkbox,
-                        // value and enabled state keep whatever the previous section left. Any
+                        // value and enabled state are reset to unchecked and empty. Any
                         // nonzero integer counts as checked, so "2" loads as checked but is saved
                         // back as "1".
                         if (int.TryParse(xmlSection.SelectNodeTextOrReportError("IsQLNitrogen"), out tmp))
@@ -102,6 +102,13 @@ namespace CyvaRix
                             chkbxQLNitrogen.Checked = isQLNitrogen;
                             txtQLNitrogen.Text = xmlSection.SelectNodeTextOrReportError("QLNitrogenValue");
                             txtQLNitrogen.Enabled = isQLNitrogen;
+                        }
+                        else
+                        {
+                            isQLNitrogen = false;
+                            chkbxQLNitrogen.Checked = false;
+                            txtQLNitrogen.Text = string.Empty;
+                            txtQLNitrogen.Enabled = false;
                         }
                         _flpPhosphorus = new FLP(xmlSection.SelectNodeTextOrReportError("PFacName"),
                             xmlSection.SelectNodeTextOrReportError("PLocName"),
@@ -113,6 +120,13 @@ namespace CyvaRix
                             chkbxQLPhosphorus.Checked = isQLPhosphorus;
                             txtQLPhosphorus.Text = xmlSection.SelectNodeTextOrReportError("QLPhosphorusValue");
                             txtQLPhosphorus.Enabled = isQLPhosphorus;
+                        }
+                        else
+                        {
+                            isQLPhosphorus = false;
+                            chkbxQLPhosphorus.Checked = false;
+                            txtQLPhosphorus.Text = string.Empty;
+                            txtQLPhosphorus.Enabled = false;
                         }
                     }
                     else
