@@ -65,8 +65,8 @@ namespace CyvaRix
                     if (int.TryParse(node.SelectNodeTextOrReportError("Decimal"), out value))
                     {
                         // NumericUpDown throws if the value is outside 0 to 10, so a stored
-                        // Decimal above 10 or below 0 makes this line throw.
-                        nupdnDecimal.Value = (decimal)value;
+                        // Decimal is held within the control's range.
+                        nupdnDecimal.Value = System.Math.Max(nupdnDecimal.Minimum, System.Math.Min(nupdnDecimal.Maximum, (decimal)value));
                     }
                     else
                     {
