@@ -66,7 +66,8 @@ namespace CyvaRix
                     // A Decimal value that is empty or not a number falls back to 0. A parsed
                     // value must lie within 0 to 10, because the spinner's Minimum is 0 and its
                     // Maximum is 10; NumericUpDown throws for a value outside that range.
-                    if (int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(DataNode, "Decimal"), out Decimal))
+                    if (int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(DataNode, "Decimal"), out Decimal)
+                        && Decimal >= nupdnDecimal.Minimum && Decimal <= nupdnDecimal.Maximum)
                     {
                         nupdnDecimal.Value = Decimal;
                     }
