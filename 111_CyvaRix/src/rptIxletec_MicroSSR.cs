@@ -408,7 +408,7 @@ namespace CyvaRix {
                   node.AppendChild(child);
 
                   child = d.CreateElement("DataQualReslt");
-                  child.InnerText = row["DataQualReslt"].Value;
+                  child.InnerText = row["DataQualResult"].Value;
                   node.AppendChild(child);
 
                   child = d.CreateElement("LocDesc");
@@ -440,7 +440,7 @@ namespace CyvaRix {
                   node.AppendChild(child);
 
                   child = d.CreateElement("smpCollPhone");
-                  child.InnerText = row["smpCollPhone"].Value;
+                  child.InnerText = row["smpCollectorPhone"].Value;
                   node.AppendChild(child);
 
                   child = d.CreateElement("smpComments");
