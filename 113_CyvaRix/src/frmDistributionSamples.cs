@@ -298,6 +298,7 @@ namespace CyvaRix
 
             isMPN = rdoMPN.Checked;
 
+            SampleDate1 = "";
             if (!String.IsNullOrEmpty(atbSampleDate1.Text))
             {
                 // The date text is parsed with the current culture. Only the first eight
@@ -308,6 +309,7 @@ namespace CyvaRix
             SampleStation1 = txtSampleStation1.Text;
             SampleCount1 = txtSampleCount1.Text;
 
+            SampleDate2 = "";
             if (!String.IsNullOrEmpty(atbSampleDate2.Text))
             {
                 SampleDate2 = Convert.ToDateTime(atbSampleDate2.Text).ToYYYYMMDDHHMM().Substring(0, 8);
@@ -315,6 +317,7 @@ namespace CyvaRix
             SampleStation2 = txtSampleStation2.Text;
             SampleCount2 = txtSampleCount2.Text;
 
+            SampleDate3 = "";
             if (!String.IsNullOrEmpty(atbSampleDate3.Text))
             {
                 SampleDate3 = Convert.ToDateTime(atbSampleDate3.Text).ToYYYYMMDDHHMM().Substring(0, 8);
@@ -322,6 +325,7 @@ namespace CyvaRix
             SampleStation3 = txtSampleStation3.Text;
             SampleCount3 = txtSampleCount3.Text;
 
+            SampleDate4 = "";
             if (!String.IsNullOrEmpty(atbSampleDate4.Text))
             {
                 SampleDate4 = Convert.ToDateTime(atbSampleDate4.Text).ToYYYYMMDDHHMM().Substring(0, 8);
@@ -329,6 +333,7 @@ namespace CyvaRix
             SampleStation4 = txtSampleStation4.Text;
             SampleCount4 = txtSampleCount4.Text;
 
+            SampleDate5 = "";
             if (!String.IsNullOrEmpty(atbSampleDate5.Text))
             {
                 SampleDate5 = Convert.ToDateTime(atbSampleDate5.Text).ToYYYYMMDDHHMM().Substring(0, 8);
@@ -336,6 +341,7 @@ namespace CyvaRix
             SampleStation5 = txtSampleStation5.Text;
             SampleCount5 = txtSampleCount5.Text;
             
+            SampleDate6 = "";
             if (!String.IsNullOrEmpty(atbSampleDate6.Text))
             {
                 SampleDate6 = Convert.ToDateTime(atbSampleDate6.Text).ToYYYYMMDDHHMM().Substring(0, 8);
@@ -343,6 +349,7 @@ namespace CyvaRix
             SampleStation6 = txtSampleStation6.Text;
             SampleCount6 = txtSampleCount6.Text;
 
+            SampleDate7 = "";
             if (!String.IsNullOrEmpty(atbSampleDate7.Text))
             {
                 SampleDate7 = Convert.ToDateTime(atbSampleDate7.Text).ToYYYYMMDDHHMM().Substring(0, 8);
@@ -350,6 +357,7 @@ namespace CyvaRix
             SampleStation7 = txtSampleStation7.Text;
             SampleCount7 = txtSampleCount7.Text;
 
+            SampleDate8 = "";
             if (!String.IsNullOrEmpty(atbSampleDate8.Text))
             {
                 SampleDate8 = Convert.ToDateTime(atbSampleDate8.Text).ToYYYYMMDDHHMM().Substring(0, 8);
