@@ -36,7 +36,7 @@ namespace ZendeLia
             try
             {
                 Int32 rowIdx = theItem.DSRow(row);
-                return rowIdx < 0 ? null : ((DataRowView)theItem[rowIdx]).Row;
+                return rowIdx < 0 ? null : ((DataRowView)((BindingSource)theItem.DataSource)[rowIdx]).Row;
             }
             catch
             {
@@ -141,7 +141,7 @@ namespace ZendeLia
                 {
                     if (theItem.GroupedColumns.Count > 0)
                     {
-                        return IndexOf_Helper(theItem, theItem.DataRowView((int)row), 0, 0);
+                        return IndexOf_Helper(theItem, ((BindingSource)theItem.DataSource)[(int)row] as DataRowView, 0, 0);
                     }
                     // Without grouping, display and data indexes coincide, so the value is
                     // returned as is.
