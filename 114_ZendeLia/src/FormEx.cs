@@ -192,8 +192,8 @@ namespace ZendeLia {
 					return;
 				}
 
-				// BeginInvoke needs a window handle, so this busy-waits until the handle exists,
-				// for at most about two 100 ms timer ticks.
+				// BeginInvoke needs a window handle, so this waits, pumping messages, until the
+				// handle exists, for at most about two 100 ms timer ticks.
 				if (!theForm.IsHandleCreated) {
 					int loopCount = 0;
 					using (System.Timers.Timer TheTimer = new System.Timers.Timer()) {
@@ -206,7 +206,7 @@ namespace ZendeLia {
 						});
 						TheTimer.Start();
 						do {
-							//It's Okay
+							Application.DoEvents();
 						} while (theForm.IsHandleCreated == false && TheTimer.Enabled);
 					}
 				}
