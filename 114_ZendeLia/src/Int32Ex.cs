@@ -47,14 +47,14 @@ namespace ZendeLia {
 		}
 
 		/// <summary>
-		/// Writes the value in bases up to 36 using lowercase digits. The buffer holds 10
+		/// Writes the value in bases up to 36 using lowercase digits. The buffer holds 33
 		/// characters; the sign takes one of them.
 		/// </summary>
 		public static string Itoa(this int theInt, int Radix) {
 			if (theInt == 0) {
 				return "0";
 			}
-			int i = 10;
+			int i = 33;
 			char[] buf = new char[1 + i];
 			string digits = "0123456789abcdefghijklmnopqrstuvwxyz";
 			int num = Math.Abs(theInt);
