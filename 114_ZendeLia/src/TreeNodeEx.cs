@@ -9,10 +9,10 @@ namespace ZendeLia
         {
             if (theNode != null)
             {
-                // A root returns its Name, but a child returns its root's Text, because FullPath
+                // A root and a child both return the root's Text, because FullPath
                 // is built from Text.
                 if (theNode.Parent == null)
-                    return theNode.Name;
+                    return theNode.Text;
                 // Assumes the default backslash PathSeparator. FullPath throws for a node not in a
                 // TreeView.
                 return theNode.FullPath.Substring(0, theNode.FullPath.IndexOf('\\'));
