@@ -88,8 +88,10 @@ namespace ZendeLia
 					if ("_static_".Equals(value))
 					{
 						// _static_ => replace the status item with a plain label.
+						Items.Remove(_status);
 						_status = new ToolStripControlHost(new System.Windows.Forms.Label());
 						_status.Text = String.Empty;
+						Items.Add(_status);
 					}
 					else if (!string.IsNullOrEmpty(value) && value.StartsWith("|"))
 					{
@@ -192,8 +194,8 @@ namespace ZendeLia
 			if (!(e.ClickedItem is ToolStripButton) ||
 				!ZendeLiaToolStripEx.DefaultClick((ToolStripButton)e.ClickedItem))
 			{
-				// call OnClick if it wasn't a ToolStripButton or we could not handle it
-				base.OnClick(e);
+				// call the base handler if it wasn't a ToolStripButton or we could not handle it
+				base.OnItemClicked(e);
 			}
 		}
 		/// <summary>
