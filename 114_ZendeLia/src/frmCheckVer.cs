@@ -227,6 +227,7 @@ namespace ZendeLia
             // array. In Selection mode, only the selected rows are printed, in selection order.
             int itemCount = listView.Items.Count;
             bool printSelection = printDialog1.PrinterSettings.PrintRange == PrintRange.Selection;
+            _linesPrinted = 0;
 
             if (printSelection)
             {
@@ -469,12 +470,12 @@ namespace ZendeLia
                         Version ver2 = new Version(versionSplit2[0]);
 
                         //the file is a newer version
-                        if ((ver2.Major < fvi1.FileMajorPart) || (ver2.Minor < fvi1.FileMinorPart))
+                        if ((ver2.Major < fvi1.FileMajorPart) && (ver2.Minor < fvi1.FileMinorPart))
                         {
                             name1.Append(">");
                         } //if (expected...
                             //the file is out of date
-                        else if ((ver2.Major > fvi1.FileMajorPart) || (ver2.Minor > fvi1.FileMinorPart))
+                        else if ((ver2.Major > fvi1.FileMajorPart) && (ver2.Minor > fvi1.FileMinorPart))
                         {
                             name1.Append("*");
                         } //else if (expected...
