@@ -452,9 +452,9 @@ namespace CyvaRix
                     rbtnWell1Tape.Checked = false;
                     rbtnWell1OtherMethod.Checked = false;
                     txtWell1OtherMethod.Text = Well1.MethodOther = "";
-                    rbtnWell1Ground.Checked = false;
+                    rbtnWell1Ground.Checked = true;
                     rbtnWell1TopOfCasing.Checked = false;
-                    rbtnWell1OtherFrom.Checked = true;
+                    rbtnWell1OtherFrom.Checked = false;
                     txtWell1OtherFrom.Text = Well1.MeasureFromOther = "";
                     // The conductance boxes are cleared on screen only. The WellData keeps its old
                     // conductance values until SaveData copies the boxes back.
@@ -478,9 +478,9 @@ namespace CyvaRix
                     rbtnWell2Tape.Checked = false;
                     rbtnWell2OtherMethod.Checked = false;
                     txtWell2OtherMethod.Text = Well2.MethodOther = "";
-                    rbtnWell2Ground.Checked = false;
+                    rbtnWell2Ground.Checked = true;
                     rbtnWell2TopOfCasing.Checked = false;
-                    rbtnWell2OtherFrom.Checked = true;
+                    rbtnWell2OtherFrom.Checked = false;
                     txtWell2OtherFrom.Text = Well2.MeasureFromOther = "";
                     txtWell2SpecificConductance.Text = "";
                     txtWell2Temperature.Text = "";
