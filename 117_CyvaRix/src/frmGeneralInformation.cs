@@ -20,8 +20,12 @@ namespace CyvaRix
 
             // Wire up events manually
             txtFacilityName.TextChanged += OnUpdate;
-            // The membrane number and the three testing fields are not wired here, so editing only
-            // those fields does not mark the dialog dirty.
+            // The membrane number and the three testing fields are wired too, so editing only
+            // those fields marks the dialog dirty.
+            txtMembraneNum.TextChanged += OnUpdate;
+            txtUpperControlLimit.TextChanged += OnUpdate;
+            txtMinAppliedPressure.TextChanged += OnUpdate;
+            txtTestDuration.TextChanged += OnUpdate;
             txtPWSID.TextChanged += OnUpdate;
             txtSTUID.TextChanged += OnUpdate;
             txtOperator.TextChanged += OnUpdate;
@@ -131,7 +135,7 @@ namespace CyvaRix
         {
             // Clear data from dialog
             this.txtFacilityName.Text = null;
-            // txtMembraneNum is not cleared and keeps its previous value.
+            this.txtMembraneNum.Text = null;
             this.txtPWSID.Text = null;
             this.txtSTUID.Text = null;
             this.txtOperator.Text = null;
