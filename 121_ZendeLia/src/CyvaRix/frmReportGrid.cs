@@ -271,6 +271,7 @@ namespace CyvaRix
 
 			for (int row = 0; row < this._GridData.Count; row++)
 			{
+				this.grid.Rows[row + 1].UserData = this._GridData[row];
 				if (this._GridData[0].Length < this.grid.Cols.Count)
 				{
 					this.grid.Cols.Count = this._GridData[0].Length;
@@ -280,7 +281,7 @@ namespace CyvaRix
 				{
 					if (cCount == 0)
 					{
-						if (this.grid.Cols[cCount + 1].DataType == typeof(DateTime))
+						if (this.grid.Cols[cCount].DataType == typeof(DateTime))
 						{
 							// A DateTime.MinValue date is shown as an empty cell.
 							if ((DateTime)this._GridData[row][cCount] == DateTime.MinValue)
@@ -327,11 +328,13 @@ namespace CyvaRix
 
 		private void SaveData()
 		{
-			// Starts after the header row and never reads the last grid row. Grid rows past
-			// GridData.Count are appended as new rows.
-			for (int row = 1; row < this.grid.Rows.Count - 1; row++)
+			// Starts after the header row and skips the last grid row when rows may be added.
+			// Grid rows without a loaded record are appended as new rows.
+			List<object[]> savedRows = new List<object[]>();
+			for (int row = 1; row < this.grid.Rows.Count - (this._AllowNewRows ? 1 : 0); row++)
 			{
-				if (row > this._GridData.Count)
+				object[] existingRow = this.grid.Rows[row].UserData as object[];
+				if (existingRow == null)
 				{
 					//add
 					object[] newRow = new object[this.grid.Cols.Count];
@@ -353,7 +356,7 @@ namespace CyvaRix
 						{
 						}
 					}
-					this._GridData.Add(newRow);
+					savedRows.Add(newRow);
 				}
 				else
 				{
@@ -363,14 +366,17 @@ namespace CyvaRix
 						{
 							// Only elements 1 to Columns.Count of an existing row are overwritten.
 							// Element 0 keeps its loaded value.
-							this._GridData[row - 1][cCount + 1] = this.grid[row, cCount + 1];
+							existingRow[cCount + 1] = this.grid[row, cCount + 1];
 						}
 						catch
 						{
 						}
 					}
+					savedRows.Add(existingRow);
 				}
 			}
+			this._GridData.Clear();
+			this._GridData.AddRange(savedRows);
 		}
 
 		private void SetFormWidth()
