@@ -395,15 +395,15 @@ namespace ZendeLia
                             }
                             tile.Text1 = (string)dataRow["GroupName"];
                             tile.Text2 = dataRow["Description"] is DBNull ? "" : (string)dataRow["Description"];
-                            // ImageName is cast straight to string, so a null ImageName throws
-                            // here. Both sizes are requested, and a null result keeps the tile's
-                            // existing image.
-                            Image image = QuareRen.QuareRen.GetImage((string)dataRow["ImageName"], new Size(32, 32));
+                            // A null ImageName requests no image. Both sizes are requested, and a
+                            // null result keeps the tile's existing image.
+                            string imageName = dataRow["ImageName"] as string;
+                            Image image = imageName == null ? null : QuareRen.QuareRen.GetImage(imageName, new Size(32, 32));
                             if (image != null)
                             {
                                 tile.LargeImage = image;
                             }
-                            image = QuareRen.QuareRen.GetImage((string)dataRow["ImageName"], new Size(16, 16));
+                            image = imageName == null ? null : QuareRen.QuareRen.GetImage(imageName, new Size(16, 16));
                             if (image != null)
                             {
                                 tile.SmallImage = image;
