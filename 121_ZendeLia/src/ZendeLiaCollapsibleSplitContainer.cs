@@ -120,6 +120,12 @@ namespace ZendeLia
                         newDistance = _splitterDistance;
                     }
                     this.SplitterDistance = newDistance;
+                    if (this.SplitterDistance < newDistance)
+                    {
+                        // The control held the distance below the requested value, so it can
+                        // grow no further and the timer stops here.
+                        _timer.Stop();
+                    }
                     // The whole tile control is invalidated with its children on every step, so
                     // the list items repaint at each new width during the slide.
                     _tileControl.Invalidate(true);
