@@ -307,8 +307,8 @@ namespace ZendeLia
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             // Shrunk by one pixel so DrawRectangle's outline, which covers width+1 by height+1,
-            // stays inside the clip area; a clip of 1 pixel or less draws nothing.
-            Rectangle bounds = new Rectangle(e.ClipRectangle.Location, new Size(e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1));
+            // stays inside the tile; a tile of 1 pixel or less draws nothing.
+            Rectangle bounds = new Rectangle(ClientRectangle.Location, new Size(ClientRectangle.Width - 1, ClientRectangle.Height - 1));
             if (bounds.Width > 0 &&
                 bounds.Height > 0)
             {
