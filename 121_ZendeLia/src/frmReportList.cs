@@ -716,7 +716,7 @@ namespace ZendeLia
                 {
                     DataRowView drv = (DataRowView)grid.ZendeLia_SelectedRows[0];
 
-                    string editorFileName = (string)drv["Editor"];
+                    string editorFileName = (drv["Editor"] as string) ?? string.Empty;
 
                     string state = string.Empty;
                     string version = string.Empty;
