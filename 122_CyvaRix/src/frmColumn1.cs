@@ -329,12 +329,12 @@ namespace CyvaRix
 		private void cmbSampleType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			//If sample type is "Grab"
-			if (cmbSampleType.SelectedIndex == 1)
+			if (!IsLoadingData && cmbSampleType.SelectedIndex == 1)
 			{
 				txtFrequency.Text = "999";
 			}
 			//if sample type is "Composite"
-			else if (cmbSampleType.SelectedIndex == 3)
+			else if (!IsLoadingData && cmbSampleType.SelectedIndex == 3)
 			{
 				txtFrequency.Text = "1";
 			}
