@@ -366,11 +366,11 @@ namespace CyvaRix
         {
             // Picking sample type index 1 fills frequency with "999", and index 3 fills it with
             // "1". Any other index leaves the typed frequency as it is.
-            if (cmbSampleType.SelectedIndex == 1)
+            if (IsLoadingData == false && cmbSampleType.SelectedIndex == 1)
             {
                 txtFrequency.Text = "999";
             }
-            else if (cmbSampleType.SelectedIndex == 3)
+            else if (IsLoadingData == false && cmbSampleType.SelectedIndex == 3)
             {
                 txtFrequency.Text = "1";
             }
