@@ -320,11 +320,11 @@ namespace CyvaRix
 		private void cmbSampleType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// set default frequency
-			if (cmbSampleType.SelectedIndex == (int)typSample.InSitu)	// Situ
+			if (IsLoadingData == false && cmbSampleType.SelectedIndex == (int)typSample.InSitu)	// Situ
 			{
 				txtFrequency.Text = "999";
 			}
-			else if (cmbSampleType.SelectedIndex == (int)typSample.Never)	// Never
+			else if (IsLoadingData == false && cmbSampleType.SelectedIndex == (int)typSample.Never)	// Never
 			{
 				txtFrequency.Text = "1";
 			}
