@@ -234,7 +234,8 @@ namespace CyvaRix {
 				"CAST(t1.Sort AS INTEGER) AS Sort, (SELECT COUNT(*) FROM LP WHERE '" + strFacDir.SqlSafe() + "' = FacDir AND t1.ParName = ParName) AS '~AssocLoc', " +
 				"t3.LPSetupDataDefault AS \"Security\" FROM \"Parameter\" AS t1 INNER JOIN LP AS t2 " +
 				"ON t2.ParName = t1.ParName INNER JOIN UserSecurity AS t3 ON t3.UserName = '" + ZendeLiaLicense.UserName.SqlSafe() + "' " +
-				"AND t3.FacDir = '" + strFacDir.SqlSafe() + "' WHERE t2.LocName = '" + _locName.SqlSafe() + "'";
+				"AND t3.FacDir = '" + strFacDir.SqlSafe() + "' WHERE t2.LocName = '" + _locName.SqlSafe() + "' " +
+				"AND t2.FacDir = t3.FacDir";
 			DataRow row = DataParameter.GetSelectedItem(this, atbParName.Text);
 			if (row != null) {
 				txtEHeader.Text = row["Description"] as string;
@@ -249,9 +250,9 @@ namespace CyvaRix {
 		private void cmbSampleType_SelectedIndexChanged(object sender, EventArgs e) {
 			// Sample type 1 fills frequency with 999 and type 3 with 1; other types leave the
 			// typed frequency as it was.
-			if (cmbSampleType.SelectedIndex == 1) {
+			if (!IsLoadingData && cmbSampleType.SelectedIndex == 1) {
 				txtFrequency.Text = "999";
-			} else if (cmbSampleType.SelectedIndex == 3) {
+			} else if (!IsLoadingData && cmbSampleType.SelectedIndex == 3) {
 				txtFrequency.Text = "1";
 			}
 			// Raised through OnUpdate so this combo's changes also mark the page dirty.
