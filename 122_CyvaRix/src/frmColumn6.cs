@@ -327,7 +327,7 @@ namespace CyvaRix
                 "INNER JOIN UserSecurity AS t3 " +
                 "    ON t3.UserName = '" + ZendeLiaLicense.UserName.SqlSafe() + "' " +
                 "    AND t3.FacDir = '" + facDir.SqlSafe() + "' " +
-                "WHERE t2.LocName = '" + _locName.SqlSafe() + "'";
+                "WHERE t2.LocName = '" + _locName.SqlSafe() + "' AND t2.FacDir = t3.FacDir";
 
             dataParameter tmpData = new dataParameter(_facName);
             tmpData.SqlSuper = superQuery;
@@ -356,11 +356,11 @@ namespace CyvaRix
         {
             // For paper filing, choosing sample type position 1 sets frequency to 999 and position
             // 3 sets it to 1; other positions leave any typed frequency alone.
-            if (cmbSampleType.SelectedIndex == 1)
+            if (!this.IsLoadingData && cmbSampleType.SelectedIndex == 1)
             {
                 txtFrequency.Text = "999";
             }
-            else if (cmbSampleType.SelectedIndex == 3)
+            else if (!this.IsLoadingData && cmbSampleType.SelectedIndex == 3)
             {
                 txtFrequency.Text = "1";
             }
