@@ -384,11 +384,11 @@ namespace CyvaRix
 		{
 			// Choosing sample type 1 sets the frequency to 999 and type 3 sets it to 1; any other
 			// choice leaves the typed frequency as it is.
-			if (cmbSampleType.SelectedIndex == 1)
+			if (!IsLoadingData && cmbSampleType.SelectedIndex == 1)
 			{
 				this.txtFrequency.Text = "999";
 			}
-			else if (cmbSampleType.SelectedIndex == 3) {
+			else if (!IsLoadingData && cmbSampleType.SelectedIndex == 3) {
 				this.txtFrequency.Text = "1";
 			}
 			// This handler replaces OnUpdate for this combo, so it calls it itself to keep the
