@@ -309,6 +309,8 @@ namespace CyvaRix
                     }
                 }
             }
+
+            OnUpdate(sender, e);
         }
 
         /// <summary>
@@ -335,6 +337,8 @@ namespace CyvaRix
                 {
                     _sites.Remove(item);
                 }
+
+                OnUpdate(sender, e);
             }
         }
         #endregion
