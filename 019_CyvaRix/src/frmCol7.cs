@@ -51,8 +51,8 @@ namespace CyvaRix {
 					// decimals node
 					if (int.TryParse(ZendeLia.XmlNodeEx.SelectNodeTextOrReportError(xChildNode, "Decimal"), out int itemp)) {
 						// NumericUpDown throws if the value lies outside its range of 0 to 10, so
-						// a saved value such as 12 fails here.
-						nupdnDecimal.Value = itemp;
+						// a saved value such as 12 is held to that range here.
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, itemp));
 					} else {
 						// A missing or non-numeric Decimal falls back to 0 decimals.
 						nupdnDecimal.Value = 0;
