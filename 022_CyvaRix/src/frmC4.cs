@@ -64,9 +64,8 @@ namespace CyvaRix
                     if (int.TryParse(node.SelectNodeTextOrReportError("Decimal"), out int temp))
                     {
                         // NumericUpDown throws ArgumentOutOfRangeException for values outside 0 to
-                        // 10, so a stored value such as 20 fails here and IsLoadingData stays
-                        // true.
-                        nupdnDecimal.Value = temp;
+                        // 10, so the stored value is held within the control's range.
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, temp));
                     }
                     else
                     {
