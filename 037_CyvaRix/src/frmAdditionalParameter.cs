@@ -62,11 +62,11 @@ namespace CyvaRix
                     string nodeValue = nodeAdditionalParameter.SelectNodeTextOrReportError("Decimal");
 
                     int intDecimal;
-                    // A missing or non-numeric value falls back to 0 decimals. The control accepts
-                    // 0 to 10, and a stored value outside that range makes the Value setter throw.
+                    // A missing or non-numeric value falls back to 0 decimals. A stored value
+                    // outside the control's 0 to 10 is clamped into that range.
                     if (int.TryParse(nodeValue, out intDecimal))
                     {
-                        this.nupdnDecimal.Value = intDecimal;
+                        this.nupdnDecimal.Value = Math.Min(this.nupdnDecimal.Maximum, Math.Max(this.nupdnDecimal.Minimum, intDecimal));
                     }
                     else
                     {
