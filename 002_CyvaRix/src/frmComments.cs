@@ -39,18 +39,17 @@ namespace CyvaRix
         }
 
         /// <summary>
-        /// Writes back only into an existing Comments/Comment node; a missing node is not created
-        /// and the edit is dropped.
+        /// Writes back into the Comments/Comment node, creating it under Data when it is missing.
         /// </summary>
         public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
         {
             if (ReportSource != null)
             {
-                XmlNode nodeComments = ReportSource.SelectSingleNode("CyvaRix/Data/Comments");
+                XmlNode nodeComments = ReportSource.SelectSingleNode("CyvaRix/Data/Comments") ?? ReportSource.SelectSingleNode("CyvaRix/Data")?.AppendChild(ReportSource.CreateElement("Comments"));
 
                 if (nodeComments != null)
                 {
-                    XmlNode childNode = nodeComments.SelectSingleNode("Comment");
+                    XmlNode childNode = nodeComments.SelectSingleNode("Comment") ?? nodeComments.AppendChild(ReportSource.CreateElement("Comment"));
 
                     if (childNode != null)
                     {
