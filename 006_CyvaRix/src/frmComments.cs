@@ -41,9 +41,11 @@ namespace CyvaRix
         {
             if (ReportSource != null)
             {
-                // Writes only into an existing Comment element; if the path is absent the text is
-                // dropped, not created.
+                // A missing Comment element is created under Data, so the text is kept.
                 System.Xml.XmlNode Node = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+                System.Xml.XmlNode dataNode = Node == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+                if (dataNode != null)
+                    Node = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
 
                 if (Node != null)
                 {
