@@ -55,9 +55,11 @@ namespace CyvaRix
             {
                 XmlNode    nodeTree;
             
-                // Selects the Comment element directly; if it is absent nothing is written and no
-                // element is created.
+                // Selects the Comment element directly; if it is absent it is created under Data.
                 nodeTree = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+                XmlNode dataNode = nodeTree == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+                if (dataNode != null)
+                    nodeTree = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
 
                 if(nodeTree != null)
                 {
