@@ -54,6 +54,9 @@ namespace CyvaRix
 			{
 				//Look for this node
 				XmlNode node = ReportSource.SelectSingleNode(@"CyvaRix/Data/Comments/Comment");
+				XmlNode dataNode = node == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+				if (dataNode != null)
+					node = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
 
 				//Check for null
 				if (node != null)
