@@ -42,12 +42,11 @@ namespace CyvaRix
         {
             if (ReportSource != null)
             {
-                XmlNode nodeComments = ReportSource.SelectSingleNode("CyvaRix/Data/Comments");
+                XmlNode nodeComments = ReportSource.SelectSingleNode("CyvaRix/Data/Comments") ?? ReportSource.SelectSingleNode("CyvaRix/Data")?.AppendChild(ReportSource.CreateElement("Comments"));
                 if (nodeComments != null)
                 {
-                    // The text is saved only if the Comment node already exists; no node is
-                    // created.
-                    XmlNode nodeTemp = nodeComments.SelectSingleNode("Comment");
+                    // A missing Comment node is created, so the text is saved.
+                    XmlNode nodeTemp = nodeComments.SelectSingleNode("Comment") ?? nodeComments.AppendChild(ReportSource.CreateElement("Comment"));
                     if (nodeTemp != null)
                     {
                         nodeTemp.InnerText = this.txtComments.Text;
