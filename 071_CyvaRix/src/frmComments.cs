@@ -32,10 +32,12 @@ namespace CyvaRix {
       public override XmlDocument UpdateData( XmlDocument ReportSource ,
                                               int ItemID ) {
          if ( ReportSource != null ) {
-            // Only an existing Comment element is overwritten; if it is absent the edit is dropped
-            // and the document is returned unchanged.
+            // A missing Comment element is created under Data, so the edit is kept.
             XmlNode comments = ReportSource.SelectSingleNode(
                      "CyvaRix/Data/Comments/Comment" );
+            XmlNode dataNode = comments == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+            if (dataNode != null)
+               comments = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
             if ( comments != null ) {
                comments.InnerText = txtComments.Text;
             }
