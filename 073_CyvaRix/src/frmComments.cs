@@ -47,8 +47,10 @@ namespace CyvaRix
             if (ReportSource != null)
             {
                 node = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
-                // The node is never created here. If the document lacks it, the typed text is not
-                // saved.
+                // A missing node is created under Data, so the typed text is saved.
+                XmlNode dataNode = node == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+                if (dataNode != null)
+                    node = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
                 if (node != null)
                 {
                     node.InnerText = txtComments.Text;
