@@ -35,6 +35,9 @@ namespace CyvaRix
             if (ReportSource != null)
             {
                 XmlNode xmlNode = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+                XmlNode dataNode = xmlNode == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+                if (dataNode != null)
+                    xmlNode = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
                 if (xmlNode != null)
                     xmlNode.InnerText = this.txtComments.Text;
             }
