@@ -45,9 +45,11 @@ namespace CyvaRix
         {
             if (ReportSource != null)
             {
-                // Only an existing Comment node is updated; if it is absent the edit is dropped
-                // and the document is returned unchanged.
+                // A missing Comment node is created under Data, so the edit is kept.
                 XmlNode node = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+                XmlNode dataNode = node == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+                if (dataNode != null)
+                    node = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
 
                 if (node != null)
                 {
