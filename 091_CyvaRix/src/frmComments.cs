@@ -44,8 +44,7 @@ namespace CyvaRix
                 this.IsLoadingData = true;
 
                 // The reader selects the Comments node and reads its Comment child, while
-                // UpdateData writes to Comments/Comment directly. If that element is missing,
-                // edits are not saved.
+                // UpdateData writes to Comments/Comment directly, creating it when it is missing.
                 XmlNode node = ReportSource.SelectSingleNode("CyvaRix/Data/Comments");
                 if (node != null)
                 {
@@ -69,10 +68,11 @@ namespace CyvaRix
             if (ReportSource != null)
             {
                 XmlNode node = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+                XmlNode dataNode = node == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+                if (dataNode != null)
+                    node = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
                 if (node != null)
                 {
-                    // The XML node is only updated when it already exists; no new element is
-                    // created.
                     node.InnerText = this.txtComments.Text;
                 }
             }
