@@ -43,9 +43,11 @@ namespace CyvaRix
         {
             if (ReportSource != null)
             {
-                // Only an existing Comment element is written; if the element is absent the edit
-                // is dropped and no node is created.
+                // A missing Comment element is created under Data, so the edit is kept.
                 XmlNode xmlNode = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+                XmlNode dataNode = xmlNode == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+                if (dataNode != null)
+                    xmlNode = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
                 if (xmlNode != null)
                 {
                     xmlNode.InnerText = txtComments.Text;
