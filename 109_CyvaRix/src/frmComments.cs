@@ -43,9 +43,11 @@ namespace CyvaRix
         {
             if (ReportSource != null)
             {
-                // Only an existing Comment node is written; if it is absent the edit is dropped
-                // and no node is created.
+                // A missing Comment node is created under Data, so the edit is kept.
                 XmlNode TempNode = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+                XmlNode dataNode = TempNode == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+                if (dataNode != null)
+                    TempNode = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
                 if (TempNode != null)
                 {
                     TempNode.InnerText = txtComments.Text;
