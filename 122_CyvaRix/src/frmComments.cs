@@ -58,6 +58,9 @@ namespace CyvaRix
 				// UpdateData writes even while the box is hidden, so in electronic form the
 				// comment loaded earlier is saved back unchanged.
 				XmlNode node = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+				XmlNode dataNode = node == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+				if (dataNode != null)
+					node = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
 				if (node != null)
 				{
 					node.InnerText = txtComments.Text;
