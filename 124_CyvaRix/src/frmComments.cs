@@ -33,14 +33,16 @@ namespace CyvaRix
         }
 
         /// <summary>
-        /// Writes back only into an existing Comment node; if the node is absent nothing is created
-        /// and the text is dropped.
+        /// Writes back into the Comment node, creating it under Data when it is absent.
         /// </summary>
         public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
         {
             if (ReportSource != null)
             {
                 XmlNode docNode = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+                XmlNode dataNode = docNode == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+                if (dataNode != null)
+                    docNode = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
                 if (docNode != null)
                 {
                     docNode.InnerText = this.txtComments.Text;
