@@ -45,9 +45,11 @@ namespace CyvaRix
         {
             if (ReportSource != null)
             {
-                // The text is saved only when the Comment element already exists; it is never
-                // created here.
+                // A missing Comment element is created under Data, so the text is kept.
                 XmlNode xnComments = ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment");
+                XmlNode dataNode = xnComments == null ? ReportSource.SelectSingleNode("CyvaRix/Data") : null;
+                if (dataNode != null)
+                    xnComments = (dataNode.SelectSingleNode("Comments") ?? dataNode.AppendChild(ReportSource.CreateElement("Comments"))).AppendChild(ReportSource.CreateElement("Comment"));
                 if (xnComments != null)
                 {
                     xnComments.InnerText = txtComments.Text;
