@@ -426,7 +426,7 @@ namespace CyvaRix
                                 flow = tda[i - 2].FirstOrDefault(x => x.Source.DateTime.Day == day);
                             }
                             var thisDay = new DateTime(ReportDate.Year, ReportDate.Month, day);
-                            if (dosage != null && !dosage.IsBlank() && flow != null && !flow.IsBlank())
+                            if (dosage != null && !dosage.IsBlank() && dosage.Value != 0 && flow != null && !flow.IsBlank())
                             {
                                 // Pairs C2..C14 only get a value on days where both the flow array
                                 // and the paired odd column have a reading; otherwise a dated
