@@ -397,8 +397,8 @@ namespace CyvaRix
 
                     int decimals = 0;
                     int.TryParse(xmlNode.SelectNodeTextOrReportError("Decimals"), out decimals);
-                    // Throws if the stored value is outside the spinner's 0 to 10 range.
-                    nupdnDecimal.Value = decimals;
+                    // A stored value outside the spinner's 0 to 10 range is limited to that range.
+                    nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, decimals));
                 }
                 IsLoadingData = false;
             }
@@ -608,8 +608,8 @@ namespace CyvaRix
 
                     int decimals = 0;
                     int.TryParse(xmlNode.SelectNodeTextOrReportError("Decimals"), out decimals);
-                    // Throws if the stored value is outside the spinner's 0 to 10 range.
-                    nupdnDecimal.Value = decimals;
+                    // A stored value outside the spinner's 0 to 10 range is limited to that range.
+                    nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, decimals));
                 }
                 IsLoadingData = false;
             }
@@ -819,8 +819,8 @@ namespace CyvaRix
 
                     int decimals = 0;
                     int.TryParse(xmlNode.SelectNodeTextOrReportError("Decimals"), out decimals);
-                    // Throws if the stored value is outside the spinner's 0 to 10 range.
-                    nupdnDecimal.Value = decimals;
+                    // A stored value outside the spinner's 0 to 10 range is limited to that range.
+                    nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, decimals));
                 }
                 IsLoadingData = false;
             }
