@@ -51,7 +51,7 @@ namespace CyvaRix
 					int decimals;
 					// If the text does not parse, decimals stays 0, and 0 is shown.
 					int.TryParse(columnNode.SelectNodeTextOrReportError("Decimals"), out decimals);
-					nupdnDecimal.Value = decimals;
+					nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, decimals));
 				}
 
 				IsLoadingData = false;
