@@ -51,7 +51,7 @@ namespace CyvaRix
 					int decimals;
 					// Non-numeric or empty text results in 0 decimals.
 					int.TryParse(columnNode.SelectNodeTextOrReportError("Decimals"), out decimals);
-					nupdnDecimal.Value = decimals;
+					nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, decimals));
 				}
 
 				IsLoadingData = false;
