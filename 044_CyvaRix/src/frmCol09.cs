@@ -60,13 +60,13 @@ namespace CyvaRix
                     string sParameter = XmlNodeEx.SelectNodeTextOrReportError(FLPNode, "ParName");
                     int iDecimal = 0;
                     // Decimals that are missing or not a number give 0. The control's maximum is
-                    // 10, so a larger stored value cannot be loaded here.
+                    // 10, so a stored value outside the control's range is shown at its nearest limit.
                     Int32.TryParse(XmlNodeEx.SelectNodeTextOrReportError(FLPNode, "Decimals"), out iDecimal);
 
                     FLP flp = new FLP(sFacility, sLocation, sParameter);
 
                     this.atbLocationParameter.Text = flp.ToString();
-                    this.nupdnDecimal.Value = iDecimal;
+                    this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, iDecimal));
                 }
 
                 IsLoadingData = false;
