@@ -55,7 +55,7 @@ namespace CyvaRix
 					// A missing or non-numeric Decimals value leaves iDecimal at 0, so the control
 					// shows 0 decimals.
 					int.TryParse(ZendeLia.XmlNodeEx.SelectNodeTextOrReportError(nodeCol11, "Decimals"), out iDecimal);
-					nupdnDecimal.Value = iDecimal;
+					nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, iDecimal));
 				}
 
 				IsLoadingData = false;
