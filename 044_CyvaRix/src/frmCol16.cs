@@ -41,7 +41,7 @@ namespace CyvaRix
           // A missing or non-numeric Decimals value leaves Decimals at 0, so the spinner shows 0
           // rather than throwing.
           int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(Node, "Decimals"), out Decimals);
-          this.nupdnDecimal.Value = Decimals;
+          this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, Decimals));
 
         }
         IsLoadingData = false;
