@@ -50,7 +50,7 @@ namespace CyvaRix
                     // A missing or non-integer Decimal falls back to zero. The control only
                     // accepts 0 to 10.
                     if (int.TryParse(helpNode.SelectNodeTextOrReportError("Decimal"), out intDecimal))
-                        this.nupdnDecimal.Value = (decimal)intDecimal;
+                        this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, intDecimal));
                     else
                         this.nupdnDecimal.Value = decimal.Zero;
                 }
