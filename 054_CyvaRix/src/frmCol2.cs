@@ -50,7 +50,7 @@ namespace CyvaRix
 					// The decimal defaults to 0 when missing or not an integer. The control's
 					// range of 0 to 10 applies.
 					if (Int32.TryParse(nod.SelectNodeTextOrReportError("Decimal"), out dec) == true)
-						nupdnDecimal.Value = dec;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, dec));
 					else nupdnDecimal.Value = 0;
 				}
 
