@@ -50,9 +50,9 @@ namespace CyvaRix
 					// get the decimal from the node
 					Int32 dec;
 					// Unparsable text gives 0 decimals. Any parsed value outside the control's
-					// range of 0 to 10 throws on assignment.
+					// range of 0 to 10 is limited to that range.
 					if (Int32.TryParse(nod.SelectNodeTextOrReportError("Decimal"), out dec) == true)
-						nupdnDecimal.Value = dec;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, dec));
 					else nupdnDecimal.Value = 0;
 				}
 
