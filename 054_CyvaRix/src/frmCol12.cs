@@ -48,10 +48,10 @@ namespace CyvaRix
 
 					// get the decimal from the node
 					Int32 dec;
-					// Text that does not parse becomes 0. Values outside 0 to 10 are rejected by
-					// the control with an exception.
+					// Text that does not parse becomes 0. Values outside 0 to 10 are limited to
+					// that range.
 					if (Int32.TryParse(nod.SelectNodeTextOrReportError("Decimal"), out dec) == true)
-						nupdnDecimal.Value = dec;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, dec));
 					else nupdnDecimal.Value = 0;
 				}
 
