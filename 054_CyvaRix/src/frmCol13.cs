@@ -57,7 +57,7 @@ namespace CyvaRix
                     // 0 places. The spinner accepts 0 to 10.
                     if (Int32.TryParse(node.SelectNodeTextOrReportError(nameof(_flp.Decimal)), out var valueInt32))
                     {
-                        nupdnDecimal.Value = valueInt32;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, valueInt32));
                     }
                     else
                     {
