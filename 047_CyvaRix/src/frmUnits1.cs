@@ -77,9 +77,9 @@ namespace CyvaRix
                     {
                         int ivalue;
                         // Decimal text that is empty or not an integer loads as 0 places. A parsed
-                        // value above the control's range of 0 to 10 makes NumericUpDown throw.
+                        // value outside the control's range of 0 to 10 is limited to that range.
                         if (int.TryParse(xn.SelectNodeTextOrReportError("Decimal"), out ivalue))
-                            this.nupdnDecimal.Value = (decimal)ivalue;
+                            this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, ivalue));
                         else
                             this.nupdnDecimal.Value = (decimal)0;
 
