@@ -167,10 +167,10 @@ namespace CyvaRix
           {
             Int32 iDecimal;
             // A missing or non-numeric Decimal falls back to 0. A value outside the control's 0 to
-            // 10 range makes the Value setter throw.
+            // 10 range is limited to that range.
             if (Int32.TryParse(xSelectedRow.SelectNodeTextOrReportError("Decimal"), out iDecimal))
             {
-              nupdnDecimal.Value = iDecimal;
+              nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, iDecimal));
             }
             else
             {
