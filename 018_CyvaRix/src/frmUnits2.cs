@@ -231,11 +231,11 @@ namespace CyvaRix
           if (xSelectedRow != null)
           {
             Int32 iDecimal;
-            // An unparsable Decimal falls back to 0. A parsed value above 10 or below 0 makes
-            // NumericUpDown throw.
+            // An unparsable Decimal falls back to 0. A parsed value above 10 or below 0 is
+            // limited to the control's range.
             if (Int32.TryParse(xSelectedRow.SelectNodeTextOrReportError("Decimal"), out iDecimal))
             {
-              nupdnDecimal.Value = iDecimal;
+              nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, iDecimal));
             }
             else
             {
