@@ -86,7 +86,7 @@ namespace CyvaRix
                     // Text that does not parse as an integer gives 0 decimal places. The control's
                     // range is 0 to 10.
                     if (int.TryParse(xnDetails.SelectNodeTextOrReportError("Decimal"), out val))
-                        nupdnDecimal.Value = val;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, val));
                     else
                         nupdnDecimal.Value = 0;
                         
