@@ -49,10 +49,10 @@ namespace CyvaRix
                     {
                         int num;
                         // A missing or non-numeric Decimal falls back to 0. A value above the
-                        // spinner's Maximum of 10 makes the Value setter throw.
+                        // spinner's Maximum of 10 is limited to it.
                         if (int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(xmlNodes, "Decimal"), out num))
                         {
-                            this.nupdnDecimal.Value = num;
+                            this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, num));
                         }
                         else
                         {
