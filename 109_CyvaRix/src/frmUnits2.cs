@@ -51,9 +51,9 @@ namespace CyvaRix
 					{
 						sval = dataNode.SelectNodeTextOrReportError("Decimal");
 						int val;
-						// Unparsable text falls back to 0; parsed values must lie within the
-						// control's 0–10 range, or NumericUpDown throws.
-						if (int.TryParse(sval, out val)) nupdnDecimal.Value = val;
+						// Unparsable text falls back to 0; parsed values are limited to the
+						// control's 0–10 range.
+						if (int.TryParse(sval, out val)) nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, val));
 						else nupdnDecimal.Value = 0;
 
 						sval = dataNode.SelectNodeTextOrReportError("Units");
