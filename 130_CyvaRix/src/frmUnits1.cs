@@ -71,9 +71,9 @@ namespace CyvaRix
               uText = node.SelectNodeTextOrReportError("Decimal");
               int value;
               // A missing or non-numeric Decimal value falls back to 0; a number above the
-              // control's maximum of 10 would make the Value assignment throw.
+              // control's maximum of 10 is limited to it.
               if (Int32.TryParse(uText, out value))
-                this.nupdnDecimal.Value = value;
+                this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, value));
               else
                 this.nupdnDecimal.Value = decimal.Zero;
 
