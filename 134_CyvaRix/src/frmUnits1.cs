@@ -53,9 +53,9 @@ namespace CyvaRix
 						//dec
 						units=selSect.SelectNodeTextOrReportError("Decimal");
 						int decPlaces;
-						// Text that is not an integer becomes 0. The control's Maximum of 10 is
-						// the upper bound for a value taken from the XML.
-						if(int.TryParse(units,out decPlaces))nupdnDecimal.Value=decPlaces;
+						// Text that is not an integer becomes 0. A value taken from the XML is
+						// limited to the control's 0 to 10.
+						if(int.TryParse(units,out decPlaces))nupdnDecimal.Value=Math.Max(nupdnDecimal.Minimum,Math.Min(nupdnDecimal.Maximum,decPlaces));
 						else nupdnDecimal.Value=0;
 
 						//sample
