@@ -124,8 +124,8 @@ namespace CyvaRix
                         if (int.TryParse(section.SelectNodeTextOrReportError("Decimal"), out intValue))
                         {
                             // The NumericUpDown maximum is 10 and the minimum is the default 0.
-                            // Assigning a stored value outside that range throws.
-                            this.nupdnDecimal.Value = intValue;
+                            // A stored value outside that range is limited to it.
+                            this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, intValue));
                         }
                         else
                         {
