@@ -440,11 +440,9 @@ namespace CyvaRix
                 {
                     csv.Append(string.Format("{0},", vars["PermitNum"].Value));
                     csv.Append(string.Format("{0},", StringEx.SubStringSafe(StringEx.Replace(vars["DischargeNum"].Value, new string[] { " ", "-" }, new string[] { string.Empty, string.Empty }), 0, 3)));
-                    // The limit set text starts at the fourth character of the cleaned discharge
-                    // number, and its length is taken from the raw value, which still counts any
-                    // spaces or dashes, minus four. For example, "001-A" cleans to "001A" and asks
-                    // for 5-1-3 = 1 character, giving "A".
-                    csv.Append(string.Format("{0},", StringEx.SubStringSafe(StringEx.Replace(vars["DischargeNum"].Value, new string[] { " ", "-" }, new string[] { string.Empty, string.Empty }), 3, vars["DischargeNum"].Value.Length - 1 - 3)));
+                    // The limit set text is the cleaned discharge number from its fourth character
+                    // on. For example, "001-A" cleans to "001A", giving "A".
+                    csv.Append(string.Format("{0},", StringEx.SubStringSafe(StringEx.Replace(vars["DischargeNum"].Value, new string[] { " ", "-" }, new string[] { string.Empty, string.Empty }), 3)));
                     csv.Append(endMon);
 
                     // Section i of the XML lines up with field row i in the map, because
