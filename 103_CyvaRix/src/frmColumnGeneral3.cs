@@ -66,11 +66,11 @@ namespace CyvaRix
                     _flp = new FLP(__node.SelectNodeTextOrReportError("FacName"), __node.SelectNodeTextOrReportError("LocName"), __node.SelectNodeTextOrReportError("ParName"));
                     atbLocationParameter.Text = _flp.ToString();
                     txtHeader1.Text = __node.SelectNodeTextOrReportError("Header");
-                    // A missing or non-numeric Decimal falls back to 0. A number above 10 is
-                    // outside the control's Maximum, and setting Value to it throws.
+                    // A missing or non-numeric Decimal falls back to 0. A number outside the
+                    // control's Minimum and Maximum is limited to that range.
                     if (int.TryParse(__node.SelectNodeTextOrReportError("Decimal"), out int __val))
                     {
-                        nupdnDecimal.Value = __val;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, __val));
                     }
                     else
                     {
