@@ -65,9 +65,9 @@ namespace CyvaRix
                     this.txtHeader1.Text = nodCol.SelectNodeTextOrReportError("Header");
                     int val;
                     // A missing or non-numeric Decimal value falls back to 0. A parsed value
-                    // outside the control's 0..10 range makes the Value setter throw.
+                    // outside the control's range is held to its Minimum..Maximum.
                     if (Int32.TryParse(nodCol.SelectNodeTextOrReportError("Decimal"), out val) == true)
-                        this.nupdnDecimal.Value = val;
+                        this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, val));
                     else
                         this.nupdnDecimal.Value = 0;
                 }
