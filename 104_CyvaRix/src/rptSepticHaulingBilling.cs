@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using ZendeLia;
 using ZendeLia.SharedResources;
@@ -299,8 +300,8 @@ namespace CyvaRix
                         decimal cost = 0;
                         if (!string.IsNullOrEmpty(strCost))
                         {
-                            // convert to decimal.
-                            decimal.TryParse(strCost, out cost);
+                            // convert to decimal, with the dot General Information writes as the decimal point.
+                            decimal.TryParse(strCost, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out cost);
                             // The total is rounded to 2 places using decimal's default banker's
                             // rounding. For example, 1234.5 gallons at 0.0525 per gallon gives
                             // 64.81125, which rounds to 64.81 and prints as "$64.81".
