@@ -12,6 +12,7 @@ namespace CyvaRix
 
         System.Xml.XmlDocument _reportSource = new System.Xml.XmlDocument();
         int _reportID = int.MinValue;
+        bool _sourceLoaded = false;
         public DateTime ReportDate = DateTime.Now;
 
         private System.ComponentModel.IContainer components = null;
@@ -114,6 +115,7 @@ namespace CyvaRix
         {
             // A report is only fetched when a real ID was given; otherwise ReportSource stays the
             // empty document created at construction.
+            _sourceLoaded = false;
             if (_reportID != int.MinValue)
             {
                 using (ZendeLia.Sql sql = new ZendeLia.Sql())
@@ -128,7 +130,7 @@ namespace CyvaRix
                             // in place.
                             xml.LoadXml(obj as string);
 
-                            if (xml != null) { _reportSource = xml; }
+                            if (xml != null) { _reportSource = xml; _sourceLoaded = true; }
                         }
                     }
                 }
@@ -143,9 +145,10 @@ namespace CyvaRix
             if (HasChanges)
             {
                 SaveReportSource();
-                // int.MinValue marks a dialog opened without a map; the XML is still updated in
-                // memory but nothing is written to the database.
-                if (_reportID != int.MinValue)
+                // int.MinValue marks a dialog opened without a map, and a stored report that was
+                // not read is not overwritten; the XML is still updated in memory but nothing is
+                // written to the database.
+                if (_reportID != int.MinValue && _sourceLoaded)
                 {
                     using (ZendeLia.Sql sql = new ZendeLia.Sql())
                     {
