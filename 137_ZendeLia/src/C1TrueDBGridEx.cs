@@ -33,7 +33,7 @@ namespace ZendeLia
 			try
 			{
 				int Index = DSRow(theItem, row);
-				return Index < 0 ? null : ((DataRowView)theItem[Index]).Row;
+				return Index < 0 ? null : ((DataRowView)((BindingSource)theItem.DataSource)[Index]).Row;
 			}
 			catch { return null; }
 		}
@@ -141,13 +141,13 @@ namespace ZendeLia
 		{
 			if (row != null && theItem.DataSource is BindingSource)
 			{
-				// An int here is read as a data source index and is converted through DataRowView
-				// before its grid row is searched.
+				// An int here is read as a data source index; its item is taken from the
+				// BindingSource before its grid row is searched.
 				if (row is int)
 				{
 					// if it's not grouped then return the row as is
 					if (theItem.GroupedColumns.Count > 0)
-						return IndexOf_Helper(theItem, theItem.DataRowView((int)row), 0, 0);
+						return IndexOf_Helper(theItem, ((BindingSource)theItem.DataSource)[(int)row] as DataRowView, 0, 0);
 					else
 						return (int)row;
 				}
