@@ -235,6 +235,7 @@ namespace ZendeLia
 						myTimer.Start();
 						while (!theForm.IsHandleCreated && myTimer.Enabled)
 						{
+							Application.DoEvents();
 						}
 					}
 				}
