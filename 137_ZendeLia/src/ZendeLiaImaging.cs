@@ -518,7 +518,7 @@ namespace ZendeLia
                 int width = maxWidth;
 
                 // Portrait branch: the height is capped to the maximum. With applyRatio the width
-                // is computed from origWidth, not from the maximum, as the code stands.
+                // follows the new height at the source's aspect ratio.
                 if (origHeight > origWidth)
                 {
                     height = maxHeight < origHeight ? maxHeight : origHeight;
@@ -526,7 +526,7 @@ namespace ZendeLia
                     if (applyRatio)
                     {
                         double widthRatio = (double)origWidth / (double)origHeight;
-                        width = maxWidth < origWidth ? (int)(widthRatio * origWidth) : origWidth;
+                        width = maxWidth < origWidth ? (int)(widthRatio * height) : origWidth;
                     }
                     else
                     {
@@ -536,13 +536,13 @@ namespace ZendeLia
                 else
                 {
                     // Landscape branch: with applyRatio, width stays at maxWidth from its initial
-                    // value, and the height is recomputed from origHeight.
+                    // value, and the height follows it at the source's aspect ratio.
                     height = maxHeight < origHeight ? maxHeight : origHeight;
 
                     if (applyRatio)
                     {
                         double heightRatio = (double)origHeight / (double)origWidth;
-                        height = maxHeight < origHeight ? (int)(heightRatio * origHeight) : origHeight;
+                        height = maxHeight < origHeight ? (int)(heightRatio * width) : origHeight;
                     }
                     else
                     {
