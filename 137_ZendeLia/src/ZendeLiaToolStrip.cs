@@ -173,13 +173,13 @@ namespace ZendeLia
         }
 
         /// <summary>
-        /// A button handled by DefaultClick does not raise the normal click; other items raise
-        /// Click rather than ItemClicked.
+        /// A button handled by DefaultClick does not raise ItemClicked; other items raise it
+        /// through the base handler.
         /// </summary>
         protected override void OnItemClicked(ToolStripItemClickedEventArgs e)
         {
             if (!(e.ClickedItem is ToolStripButton) || !ZendeLiaToolStripEx.DefaultClick((ToolStripButton)e.ClickedItem))
-                base.OnClick(e);
+                base.OnItemClicked(e);
         }
         const uint WM_LBUTTONDOWN = 0x0201;
         const uint WM_LBUTTONUP = 0x0202;
