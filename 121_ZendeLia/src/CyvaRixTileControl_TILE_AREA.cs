@@ -174,8 +174,8 @@ namespace ZendeLia
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             // The rectangle is shrunk by 1 pixel so DrawRectangle's right and bottom edges stay
-            // inside the clip. A zero-size clip skips painting altogether.
-            Rectangle paintRect = new Rectangle(e.ClipRectangle.Location, new Size(e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1));
+            // inside the item. A zero-size item skips painting altogether.
+            Rectangle paintRect = new Rectangle(ClientRectangle.Location, new Size(ClientRectangle.Width - 1, ClientRectangle.Height - 1));
             if (paintRect.Width > 0 && paintRect.Height > 0)
             {
                 Color topColor;
