@@ -307,7 +307,8 @@ namespace CyvaRix
 				" INNER JOIN UserSecurity AS t3" +
 				" ON t3.UserName = '" + ZendeLiaLicense.UserName.SqlSafe() + "'" +
 				" AND t3.FacDir = '" + safeFacDir + "'" +
-				" WHERE t2.LocName = '" + safeLocName + "'";
+				" WHERE t2.LocName = '" + safeLocName + "'" +
+				" AND t2.FacDir = t3.FacDir";
 
 			// The current parameter name is passed in, presumably so the picker can start at the
 			// existing choice. A null result means nothing was selected and the fields stay as
