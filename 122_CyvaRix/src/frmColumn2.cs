@@ -295,7 +295,8 @@ namespace CyvaRix
 				@"t3.LPSetupDataDefault AS ""Security"" " +
 				@"FROM ""Parameter"" AS t1 INNER JOIN LP AS t2 ON t2.ParName = t1.ParName " +
 				@"INNER JOIN UserSecurity AS t3 ON t3.UserName = '" + StringEx.SqlSafe(ZendeLiaLicense.UserName) + "' AND t3.FacDir = '" + StringEx.SqlSafe(facDir) + "' " +
-				@"WHERE t2.LocName = '" + StringEx.SqlSafe(this._locName) + @"'";
+				@"WHERE t2.LocName = '" + StringEx.SqlSafe(this._locName) + @"' " +
+				@"AND t2.FacDir = t3.FacDir";
 
 			DataRow dataRow = parameterData.GetSelectedItem(this, atbParName.Text);
 			if (dataRow != null)
