@@ -354,7 +354,7 @@ namespace CyvaRix
 				 + "FROM \"Parameter\" AS t1 "
 				 + "INNER JOIN LP AS t2 ON t2.ParName = t1.ParName "
 				 + "INNER JOIN UserSecurity AS t3 ON t3.UserName = '" + StringEx.SqlSafe(ZendeLiaLicense.UserName) + "' AND t3.FacDir = '" + strFacDir + "' "
-				 + "WHERE t2.LocName = '" + StringEx.SqlSafe(_locName) + "'";
+				 + "WHERE t2.LocName = '" + StringEx.SqlSafe(_locName) + "' AND t2.FacDir = t3.FacDir";
 
 			// Query the database
 			DataRow dr = dpParameter.GetSelectedItem((IWin32Window)this, new object[] { atbParName.Text });
