@@ -338,7 +338,8 @@ namespace CyvaRix
                           " FROM \"Parameter\" AS t1" +
                           " INNER JOIN LP AS t2 ON t2.ParName = t1.ParName" +
                           " INNER JOIN UserSecurity AS t3 ON t3.UserName = '" + ZendeLiaLicense.UserName.SqlSafe() + @"' AND t3.FacDir = '" + safeFacDir + @"'" +
-                          " WHERE t2.LocName = '" + (_locName ?? String.Empty).SqlSafe() + @"'";
+                          " WHERE t2.LocName = '" + (_locName ?? String.Empty).SqlSafe() + @"'" +
+                          " AND t2.FacDir = t3.FacDir";
 
             // The current parameter name is passed along with the form.
             DataRow row = db.GetSelectedItem(this, new Object[] { atbParName.Text });
