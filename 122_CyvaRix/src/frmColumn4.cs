@@ -225,7 +225,7 @@ namespace CyvaRix
                    "t3.LPSetupDataDefault AS \"Security\" " +
                    "FROM \"Parameter\" AS t1 INNER JOIN LP AS t2 ON t2.ParName = t1.ParName " +
                    "INNER JOIN UserSecurity AS t3 ON t3.UserName = '" + ZendeLiaLicense.UserName.SqlSafe() + "' AND t3.FacDir = '" + strFac.SqlSafe() + "' " +
-                   "WHERE t2.LocName = '" + _locName.SqlSafe() + "'";
+                   "WHERE t2.LocName = '" + _locName.SqlSafe() + "' AND t2.FacDir = t3.FacDir";
             // The current parameter name is passed so the picker can start on it. A null row
             // leaves every field unchanged.
             DataRow dr = dataPar.GetSelectedItem(this, new object[] { atbParName.Text });
@@ -245,8 +245,8 @@ namespace CyvaRix
         {
             // Sample type index 1 forces frequency "999" and index 3 forces "1". Other choices
             // leave the typed frequency alone.
-            if (cmbSampleType.SelectedIndex == 1) txtFrequency.Text = "999";
-            else if (cmbSampleType.SelectedIndex == 3) txtFrequency.Text = "1";
+            if (!IsLoadingData && cmbSampleType.SelectedIndex == 1) txtFrequency.Text = "999";
+            else if (!IsLoadingData && cmbSampleType.SelectedIndex == 3) txtFrequency.Text = "1";
 
             // txtFrequency.TextChanged already marks the panel dirty when the text changes. This
             // call covers selections that leave the frequency unchanged.
