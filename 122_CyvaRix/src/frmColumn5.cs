@@ -256,7 +256,7 @@ namespace CyvaRix
 			string text = (dataFacility.FacilityDir(_facName) ?? string.Empty).SqlSafe();
 			dataParameter obj = new dataParameter(_facName)
 			{
-				SqlSuper = "SELECT t1.ParName, t1.Description, t1.Units, CAST(t1.ParDecimal AS INTEGER) AS ParDecimal, CAST(t1.Sort AS INTEGER) AS Sort, (SELECT COUNT(*) FROM LP WHERE '" + text + "' = FacDir AND t1.ParName = ParName) AS '~AssocLoc', t3.LPSetupDataDefault AS \"Security\" FROM \"Parameter\" AS t1 INNER JOIN LP AS t2 ON t2.ParName = t1.ParName INNER JOIN UserSecurity AS t3 ON t3.UserName = '" + ZendeLiaLicense.UserName.SqlSafe() + "' AND t3.FacDir = '" + text + "' WHERE t2.LocName = '" + _locName.SqlSafe() + "'"
+				SqlSuper = "SELECT t1.ParName, t1.Description, t1.Units, CAST(t1.ParDecimal AS INTEGER) AS ParDecimal, CAST(t1.Sort AS INTEGER) AS Sort, (SELECT COUNT(*) FROM LP WHERE '" + text + "' = FacDir AND t1.ParName = ParName) AS '~AssocLoc', t3.LPSetupDataDefault AS \"Security\" FROM \"Parameter\" AS t1 INNER JOIN LP AS t2 ON t2.ParName = t1.ParName INNER JOIN UserSecurity AS t3 ON t3.UserName = '" + ZendeLiaLicense.UserName.SqlSafe() + "' AND t3.FacDir = '" + text + "' WHERE t2.LocName = '" + _locName.SqlSafe() + "' AND t2.FacDir = t3.FacDir"
 			};
 			DataRow selectedItem = obj.GetSelectedItem(this, atbParName.Text);
 			if (selectedItem != null)
@@ -275,11 +275,11 @@ namespace CyvaRix
 		{
 			// Choosing sample type index 1 forces the frequency to "999", and index 3 forces it to
 			// "1". All other indices leave the typed frequency unchanged.
-			if (cmbSampleType.SelectedIndex == 1)
+			if (!IsLoadingData && cmbSampleType.SelectedIndex == 1)
 			{
 				txtFrequency.Text = "999";
 			}
-			else if (cmbSampleType.SelectedIndex == 3)
+			else if (!IsLoadingData && cmbSampleType.SelectedIndex == 3)
 			{
 				txtFrequency.Text = "1";
 			}
