@@ -289,7 +289,7 @@ namespace CyvaRix
                         "INNER JOIN LP AS t2 ON t2.ParName = t1.ParName " +
                         $"INNER JOIN UserSecurity AS t3 ON t3.UserName = '{StringEx.SqlSafe(ZendeLiaLicense.UserName)}' AND t3.FacDir = '{facilityDir}' " +
                 "WHERE " +
-                    $"t2.LocName = '{StringEx.SqlSafe(_locName)}'" +
+                    $"t2.LocName = '{StringEx.SqlSafe(_locName)}' AND t2.FacDir = t3.FacDir" +
                 "";
 
             dataParameter parGroup = new dataParameter(_facName);
@@ -317,11 +317,11 @@ namespace CyvaRix
         {
             // Sample types 1 and 3 put a fixed value into the free-text frequency field. Other
             // types leave the frequency as it is.
-            if (cmbSampleType.SelectedIndex == 1)
+            if (!IsLoadingData && cmbSampleType.SelectedIndex == 1)
             {
                 txtFrequency.Text = "999";
             }
-            else if (cmbSampleType.SelectedIndex == 3)
+            else if (!IsLoadingData && cmbSampleType.SelectedIndex == 3)
             {
                 txtFrequency.Text = "1";
             }
