@@ -232,7 +232,7 @@ namespace CyvaRix
             // parameter's LP rows for the whole facility, and Security comes from the current
             // user's rights on the facility. Every interpolated value passes through SqlSafe
             // first.
-            paramData.SqlSuper = "SELECT t1.ParName, t1.Description, t1.Units, CAST(t1.ParDecimal AS INTEGER) AS ParDecimal, CAST(t1.Sort AS INTEGER) AS Sort, (SELECT COUNT(*) FROM LP WHERE '" + ZendeLia.StringEx.SqlSafe(facDir) + "' = FacDir AND t1.ParName = ParName) AS '~AssocLoc', t3.LPSetupDataDefault AS \"Security\" FROM \"Parameter\" AS t1 INNER JOIN LP AS t2 ON t2.ParName = t1.ParName INNER JOIN UserSecurity AS t3 ON t3.UserName = '" + ZendeLia.StringEx.SqlSafe(ZendeLia.ZendeLiaLicense.UserName) + "' AND t3.FacDir = '" + ZendeLia.StringEx.SqlSafe(facDir) + "' WHERE t2.LocName = '" + ZendeLia.StringEx.SqlSafe(this._locName) + "'";
+            paramData.SqlSuper = "SELECT t1.ParName, t1.Description, t1.Units, CAST(t1.ParDecimal AS INTEGER) AS ParDecimal, CAST(t1.Sort AS INTEGER) AS Sort, (SELECT COUNT(*) FROM LP WHERE '" + ZendeLia.StringEx.SqlSafe(facDir) + "' = FacDir AND t1.ParName = ParName) AS '~AssocLoc', t3.LPSetupDataDefault AS \"Security\" FROM \"Parameter\" AS t1 INNER JOIN LP AS t2 ON t2.ParName = t1.ParName INNER JOIN UserSecurity AS t3 ON t3.UserName = '" + ZendeLia.StringEx.SqlSafe(ZendeLia.ZendeLiaLicense.UserName) + "' AND t3.FacDir = '" + ZendeLia.StringEx.SqlSafe(facDir) + "' WHERE t2.LocName = '" + ZendeLia.StringEx.SqlSafe(this._locName) + "' AND t2.FacDir = t3.FacDir";
 
             var result = paramData.GetSelectedItem(this, this.atbParName.Text);
 
@@ -252,9 +252,9 @@ namespace CyvaRix
 		{
 			// Sample type 1 forces frequency 999 and sample type 3 forces 1, replacing any typed
 			// value. Other types leave the frequency as it is.
-			if(this.cmbSampleType.SelectedIndex == 1)
+			if(!this.IsLoadingData && this.cmbSampleType.SelectedIndex == 1)
 				this.txtFrequency.Text = "999";
-			else if(this.cmbSampleType.SelectedIndex == 3)
+			else if(!this.IsLoadingData && this.cmbSampleType.SelectedIndex == 3)
 				this.txtFrequency.Text = "1";
 			OnUpdate(sender, e);
 		}
