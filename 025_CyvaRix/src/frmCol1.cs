@@ -57,10 +57,10 @@ namespace CyvaRix
                     txtUnits.Text = moColumn.SelectNodeTextOrReportError("Units");
                     int decimalValue;
                     // A missing or non-numeric Decimal becomes 0. Stored values outside 0 to 10
-                    // make the assignment throw.
+                    // are held to that range.
                     if (int.TryParse(moColumn.SelectNodeTextOrReportError("Decimal"), out decimalValue))
                     {
-                        nupdnDecimal.Value = decimalValue;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, decimalValue));
                     }
                     else
                     {
