@@ -83,11 +83,10 @@ namespace CyvaRix
 					txtUnits.Text = xmlNode.SelectNodeTextOrReportError("Units");
 					int result;
 					// A missing or non-numeric Decimal value falls back to zero places. A parsed
-					// value above 10 or below 0 is outside the spinner's range, and assigning it
-					// throws an exception.
+					// value above 10 or below 0 is outside the spinner's range and is held to it.
 					if (int.TryParse(xmlNode.SelectNodeTextOrReportError("Decimal"), out result))
 					{
-						nupdnDecimal.Value = new decimal(result);
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, new decimal(result)));
 					}
 					else
 					{
