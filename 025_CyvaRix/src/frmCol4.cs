@@ -69,10 +69,10 @@ namespace CyvaRix
 					int nResult;
 
 					// An empty or non-numeric Decimal entry falls back to zero; a parsed value
-					// outside the spinner's 0 to 10 range makes NumericUpDown throw.
+					// outside the spinner's 0 to 10 range is held to that range.
 					if(int.TryParse(oXmlNode.SelectNodeTextOrReportError("Decimal"), out nResult))
 					{
-						this.nupdnDecimal.Value = nResult;
+						this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, nResult));
 					}
 					else
 					{
