@@ -68,9 +68,9 @@ namespace CyvaRix
 
           int digit;
           // A missing or non-numeric Decimal element falls back to zero places. A parsed value
-          // outside 0..10 is not clamped, and the NumericUpDown setter throws on it.
+          // outside 0..10 is clamped into that range.
           if (Int32.TryParse(columnNode.SelectNodeTextOrReportError("Decimal"), out digit))
-            this.nupdnDecimal.Value         = digit;
+            this.nupdnDecimal.Value         = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, digit));
           else
             this.nupdnDecimal.Value         = 0;
 
