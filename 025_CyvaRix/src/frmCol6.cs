@@ -58,10 +58,10 @@ namespace CyvaRix
           txtParamCode.Text = column.SelectNodeTextOrReportError("ParamCode");
           txtUnits.Text = column.SelectNodeTextOrReportError("Units");
           // Text that does not parse as an integer shows as 0. The control allows only 0 to 10,
-          // and assigning a parsed value outside that range throws.
+          // and a parsed value outside that range is held to it.
           if (int.TryParse(column.SelectNodeTextOrReportError("Decimal"), out column2Decimal))
           {
-            nupdnDecimal.Value = column2Decimal;
+            nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, column2Decimal));
           }
           else
           {
