@@ -75,8 +75,8 @@ namespace CyvaRix
                     if (int.TryParse(node.SelectNodeTextOrReportError("Decimal"), out nDec))
                     {
                         // The control's Maximum is 10 and its Minimum is the default 0, so a
-                        // stored value outside 0..10 makes the Value setter throw.
-                        this.nupdnDecimal.Value = nDec;
+                        // stored value outside 0..10 is held to that range.
+                        this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, nDec));
                     }
                     else
                     {
