@@ -61,10 +61,10 @@ namespace CyvaRix
                     txtUnits.Text = moColumn.SelectNodeTextOrReportError("Units");
                     int decimalValue;
                     // A missing or non-numeric Decimal falls back to 0. The control accepts 0 to
-                    // 10, so a stored value outside that range makes the assignment throw.
+                    // 10, so a stored value outside that range is held to it.
                     if (int.TryParse(moColumn.SelectNodeTextOrReportError("Decimal"), out decimalValue))
                     {
-                        nupdnDecimal.Value = decimalValue;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, decimalValue));
                     }
                     else
                     {
