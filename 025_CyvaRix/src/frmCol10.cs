@@ -62,11 +62,11 @@ namespace CyvaRix
 					txtParamCode.Text = Col10.SelectNodeTextOrReportError("ParamCode");
 					txtUnits.Text = Col10.SelectNodeTextOrReportError("Units");
 					int i;
-					// Text that does not parse as an integer falls back to 0. A parsed value must
-					// lie within 0 to 10, the control's range, or the assignment throws.
+					// Text that does not parse as an integer falls back to 0. A parsed value is
+					// held within 0 to 10, the control's range.
 					if (int.TryParse(Col10.SelectNodeTextOrReportError("Decimal"), out i))
 					{
-						nupdnDecimal.Value = i;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, i));
 					}
 					else
 					{
