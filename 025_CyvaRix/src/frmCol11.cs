@@ -69,10 +69,10 @@ namespace CyvaRix
 					txtUnits.Text = xmlNode.SelectNodeTextOrReportError("Units");
 					int result;
 					// A missing or non-numeric value gives zero places. A parsed value outside 0
-					// to 10 throws an exception when assigned to the spinner.
+					// to 10 is held to that range when assigned to the spinner.
 					if (int.TryParse(xmlNode.SelectNodeTextOrReportError("Decimal"), out result))
 					{
-						nupdnDecimal.Value = new decimal(result);
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, new decimal(result)));
 					}
 					else
 					{
