@@ -79,9 +79,9 @@ namespace CyvaRix
 					txtUnits.Text = xmlNode.SelectNodeTextOrReportError("Units");
 					if (int.TryParse(xmlNode.SelectNodeTextOrReportError("Decimal"), out var result))
 					{
-						// NumericUpDown throws ArgumentOutOfRangeException if the stored value is
-						// outside 0..10, e.g. a saved "12" would fail here rather than be clamped.
-						nupdnDecimal.Value = result;
+						// A stored value outside the spinner's 0..10 range, e.g. a saved "12", is
+						// clamped into that range here.
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, result));
 					}
 					else
 					{
