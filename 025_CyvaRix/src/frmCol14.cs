@@ -54,8 +54,8 @@ namespace CyvaRix
                     if(int.TryParse(column.SelectNodeTextOrReportError("Decimal"), out nupValue))
                     {
                         // NumericUpDown accepts only 0 to 10 here; a stored value outside that
-                        // range makes this assignment throw.
-                        nupdnDecimal.Value = nupValue;
+                        // range is held to it.
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, nupValue));
                     }
                     else
                     {
