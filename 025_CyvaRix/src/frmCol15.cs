@@ -55,9 +55,8 @@ namespace CyvaRix
                     txtUnits.Text = xnlColumn.SelectNodeTextOrReportError("Units");
                     int iTemp;
                     // A missing or non-numeric Decimal value shows as 0 instead of throwing. A
-                    // parsed value outside the control's range of 0 to 10 would still throw from
-                    // the Value setter.
-                    if (int.TryParse(xnlColumn.SelectNodeTextOrReportError("Decimal"), out iTemp)) nupdnDecimal.Value = iTemp; else nupdnDecimal.Value = 0;
+                    // parsed value outside the control's range of 0 to 10 is held to that range.
+                    if (int.TryParse(xnlColumn.SelectNodeTextOrReportError("Decimal"), out iTemp)) nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, iTemp)); else nupdnDecimal.Value = 0;
                     // Present the Summary
                     chkbxAverage.Checked = xnlColumn.SelectNodeTextOrReportError("ShowAvg").Equals("1");
                     // Only the exact text "1" turns a summary on. Any other value, including
