@@ -79,9 +79,9 @@ namespace CyvaRix
                     int i;
                     if (Int32.TryParse(node.SelectNodeTextOrReportError("Decimal"), out i))
                     {
-                        // The stored value must lie within the control's range of 0 to 10, because
+                        // The stored value is held within the control's range of 0 to 10, because
                         // the NumericUpDown setter throws for anything outside it.
-                        nupdnDecimal.Value = i;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, i));
                     }
                     else
                     {
