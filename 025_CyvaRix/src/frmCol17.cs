@@ -70,10 +70,10 @@ namespace CyvaRix
 
 				int decimals;
 				// Text that is missing or not a whole number falls back to zero decimal places. A
-				// parsed value above the control's maximum of 10 or below zero makes NumericUpDown
-				// throw.
+				// parsed value above the control's maximum of 10 or below zero is held to that
+				// range.
 				if (int.TryParse(xColumn.SelectNodeTextOrReportError("Decimal"), out decimals))
-					this.nupdnDecimal.Value = decimals;
+					this.nupdnDecimal.Value = System.Math.Max(this.nupdnDecimal.Minimum, System.Math.Min(this.nupdnDecimal.Maximum, decimals));
 				else
 					this.nupdnDecimal.Value = 0;
 
