@@ -55,9 +55,9 @@ namespace CyvaRix
                     txtUnits.Text = root.SelectNodeTextOrReportError("Units");
                     int parsee;
                     // A missing or non-numeric Decimal falls back to 0. The control only accepts 0
-                    // to 10, so a stored value outside that range cannot be assigned.
+                    // to 10, so a stored value outside that range is held to it.
                     if (int.TryParse(root.SelectNodeTextOrReportError("Decimal"), out parsee))
-                        nupdnDecimal.Value = parsee;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, parsee));
 
                     else
                         nupdnDecimal.Value = 0;
