@@ -75,10 +75,10 @@ namespace CyvaRix
 
 					int tempDecimal;
 					// A missing or non-numeric Decimal value falls back to 0 instead of failing. A
-					// value above the spinner's Maximum of 10 makes the NumericUpDown throw.
+					// value outside the spinner's range of 0 to 10 is held to that range.
 					if (Int32.TryParse(XmlNodeReportData.SelectNodeTextOrReportError("Decimal"), out tempDecimal))
 					{
-						nupdnDecimal.Value = (decimal)tempDecimal;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)tempDecimal));
 					}
 					else
 					{
