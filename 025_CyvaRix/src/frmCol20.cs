@@ -78,7 +78,7 @@ namespace CyvaRix
 					// Non-numeric or empty Decimal text falls back to 0 places.
 					if (int.TryParse(nodeColumn.SelectNodeTextOrReportError("Decimal"), out value))
 					{
-						nupdnDecimal.Value = value;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, value));
 					}
 					else
 					{
