@@ -53,11 +53,11 @@ namespace CyvaRix
 					_flp = new FLP(xmlNode.SelectNodeTextOrReportError("FacName"), xmlNode.SelectNodeTextOrReportError("LocName"), xmlNode.SelectNodeTextOrReportError("ParName"));
 					atbLocationParameter.Text = _flp.ToString();
 					int result;
-					// Text that does not parse falls back to 0. A value above the spinner's
-					// maximum of 10 would make the Value setter throw.
+					// Text that does not parse falls back to 0. A value outside the spinner's
+					// range of 0 to 10 is held to that range.
 					if (int.TryParse(xmlNode.SelectNodeTextOrReportError("Decimal"), out result))
 					{
-						nupdnDecimal.Value = result;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, result));
 					}
 					else
 					{
