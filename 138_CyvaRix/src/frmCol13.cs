@@ -48,7 +48,7 @@ namespace CyvaRix
                 // keeping the previous setting.
                 if(int.TryParse(n.SelectNodeTextOrReportError("Decimal"), out var sampleType))
                 {
-                    this.nupdnDecimal.Value = sampleType;
+                    this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, sampleType));
                 }
                 else { this.nupdnDecimal.Value = 0; }
 
