@@ -42,9 +42,8 @@ namespace CyvaRix
                     int tempDecimal;
                     if (int.TryParse(xNode.SelectNodeTextOrReportError("C17.Decimal"), out tempDecimal))
                     {
-                        // Assigning outside 0..10 throws ArgumentOutOfRangeException, which would
-                        // also leave IsLoadingData set to true.
-                        this.nupdnDecimal.Value = tempDecimal;
+                        // A stored value outside 0..10 is held to that range.
+                        this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, tempDecimal));
                     }
                     else
                     {
