@@ -37,10 +37,10 @@ namespace CyvaRix
                     atbLocationParameter.Text = _flp.ToString();
                     int value;
                     // Missing or non-numeric text falls back to zero decimal places. A parsed
-                    // value outside 0 to 10 is rejected by the NumericUpDown with an exception.
+                    // value outside 0 to 10 is held to that range.
                     if (Int32.TryParse(nodeSection.SelectNodeTextOrReportError("C19.Decimal"), out value))
                     {
-                        nupdnDecimal.Value = value;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, value));
                     }
                     else
                     {
