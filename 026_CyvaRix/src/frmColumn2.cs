@@ -51,9 +51,8 @@ namespace CyvaRix
 					bool blnDecimal = int.TryParse(Data.SelectNodeTextOrReportError("C2.Decimal"), out intDecimal);
 					if (blnDecimal == true)
 					{
-						// Values outside the 0 to 10 range of the control throw here instead of
-						// clamping.
-						nupdnDecimal.Value = intDecimal;
+						// Values outside the 0 to 10 range of the control are held to that range.
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, intDecimal));
 					}
 					else
 					{
