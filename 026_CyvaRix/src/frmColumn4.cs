@@ -51,9 +51,8 @@ namespace CyvaRix
 					bool blnDecimal = int.TryParse(Data.SelectNodeTextOrReportError("C4.Decimal"), out intDecimal);
 					if (blnDecimal == true)
 					{
-						// NumericUpDown accepts 0 to 10 here; any other stored number throws on
-						// assignment.
-						nupdnDecimal.Value = intDecimal;
+						// NumericUpDown accepts 0 to 10 here; any other stored number is held to that range.
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, intDecimal));
 					}
 					else
 					{
