@@ -52,9 +52,8 @@ namespace CyvaRix
 					bool blnDecimal = int.TryParse(Data.SelectNodeTextOrReportError("C5.Decimal"), out intDecimal);
 					if (blnDecimal == true)
 					{
-						// The control's Maximum is 10, so a stored value above 10 or below 0 makes
-						// this assignment throw.
-						nupdnDecimal.Value = intDecimal;
+						// The control's Maximum is 10, so a stored value above 10 or below 0 is held to 0..10.
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, intDecimal));
 					}
 					else
 					{
