@@ -50,7 +50,7 @@ namespace CyvaRix
 
                     // get Decimal node
                     if (int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(nSection, "C7.Decimal"), out int nDec))
-                        nupdnDecimal.Value = nDec;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, nDec));
                     else
                         nupdnDecimal.Value = 0;
                 }
