@@ -66,8 +66,8 @@ namespace CyvaRix
                 if (int.TryParse(Sections.SelectNodeTextOrReportError("C8.Decimal"), out Decimal))
                 {
                     // The control allows 0 to 10, and NumericUpDown throws if Value is set outside
-                    // that range, e.g. a stored "12".
-                    nupdnDecimal.Value = Decimal;
+                    // that range, so a stored value such as "12" is clamped into it.
+                    nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, Decimal));
                 }
                 else
                 {
