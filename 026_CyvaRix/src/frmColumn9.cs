@@ -40,11 +40,10 @@ namespace CyvaRix
 					atbLocationParameter.Text = flp.ToString();
 
 					// A missing or non-numeric C9.Decimal falls back to zero decimals. A value
-					// above the control's maximum of 10 or below zero would make the assignment
-					// throw.
+					// above the control's maximum of 10 or below zero is held to that range.
 					if (int.TryParse(sections.SelectNodeTextOrReportError("C9.Decimal"), out int intRes)) 
 					{
-						nupdnDecimal.Value = intRes;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, intRes));
 					}
 					else
 					{
