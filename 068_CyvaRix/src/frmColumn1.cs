@@ -52,10 +52,10 @@ namespace CyvaRix
 
                     Int32 outInt32;
                     // A missing or non-numeric value becomes 0. A number above the spinner maximum
-                    // of 10 throws when assigned.
+                    // of 10 is held to it.
                     if (Int32.TryParse(sectionsNode.SelectNodeTextOrReportError("C1.Decimal"), out outInt32))
                     {
-                        this.nupdnDecimal.Value = outInt32;
+                        this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, outInt32));
                     }
                     else
                     {
