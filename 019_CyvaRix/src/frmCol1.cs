@@ -54,7 +54,7 @@ namespace CyvaRix
                     // A missing or non-numeric Decimal falls back to 0, matching Clear.
                     if (Int32.TryParse(DataRootNode.SelectNodeTextOrReportError("Decimal"), out Decimal))
                     {
-                        nupdnDecimal.Value = Decimal;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, Decimal));
                     }
                     else
                     {
