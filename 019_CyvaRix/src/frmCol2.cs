@@ -67,9 +67,9 @@ namespace CyvaRix
                         // Clear uses.
                         if (Int32.TryParse(DataRootNode.SelectNodeTextOrReportError("CL2ResDecimal"), out Decimal))
                         {
-                            // Assigning a value above the control's Maximum of 10 or below its
-                            // Minimum makes NumericUpDown throw.
-                            this.nupdnDecimal.Value = Decimal;
+                            // A value above the control's Maximum of 10 or below its Minimum is
+                            // held to that range.
+                            this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, Decimal));
                         }
                         else
                         {
