@@ -51,9 +51,9 @@ namespace CyvaRix
           // page's value showing.
           if (int.TryParse(n.SelectNodeTextOrReportError("Decimal"), out value))
           {
-            // Assigning a value above the control's Maximum of 10, or below its Minimum, makes
-            // NumericUpDown throw.
-            nupdnDecimal.Value = value;
+            // A value above the control's Maximum of 10, or below its Minimum, is held to
+            // that range.
+            nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, value));
           }
           else
           {
