@@ -62,10 +62,10 @@ namespace CyvaRix
 				atbFLP.Text = _flp.ToString();
 				int i;
 				// Text that is missing or not an integer gives 0 places. Any value outside the
-				// control's 0 to 10 range makes the Value setter throw.
+				// control's 0 to 10 range is held to that range.
 				if(Int32.TryParse(XmlNodeEx.SelectNodeTextOrReportError(Data, "TOCRawDecimal"), out i))
 				{
-					nupdnDecimal.Value = i;
+					nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, i));
 				}
 				else
 				{
