@@ -63,10 +63,10 @@ namespace CyvaRix
 				atbFLP.Text = _flp.ToString();
 				int i;
 				// If the text is missing or not an integer, the value falls back to 0 places. A
-				// number outside the control's 0 to 10 range makes the Value setter throw.
+				// number outside the control's 0 to 10 range is held to that range.
 				if(Int32.TryParse(XmlNodeEx.SelectNodeTextOrReportError(Data, "TOCFinishedDecimal"), out i))
 				{
-					nupdnDecimal.Value = i;
+					nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, i));
 				}
 				else
 				{
