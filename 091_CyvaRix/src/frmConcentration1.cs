@@ -145,10 +145,10 @@ namespace CyvaRix
                         string temp = node.SelectNodeTextOrReportError("Decimal");
                         int decimals;
                         // Text that is missing or not a whole number shows as 0 decimals. A number
-                        // outside the control's 0 to 10 range makes NumericUpDown throw.
+                        // outside the control's 0 to 10 range is held to that range.
                         if (int.TryParse(temp, out decimals))
                         {
-                            this.nupdnDecimal.Value = decimals;
+                            this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, decimals));
                         }
                         else
                         {
