@@ -88,8 +88,8 @@ namespace CyvaRix
                         int n_dec;
 
                         // A missing or non-numeric Decimal becomes 0. A number above the control's
-                        // Maximum of 10 or below its Minimum makes NumericUpDown throw.
-                        if (int.TryParse(s_noditext, out n_dec)) nupdnDecimal.Value = n_dec;
+                        // Maximum of 10 or below its Minimum is held to that range.
+                        if (int.TryParse(s_noditext, out n_dec)) nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, n_dec));
                         else nupdnDecimal.Value = decimal.Zero;
 
                         txtPermit.Text = secNode.SelectNodeTextOrReportError("Permit");
