@@ -161,8 +161,8 @@ namespace CyvaRix
                   if (int.TryParse(value, out iValue))
                   {
                      // The control's Maximum is 10. A stored Decimal above that, or a negative
-                     // one, makes the NumericUpDown throw instead of being clamped.
-                     nupdnDecimal.Value = iValue;
+                     // one, is held to that range.
+                     nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, iValue));
                   }
                   else
                   {
