@@ -152,8 +152,8 @@ namespace CyvaRix
                         sValue = nodeSubSection.SelectNodeTextOrReportError("Decimal");
                         if (int.TryParse(sValue, out iValue))
                         {
-                            // The value must lie within the control's range of 0 to 10.
-                            nupdnDecimal.Value = iValue;
+                            // The value is held to the control's range of 0 to 10.
+                            nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, iValue));
                         }
                         else
                         {
