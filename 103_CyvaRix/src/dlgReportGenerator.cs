@@ -82,9 +82,9 @@ namespace CyvaRix
                     int iDecimal;
                     // A missing or non-numeric Decimal falls back to 0. The spinner's Maximum is
                     // 10 and its Minimum stays at the default 0, so a stored number outside 0 to
-                    // 10 makes the Value setter throw.
+                    // 10 is held to that range.
                     if (int.TryParse(ndata.SelectNodeTextOrReportError("Decimal"), out iDecimal))
-                        nupdnDecimal.Value = iDecimal;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, iDecimal));
                     else
                         nupdnDecimal.Value = 0;
                 }
@@ -437,9 +437,9 @@ namespace CyvaRix
                     int iDecimal;
                     // A missing or non-numeric Decimal falls back to 0. The spinner's Maximum is
                     // 10 and its Minimum stays at the default 0, so a stored number outside 0 to
-                    // 10 makes the Value setter throw.
+                    // 10 is held to that range.
                     if (int.TryParse(ndata.SelectNodeTextOrReportError("Decimal"), out iDecimal))
-                        nupdnDecimal.Value = iDecimal;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, iDecimal));
                     else
                         nupdnDecimal.Value = 0;
                 }
