@@ -57,11 +57,11 @@ namespace CyvaRix
                     
                     int tmpNum = 0;
                     // When the Decimal text is missing or is not an integer, the value falls back
-                    // to 0. A number that parses but lies outside 0..10 is not clamped here.
+                    // to 0. A number that parses but lies outside 0..10 is held to that range.
                     bool intSuccess = int.TryParse(col.SelectNodeTextOrReportError("Decimal"), out tmpNum);
                     if (intSuccess == true)
                     {
-                        nupdnDecimal.Value = tmpNum;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, tmpNum));
                     }
                     else
                     {
