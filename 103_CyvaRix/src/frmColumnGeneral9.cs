@@ -63,10 +63,10 @@ namespace CyvaRix
 
                     //Extract the Decimal value from the node and attempt to parse into an int.
                     int value;
-                    // A value that is not an integer falls back to 0. A value above 10 throws an
-                    // exception when assigned.
+                    // A value that is not an integer falls back to 0. A value outside 0 to 10 is
+                    // held to that range.
                     if (int.TryParse(otherNode.SelectNodeTextOrReportError("Decimal"), out value))
-                        nupdnDecimal.Value = value;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, value));
                     else
                         nupdnDecimal.Value = 0;
                 }
