@@ -168,11 +168,10 @@ namespace CyvaRix
                     this.atbLocationParameter.Text = this._flp.ToString();
                     int result = 0;
                     // Decimal places that are missing or not an integer fall back to zero; a
-                    // parsed value outside the spinner's 0 to 10 range makes the Value setter
-                    // throw.
+                    // parsed value outside the spinner's 0 to 10 range is held to that range.
                     if (int.TryParse(node.SelectNodeTextOrReportError("FlowDecimal"), out result))
                     {
-                        this.nupdnDecimal.Value = result;
+                        this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, result));
                     }
                     else
                     {
