@@ -57,8 +57,8 @@ namespace CyvaRix
                     // A missing or non-numeric Decimal value falls back to 0 places.
                     if (Int32.TryParse(columnNode.SelectNodeTextOrReportError("Decimal"), out temp))
                     {
-                        // Values above the control's Maximum of 10 or below 0 throw on assignment.
-                        nupdnDecimal.Value = temp;
+                        // Values above the control's Maximum of 10 or below 0 are held to its range.
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, temp));
                     }
                     else
                     {
