@@ -57,9 +57,9 @@ namespace CyvaRix
                     // A missing or non-numeric Decimal value falls back to 0 places.
                     if (Int32.TryParse(columnNode.SelectNodeTextOrReportError("Decimal"), out temp))
                     {
-                        // Assigning outside 0 to 10 throws, since the control's Maximum is 10 and
-                        // its Minimum stays at the default 0.
-                        nupdnDecimal.Value = temp;
+                        // A value outside 0 to 10 is held to that range, since the control's
+                        // Maximum is 10 and its Minimum stays at the default 0.
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, temp));
                     }
                     else
                     {
