@@ -61,9 +61,9 @@ namespace CyvaRix
 
           int iValue;
           // A missing or non-numeric Decimal1 falls back to 0; a parsed value outside the
-          // control's 0 to 10 range makes NumericUpDown throw rather than clamp.
+          // control's 0 to 10 range is held to that range.
           if (int.TryParse(nOverallTreatment1.SelectNodeTextOrReportError("Decimal1"), out iValue))
-            nupdnDecimal1.Value = iValue;
+            nupdnDecimal1.Value = Math.Max(nupdnDecimal1.Minimum, Math.Min(nupdnDecimal1.Maximum, iValue));
           else
             nupdnDecimal1.Value = 0;
 
@@ -80,7 +80,7 @@ namespace CyvaRix
           atbFLPEffluent2.Text = flp.ToString();
 
           if (int.TryParse(nOverallTreatment1.SelectNodeTextOrReportError("Decimal2"), out iValue))
-            nupdnDecimal2.Value = iValue;
+            nupdnDecimal2.Value = Math.Max(nupdnDecimal2.Minimum, Math.Min(nupdnDecimal2.Maximum, iValue));
           else
             nupdnDecimal2.Value = 0;
         }
