@@ -78,11 +78,10 @@ namespace CyvaRix
 
                     //Extract the Decimal value from the node and attempt to parse into an int.
                     int value;
-                    // If the text is not an integer, the decimals fall back to 0. Setting Value
-                    // outside the counter's 0 to 10 range throws an exception, and nothing here
-                    // guards against that.
+                    // If the text is not an integer, the decimals fall back to 0. A value outside
+                    // the counter's 0 to 10 range is held to that range.
                     if (int.TryParse(overalltreatment2Node.SelectNodeTextOrReportError("Decimal1"), out value))
-                        nupdnDecimal1.Value = value;
+                        nupdnDecimal1.Value = Math.Max(nupdnDecimal1.Minimum, Math.Min(nupdnDecimal1.Maximum, value));
                     else
                         nupdnDecimal1.Value = 0;
 
@@ -100,7 +99,7 @@ namespace CyvaRix
 
                     //Extract the Decimal value from the node and attempt to parse into an int.
                     if (int.TryParse(overalltreatment2Node.SelectNodeTextOrReportError("Decimal2"), out value))
-                        nupdnDecimal2.Value = value;
+                        nupdnDecimal2.Value = Math.Max(nupdnDecimal2.Minimum, Math.Min(nupdnDecimal2.Maximum, value));
                     else
                         nupdnDecimal2.Value = 0;
                 }
