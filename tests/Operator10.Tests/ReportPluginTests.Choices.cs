@@ -111,6 +111,8 @@ namespace Operator10.Tests
         static double Nitrogen(int d) => 2 + d / 100.0;
         static double Phosphorus(int d) => 0.5;
         static double Chlorine(int d) => d / 100.0;
+        static double Copper(int d) => d / 40.0;
+        const string ContactAddress = "12 River Road";
 
         /// <summary>
         /// A report another one links, made as frmCreateReport makes it, its F:L:P nodes on Effluent:Flow; its
@@ -218,6 +220,17 @@ namespace Operator10.Tests
                     // The sample's date, as its verify page writes it.
                     src.SelectSingleNode("CyvaRix/Data/Location/SampleDate").InnerText = "20260315";
                     break;
+                case "rptPennsylvania_SDWA_PbCu.dll":
+                    // frmParameters' copper L:P: readings above lead's 0.015 action level, under copper's 1.3.
+                    EnterLP(db, Database.Loc, "Copper", "mg/l", Copper);
+                    src.SelectSingleNode("CyvaRix/Data/Parameters/CuParName").InnerText = "Copper";
+                    break;
+                case "rptWisconsin_WasteDischLongForm.dll":
+                    // frmColumnSummary1's daily maximum limit, under the month's maximum, its weekly average left off;
+                    // frmGeneralInformation's contact address.
+                    src.SelectSingleNode("CyvaRix/Data/Column1/DailyMaxLimit").InnerText = "1500";
+                    src.SelectSingleNode("CyvaRix/Data/GeneralInformation/ContactAddress").InnerText = ContactAddress;
+                    break;
             }
         }
 
@@ -284,12 +297,18 @@ namespace Operator10.Tests
                     Assert.Equal(days[14], Printed(text, "Result"));
                     return true;
                 case "rptPennsylvania_SDWA_PbCu.dll":
-                    // Lead and copper: samples in the period and their 90th percentile (nearest rank).
-                    double pct90 = days.OrderBy(v => v).ElementAt((int)Math.Ceiling(0.9 * days.Count) - 1);
+                    // Lead and copper: samples in the period and their 90th percentile (nearest rank); copper's, under
+                    // its action level, not flagged.
+                    Func<List<double>, double> pct90 = v => v.OrderBy(x => x).ElementAt((int)Math.Ceiling(0.9 * v.Count) - 1);
                     Assert.Equal(days.Count, Printed(text, "CountPb"));
                     Assert.Equal(days.Count, Printed(text, "CountMax"));
-                    Assert.Equal(pct90, Printed(text, "Pb90"));
-                    Assert.Equal(pct90, Printed(text, "Cu90"));
+                    Assert.Equal(pct90(days), Printed(text, "Pb90"));
+                    Assert.Equal(pct90(Enumerable.Range(1, 31).Select(Copper).ToList()), Printed(text, "Cu90"));
+                    Assert.Equal("CuEx = ", text.Split('\n').Single(l => l.StartsWith("CuEx = ")));
+                    return true;
+                case "rptWisconsin_WasteDischLongForm.dll":
+                    // The days over its daily maximum limit, flagged with the weekly average off.
+                    Assert.Equal("C1.DMaxEx = " + days.Count(v => v > 1500), text.Split('\n').Single(l => l.StartsWith("C1.DMaxEx = ")));
                     return true;
             }
             return false;

@@ -138,6 +138,8 @@ namespace Operator10.Tests
                         (f => f is frmProduceReports && folder != null, f => f.Close())));
                 string written = string.Concat(Directory.GetFiles(folder).Where(f => File.GetLastWriteTime(f) >= start).Select(File.ReadAllText));
                 Assert.True(map.Variables.Concat(map.Fields.SelectMany(page => page.SelectMany(row => row))).Any(v => $"{v.Value}".Trim().Length > 2 && written.Contains($"{v.Value}".Trim())), folder + "\n" + written);
+                // Wisconsin's, the contact address its setup entered (SetUpChoices).
+                if (dll == "rptWisconsin_WasteDischLongForm.dll") Assert.Contains("<Address>" + ContactAddress + "</Address>", written);
                 return 0;
             });
         }
