@@ -36,5 +36,22 @@ namespace Operator10.Tests
                     rows.Where(r => r["IsViolation"] == "True").Select(r => string.Join(" ", r["LineType"], r["ExDate"], r["Ex"], r["ExCount"], r["TRCCount"], r["IsTRC"])));
             }
         });
+
+        // The same limit entered three times, effective 1 January, 1 May and 1 July: each limit covers its months up to the
+        // next one's, so the six months still print once each, as with one limit.
+        [Fact]
+        public void TheSNCReportPrintsEachMonthOnceUnderChangedLimits() => OnSamples("presnc3", fac =>
+        {
+            foreach (int month in new[] { 1, 5, 7 })
+                EnterLimit(fac, Point, Par, dataPreLimit.LimitType.PreLimit, r => { r["Limit"] = 1.2; r["LowLimit"] = 1.0; r["MonthLimit"] = 1.3; r["EffectiveDate"] = new TypedDate(new DateTime(2026, month, 1)); });
+
+            string text = Print("rptPRESNC.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, Point, ""), -1));
+            var rows = text.Split('\n').Where(l => l.StartsWith("[Row] ")).Select(l => l.Substring(6).Trim().Split(new[] { " | " }, StringSplitOptions.None)
+                .Select(f => f.Split(new[] { " = " }, 2, StringSplitOptions.None)).ToDictionary(f => f[0], f => f[1])).ToList();
+            Assert.Equal(9 + 6 + 6, rows.Count);
+            // Per line type, April to August without an exceedance, each under the limit then in force.
+            Assert.Equal(new[] { "0", "1", "2" }.SelectMany(t => new[] { "1 20260101", "2 20260501", "3 20260501", "4 20260701", "5 20260701" }.Select(m => t + " " + m)),
+                rows.Where(r => r["IsViolation"] == "False").Select(r => string.Join(" ", r["LineType"], r["Offset"], r["EffDate"])));
+        });
     }
 }
