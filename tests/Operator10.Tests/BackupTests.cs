@@ -38,13 +38,20 @@ namespace Operator10.Tests
             using (var z = ZipFile.Read(zip)) return z.Entries.Select(e => e.FileName).ToArray();
         }
 
+        // The agent gives the folder ending in a separator, a command line typed by hand often without one:
+        // either way the folder itself is zipped, its files at the root, nothing from the folder above it.
         [Fact]
         public void SourceAndTargetGivenWritesTheZip()
         {
-            Assert.Equal(0, Run(DbFolder, _zip));
-            var entries = Entries(_zip);
-            Assert.Contains(Database.Shared.DataDb + ".mkd", entries);
-            Assert.Contains("options.btr", entries);
+            foreach (var source in new[] { DbFolder, DbFolder.TrimEnd('/') })
+            {
+                Assert.Equal(0, Run(source, _zip));
+                var entries = Entries(_zip);
+                Assert.Contains(Database.Shared.DataDb + ".mkd", entries);
+                Assert.Contains("options.btr", entries);
+                Assert.All(entries, e => Assert.True(File.Exists(Path.Combine(DbFolder, e)) || Directory.Exists(Path.Combine(DbFolder, e)), e));
+                File.Delete(_zip);
+            }
         }
 
         // Mono keeps the command line the form reads (Environment.CommandLine) in the runtime; the host may set it.
