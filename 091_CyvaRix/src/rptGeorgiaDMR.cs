@@ -441,8 +441,9 @@ namespace CyvaRix
                     csv.Append(string.Format("{0},", vars["PermitNum"].Value));
                     csv.Append(string.Format("{0},", StringEx.SubStringSafe(StringEx.Replace(vars["DischargeNum"].Value, new string[] { " ", "-" }, new string[] { string.Empty, string.Empty }), 0, 3)));
                     // The limit set text is the cleaned discharge number from its fourth character
-                    // on. For example, "001-A" cleans to "001A", giving "A".
-                    csv.Append(string.Format("{0},", StringEx.SubStringSafe(StringEx.Replace(vars["DischargeNum"].Value, new string[] { " ", "-" }, new string[] { string.Empty, string.Empty }), 3)));
+                    // on; the raw length covers every character left. For example, "001-A" cleans
+                    // to "001A", giving "A".
+                    csv.Append(string.Format("{0},", StringEx.SubStringSafe(StringEx.Replace(vars["DischargeNum"].Value, new string[] { " ", "-" }, new string[] { string.Empty, string.Empty }), 3, vars["DischargeNum"].Value.Length)));
                     csv.Append(endMon);
 
                     // Section i of the XML lines up with field row i in the map, because
