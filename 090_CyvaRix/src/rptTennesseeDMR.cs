@@ -598,8 +598,8 @@ namespace CyvaRix
                     // permitted feature id. Example: "001-A" becomes "001A", which gives "001".
                     fileData.Append(String.Format("{0},", Vars["DischargeNum"].Value.Replace(" ", string.Empty).Replace("-", string.Empty).SubStringSafe(0, 3)));
                     // The characters after the first three go to the limit set column. The length
-                    // passed here is computed from the stripped DischargeNum.
-                    fileData.Append(String.Format("{0},", Vars["DischargeNum"].Value.Replace(" ", string.Empty).Replace("-", string.Empty).SubStringSafe(3, Vars["DischargeNum"].Value.Replace(" ", string.Empty).Replace("-", string.Empty).Length - 3)));
+                    // passed here, the unstripped DischargeNum's, covers every character left.
+                    fileData.Append(String.Format("{0},", Vars["DischargeNum"].Value.Replace(" ", string.Empty).Replace("-", string.Empty).SubStringSafe(3, Vars["DischargeNum"].Value.Length)));
                     fileData.Append(field_with_date);
                     
                     ZendeLia.LLDataItemCollection Fields = map.Fields[0][i];
