@@ -428,7 +428,7 @@ namespace CyvaRix
             dataNode.InnerText = vars["Analyst"].Value;
             node.AppendChild(dataNode);
             dataNode = newDoc.CreateElement("AppNumber");
-            dataNode.InnerText = vars["AppNum"].Value;
+            dataNode.InnerText = vars["AppNumber"].Value;
             node.AppendChild(dataNode);
             dataNode = newDoc.CreateElement("Box");
             dataNode.InnerText = vars["Box"].Value;
@@ -443,7 +443,7 @@ namespace CyvaRix
             dataNode.InnerText = vars["LocDescription"].Value;
             node.AppendChild(dataNode);
             dataNode = newDoc.CreateElement("Name");
-            dataNode.InnerText = vars["Name"].Value;
+            dataNode.InnerText = vars["FacilityName"].Value;
             node.AppendChild(dataNode);
             dataNode = newDoc.CreateElement("Page");
             dataNode.InnerText = vars["NumPage"].Value;
@@ -752,7 +752,7 @@ namespace CyvaRix
 							new ZendeLia.ZendeLiaSqlParam("@locName", Location, SqlDbType.NVarChar, false),
 							new ZendeLia.ZendeLiaSqlParam("@parName", parameter, SqlDbType.NVarChar, false),
 							new ZendeLia.ZendeLiaSqlParam("@startDate", ZendeLia.DateTimeEx.ToYYYYMMDDHHMM(ZendeLia.DateTimeEx.FirstOfMonth(ReportDate)), SqlDbType.NVarChar, false),
-							new ZendeLia.ZendeLiaSqlParam("@endDate", ZendeLia.DateTimeEx.ToYYYYMMDDHHMM(ZendeLia.DateTimeEx.LastOfMonth(ReportDate)), SqlDbType.NVarChar, false)
+							new ZendeLia.ZendeLiaSqlParam("@endDate", ZendeLia.DateTimeEx.ToYYYYMMDDHHMM(ZendeLia.DateTimeEx.LastOfMonth(ReportDate).AddDays(1)), SqlDbType.NVarChar, false)
 						});
 						DataTable dt = sql.ReadDataTable(cmdText, dbParams);
 						for (int day = 1; day <= ZendeLia.DateTimeEx.LengthOfMonth(ReportDate); day++)
