@@ -68,7 +68,7 @@ namespace CyvaRix
           if (Int32.TryParse(col14.SelectNodeTextOrReportError("Decimal"), out intDecimal))
           {
             // The control accepts 0 to 10, the designer's Maximum and the default Minimum.
-            this.nupdnDecimal.Value = (decimal)intDecimal;
+            this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, (decimal)intDecimal));
           }
           else
           {
