@@ -58,9 +58,9 @@ namespace CyvaRix
                 // describes as the default. For example, "" or "abc" gives 0 and "5" gives 5.
                 Int32.TryParse(txt, out numeric);
                 // The NumericUpDown range is left at its designer default, and setting Value
-                // outside that range throws ArgumentOutOfRangeException. This happens before
-                // IsLoadingData is cleared, so the flag would stay set.
-                nupdnBeginningPageNum.Value = numeric;
+                // outside that range throws ArgumentOutOfRangeException, so the value is first
+                // held within that range.
+                nupdnBeginningPageNum.Value = Math.Min(Math.Max((decimal)numeric, nupdnBeginningPageNum.Minimum), nupdnBeginningPageNum.Maximum);
                 IsLoadingData = false;
             }
         }
