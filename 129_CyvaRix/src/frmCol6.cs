@@ -47,8 +47,9 @@ namespace CyvaRix
                     int nDecimal = 0;
 
                     // Any text that is not an integer falls back to 0 places. The control accepts
-                    // 0 to 10, so a stored value must lie in that range.
-                    if (int.TryParse(xnData.SelectNodeTextOrReportError("Decimal"), out nDecimal))
+                    // 0 to 10, so a stored value outside that range also falls back to 0 places.
+                    if (int.TryParse(xnData.SelectNodeTextOrReportError("Decimal"), out nDecimal)
+                        && nDecimal >= this.nupdnDecimal.Minimum && nDecimal <= this.nupdnDecimal.Maximum)
                     {
                         this.nupdnDecimal.Value = nDecimal;
                     }
