@@ -527,8 +527,9 @@ namespace CyvaRix {
 
                             rptRow2.Parameter = (row["ParName"] as string);
                             // A new parameter starts only when ParName changes, which depends on
-                            // the ParName ordering of the query. prevDate is then fixed to that
-                            // parameter's newest effective date.
+                            // the ParName ordering of the query. prevDate is then set to that
+                            // parameter's newest effective date, and later to the effective date
+                            // of the next newer limit.
                             if (!rptRow2.Parameter.Equals(prevParam)) {
                                 prevParam = rptRow2.Parameter;
                                 rptRow2.ParameterIndex = ++paramIdx;
@@ -559,9 +560,9 @@ namespace CyvaRix {
                                 effDate = new TypedDate(Int32Ex.ToDateTime(EffDateTo.Value).AddMonths(-i));
                                 currDate = new TypedDate(Int32Ex.ToDateTime(EffDateTo.Value).AddMonths(-(i - 1)));
 
-                                // Once a month starts before this limit took effect, every earlier
-                                // month does too, so the walk stops.
-                                if (effDate < rowEffDate) {
+                                // Once a month ends on or before the day this limit took effect,
+                                // every earlier month does too, so the walk stops.
+                                if (currDate <= rowEffDate) {
                                     break;
                                 } else if (!((rowEffDate != prevDate) && (prevDate < currDate))) {
                                     TypedDataArray includedData = new TypedDataArray();
@@ -629,6 +630,7 @@ namespace CyvaRix {
                                     } // end for j
                                 }
                             } // end for i
+                            prevDate = rowEffDate;
                         } // end foreach row
 
                         //sum results2.Surch and assign to IndustryTotal
