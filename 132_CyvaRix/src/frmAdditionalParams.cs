@@ -47,6 +47,15 @@ namespace CyvaRix
             // Change notifications are hooked up after InitializeComponent, so the designer's
             // initial values do not mark the panel dirty.
             atbLocationParameter1.TextChanged += OnUpdate;
+            atbLocationParameter2.TextChanged += OnUpdate;
+            atbLocationParameter3.TextChanged += OnUpdate;
+            atbLocationParameter4.TextChanged += OnUpdate;
+            atbLocationParameter5.TextChanged += OnUpdate;
+            atbLocationParameter6.TextChanged += OnUpdate;
+            atbLocationParameter7.TextChanged += OnUpdate;
+            atbLocationParameter8.TextChanged += OnUpdate;
+            atbLocationParameter9.TextChanged += OnUpdate;
+            atbLocationParameter10.TextChanged += OnUpdate;
             // Each decimals control reports changes through the same OnUpdate handler.
             nupdnDecimal1.ValueChanged += OnUpdate;
             nupdnDecimal2.ValueChanged += OnUpdate;
