@@ -706,8 +706,11 @@ namespace CyvaRix
 
          TypedDataArray e_Array = new TypedDataArray();
          TypedDataArray r_Array = new TypedDataArray();
+         TypedDataArray e_FlowArray = new TypedDataArray();
+         TypedDataArray r_FlowArray = new TypedDataArray();
 
-         // Total of all daily flows. It is the divisor of both flow-weighted averages below.
+         // Total of all daily flows. Each flow-weighted average below divides by the flows of its
+         // own sampled days.
          TypedData FWFlowDay = this.tdaArrays[0].Clone().Sum();
          TypedData AvgFlowMGD = this.tdaArrays[0].Clone().Avg();
 
@@ -740,6 +743,7 @@ namespace CyvaRix
                      res.DecimalPlaces = this.GetDecimalsForColumn(1);
 
                      e_Array.Add(res);
+                     e_FlowArray.Add(dayFlow);
                   }
                }
 
@@ -754,6 +758,7 @@ namespace CyvaRix
                      res.DecimalPlaces = this.GetDecimalsForColumn(2);
 
                      r_Array.Add(res);
+                     r_FlowArray.Add(dayFlow);
                   }
                }
             }
@@ -764,16 +769,22 @@ namespace CyvaRix
          // 3*2) / (2 + 3) = 8 / 5 = 1.6.
          if (FWFlowDay.Value > 0)
          {
-            this.C1FWAvg = new TypedData(e_Array.Sum().Value / FWFlowDay.Value);
-            this.C1FWAvg.DecimalPlaces = this.GetDecimalsForColumn(1);
+            if (e_FlowArray.Sum().Value > 0)
+            {
+               this.C1FWAvg = new TypedData(e_Array.Sum().Value / e_FlowArray.Sum().Value);
+               this.C1FWAvg.DecimalPlaces = this.GetDecimalsForColumn(1);
 
-            this.C2FWAvg = new TypedData(r_Array.Sum().Value / FWFlowDay.Value);
-            this.C2FWAvg.DecimalPlaces = this.GetDecimalsForColumn(2);
+               // The load is the flow-weighted average times the average daily flow times 8.34.
+               // Example: 1.6 * 2.5 * 8.34 = 33.36.
+               this.C1AvgQtyLd = new TypedData(this.C1FWAvg * AvgFlowMGD * 8.34);
+               this.C1AvgQtyLd.DecimalPlaces = this.GetDecimalsForColumn(1);
+            }
 
-            // The load is the flow-weighted average times the average daily flow times 8.34.
-            // Example: 1.6 * 2.5 * 8.34 = 33.36.
-            this.C1AvgQtyLd = new TypedData(this.C1FWAvg * AvgFlowMGD * 8.34);
-            this.C1AvgQtyLd.DecimalPlaces = this.GetDecimalsForColumn(1);
+            if (r_FlowArray.Sum().Value > 0)
+            {
+               this.C2FWAvg = new TypedData(r_Array.Sum().Value / r_FlowArray.Sum().Value);
+               this.C2FWAvg.DecimalPlaces = this.GetDecimalsForColumn(2);
+            }
          }
 
          // Both remark texts are joined only to test which tokens occur. Each statistic is then
