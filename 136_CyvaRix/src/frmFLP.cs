@@ -193,6 +193,8 @@ namespace CyvaRix
             // Checking the box also re-enables the analytical-method label and list through
             // CheckedChanged.
             chkUseSamplingEvents.Checked = true;
+            cmbAnalyticalMethod.SelectedIndex = -1;
+            cmbAnalyticalMethod.Text = null;
         }
 
         private void atbFacLocPar_OnButtonClick(object sender, EventArgs e)
