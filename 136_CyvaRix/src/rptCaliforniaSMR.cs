@@ -560,6 +560,7 @@ namespace CyvaRix
                 row.Add(new LLDataItem("MinimumLevel", ""));            //8
                 row.Add(new LLDataItem("ReportingLimit", ""));          //9
                 row.Add(new LLDataItem("Units", ""));                   //10
+                row.Add(new LLDataItem("UnitCode", ""));
                 row.Add(new LLDataItem("Decimals", ""));                //11
                 row.Add(new LLDataItem("AnalyticalMethod", ""));        //12
                 row.Add(new LLDataItem("SampleAnalysisDate", "", LlFieldType.Date_YMD));    //13
