@@ -369,6 +369,12 @@ namespace ZendeLia.Calculation
                     // Replace substitutes every occurrence. Any FORMULA( calls inside the
                     // substituted text are expanded later in this same loop.
                     Expression = Expression.Replace("FORMULA(" + name + ")", _facFormulas[this.formulaFLP.facdir][name]);
+                    index--;
+                }
+                else if (_intFormulas.ContainsKey(name))
+                {
+                    Expression = Expression.Replace("FORMULA(" + name + ")", _intFormulas[name]);
+                    index--;
                 }
             }
 
