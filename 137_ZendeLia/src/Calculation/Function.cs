@@ -1077,9 +1077,9 @@ namespace ZendeLia.Calculation
 
             // The last interval is added only if it reaches past what dr1 already covers, so it is
             // not added twice when the pair before it was already merged. With a single interval
-            // the loop adds nothing, so dr1.Intervals is empty and indexing it throws. The same
-            // happens with no intervals at all.
-            if (Intervals[Intervals.Count - 1].EndDate > dr1.Intervals[dr1.Intervals.Count - 1].EndDate)
+            // the loop adds nothing, so that interval is added as it is. With no intervals at all
+            // an empty range is returned.
+            if ((Intervals.Count > 0) && ((dr1.Intervals.Count == 0) || (Intervals[Intervals.Count - 1].EndDate > dr1.Intervals[dr1.Intervals.Count - 1].EndDate)))
             {
                 dr1.AddInterval(Intervals[Intervals.Count - 1]);
             }
