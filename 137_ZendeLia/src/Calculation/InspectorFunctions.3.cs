@@ -746,8 +746,8 @@ namespace ZendeLia.Calculation
                         pTest++;
                     }
                 }
-                // This check sits inside the parameter loop. It can run once readiness is reached
-                // partway, and it runs again for each later index that still matches.
+                // This check sits inside the parameter loop. It runs once readiness is reached, and
+                // the loop then ends, so a BLANK appended here is not counted again.
                 if (func.Parameters[0].pType == Parameter.Type.LP && pTest == func.Parameters.Count - 1)
                 {
                     LP funcLp = new LP(func.Formula.formulaFLP);
@@ -812,6 +812,7 @@ namespace ZendeLia.Calculation
 
                     func.Parameters[0].pState = Parameter.State.GetData;
                     func.funcState = Function.State.Defined;
+                    break;
                 }
             }
         }
@@ -1067,9 +1068,9 @@ namespace ZendeLia.Calculation
                             // before the earliest context date.
                             co.SqlString = "SELECT TOP 1 Value, Type, DateTime FROM \"{0}Data\" WHERE LocName = '" + StringEx.SqlSafe(co.LocName) + "' AND ParName = '" + StringEx.SqlSafe(co.ParName) + "' AND Type IN (0,2,4,5,6,8) AND RIGHT(DateTime,4) <> '0000' AND DateTime < '" + DateTimeEx.ToYYYYMMDDHHMM(co.DateTime) + "' ORDER BY DateTime DESC";
                             TypedData priorData = new TypedDataArray(dataData.Range.Custom, co, false, false, func).FirstOrDefault();
-                            // The accumulated range is replaced only when a next reading was
-                            // found. The prior reading is used as found, without the same check.
-                            if (nextData.Source.DateTime != new DateTime())
+                            // The accumulated range is replaced only when both a next and a prior
+                            // reading were found.
+                            if (nextData.Source.DateTime != new DateTime() && priorData.Source.DateTime != new DateTime())
                                 funcLp.DateRange = new DateRange(new DateRangeInterval(priorData.Source.DateTime, nextData.Source.DateTime));
                         }    
 
