@@ -513,7 +513,7 @@ namespace ZendeLia.Calculation
                     Formula formula = new Formula(func.Parameters[0].function.Expression, func.Formula.DateRange.BeginDate, func.Formula.DateRange.EndDate, dateContext);
                     Function function = formula.FunctionList[0];
                     // The loop stops when the formula finishes or when its first function reaches
-                    // Defined; exceptions are swallowed and the loop retries.
+                    // Defined; an exception ends the loop and is passed on to the caller.
                     while (!formula.Finished)
                     {
                         try
@@ -528,6 +528,7 @@ namespace ZendeLia.Calculation
                         }
                         catch
                         {
+                            throw;
                         }
                     }
                     // The nested function object replaces the first argument, carrying the state
@@ -982,12 +983,18 @@ namespace ZendeLia.Calculation
             int arguments = 0;
             for (int idex = 0; idex < func.Parameters.Count; idex++)
             {
-                // LP arguments are counted here only when loaded; none is requested for loading in
-                // this method.
+                // LP arguments are counted here only when loaded; those after the first are
+                // requested for loading on first sight.
                 if (func.Parameters[idex].pType == Parameter.Type.LP &&
                     (idex != 0 && func.Parameters[idex].pState == Parameter.State.HaveData))
                 {
                     arguments += 1;
+                }
+                if (func.Parameters[idex].pType == Parameter.Type.LP &&
+                    (idex != 0 && func.Parameters[idex].pState == Parameter.State.Initial))
+                {
+                    func.Parameters[idex].LP.DateRange = func.Formula.DateRange;
+                    func.Parameters[idex].pState = Parameter.State.GetData;
                 }
                 if (func.Parameters[idex].pType == Parameter.Type.Constant)
                 {
@@ -1099,6 +1106,12 @@ namespace ZendeLia.Calculation
                     (idex != 0 && func.Parameters[idex].pState == Parameter.State.HaveData))
                 {
                     arguments += 1;
+                }
+                if (func.Parameters[idex].pType == Parameter.Type.LP &&
+                    (idex != 0 && func.Parameters[idex].pState == Parameter.State.Initial))
+                {
+                    func.Parameters[idex].LP.DateRange = func.Formula.DateRange;
+                    func.Parameters[idex].pState = Parameter.State.GetData;
                 }
                 if (func.Parameters[idex].pType == Parameter.Type.Constant)
                 {
