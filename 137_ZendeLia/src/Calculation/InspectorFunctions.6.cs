@@ -19,12 +19,12 @@ namespace ZendeLia.Calculation
         /// </summary>
         private static void mV_CNTP(Function func)
         {
-            // Outside 5..7 parameters the function is marked Defined anyway, but execution still
-            // continues below, so the argument scan and context set-up can run on an unexpected
-            // count.
+            // Outside 5..7 parameters the function is marked Defined and set-up stops here, so
+            // no argument scan or context set-up runs on an unexpected count.
             if (func.Parameters.Count < 5 || func.Parameters.Count > 7)
             {
                 func.funcState = Function.State.Defined;
+                return;
             }
             int pc = 0;
             // Counts ready parameters. Constants and blanks are marked HaveData here as a side
