@@ -140,7 +140,7 @@ namespace ZendeLia.Calculation
 						// The range is copied into a new DateRange here, while mACCRUE assigns
 						// func.Formula.DateRange directly and so shares the instance.
 						Par.LP.DateRange = new DateRange ( func.Formula.DateRange );
-						Par.pState = Parameter.State.HaveData;
+						Par.pState = Parameter.State.GetData;
 						}
 					Correct++;
 					break;
@@ -745,13 +745,14 @@ namespace ZendeLia.Calculation
 				}
 			if ( Correct == 1 || Correct == 2 ) {
 				func.Context = new Dictionary<DateTime, dataFormula.Context>();
-				// A single context object is shared by all dates; each pass overwrites its
-				// DateTime, so every entry ends with the last domain date.
+				// A fresh context object is built for each date, so entries do not share a
+				// DateTime.
 				dataFormula.Context Context = new dataFormula.Context ( func.Formula.Context );
 				// A one-argument call gets a second "0" parameter, so the final check compares
 				// against two.
 				if ( func.Parameters.Count == 1 ) func.Parameters.Add ( new Parameter ( "0", func, func.Formula ) );
 				foreach ( DateTime Dt in func.Formula.DomainDates ) {
+					Context = new dataFormula.Context ( func.Formula.Context );
 					Context.DateTime = Dt;
 					func.Context.Add ( Dt, Context );
 					}
