@@ -264,9 +264,9 @@ namespace ZendeLia.Calculation
                             break;
                         case dataData.Range.Hourly:
                         case dataData.Range.MonthHourly:
-                            // This prefix has no trailing dash, so Contains also matches parameter
+                            // This prefix ends in a dash, so Contains does not match parameter
                             // names that merely start with this one.
-                            string FLPT_h = Context.FacName.ToUpper() + "-" + LocName.ToUpper() + "-" + Context.ParName.ToUpper();
+                            string FLPT_h = Context.FacName.ToUpper() + "-" + LocName.ToUpper() + "-" + Context.ParName.ToUpper() + "-";
                             string hrStartDT = Context.DateTime.ToYYYYMMDDHHMM();
                             string hrEndDT = Context.PriorTo.ToYYYYMMDDHHMM();
                             // Hourly keys are the complement of daily ones: HHmm must be non-zero,
@@ -446,13 +446,16 @@ namespace ZendeLia.Calculation
 
                 string dirFromFormulaSql = Source != null ? dataFacility.FacilityDir(Source.FacName, function.Formula.FormulaSql) : null;
 
-                cmdDelete.Parameters["@locName"].Value = Source.LocName.SqlSafe();
-                cmdDelete.Parameters["@parName"].Value = Source.ParName.SqlSafe();
+                if (Source != null)
+                {
+                    cmdDelete.Parameters["@locName"].Value = Source.LocName.SqlSafe();
+                    cmdDelete.Parameters["@parName"].Value = Source.ParName.SqlSafe();
+                }
                 cmdDelete.Parameters["@dateBegin"].Value = DeleteDateTime.ToYYYYMMDDHHMM();
                 cmdDelete.Parameters["@dateEnd"].Value = DeletePriorTo.ToYYYYMMDDHHMM();
 
                 TypedDate dtLock;
-                if (Source.FacName != null)
+                if (Source != null && Source.FacName != null)
                 {
                     // The lock date is read once per facility and cached in FormulaSet.DataLock
                     // for later saves.
@@ -505,6 +508,7 @@ namespace ZendeLia.Calculation
                                 cmdInsert.Parameters["@parName"].Value = Source.ParName.SqlSafe();
                                 cmdInsert.Parameters["@dateTime"].Value = td.Source.DateTime.ToYYYYMMDDHHMM();
                                 cmdInsert.Parameters["@value"].Value = td.Value;
+                                bOK = false;
                                 try
                                 {
                                     cmdInsert.ExecuteNonQuery();
@@ -528,12 +532,13 @@ namespace ZendeLia.Calculation
                                     cmdInsert.Parameters["@value"].Value = td.Value;
 
                                     // With no explicit Source, each value carries its own
-                                    // facility. On a facility change, that value is inserted
-                                    // through a statement built for the facility's table, because
-                                    // cmdInsert is bound to a single table.
+                                    // facility. The first value, and every value whose facility
+                                    // differs from the first one, is inserted through a statement
+                                    // built for its facility's table, because cmdInsert is bound
+                                    // to a single table.
                                     if (!td.Source.FacName.EqualsNoCase(oldFName))
                                     {
-                                        oldFName = td.Source.FacName;
+                                        if (oldFName == "") { oldFName = td.Source.FacName; }
                                         dirFromFormulaSql = dataFacility.FacilityDir(td.Source.FacName, function.Formula.FormulaSql);
                                         string sqlInsert = string.Format("INSERT INTO {0}_Data (\"Type\", LocName, ParName, \"DateTime\", Value) VALUES (@type, @locName, @parName, @dateTime, @value)", dirFromFormulaSql);
                                         SqlParams sqlP = new SqlParams(new ZendeLiaSqlParam("@type", (uint)td.Type, System.Data.SqlDbType.Int)
@@ -549,6 +554,7 @@ namespace ZendeLia.Calculation
                                     }
                                     else
                                     {
+                                        bOK = false;
                                         try
                                         {
                                             cmdInsert.ExecuteNonQuery();
