@@ -780,7 +780,9 @@ namespace ZendeLia.Calculation
                     // before TDAKeys is reassigned for the earlier neighbour.
                     TypedData typedData2 = new TypedDataArray(dataData.Range.Custom, context2, false, false, func).FirstOrDefault();
 
-                    if (context2.DateTime != typedData2.Source.DateTime)
+                    if (!typedData2.Source.HasDateTime)
+                        typedData = TypedData.Blank;
+                    else if (context2.DateTime != typedData2.Source.DateTime)
                     {
                         // Looks for the nearest earlier neighbour: strictly before the requested
                         // time, newest first, at most one key. The strict comparison keeps the
@@ -795,7 +797,10 @@ namespace ZendeLia.Calculation
 
                         TypedData typedData3 = new TypedDataArray(dataData.Range.Custom, context2, false, false, func).FirstOrDefault();
 
-                        typedData = new TypedData(dataFormula.Interpolate(typedData3.Source.DateTime.Ticks, typedData2.Source.DateTime.Ticks, typedData3.Value, typedData2.Value, context2.DateTime.Ticks), (typedData3.Type.ToResultType() | typedData2.Type.ToResultType()).ToDataType());
+                        if (!typedData3.Source.HasDateTime)
+                            typedData = TypedData.Blank;
+                        else
+                            typedData = new TypedData(dataFormula.Interpolate(typedData3.Source.DateTime.Ticks, typedData2.Source.DateTime.Ticks, typedData3.Value, typedData2.Value, context2.DateTime.Ticks), (typedData3.Type.ToResultType() | typedData2.Type.ToResultType()).ToDataType());
                     }
                     else
                         typedData = typedData2;
