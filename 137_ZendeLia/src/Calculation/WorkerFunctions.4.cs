@@ -275,7 +275,11 @@ namespace ZendeLia.Calculation
 
                             TypedData targetHour = funcHourlyTotals.ElementAtOrDefault(hours - 1);
 
-                            if (bOffset)
+                            if (!targetHour.Source.HasDateTime)
+                            {
+                                res = TypedData.Blank;
+                            }
+                            else if (bOffset)
                             {
                                 res = new TypedData(Math.Floor((targetHour.Source.DateTime - dfc.DateTime).TotalMinutes + 1));
                             }
