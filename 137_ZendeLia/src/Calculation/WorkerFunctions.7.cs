@@ -72,10 +72,10 @@ namespace ZendeLia.Calculation
                             break;
                         case 8: // Days from the formula date [8]
                             TypedData td = tda.ElementAtOrDefault(index);
-                            // The difference counts whole days from the formula date. For example,
-                            // a source date of the 10th against a formula date of the 3rd gives 7.
-                            // An element without a date gives Blank.
-                            d = td.Source.HasDateTime ? new TypedData((td.Source.DateTime - func.Formula.Context.DateTime).Days) : TypedData.Blank;
+                            // The difference counts whole days from this date's context date. For
+                            // example, a source date of the 10th against a context date of the 3rd
+                            // gives 7. An element without a date gives Blank.
+                            d = td.Source.HasDateTime ? new TypedData((td.Source.DateTime - con.DateTime).Days) : TypedData.Blank;
                             break;
                         case 16: // Element [16]
                             d = tda.ElementAtOrDefault(index);
@@ -1061,6 +1061,10 @@ namespace ZendeLia.Calculation
                             {
                                 con.AssociatedContext.FacName = con.FacName;
                                 con.AssociatedContext.LocName = con.LocName;
+                            }
+                            else
+                            {
+                                con.AssociatedContext = null;
                             }
                         }
                     }
