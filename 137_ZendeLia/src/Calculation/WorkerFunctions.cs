@@ -233,7 +233,9 @@ namespace ZendeLia.Calculation
 												// add to the total.
 												if ((ccRow["SectionType"] is System.DBNull == false) &&
 														tSectionType.Equals((short)ccRow["SectionType"]) &&
+														(ccRow["Summary"] is System.DBNull == false) &&
 														(((bool)ccRow["Summary"]) == false) &&
+														(ccRow["FlowPercent"] is System.DBNull == false) &&
 														dataSection.SectionIsInService(tLP1.flp.facdir,
 														(ccRow["ProcessName"] as string), (ccRow["SectionName"] as string),
 														date, pSql) == false)
@@ -380,14 +382,15 @@ namespace ZendeLia.Calculation
 
 											string tCleanParUnits = dataLP.GetParameterUnits(tCleanParName, pSql);
 
-											// ConcUnits is indexed by the units even for the two
-											// named parameters, so their units must also be a key
-											// there or the lookup throws.
+											// The conversion is read from ConcUnits only when the
+											// units are a key there; the two named parameters may
+											// pass without one.
 											if ((userVars.ConcUnits.ContainsKey(tCleanParUnits)) ||
 												(tCleanParName.Equals(tParName70318, StringComparison.OrdinalIgnoreCase)) ||
 												(tCleanParName.Equals(tParName70322, StringComparison.OrdinalIgnoreCase)))
 											{
-												tConversion = new TypedData(userVars.ConcUnits[tCleanParUnits]);
+												if (userVars.ConcUnits.ContainsKey(tCleanParUnits))
+													tConversion = new TypedData(userVars.ConcUnits[tCleanParUnits]);
 
 												//  This is for In / Out concentration accumulation runs
 												for (int ii = 0; ii <= 5; ii++)
@@ -522,9 +525,9 @@ namespace ZendeLia.Calculation
 																		tFlowName, parList.Key, date, pSql);
 																	tValue.Add(tString, tInfluent);
 																}
-																// Checks the concentration, not the flow just read,
-																// so a blank flow value still multiplies through.
-																if (tDailyFlow.IsBlank())
+																// A blank flow just read stops the search and keeps
+																// the default effluent load.
+																if (tInfluent.IsBlank())
 																	break;
 																tFactorFound = true;
 																// Reuses tDailyFlow: from here it holds the effluent
@@ -798,8 +801,11 @@ namespace ZendeLia.Calculation
 												date, tCalc))
 												tAccConc = false;	//  ~&
 										}
-										// "~&" has no blank write when not computed, so an earlier
-										// value for that date is kept.
+										if (tAccConc)
+											dataData.UpdateItem(tLP1.flp.facdir, tLP1.flp.location, tCurrParName,
+												date, TypedData.Blank);  // ~&
+										// "~&" is stored as blank when not computed, like the
+										// other outputs.
 										tCurrParName = "~*" + tChemName;
 										tAccConc = true;
 										if (tConc.IsBlank() == false && res.IsBlank() == false &&
