@@ -349,29 +349,29 @@ namespace ZendeLia.Calculation
                     DateTimeEx.MonthRule constrainedToDate = Enum.IsDefined(typeof(DateTimeEx.MonthRule), iConstrainedToDate) ? (DateTimeEx.MonthRule)iConstrainedToDate : DateTimeEx.MonthRule.Calendar;
 
                     dataFormula.Context context = func.Context[day];
-                    // The month offset only moves this local date. The switch below works from day
-                    // and the context date.
+                    // The month offset moves this local date. The switch below works from this
+                    // date and the context date.
                     var date = t.IsNumeric() && t.Value != 0 ? context.DateTime.AddMonths(t.ToInt32()) : context.DateTime;
 
                     // A mode outside 0 to 4 leaves the value blank.
                     switch (func.Parameters[2].Value(day).ToInt32())
                     {
                         case 0: // Default: returns Julian date of the first day of the month of day constrained to nearest calendar month
-                            dateValue = new TypedData(DateTimeEx.ToJulian(DateTimeEx.FirstOfMonth(day, constrainedToDate)), TypedData.DataType.Date);
+                            dateValue = new TypedData(DateTimeEx.ToJulian(DateTimeEx.FirstOfMonth(date, constrainedToDate)), TypedData.DataType.Date);
                             break;
                         case 1: // Distance: returns the distance (in days) between the parameter and the first day of the month of day constrained to nearest calendar month
                             // The result is negative when the first of the month is earlier than
                             // the context date, and TimeSpan.Days truncates toward zero.
-                            dateValue = new TypedData((double)(DateTimeEx.FirstOfMonth(day, constrainedToDate) - context.DateTime).Days);
+                            dateValue = new TypedData((double)(DateTimeEx.FirstOfMonth(date, constrainedToDate) - context.DateTime).Days);
                             break;
                         case 2: // Returns Julian date of the last day of the month of day constrained to nearest calendar month
-                            dateValue = new TypedData(DateTimeEx.ToJulian(DateTimeEx.LastOfMonth(day, constrainedToDate)), TypedData.DataType.Date);
+                            dateValue = new TypedData(DateTimeEx.ToJulian(DateTimeEx.LastOfMonth(date, constrainedToDate)), TypedData.DataType.Date);
                             break;
                         case 3: // Distance: returns the distance (in days) between the parameter and the last day of the month of day constrained to nearest calendar month
-                            dateValue = new TypedData((double)(DateTimeEx.LastOfMonth(day, constrainedToDate) - context.DateTime).Days);
+                            dateValue = new TypedData((double)(DateTimeEx.LastOfMonth(date, constrainedToDate) - context.DateTime).Days);
                             break;
                         case 4: // Number of days in month that contains parameter constrained to nearest calendar month
-                            dateValue = new TypedData(DateTimeEx.LengthOfMonth(day, constrainedToDate));
+                            dateValue = new TypedData(DateTimeEx.LengthOfMonth(date, constrainedToDate));
                             break;
                     }
                 }
