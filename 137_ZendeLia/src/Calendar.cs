@@ -483,9 +483,9 @@ namespace ZendeLia
                 {
                     string sdt = monthCalendar1.SelectionStart.Date.ToStringHourly();
 
-                    // A relative entry such as "+3" stays in the box. Without this it would be
-                    // replaced by the date it resolves to.
-                    if (!string.IsNullOrEmpty(_date1Relative))
+                    // A relative entry such as "+3" stays in the box while the calendar shows the
+                    // date it resolves to. Without this it would be replaced by that date.
+                    if (!string.IsNullOrEmpty(_date1Relative) && DateTimeEx.DateHourly(_DateTime1) == monthCalendar1.SelectionStart)
                     {
                         cmbDate.Text = _date1Relative;
                     }
