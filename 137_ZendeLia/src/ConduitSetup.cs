@@ -36,7 +36,7 @@ namespace ZendeLia
         #region Delegates
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        private delegate int CmSetCreatorIntegrate(string pId, Int64 nMode);
+        private delegate int CmSetCreatorIntegrate(string pId, int nMode);
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
         private delegate int CmSetCreatorFile(string pId, string pName);
@@ -51,7 +51,7 @@ namespace ZendeLia
         private delegate int CmSetCreatorTitle(string pId, string pName);
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        private delegate int CmSetCreatorPriority(string pId, Int64 nPriority);
+        private delegate int CmSetCreatorPriority(string pId, int nPriority);
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
         private delegate int CmSetCreatorModule(string pId, string pName);
