@@ -222,9 +222,11 @@ public static class ConversionFunctions
 			{
 				sql.ShowErrors = true;
 				// Analysis dates inside the old Value strings are parsed with this month-first
-				// format. The format is set back to yyyy/MM/dd only after a facility that had a
-				// SAMPLING.btr has been processed.
+				// format. The format is set back to yyyy/MM/dd after each facility that had a
+				// SAMPLING.btr, and again when this step ends.
 				userVars.dateFormat = "MM/dd/yyyy";
+				try
+				{
 				DataTable facilities = sql.ReadDataTable("SELECT * FROM \"Facility\" ORDER BY FacName DESC");
 				foreach (DataRow facility in facilities.Rows)
 				{
@@ -476,6 +478,8 @@ public static class ConversionFunctions
 											foreach (DataRow parEvent in parEvents.Rows)
 											{
 												string analyst = string.Empty;
+												string labCert = string.Empty;
+												string sampleNum = string.Empty;
 												string method = string.Empty;
 												string prevNum = string.Empty;
 												string parComment = string.Empty;
@@ -497,6 +501,12 @@ public static class ConversionFunctions
 															break;
 														case "Analysis Date":
 															analysisDate = parFields[k].ToString().ToDateTime(false).ToJulian();
+															break;
+														case "LabCert #":
+															labCert = parFields[k];
+															break;
+														case "Sample #":
+															sampleNum = parFields[k];
 															break;
 														case "Method":
 															method = parFields[k];
@@ -525,7 +535,9 @@ public static class ConversionFunctions
 														parEvent["ParName"].ToString().SqlSafe(),
 														"', '",
 														method.SqlSafe(),
-														"', '', '",
+														"', '",
+														sampleNum.SqlSafe(),
+														"', '",
 														prevNum.SqlSafe(),
 														"', '",
 														special.SqlSafe(),
@@ -535,7 +547,9 @@ public static class ConversionFunctions
 														analyst.SqlSafe(),
 														"', '",
 														parComment.SqlSafe(),
-														"', '', '', '', 0, 0, 0, '', '', '', '', 0, '', '')"
+														"', '', '', '', 0, 0, 0, '', '', '', '', 0, '', '",
+														labCert.SqlSafe(),
+														"')"
 													});
 													sql.Execute(parSql);
 												}
@@ -690,6 +704,11 @@ public static class ConversionFunctions
 						sql.Execute("DROP TABLE \"" + facility["Directory"].ToString().SqlSafe() + "_Sampling\"");
 						userVars.dateFormat = "yyyy/MM/dd";
 					}
+				}
+				}
+				finally
+				{
+					userVars.dateFormat = "yyyy/MM/dd";
 				}
 			}
 		}
@@ -999,7 +1018,7 @@ public static class ConversionFunctions
 					if (!sql.TableExists(facility["Directory"].ToString().SqlSafe() + "_Location"))
 					{
 						DatabaseTables databaseTables = new DatabaseTables(null);
-						if (!databaseTables.CreateTableDef(sql, "Location", string.Empty, true))
+						if (!databaseTables.CreateTableDef(sql, "Location", facility["Directory"].ToString(), true))
 						{
 							break;
 						}
