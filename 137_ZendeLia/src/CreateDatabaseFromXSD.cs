@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 
 namespace ZendeLia
 {
@@ -69,8 +70,8 @@ namespace ZendeLia
                 if (!DropExistingTable(t.TableName))
                     return false;
 
-                // The key array is read here but never used below; primary keys are emitted only
-                // for auto-increment columns.
+                // The key array is emitted as a table constraint after the columns unless an
+                // auto-increment column already declares the primary key.
                 DataColumn[] cols = t.PrimaryKey; //This is the primary key for the table
 
                 //First we create the table
@@ -105,17 +106,25 @@ namespace ZendeLia
                         sb.Append("NOT NULL ");
                     }
                     // String defaults are quoted with embedded quotes doubled, so "it's" becomes
-                    // DEFAULT 'it''s'. DBNull defaults emit nothing; other values are written with
-                    // their ToString form.
+                    // DEFAULT 'it''s'. DBNull defaults emit nothing; other values are written in
+                    // invariant form.
                     if (t.Columns[i].DefaultValue != null)
                     {
                         if (t.Columns[i].DefaultValue is string)
                         {
                             sb.Append("DEFAULT '" + t.Columns[i].DefaultValue.ToString().Replace("'", "''") + "'");
                         }
+                        else if (t.Columns[i].DefaultValue is bool)
+                        {
+                            sb.Append("DEFAULT " + ((bool)t.Columns[i].DefaultValue ? "1" : "0"));
+                        }
+                        else if (t.Columns[i].DefaultValue is DateTime)
+                        {
+                            sb.Append("DEFAULT '" + ((DateTime)t.Columns[i].DefaultValue).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'");
+                        }
                         else if (t.Columns[i].DefaultValue != DBNull.Value)
                         {
-                            sb.Append("DEFAULT " + t.Columns[i].DefaultValue);
+                            sb.Append("DEFAULT " + Convert.ToString(t.Columns[i].DefaultValue, CultureInfo.InvariantCulture));
                         }
                     }
                     // For Pervasive this repeats INTEGER NOT NULL after the mapped type, so the
@@ -136,6 +145,9 @@ namespace ZendeLia
                         
                     }
                 }
+
+                if (cols != null && cols.Length > 0 && !t.Columns.Cast<DataColumn>().Any(c => c.AutoIncrement))
+                    sb.Append(", PRIMARY KEY (\"" + string.Join("\", \"", cols.Select(c => c.ColumnName).ToArray()) + "\")");
 
                 sb.Append(");");
 
