@@ -560,6 +560,7 @@ namespace ZendeLia
                 IsHighlighted = column.IsHighlighted;
                 DataLockDate = column.DataLockDate;
                 Indicators = column.Indicators;
+                NotesArray = column.NotesArray;
             }
         }
         /// <summary>
