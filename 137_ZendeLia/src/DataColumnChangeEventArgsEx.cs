@@ -150,7 +150,10 @@ namespace ZendeLia
 				{
 					DateTime dt = ((string)e.ProposedValue).ToDateTime(false);
 					dt = new DateTime(dt.Year, dt.Month, 1);
-					e.ProposedValue = dt.ToYYYYMMDDHHMM();
+					if (e.Column.ExtendedProperties.ContainsKey("Format") && e.Column.ExtendedProperties["Format"].Equals("YYYYMMDD"))
+						e.ProposedValue = dt.ToYYYYMMDDHHMM().Substring(0, 8);
+					else
+						e.ProposedValue = dt.ToYYYYMMDDHHMM();
 					e.Row["~" + e.Column.ColumnName] = dt.ToStringHourly();
 					return;
 				}
@@ -293,7 +296,8 @@ namespace ZendeLia
 					// Keeps the existing cell's decimal places so a cleared value still formats
 					// like the rest of the column.
 					e.ProposedValue = TypedData.Blank;
-					((TypedData)e.ProposedValue).DecimalPlaces = ((TypedData)e.Row[e.Column]).DecimalPlaces;
+					if (e.Row[e.Column] is TypedData)
+						((TypedData)e.ProposedValue).DecimalPlaces = ((TypedData)e.Row[e.Column]).DecimalPlaces;
 				}
 				else if (e.Column.AllowDBNull)
 					e.ProposedValue = DBNull.Value;
