@@ -162,7 +162,7 @@ namespace ZendeLia
 						new ZendeLiaSqlParam("@facDir", facDir, SqlDbType.VarChar, false),
 						new ZendeLiaSqlParam("@locName", ln, SqlDbType.VarChar, false),
 						new ZendeLiaSqlParam("@parName", pn, SqlDbType.VarChar, false),
-						new ZendeLiaSqlParam("@date", DateTimeEx.ToYYYYMMDDHHMM(new DateTime(((TypedDateTime)e.Row["DateTime"]).Value)), SqlDbType.VarChar, false),
+						new ZendeLiaSqlParam("@date", DateTimeEx.ToYYYYMMDDHHMM(new DateTime(((TypedDateTime)e.Row["DataDateTime"]).Value)), SqlDbType.VarChar, false),
 				});
 				string sqlText = "UPDATE DataNotes SET NoteText = @noteText WHERE FacDir = @facDir AND LocName = @locName AND ParName = @parName AND DataDateTime = @date";
 
@@ -191,12 +191,12 @@ namespace ZendeLia
 				if (sql == null || !sql.ConnectionOpen)
 					return;
 				string sqlText = "DELETE FROM DataNotes WHERE FacDir = @facDir AND LocName = @locName AND ParName = @parName AND DataDateTime = @date";
-				string facDir = dataFacility.FacilityDir(FacName, sql);
+				string facDir = dataFacility.FacilityDir(e.Row["FacName"] as string, sql);
 				SqlParams sqlParams = new SqlParams(new[] {
 						new ZendeLiaSqlParam("@facDir", facDir, SqlDbType.VarChar, false),
 						new ZendeLiaSqlParam("@locName", e.Row["LocName"], SqlDbType.VarChar, false),
 						new ZendeLiaSqlParam("@parName", e.Row["ParName"], SqlDbType.VarChar, false),
-						new ZendeLiaSqlParam("@date", DateTimeEx.ToYYYYMMDDHHMM(new DateTime(((TypedDateTime)e.Row["DateTime"]).Value)), SqlDbType.VarChar, false),
+						new ZendeLiaSqlParam("@date", DateTimeEx.ToYYYYMMDDHHMM(new DateTime(((TypedDateTime)e.Row["DataDateTime"]).Value)), SqlDbType.VarChar, false),
 				});
 				// If the delete fails, the row is restored in the grid and an error is shown.
 				if (!sql.Execute(sqlText, sqlParams))
