@@ -65,6 +65,8 @@ namespace ZendeLia
                 if (wasReadOnly)
                     if (string.IsNullOrEmpty(Column.Expression))
                         Column.ReadOnly = false;
+                if (!string.IsNullOrEmpty(Column.Expression))
+                    continue;
 
                 if (Column.AllowDBNull)
                 {
@@ -185,6 +187,8 @@ namespace ZendeLia
                     if (wasReadOnly)
                         if (string.IsNullOrEmpty(dc.Expression) == true)
                             dc.ReadOnly = false;
+                    if (!string.IsNullOrEmpty(dc.Expression))
+                        continue;
                     foreach (DataRow r in dt.Rows)
                     {
                         if (dc.AllowDBNull)
@@ -215,7 +219,7 @@ namespace ZendeLia
             bool IsEmpty = true;
             foreach (DataRow r in dt.Rows)
                 foreach (DataColumn c in dt.Columns)
-                    if (r[c] != DBNull.Value || string.IsNullOrEmpty(r[c].ToString()) == false)
+                    if (r[c] != DBNull.Value && string.IsNullOrEmpty(r[c].ToString()) == false)
                     {
                         IsEmpty = false;
                         break;
