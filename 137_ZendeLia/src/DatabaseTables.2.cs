@@ -388,7 +388,7 @@ namespace ZendeLia
                                 DateTime now = DateTime.Now;
                                 // The timestamp uses the local clock in "yyyy/MM/dd HH:mm:ss" text
                                 // form, for example 2020/01/31 14:05:09.
-                                var curTime = now.ToString("yyyy/MM/dd HH:mm:ss");
+                                var curTime = now.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
                                 if (success)
                                 {
