@@ -612,10 +612,17 @@ namespace ZendeLia
 
                                     this.sql.Execute("DROP TABLE \"User2\"");
                                 }
+
+                                // The step fails when User could not be recreated after its
+                                // dictionary entry was dropped.
+                                if (!this.sql.TableExists("User"))
+                                    this.success = false;
                             }
                         }
                         catch (Exception ex)
                         {
+                            this.success = false;
+
                             ErrorHandler.WriteError(String.Format("Error in RestructureDatabase() for update 20.00 [fixing User table record structure]:  {0}", ex.Message));
                         }
                     }
@@ -2263,7 +2270,7 @@ namespace ZendeLia
                                             {
                                                 string viewName = String.Format("{0}View", temp as string);
 
-                                                userViewList.Add(userRow["UserName"].ToString(), viewName);
+                                                userViewList[userRow["UserName"].ToString()] = viewName;
                                             }
                                         }
 
@@ -2437,6 +2444,7 @@ namespace ZendeLia
                                 }
                                 else
                                 {
+                                    this.success = false;
                                     ErrorHandler.WriteError("Error in RestructureDatabase() for update 20.01:  failed to create new UserInfo table, conversion cannot continue.");
                                     ErrorHandler.Show("Failed to create table UserInfo with increased ItemName field length.  The original UserInfo table has already been deleted.  Therefore, " +
                                         "it is likely that your database is in a compromised state.  Please contact ZendeLia technical support for assistance.",
@@ -2445,6 +2453,7 @@ namespace ZendeLia
                             }
                             else
                             {
+                                this.success = false;
                                 ErrorHandler.WriteError("Error in RestructureDatabase() for update 20.01:  failed to drop UserInfo table, conversion cannot continue.");
                                 ErrorHandler.Show("Failed to delete table UserInfo in preparation for increasing ItemName field length.", "Error in RestructureDatabase()", null);
                             }
@@ -3025,11 +3034,11 @@ namespace ZendeLia
                                             counter++;
 
                                             if (counter < 100)
-                                                tryName = String.Format("{0} ({1:D2})", orgFileName, counter);
+                                                tryName = String.Format("{0} ({1:D2}){2}", System.IO.Path.GetFileNameWithoutExtension(orgFileName), counter, System.IO.Path.GetExtension(orgFileName));
                                             else if (counter > 99 && counter < 1000)
-                                                tryName = String.Format("{0} ({1:D3})", orgFileName, counter);
+                                                tryName = String.Format("{0} ({1:D3}){2}", System.IO.Path.GetFileNameWithoutExtension(orgFileName), counter, System.IO.Path.GetExtension(orgFileName));
                                             else
-                                                tryName = String.Format("{0} ({1:D4})", orgFileName, counter);
+                                                tryName = String.Format("{0} ({1:D4}){2}", System.IO.Path.GetFileNameWithoutExtension(orgFileName), counter, System.IO.Path.GetExtension(orgFileName));
 
                                             newDocFilePath = System.IO.Path.Combine(dbDirectory, System.IO.Path.Combine(dataLoggedDocs.LoggedDocsFolder, tryName));
                                         }
