@@ -318,6 +318,13 @@ namespace ZendeLia
                         var firstOfNextMonth = firstOfMonth.AddMonths(1);
                         var wednesdayNextMonth = firstOfNextMonth.AddDays((firstOfNextMonth.DayOfWeek > DayOfWeek.Wednesday ? 7 : 0) - (int)firstOfNextMonth.DayOfWeek);
 
+                        // Dates before this month's start Sunday belong to the previous month.
+                        if (dt < wednesday)
+                        {
+                            var firstOfPrevMonth = firstOfMonth.AddMonths(-1);
+                            return firstOfPrevMonth.AddDays((firstOfPrevMonth.DayOfWeek > DayOfWeek.Wednesday ? 7 : 0) - (int)firstOfPrevMonth.DayOfWeek);
+                        }
+
                         return (dt < wednesdayNextMonth ? wednesday : wednesdayNextMonth);
                     }
 
