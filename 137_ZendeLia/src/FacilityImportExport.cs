@@ -431,7 +431,7 @@ namespace ZendeLia
 														{
 															if (dc.DataType == typeof(byte[]))
 															{
-																xmlw.WriteElementString(dc.ColumnName, Convert.ToBase64String((byte[])rdr[dc.ColumnName]));
+																xmlw.WriteElementString(dc.ColumnName, rdr[dc.ColumnName] is DBNull ? "" : Convert.ToBase64String((byte[])rdr[dc.ColumnName]));
 															}
 															else
 															{
@@ -595,6 +595,31 @@ namespace ZendeLia
 
 														xmlw.WriteEndElement();
 													}
+												}
+											}
+											break;
+										case "Parameter":
+											q = "SELECT * FROM \"Parameter\" WHERE ParName IN (SELECT ParName FROM LP WHERE FacDir = @facDir)";
+
+											using (var rdr = sql.ExecuteReader(q, new SqlParams("@facDir", facDir, SqlDbType.VarChar), System.Data.CommandBehavior.Default))
+											{
+												if (rdr != null && rdr.HasRows)
+												{
+													xmlw.WriteStartElement(dt.TableName);
+
+													while (rdr.Read())
+													{
+														xmlw.WriteStartElement("Record");
+
+														foreach (DataColumn dc in dt.Columns)
+														{
+															xmlw.WriteElementString(dc.ColumnName, rdr[dc.ColumnName].ToString());
+														}
+
+														xmlw.WriteEndElement();
+													}
+
+													xmlw.WriteEndElement();
 												}
 											}
 											break;
@@ -771,6 +796,7 @@ namespace ZendeLia
 			#endregion
 
 			bool retVal = false;
+			bool added = false;
 
 			try
 			{
@@ -781,13 +807,23 @@ namespace ZendeLia
 					if (sql == null || !sql.ConnectionOpen)
 						return false;
 					else if (dbFac.AddItem(FacName))
-						retVal = DoImport(sql, frm, FacName, FileName);
+					{
+						added = true;
+
+						try
+						{
+							retVal = DoImport(sql, frm, FacName, FileName);
+						}
+						catch (Exception ex)
+						{
+							ErrorHandler.Show("Failed to import the facility", "Import Failed", ex);
+						}
+					}
 				}
 
-				// The facility row created by AddItem is removed when the import reports failure.
-				// If an exception escapes DoImport, it is swallowed below and this line is not
-				// reached.
-				if (!retVal)
+				// The facility row created by AddItem is removed when the import reports failure
+				// or throws.
+				if (added && !retVal)
 					dbFac.DeleteItem(FacName, FacName);
 			}
 			catch
@@ -830,6 +866,11 @@ namespace ZendeLia
 				{
 					try
 					{
+						string entryPath = Path.GetFullPath(Path.Combine(tempDir, ze.FileName));
+
+						if (!entryPath.StartsWith(Path.GetFullPath(tempDir) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+							continue;
+
 						ze.Extract(tempDir, ExtractExistingFileAction.OverwriteSilently);
 					}
 					catch (Exception ex)
@@ -931,6 +972,7 @@ namespace ZendeLia
 								var IDConverterPar = new Dictionary<int, int>(); // sampling par id refs
 								var IDConverterRept = new Dictionary<int, int>(); // report id refs
 								var IDConverterRepg = new Dictionary<int, int>(); // reportgroup id refs
+								var groupParents = new Dictionary<int, int>(); // new group id to old parent id
 								var sbRepGroupITemp = new StringBuilder();
 
 								do
@@ -2099,9 +2141,10 @@ namespace ZendeLia
 																if (ele == null || !Int32.TryParse(ele.Value, out repGroupID))
 																	continue;
 
-																// The new group ID is also added to the list that
-																// limits the parent rewrite after the loop.
+																// The new group ID is also added to the list of
+																// groups created by this import.
 																IDConverterRepg.Add(repGroupID, newID);
+																groupParents.Add(newID, pGroupID);
 
 																if (sbRepGroupITemp.Length > 0)
 																	sbRepGroupITemp.Append(",");
@@ -2162,19 +2205,24 @@ namespace ZendeLia
 								} while (!xmlr.EOF);
 
 								// update our parent groupids
-								foreach (KeyValuePair<int, int> kvp in IDConverterRepg)
+								foreach (KeyValuePair<int, int> kvp in groupParents)
 								{
 									// Runs once all groups are inserted, because a child group can
-									// come before its parent in the file. The GroupID filter
-									// limits the rewrite to groups created by this import. For
-									// example, if old group 5 became 42, every new group whose
-									// ParentGroupID is still 5 now points at 42, and other
-									// facilities' groups keep their parent 5.
-									string q = String.Format("UPDATE ReportGroups SET ParentGroupID = @newID WHERE ParentGroupID = @oldID AND GroupID IN ({0})", sbRepGroupITemp);
+									// come before its parent in the file. Each group created by
+									// this import is updated by its own GroupID. For example, if
+									// old group 5 became 42, every new group whose old parent was
+									// 5 now points at 42, and other facilities' groups keep their
+									// parent 5.
+									int newParentID;
+
+									if (!IDConverterRepg.TryGetValue(kvp.Value, out newParentID))
+										continue;
+
+									string q = "UPDATE ReportGroups SET ParentGroupID = @newID WHERE GroupID = @groupID";
 
 									var sp11 = new SqlParams(
-										new ZendeLiaSqlParam("@newID", kvp.Value, SqlDbType.Int),
-										new ZendeLiaSqlParam("@oldID", kvp.Key, SqlDbType.Int)
+										new ZendeLiaSqlParam("@newID", newParentID, SqlDbType.Int),
+										new ZendeLiaSqlParam("@groupID", kvp.Key, SqlDbType.Int)
 										);
 
 									sql.Execute(q, sp11);
@@ -2188,12 +2236,13 @@ namespace ZendeLia
 					}
 					else
 					{
-						// After a version mismatch nothing is imported, but the method still
-						// reaches the audit step and returns true.
+						// After a version mismatch nothing is imported and the method returns
+						// false.
 						string msg = String.Format("The selected backup file is database version {0:G}, and\n" +
 						    "the required version is {1:G}.  Backup files must be of the required version\n" +
 						    "in order to be successfully restored.", dbVersion, Resources.RequiredDbVersion);
 						ZendeLiaMessageBox.Show(msg, "Incorrect Database Version", MessageBoxButtons.OK, MessageBoxIcon.Information);
+						return false;
 					}
 				}
 				finally
@@ -2222,7 +2271,7 @@ namespace ZendeLia
 				ErrorHandler.WriteError("Failed to write initial audit records from XML Facility Import:\n" + ex);
 			}
 			
-			// Reached whenever no exception escapes, including after a version mismatch.
+			// Reached whenever no exception escapes and the versions match.
 			return true;
 		}
 	}
