@@ -141,7 +141,7 @@ namespace ZendeLia {
             foreach (DataRow row in ((DataTable)zendeLiaGrid1.ZendeLia_BindingSource.DataSource).Rows) {
                 // Blank counts are DBNull after loading, so only doubles are summed. For example,
                 // rows holding 2, blank and 1.5 show a total of 3.5.
-                if (row["Double1"] is double) {
+                if (row.RowState != DataRowState.Deleted && row["Double1"] is double) {
                     sum1 += (double)row["Double1"];
                 }
             }
