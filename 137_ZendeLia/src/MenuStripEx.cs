@@ -22,13 +22,16 @@ namespace ZendeLia
         #region Implementation methods
 
         /// <summary>
-        /// The foreach casts every item to ToolStripMenuItem, so a separator or another item type
-        /// in the collection throws InvalidCastException.
+        /// Only ToolStripMenuItem entries are processed; separators and other item types
+        /// in the collection are skipped.
         /// </summary>
         private static void GetMenuItemsResourceStrings(ToolStripItemCollection Items)
         {
-            foreach (ToolStripMenuItem Item in Items)
+            foreach (ToolStripItem AnyItem in Items)
             {
+                ToolStripMenuItem Item = AnyItem as ToolStripMenuItem;
+                if (Item == null)
+                    continue;
                 if (Item.HasDropDownItems)
                     GetMenuItemsResourceStrings(Item.DropDownItems);
                 // Only text starting with "|" is treated as a resource key and replaced. Child
