@@ -68,8 +68,8 @@ namespace ZendeLia
 				
 				if (ret == 0)
 				{
-					// The loop runs to totalEntries, not entriesRead.
-					for (int i = 0; i < totalEntries; i++)
+					// The loop runs to entriesRead, not totalEntries.
+					for (int i = 0; i < entriesRead; i++)
 					{
 						_SERVER_INFO_100 svrInfo100 = (_SERVER_INFO_100)Marshal.PtrToStructure(new IntPtr((long)buffer + i * sizeofINFO), typeof(_SERVER_INFO_100));
 						aData.Add(svrInfo100.sv100_name);
