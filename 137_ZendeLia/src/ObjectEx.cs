@@ -96,7 +96,7 @@ namespace ZendeLia
         public static bool IsSimilarTo(this object theObject, object Object)
         {
             bool bSimilar = object.Equals(theObject, Object);
-            if (!bSimilar)
+            if (!bSimilar && theObject != null && Object != null)
                 bSimilar = (theObject.ToString().Equals(Object.ToString(), StringComparison.OrdinalIgnoreCase));
 
             return bSimilar;
