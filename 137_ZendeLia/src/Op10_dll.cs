@@ -226,10 +226,10 @@ namespace ZendeLia
                 // TypedData.Blank below.
                 double result = TypedData.Blank.Value;
                 Net_InitLicense(null, userVars.serverName, userVars.dbName);
-                // Formula is passed here, not outStr, so the parsed text from TryParse does not
-                // reach the native call; the int return value is not checked, and success is
+                // outStr is passed here, so the parsed text from TryParse reaches the native call
+                // when Parse is set; the int return value is not checked, and success is
                 // judged from bData.status and result.
-                _F_GetValue(Formula, ref bData, ref defaultKeyBuf, ref result);
+                _F_GetValue(outStr, ref bData, ref defaultKeyBuf, ref result);
 
                 //Text results are flagged with 128 in ResultType
                 if (bData.status == 0 && (bData.ResultType & 128) == 128)
