@@ -15,8 +15,8 @@ namespace ZendeLia {
         private double _pageScale = 100;
         private int _numberOfPages = 1;
         /// <summary>
-        /// Starts null until AddVariables is called; GetVariable and Clone enumerate it without a
-        /// null check.
+        /// Starts null until AddVariables is called; GetVariable enumerates it without a null
+        /// check.
         /// </summary>
         private LLDataItemCollection _variables;
         private List<LLDataItemCollection> _chartFields = new List<LLDataItemCollection>();
@@ -111,9 +111,11 @@ namespace ZendeLia {
             rpt.WindowHandle = _windowHandle;
             rpt.FillToFooter = _fillToFooter;
             rpt.PrintChart = _printChart;
-            rpt.Variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
-            foreach (LLDataItem item in _variables) {
-                rpt.Variables.Add(new LLDataItem(item));
+            if (_variables != null) {
+                rpt.Variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+                foreach (LLDataItem item in _variables) {
+                    rpt.Variables.Add(new LLDataItem(item));
+                }
             }
 
             foreach (List<LLDataItemCollection> page in _fields) {
