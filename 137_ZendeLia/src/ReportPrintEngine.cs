@@ -56,7 +56,7 @@ namespace ZendeLia
 					{
 						defaultPrinter2 = defaultPrinter;
 					}
-					bool bCombinedLLs = true;
+					bool bCombinedLLs = false;
 					bool bPrint = false;
 					string outputType = "";
 					string exportName = "";
@@ -98,10 +98,10 @@ namespace ZendeLia
 							SetupPrintJob(reportMap);
 							if (!reportMap.Abort)
 							{
-								// Only the first report shows the output dialog. The chosen format
+								// Only the first report that starts shows the output dialog. The chosen format
 								// and printer setup are stored and then applied to every later
 								// report.
-								if (i == 0)
+								if (string.IsNullOrEmpty(outputType))
 								{
 									_listLabel.Core.LlSetOptionString(LlOptionString.LL_OPTIONSTR_EXPORTS_ALLOWED, "PRN;PRV;PDF;XLS;DOCX;RTF;PICTURE_TIFF;PICTURE_PNG;PICTURE_JPEG;PICTURE_BMP;PPTX");
 									Form owner = ((reportMap.WindowHandle != IntPtr.Zero) ? (Control.FromHandle(reportMap.WindowHandle) as Form) : null);
@@ -133,7 +133,7 @@ namespace ZendeLia
 										outputType = "PRV";
 										_listLabel.Core.LlPrintSetOptionString(LlPrintOptionString.LL_PRNOPTSTR_EXPORT, "PRV");
 									}
-									if (ReportMaps.Count > 1)
+									if (i < lastPage)
 									{
 										// The printer configuration is saved to a temp .lsp file
 										// so each later report can restore the same settings. The
@@ -451,9 +451,8 @@ namespace ZendeLia
 										{
 											break;
 										}
-										// The inner index is not reset when the outer index moves
-										// on, so later groups begin at the column count reached in
-										// earlier ones.
+										// The inner index is reset when the outer index moves
+										// on, so each later group begins at its first row.
 										index++;
 									}
 									if (printResult == -998)
@@ -461,6 +460,7 @@ namespace ZendeLia
 										break;
 									}
 									index2++;
+									index = 0;
 								}
 								if (map.FillToFooter)
 								{
@@ -532,9 +532,10 @@ namespace ZendeLia
 									foreach (LLDataItemCollection fields2 in map.Fields[index3])
 									{
 										DefineFields(fields2);
-										if (_listLabel.Core.LlPrintFields() == -998)
+										while (_listLabel.Core.LlPrintFields() == -998)
 										{
-											break;
+											DefineVariables(map);
+											_listLabel.Core.LlPrint();
 										}
 									}
 									break;
