@@ -150,12 +150,12 @@ namespace ZendeLia
             float scalar;
             int width;
             int height;
-            // Landscape images keep the box width and scale the height by box height / image
-            // height. Portrait images keep the box height and get width = box height * width /
+            // Landscape images keep the box width and scale the height by box width / image
+            // width. Portrait images keep the box height and get width = box height * width /
             // height, e.g. a 100 x 200 image in a 120-high box gives 60 x 120.
             if (ReportImage.Width > ReportImage.Height)     // Horizontal orientation/landscape.
             {
-                scalar = (float)this._pictureBox.Height / (float)ReportImage.Height;
+                scalar = (float)this._pictureBox.Width / (float)ReportImage.Width;
                 width  = this._pictureBox.Width;
                 height = (int)Math.Round(ReportImage.Height * scalar, 0);
             }
