@@ -64,10 +64,10 @@ namespace ZendeLia
                         // offset 2; "-2" gives offset 0. Values of 256 or more are kept as parsed.
                         if (int.TryParse(Months, out offset) && offset < 256)
                             offset = offset > 0 ? offset - 1 : 0;
-                        // Above 256, the month count is taken from the multiples of 256 in the
+                        // At 256 or above, the month count is taken from the multiples of 256 in the
                         // value. Otherwise it is one more than the offset. Example: "768" gives
                         // offset 768 and numMonths 3; "3" gives offset 2 and numMonths 3.
-                        int numMonths = offset > 256 ? offset / 256 : offset + 1;
+                        int numMonths = offset >= 256 ? offset / 256 : offset + 1;
                         // Keeps the month count at least 1 so the templates never receive zero
                         // months.
                         if (numMonths < 1)
@@ -100,12 +100,12 @@ namespace ZendeLia
                                         Loading, offset.ToString(), IsFecal, CalcType, PermitLimit, SampleValue, numMonths.ToString()
                                     });
                                 break;
-                            // Limit-line violation test. Only the first six values are supplied
+                            // Limit-line violation test. All seven values are supplied
                             // here.
                             case FormulaType.LimitViolation:
                                 res = ReportLimitViolations[index].Replace(ReportReplacableItems,
                                     new string[] {
-                                        Loading, offset.ToString(), IsFecal, CalcType, PermitLimit, SampleValue
+                                        Loading, offset.ToString(), IsFecal, CalcType, PermitLimit, SampleValue, numMonths.ToString()
                                     });
                                 break;
                             // Expression for the date on which the qualifying sample was taken.
@@ -115,7 +115,7 @@ namespace ZendeLia
                             case FormulaType.SampleDate:
                                 res = ReportSampleDates[index].Replace(ReportReplacableItems,
                                     new string[] {
-                                        Loading, offset.ToString(), IsFecal, CalcType, PermitLimit, SampleValue
+                                        Loading, offset.ToString(), IsFecal, CalcType, PermitLimit, SampleValue, numMonths.ToString()
                                     });
                                 break;
                         }
