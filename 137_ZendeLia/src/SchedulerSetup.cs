@@ -17,8 +17,8 @@ namespace ZendeLia
     public class SchedulerSetup
     {
         /// <summary>
-        /// The overload without parameters passes a null Owner, and the property sheet call below
-        /// then throws into the catch, so it only reaches the error report.
+        /// The overload without parameters passes a null Owner, and the property sheet below
+        /// then opens without a parent window.
         /// </summary>
         public static void DefineCalculateSchedule()
         {
@@ -69,10 +69,10 @@ namespace ZendeLia
                                     else
                                         t = scheduler.CreateTask(module);
 
-                                    // Owner must not be null here, because its Handle and Icon are
-                                    // read. When the user cancels the sheet, nothing is saved to
+                                    // When Owner is null, the sheet opens without a parent window.
+                                    // When the user cancels the sheet, nothing is saved to
                                     // the database.
-                                    if (t.DisplayPropertySheet(Task.PropPages.Schedule, "Operator10 Scheduled Calculations", Owner.Handle, Owner.Icon.Handle))
+                                    if (t.DisplayPropertySheet(Task.PropPages.Schedule, "Operator10 Scheduled Calculations", Owner != null ? Owner.Handle : IntPtr.Zero, Owner != null ? Owner.Icon.Handle : IntPtr.Zero))
                                     {
                                         // The task is saved first so that the job file on disk
                                         // holds the schedule the user just chose before it is read
@@ -180,7 +180,7 @@ namespace ZendeLia
                             else
                                 t = scheduler.CreateTask(module);
 
-                            if (t.DisplayPropertySheet(Task.PropPages.Schedule, "Operator10 Scheduled Import", Owner.Handle, Owner.Icon.Handle))
+                            if (t.DisplayPropertySheet(Task.PropPages.Schedule, "Operator10 Scheduled Import", Owner != null ? Owner.Handle : IntPtr.Zero, Owner != null ? Owner.Icon.Handle : IntPtr.Zero))
                             {
                                 t.Save();
                                 using (FileStream reader = new FileStream(module, FileMode.Open, FileAccess.ReadWrite))
