@@ -88,12 +88,11 @@ namespace ZendeLia
                         }
                         else //  Existing config.xml file does not have this setting.  Add the default
                         { 
-                            // The element added here is named WOSchedulerInterval, not
-                            // SchedulerInterval, so the lookup above still finds nothing on the
-                            // next read and the default is returned again. If SchedulerSettings is
+                            // The element added here is named SchedulerInterval, so the lookup
+                            // above finds it on the next read. If SchedulerSettings is
                             // missing, AppendChild runs on null and the catch swallows it, so
                             // nothing is saved.
-                            XmlElement earlyShiftNode = doc.CreateElement("WOSchedulerInterval");
+                            XmlElement earlyShiftNode = doc.CreateElement("SchedulerInterval");
                             XmlText earlyShiftValue = doc.CreateTextNode("60000");
                             doc.SelectSingleNode("/ZendeLia/Scheduler/SchedulerSettings").AppendChild(earlyShiftNode).AppendChild(earlyShiftValue);
                             doc.Save(ConfigFilePath);
@@ -508,19 +507,19 @@ namespace ZendeLia
                         else
                         {
                             // A missing DBProvider node is filled from userVars.providerType and
-                            // saved, but this read still returns Pervasive, not the value just
-                            // written.
+                            // saved, and this read returns the value just written.
                             XmlElement provider = doc.CreateElement("DBProvider");
                             XmlText providerValue = doc.CreateTextNode(((int)ZendeLia.userVars.providerType).ToString());
                             doc.SelectSingleNode("/ZendeLia/Scheduler/SchedulerSettings").AppendChild(provider).AppendChild(providerValue);
                             doc.Save(ConfigFilePath);
+                            return (DBProviderType)(int)ZendeLia.userVars.providerType;
 
                         }
                     }
                 }
                 catch { }
-                // Pervasive is returned when the file is missing, the node is missing, the value
-                // is not an integer, or the node was just added.
+                // Pervasive is returned when the file is missing, the value is not an integer, or
+                // a missing node could not be added.
                 return DBProviderType.Pervasive;
             }
             set
