@@ -149,12 +149,11 @@ namespace ZendeLia
 								new ZendeLiaSqlParam("@locName", _currentSeries.LocName, SqlDbType.VarChar, false),
 								new ZendeLiaSqlParam("@parName", _currentSeries.ParName, SqlDbType.VarChar, false));
 							DataTable queryTable = sql.ReadDataTable(statement, p);
-							// Row 0 is read without a row count check, so this expects the LP join
-							// to return at least one row for the series' facility, location and
-							// parameter.
-							if (!(queryTable.Rows[0]["LocDesc"] is System.DBNull))
+							// Row 0 is only read when the LP join returns a row for the series'
+							// facility, location and parameter.
+							if (queryTable.Rows.Count > 0 && !(queryTable.Rows[0]["LocDesc"] is System.DBNull))
 								lblLocName.Text += " - " + (queryTable.Rows[0]["LocDesc"] as string);
-							if (!(queryTable.Rows[0]["ParDesc"] is System.DBNull))
+							if (queryTable.Rows.Count > 0 && !(queryTable.Rows[0]["ParDesc"] is System.DBNull))
 								lblParName.Text += " - " + (queryTable.Rows[0]["ParDesc"] as string);
 						}
 
@@ -375,7 +374,7 @@ namespace ZendeLia
 			if (dsIndex >= 0)
 			{
 				//the clone operation copies existing ZendeLia series properties.
-				ZendeLiaSeries newseries = (chart.Series[dsIndex] as ZendeLiaSeries).Clone();
+				ZendeLiaSeries newseries = (chart.Series[(int)(grid.DataSource as DataTable).Rows[dsIndex]["Index"]] as ZendeLiaSeries).Clone();
 				newseries.Name = chart.Series.GenerateName();
 				DataRow dr = (grid.DataSource as DataTable).NewRow();
 				dr["Index"] = chart.Series.Count;
@@ -422,11 +421,12 @@ namespace ZendeLia
 						{
 							// Constant lines and strips refer to series by position, so lines for
 							// the removed series are dropped and later ones are renumbered to
-							// follow the shift. Removing from the list inside a forward loop skips
-							// the item that moves into slot i.
+							// follow the shift. After a removal, i steps back so the item that
+							// moves into slot i is still visited.
 							if (aLine.SeriesIndex == removedSeriesOrder)
 							{
 								((DevExpress.XtraCharts.XYDiagram)chart.Diagram).AxisY.ConstantLines.Remove(aLine);
+								i--;
 							}
 							else if (aLine.SeriesIndex > removedSeriesOrder)
 							{
@@ -444,6 +444,7 @@ namespace ZendeLia
 							if (aStrip.SeriesIndex == removedSeriesOrder)
 							{
 								((DevExpress.XtraCharts.XYDiagram)chart.Diagram).AxisY.Strips.Remove(aStrip);
+								i--;
 							}
 							else if (aStrip.SeriesIndex > removedSeriesOrder)
 							{
