@@ -21,9 +21,10 @@ namespace ZendeLia
             if (Value != null && Value is int)
             {
                 int iValue = (int)Value;
-                // Only a distance that fits the current size is applied. For example, with Width
-                // 500 and Panel2MinSize 25, values up to 475 are accepted.
-                if (iValue >= theValue.Panel1MinSize && iValue <= (theValue.Width - theValue.Panel2MinSize))
+                // Only a distance that fits the current size is applied. For example, with a vertical
+                // splitter of Width 500, SplitterWidth 4 and Panel2MinSize 25, values up to 471 are accepted.
+                int iSize = theValue.Orientation == Orientation.Horizontal ? theValue.Height : theValue.Width;
+                if (iValue >= theValue.Panel1MinSize && iValue <= (iSize - theValue.SplitterWidth - theValue.Panel2MinSize))
                     theValue.SplitterDistance = (int)Value;
             }
         }
