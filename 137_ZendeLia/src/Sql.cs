@@ -1314,7 +1314,8 @@ namespace ZendeLia
 
                                 // add septics
                                 foreach (string tableName in _septicHaulingTables)
-                                    WriteGenericXmlElement(dataSet.Tables[tableName], sql, xmlWriter);
+                                    if (dataSet.Tables[tableName] != null)
+                                        WriteGenericXmlElement(dataSet.Tables[tableName], sql, xmlWriter);
 
                                 xmlWriter.WriteEndElement();  // close the Backup element
                             }
@@ -1353,7 +1354,7 @@ namespace ZendeLia
                                     {
                                         string copyToFileName = Path.Combine(newFolder.FullName, Path.GetFileName(toCopyPath));
 
-                                        File.Copy(toCopyPath, copyToFileName);
+                                        File.Copy(toCopyPath, copyToFileName, true);
                                     }
                                 }
                             }
@@ -1408,8 +1409,8 @@ namespace ZendeLia
                                 if (sql.ShowErrors)
                                 {
                                     ErrorHandler.Show($"Failed to finalize the back up of database '{Database}'.", "Backup Failed", ex);
-                                    return false;
                                 }
+                                return false;
                             }
                             finally
                             {
@@ -1434,6 +1435,7 @@ namespace ZendeLia
                     {
                         ZendeLiaMessageBox.Show("Unable to connect to database to perform backup.", "Backup Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                    return false;
                 }
             }
             return true;
@@ -1468,7 +1470,7 @@ namespace ZendeLia
                             }
                             else if (dc.DataType == typeof(byte[]))     // byte arrays must be converted to a string
                             {
-                                xmlWriter.WriteElementString(dc.ColumnName, Convert.ToBase64String((byte[])reader[dc.ColumnName]));
+                                xmlWriter.WriteElementString(dc.ColumnName, reader[dc.ColumnName] is byte[] bytes ? Convert.ToBase64String(bytes) : "");
                             }
                             else if (reader[dc.ColumnName].ToString().Length > 0 && reader[dc.ColumnName].ToString()[0] != 0)
                             {
@@ -2307,7 +2309,8 @@ namespace ZendeLia
                             {
                                 // create the database
                                 string safeSqlDbName = StringEx.SqlSafe(DatabaseName);
-                                tempSql.Execute($"CREATE DATABASE [{safeSqlDbName}];");
+                                if (!tempSql.Execute($"CREATE DATABASE [{safeSqlDbName}];"))
+                                    return false;
 
                                 // turn off auto closing so the db doesn't lock up periodically while in use
                                 tempSql.Execute($"ALTER DATABASE [{safeSqlDbName}] SET AUTO_CLOSE OFF;");
@@ -2379,7 +2382,8 @@ namespace ZendeLia
                                     $"USE [master];");
                                 
                                 // delete the database
-                                tempSql.Execute($"DROP DATABASE [{safeSqlDbName}];");
+                                if (!tempSql.Execute($"DROP DATABASE [{safeSqlDbName}];"))
+                                    return false;
                             }
                         }
                         SqlConnection.ClearAllPools();
@@ -2634,7 +2638,8 @@ namespace ZendeLia
                 for (int i = 0; i < tOptStr.Length; i += 2)
                 {
                     double tempResult = TypedDouble.Blank.Value;
-                    double.TryParse(tOptStr[i + 1], out tempResult);
+                    if (!double.TryParse(tOptStr[i + 1], out tempResult))
+                        tempResult = TypedDouble.Blank.Value;
                     returnDictionary.Add(tOptStr[i], tempResult);
                 }
             }
