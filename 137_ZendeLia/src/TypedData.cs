@@ -1164,9 +1164,9 @@ namespace ZendeLia
 			}
 			else if (Data1.Value == Data2.Value)
 			{
-				if (Data1.Type == DataType.LessThan && Data2.Type != DataType.NonDetect
+				if (Data1.Type != Data2.Type && (Data1.Type == DataType.LessThan && Data2.Type != DataType.NonDetect
 				|| Data1.Type == DataType.NonDetect
-				|| Data2.Type == DataType.GreaterThan)
+				|| Data2.Type == DataType.GreaterThan))
 				{
 					return true;
 				}
@@ -1459,7 +1459,7 @@ namespace ZendeLia
 
 		public override int GetHashCode()
 		{
-            return base.GetHashCode() ^ ((Value >= -Int32.MaxValue && Value <= Int32.MaxValue) ? Convert.ToInt32(Value) : 0);
+            return ((int)Type) ^ ((Value >= -Int32.MaxValue && Value <= Int32.MaxValue) ? Convert.ToInt32(Value) : 0);
 		}
 
 		/// <summary>
