@@ -1620,9 +1620,9 @@ namespace ZendeLia
             this.Sort(new TypedData.CompareByDate());
             TypedData lastTD = TypedData.Blank;
 
-            // When the first item is dated before the range start, the last daily value stored
+            // When the first item is dated after the range start, the last daily value stored
             // before the range is read to seed the fill.
-            if (Count > 0 && !this[0].IsBlank() && this[0].Source.DateTime < Context.DateTime)
+            if (Count > 0 && !this[0].IsBlank() && this[0].Source.DateTime > Context.DateTime)
                 using (Sql Sql = new Sql())
                     if (Sql != null && Sql.ConnectionOpen)
                     {
@@ -1943,18 +1943,22 @@ namespace ZendeLia
                     if (new TypedDate(DeleteDateTime) < Locked)
                         DeleteDateTime = Locked.Value.ToDateTime();
 
-                    // Deletes the whole range first, then inserts the non-blank dated items. A
-                    // Blank item therefore leaves its timestamp empty. Any failed statement
-                    // returns false, and earlier statements are kept.
+                    // With a source, deletes the whole range first, then inserts the non-blank
+                    // dated items. A Blank item therefore leaves its timestamp empty. Any failed
+                    // statement returns false, and earlier statements are kept.
                     string Query = string.Format("DELETE FROM {0}_Data WHERE LocName = @locName AND ParName = @parName AND DateTime >= @dateTime1 AND DateTime < @dateTime2", FacDir);
-                    SqlParams Params = new SqlParams(
-                        new ZendeLiaSqlParam("@locName", Source.LocName, SqlDbType.VarChar, false),
-                        new ZendeLiaSqlParam("@parName", Source.ParName, SqlDbType.VarChar, false),
-                        new ZendeLiaSqlParam("@dateTime1", DeleteDateTime.ToYYYYMMDDHHMM(), SqlDbType.VarChar, false),
-                        new ZendeLiaSqlParam("@dateTime2", DeletePriorTo.ToYYYYMMDDHHMM(), SqlDbType.VarChar, false)
-                    );
-                    if (!Sql.Execute(Query, Params))
-                        return false;
+                    SqlParams Params = null;
+                    if (Source != null)
+                    {
+                        Params = new SqlParams(
+                            new ZendeLiaSqlParam("@locName", Source.LocName, SqlDbType.VarChar, false),
+                            new ZendeLiaSqlParam("@parName", Source.ParName, SqlDbType.VarChar, false),
+                            new ZendeLiaSqlParam("@dateTime1", DeleteDateTime.ToYYYYMMDDHHMM(), SqlDbType.VarChar, false),
+                            new ZendeLiaSqlParam("@dateTime2", DeletePriorTo.ToYYYYMMDDHHMM(), SqlDbType.VarChar, false)
+                        );
+                        if (!Sql.Execute(Query, Params))
+                            return false;
+                    }
                     foreach (TypedData item in this)
                         if (item.Source.HasDateTime && !item.IsBlank() && !dataFacility.IsLockedData(FacDir, item.Source.DateTime, Sql))
                         {
