@@ -190,9 +190,8 @@ namespace ZendeLia {
         }
 
         public override int GetHashCode() {
-            // Only instances with equal Value are equal, and the hash mixes in the base object
-            // hash as well.
-            return base.GetHashCode() ^ Value;
+            // Only instances with equal Value are equal, and the hash is taken from Value alone.
+            return Value.GetHashCode();
         }
 
         public static int Compare(TypedDate Data1, TypedDate Data2) {
