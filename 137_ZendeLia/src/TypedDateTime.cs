@@ -240,7 +240,7 @@ namespace ZendeLia {
 
         public override int GetHashCode() {
             // Only the low 32 bits of the ticks are used in the hash.
-            return base.GetHashCode() ^ (int)Value;
+            return (int)Value;
         }
 
         public static int Compare(TypedDateTime Data1, TypedDateTime Data2) {
