@@ -180,7 +180,7 @@ namespace ZendeLia {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode() ^ Value;
+            return Value.GetHashCode();
         }
 
         public static int Compare(TypedDuration Data1, TypedDuration Data2) {
