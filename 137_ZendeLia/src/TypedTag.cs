@@ -286,9 +286,12 @@ namespace ZendeLia
                 grid.Splits[0].DisplayColumns[ColumnName].OwnerDraw = true;             // manually draw cells
 
 
-                // Handlers are attached per call, so each column set up adds another subscription
-                // on the grid; UnsetGridColumn detaches them.
+                // The handlers are static, so removing before adding leaves one subscription per
+                // grid however many columns (or TypedTag instances) are set up; they stay attached
+                // and skip columns without "TypedTag".
+                grid.ZendeLia_OnButtonClick -= grid_ZendeLia_OnButtonClick;                // avoid duplicate event
                 grid.ZendeLia_OnButtonClick += grid_ZendeLia_OnButtonClick;                 // add event
+                grid.AfterColEdit -= grid_AfterColEdit;                                 // avoid duplicate event
                 grid.AfterColEdit += grid_AfterColEdit;                                 // trim invalid after edit
 
                 // populate value items
@@ -318,9 +321,6 @@ namespace ZendeLia
                 grid.Splits[0].DisplayColumns[ColumnName].Locked = true;               // lock column
                 grid.Splits[0].DisplayColumns[ColumnName].Button = false;               // option - hide button
                 grid.Splits[0].DisplayColumns[ColumnName].OwnerDraw = false;            // stop manually drawing cells
-
-                grid.ZendeLia_OnButtonClick -= grid_ZendeLia_OnButtonClick;                // remove event
-                grid.AfterColEdit -= grid_AfterColEdit;                                 // trim invalid after edit
 
                 // clear value items
                 grid.Columns[ColumnName].ValueItems.Values.Clear();
@@ -538,7 +538,7 @@ namespace ZendeLia
             this.tagChecked = new TypedTag(text);
         }
 
-        private void grid_AfterColEdit(object sender, C1.Win.C1TrueDBGrid.ColEventArgs e)
+        private static void grid_AfterColEdit(object sender, C1.Win.C1TrueDBGrid.ColEventArgs e)
         {
             ZendeLiaGrid grid = (ZendeLiaGrid)sender;
             System.Data.DataColumn dc = ((System.Data.DataTable)grid.ZendeLia_BindingSource.DataSource).Columns[e.Column.DataColumn.DataField];
@@ -548,16 +548,16 @@ namespace ZendeLia
             {
                 // Drops any typed tag not in the column's allowed list, keeping the typed order.
                 TypedTag t = (TypedTag)new TypedTag(e.Column.DataColumn.Value).Intersect((TypedTag)dc.ExtendedProperties["TypedTag"]);
-                // Assumes the cell value is already a TypedTag; the value is rewritten only when
+                // The cell value may be a TypedTag or a string; the value is rewritten only when
                 // trimming changed it.
-                if (!t.ToString().Equals(((TypedTag)e.Column.DataColumn.Value).ToString()))
+                if (!t.ToString().Equals(Convert.ToString(e.Column.DataColumn.Value)))
                 {
                     e.Column.DataColumn.Value = t;
                 }
             }
         }
 
-        private void grid_ZendeLia_OnButtonClick(object sender, ZendeLia_ColEventArgs e)
+        private static void grid_ZendeLia_OnButtonClick(object sender, ZendeLia_ColEventArgs e)
         {
             ZendeLiaGrid grid = (ZendeLiaGrid)sender;
             System.Data.DataColumn dc = ((System.Data.DataTable)grid.ZendeLia_BindingSource.DataSource).Columns[e.Column.DataColumn.DataField];
