@@ -198,7 +198,7 @@ namespace ZendeLia {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode() ^ Value;
+            return Value.GetHashCode();
         }
 
         public static int Compare(TypedTimeOfDay Data1, TypedTimeOfDay Data2) {
