@@ -20,7 +20,7 @@ namespace ZendeLia
             {
                 Directory.CreateDirectory(DestinationPath);
             }
-            string strFile = Path.Combine(DestinationPath, string.Format("DBUpdate_1125_{0}.log", DateTimeEx.ToYYYYMMDDHHMM(DateTime.Today)));
+            string strFile = Path.Combine(DestinationPath, string.Format("DBUpdate_1125_{0}.log", DateTime.Now.ToString("yyyyMMddHHmm")));
             this._logFile = File.CreateText(strFile);
         }
 
