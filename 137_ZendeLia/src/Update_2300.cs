@@ -273,11 +273,11 @@ namespace ZendeLia
                                 {
                                     string EventDate = DateTimeEx.ToYYYYMMDDHHMM(((int)dr["EventDate"]).ToDateTime());
                                     string EventType = dr["EventType"] is DBNull ? "" : (string)dr["EventType"];
-                                    string RespReq = DateTimeEx.ToYYYYMMDDHHMM(((int)dr["ResponseReq"]).ToDateTime());
-                                    string RespAct = DateTimeEx.ToYYYYMMDDHHMM(((int)dr["ResponseAct"]).ToDateTime());
-                                    string CompReq = DateTimeEx.ToYYYYMMDDHHMM(((int)dr["CompletionReq"]).ToDateTime());
-                                    string CompAct = DateTimeEx.ToYYYYMMDDHHMM(((int)dr["CompletionAct"]).ToDateTime());
-                                    string DueDate = DateTimeEx.ToYYYYMMDDHHMM(((int)dr["DueDate"]).ToDateTime());
+                                    string RespReq = dr["ResponseReq"] is DBNull ? "" : DateTimeEx.ToYYYYMMDDHHMM(((int)dr["ResponseReq"]).ToDateTime());
+                                    string RespAct = dr["ResponseAct"] is DBNull ? "" : DateTimeEx.ToYYYYMMDDHHMM(((int)dr["ResponseAct"]).ToDateTime());
+                                    string CompReq = dr["CompletionReq"] is DBNull ? "" : DateTimeEx.ToYYYYMMDDHHMM(((int)dr["CompletionReq"]).ToDateTime());
+                                    string CompAct = dr["CompletionAct"] is DBNull ? "" : DateTimeEx.ToYYYYMMDDHHMM(((int)dr["CompletionAct"]).ToDateTime());
+                                    string DueDate = dr["DueDate"] is DBNull ? "" : DateTimeEx.ToYYYYMMDDHHMM(((int)dr["DueDate"]).ToDateTime());
                                     string Status = dr["Status"] is DBNull ? "" : (string)dr["Status"];
                                     string Violation = dr["Violation"] is DBNull ? "" : (string)dr["Violation"];
                                     string Created = dr["Created"] is DBNull ? "" : (string)dr["Created"];
@@ -381,7 +381,10 @@ namespace ZendeLia
                                             this._logFile.WriteError(String.Format("Failed to copy Event Journal template '{0}':\n{1}", strSource, ex));
                                             break;
                                         }
-                                        dicTemplate.Add((string)dr["TemplateName"], name);
+                                        if (!dicTemplate.ContainsKey((string)dr["TemplateName"]))
+                                        {
+                                            dicTemplate.Add((string)dr["TemplateName"], name);
+                                        }
 
                                         strQuery = "INSERT INTO JournalTemplates (FacDir, TemplateName, TemplateFile) VALUES (@facDir, @templateName, @fileName)";
                                         sqlParams = new SqlParams(new ZendeLiaSqlParam[] { new ZendeLiaSqlParam("@facDir", strFacDir, SqlDbType.NText),
