@@ -100,8 +100,8 @@ namespace ZendeLia
                 if (_progress != null)
                     _progress.Status = string.Format(_strProgress, ZendeLia.SharedResources.Properties.Resources.RequiredDbVersion) + "\nStep:  24.00\nModify DataNotes to set default UserName...";
                 // The empty or NULL UserName values have to be filled before ModifyAndCreateTables
-                // makes the column NOT NULL. Here, though, the column is altered before this
-                // update runs.
+                // makes the column NOT NULL, so that step fills them first, and this pass finds
+                // nothing left to change.
                 bResult = bResult && _sql.Execute("UPDATE DataNotes SET UserName = 'user' WHERE UserName = '' OR UserName IS NULL");
                 if (bResult)
                     _logFile.WriteInformation("Updated DataNotes table to correct empty UserName entries.");
@@ -551,6 +551,7 @@ namespace ZendeLia
             }
             if (bResult)
             {
+                bResult = bResult && _sql.Execute("UPDATE DataNotes SET UserName = 'user' WHERE UserName = '' OR UserName IS NULL");
                 bResult = bResult && _sql.Execute("ALTER TABLE DataNotes ALTER COLUMN UserName VARCHAR(30) NOT NULL CASE");
                 if (bResult)
                     _logFile.WriteInformation("Altered UserName field in DataNotes table.");
@@ -910,6 +911,7 @@ namespace ZendeLia
                                             if (!_sql.DbPath.EqualsNoCase(path))
                                             {
                                                 // Move all files from the old log docs path to the new place...this should work even if there were no documents
+                                                List<string> copied = new List<string>();
                                                 try
                                                 {
                                                     tempPath = Path.Combine(_sql.DbPath, "LoggedDocs");
@@ -919,6 +921,7 @@ namespace ZendeLia
                                                         foreach (FileInfo fi in di.GetFiles("*.*"))
                                                         {
                                                             string fileName = Path.Combine(loggedPath, fi.Name);
+                                                            if (!File.Exists(fileName)) copied.Add(fileName);
                                                             File.Copy(fi.FullName, fileName, true);
                                                         }
                                                     }
@@ -927,11 +930,18 @@ namespace ZendeLia
                                                 {
                                                     bResult = false;
                                                     _logFile.WriteError("Error occurred while copying Logged Docs to new storage path:\n" + ex);
-                                                    // Partly copied documents are removed so that a
-                                                    // failed copy does not leave a half-filled
-                                                    // LoggedDocs folder. The Delete call is not guarded,
-                                                    // so an error from it escapes this method.
-                                                    Directory.Delete(loggedPath, true);     // Don't leave this directory in an incomplete state just in case it mattered in the future
+                                                    // The documents this pass copied in are removed
+                                                    // (documents already there stay), so that a failed
+                                                    // copy does not leave a half-filled LoggedDocs
+                                                    // folder. An error from the delete is logged.
+                                                    try
+                                                    {
+                                                        foreach (string f in copied) File.Delete(f);     // Don't leave this directory in an incomplete state just in case it mattered in the future
+                                                    }
+                                                    catch (Exception exDel)
+                                                    {
+                                                        _logFile.WriteError("Error removing LoggedDocs storage directory:\n" + exDel);
+                                                    }
                                                 }
                                                 if (bResult)
                                                     _logFile.WriteInformation("Successfully copied Logged Docs to new storage location.");
@@ -950,6 +960,7 @@ namespace ZendeLia
                                             if (!_sql.DbPath.EqualsNoCase(path))
                                             {
                                                 // Move all files from the old journal docs path to the new place...this should work even if there were no documents
+                                                List<string> copied = new List<string>();
                                                 try
                                                 {
                                                     tempPath = Path.Combine(_sql.DbPath, "JournalDocs");
@@ -959,6 +970,7 @@ namespace ZendeLia
                                                         foreach (FileInfo fi in di.GetFiles("*.*"))
                                                         {
                                                             string fileName = Path.Combine(journalPath, fi.Name);
+                                                            if (!File.Exists(fileName)) copied.Add(fileName);
                                                             File.Copy(fi.FullName, fileName, true);
                                                         }
                                                     }
@@ -967,7 +979,14 @@ namespace ZendeLia
                                                 {
                                                     bResult = false;
                                                     _logFile.WriteError("Error occurred while copying Journal Docs to new storage path:\n" + ex);
-                                                    Directory.Delete(journalPath, true);    // Don't leave this directory in an incomplete state just in case it mattered in the future
+                                                    try
+                                                    {
+                                                        foreach (string f in copied) File.Delete(f);    // Don't leave this directory in an incomplete state just in case it mattered in the future
+                                                    }
+                                                    catch (Exception exDel)
+                                                    {
+                                                        _logFile.WriteError("Error removing JournalDocs storage directory:\n" + exDel);
+                                                    }
                                                 }
                                                 if (bResult)
                                                     _logFile.WriteInformation("Successfully copied Journal Docs to new storage location.");
@@ -1216,7 +1235,7 @@ namespace ZendeLia
                                     try
                                     {
                                         // Convert the record into native structures...most of these were copied from TaskSchedSetupUIForm
-                                        GCHandle trig = GCHandle.Alloc((long)((ushort)(short)sched["TriggerType1"] | (ushort)(short)sched["TriggerType2"] << 16 | (ushort)(short)sched["TriggerType3"] | (ushort)(short)sched["TriggerType4"] << 16), GCHandleType.Pinned);
+                                        GCHandle trig = GCHandle.Alloc((long)((long)(ushort)(short)sched["TriggerType1"] | (long)(ushort)(short)sched["TriggerType2"] << 16 | (long)(ushort)(short)sched["TriggerType3"] << 32 | (long)(ushort)(short)sched["TriggerType4"] << 48), GCHandleType.Pinned);
                                         NativeMethods.TriggerUnion tout = (NativeMethods.TriggerUnion)Marshal.PtrToStructure(trig.AddrOfPinnedObject(), typeof(NativeMethods.TriggerUnion));
                                         trig.Free();
 
@@ -1236,12 +1255,11 @@ namespace ZendeLia
                                                 t.Triggers.Add(new TaskScheduler.DailyTrigger((short)sched["StartHour"], (short)sched["StartMinute"], (short)tout.dailyTrigger.DaysInterval));
                                                 break;
                                             case NativeMethods.TaskTriggerType.TimeTriggerMonthlyDate:
-                                                // DaysOfTheMonth is cut to its low byte, so only
-                                                // days 1 to 8 survive. Each bit becomes a 1 or 0
-                                                // entry, for example a byte of 5 gives
-                                                // {1,0,1,0,0,0,0,0}, and that 0/1 array is what gets
-                                                // passed to MonthlyTrigger.
-                                                int[] days = (new BitArray(new byte[] { (byte)tout.monthDateTrigger.DaysOfTheMonth })).Cast<bool>().Select(bit => bit ? 1 : 0).ToArray();
+                                                // Each set bit of DaysOfTheMonth stands for one day,
+                                                // bit 0 for day 1, and the day numbers are what gets
+                                                // passed to MonthlyTrigger. For example a value of 5
+                                                // gives {1,3}.
+                                                int[] days = Enumerable.Range(1, 31).Where(d => (((long)tout.monthDateTrigger.DaysOfTheMonth >> (d - 1)) & 1) != 0).ToArray();
                                                 t.Triggers.Add(new TaskScheduler.MonthlyTrigger((short)sched["StartHour"], (short)sched["StartMinute"], (int[])days, (TaskScheduler.MonthsOfTheYear)(short)tout.monthDateTrigger.Months));
                                                 break;
                                             case NativeMethods.TaskTriggerType.TimeTriggerMonthlyDOW:
@@ -1619,10 +1637,10 @@ namespace ZendeLia
                                         string imageName = "ZendeLia_A";
                                         int tempImage = groupRec["Icon"] is DBNull ? -1 : (int)groupRec["Icon"];
                                         // Icon 0 and icons outside the range 1 to 499 keep the
-                                        // default image. An index of at least images.Count but
-                                        // under 500 would throw. The last four characters are cut
+                                        // default image, as does an index of at least
+                                        // images.Count. The last four characters are cut
                                         // off as the ".png" extension.
-                                        if (tempImage > 0 && tempImage < 500)
+                                        if (tempImage > 0 && tempImage < 500 && tempImage < images.Count)
                                             imageName = images[tempImage].Substring(0, images[tempImage].Length - 4);   // Strip the .png extension
                                         sp = new SqlParams(
                                             new ZendeLiaSqlParam("@parentID", parentGroup, SqlDbType.Int),
