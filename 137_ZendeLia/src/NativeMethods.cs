@@ -446,6 +446,14 @@ namespace ZendeLia
             }
             return new IntPtr(1);
         }
+
+        /// <summary>
+        /// Releases an icon SHGetFileInfo handed out: it is no longer kept alive.
+        /// </summary>
+        public static bool DestroyIcon(IntPtr hIcon)
+        {
+            lock (_icons) return _icons.RemoveAll(i => i.Handle == hIcon) > 0;
+        }
         #endregion
 
         #region Memory, timing and math

@@ -31,8 +31,18 @@ namespace ZendeLia
             {
                 NativeMethods.SHGetFileInfo(File, (FileAttributes) 0, out structure, (uint) Marshal.SizeOf<NativeMethods.SHFILEINFO>(structure), NativeMethods.SHGFI.Icon | NativeMethods.SHGFI.SmallIcon | NativeMethods.SHGFI.UseFileAttributes);
             }
-            // Icon.FromHandle does not take ownership of the handle SHGetFileInfo returned.
-            return Icon.FromHandle(structure.hIcon);
+            // Icon.FromHandle does not take ownership of the handle SHGetFileInfo returned, so a
+            // copy is returned and the handle is destroyed.
+            Icon icon = Icon.FromHandle(structure.hIcon);
+            try
+            {
+                return (Icon) icon.Clone();
+            }
+            finally
+            {
+                icon.Dispose();
+                NativeMethods.DestroyIcon(structure.hIcon);
+            }
         }
 
         public static string GetFileType(string File)
