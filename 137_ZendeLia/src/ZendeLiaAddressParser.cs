@@ -48,14 +48,15 @@ namespace ZendeLia
                     originalAddress.StartsWith("https://", StringComparison.OrdinalIgnoreCase) ||
                     originalAddress.StartsWith("ftp://", StringComparison.OrdinalIgnoreCase))
                 {
-                    var slashIndex = originalAddress.IndexOf("/", 7);
+                    var hostStart = originalAddress.IndexOf("://") + 3;
+                    var slashIndex = originalAddress.IndexOf("/", hostStart);
                     if (slashIndex == -1)
                     {
-                        serverWithoutPort = originalAddress.Substring(7);
+                        serverWithoutPort = originalAddress.Substring(hostStart);
                     }
                     else
                     {
-                        serverWithoutPort = originalAddress.Substring(7, slashIndex - 7);
+                        serverWithoutPort = originalAddress.Substring(hostStart, slashIndex - hostStart);
                     }
 
                     if (!AllowSecuredUrl && serverWithoutPort.StartsWith("ftp."))
