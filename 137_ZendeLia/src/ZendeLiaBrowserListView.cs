@@ -113,18 +113,19 @@ namespace ZendeLia
         public void AddItem(ZendeLiaBrowserListViewItem item)
         {
             // Rebuilds an item by re-reading its own display text, so it relies on the layout
-            // AddItem writes: sub-items 2 to 4 must hold a size and two dates. Shortcut types
-            // store null there, which makes Convert.ToInt64 return 0 and makes DateTime.Parse
-            // throw, so only External items can be rebuilt this way. The date text is parsed back
-            // under the current culture.
+            // AddItem writes: for External items, sub-items 2 to 4 must hold a size and two dates.
+            // Shortcut types store null there, so they pass 0 and DateTime.MinValue instead, which
+            // AddItem does not display for them. The date text is parsed back under the current
+            // culture.
+            bool isExternal = (item.ItemType == ListViewItemType.External);
             AddItem(item.ItemType,                      // ItemType
                 SmallImageList.Images[item.ImageKey],   // ItemSmallImage
                 LargeImageList.Images[item.ImageKey],   // ItemLargeImage
                 item.SubItems[0].Text,                  // FileName
                 item.SubItems[1].Text,                  // FileType
-                Convert.ToInt64(item.SubItems[2].Text), // FileSize
-                DateTime.Parse(item.SubItems[3].Text),  // FileCreateDate
-                DateTime.Parse(item.SubItems[4].Text),  // FileModifiedDate
+                isExternal ? Convert.ToInt64(item.SubItems[2].Text) : 0, // FileSize
+                isExternal ? DateTime.Parse(item.SubItems[3].Text) : DateTime.MinValue,  // FileCreateDate
+                isExternal ? DateTime.Parse(item.SubItems[4].Text) : DateTime.MinValue,  // FileModifiedDate
                 item.LinkData);                         // ItemLink
         }
 
@@ -338,9 +339,9 @@ namespace ZendeLia
                             {
                                 using (Sql sql = new Sql())
                                 {
-                                    // The row's dates are joined with spaces and not quoted. An
-                                    // argument containing spaces splits into extra arguments for
-                                    // the started process.
+                                    // DataView.exe is given the view's DataViewID, the one
+                                    // argument it reads to open a view, so no name or date
+                                    // with spaces is split into extra arguments.
                                     if (sql != null && sql.ConnectionOpen)
                                     {
                                         // The name is passed as a parameter, not written into the
@@ -350,7 +351,7 @@ namespace ZendeLia
                                         if (dtDataView.Rows.Count > 0)
                                         {
                                             string process = "DataView.exe";
-                                            string args = string.Format("{0} {1} {2}", chosenItem.LinkData, dtDataView.Rows[0]["StartDate"], dtDataView.Rows[0]["EndDate"]);
+                                            string args = dtDataView.Rows[0]["DataViewID"].ToString();
                                             System.Diagnostics.Process.Start(process, args);
                                         }
                                     }
