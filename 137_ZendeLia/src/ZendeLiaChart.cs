@@ -1010,10 +1010,9 @@ namespace ZendeLia
                     case ChartDataType.Monthly:
                         ss.DataArray = new TypedDataArray();
 
-                        // Month count from the inclusive day span. For example, 1 Jan to 31 Dec of
-                        // a non-leap year is 365 days, and 365 * 12 / 365 = 12 months. Integer
-                        // division truncates any remainder.
-                        int months = (DateTimeEx.ToJulian(this._endDate) - DateTimeEx.ToJulian(this._startDate) + 1) * 12 / 365;
+                        // Month count from the calendar months spanned, inclusive. For example,
+                        // 1 Jan to 31 Dec gives 12 months.
+                        int months = (this._endDate.Year - this._startDate.Year) * 12 + this._endDate.Month - this._startDate.Month + 1;
                         for (int i = 0; i < months; i++)
                         {
                             DateTime dateMonth = DateTimeEx.FirstOfMonth(this.StartDate.AddMonths(i));
@@ -2683,7 +2682,7 @@ namespace ZendeLia
             Bitmap bmp = new Bitmap(this.DisplayBounds.Width, this.DisplayBounds.Height);
             this.DrawToBitmap(bmp, this.DisplayBounds);
 
-            Clipboard.SetData(DataFormats.Dib, bmp);
+            Clipboard.SetImage(bmp);
         }
 
         /// <summary>
@@ -3021,7 +3020,7 @@ namespace ZendeLia
                     new ZendeLiaSqlParam("@chartPrefs", serializedPrefs, SqlDbType.Xml, false),
                     new ZendeLiaSqlParam("@chartID", this.ChartID, SqlDbType.Int, false));
                 string sqlCommand = "UPDATE Charts SET ChartPrintPrefs = @chartPrefs WHERE ChartID = @chartID";
-                using (sql)
+                using (this._sql == null ? sql : null)
                 {
                     try
                     {
@@ -3066,7 +3065,7 @@ namespace ZendeLia
             Sql sql = this._sql ?? new Sql();
             SqlParams prs = new SqlParams(new ZendeLiaSqlParam("@chartID", chartID, SqlDbType.Int, false));
             string sqlCommand = "SELECT ChartPrintPrefs FROM Charts WHERE ChartID = @chartID";
-            using (sql)
+            using (this._sql == null ? sql : null)
             {
                 try
                 {
