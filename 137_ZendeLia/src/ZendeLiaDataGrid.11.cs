@@ -40,6 +40,8 @@ namespace ZendeLia
             }
 
             ShowBusy(true);
+            try
+            {
             // The layout is calculated before the dialog opens, so the page count passed to the
             // dialog matches the current settings.
             CalculatePageSizeAndMargins();
@@ -63,6 +65,7 @@ namespace ZendeLia
                 Int32 origEndPage = _printProperties.Document.PrinterSettings.ToPage;
 
                 List<Int32> summaryRows = new List<Int32>();
+                Dictionary<Int32, Boolean> origVisible = new Dictionary<Int32, Boolean>();
 
                 // Include the options specific to the parent window
                 PrintJobInfo info = new PrintJobInfo();
@@ -84,6 +87,8 @@ namespace ZendeLia
                 info.Options.Add("Row Striping", _rowStriping);
                 info.Options.Add("Worksheet Only", _printProperties.WorksheetOnly);
                 Boolean showPrintDialog = true;
+                try
+                {
                 // The dialog reopens after a preview so the user can adjust options and then
                 // print. It closes after a print, or when the user cancels.
                 while (showPrintDialog)
@@ -93,8 +98,8 @@ namespace ZendeLia
                     {
                         if (form.ShowDialog(this.FindForm(), null) == DialogResult.OK)
                         {
-                            // The list is rebuilt on every pass, so only the rows changed by the
-                            // last accepted pass are flipped back afterwards.
+                            // The list is rebuilt on every pass, so only the rows recorded by the
+                            // last accepted pass are set back afterwards.
                             summaryRows = new List<Int32>();
 
                             // show or hide the group header
@@ -102,14 +107,17 @@ namespace ZendeLia
                             {
                                 if (_orientation == GridOrientation.Inverted)
                                 {
+                                    if (!origVisible.ContainsKey(0)) origVisible.Add(0, Cols[0].Visible);
                                     Cols[0].Visible = info.Options["Group Headers"];
                                 }
                                 else
                                 {
+                                    if (!origVisible.ContainsKey(0)) origVisible.Add(0, Rows[0].Visible);
                                     Rows[0].Visible = info.Options["Group Headers"];
                                 }
                                 // Index 0 is recorded whether or not its visibility actually
-                                // changed. The restore step toggles every recorded index.
+                                // changed. The restore step sets every recorded index back to its
+                                // original visibility.
                                 summaryRows.Add(0);
                             }
 
@@ -124,6 +132,7 @@ namespace ZendeLia
                                     RowAttributes attribs = (RowAttributes)Cols[i].UserData;
                                     if (attribs.IsSummary)
                                     {
+                                        if (!origVisible.ContainsKey(i)) origVisible.Add(i, Cols[i].Visible);
                                         Cols[i].Visible = info.Options["Column Summaries"];
                                         summaryRows.Add(i);
                                     }
@@ -136,6 +145,7 @@ namespace ZendeLia
                                     RowAttributes attribs = (RowAttributes)Rows[i].UserData;
                                     if (attribs.IsSummary)
                                     {
+                                        if (!origVisible.ContainsKey(i)) origVisible.Add(i, Rows[i].Visible);
                                         Rows[i].Visible = info.Options["Column Summaries"];
                                         summaryRows.Add(i);
                                     }
@@ -172,10 +182,12 @@ namespace ZendeLia
                             _printProperties.Document.PrinterSettings.Collate = info.Collate;
 
                             // The layout is recalculated with the chosen orientation and options.
-                            // The end page is then reset to the full new page count, overriding
-                            // the EndPage value already copied into ToPage above.
+                            // The end page is then reset to the full new page count, and for
+                            // All Pages ToPage is updated to match; a chosen page range stays.
                             CalculatePageSizeAndMargins();
                             info.EndPage = _gridRenderer.PageCount;
+                            if (info.Range == PrintRange.AllPages)
+                                _printProperties.Document.PrinterSettings.ToPage = info.EndPage;
 
                             switch (form.Action)
                             {
@@ -280,6 +292,9 @@ namespace ZendeLia
                     }
                 }
 
+                }
+                finally
+                {
                 // Restore settings
                 _hideColumnIcons = hideCols;
                 _hideDataNoteCellIcon = hideDataNotes;
@@ -298,25 +313,28 @@ namespace ZendeLia
                 _printProperties.Document.PrinterSettings.ToPage = origEndPage;
                 _printProperties.IsPrinting = false;
 
-                // Each recorded row or column is toggled back rather than set. This assumes it was
-                // visible before printing and that the dialog hid it. A row that was shown and
-                // left shown will end up hidden.
+                // Each recorded row or column is set back to the visibility it had before
+                // printing.
                 foreach (Int32 index in summaryRows)
                 {
                     // show or hide the group header
                     if (_orientation == GridOrientation.Inverted)
                     {
-                        Cols[index].Visible = !Cols[index].Visible;
+                        Cols[index].Visible = origVisible[index];
                     }
                     else
                     {
-                        Rows[index].Visible = !Rows[index].Visible;
+                        Rows[index].Visible = origVisible[index];
                     }
                 }
+                }
             }
-
-            RefreshDataView();
-            ShowBusy(false);
+            }
+            finally
+            {
+                RefreshDataView();
+                ShowBusy(false);
+            }
         }
         private void CalculatePageSizeAndMargins()
         {
