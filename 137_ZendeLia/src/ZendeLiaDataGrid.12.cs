@@ -673,8 +673,8 @@ namespace ZendeLia
                 if (e.Row == Rows.Fixed - 1)
                 {
                     int longest = -1;
-                    // Longest stays -1 when there are no data columns, and indexing with -1 below
-                    // would then fail.
+                    // Longest stays -1 when there are no data columns, and the row is then left
+                    // at its current height.
                     foreach (DVColumn col in _dvColumns)
                     {
                         if (col.Index >= Cols.Fixed)
@@ -684,6 +684,12 @@ namespace ZendeLia
                                 longest = col.Index;
                             }
                         }
+                    }
+
+                    if (longest == -1)
+                    {
+                        e.Cancel = true;
+                        return;
                     }
 
                     // Only the header row just above the data is sized, from the longest caption
