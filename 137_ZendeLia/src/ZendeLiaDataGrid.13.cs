@@ -94,23 +94,23 @@ namespace ZendeLia
 			if (_isDragging)
 			{ // Scroll if dragging is occuring and at far edge of grid
 				// In the inverted layout grid columns are laid out vertically in the display, so
-				// the vertical mouse position decides scrolling, yet it still changes LeftCol.
+				// the vertical mouse position decides scrolling, by one row height at a time.
 				if (_orientation == GridOrientation.Inverted)
-				{ // Scroll left or right
-					// Within 20 pixels of the bottom edge the grid scrolls forward one column per
+				{ // Scroll up or down
+					// Within 20 pixels of the bottom edge the grid scrolls forward one row per
 					// mouse move event, so scroll speed follows how often the mouse moves.
 					if (this.PointToClient(MousePosition).Y >= this.ClientRectangle.Bottom - 20)
 					{
 						if (this.PointToClient(MousePosition).Y <= this.ClientRectangle.Bottom)
 						{
-							this.LeftCol += 1;
+							this.ScrollPosition = new Point(this.ScrollPosition.X, this.ScrollPosition.Y - this.Rows.DefaultSize);
 						}
 					}
 					else if (this.PointToClient(MousePosition).Y >= this.Rows[this.Rows.Fixed].Top)
 					{
 						if (this.PointToClient(MousePosition).Y <= this.Rows[this.Rows.Fixed].Top + 20)
 						{
-							this.LeftCol -= 1;
+							this.ScrollPosition = new Point(this.ScrollPosition.X, this.ScrollPosition.Y + this.Rows.DefaultSize);
 						}
 					}
 					// Repaints the column holding the drop indicator; it is column 1 when a group
@@ -519,7 +519,7 @@ namespace ZendeLia
 							miMenuItem = new MenuItem("Column Properties", RightClick_ColumnProperties, System.Windows.Forms.Shortcut.CtrlJ);
 							miMenuItem.Enabled = blnSecurity;
 							intCols = new List<int>();
-							for (int intIndex = Selection.c1; intIndex <= Selection.c2; intIndex++)
+							for (int intIndex = (_orientation == GridOrientation.Inverted ? Selection.r1 : Selection.c1); intIndex <= (_orientation == GridOrientation.Inverted ? Selection.r2 : Selection.c2); intIndex++)
 							{
 								intCols.Add(intIndex);
 							}
