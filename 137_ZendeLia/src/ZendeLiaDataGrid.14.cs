@@ -287,9 +287,8 @@ namespace ZendeLia
                     // height, with a minimum of 19 pixels.
                     AutoSizeRows(Rows.Fixed, 0, Rows.Count - 1, Cols.Count - 1, 0, AutoSizeFlags.IgnoreMerged);
 
-                    // Rows are filtered by Index < Cols.Count, so only rows whose index is below
-                    // the column count take part in the maximum.
-                    int setHeight = Rows.OfType<Row>().Where(x => x.Index >= Rows.Fixed && x.Index < Cols.Count).Max(x => x.HeightDisplay);
+                    // Every data row below the fixed rows takes part in the maximum.
+                    int setHeight = Rows.OfType<Row>().Where(x => x.Index >= Rows.Fixed).Max(x => x.HeightDisplay);
                     _rowHeight = setHeight < 19 ? 19 : setHeight;
                     SetDirty(true);
                 }
