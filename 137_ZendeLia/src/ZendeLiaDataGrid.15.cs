@@ -43,8 +43,8 @@ namespace ZendeLia
             {
                 Graphics graphics;
                 // A null e.Graphics is replaced by a Graphics created here, which is disposed at
-                // the end because this method owns it. Later steps that call e.Graphics directly
-                // (the indicator strip and the drag arrows) still need e.Graphics to be non-null.
+                // the end because this method owns it. Later steps, including the indicator strip
+                // and the drag arrows, draw through that graphics.
                 if (e.Graphics == null)
                 {
                     graphics = CreateGraphics();
@@ -541,7 +541,7 @@ namespace ZendeLia
                                                             graphics2.DrawImage(imageList[i], i * 16 + i, 0, 16, 16);
                                                         }
                                                     }
-                                                    e.Graphics.DrawImage(bitmap, (_orientation == GridOrientation.Inverted) ? (e.Bounds.Right - num9) : (e.Bounds.X + 1), e.Bounds.Bottom - bitmap.Height - 1);
+                                                    graphics.DrawImage(bitmap, (_orientation == GridOrientation.Inverted) ? (e.Bounds.Right - num9) : (e.Bounds.X + 1), e.Bounds.Bottom - bitmap.Height - 1);
                                                 }
                                             }
                                             // Images from GetImage are disposed here, so each call
@@ -574,11 +574,11 @@ namespace ZendeLia
                                 }
                                 if (_orientation == GridOrientation.Inverted || num2 > _dragIndex)
                                 {
-                                    e.Graphics.DrawImage(image2, e.Bounds.Right - image2.Width - 1, e.Bounds.Bottom - image2.Height - 1);
+                                    graphics.DrawImage(image2, e.Bounds.Right - image2.Width - 1, e.Bounds.Bottom - image2.Height - 1);
                                 }
                                 else if (num2 < _dragIndex)
                                 {
-                                    e.Graphics.DrawImage(image2, e.Bounds.X + 1, e.Bounds.Bottom - image2.Height - 1);
+                                    graphics.DrawImage(image2, e.Bounds.X + 1, e.Bounds.Bottom - image2.Height - 1);
                                 }
                                 // The resource getters hand out a new image on each access, so the
                                 // image is disposed after use.
