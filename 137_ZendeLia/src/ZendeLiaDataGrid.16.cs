@@ -495,9 +495,9 @@ namespace ZendeLia
                                     // instead of rows.
                                     int col = _dvType == DataViewType.Hourly ? c * (1440 / _periods) : c;
                                     progress.Status = string.Format("Pasting data ({0} of {1})", count, total);
-                                    // This bound check uses the unscaled c while the target column
-                                    // uses col. With a stride above 1, the two differ.
-                                    if (Selection.IsSingleCell || Selection.c1 + c <= Selection.c2)
+                                    // This bound check uses the same scaled col as the target
+                                    // column.
+                                    if (Selection.IsSingleCell || Selection.c1 + col <= Selection.c2)
                                     {
                                         if (IsCellValid(Selection.r1 + r, Selection.c1 + col) && CellEditAllowed(Selection.r1 + r, Selection.c1 + col))
                                         {
