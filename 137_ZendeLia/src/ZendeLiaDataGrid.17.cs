@@ -110,14 +110,17 @@ namespace ZendeLia
 							{
 								var parsedText = dataFormula.Parse(ctr.FormulaText, false, int.MaxValue);
 
-								// Saving always targets the facility's formula table, even when
-								// the formula was loaded as an internal one.
-								var sqlCmd = dataFacility.FacilitySql("UPDATE \"{0}Formula\" SET FormulaText = @text, Parsed = @parsed, Remark = @remark WHERE FormulaName = @name", dvcol.FacDir, sql);
+								// Saving targets InternalFormula for internal formulas and the
+								// facility's formula table otherwise.
+								var isInternal = dvcol.FormulaName.StartsWith("~");
+								var sqlCmd = isInternal
+									? "UPDATE InternalFormula SET FormulaText = @text, Parsed = @parsed, Remark = @remark WHERE FormulaName = @name"
+									: dataFacility.FacilitySql("UPDATE \"{0}Formula\" SET FormulaText = @text, Parsed = @parsed, Remark = @remark WHERE FormulaName = @name", dvcol.FacDir, sql);
 
 								var sp = new SqlParams(new ZendeLiaSqlParam("@text", ctr.FormulaText, SqlDbType.VarChar),
 											new ZendeLiaSqlParam("@parsed", string.IsNullOrEmpty(parsedText) ? "NULL" : parsedText, SqlDbType.VarChar),
 											new ZendeLiaSqlParam("@remark", ctr.Remark, SqlDbType.VarChar),
-											new ZendeLiaSqlParam("@name", dvcol.FormulaName, SqlDbType.VarChar));
+											new ZendeLiaSqlParam("@name", isInternal ? dvcol.FormulaName.Substring(1) : dvcol.FormulaName, SqlDbType.VarChar));
 
 								if (!sql.Execute(sqlCmd, sp))
 								{
