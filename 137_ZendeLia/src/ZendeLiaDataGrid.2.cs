@@ -207,9 +207,8 @@ namespace ZendeLia
                                                     }
                                                 }
                                                 // The array is added only when dtData has rows.
-                                                // Together with the qualifying check, this decides
-                                                // how many entries _dataList gets for the [j - 1]
-                                                // lookups below.
+                                                // The cells below read each column's own DataArray,
+                                                // so a column without an entry here shifts nothing.
                                                 _dataList.Add(arrayData);
                                                 // The column gets a clone, so later changes to the
                                                 // column's array don't reach the one in _dataList.
@@ -276,7 +275,7 @@ namespace ZendeLia
                                         {
                                             for (int j = 1; j < _dvColumns.Count; j++)
                                             {
-                                                TypedData valueTD = _dataList[j - 1].GetElementByDateTime(middleOfRow);
+                                                TypedData valueTD = _dvColumns[j].DataArray.GetElementByDateTime(middleOfRow);
                                                 if (valueTD == null)
                                                 {
                                                     gridRow[j] = null;
@@ -664,7 +663,7 @@ namespace ZendeLia
                                                 break;
                                             }
                                         }
-                                        SetRowVisibility(gridRow.Index, !_intermittent || (_intermittent && gridRow.IsEmpty()));
+                                        SetRowVisibility(gridRow.Index, !_intermittent || (_intermittent && !gridRow.IsEmpty()));
                                     }
                                     // Check periodically and cancel if the user clicks Cancel on the progress dialog
                                     if (!progress.Continue)
