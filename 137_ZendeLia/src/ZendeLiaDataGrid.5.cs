@@ -616,11 +616,11 @@ namespace ZendeLia
                         // data point indexes back onto the first frozen columns, or rows if the
                         // view is inverted after DoInversion. FrozenIndexes holds only entries
                         // whose UserData was non-null, so it can be shorter than FrozenCount and
-                        // then indexing it throws.
+                        // then only the saved entries are written back.
                         int i, fidx = 0;
                         if (_orientation == GridOrientation.Normal)
                         {
-                            for (i = Cols.Fixed; i < Cols.Fixed + FrozenCount; i++)
+                            for (i = Cols.Fixed; i < Cols.Fixed + FrozenCount && fidx < FrozenIndexes.Count; i++)
                             {
                                 Cols[i].UserData = FrozenIndexes[fidx++];
                             }
@@ -628,7 +628,7 @@ namespace ZendeLia
                         }
                         else
                         {
-                            for (i = Rows.Fixed; i < Rows.Fixed + FrozenCount; i++)
+                            for (i = Rows.Fixed; i < Rows.Fixed + FrozenCount && fidx < FrozenIndexes.Count; i++)
                             {
                                 Rows[i].UserData = FrozenIndexes[fidx++];
                             }
