@@ -200,7 +200,7 @@ namespace ZendeLia
             int frozen = Cols.Frozen;
             // Integer UserData is saved here and put back at the end, because summary
             // recalculation can replace it. A null entry is stored as -1 and is not restored.
-            int[] userdata = new int[Cols.Count];
+            int[] userdata = new int[_orientation == GridOrientation.Inverted ? Rows.Count : Cols.Count];
 
             if (_orientation == GridOrientation.Inverted)
             {
@@ -596,8 +596,9 @@ namespace ZendeLia
                         this.Selection.c1,
                         CurrentTypedData)
                 };
-                // A new edit is pushed only onto the undo stack. The redo stack is left as it is.
+                // A new edit is pushed onto the undo stack and the redo stack is cleared.
                 _undoRedo.UndoStack.Push(UndoList);
+                _undoRedo.RedoStack.Clear();
                 UpdateUndoRedoStatus();
             }
         }
@@ -810,6 +811,7 @@ namespace ZendeLia
             if(UndoList.Count > 0)
             {
                 _undoRedo.UndoStack.Push(UndoList);
+                _undoRedo.RedoStack.Clear();
             }
 
             UpdateValues(RedoUndoList, false);
