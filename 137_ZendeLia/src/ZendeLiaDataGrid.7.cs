@@ -461,6 +461,7 @@ namespace ZendeLia
                             this._dvColumns.RemoveColumnAtIndex(index);
                             this._dvColumns.InsertColumn(dvColumn, userData + (this.Rows.Frozen - Index));
                             this.Rows.Frozen--;
+                            --index;
                         }
                         else
                             ++num;
@@ -496,6 +497,7 @@ namespace ZendeLia
                             this._dvColumns.RemoveColumnAtIndex(index);
                             this._dvColumns.InsertColumn(dvColumn, userData + (this.Cols.Frozen - Index));
                             this.Cols.Frozen--;
+                            --index;
                         }
                         else
                             ++num;
