@@ -382,7 +382,7 @@ namespace ZendeLia
 								else
 								{
 									var rowDateTime = ((RowAttributes)Rows[r].UserData).RowDateTime;
-									string cellText = Rows[r][0].ToString();
+									string cellText = Convert.ToString(Rows[r][0]);
 									// Falls back to the formatted row date when the row-header
 									// cell is empty.
 									if (string.IsNullOrWhiteSpace(cellText))
@@ -508,11 +508,11 @@ namespace ZendeLia
 												while (line != null)
 												{
 													// With both a date column and summaries, the first
-													// line whose first character is not a digit is taken
+													// line that is blank or whose first character is not a digit is taken
 													// as the start of the summary block, and the import
 													// stops there.
 													if (frm.TextDateColumn && frm.TextSummaries)
-														if (!StringEx.ContainsOnlyDigits(line.Substring(0, 1)))
+														if (line.Length == 0 || !StringEx.ContainsOnlyDigits(line.Substring(0, 1)))
 															return;
 													string[] parsedLine = line.Split(",".ToCharArray());
 													int col = Cols.Fixed;
@@ -544,9 +544,9 @@ namespace ZendeLia
 														col++;
 													}
 													row++;
-													// Reading stops once the next grid row is a summary
+													// Reading stops once the grid has no more rows or the next grid row is a summary
 													// row, so extra lines in the file are ignored.
-													if (((RowAttributes)Rows[row].UserData).IsSummary)
+													if (row >= Rows.Count || ((RowAttributes)Rows[row].UserData).IsSummary)
 														break;
 													line = sr.ReadLine();
 													if (!progress.Continue)
@@ -621,7 +621,7 @@ namespace ZendeLia
 																		// The loop stops before LastDataEntryCell's row.
 																		// Sheet row r is written to grid row r, so imported
 																		// values keep the sheet's row positions.
-																		for (int r = (frm.TextColumnHeaders ? (table.Rows[0][0] == null ? 2 : 1) : 0); r < row; r++)
+																		for (int r = (frm.TextColumnHeaders ? (table.Rows[0][0] == null ? 2 : 1) : 0); r < row && r < table.Rows.Count; r++)
 																		{
 																			for (int c = (frm.TextDateColumn ? 1 : 0); c < _dvColumns.Count; c++)
 																			{
