@@ -35,7 +35,7 @@ namespace ZendeLia
                 {
                     for (int new_row = Selection.r1 + 1; new_row < Rows.Count; new_row++)
                     {
-                        if (!((RowAttributes)Rows[new_row].UserData).IsSummary &&
+                        if (!IsSummaryCell(new_row, Selection.c1) &&
                             new TypedData(this[new_row, Selection.c1]) == findMe)
                         {
                             foundRow = new_row;
@@ -50,7 +50,7 @@ namespace ZendeLia
                         // selection. The selected row is excluded from both passes.
                         for (int new_row = Rows.Fixed; new_row < Selection.r1; new_row++)
                         {
-                            if (!((RowAttributes)Rows[new_row].UserData).IsSummary &&
+                            if (!IsSummaryCell(new_row, Selection.c1) &&
                                 new TypedData(this[new_row, Selection.c1]) == findMe)
                             {
                                 foundRow = new_row;
@@ -64,7 +64,7 @@ namespace ZendeLia
                 {
                     for (int new_row = Selection.r1 - 1; new_row >= Rows.Fixed; new_row--)
                     {
-                        if (!((RowAttributes)Rows[new_row].UserData).IsSummary &&
+                        if (!IsSummaryCell(new_row, Selection.c1) &&
                             new TypedData(this[new_row, Selection.c1]) == findMe)
                         {
                             foundRow = new_row;
@@ -79,7 +79,7 @@ namespace ZendeLia
                         // mirroring the forward wrap.
                         for (int new_row = Rows.Count - 1; new_row > Selection.r1; new_row--)
                         {
-                            if (!((RowAttributes)Rows[new_row].UserData).IsSummary &&
+                            if (!IsSummaryCell(new_row, Selection.c1) &&
                                 new TypedData(this[new_row, Selection.c1]) == findMe)
                             {
                                 foundRow = new_row;
@@ -100,7 +100,7 @@ namespace ZendeLia
                     {
                         for (int new_row = Selection.r1 + 1; new_row < Rows.Count; new_row++)
                         {
-                            if (!((RowAttributes)Rows[new_row].UserData).IsSummary &&
+                            if (!IsSummaryCell(new_row, new_col) &&
                                 new TypedData(this[new_row, new_col]) == findMe)
                             {
                                 foundRow = new_row;
@@ -111,13 +111,13 @@ namespace ZendeLia
 
                         if (foundRow > -1) break;
 
-                        // In the starting column, rows above the selection are not scanned in this
-                        // pass; that is only done for later columns.
-                        if (new_col > Selection.c1)
+                        // Rows above the selection are scanned next; in later columns the
+                        // selected row is included as well.
+                        if (new_col >= Selection.c1)
                         {
-                            for (int new_row = Rows.Fixed; new_row < Selection.r1; new_row++)
+                            for (int new_row = Rows.Fixed; new_row < (new_col > Selection.c1 ? Selection.r1 + 1 : Selection.r1); new_row++)
                             {
-                                if (!((RowAttributes)Rows[new_row].UserData).IsSummary &&
+                                if (!IsSummaryCell(new_row, new_col) &&
                                     new TypedData(this[new_row, new_col]) == findMe)
                                 {
                                     foundRow = new_row;
@@ -138,7 +138,7 @@ namespace ZendeLia
                         {
                             for (int new_row = Rows.Fixed; new_row < Rows.Count; new_row++)
                             {
-                                if (!((RowAttributes)Rows[new_row].UserData).IsSummary &&
+                                if (!IsSummaryCell(new_row, new_col) &&
                                     new TypedData(this[new_row, new_col]) == findMe)
                                 {
                                     foundRow = new_row;
@@ -157,7 +157,7 @@ namespace ZendeLia
                     {
                         for (int new_row = Selection.r1 - 1; new_row >= Rows.Fixed; new_row--)
                         {
-                            if (!((RowAttributes)Rows[new_row].UserData).IsSummary &&
+                            if (!IsSummaryCell(new_row, new_col) &&
                                 new TypedData(this[new_row, new_col]) == findMe)
                             {
                                 foundRow = new_row;
@@ -174,7 +174,7 @@ namespace ZendeLia
                         {
                             for (int new_row = Rows.Count - 1; new_row >= Rows.Fixed; new_row--)
                             {
-                                if (!((RowAttributes)Rows[new_row].UserData).IsSummary &&
+                                if (!IsSummaryCell(new_row, new_col) &&
                                     new TypedData(this[new_row, new_col]) == findMe)
                                 {
                                     foundRow = new_row;
@@ -195,7 +195,7 @@ namespace ZendeLia
                         {
                             for (int new_row = Rows.Count - 1; new_row >= Rows.Fixed; new_row--)
                             {
-                                if (!((RowAttributes)Rows[new_row].UserData).IsSummary &&
+                                if (!IsSummaryCell(new_row, new_col) &&
                                     new TypedData(this[new_row, new_col]) == findMe)
                                 {
                                     foundRow = new_row;
@@ -264,6 +264,12 @@ namespace ZendeLia
             {
                 Select(foundRow, foundCol, true);
             }
+        }
+
+        private bool IsSummaryCell(int row, int col)
+        {
+            RowAttributes attributes = _orientation == GridOrientation.Inverted ? (RowAttributes)Cols[col].UserData : (RowAttributes)Rows[row].UserData;
+            return attributes != null && attributes.IsSummary;
         }
 
         /// <summary>
