@@ -54,13 +54,20 @@ namespace ZendeLia
                 Rectangle cellRect = _zendeLiaDataGrid.GetCellRect(_zendeLiaDataGrid.MouseRow, _zendeLiaDataGrid.MouseCol);
                 cellRect = _zendeLiaDataGrid.RectangleToScreen(cellRect);
 
-                // This pause blocks the UI thread for half a second before the note appears.
-                Thread.Sleep(500);
-
-                if (_cellNote != null)
+                // The note appears after half a second, unless the mouse has left the cell by then.
+                DataGridCellNote pendingNote = _cellNote;
+                System.Windows.Forms.Timer showTimer = new System.Windows.Forms.Timer();
+                showTimer.Interval = 500;
+                showTimer.Tick += delegate
                 {
-                    _cellNote.ShowNote(cellRect);
-                }
+                    showTimer.Stop();
+                    showTimer.Dispose();
+                    if (_cellNote != null && _cellNote == pendingNote)
+                    {
+                        _cellNote.ShowNote(cellRect);
+                    }
+                };
+                showTimer.Start();
             }
         }
         private void _zendeLiaDataGrid_MouseLeaveCell(object sender, RowColEventArgs e)
