@@ -276,7 +276,7 @@ namespace ZendeLia
             {
                 int result = 0;
                 byte[] myData = System.Text.Encoding.ASCII.GetBytes(Command + "\0");
-                if (Ddeml.DdeClientTransaction(myData, Command.Length, hConv, IntPtr.Zero, Ddeml.CF_TEXT, Ddeml.DataTypes_XTYP_EXECUTE, _ddeTimeout, ref result) != IntPtr.Zero)
+                if (Ddeml.DdeClientTransaction(myData, myData.Length, hConv, IntPtr.Zero, Ddeml.CF_TEXT, Ddeml.DataTypes_XTYP_EXECUTE, _ddeTimeout, ref result) != IntPtr.Zero)
                     bRetVal = true;
                 Ddeml.DdeDisconnect(hConv);
             }
@@ -523,7 +523,7 @@ namespace ZendeLia
                                     {
                                         if (myPrimaryDate.Minute > 0)
                                         {
-                                            myPrimaryDate = myPrimaryDate.Date + StringEx.ToTimeSpan((myPrimaryDate.AddHours(1).Hour).ToString("D2") + ":00", false);
+                                            myPrimaryDate = myPrimaryDate.AddHours(1).Date + StringEx.ToTimeSpan((myPrimaryDate.AddHours(1).Hour).ToString("D2") + ":00", false);
                                         }
                                     }
 
