@@ -433,9 +433,9 @@ namespace ZendeLia
 					this.GetChildControls(c, _ChildControls);
 				}
 			}
-			if (!string.IsNullOrEmpty(theControl.Name))
+			if (!string.IsNullOrEmpty(theControl.Name) && !_ChildControls.ContainsKey(theControl.Name))
 			{
-				// Hashtable.Add throws if two controls share a name.
+				// If two controls share a name, only the first one found is kept.
 				_ChildControls.Add(theControl.Name, theControl);
 			}
 		}
