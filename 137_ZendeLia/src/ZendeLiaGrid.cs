@@ -1184,19 +1184,19 @@ namespace ZendeLia
                 c.InvokeEx(x =>
                 {
                     SelectedRows.Clear();
+                    // Saved positions are re-added one by one. A position that no longer exists after the
+                    // refresh throws and is skipped.
+                    foreach (int rowID in _selectedRows)
+                    {
+                        try
+                        {
+                            SelectedRows.Add(this.DSRow(rowID));
+                        }
+                        catch (InvalidOperationException) { }
+                    }
                 });
             }
             catch (InvalidOperationException) { }
-            // Saved positions are re-added one by one. A position that no longer exists after the
-            // refresh throws and is skipped.
-            foreach (int rowID in _selectedRows)
-            {
-                try
-                {
-                    SelectedRows.Add(this.DSRow(rowID));
-                }
-                catch (InvalidOperationException) { }
-            }
 
             if (ZendeLia_AfterBusy != null) ZendeLia_AfterBusy(this, new EventArgs());
             suggestSelectionChanged = true;
@@ -2812,7 +2812,7 @@ namespace ZendeLia
             int row = this.RowContaining(e.Y);
 
             // Adjust for rows scrolled since the mouse went down
-            if (mouseDownFinalRow != DragThroughRow)
+            if (DragThroughRow >= 0 && mouseDownFinalRow != DragThroughRow)
             {
                 Row = DragThroughRow;
                 // Rows scrolled during the drag are offset. For example, down on row 5, final row
@@ -4220,11 +4220,12 @@ namespace ZendeLia
                 }
 
                 DataTable table = (DataTable)job.DataSource.DataSource;
-                if (job.RowNum < table.Rows.Count)
+                if (job.RowNum < job.DataSource.Count)
                 {
+                    DataRow dataRow = ((DataRowView)job.DataSource[job.RowNum]).Row;
                     if (table.Columns.Contains("__ID"))
                     {
-                        ll.Fields.Add("__ID", table.Rows[job.RowNum]["__ID"].ToString());
+                        ll.Fields.Add("__ID", dataRow["__ID"].ToString());
                     }
                     else
                     {
@@ -4232,7 +4233,7 @@ namespace ZendeLia
                     }
                     if (table.Columns.Contains("Dtl.__Visible"))
                     {
-                        ll.Fields.Add("Dtl.__Visible", !table.Rows[job.RowNum]["Dtl.__Visible"].ToString().Equals("0"));
+                        ll.Fields.Add("Dtl.__Visible", !dataRow["Dtl.__Visible"].ToString().Equals("0"));
                     }
                     else
                     {
@@ -4250,7 +4251,7 @@ namespace ZendeLia
                             {
                                 if (table.Columns.Contains(dataField))
                                 {
-                                    ll.Fields.Add(string.Format("Col{0}.Value", num), table.Rows[job.RowNum][dataField].ToString());
+                                    ll.Fields.Add(string.Format("Col{0}.Value", num), dataRow[dataField].ToString());
                                 }
                                 else
                                 {
@@ -4279,7 +4280,7 @@ namespace ZendeLia
                                 {
                                     if (table.Columns.Contains(dataField))
                                     {
-                                        ll.Fields.Add(string.Format("Dtl.Col{0}.Value", num), table.Rows[job.RowNum][dataField].ToString());
+                                        ll.Fields.Add(string.Format("Dtl.Col{0}.Value", num), dataRow[dataField].ToString());
                                     }
                                     else
                                     {
@@ -4375,7 +4376,7 @@ namespace ZendeLia
                     // are written.
                     File.Delete(dialog.FileName);
                     ExportToDelimitedFile(dialog.FileName, RowSelectorEnum.SelectedRows, ",", "\"", "\"", true);
-                    dataAudit.WriteAudit("Export " + DataClass.Text, dialog.FileName, null, DataClass.FacName, null);
+                    dataAudit.WriteAudit("Export " + DataClass?.Text, dialog.FileName, null, DataClass?.FacName, null);
                 }
             }
         }
