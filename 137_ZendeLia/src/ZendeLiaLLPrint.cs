@@ -1,6 +1,7 @@
 using combit.ListLabel20;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
 
@@ -246,19 +247,22 @@ namespace ZendeLia
                     && !(ex is EntryPointNotFoundException))
                 {
                     // _projectFile may still be null if the failure happened before it was
-                    // assigned, which would make Replace throw inside the catch.
-                    ErrorHandler.Show(String.Format(ZendeLia.SharedResources.Properties.Resources.err_Print, _projectFile.Replace('\\', '/')), ex);
+                    // assigned, so an empty name is shown in that case.
+                    ErrorHandler.Show(String.Format(ZendeLia.SharedResources.Properties.Resources.err_Print, (_projectFile ?? String.Empty).Replace('\\', '/')), ex);
                 }
                 return false;
             }
             finally
             {
                  // 8. Delete temporary files
-                System.IO.File.Delete(System.IO.Path.ChangeExtension(_projectFile, ".~lst"));
-                // These are the side files next to the temporary project file. File.Delete does
-                // not throw when a file is missing.
-                System.IO.File.Delete(System.IO.Path.ChangeExtension(_projectFile, ".lsp"));
-                System.IO.File.Delete(System.IO.Path.ChangeExtension(_projectFile, ".lsv"));
+                if (_projectFile != null)
+                {
+                    System.IO.File.Delete(System.IO.Path.ChangeExtension(_projectFile, ".~lst"));
+                    // These are the side files next to the temporary project file. File.Delete does
+                    // not throw when a file is missing.
+                    System.IO.File.Delete(System.IO.Path.ChangeExtension(_projectFile, ".lsp"));
+                    System.IO.File.Delete(System.IO.Path.ChangeExtension(_projectFile, ".lsv"));
+                }
 
                 // ... and then if there had been a change, set it back.
                 PrinterHelper.RestoreDefault(restore);
@@ -284,19 +288,19 @@ namespace ZendeLia
         public void SetWidths(double Width1 = 0.0, double Width2 = 0.0, double Width3 = 0.0, double Width4 = 0.0, double Width5 = 0.0, double Width6 = 0.0, double Width7 = 0.0, double Width8 = 0.0, double Width9 = 0.0, double Width10 = 0.0)
         {
             // Negative widths leave the previous value in place; zero is still written. Values are
-            // formatted with three decimals in the current culture, so 7.5 becomes "7.500".
+            // formatted with three decimals in the invariant culture, so 7.5 becomes "7.500".
             if (LL != null && !_isEditing)
             {
-                if (Width1 >= 0.0) LL.Core.LlDefineFieldExt("Width1", Width1.ToString("0.000"), LlFieldType.Numeric);
-                if (Width2 >= 0.0) LL.Core.LlDefineFieldExt("Width2", Width2.ToString("0.000"), LlFieldType.Numeric);
-                if (Width3 >= 0.0) LL.Core.LlDefineFieldExt("Width3", Width3.ToString("0.000"), LlFieldType.Numeric);
-                if (Width4 >= 0.0) LL.Core.LlDefineFieldExt("Width4", Width4.ToString("0.000"), LlFieldType.Numeric);
-                if (Width5 >= 0.0) LL.Core.LlDefineFieldExt("Width5", Width5.ToString("0.000"), LlFieldType.Numeric);
-                if (Width6 >= 0.0) LL.Core.LlDefineFieldExt("Width6", Width6.ToString("0.000"), LlFieldType.Numeric);
-                if (Width7 >= 0.0) LL.Core.LlDefineFieldExt("Width7", Width7.ToString("0.000"), LlFieldType.Numeric);
-                if (Width8 >= 0.0) LL.Core.LlDefineFieldExt("Width8", Width8.ToString("0.000"), LlFieldType.Numeric);
-                if (Width9 >= 0.0) LL.Core.LlDefineFieldExt("Width9", Width9.ToString("0.000"), LlFieldType.Numeric);
-                if (Width10 >= 0.0) LL.Core.LlDefineFieldExt("Width10", Width10.ToString("0.000"), LlFieldType.Numeric);
+                if (Width1 >= 0.0) LL.Core.LlDefineFieldExt("Width1", Width1.ToString("0.000", CultureInfo.InvariantCulture), LlFieldType.Numeric);
+                if (Width2 >= 0.0) LL.Core.LlDefineFieldExt("Width2", Width2.ToString("0.000", CultureInfo.InvariantCulture), LlFieldType.Numeric);
+                if (Width3 >= 0.0) LL.Core.LlDefineFieldExt("Width3", Width3.ToString("0.000", CultureInfo.InvariantCulture), LlFieldType.Numeric);
+                if (Width4 >= 0.0) LL.Core.LlDefineFieldExt("Width4", Width4.ToString("0.000", CultureInfo.InvariantCulture), LlFieldType.Numeric);
+                if (Width5 >= 0.0) LL.Core.LlDefineFieldExt("Width5", Width5.ToString("0.000", CultureInfo.InvariantCulture), LlFieldType.Numeric);
+                if (Width6 >= 0.0) LL.Core.LlDefineFieldExt("Width6", Width6.ToString("0.000", CultureInfo.InvariantCulture), LlFieldType.Numeric);
+                if (Width7 >= 0.0) LL.Core.LlDefineFieldExt("Width7", Width7.ToString("0.000", CultureInfo.InvariantCulture), LlFieldType.Numeric);
+                if (Width8 >= 0.0) LL.Core.LlDefineFieldExt("Width8", Width8.ToString("0.000", CultureInfo.InvariantCulture), LlFieldType.Numeric);
+                if (Width9 >= 0.0) LL.Core.LlDefineFieldExt("Width9", Width9.ToString("0.000", CultureInfo.InvariantCulture), LlFieldType.Numeric);
+                if (Width10 >= 0.0) LL.Core.LlDefineFieldExt("Width10", Width10.ToString("0.000", CultureInfo.InvariantCulture), LlFieldType.Numeric);
             }
         }
 
