@@ -39,9 +39,9 @@ namespace ZendeLia
             // Create a pen of the color we want to fill the border with.
             using (Pen border = new Pen(_borderColor, 1))
             {
-                // Get the clipping rectangle of the current graphics
+                // Get the client rectangle of the control
                 // minus one pixel so we can overdraw the border.
-                e.Graphics.DrawRectangle(border, new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1));
+                e.Graphics.DrawRectangle(border, new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1));
             }
         }
 
