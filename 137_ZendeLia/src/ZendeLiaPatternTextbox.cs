@@ -607,12 +607,13 @@ namespace ZendeLia
         #region General Editor
 
         /// <summary>
-        /// The preview panel shows only for Undefined, LineSelector, PatternSelector and
-        /// SymbolSelector. For every other type the caption and button fill the field.
+        /// The preview panel shows only for Undefined, ColorSelector, LineSelector, PatternSelector
+        /// and SymbolSelector. For every other type the caption and button fill the field.
         /// </summary>
         private void ToolWindowTypeChanged()
         {
             panel.Visible = _toolWindowType == ToolWindowType.Undefined ||
+                            _toolWindowType == ToolWindowType.ColorSelector ||
                             _toolWindowType == ToolWindowType.LineSelector ||
                             _toolWindowType == ToolWindowType.PatternSelector ||
                             _toolWindowType == ToolWindowType.SymbolSelector;
