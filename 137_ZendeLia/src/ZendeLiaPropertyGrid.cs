@@ -79,19 +79,25 @@ namespace ZendeLia
             ICustomPropertyList PropList = (ICustomPropertyList)(component);
 
             PropertyDescriptor[] pdc = new PropertyDescriptor[PropList.PublicProperties.Count];
+            int count = 0;
 
             for (int i = 0; i < PropList.PublicProperties.Count; i++)
             {
                 // We need to find the original PropertyDescriptor because it stores the "key" needed in GetValue/SetValue.
                 PropertyDescriptor p = orig.Find(PropList.PublicProperties[i].Name, true);
+                if (p == null)
+                {
+                    continue;
+                }
 
                 // The original descriptor is wrapped with a new CategoryAttribute, so the grid
                 // groups by the listed category instead of the declared one.
-                pdc[i] = TypeDescriptor.CreateProperty(p.ComponentType, 
+                pdc[count++] = TypeDescriptor.CreateProperty(p.ComponentType, 
                     p, new System.Attribute[1] { new CategoryAttribute(PropList.PublicProperties[i].Category) });
             }
 
             // We can't create a PropertyDescriptorCollection using Add()s, so...
+            Array.Resize(ref pdc, count);
             return new PropertyDescriptorCollection(pdc);
         }
     }
