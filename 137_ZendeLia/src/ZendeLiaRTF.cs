@@ -12,7 +12,7 @@ namespace ZendeLia
     {
         //char mappings from plain-text to rtf format
         private readonly string[] _plainChars = new string[] {
-            "\n", "\r\n", "{","}"
+            "\\", "\n", "\r\n", "{","}"
         };
 
         /// <summary>
@@ -20,7 +20,7 @@ namespace ZendeLia
         /// at the same position.
         /// </summary>
         private readonly string[] _rtfChars = new string[] {
-            "\\line ", "\\line ", "\\{","\\}"
+            "\\\\", "\\line ", "\\line ", "\\{","\\}"
         };
 
         //underline format types
@@ -333,8 +333,8 @@ namespace ZendeLia
         {
             //build header string
             string fontHeader = string.Format(@"{{\fonttbl{{\f0\fnil\fcharset0 {0};}}}}", this._fontFace);
-            // Index 0 is the auto color, 1 black, 2 white; a custom color becomes entry 3 but the
-            // body emits no \cf, so it does not recolor the text.
+            // Index 0 is the auto color, 1 black, 2 white; a custom color becomes entry 3 and the
+            // body selects it with \cf3.
             string colorHeader = @"{\colortbl ;\red0\green0\blue0;\red255\green255\blue255;";
 
             if (this._fontColor != Color.Black)
@@ -343,7 +343,7 @@ namespace ZendeLia
             }
 
             colorHeader += "}";
-            string theFormat = string.Format(@"\viewkind4\uc1\pard\f0\fs{0} {1}", this._fontSize, this._sb);
+            string theFormat = string.Format(@"\viewkind4\uc1\pard{2}\f0\fs{0} {1}", this._fontSize, this._sb, this._fontColor != Color.Black ? @"\cf3" : "");
 
             return string.Format(@"{{\rtf1\ansi\ansicpg1252\deff0\deflang1033{0}{1}{2}}}", fontHeader, colorHeader, theFormat);
         }
@@ -429,8 +429,8 @@ namespace ZendeLia
                             //at this point on will be appending text
                             if (headerFinished && !string.IsNullOrEmpty(token.Key.Trim()))
                             {
-                                //Append a backslash if the word is just a character and is a '{' or '}'
-                                if (token.Key == "{" || token.Key == "}")
+                                //Append a backslash if the word is just a character and is a '{', '}' or '\'
+                                if (token.Key == "{" || token.Key == "}" || token.Key == "\\")
                                 {
                                     this._sb.Append(@"\");
                                 }
@@ -451,8 +451,8 @@ namespace ZendeLia
         /// <returns>The text replaced.</returns>
         private string DoReplaceables(string Text)
         {
-            // Keeps newlines as RTF breaks and braces as literal text so appended content cannot
-            // break the group structure.
+            // Keeps newlines as RTF breaks and backslashes and braces as literal text so appended
+            // content cannot break the group structure.
             return StringEx.Replace(Text, this._plainChars, this._rtfChars);
         }
 #endregion

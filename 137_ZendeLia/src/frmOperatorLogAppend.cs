@@ -105,13 +105,13 @@ namespace ZendeLia
                 // With strike-out, the buffer is rebuilt from the plain text of the shown entry,
                 // so its earlier formatting is not kept.
                 _rtf.Clear();
-                _rtf.AppendText( @"\strike " );
+                _rtf.RtfString.Append( @"\strike " );
                 _rtf.AppendText( this.rtbCurrentEntry.Text );
-                _rtf.AppendText( @"\strike0 " );
+                _rtf.RtfString.Append( @"\strike0 " );
             }
             
             // Update the operator log book entry.
-            _rtf.AppendText( @"\line \line " );
+            _rtf.RtfString.Append( @"\line \line " );
             // The appended block is stamped with the current time and user, the same way new
             // entries are.
             _rtf.AppendFormat( ZendeLiaRTF.RtfFormat.None, 
