@@ -171,6 +171,20 @@ namespace ZendeLia
             if (Value2 > Maximum) Value2 = Maximum;
             UpdateValueRects();
         }
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (!Created) return;
+            rectTrack = ClientRectangle;
+            rectTrack.Inflate(-8, 0);
+            rectTrack.Y = 18;
+            rectTrack.Height = 4;
+            rectTicks = ClientRectangle;
+            rectTicks.Inflate(-13, 0);
+            rectTicks.Y = 6;
+            rectTicks.Height = 3;
+            UpdateValueRects();
+        }
         protected override void OnValueChanged(EventArgs e)
         {
             // Base ValueChanged is raised only for this control's own event args with a real item,
