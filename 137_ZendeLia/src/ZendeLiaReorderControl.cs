@@ -76,6 +76,21 @@ namespace ZendeLia
         {
             if (!this.DesignMode)
             {
+                // Removes the designer's sample group and tiles and adds one empty group at
+                // runtime. Every other member assumes Groups[0] exists and holds all tiles.
+                this.zendeLiaTileSlider.Groups[0].Tiles.Clear(true);
+
+                this.zendeLiaTileSlider.Groups.Clear(true);
+
+                Group g = new Group();
+
+                g.Name = "group1";
+                g.Text = "";
+
+                g.Visible = true;
+
+                this.zendeLiaTileSlider.Groups.Add(g);
+
                 // When "~ all ~" is present it always sits at index 0, and FacName and
                 // cmbFacility_SelectedIndexChanged rely on that position.
                 if (this._showFacilityDropDown)
@@ -111,21 +126,6 @@ namespace ZendeLia
                         this.cmbFacility.SelectedIndex = -1;
                     }
                 }
-
-                // Removes the designer's sample group and tiles and adds one empty group at
-                // runtime. Every other member assumes Groups[0] exists and holds all tiles.
-                this.zendeLiaTileSlider.Groups[0].Tiles.Clear(true);
-
-                this.zendeLiaTileSlider.Groups.Clear(true);
-
-                Group g = new Group();
-
-                g.Name = "group1";
-                g.Text = "";
-
-                g.Visible = true;
-
-                this.zendeLiaTileSlider.Groups.Add(g);
             }
 
             this.zendeLiaTileSlider.AllowChecking = false;
@@ -228,6 +228,9 @@ namespace ZendeLia
             }
 
             this.toolStrip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
+
+            this.ShowUpDown = this._showUpDown;
+            this.ShowFind = this._showFind;
 
             base.OnCreateControl();
         }
@@ -356,7 +359,7 @@ namespace ZendeLia
 
         private void btnMoveDown_Click(Object sender, EventArgs e)
         {
-            if (this._selectedTile != null && this._selectedTile.Index < this.zendeLiaTileSlider.Groups[0].Tiles.Count)
+            if (this._selectedTile != null && this._selectedTile.Index < this.zendeLiaTileSlider.Groups[0].Tiles.Count - 1)
             {
                 // Move the index...
                 this._selectedTile.Index = this._selectedTile.Index + 1;
