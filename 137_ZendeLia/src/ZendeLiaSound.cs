@@ -20,9 +20,9 @@ namespace ZendeLia {
             SND_RESOURCE = 0x00040004
         }
 
-		[DllImport("winmm.dll", SetLastError = true)]
+		[DllImport("winmm.dll", SetLastError = true, CharSet = CharSet.Unicode)]
 		static extern bool PlaySound(
-			[MarshalAs(UnmanagedType.BStr)] string pszSound,
+			[MarshalAs(UnmanagedType.LPWStr)] string pszSound,
 			IntPtr hmod, PlaySoundFlags fdwSound);
 
 
