@@ -82,18 +82,18 @@ namespace ZendeLia
             // the right and bottom that the face does not cover.
             e.Graphics.Clear(SystemColors.Control);
 
-            // With a shadow the face shrinks by 3 pixels, e.g. a 100x30 clip gives a 97x27 face at
+            // With a shadow the face shrinks by 3 pixels, e.g. a 100x30 control gives a 97x27 face at
             // the origin, leaving room for the offset shadow.
             Rectangle drawRectangle = _drawShadow ? new Rectangle(0, 0,
-                    e.ClipRectangle.Width - 3, e.ClipRectangle.Height - 3) : e.ClipRectangle;
+                    ClientRectangle.Width - 3, ClientRectangle.Height - 3) : ClientRectangle;
             
             // The shadow is painted before the face so the face covers all of it except the
             // 3-pixel offset at the right and bottom.
             if (DrawShadow)
             {
                 // Draw shadow behind button.
-                Rectangle shadowRect = new Rectangle(e.ClipRectangle.X + 3, e.ClipRectangle.Y + 3,
-                    e.ClipRectangle.Width - 3, e.ClipRectangle.Height - 3);
+                Rectangle shadowRect = new Rectangle(ClientRectangle.X + 3, ClientRectangle.Y + 3,
+                    ClientRectangle.Width - 3, ClientRectangle.Height - 3);
                 using (SolidBrush shadowBrush = new SolidBrush(_shadowColor))
                 {
                     e.Graphics.FillRectangle(shadowBrush, shadowRect);
@@ -157,8 +157,8 @@ namespace ZendeLia
                 new Size(), TextFormatFlags.TextBoxControl);
             // The text is centred in the face, not the whole control, when the shadow is on, e.g.
             // face width 97 and text width 40 gives x = 48 - 20 = 28.
-            int textX = ((_drawShadow ? e.ClipRectangle.Width - 3 : Width) / 2) - (textSize.Width / 2);
-            int textY = ((_drawShadow ? e.ClipRectangle.Height - 3 : Height) / 2) - (textSize.Height / 2);
+            int textX = ((_drawShadow ? ClientRectangle.Width - 3 : Width) / 2) - (textSize.Width / 2);
+            int textY = ((_drawShadow ? ClientRectangle.Height - 3 : Height) / 2) - (textSize.Height / 2);
             Point textPoint = new Point(textX, textY);
 
             // Draw text.
