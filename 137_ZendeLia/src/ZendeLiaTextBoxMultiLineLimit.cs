@@ -37,6 +37,7 @@ namespace ZendeLia
                 System.Media.SystemSounds.Beep.Play();
                 e.SuppressKeyPress = true;
             }
+            base.OnKeyDown(e);
         }
     }
 }
