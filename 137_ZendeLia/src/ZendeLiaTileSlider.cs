@@ -65,9 +65,10 @@ namespace ZendeLia
             }
 
             // Descriptions are recalculated because the number of characters that fit depends on
-            // the new CellWidth. This assumes at least one group exists.
-            foreach (ZendeLiaReorderTile t in Groups[0].Tiles.OfType<ZendeLiaReorderTile>())
-                t.CalculateDescription();
+            // the new CellWidth. Only the first group is used, and nothing is done when no group exists.
+            if (Groups.Count > 0)
+                foreach (ZendeLiaReorderTile t in Groups[0].Tiles.OfType<ZendeLiaReorderTile>())
+                    t.CalculateDescription();
 
             base.OnResize(e);
         }
@@ -78,14 +79,15 @@ namespace ZendeLia
         /// </summary>
         public int CalculateCharsFitted(string Text)
         {
-            Graphics g = CreateGraphics();
+            using (Graphics g = CreateGraphics())
+            {
+                int charsFitted, linesFilled;
+                Size proposedSize = new Size(CellWidth, _lineHeight);
 
-            int charsFitted, linesFilled;
-            Size proposedSize = new Size(CellWidth, _lineHeight);
+                g.MeasureString(Text, this.Font, proposedSize, new StringFormat(StringFormatFlags.LineLimit | StringFormatFlags.NoWrap), out charsFitted, out linesFilled);
 
-            g.MeasureString(Text, this.Font, proposedSize, new StringFormat(StringFormatFlags.LineLimit | StringFormatFlags.NoWrap), out charsFitted, out linesFilled);
-
-            return charsFitted;
+                return charsFitted;
+            }
         }
     }
 }
