@@ -54,7 +54,7 @@ namespace ZendeLia
             _gradientBackground = UseGradientBackground;
         }
 
-        public ZendeLiaToolStripRenderer(ProfessionalColorTable ColorTable) : base()
+        public ZendeLiaToolStripRenderer(ProfessionalColorTable ColorTable) : base(ColorTable)
         {
             _ColorTable = ColorTable;
         }
@@ -99,7 +99,7 @@ namespace ZendeLia
                     // other strips fall through to the base background.
                     if ((e.ToolStrip is ZendeLiaBindingNavigator) || ((e.ToolStrip is ZendeLiaToolStrip) && !((ZendeLiaToolStrip)e.ToolStrip).ZendeLia_IsStatus))
                     {
-                        Rectangle bounds = e.ToolStrip.Bounds;
+                        Rectangle bounds = new Rectangle(Point.Empty, e.ToolStrip.Size);
                         Color topColor = Color.FromArgb(255, 199, 216, 237);
                         Color bottomColor = Color.FromArgb(255, 216, 232, 245);
 
