@@ -41,16 +41,16 @@ namespace ZendeLia
         {
             int xyOffset = 3;
             // With a shadow the face shrinks by the offset so the shadow can show 3 px right and
-            // below; a 20x20 clip gives a 17x17 face.
-            Rectangle rect = DrawShadow ? new Rectangle(0, 0, e.ClipRectangle.Width - xyOffset, e.ClipRectangle.Height - xyOffset) : e.ClipRectangle;
+            // below; a 20x20 item gives a 17x17 face.
+            Rectangle rect = DrawShadow ? new Rectangle(0, 0, this.Width - xyOffset, this.Height - xyOffset) : new Rectangle(0, 0, this.Width, this.Height);
 
-            // A clip no larger than the offset leaves no face to draw, and a zero-sized rectangle
+            // An item no larger than the offset leaves no face to draw, and a zero-sized rectangle
             // cannot build the gradient brush.
             if (rect.Width <= 0 || rect.Height <= 0) return;
             e.Graphics.Clear(SystemColors.Control);
             if (DrawShadow)
             {
-                Rectangle shadowRect = new Rectangle(e.ClipRectangle.X + xyOffset, e.ClipRectangle.Y + xyOffset, e.ClipRectangle.Width - xyOffset, e.ClipRectangle.Height - xyOffset);
+                Rectangle shadowRect = new Rectangle(xyOffset, xyOffset, this.Width - xyOffset, this.Height - xyOffset);
                 // Disabled state is shown by lightening every colour by the same factor, here and
                 // for the fill, border and text.
                 using (SolidBrush shadowBrush = new SolidBrush(this.Enabled ? _shadowColor : ColorEx.Lighten(_shadowColor, 1.5f)))
@@ -115,8 +115,8 @@ namespace ZendeLia
             System.Drawing.Size strSize = TextRenderer.MeasureText(this.Text, this.Font, Size.Empty, TextFormatFlags.TextBoxControl);
             // Text is centred on the face, not the whole item, so with a shadow it stays centred
             // over the face instead of sliding toward the shadow.
-            int posX = ((DrawShadow ? e.ClipRectangle.Width - xyOffset : this.Width) / 2) - (strSize.Width / 2);
-            int posY = ((DrawShadow ? e.ClipRectangle.Height - xyOffset : this.Height) / 2) - (strSize.Height / 2);
+            int posX = ((DrawShadow ? this.Width - xyOffset : this.Width) / 2) - (strSize.Width / 2);
+            int posY = ((DrawShadow ? this.Height - xyOffset : this.Height) / 2) - (strSize.Height / 2);
             System.Drawing.Point point = new Point(posX, posY);
             TextRenderer.DrawText(e.Graphics, this.Text, this.Font, point, this.Enabled ? this.ForeColor : ColorEx.Lighten(this.ForeColor, 1.5f));
         }
