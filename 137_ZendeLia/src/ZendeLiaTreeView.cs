@@ -83,7 +83,10 @@ namespace ZendeLia
             {
                 foreColor = SystemColors.HighlightText;
                 backColor = SystemColors.Highlight;
-                nodeFont = new Font(nodeFont, FontStyle.Bold);
+                Font baseFont = nodeFont;
+                nodeFont = new Font(baseFont, FontStyle.Bold);
+                if (baseFont != e.Node.NodeFont)
+                    baseFont.Dispose();
             }
 
             TextFormatFlags format = TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
@@ -96,6 +99,8 @@ namespace ZendeLia
                 e.Graphics.FillRectangle(brush, bounds);
             }
             TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, bounds, foreColor, backColor, format);
+            if (nodeFont != e.Node.NodeFont)
+                nodeFont.Dispose();
             e.DrawDefault = false;
             base.OnDrawNode(e);
         }
