@@ -40,6 +40,7 @@ namespace ZendeLia
 	 public event EventHandler<ListenerReceiveEventArgs> CallbackReceived;
 
 	 private IAsyncResult _currentResult;
+	 private UdpState _currentState;
 	 private IPEndPoint _endPoint;
 	 private UdpClient _udpClient;
 
@@ -161,8 +162,9 @@ namespace ZendeLia
 		// Arms exactly one receive; the callback does not call BeginReceive again, so Start must
 		// be called once per packet wanted.
 		UdpState state = new UdpState(_endPoint, _udpClient);
-		// _currentResult records the latest request so that a callback from an earlier Start can
-		// be told apart and ignored.
+		// _currentState records the latest request before it is armed, so that a callback from an
+		// earlier Start can be told apart and ignored.
+		_currentState = state;
 		_currentResult = _udpClient.BeginReceive(ReceiveCallback, state);
 	 }
 
@@ -173,7 +175,7 @@ namespace ZendeLia
 	 private void ReceiveCallback(IAsyncResult asyncResult)
 	 {
 		//Verifies that this callback is for the latest BeginReceive request and not an older orphaned request.
-		if (asyncResult == _currentResult)
+		if (asyncResult.AsyncState == _currentState)
 		{
 		   // AsyncState is always the UdpState built in Start.
 		   UdpClient udpClient = ((UdpState)asyncResult.AsyncState).UDPClient;
