@@ -50,13 +50,13 @@ namespace ZendeLia
             /// <returns>A 32-bit signed integer hash code.</returns>
             public override int GetHashCode()
             {
-                // Overflow wraps instead of throwing. The hash is case-sensitive while Equals
-                // ignores case, so logins differing only in case can hash apart.
+                // Overflow wraps instead of throwing. The hash ignores case, as Equals does.
                 unchecked
                 {
                     // Username is left out so that changing it does not alter the hash of a stored
                     // login.
-                    return (7 * 11 + _server.GetHashCode()) * 11 + _database.GetHashCode();
+                    return (7 * 11 + System.StringComparer.OrdinalIgnoreCase.GetHashCode(_server)) * 11
+                        + System.StringComparer.OrdinalIgnoreCase.GetHashCode(_database);
                 }
             }
 
