@@ -122,14 +122,14 @@ namespace ZendeLia
 
 			// Initialize Finish Button
 			this._btnFinish = new ZendeLiaToolStripSquareButton();
-			this._btnFinish.Name = "btnNext";
+			this._btnFinish.Name = "btnFinish";
 			this._btnFinish.Alignment = ToolStripItemAlignment.Right;
 			this._btnFinish.AutoSize = false;
-			this._btnFinish.Text = "Next";
+			this._btnFinish.Text = this._finishText;
 			this._btnFinish.Image = ZendeLia.SharedResources.Properties.Resources.Next_16x;
-			this._btnFinish.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+			this._btnFinish.DisplayStyle = ToolStripItemDisplayStyle.Text;
 			this._btnFinish.TextImageRelation = TextImageRelation.TextBeforeImage;
-			this._btnFinish.ToolTipText = "Move to next page";
+			this._btnFinish.ToolTipText = "Finish the wizard";
 			this._btnFinish.Margin = new Padding(5, 2, 3, 2);
 			this._btnFinish.Visible = this._showFinishButton;
 			this._btnFinish.Click += _btnFinish_Click;
@@ -174,6 +174,9 @@ namespace ZendeLia
 			// Resize next and previous buttons
 			Size PrevPreferedSize = this._btnPrev.GetPreferredSize(this._btnPrev.Size);
 			Size NextPreferedSize = this._btnNext.GetPreferredSize(this._btnNext.Size);
+
+			// Finish is only available once the last page is reached.
+			this._btnFinish.Enabled = this._currPageIdx >= this.tabControl.TabPages.Count - 1;
 
 			// Gives both buttons the wider preferred width so they match. AutoSize is off, so this
 			// width stays fixed.
