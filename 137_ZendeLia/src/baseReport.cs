@@ -698,7 +698,7 @@ namespace ZendeLia
                 newFileName = newFileName.Replace("%m", ReportDate.ToString("MM"));
                 newFileName = newFileName.Replace("%#m", ReportDate.ToString("%M"));
                 newFileName = newFileName.Replace("%d", ReportDate.ToString("dd"));
-                newFileName = newFileName.Replace("%#d", ReportDate.ToString("%D"));
+                newFileName = newFileName.Replace("%#d", ReportDate.ToString("%d"));
 
                 // See if we should handle the include name
                 if(newFileName.Contains("%i") && !string.IsNullOrEmpty(IncludeName))
@@ -715,7 +715,7 @@ namespace ZendeLia
                         newIncName = newIncName.Replace("%m", ReportDate.ToString("MM"));
                         newIncName = newIncName.Replace("%#m", ReportDate.ToString("%M"));
                         newIncName = newIncName.Replace("%d", ReportDate.ToString("dd"));
-                        newIncName = newIncName.Replace("%#d", ReportDate.ToString("%D"));
+                        newIncName = newIncName.Replace("%#d", ReportDate.ToString("%d"));
                     }
 
                     // Clean up the include name the same way we do with the filename...
