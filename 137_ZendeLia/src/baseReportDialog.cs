@@ -82,6 +82,7 @@ namespace ZendeLia
 
 		public baseReportDialog(string strFacName)
 		{
+			InitializeComponent();
             _facName = strFacName;
 		}
 
