@@ -408,7 +408,7 @@ namespace ZendeLia
                     // Existing data is seeded into the trail only when auditing was off before;
                     // re-enabling leaves the log untouched.
                     if (success && !was)
-                        AddToAuditTrail(sql, strNameOrDirectory);
+                        success = AddToAuditTrail(sql, strNameOrDirectory);
                 }
                 Cursor.Current = Cursors.Default;
             }
@@ -420,8 +420,9 @@ namespace ZendeLia
         {
             bool success = true;
 
-            // IsActive is read through the 10-second cache, so a value cached just before enabling
-            // can still say inactive and skip the seeding.
+            // IsActive is read through the 10-second cache, so the cache is cleared first and a
+            // value cached just before enabling cannot skip the seeding.
+            dataAuditEx.CacheClear();
             if (!IsActive(sql.ServerName, sql.DatabaseName))
                 return false;
 
@@ -550,10 +551,11 @@ namespace ZendeLia
             else
                 dtCache = System.DateTime.Now;
 
-            // A single cached flag serves every server and database, so the first call after a
-            // clear decides the answer for both overloads until the cache expires.
-            if (!bAuditing.HasValue)
+            // The cached flag belongs to one server and database; a call for another one reads
+            // the answer afresh.
+            if (!bAuditing.HasValue || sCacheKey != ServerName + "|" + DatabaseName)
             {
+                sCacheKey = ServerName + "|" + DatabaseName;
                 if (!string.IsNullOrEmpty(ServerName) && !string.IsNullOrEmpty(DatabaseName))
                     bAuditing = Sql.GetOptionInt32(userVars.providerType, ServerName, DatabaseName, "Auditing") != 0 && dataAudit.IsLicensed(ServerName, DatabaseName);
                 else
@@ -564,6 +566,7 @@ namespace ZendeLia
         }
 
         static bool? bAuditing = null;
+        static string sCacheKey = null;
         static DateTime dtCache = System.DateTime.Now;
     }
     #endregion
