@@ -936,7 +936,7 @@ namespace ZendeLia
 			Print(strNameOrDirectory, reportName, requestedPrinter, null, null, editing, forceStockTemplate, isLabel, dataFromDLL, out PrintedToPaper);
 		}
         public virtual void Print(string strNameOrDirectory, string reportName, string requestedPrinter, object properties, string template, bool editing, bool forceStockTemplate, bool isLabel, bool dataFromDLL, out bool PrintedToPaper) {
-            PrintedToPaper = false;
+            PrintedToPaper = _printedToPaper = false;
             if (String.IsNullOrEmpty(reportName)) return;
             if (String.IsNullOrEmpty(strNameOrDirectory)) { strNameOrDirectory = FacName; }
             // in debug mode, holding Shift forces editing even if editing isn't requested
@@ -1028,10 +1028,11 @@ namespace ZendeLia
                         }
                         string projectName = "Operator10® Report Designer";
                         if (editing) {
-                            LL.Design(null, (owner == null) ? IntPtr.Zero : owner.Handle, projectName, LlProject.List, FileName, false);
+                            LL.Design(null, (owner == null) ? IntPtr.Zero : owner.Handle, projectName, isLabel ? LlProject.Label : LlProject.List, FileName, false);
                         }
                         else {
-                            LL.Print(null, LlProject.List, FileName, false, LlPrintMode.Preview | LlPrintMode.Export, LlBoxType.StandardAbort, (owner == null) ? IntPtr.Zero : owner.Handle, projectName, true, "");
+                            LL.Print(null, isLabel ? LlProject.Label : LlProject.List, FileName, false, LlPrintMode.Preview | LlPrintMode.Export, LlBoxType.StandardAbort, (owner == null) ? IntPtr.Zero : owner.Handle, projectName, true, "");
+                            PrintedToPaper = _printedToPaper;
                         }
                     }
                 }
