@@ -230,7 +230,7 @@ namespace ZendeLia
 
               g.Splits[0].DisplayColumns["MethodType"].Locked = !lockMode;
               g.Splits[0].DisplayColumns["MethodType"].Button = lockMode;
-              g.Splits[0].DisplayColumns["MethodType"].DropDownList = !lockMode;
+              g.Splits[0].DisplayColumns["MethodType"].DropDownList = lockMode;
               g.Splits[0].DisplayColumns["MethodType"].Style.BackColor = lockMode ? grid.Styles["Normal"].BackColor : SystemColors.ButtonFace;
               g.Splits[0].DisplayColumns["MethodType"].Style.ForeColor = lockMode ? grid.Styles["Normal"].ForeColor : SystemColors.WindowText;
             }
@@ -527,6 +527,7 @@ namespace ZendeLia
           if (inc == Int32.MinValue)
             inc = 0;
           inc = inc + 2; //update index
+          Row[PseudoIncrement] = inc;
 
           string query = dataFacility.FacilitySql("INSERT INTO {0}BioApp (Sort, Date, BioSiteName, BioSolid, Trips, Applied, AppliedType, AppliedBy, Remarks, UserValue1, UserValue2, UserValue3, UserValue4, MethodType) VALUES (@sort, @date, @bioSite, @bioSolid, @trips, @applied, @appliedType, @appliedBy, @remarks, @user1, @user2, @user3, @user4, @methodType)", strNameOrDirectory, sql);
           SqlParams sqlParams = new SqlParams(
@@ -546,8 +547,7 @@ namespace ZendeLia
             new ZendeLiaSqlParam("@methodType", Row["MethodType"]));
           result = result && sql.Execute(query, sqlParams);
 
-          // Writes the new Sort back to the row only after the insert succeeds, so later lookups
-          // by Sort hit the stored record.
+          // Writes the new Sort back to the row, so later lookups by Sort hit the stored record.
           if (result)
             Row[PseudoIncrement] = inc; //update
         }
