@@ -448,8 +448,8 @@ namespace ZendeLia
 					DataTable dt = dbSQL.ReadDataTable(sqlStatement, sp);
 
 					// dt_Patch uses the constructed type to keep or drop UnitType; Conventional
-					// and NonConventional then lose it, so their read of dt.Rows[0]["UnitType"]
-					// needs that column.
+					// and NonConventional then lose it, so their record takes the unit type from
+					// ChemType, which the WHERE clause matched.
 					dbChemical.dt_Patch(dt, null);
 					// Zero or several matching rows return null.
 					if (dt.Rows.Count == 1)
@@ -464,7 +464,7 @@ namespace ZendeLia
 								break;
 							case ChemicalType.Conventional:
 							case ChemicalType.NonConventional:
-								rec = new ChemicalRec(strResolvedDir, strParName, ChemType, (ChemicalUnitType)dt.Rows[0]["UnitType"]);
+								rec = new ChemicalRec(strResolvedDir, strParName, ChemType, (ChemicalUnitType)(int)ChemType);
 								break;
 							default:
 								break;
