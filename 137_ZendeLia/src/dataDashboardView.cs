@@ -184,6 +184,7 @@ namespace ZendeLia
                         else
                         {
                             ZendeLiaMessageBox.Show(string.Format(Resources.err_AlreadyExists, e.ProposedValue), null, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            e.ProposedValue = e.Row[e.Column];
                             e.Row.RejectChanges();
                         }
                     }
