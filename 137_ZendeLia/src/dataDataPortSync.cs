@@ -516,12 +516,12 @@ namespace ZendeLia {
 
               // DISTINCT includes UserID, so a facility shared by several users gets one line per
               // user.
-              DataTable Facility = sql.ReadDataTable("SELECT DISTINCT FacShortDir, FacDesc, UserID FROM Sync ORDER BY FacID");
+              DataTable Facility = sql.ReadDataTable("SELECT DISTINCT FacID, FacShortDir, FacDesc, UserID FROM Sync ORDER BY FacID");
               foreach (DataRow dr in Facility.Rows) {
                 outputFAC.WriteLine(string.Format("{0}\t{1}\t{2}", dr["FacShortDir"], dr["FacDesc"], dr["UserID"]));
               }
 
-              DataTable Locations = sql.ReadDataTable("SELECT DISTINCT LocName, FacID, LocDesc, UserID FROM Sync ORDER BY LocID");
+              DataTable Locations = sql.ReadDataTable("SELECT DISTINCT LocID, LocName, FacID, LocDesc, UserID FROM Sync ORDER BY LocID");
               foreach (DataRow dr in Locations.Rows) {
                 outputLOC.WriteLine(string.Format("{0}\t{1}\t{2}\t{3}", dr["FacID"], dr["LocName"], dr["LocDesc"], dr["UserID"]));
               }
