@@ -159,10 +159,10 @@ namespace ZendeLia
 
         public bool ItemExists(DataRow Row)
         {
-            // Both lookups must succeed for the row to count as existing: the ID must be known and
-            // the FacDir/LocName/ParName triple must already be in the view. Casting DVColumnID to
-            // int throws if the cell holds DBNull.
-            return DVColumns.GetColumnFromID((int)Row["DVColumnID"]) != null && DVColumns.GetColumnFromFLP(Row["FacDir"] as string, Row["LocName"] as string, Row["ParName"] as string) != null;
+            // The row counts as existing when another column of the view, one whose Index differs
+            // from the row's Order, already holds the same FacDir/LocName/ParName triple. Casting
+            // Order to int throws if the cell holds DBNull.
+            return DVColumns.Any(x => x.Index != (int)Row["Order"] && x.FacDir == Row["FacDir"] as string && x.LocName == Row["LocName"] as string && x.ParName == Row["ParName"] as string);
         }
         #endregion
 
@@ -774,9 +774,9 @@ namespace ZendeLia
                             newRow["DVColumnID"] = 0;
                             // Order is set to the same Index as the column.
                             newRow["Order"] = tmpMenuItem.Name == "mnuInsertBefore" ? insertAt : insertAt + 1;
-                            // The name comes from the position rather than from GetNextDVColName,
-                            // and it is not checked against names already in use.
-                            newRow["ColumnName"] = newDVColumn.Name = string.Format("Column{0:D3}", tmpMenuItem.Name == "mnuInsertBefore" ? insertAt : insertAt + 1);
+                            // The name comes from GetNextDVColName, which skips names already
+                            // in use.
+                            newRow["ColumnName"] = newDVColumn.Name = GetNextDVColName(_dvColumns);
                             newRow["FacDir"] = newDVColumn.FacDir = tmpFLP["FacDir"] as string;
                             newRow["FacName"] = newDVColumn.FacName = dataFacility.FacilityName(newDVColumn.FacDir, SqlDb);
                             newRow["LocName"] = newDVColumn.LocName = tmpFLP["LocName"] as string;
