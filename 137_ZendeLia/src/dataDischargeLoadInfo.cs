@@ -424,11 +424,12 @@ namespace ZendeLia
                                                         new ZendeLiaSqlParam("@id", Identity, SqlDbType.Int),
                                                         new ZendeLiaSqlParam("@parName", row["ParName"], SqlDbType.VarChar),
                                                         new ZendeLiaSqlParam("@value", row["Value"], SqlDbType.Float));
-                                // A failed insert only stops the copy when errors are shown;
-                                // otherwise the loop goes on with the remaining parameters.
-                                if (sql.Execute(newTruckSql, txt) == false && e.ShowError)
+                                // A failed insert stops the copy; the error is only shown when
+                                // errors are shown.
+                                if (sql.Execute(newTruckSql, txt) == false)
                                 {
-                                    ErrorHandler.Show(Resources.err_Database);
+                                    if (e.ShowError)
+                                        ErrorHandler.Show(Resources.err_Database);
                                     e.Success = false;
                                     return;
                                 }
