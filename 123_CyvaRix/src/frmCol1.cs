@@ -63,9 +63,9 @@ namespace CyvaRix
                     if (int.TryParse(rpt.SelectNodeTextOrReportError("Decimal"), out intValue))
                     {
                         // NumericUpDown throws if the value lies outside its range, which the
-                        // designer sets to 0 through 10; a stored Decimal of 11 or -1 would fail
-                        // here.
-                        this.nupdnDecimal.Value = intValue;
+                        // designer sets to 0 through 10, so a stored Decimal of 11 or -1 is
+                        // brought to the nearest end.
+                        this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, (decimal)intValue));
                     }
                     else
                     {
