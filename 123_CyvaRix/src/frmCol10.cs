@@ -80,8 +80,8 @@ namespace CyvaRix
                     if (isDecimalValueSet)
                     {
                         // The control allows only 0 to 10, and a stored value outside that range
-                        // makes this setter throw.
-                        this.nupdnDecimal.Value = decimalValue;
+                        // would make this setter throw, so it is brought to the nearest end.
+                        this.nupdnDecimal.Value = System.Math.Max(this.nupdnDecimal.Minimum, System.Math.Min(this.nupdnDecimal.Maximum, (decimal)decimalValue));
                     }
                     else
                     {
