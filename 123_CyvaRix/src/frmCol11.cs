@@ -63,11 +63,11 @@ namespace CyvaRix
 
                 int n;
 
-                // A stored value outside 0..10 makes the NumericUpDown setter throw, since its
-                // Maximum is 10 and Minimum defaults to 0; a missing or non-numeric value falls
-                // back to 0.
+                // A stored value outside 0..10 is brought to the nearest end, since the
+                // NumericUpDown setter throws outside its Maximum of 10 and Minimum of 0; a
+                // missing or non-numeric value falls back to 0.
                 if (int.TryParse(node.SelectNodeTextOrReportError("Decimal"), out n))
-                    nupdnDecimal.Value = n;
+                    nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)n));
                 else
                     nupdnDecimal.Value = 0;
 
