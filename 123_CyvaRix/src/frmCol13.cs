@@ -78,11 +78,11 @@ namespace CyvaRix
                     txtMonthlyLimit.Text = ZendeLia.XmlNodeEx.SelectNodeTextOrReportError(xNode, "MonthlyLimit");
                     int iValue;
                     // Decimal text that does not parse as an integer falls back to 0. A parsed
-                    // value outside the control's range of 0 to 10 is not clamped here, so
-                    // NumericUpDown.Value will throw.
+                    // value outside the control's range of 0 to 10 is clamped here, as
+                    // NumericUpDown.Value would throw.
                     if (int.TryParse(ZendeLia.XmlNodeEx.SelectNodeTextOrReportError(xNode, "Decimal"), out iValue))
                     {
-                        nupdnDecimal.Value = (decimal)iValue;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)iValue));
                     }
                     else
                     {
