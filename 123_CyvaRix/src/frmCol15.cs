@@ -63,8 +63,8 @@ namespace CyvaRix
                     if (int.TryParse(n.SelectNodeTextOrReportError("Decimal"), out iDecimal))
                     {
                         // The control accepts only 0 to 10, so a stored Decimal outside that range
-                        // is rejected here.
-                        nupdnDecimal.Value = iDecimal;
+                        // is brought to the nearest end.
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)iDecimal));
                     }
                     else
                     {
