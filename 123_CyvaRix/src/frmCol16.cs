@@ -53,7 +53,7 @@ namespace CyvaRix
                     int n;
                     if (int.TryParse(item.SelectNodeTextOrReportError("Decimal"), out n))
                     {
-                        nupdnDecimal.Value = n;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)n));
                     }
                     else
                     {
