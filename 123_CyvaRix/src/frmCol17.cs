@@ -66,9 +66,9 @@ namespace CyvaRix
 					txtMonthlyLimit.Text = ColumnNode.SelectNodeTextOrReportError("MonthlyLimit");
 					if (int.TryParse(ColumnNode.SelectNodeTextOrReportError("Decimal"), out int intVal))
 					{
-						// The control allows 0 to 10. Setting a stored value outside that range
-						// raises ArgumentOutOfRangeException.
-						nupdnDecimal.Value = intVal;
+						// The control allows 0 to 10. A stored value outside that range, which
+						// would raise ArgumentOutOfRangeException, is brought to the nearest end.
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)intVal));
 					}
 					else
 					{
