@@ -106,9 +106,10 @@ namespace CyvaRix{
                     int valNum;
                     if (Int32.TryParse(nColumnData.SelectNodeTextOrReportError("Decimal"), out valNum))
                     {
-                        // The value must fall within the control's range of 0 to 10, which is set
-                        // in the designer. Missing or non-numeric text falls back to 0.
-                        nupdnDecimal.Value = valNum;
+                        // A value outside the control's range of 0 to 10, which is set in the
+                        // designer, is brought to the nearest end. Missing or non-numeric text
+                        // falls back to 0.
+                        nupdnDecimal.Value = System.Math.Max(nupdnDecimal.Minimum, System.Math.Min(nupdnDecimal.Maximum, (decimal)valNum));
                     }
                     else
                     {
