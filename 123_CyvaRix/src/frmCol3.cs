@@ -51,11 +51,11 @@ namespace CyvaRix
                     txtMonthlyLimit.Text = xmlNodeColumn.SelectNodeTextOrReportError("MonthlyLimit");
                     int decimalResult = 0;
                     // Text that does not parse as a number falls back to zero decimals. A parsed
-                    // value must lie between 0 and 10, the control's range, or setting Value
-                    // throws ArgumentOutOfRangeException.
+                    // value outside 0 to 10, the control's range, is brought to the nearest end,
+                    // as setting Value outside it throws ArgumentOutOfRangeException.
                     if (Int32.TryParse(xmlNodeColumn.SelectNodeTextOrReportError("Decimal"), out decimalResult))
                     {
-                        nupdnDecimal.Value = decimalResult;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)decimalResult));
                     }
                     else
                     {
