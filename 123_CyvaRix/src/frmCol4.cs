@@ -83,8 +83,8 @@ namespace CyvaRix
                     if (Int32.TryParse(columnNumberNode.SelectNodeTextOrReportError("Decimal"), out dec))
                     {
                         // NumericUpDown throws if the value falls outside its range of 0 to 10, so
-                        // a stored Decimal of 11 or -1 fails here rather than being clamped.
-                        nupdnDecimal.Value = dec;
+                        // a stored Decimal of 11 or -1 is clamped to that range.
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)dec));
                     }
                     else
                     {
