@@ -101,8 +101,8 @@ namespace CyvaRix
           if (int.TryParse(ZendeLia.XmlNodeEx.SelectNodeTextOrReportError(column, "Decimal"), out value))
           {
             // The designer limits the spinner to 0 through 10, and NumericUpDown throws if Value
-            // is set outside that range.
-            this.nupdnDecimal.Value = value;
+            // is set outside that range, so the value is held within it.
+            this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, (decimal)value));
           }
           else
           {
