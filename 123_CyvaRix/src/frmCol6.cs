@@ -88,10 +88,11 @@ namespace CyvaRix
                     txtMonthlyLimit.Text = n.SelectNodeTextOrReportError("MonthlyLimit");
 
                     int i;
-                    // The control accepts 0 to 10. Text that is not an integer loads as 0.
+                    // The control accepts 0 to 10, so a value outside it loads as the nearest end.
+                    // Text that is not an integer loads as 0.
                     if (int.TryParse(n.SelectNodeTextOrReportError("Decimal"), out i))
                     {
-                        nupdnDecimal.Value = i;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)i));
                         }
                     else
                     {
