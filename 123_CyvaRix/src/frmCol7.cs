@@ -398,10 +398,10 @@ namespace CyvaRix
                     int decNum;
 
                     // A missing or non-numeric Decimal falls back to 0. A parsed value above 10 or
-                    // below 0 is outside the spinner's range of 0 to 10, and NumericUpDown throws
-                    // when it is assigned.
+                    // below 0 is outside the spinner's range of 0 to 10, so it is brought to the
+                    // nearest end.
                     if (Int32.TryParse(ndColumn.SelectNodeTextOrReportError("Decimal"), out decNum))
-                        nupdnDecimal.Value = decNum;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)decNum));
                     else
                         nupdnDecimal.Value = 0;
 
