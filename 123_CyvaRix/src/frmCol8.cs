@@ -102,7 +102,7 @@ namespace CyvaRix
                     this.txtMonthlyLimit.Text = XmlNodeEx.SelectNodeTextOrReportError(xmlParamNode, "MonthlyLimit");
                     if (int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(xmlParamNode, "Decimal"), out int number))
                     {
-                        this.nupdnDecimal.Value = number;
+                        this.nupdnDecimal.Value = System.Math.Max(this.nupdnDecimal.Minimum, System.Math.Min(this.nupdnDecimal.Maximum, (decimal)number));
                     }
                     else
                     {
