@@ -84,7 +84,7 @@ namespace CyvaRix
 
 					int intParse;
 					if (Int32.TryParse(xnCol.SelectNodeTextOrReportError("Decimal"), out intParse))
-						nupdnDecimal.Value = intParse;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)intParse));
 					else
 						nupdnDecimal.Value = 0;
 
