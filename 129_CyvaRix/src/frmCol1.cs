@@ -38,9 +38,9 @@ namespace CyvaRix
               atbLocationParameter.Text = _flp.ToString();
               int i;
               // A missing or non-numeric Decimal node falls back to zero. A parsed value outside
-              // the control's 0 to 10 range is rejected by the NumericUpDown.
+              // the control's 0 to 10 range is brought to its nearest end.
               if(int.TryParse(source.SelectNodeTextOrReportError("Decimal"), out i))
-                nupdnDecimal.Value = (decimal)i;
+                nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)i));
               else
                 nupdnDecimal.Value = decimal.Zero;
 
