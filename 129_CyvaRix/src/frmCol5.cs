@@ -47,10 +47,10 @@ namespace CyvaRix
                     int nDecimal = 0;
 
                     // Any text that is not an integer falls back to 0 places. The control accepts
-                    // 0 to 10, so a stored value must lie in that range.
+                    // 0 to 10, so a stored value outside that range is brought to its nearest end.
                     if (int.TryParse(xnData.SelectNodeTextOrReportError("Decimal"), out nDecimal))
                     {
-                        this.nupdnDecimal.Value = nDecimal;
+                        this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, nDecimal));
                     }
                     else
                     {
