@@ -73,7 +73,7 @@ namespace CyvaRix
                     // 0 rather than keeping the old value.
                     if (int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(xmlColumn, "Decimal"), out int temp))
                     {
-                        nupdnDecimal.Value = temp;
+                        nupdnDecimal.Value = System.Math.Max(nupdnDecimal.Minimum, System.Math.Min(nupdnDecimal.Maximum, (decimal)temp));
                     }
                     else
                     {
@@ -370,7 +370,7 @@ namespace CyvaRix
                     // Text that is missing or not an integer resets the count to 0.
                     if (int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(xmlColumn, "Decimal"), out int temp))
                     {
-                        nupdnDecimal.Value = temp;
+                        nupdnDecimal.Value = System.Math.Max(nupdnDecimal.Minimum, System.Math.Min(nupdnDecimal.Maximum, (decimal)temp));
                     }
                     else
                     {
@@ -655,7 +655,7 @@ namespace CyvaRix
                     // If the Decimal text does not parse as an integer, the count becomes 0.
                     if (int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(xmlColumn, "Decimal"), out int temp))
                     {
-                        nupdnDecimal.Value = temp;
+                        nupdnDecimal.Value = System.Math.Max(nupdnDecimal.Minimum, System.Math.Min(nupdnDecimal.Maximum, (decimal)temp));
                     }
                     else
                     {
