@@ -456,7 +456,7 @@ namespace CyvaRix
 
                         // The work loop
                         TypedDate effA = dtEndA;
-                        // effA holds the effective date of the newest limit of the current
+                        // effA holds the effective date of the next newer limit of the current
                         // parameter. effB and effC bound the month under test, with effC inclusive
                         // and effB exclusive.
                         TypedDate effB = dtEndA;
@@ -472,7 +472,7 @@ namespace CyvaRix
                             TypedDate effDate = new TypedDate(dr["EffectiveDate"]);
                             facArea.Parameter = dr["ParName"] as string;
                             // The parameter changes only at the first row of a new parameter,
-                            // which because of the sort is its newest limit. That row fixes effA
+                            // which because of the sort is its newest limit. That row sets effA
                             // and gives the parameter the next 1-based index, so all limits of one
                             // parameter share an index.
                             if (!facArea.Parameter.Equals(parCheck))
@@ -512,8 +512,8 @@ namespace CyvaRix
                                 effC = new TypedDate(dtEndA.Value.ToDateTime().AddMonths(-i));
                                 effB = new TypedDate(dtEndA.Value.ToDateTime().AddMonths(-(i - 1)));
 
-                                // leave the loop if eff date is after the eff date b being tested
-                                if (effC < effDate) { break; }
+                                // leave the loop if eff date is on or after the end of the month being tested
+                                if (effB <= effDate) { break; }
 
                                 // Skip this round if the two update dates are from two seperate limits
                                 if (effDate == effA || !(effA < effB))
@@ -662,6 +662,7 @@ namespace CyvaRix
                                     }
                                 }
                             }
+                            effA = effDate;
                         }
                         // The total counts every violation row of this section, across all its
                         // parameters and months. Every row of the section carries the same value,
