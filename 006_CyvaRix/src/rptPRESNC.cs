@@ -675,8 +675,8 @@ namespace CyvaRix
                         tempBeginReportDate = new TypedDate(Int32Ex.ToDateTime(endReportDate.Value).AddMonths(-j));
                         tempEndReportDate = new TypedDate(Int32Ex.ToDateTime(endReportDate.Value).AddMonths(-(j - 1)));
                         
-                        // Ensure we are not processing dates before the start of the current effective date
-                        if (tempBeginReportDate < currEffDate)
+                        // Ensure we are not processing months that end before the current effective date
+                        if (tempEndReportDate <= currEffDate)
                            break;
                         // We need check if this parameter has more than one effective date for this location. The first effective date, regardless of changes,
                         // needs to process all dates, while if there is another effective date (ie. change), all old effective dates
