@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using Xunit;
 using ZendeLia;
 
@@ -22,6 +23,24 @@ namespace Operator10.Tests
             Assert.Contains("Surch = 51.8 | Units = mg/L | Value = 1", text);
             Assert.Contains("RptTot = 51.8", text);
             Assert.Single(text.Split('\n'), l => l.StartsWith("[Row]"));
+        });
+
+        // The same limit entered three times, effective 1 January, 1 March and 1 May, on a three-month report (March to May):
+        // each limit covers its months up to the next one's, so each month prints once and March is charged once.
+        [Fact]
+        public void TheSurchargeReportChargesEachMonthOnceUnderChangedLimits() => OnSamples("surcharge3", fac =>
+        {
+            foreach (int month in new[] { 1, 3, 5 })
+                EnterLimit(fac, Point, Par, dataPreLimit.LimitType.Surcharge, r => { r["SurchargeLimit"] = 1.0; r["BaseRate"] = 10.0; r["SurchargeRate"] = 100.0; r["EffectiveDate"] = new TypedDate(new DateTime(2026, month, 1)); });
+
+            string text = Print("rptPRESurcharge.dll", fac, report =>
+            {
+                report.AddFLPToReportSource(new FLP(fac, Point, ""), -1);
+                report.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/Months").InnerText = "3";
+            });
+            Assert.Equal(3, text.Split('\n').Count(l => l.StartsWith("[Row]")));
+            Assert.Single(text.Split('\n'), l => l.StartsWith("[Row]") && l.Contains("| Date = 20260301 |"));
+            Assert.Contains("RptTot = 51.8", text);
         });
     }
 }
