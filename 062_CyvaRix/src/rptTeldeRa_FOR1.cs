@@ -736,9 +736,15 @@ namespace CyvaRix
       TypedDataArray tda13AvgQtyLd = new TypedDataArray();
       TypedDataArray tda14FWAmts = new TypedDataArray();
       TypedDataArray tda15FWAmts = new TypedDataArray();
+      // The column 3 values of the days that gave a product, one list per column 13–16. Each is
+      // the divisor of that column's flow-weighted average.
+      TypedDataArray tda13Flow = new TypedDataArray();
+      TypedDataArray tda14Flow = new TypedDataArray();
+      TypedDataArray tda15Flow = new TypedDataArray();
+      TypedDataArray tda16Flow = new TypedDataArray();
 
-      // The divisor for the flow-weighted averages is the month sum of column 3. tdTotalFlow is
-      // its daily average, used for the loads.
+      // The month sum of column 3 guards the averages below. tdTotalFlow is its daily average,
+      // used for the loads.
       TypedData tdDays = tdaArrays[02].Clone().Sum();
       TypedData tdTotalFlow = tdaArrays[02].Clone().Avg();
 
@@ -761,6 +767,7 @@ namespace CyvaRix
               tdC13FWAmts.DecimalPlaces = GetDecimalsForColumn(13);
 
               tda13AvgQtyLd.Add(tdC13FWAmts);
+              tda13Flow.Add(tdPollFlow);
             }
           }
 
@@ -773,6 +780,7 @@ namespace CyvaRix
               tdC14FWAmts.DecimalPlaces = GetDecimalsForColumn(14);
 
               tdaPollFlow.Add(tdC14FWAmts);
+              tda14Flow.Add(tdPollFlow);
             }
           }
 
@@ -785,6 +793,7 @@ namespace CyvaRix
               tdC15FWAmts.DecimalPlaces = GetDecimalsForColumn(15);
 
               tda14FWAmts.Add(tdC15FWAmts);
+              tda15Flow.Add(tdPollFlow);
             }
           }
 
@@ -797,6 +806,7 @@ namespace CyvaRix
               tdC16FWAmts.DecimalPlaces = GetDecimalsForColumn(16);
 
               tda15FWAmts.Add(tdC16FWAmts);
+              tda16Flow.Add(tdPollFlow);
             }
           }
         }
@@ -814,19 +824,32 @@ namespace CyvaRix
       C16PctRem = TypedData.Blank;
       if (tdDays.Value > 0)
       {
-        // Flow-weighted average = sum(flow × concentration) / sum(flow). Example: flows 1.0 and
-        // 3.0 with concentrations 100 and 200 give (100 + 600) / 4 = 175.
-        C13FWAvg = new TypedData(tda13AvgQtyLd.Sum().Value / tdDays.Value);
-        C13FWAvg.DecimalPlaces = GetDecimalsForColumn(13);
+        // Flow-weighted average = sum(flow × concentration) / sum(flow), over the days sampled.
+        // Example: flows 1.0 and 3.0 with concentrations 100 and 200 give (100 + 600) / 4 = 175.
+        // A column with no sampled day stays Blank.
+        if (tda13Flow.Count > 0)
+        {
+          C13FWAvg = new TypedData(tda13AvgQtyLd.Sum().Value / tda13Flow.Sum().Value);
+          C13FWAvg.DecimalPlaces = GetDecimalsForColumn(13);
+        }
 
-        C14FWAvg = new TypedData(tdaPollFlow.Sum().Value / tdDays.Value);
-        C14FWAvg.DecimalPlaces = GetDecimalsForColumn(14);
+        if (tda14Flow.Count > 0)
+        {
+          C14FWAvg = new TypedData(tdaPollFlow.Sum().Value / tda14Flow.Sum().Value);
+          C14FWAvg.DecimalPlaces = GetDecimalsForColumn(14);
+        }
 
-        C15FWAvg = new TypedData(tda14FWAmts.Sum().Value / tdDays.Value);
-        C15FWAvg.DecimalPlaces = GetDecimalsForColumn(15);
+        if (tda15Flow.Count > 0)
+        {
+          C15FWAvg = new TypedData(tda14FWAmts.Sum().Value / tda15Flow.Sum().Value);
+          C15FWAvg.DecimalPlaces = GetDecimalsForColumn(15);
+        }
 
-        C16FWAvg = new TypedData(tda15FWAmts.Sum().Value / tdDays.Value);
-        C16FWAvg.DecimalPlaces = GetDecimalsForColumn(16);
+        if (tda16Flow.Count > 0)
+        {
+          C16FWAvg = new TypedData(tda15FWAmts.Sum().Value / tda16Flow.Sum().Value);
+          C16FWAvg.DecimalPlaces = GetDecimalsForColumn(16);
+        }
 
         // The two averages are put into the formula text through their ToString output, so the
         // rounding they show is the rounding the formula sees.
