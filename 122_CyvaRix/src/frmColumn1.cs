@@ -103,8 +103,8 @@ namespace CyvaRix
 					if (int.TryParse(node.SelectNodeTextOrReportError("Decimal"), out value))
 					{
 						// NumericUpDown throws if the value is outside 0 to 10, so a stored
-						// Decimal above 10 or below 0 fails here.
-						nupdnDecimal.Value = value;
+						// Decimal above 10 or below 0 is brought to the nearest end.
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)value));
 					}
 					else
 					{
