@@ -122,8 +122,8 @@ namespace CyvaRix
                     if (int.TryParse(node.SelectNodeTextOrReportError("Decimal"), out index) == true)
                     {
                         // NumericUpDown throws if the value is outside its 0..10 range, so a
-                        // stored Decimal of 11 fails here.
-                        nupdnDecimal.Value = index;
+                        // stored Decimal of 11 is brought to 10.
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)index));
                     }
                     else
                     {
