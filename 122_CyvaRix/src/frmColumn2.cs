@@ -109,10 +109,10 @@ namespace CyvaRix
 
 					int indexValue;
 					// A missing or non-numeric Decimal falls back to 0. A parsed value outside the
-					// spinner's 0 to 10 range is not clamped here, and NumericUpDown rejects it.
+					// spinner's 0 to 10 range is clamped here, as NumericUpDown rejects it.
 					if (Int32.TryParse(xnColumn.SelectNodeTextOrReportError("Decimal"), out indexValue))
 					{
-						nupdnDecimal.Value = indexValue;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)indexValue));
 					}
 					else
 					{
