@@ -74,9 +74,9 @@ namespace CyvaRix {
 
 					int nIndex;
 					// A missing or non-numeric Decimal falls back to 0; a parsed value outside the
-					// control's 0 to 10 range makes the assignment throw.
+					// control's 0 to 10 range is brought to the nearest end.
 					if (int.TryParse(node.SelectNodeTextOrReportError("Decimal"), out nIndex)) {
-						nupdnDecimal.Value = nIndex;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)nIndex));
 					} else {
 						nupdnDecimal.Value = 0;
 					}
