@@ -80,9 +80,9 @@ namespace CyvaRix
                     // current mode is visible, and only that one is written back in UpdateData.
                     txtEHeader.Text = xn.SelectNodeTextOrReportError("Header");
                     txtUnits.Text = xn.SelectNodeTextOrReportError("Units");
-                    // nupdnDecimal accepts 0 to 10. A parsed value outside that range makes the
-                    // Value setter throw.
-                    if (int.TryParse(xn.SelectNodeTextOrReportError("Decimal"), out int i32)) nupdnDecimal.Value = i32;
+                    // nupdnDecimal accepts 0 to 10. A parsed value outside that range, which would
+                    // make the Value setter throw, is brought to the nearest end.
+                    if (int.TryParse(xn.SelectNodeTextOrReportError("Decimal"), out int i32)) nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)i32));
                     else nupdnDecimal.Value = 0;
                     txtFrequency.Text = xn.SelectNodeTextOrReportError("Frequency");
                     txtMDL.Text = xn.SelectNodeTextOrReportError("MDL");
