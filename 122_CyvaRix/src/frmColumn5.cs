@@ -75,7 +75,7 @@ namespace CyvaRix
 					txtUnits.Text = xmlNode.SelectNodeTextOrReportError("Units");
 					if (int.TryParse(xmlNode.SelectNodeTextOrReportError("Decimal"), out var result))
 					{
-						nupdnDecimal.Value = result;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)result));
 					}
 					else
 					{
