@@ -92,10 +92,10 @@ namespace CyvaRix
                     txtUnits.Text = xmlNode.SelectNodeTextOrReportError("Units");
                     int tmpVal;
                     // A missing or non-numeric Decimal falls back to zero; a number outside the 0
-                    // to 10 range of the up-down control throws rather than clamping.
+                    // to 10 range of the up-down control is clamped to it.
                     if (int.TryParse(xmlNode.SelectNodeTextOrReportError("Decimal"), out tmpVal))
                     {
-                        nupdnDecimal.Value = tmpVal;
+                        nupdnDecimal.Value = System.Math.Max(nupdnDecimal.Minimum, System.Math.Min(nupdnDecimal.Maximum, (decimal)tmpVal));
                     }
                     else
                     {
