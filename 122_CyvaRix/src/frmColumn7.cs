@@ -100,10 +100,10 @@ namespace CyvaRix
                     txtEHeader.Text = nodeC7.SelectNodeTextOrReportError("Header");
                     txtUnits.Text = nodeC7.SelectNodeTextOrReportError("Units");
                     // Any non-numeric Decimal text falls back to 0. A number outside the control's
-                    // range of 0 to 10 makes NumericUpDown throw.
+                    // range of 0 to 10 is brought to the nearest end.
                     if (int.TryParse(nodeC7.SelectNodeTextOrReportError("Decimal"), out int intDecimal))
                     {
-                        nupdnDecimal.Value = intDecimal;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)intDecimal));
                     }
                     else
                     {
