@@ -126,11 +126,11 @@ namespace CyvaRix
 					// saved back, depending on the electronic flag.
 					this.txtEHeader.Text = node.SelectNodeTextOrReportError("Header");
 					txtUnits.Text = node.SelectNodeTextOrReportError("Units");
-					// A missing or non-numeric Decimal falls back to 0; a number above the
-					// control's maximum of 10 throws when assigned.
+					// A missing or non-numeric Decimal falls back to 0; a number outside the
+					// control's range of 0 to 10 is brought to the nearest end.
 					if (int.TryParse(node.SelectNodeTextOrReportError("Decimal"), out int decVal))
 					{
-						nupdnDecimal.Value = decVal;
+						nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)decVal));
 					}
 					else
 					{
