@@ -103,10 +103,10 @@ namespace CyvaRix
 					this.txtEHeader.Text = xnode.SelectNodeTextOrReportError("Header");
 					this.txtUnits.Text = xnode.SelectNodeTextOrReportError("Units");
 					int deci = 0;
-					// A non-numeric Decimal falls back to 0. A numeric value must still lie within
-					// the control's range of 0 to 10, or the assignment throws.
+					// A non-numeric Decimal falls back to 0. A numeric value outside the control's
+					// range of 0 to 10 is brought to the nearest end.
 					if(int.TryParse(xnode.SelectNodeTextOrReportError("Decimal"), out deci))
-						this.nupdnDecimal.Value = deci;
+						this.nupdnDecimal.Value = System.Math.Max(this.nupdnDecimal.Minimum, System.Math.Min(this.nupdnDecimal.Maximum, (decimal)deci));
 					else
 						this.nupdnDecimal.Value = 0;
 					this.txtFrequency.Text = xnode.SelectNodeTextOrReportError("Frequency");
