@@ -101,11 +101,11 @@ namespace CyvaRix
 
                     int digits = 0;
                     // A missing or non-numeric "Decimal" text falls back to 0. A parsed value
-                    // outside the control's range of 0 to 10 is assigned as it stands, and
-                    // NumericUpDown throws ArgumentOutOfRangeException for it. For example, "12"
-                    // throws, while "abc" becomes 0.
+                    // outside the control's range of 0 to 10, for which NumericUpDown would throw
+                    // ArgumentOutOfRangeException, is brought to the nearest end. For example,
+                    // "12" becomes 10, while "abc" becomes 0.
                     if (Int32.TryParse(xmlP.SelectNodeTextOrReportError("Decimal"), out digits))
-                        nupdnDecimal1.Value = (decimal)digits;
+                        nupdnDecimal1.Value = Math.Max(nupdnDecimal1.Minimum, Math.Min(nupdnDecimal1.Maximum, (decimal)digits));
                     else
                         nupdnDecimal1.Value = 0;
                         
@@ -122,7 +122,7 @@ namespace CyvaRix
 
                     int digits = 0;
                     if (Int32.TryParse(xmlP.SelectNodeTextOrReportError("Decimal"), out digits))
-                        nupdnDecimal2.Value = (decimal)digits;
+                        nupdnDecimal2.Value = Math.Max(nupdnDecimal2.Minimum, Math.Min(nupdnDecimal2.Maximum, (decimal)digits));
                     else
                         nupdnDecimal2.Value = 0;
 
@@ -139,7 +139,7 @@ namespace CyvaRix
 
                     int digits = 0;
                     if (Int32.TryParse(xmlP.SelectNodeTextOrReportError("Decimal"), out digits))
-                        nupdnDecimal3.Value = (decimal)digits;
+                        nupdnDecimal3.Value = Math.Max(nupdnDecimal3.Minimum, Math.Min(nupdnDecimal3.Maximum, (decimal)digits));
                     else
                         nupdnDecimal3.Value = 0;
 
@@ -156,7 +156,7 @@ namespace CyvaRix
 
                     int digits = 0;
                     if (Int32.TryParse(xmlP.SelectNodeTextOrReportError("Decimal"), out digits))
-                        nupdnDecimal4.Value = (decimal)digits;
+                        nupdnDecimal4.Value = Math.Max(nupdnDecimal4.Minimum, Math.Min(nupdnDecimal4.Maximum, (decimal)digits));
                     else
                         nupdnDecimal4.Value = 0;
 
@@ -172,7 +172,7 @@ namespace CyvaRix
 
                     int digits = 0;
                     if (Int32.TryParse(xmlP.SelectNodeTextOrReportError("Decimal"), out digits))
-                        nupdnDecimal5.Value = (decimal)digits;
+                        nupdnDecimal5.Value = Math.Max(nupdnDecimal5.Minimum, Math.Min(nupdnDecimal5.Maximum, (decimal)digits));
                     else
                         nupdnDecimal5.Value = 0;
 
@@ -188,7 +188,7 @@ namespace CyvaRix
 
                     int digits = 0;
                     if (Int32.TryParse(xmlP.SelectNodeTextOrReportError("Decimal"), out digits))
-                        nupdnDecimal6.Value = (decimal)digits;
+                        nupdnDecimal6.Value = Math.Max(nupdnDecimal6.Minimum, Math.Min(nupdnDecimal6.Maximum, (decimal)digits));
                     else
                         nupdnDecimal6.Value = 0;
 
@@ -204,7 +204,7 @@ namespace CyvaRix
 
                     int digits = 0;
                     if (Int32.TryParse(xmlP.SelectNodeTextOrReportError("Decimal"), out digits))
-                        nupdnDecimal7.Value = (decimal)digits;
+                        nupdnDecimal7.Value = Math.Max(nupdnDecimal7.Minimum, Math.Min(nupdnDecimal7.Maximum, (decimal)digits));
                     else
                         nupdnDecimal7.Value = 0;
 
@@ -220,7 +220,7 @@ namespace CyvaRix
 
                     int digits = 0;
                     if (Int32.TryParse(xmlP.SelectNodeTextOrReportError("Decimal"), out digits))
-                        nupdnDecimal8.Value = (decimal)digits;
+                        nupdnDecimal8.Value = Math.Max(nupdnDecimal8.Minimum, Math.Min(nupdnDecimal8.Maximum, (decimal)digits));
                     else
                         nupdnDecimal8.Value = 0;
 
@@ -236,7 +236,7 @@ namespace CyvaRix
 
                     int digits = 0;
                     if (Int32.TryParse(xmlP.SelectNodeTextOrReportError("Decimal"), out digits))
-                        nupdnDecimal9.Value = (decimal)digits;
+                        nupdnDecimal9.Value = Math.Max(nupdnDecimal9.Minimum, Math.Min(nupdnDecimal9.Maximum, (decimal)digits));
                     else
                         nupdnDecimal9.Value = 0;
 
@@ -252,7 +252,7 @@ namespace CyvaRix
 
                     int digits = 0;
                     if (Int32.TryParse(xmlP.SelectNodeTextOrReportError("Decimal"), out digits))
-                        nupdnDecimal10.Value = (decimal)digits;
+                        nupdnDecimal10.Value = Math.Max(nupdnDecimal10.Minimum, Math.Min(nupdnDecimal10.Maximum, (decimal)digits));
                     else
                         nupdnDecimal10.Value = 0;
 
