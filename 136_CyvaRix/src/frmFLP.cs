@@ -78,10 +78,10 @@ namespace CyvaRix
                     cmbUnits.SelectedIndex = cmbUnits.FindString(node.SelectNodeTextOrReportError("Units"));
 
                     // A missing or non-integer Decimals value falls back to 0. The spinner accepts
-                    // 0 to 10.
+                    // 0 to 10, so a value outside it is brought to the nearest end.
                     if (int.TryParse(node.SelectNodeTextOrReportError("Decimals"), out int decimals))
                     {
-                        nupdnDecimal.Value = decimals;
+                        nupdnDecimal.Value = Math.Max(nupdnDecimal.Minimum, Math.Min(nupdnDecimal.Maximum, (decimal)decimals));
                     }
                     else
                     {
