@@ -1039,9 +1039,8 @@ namespace ZendeLia.Calculation
                             break;
                         case 4:
                             TypedData periodcount = sorted.ElementAtOrDefault(index);
-                            // The day offset here is measured from the formula's own context date,
-                            // not from the per-date context.
-                            result = periodcount.Source.HasDateTime ? new TypedData((double)(periodcount.Source.DateTime - func.Formula.Context.DateTime).Days) : TypedData.Blank;
+                            // The day offset here is measured from the per-date context date.
+                            result = periodcount.Source.HasDateTime ? new TypedData((double)(periodcount.Source.DateTime - context.DateTime).Days) : TypedData.Blank;
                             break;
                         case 8:
                             result = sorted.ElementAtOrDefault(index);
