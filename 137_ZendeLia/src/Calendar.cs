@@ -514,7 +514,7 @@ namespace ZendeLia
                 {
                     string sdt = monthCalendar2.SelectionStart.Date.ToStringHourly();
 
-                    if (!string.IsNullOrEmpty(_date2Relative))
+                    if (!string.IsNullOrEmpty(_date2Relative) && DateTimeEx.DateHourly(_DateTime2) == monthCalendar2.SelectionStart)
                     {
                         cmbDate2.Text = _date2Relative;
                     }
