@@ -34,6 +34,7 @@ namespace ZendeLia.Calculation
                 // Index 0 is skipped because it is the LP whose data this method is about to
                 // request, so it is never expected to have data yet.
                 if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { pc++; }
+                if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.Initial) { func.Parameters[i].LP.DateRange = func.Formula.DateRange; func.Parameters[i].pState = Parameter.State.GetData; }
                 if (func.Parameters[i].pType == Parameter.Type.Constant) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Blank) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
@@ -123,6 +124,7 @@ namespace ZendeLia.Calculation
             for (int i = 0; i < func.Parameters.Count; i++)
             {
                 if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { pc++; }
+                if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.Initial) { func.Parameters[i].LP.DateRange = func.Formula.DateRange; func.Parameters[i].pState = Parameter.State.GetData; }
                 if (func.Parameters[i].pType == Parameter.Type.Constant) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Blank) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
@@ -206,11 +208,13 @@ namespace ZendeLia.Calculation
             if (func.Parameters.Count < 6 || func.Parameters.Count > 8)
             {
                 func.funcState = Function.State.Defined;
+                return;
             }
             int pc = 0;
             for (int i = 0; i < func.Parameters.Count; i++)
             {
                 if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { pc++; }
+                if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.Initial) { func.Parameters[i].LP.DateRange = func.Formula.DateRange; func.Parameters[i].pState = Parameter.State.GetData; }
                 if (func.Parameters[i].pType == Parameter.Type.Constant) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Blank) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
@@ -279,11 +283,13 @@ namespace ZendeLia.Calculation
             if (func.Parameters.Count < 6 || func.Parameters.Count > 8)
             {
                 func.funcState = Function.State.Defined;
+                return;
             }
             int pc = 0;
             for (int i = 0; i < func.Parameters.Count; i++)
             {
                 if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { pc++; }
+                if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.Initial) { func.Parameters[i].LP.DateRange = func.Formula.DateRange; func.Parameters[i].pState = Parameter.State.GetData; }
                 if (func.Parameters[i].pType == Parameter.Type.Constant) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Blank) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
@@ -402,6 +408,7 @@ namespace ZendeLia.Calculation
             for (int i = 0; i < func.Parameters.Count; i++)
             {
                 if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { pc++; }
+                if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.Initial) { func.Parameters[i].LP.DateRange = func.Formula.DateRange; func.Parameters[i].pState = Parameter.State.GetData; }
                 if (func.Parameters[i].pType == Parameter.Type.Constant) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Blank) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
@@ -454,6 +461,7 @@ namespace ZendeLia.Calculation
             for (int i = 0; i < func.Parameters.Count; i++)
             {
                 if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { pc++; }
+                if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.Initial) { func.Parameters[i].LP.DateRange = func.Formula.DateRange; func.Parameters[i].pState = Parameter.State.GetData; }
                 if (func.Parameters[i].pType == Parameter.Type.Constant) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Blank) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
@@ -500,6 +508,7 @@ namespace ZendeLia.Calculation
             for (int i = 0; i < func.Parameters.Count; i++)
             {
                 if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { pc++; }
+                if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.Initial) { func.Parameters[i].LP.DateRange = func.Formula.DateRange; func.Parameters[i].pState = Parameter.State.GetData; }
                 if (func.Parameters[i].pType == Parameter.Type.Constant) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Blank) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
@@ -636,6 +645,7 @@ namespace ZendeLia.Calculation
             for (int i = 0; i < func.Parameters.Count; i++)
             {
                 if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { pc++; }
+                if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.Initial) { func.Parameters[i].LP.DateRange = func.Formula.DateRange; func.Parameters[i].pState = Parameter.State.GetData; }
                 if (func.Parameters[i].pType == Parameter.Type.Constant) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Blank) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
@@ -683,6 +693,7 @@ namespace ZendeLia.Calculation
             for (int i = 0; i < func.Parameters.Count; i++)
             {
                 if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.HaveData) { pc++; }
+                if (func.Parameters[i].pType == Parameter.Type.LP && i != 0 && func.Parameters[i].pState == Parameter.State.Initial) { func.Parameters[i].LP.DateRange = func.Formula.DateRange; func.Parameters[i].pState = Parameter.State.GetData; }
                 if (func.Parameters[i].pType == Parameter.Type.Constant) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Blank) { func.Parameters[i].pState = Parameter.State.HaveData; pc++; }
                 if (func.Parameters[i].pType == Parameter.Type.Function && func.Parameters[i].function.funcState == Function.State.Evaluated) { pc++; }
