@@ -967,6 +967,7 @@ namespace ZendeLia.Calculation
 
                     func.Parameters[0].pState = Parameter.State.GetData;
                     func.funcState = Function.State.Defined;
+                    break;
                 }
 
             }
