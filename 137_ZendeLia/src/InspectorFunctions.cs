@@ -36,6 +36,11 @@ namespace ZendeLia
                     // first LP is never counted, because this routine sets its range.
                     if (func.Parameters[parm].pType == Parameter.Type.LP && parm != 0 && func.Parameters[parm].pState == Parameter.State.HaveData)
                         processedParm++;
+                    if (func.Parameters[parm].pType == Parameter.Type.LP && parm != 0 && func.Parameters[parm].pState == Parameter.State.Initial)
+                    {
+                        func.Parameters[parm].LP.DateRange = func.Formula.DateRange;
+                        func.Parameters[parm].pState = Parameter.State.GetData;
+                    }
                     if (func.Parameters[parm].pType == Parameter.Type.Constant)
                     {
                         func.Parameters[parm].pState = Parameter.State.HaveData;
@@ -158,6 +163,11 @@ namespace ZendeLia
                 {
                     if (func.Parameters[parm].pType == Parameter.Type.LP && parm != 0 && func.Parameters[parm].pState == Parameter.State.HaveData)
                         processedParm++;
+                    if (func.Parameters[parm].pType == Parameter.Type.LP && parm != 0 && func.Parameters[parm].pState == Parameter.State.Initial)
+                    {
+                        func.Parameters[parm].LP.DateRange = func.Formula.DateRange;
+                        func.Parameters[parm].pState = Parameter.State.GetData;
+                    }
                     if (func.Parameters[parm].pType == Parameter.Type.Constant)
                     {
                         func.Parameters[parm].pState = Parameter.State.HaveData;
