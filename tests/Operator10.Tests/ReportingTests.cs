@@ -107,6 +107,29 @@ namespace Operator10.Tests
         // Produce (frmProduceReports): fetch builds the report's map, the verify button opens frmReportVerify
         // with the report's verify page, and print goes through the List & Label stand-in to its preview,
         // whose file holds the report's values.
+        // The report date's Calendar: a relative date typed into its box ("+3"), then another day clicked on its calendar;
+        // OK returns the day clicked, as the box then shows it.
+        [Fact]
+        public void TheCalendarReturnsTheDayClickedAfterARelativeDate()
+        {
+            DateTime picked = DateTime.Today.AddDays(-5), got = default(DateTime);
+            Database.OnSta(() =>
+            {
+                using (var calendar = new Calendar())
+                {
+                    Ui.Run(() => calendar.ShowDialog(), (f => f is Calendar, f =>
+                    {
+                        ((Control)Ui.Field(f, "cmbDate")).Text = "+3";
+                        ((MonthCalendar)Ui.Field(f, "monthCalendar1")).SetDate(picked);
+                        f.DialogResult = DialogResult.OK;
+                    }));
+                    got = calendar.DateTime;
+                }
+                return 0;
+            });
+            Assert.Equal(picked, got);
+        }
+
         [Fact]
         public void AReportIsFetchedVerifiedAndPrinted()
         {
