@@ -106,8 +106,8 @@ namespace ZendeLia
         public static Boolean IsSimilarTo(this Object theObject, Object Object)
         {
             // Also true when both print the same text ignoring case, e.g. 5 and "5". Both null
-            // gives true; exactly one null throws NullReferenceException.
-            return Object.Equals(theObject, Object) || String.Equals(theObject.ToString(), Object.ToString(), StringComparison.OrdinalIgnoreCase);
+            // gives true; exactly one null gives false.
+            return Object.Equals(theObject, Object) || (theObject != null && Object != null && String.Equals(theObject.ToString(), Object.ToString(), StringComparison.OrdinalIgnoreCase));
         }
 
         public static Object ZendeLiaClone(this Object theObject)
