@@ -2711,7 +2711,8 @@ namespace ZendeLia
                 for (int i = 0; i < tOptStr.Length; i += 2)
                 {
                     double tempResult = TypedDouble.Blank.Value;
-                    double.TryParse(tOptStr[i + 1], out tempResult);
+                    if (!double.TryParse(tOptStr[i + 1], out tempResult))
+                        tempResult = TypedDouble.Blank.Value;
                     returnDictionary.Add(tOptStr[i], tempResult);
                 }
             }
