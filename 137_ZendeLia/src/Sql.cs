@@ -1369,7 +1369,7 @@ namespace ZendeLia
                                     {
                                         string copyToFileName = Path.Combine(newFolder.FullName, Path.GetFileName(toCopyPath));
 
-                                        File.Copy(toCopyPath, copyToFileName);
+                                        File.Copy(toCopyPath, copyToFileName, true);
                                     }
                                 }
                             }
