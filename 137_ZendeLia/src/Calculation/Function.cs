@@ -693,9 +693,9 @@ namespace ZendeLia.Calculation
 
         public override int GetHashCode()
         {
-            // The hash code is still the reference-based one while equality is by value. Two equal
-            // FLPs can therefore land in different buckets of a Dictionary or HashSet.
-            return base.GetHashCode();
+            // The hash is taken from facility, location and parameter, the values equality
+            // compares, so two equal FLPs land in the same bucket of a Dictionary or HashSet.
+            return (facility ?? "").GetHashCode() ^ (location ?? "").GetHashCode() ^ (parameter ?? "").GetHashCode();
         }
         /// <summary>
         /// Comparison function that calls the actual comparison operator function.
