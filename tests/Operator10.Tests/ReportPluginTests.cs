@@ -38,6 +38,32 @@ namespace Operator10.Tests
             return text;
         }
 
+        // A map whose rows come in two field groups, as a plug-in adds them page by page (AddFieldsRow): the host
+        // prints every row of each group, the second group's from its first row.
+        [Fact]
+        public void EveryRowOfEveryFieldGroupIsPrinted()
+        {
+            _ = Database.Shared;
+            string text = Database.OnSta(() =>
+            {
+                var map = new ReportMap("Field groups");
+                map.SetLSTPath("rptAlabamaDMR.lst");
+                var variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+                variables.Add(new LLDataItem("Title", "Field groups"));
+                map.AddVariables(variables);
+                foreach (int page in new[] { 1, 2 })
+                    foreach (int row in new[] { 1, 2 })
+                    {
+                        var fields = new LLDataItemCollection(LLDataItemCollectionType.Fields);
+                        fields.Add(new LLDataItem("Cell", $"group {page} row {row}"));
+                        map.AddFieldsRow(page, fields);
+                    }
+                return Preview(map, print => print());
+            });
+            foreach (string cell in new[] { "group 1 row 1", "group 1 row 2", "group 2 row 1", "group 2 row 2" })
+                Assert.Contains("Cell = " + cell, text);
+        }
+
         // Plug-ins whose verify forms (NotVerified) or export (NotExported) this test can't run, with the reason.
         static readonly Dictionary<string, string> NotVerified = "rptKentuckyMOR_Page10ChloriteChlorine.dll rptKentuckyMOR_SummarySheet.dll".Split(' ').ToDictionary(r => r, r =>
             "its verify form reads its ReportSource in Shown, which frmReportVerify's LoadFromReportMap fills after StripVerifyForms sets Visible; Mono raises Shown right there (.NET queues it), so the form finds an empty source"),
