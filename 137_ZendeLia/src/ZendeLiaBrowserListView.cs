@@ -387,12 +387,13 @@ namespace ZendeLia
                                             new SqlParams("@chartName", chosenItem.LinkData, SqlDbType.VarChar));
 
                                         // Charts.exe is only started when a chart with this exact
-                                        // name exists. Otherwise nothing happens and no message is
-                                        // shown.
+                                        // name exists, and is given its ChartID, the argument it
+                                        // reads. Otherwise nothing happens and no message is shown.
                                         if (result > 0)
                                         {
                                             string process = "Charts.exe";
-                                            string args = string.Format("{0}", chosenItem.LinkData);
+                                            string args = sql.ReadInt("SELECT ChartID FROM Charts WHERE ChartName = @chartName",
+                                                new SqlParams("@chartName", chosenItem.LinkData, SqlDbType.VarChar)).ToString();
                                             System.Diagnostics.Process.Start(process, args);
                                         }
                                     }
