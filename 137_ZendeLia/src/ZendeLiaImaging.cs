@@ -396,13 +396,13 @@ namespace ZendeLia
                                 double dWidthRatio = (double)iOrigWidth / (double)iOrigHeight;
 
                                 height = iMaxHeight < iOrigHeight ? iMaxHeight : iOrigHeight;
-                                width = iMaxWidth < iOrigWidth ? (int)(dWidthRatio * iMaxWidth) : iOrigWidth;
+                                width = iMaxHeight < iOrigHeight ? (int)(dWidthRatio * iMaxHeight) : iOrigWidth;
                             }
                             else
                             {
                                 double dHeightRatio = (double)iOrigHeight / (double)iOrigWidth;
 
-                                height = iMaxHeight < iOrigHeight ? (int)(dHeightRatio * iMaxHeight) : iOrigHeight;
+                                height = iMaxWidth < iOrigWidth ? (int)(dHeightRatio * iMaxWidth) : iOrigHeight;
                                 width = iMaxWidth < iOrigWidth ? iMaxWidth : iOrigWidth;
                             }
 
@@ -469,8 +469,7 @@ namespace ZendeLia
         }
 
         /// <summary>
-        /// Slider positions 0 to 4 map to sizes. Position 4 returns 256, not 192, and any other
-        /// value, including 5, returns 48x48.
+        /// Slider positions 0 to 5 map to sizes, and any other value returns 48x48.
         /// </summary>
         public static Size GetThumbnailSizeFromSliderValue(int Value)
         {
@@ -489,6 +488,9 @@ namespace ZendeLia
                     return new Size(128, 128);
 
                 case 4:
+                    return new Size(192, 192);
+
+                case 5:
                     return new Size(256, 256);
             }
 
@@ -526,7 +528,7 @@ namespace ZendeLia
                     if (applyRatio)
                     {
                         double widthRatio = (double)origWidth / (double)origHeight;
-                        width = maxWidth < origWidth ? (int)(widthRatio * height) : origWidth;
+                        width = maxHeight < origHeight ? (int)(widthRatio * height) : origWidth;
                     }
                     else
                     {
@@ -542,7 +544,7 @@ namespace ZendeLia
                     if (applyRatio)
                     {
                         double heightRatio = (double)origHeight / (double)origWidth;
-                        height = maxHeight < origHeight ? (int)(heightRatio * width) : origHeight;
+                        height = maxWidth < origWidth ? (int)(heightRatio * width) : origHeight;
                     }
                     else
                     {
@@ -642,8 +644,9 @@ namespace ZendeLia
 
                     // Finds the first list position whose value differs from its index, which is
                     // the first gap in a run starting at 0. Example: 0,1,3 stops at index 2, so
-                    // the result is 1+1 = 2. This relies on GetFiles returning the names in
+                    // the result is 1+1 = 2. The list is sorted first so the values are in
                     // ascending order.
+                    imgNumList.Sort();
                     int? missingNumberIndex = imgNumList.Select((x, i) => new { Index = i, Value = x }).Where(x => x.Index != x.Value).Select(x => (int?)x.Index).FirstOrDefault();
                     int i2 = 0;
 
@@ -1132,9 +1135,10 @@ namespace ZendeLia
             {
                 using (MemoryStream ms = new MemoryStream())
                 {
-                    // Saving leaves the stream positioned at its end, and the decoder is given
-                    // that stream as is.
+                    // Saving leaves the stream positioned at its end, so it is rewound before
+                    // the decoder reads it.
                     icon.Save(ms);
+                    ms.Seek(0, SeekOrigin.Begin);
 
                     IconBitmapDecoder ibd = new IconBitmapDecoder(ms, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.None);
 
@@ -1144,9 +1148,13 @@ namespace ZendeLia
                         encoder.Frames.Add(ibd.Frames[0]);
                         encoder.Save(msPNG);
 
-                        // GDI+ needs the stream kept alive for the image's lifetime, so this
-                        // bitmap depends on msPNG, which is disposed when the using block exits.
-                        retVal = (Bitmap)Image.FromStream(msPNG);
+                        // GDI+ needs the stream kept alive for the image's lifetime, so the
+                        // decoded image is copied into a bitmap that does not depend on msPNG.
+                        msPNG.Seek(0, SeekOrigin.Begin);
+                        using (Image pngImage = Image.FromStream(msPNG))
+                        {
+                            retVal = new Bitmap(pngImage);
+                        }
                     }
                 }
             }
