@@ -183,7 +183,7 @@ namespace ZendeLia
           if (applyRatio)
           {
             double ratio = (double)imgWdth / (double)imgHgt;
-            newWdth = ThumbWdth < imgWdth ? (int)(ratio * newHgt) : imgWdth;
+            newWdth = ThumbHgt < imgHgt ? (int)(ratio * newHgt) : imgWdth;
           }
           else
           {
@@ -201,7 +201,7 @@ namespace ZendeLia
           if (applyRatio)
           {
             double ratio = (double)imgHgt / (double)imgWdth;
-            newHgt = ThumbHgt < imgHgt ? (int)(ratio * newWdth) : imgHgt;
+            newHgt = ThumbWdth < imgWdth ? (int)(ratio * newWdth) : imgHgt;
           }
           else
           {
