@@ -340,7 +340,7 @@ namespace ZendeLia
                 e.Graphics.FillRectangle(sb, e.ClipRectangle);
             }
 
-            Rectangle r = new Rectangle(e.ClipRectangle.Location, new Size(e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1));
+            Rectangle r = new Rectangle(ClientRectangle.Location, new Size(ClientRectangle.Width - 1, ClientRectangle.Height - 1));
             using (Pen pn = new Pen(this.BorderColor))
             {
                 e.Graphics.DrawRectangle(pn, r);
