@@ -45,10 +45,10 @@ namespace ZendeLia
         {
             e.Graphics.Clear(this.BackColor);
 
-            // The clip area is painted as two mirrored halves. The left half runs from the lighter
+            // The client area is painted as two mirrored halves. The left half runs from the lighter
             // colour to BackColor, and the rotated brush reverses that for the right half. The
             // one-pixel gap between them keeps the Clear colour.
-            Rectangle r = new Rectangle(e.ClipRectangle.Location, new Size(e.ClipRectangle.Width / 2, e.ClipRectangle.Height));
+            Rectangle r = new Rectangle(ClientRectangle.Location, new Size(ClientRectangle.Width / 2, ClientRectangle.Height));
 
             if (r.Width > 0 && r.Height > 0)
             {
@@ -56,7 +56,7 @@ namespace ZendeLia
                 {
                     e.Graphics.FillRectangle(brush, r);
                     brush.RotateTransform(180.0F);
-                    r.Offset(e.ClipRectangle.Width / 2 + 1, 0);
+                    r.Offset(ClientRectangle.Width / 2 + 1, 0);
                     e.Graphics.FillRectangle(brush, r);
                 }
             }
