@@ -86,7 +86,7 @@ namespace ZendeLia
                 backColor2 = Color.FromArgb(255, 216, 232, 245);
             }
             
-            using (LinearGradientBrush brush = new LinearGradientBrush(e.ClipRectangle, backColor1, backColor2, LinearGradientMode.Vertical))
+            using (LinearGradientBrush brush = new LinearGradientBrush(ClientRectangle, backColor1, backColor2, LinearGradientMode.Vertical))
             {
                 e.Graphics.FillRectangle(brush, e.ClipRectangle);
             }
