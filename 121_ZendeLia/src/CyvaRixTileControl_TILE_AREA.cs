@@ -26,7 +26,7 @@ namespace ZendeLia
 
         protected override void OnPaintBackground(PaintEventArgs e)
         {
-            using (LinearGradientBrush brush = new LinearGradientBrush(e.ClipRectangle,
+            using (LinearGradientBrush brush = new LinearGradientBrush(ClientRectangle,
                 Color.FromArgb(255, 222, 222, 222),
                 Color.FromArgb(255, 190, 190, 190),
                 LinearGradientMode.Vertical))
@@ -132,10 +132,9 @@ namespace ZendeLia
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            // Text is laid out from the clip origin plus a 2-pixel gap, not from the control
-            // origin.
-            int imageWidth = e.ClipRectangle.Left;
-            int imageHeight = e.ClipRectangle.Top;
+            // Text is laid out from the control origin plus a 2-pixel gap.
+            int imageWidth = ClientRectangle.Left;
+            int imageHeight = ClientRectangle.Top;
 
             int borderGap = 2;
             imageWidth += borderGap;
@@ -143,7 +142,7 @@ namespace ZendeLia
 
             if (!string.IsNullOrEmpty(_text))
             {
-                Size textSize = new Size(e.ClipRectangle.Width - borderGap * 2 - imageWidth, e.ClipRectangle.Height - borderGap * 2);
+                Size textSize = new Size(ClientRectangle.Width - borderGap * 2 - imageWidth, ClientRectangle.Height - borderGap * 2);
 
                 using (Font boldFont = new Font(this.Font, FontStyle.Bold))
                 {
