@@ -778,7 +778,7 @@ namespace ZendeLia
 
                 // Pressed takes priority over hot, and hot over normal.
                 var state = _buttonPressed ? ComboBoxState.Pressed : isMouseOver ? ComboBoxState.Hot : ComboBoxState.Normal;
-                ComboBoxRenderer.DrawDropDownButton(e.Graphics, e.ClipRectangle, state);
+                ComboBoxRenderer.DrawDropDownButton(e.Graphics, button.ClientRectangle, state);
             }
         }
 
@@ -795,14 +795,14 @@ namespace ZendeLia
                 case ToolWindowType.ColorSelector:
                     using (var brush = new SolidBrush(_color1))
                     {
-                        e.Graphics.FillRectangle(brush, e.ClipRectangle);
+                        e.Graphics.FillRectangle(brush, panel.ClientRectangle);
                     }
                     break;
 
                 case ToolWindowType.LineSelector:
                     // Clears to the control color first, so the space around a thin or dashed line
                     // does not keep old pixels.
-                    e.Graphics.FillRectangle(SystemBrushes.Control, e.ClipRectangle);
+                    e.Graphics.FillRectangle(SystemBrushes.Control, panel.ClientRectangle);
 
                     using (var pen = new Pen(_lineColor, _lineThickness))
                     {
@@ -814,8 +814,8 @@ namespace ZendeLia
 
                         // The line keeps a 3 pixel gap at each end and runs across the vertical
                         // middle.
-                        var start = new Point(e.ClipRectangle.Left + 3, e.ClipRectangle.Height / 2);
-                        var end = new Point(e.ClipRectangle.Right - 3, e.ClipRectangle.Height / 2);
+                        var start = new Point(panel.ClientRectangle.Left + 3, panel.ClientRectangle.Height / 2);
+                        var end = new Point(panel.ClientRectangle.Right - 3, panel.ClientRectangle.Height / 2);
 
                         e.Graphics.DrawLine(pen, start, end);
                     }
@@ -827,7 +827,7 @@ namespace ZendeLia
                         case PatternTypeEnum.Solid:
                             using (var brush = new SolidBrush(_color1))
                             {
-                                e.Graphics.FillRectangle(brush, e.ClipRectangle);
+                                e.Graphics.FillRectangle(brush, panel.ClientRectangle);
                             }
                             break;
 
@@ -838,24 +838,24 @@ namespace ZendeLia
                                     {
                                         // Bottom-left to top-right. Color1 starts at the
                                         // bottom-left corner and Color2 ends at the top-right.
-                                        var startingPoint = new Point(e.ClipRectangle.Left, e.ClipRectangle.Bottom);
-                                        var endPoint = new Point(e.ClipRectangle.Right, e.ClipRectangle.Top);
+                                        var startingPoint = new Point(panel.ClientRectangle.Left, panel.ClientRectangle.Bottom);
+                                        var endPoint = new Point(panel.ClientRectangle.Right, panel.ClientRectangle.Top);
 
                                         using (var brush = new LinearGradientBrush(startingPoint, endPoint, _color1, _color2))
                                         {
-                                            e.Graphics.FillRectangle(brush, e.ClipRectangle);
+                                            e.Graphics.FillRectangle(brush, panel.ClientRectangle);
                                         }
                                     }
                                     break;
 
                                 case GradientStyleEnum.BackwardDiagonal:
                                     {
-                                        var startingPoint = new Point(e.ClipRectangle.Left, e.ClipRectangle.Top);
-                                        var endPoint = new Point(e.ClipRectangle.Right, e.ClipRectangle.Bottom);
+                                        var startingPoint = new Point(panel.ClientRectangle.Left, panel.ClientRectangle.Top);
+                                        var endPoint = new Point(panel.ClientRectangle.Right, panel.ClientRectangle.Bottom);
 
                                         using (var brush = new LinearGradientBrush(startingPoint, endPoint, _color1, _color2))
                                         {
-                                            e.Graphics.FillRectangle(brush, e.ClipRectangle);
+                                            e.Graphics.FillRectangle(brush, panel.ClientRectangle);
                                         }
                                     }
                                     break;
@@ -865,24 +865,24 @@ namespace ZendeLia
                                 // opposite the split, which gives a mirrored band.
                                 case GradientStyleEnum.ForwardDiagonalCenter:
                                     {
-                                        var startingPoint = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Height / 2);
-                                        var endPoint = new Point(e.ClipRectangle.Left, e.ClipRectangle.Bottom);
+                                        var startingPoint = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Height / 2);
+                                        var endPoint = new Point(panel.ClientRectangle.Left, panel.ClientRectangle.Bottom);
 
                                         using (var brush = new LinearGradientBrush(startingPoint, endPoint, _color1, _color2))
                                         {
                                             // The lower-left triangle, below the diagonal.
                                             var polygonPoints = new Point[]
                                                                 {
-                                                                        new Point(e.ClipRectangle.Left,e.ClipRectangle.Top),
-                                                                        new Point(e.ClipRectangle.Left,e.ClipRectangle.Bottom),
-                                                                        new Point(e.ClipRectangle.Right,e.ClipRectangle.Bottom)
+                                                                        new Point(panel.ClientRectangle.Left,panel.ClientRectangle.Top),
+                                                                        new Point(panel.ClientRectangle.Left,panel.ClientRectangle.Bottom),
+                                                                        new Point(panel.ClientRectangle.Right,panel.ClientRectangle.Bottom)
                                                                 };
 
                                             e.Graphics.FillPolygon(brush, polygonPoints);
                                         }
 
-                                        startingPoint = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Height / 2);
-                                        endPoint = new Point(e.ClipRectangle.Right, e.ClipRectangle.Top);
+                                        startingPoint = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Height / 2);
+                                        endPoint = new Point(panel.ClientRectangle.Right, panel.ClientRectangle.Top);
 
                                         using (var brush = new LinearGradientBrush(startingPoint, endPoint, _color1, _color2))
                                         {
@@ -890,9 +890,9 @@ namespace ZendeLia
                                             // brush aimed at the top-right corner.
                                             var polygonPoints = new Point[]
                                                                 {
-                                                                        new Point(e.ClipRectangle.Left,e.ClipRectangle.Top),
-                                                                        new Point(e.ClipRectangle.Right,e.ClipRectangle.Top),
-                                                                        new Point(e.ClipRectangle.Right,e.ClipRectangle.Bottom)
+                                                                        new Point(panel.ClientRectangle.Left,panel.ClientRectangle.Top),
+                                                                        new Point(panel.ClientRectangle.Right,panel.ClientRectangle.Top),
+                                                                        new Point(panel.ClientRectangle.Right,panel.ClientRectangle.Bottom)
                                                                     };
                                             e.Graphics.FillPolygon(brush, polygonPoints);
                                         }
@@ -904,31 +904,31 @@ namespace ZendeLia
                                 // and bottom-right corners.
                                 case GradientStyleEnum.BackwardDiagonalCenter:
                                     {
-                                        var startingPoint = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Height / 2);
-                                        var endPoint = new Point(e.ClipRectangle.Left, e.ClipRectangle.Top);
+                                        var startingPoint = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Height / 2);
+                                        var endPoint = new Point(panel.ClientRectangle.Left, panel.ClientRectangle.Top);
 
                                         using (var brush = new LinearGradientBrush(startingPoint, endPoint, _color1, _color2))
                                         {
                                             var polygonPoints = new Point[]
                                                                 {
-                                                                        new Point(e.ClipRectangle.Left,e.ClipRectangle.Bottom),
-                                                                        new Point(e.ClipRectangle.Left,e.ClipRectangle.Top),
-                                                                        new Point(e.ClipRectangle.Right,e.ClipRectangle.Top)
+                                                                        new Point(panel.ClientRectangle.Left,panel.ClientRectangle.Bottom),
+                                                                        new Point(panel.ClientRectangle.Left,panel.ClientRectangle.Top),
+                                                                        new Point(panel.ClientRectangle.Right,panel.ClientRectangle.Top)
                                                                 };
 
                                             e.Graphics.FillPolygon(brush, polygonPoints);
                                         }
 
-                                        startingPoint = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Height / 2);
-                                        endPoint = new Point(e.ClipRectangle.Right, e.ClipRectangle.Bottom);
+                                        startingPoint = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Height / 2);
+                                        endPoint = new Point(panel.ClientRectangle.Right, panel.ClientRectangle.Bottom);
 
                                         using (var brush = new LinearGradientBrush(startingPoint, endPoint, _color1, _color2))
                                         {
                                             var polygonPoints = new Point[]
                                                                 {
-                                                                        new Point(e.ClipRectangle.Right,e.ClipRectangle.Top),
-                                                                        new Point(e.ClipRectangle.Right,e.ClipRectangle.Bottom),
-                                                                        new Point(e.ClipRectangle.Left,e.ClipRectangle.Bottom)
+                                                                        new Point(panel.ClientRectangle.Right,panel.ClientRectangle.Top),
+                                                                        new Point(panel.ClientRectangle.Right,panel.ClientRectangle.Bottom),
+                                                                        new Point(panel.ClientRectangle.Left,panel.ClientRectangle.Bottom)
                                                                 };
 
                                             e.Graphics.FillPolygon(brush, polygonPoints);
@@ -939,7 +939,7 @@ namespace ZendeLia
                                 case GradientStyleEnum.Rectangle:
                                     using (var path = new GraphicsPath())
                                     {
-                                        path.AddRectangle(e.ClipRectangle);
+                                        path.AddRectangle(panel.ClientRectangle);
 
                                         // A path gradient puts CenterColor at the center of the
                                         // path and blends it out to the edge.
@@ -957,12 +957,12 @@ namespace ZendeLia
 
                                 case GradientStyleEnum.Horizontal:
                                     {
-                                        var startingPoint = new Point(e.ClipRectangle.Left, e.ClipRectangle.Height / 2);
-                                        var endPoint = new Point(e.ClipRectangle.Right, e.ClipRectangle.Height / 2);
+                                        var startingPoint = new Point(panel.ClientRectangle.Left, panel.ClientRectangle.Height / 2);
+                                        var endPoint = new Point(panel.ClientRectangle.Right, panel.ClientRectangle.Height / 2);
 
                                         using (var brush = new LinearGradientBrush(startingPoint, endPoint, _color1, _color2))
                                         {
-                                            e.Graphics.FillRectangle(brush, e.ClipRectangle);
+                                            e.Graphics.FillRectangle(brush, panel.ClientRectangle);
                                         }
                                     }
                                     break;
@@ -972,22 +972,22 @@ namespace ZendeLia
                                 // gives two 20 pixel strips meeting at x = 20.
                                 case GradientStyleEnum.HorizontalCenter:
                                     {
-                                        var startingPoint = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Height / 2);
-                                        var endPoint = new Point(e.ClipRectangle.Left, e.ClipRectangle.Height / 2);
-                                        var size = new Size(e.ClipRectangle.Width / 2, e.ClipRectangle.Height);
+                                        var startingPoint = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Height / 2);
+                                        var endPoint = new Point(panel.ClientRectangle.Left, panel.ClientRectangle.Height / 2);
+                                        var size = new Size(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Height);
 
                                         using (var brush = new LinearGradientBrush(startingPoint, endPoint, _color1, _color2))
                                         {
-                                            var point = new Point(e.ClipRectangle.Left, e.ClipRectangle.Top);
+                                            var point = new Point(panel.ClientRectangle.Left, panel.ClientRectangle.Top);
                                             e.Graphics.FillRectangle(brush, new Rectangle(point, size));
                                         }
 
-                                        startingPoint = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Height / 2);
-                                        endPoint = new Point(e.ClipRectangle.Right, e.ClipRectangle.Height / 2);
+                                        startingPoint = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Height / 2);
+                                        endPoint = new Point(panel.ClientRectangle.Right, panel.ClientRectangle.Height / 2);
 
                                         using (var brush = new LinearGradientBrush(startingPoint, endPoint, _color1, _color2))
                                         {
-                                            var point = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Top);
+                                            var point = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Top);
                                             e.Graphics.FillRectangle(brush, new Rectangle(point, size));
                                         }
                                     }
@@ -999,7 +999,7 @@ namespace ZendeLia
                                         // Same as Rectangle, but the path is the ellipse inscribed
                                         // in the panel. Corners outside the ellipse are not filled
                                         // by this call.
-                                        path.AddEllipse(e.ClipRectangle);
+                                        path.AddEllipse(panel.ClientRectangle);
 
                                         using (var brush = new PathGradientBrush(path))
                                         {
@@ -1013,12 +1013,12 @@ namespace ZendeLia
 
                                 case GradientStyleEnum.Vertical:
                                     {
-                                        var startingPoint1 = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Top);
-                                        var endPoint1 = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Bottom);
+                                        var startingPoint1 = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Top);
+                                        var endPoint1 = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Bottom);
 
                                         using (var brush1 = new LinearGradientBrush(startingPoint1, endPoint1, _color1, _color2))
                                         {
-                                            e.Graphics.FillRectangle(brush1, e.ClipRectangle);
+                                            e.Graphics.FillRectangle(brush1, panel.ClientRectangle);
                                         }
                                     }
                                     break;
@@ -1027,22 +1027,22 @@ namespace ZendeLia
                                 // row to Color2 at the top or bottom edge.
                                 case GradientStyleEnum.VerticalCenter:
                                     {
-                                        var startingPoint1 = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Height / 2);
-                                        var endPoint1 = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Top);
-                                        var size = new Size(e.ClipRectangle.Right, e.ClipRectangle.Height / 2);
+                                        var startingPoint1 = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Height / 2);
+                                        var endPoint1 = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Top);
+                                        var size = new Size(panel.ClientRectangle.Right, panel.ClientRectangle.Height / 2);
 
                                         using (var brush1 = new LinearGradientBrush(startingPoint1, endPoint1, _color1, _color2))
                                         {
-                                            var point1 = new Point(e.ClipRectangle.Left, e.ClipRectangle.Top);
+                                            var point1 = new Point(panel.ClientRectangle.Left, panel.ClientRectangle.Top);
                                             e.Graphics.FillRectangle(brush1, new Rectangle(point1, size));
                                         }
 
-                                        startingPoint1 = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Height / 2);
-                                        endPoint1 = new Point(e.ClipRectangle.Width / 2, e.ClipRectangle.Bottom);
+                                        startingPoint1 = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Height / 2);
+                                        endPoint1 = new Point(panel.ClientRectangle.Width / 2, panel.ClientRectangle.Bottom);
 
                                         using (var brush1 = new LinearGradientBrush(startingPoint1, endPoint1, _color1, _color2))
                                         {
-                                            var point1 = new Point(e.ClipRectangle.Left, e.ClipRectangle.Height / 2);
+                                            var point1 = new Point(panel.ClientRectangle.Left, panel.ClientRectangle.Height / 2);
                                             e.Graphics.FillRectangle(brush1, new Rectangle(point1, size));
                                         }
                                     }
@@ -1060,7 +1060,7 @@ namespace ZendeLia
                             // lines and Color1 is the background.
                             using (var brush = new HatchBrush(hatchStyle, _color2, _color1))
                             {
-                                e.Graphics.FillRectangle(brush, e.ClipRectangle);
+                                e.Graphics.FillRectangle(brush, panel.ClientRectangle);
                             }
                             break;
 
@@ -1074,7 +1074,7 @@ namespace ZendeLia
                 case ToolWindowType.SymbolSelector:
                     // Clears to the control color first, so only the symbol itself is drawn in
                     // color.
-                    e.Graphics.FillRectangle(SystemBrushes.Control, e.ClipRectangle);
+                    e.Graphics.FillRectangle(SystemBrushes.Control, panel.ClientRectangle);
 
                     switch (_symbolShape)
                     {
@@ -1083,8 +1083,8 @@ namespace ZendeLia
                         case SymbolShapeEnum.OpenBox:
                         case SymbolShapeEnum.OpenDiamond:
                             {
-                                var centerX = e.ClipRectangle.Left + e.ClipRectangle.Width / 2;
-                                var centerY = e.ClipRectangle.Top + e.ClipRectangle.Height / 2;
+                                var centerX = panel.ClientRectangle.Left + panel.ClientRectangle.Width / 2;
+                                var centerY = panel.ClientRectangle.Top + panel.ClientRectangle.Height / 2;
 
                                 // Moves the origin to the panel center. Shapes are built around
                                 // (0,0), and the rotations below turn them about the center. The
@@ -1143,8 +1143,8 @@ namespace ZendeLia
                         case SymbolShapeEnum.Dot:
                         case SymbolShapeEnum.OpenDot:
                             {
-                                var centerX = e.ClipRectangle.Left + e.ClipRectangle.Width / 2;
-                                var centerY = e.ClipRectangle.Top + e.ClipRectangle.Height / 2;
+                                var centerX = panel.ClientRectangle.Left + panel.ClientRectangle.Width / 2;
+                                var centerY = panel.ClientRectangle.Top + panel.ClientRectangle.Height / 2;
 
                                 e.Graphics.TranslateTransform(centerX, centerY);
 
@@ -1190,8 +1190,8 @@ namespace ZendeLia
                         case SymbolShapeEnum.OpenTri:
                         case SymbolShapeEnum.OpenInvertedTri:
                             {
-                                var centerX = e.ClipRectangle.Left + e.ClipRectangle.Width / 2;
-                                var centerY = e.ClipRectangle.Top + e.ClipRectangle.Height / 2;
+                                var centerX = panel.ClientRectangle.Left + panel.ClientRectangle.Width / 2;
+                                var centerY = panel.ClientRectangle.Top + panel.ClientRectangle.Height / 2;
 
                                 e.Graphics.TranslateTransform(centerX, centerY);
 
@@ -1258,8 +1258,8 @@ namespace ZendeLia
 
                         case SymbolShapeEnum.Star:
                             {
-                                var centerX = e.ClipRectangle.Left + e.ClipRectangle.Width / 2;
-                                var centerY = e.ClipRectangle.Top + e.ClipRectangle.Height / 2;
+                                var centerX = panel.ClientRectangle.Left + panel.ClientRectangle.Width / 2;
+                                var centerY = panel.ClientRectangle.Top + panel.ClientRectangle.Height / 2;
 
                                 e.Graphics.TranslateTransform(centerX, centerY);
 
@@ -1296,8 +1296,8 @@ namespace ZendeLia
                         case SymbolShapeEnum.VerticalLine:
                         case SymbolShapeEnum.HorizontalLine:
                             {
-                                var centerX = e.ClipRectangle.Left + e.ClipRectangle.Width / 2;
-                                var centerY = e.ClipRectangle.Top + e.ClipRectangle.Height / 2;
+                                var centerX = panel.ClientRectangle.Left + panel.ClientRectangle.Width / 2;
+                                var centerY = panel.ClientRectangle.Top + panel.ClientRectangle.Height / 2;
 
                                 e.Graphics.TranslateTransform(centerX, centerY);
 
@@ -1326,8 +1326,8 @@ namespace ZendeLia
                         case SymbolShapeEnum.Cross:
                         case SymbolShapeEnum.DiagCross:
                             {
-                                var centerX = e.ClipRectangle.Left + e.ClipRectangle.Width / 2;
-                                var centerY = e.ClipRectangle.Top + e.ClipRectangle.Height / 2;
+                                var centerX = panel.ClientRectangle.Left + panel.ClientRectangle.Width / 2;
+                                var centerY = panel.ClientRectangle.Top + panel.ClientRectangle.Height / 2;
 
                                 e.Graphics.TranslateTransform(centerX, centerY);
 
