@@ -107,8 +107,8 @@ namespace ZendeLia
             using (Pen pen = new Pen(this.aptLineColor.Color1, this.cmbLineWidth.LineWidth))
             {
                 pen.DashStyle = cmbDashStyle.LinePattern == LinePatternEnum.LongDash ? DashStyle.Dash : (DashStyle)cmbDashStyle.LinePattern;
-                Point start = new Point(e.ClipRectangle.Left + 10, e.ClipRectangle.Height / 2);
-                Point end = new Point(e.ClipRectangle.Right - 10, e.ClipRectangle.Height / 2);
+                Point start = new Point(panel.ClientRectangle.Left + 10, panel.ClientRectangle.Height / 2);
+                Point end = new Point(panel.ClientRectangle.Right - 10, panel.ClientRectangle.Height / 2);
                 e.Graphics.DrawLine(pen, start, end);
             }
         }
