@@ -95,8 +95,8 @@ namespace ZendeLia
                         // Moving the origin to the panel centre lets every shape be drawn around
                         // (0,0). This also makes the rotations below turn the shape about its own
                         // centre.
-                        float x = e.ClipRectangle.Left + (e.ClipRectangle.Width / 2);
-                        float y = e.ClipRectangle.Top + (e.ClipRectangle.Height / 2);
+                        float x = panel.ClientRectangle.Left + (panel.ClientRectangle.Width / 2);
+                        float y = panel.ClientRectangle.Top + (panel.ClientRectangle.Height / 2);
                         e.Graphics.TranslateTransform(x, y);
                         // Index 4 is Diamond and 14 is OpenDiamond. Both are squares turned 45
                         // degrees.
@@ -154,8 +154,8 @@ namespace ZendeLia
                 case SymbolShapeEnum.Dot:
                 case SymbolShapeEnum.OpenCircle:
                     {
-                        float x = e.ClipRectangle.Left + (e.ClipRectangle.Width / 2);
-                        float y = e.ClipRectangle.Top + (e.ClipRectangle.Height / 2);
+                        float x = panel.ClientRectangle.Left + (panel.ClientRectangle.Width / 2);
+                        float y = panel.ClientRectangle.Top + (panel.ClientRectangle.Height / 2);
                         e.Graphics.TranslateTransform(x, y);
 
                         x = -Convert.ToSingle(nupdnSymbolSize.Value / 2);
@@ -198,8 +198,8 @@ namespace ZendeLia
                 case SymbolShapeEnum.OpenTri:
                 case SymbolShapeEnum.OpenInvTri:
                     {
-                        float x = e.ClipRectangle.Left + (e.ClipRectangle.Width / 2);
-                        float y = e.ClipRectangle.Top + (e.ClipRectangle.Height / 2);
+                        float x = panel.ClientRectangle.Left + (panel.ClientRectangle.Width / 2);
+                        float y = panel.ClientRectangle.Top + (panel.ClientRectangle.Height / 2);
                         e.Graphics.TranslateTransform(x, y);
                         // The inverted forms use the same triangle points, turned 180 degrees
                         // about the centre.
@@ -261,8 +261,8 @@ namespace ZendeLia
                 /* Star */
                 case SymbolShapeEnum.Star:
                     {
-                        float x = e.ClipRectangle.Left + (e.ClipRectangle.Width / 2);
-                        float y = e.ClipRectangle.Top + (e.ClipRectangle.Height / 2);
+                        float x = panel.ClientRectangle.Left + (panel.ClientRectangle.Width / 2);
+                        float y = panel.ClientRectangle.Top + (panel.ClientRectangle.Height / 2);
                         e.Graphics.TranslateTransform(x, y);
                         // A horizontal stroke of the full size, centred on the origin. It is
                         // redrawn after each further -45 degree turn.
@@ -289,8 +289,8 @@ namespace ZendeLia
                 case SymbolShapeEnum.VerticalLine:
                 case SymbolShapeEnum.HorizontalLine:
                     {
-                        float x = e.ClipRectangle.Left + (e.ClipRectangle.Width / 2);
-                        float y = e.ClipRectangle.Top + (e.ClipRectangle.Height / 2);
+                        float x = panel.ClientRectangle.Left + (panel.ClientRectangle.Width / 2);
+                        float y = panel.ClientRectangle.Top + (panel.ClientRectangle.Height / 2);
                         e.Graphics.TranslateTransform(x, y);
                         // The same stroke as HorizontalLine, turned a quarter turn for the
                         // vertical form.
@@ -313,8 +313,8 @@ namespace ZendeLia
                 case SymbolShapeEnum.Cross:
                 case SymbolShapeEnum.DiagCross:
                     {
-                        float x = e.ClipRectangle.Left + (e.ClipRectangle.Width / 2);
-                        float y = e.ClipRectangle.Top + (e.ClipRectangle.Height / 2);
+                        float x = panel.ClientRectangle.Left + (panel.ClientRectangle.Width / 2);
+                        float y = panel.ClientRectangle.Top + (panel.ClientRectangle.Height / 2);
                         e.Graphics.TranslateTransform(x, y);
                         // DiagCross is the plain cross turned 45 degrees. Its second stroke is
                         // then added after a further 90 degree turn.
