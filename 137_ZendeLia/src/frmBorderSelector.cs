@@ -145,7 +145,7 @@ namespace ZendeLia
                 }
                 // The off-screen chart is used only for its border renderer, drawn straight onto
                 // the panel's Graphics, and is never added to the form.
-                this._chart.Draw(e.Graphics, e.ClipRectangle);
+                this._chart.Draw(e.Graphics, panelInner.ClientRectangle);
             }
         }
 
