@@ -98,18 +98,18 @@ namespace Operator10.Tests
             dt.Rows.Cast<System.Data.DataRow>().Any(r => Convert.ToString(r[column]).Contains(text));
 
         // Notes > Operator log: a note is added through the add dialog (date from the calendar),
-        // saved, and listed when the log opens again.
+        // saved, and listed when the log opens again; the path it holds keeps its backslashes (escaped in the RTF).
         [Fact]
         public void OperatorLogEntryIsSavedAndListedOnReopen()
         {
-            string note = "Clarifier 2 skimmed " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string note = @"Clarifier 2 skimmed, log in C:\plant\" + Guid.NewGuid().ToString("N").Substring(0, 6), rtf = note.Replace(@"\", @"\\");
             var seen = OnMain(main => Open(main, "rbtnOperatorLog_ItemClick",
                 (f => f is frmOperatorLog, f => Press(f, "zendeLiaBindingNavigator1", "zendeLiaBindingNewItem")),
                 (f => f is frmOperatorLogAdd, f => { ((TextBox)Ui.Field(f, "txtNote")).Text = note; Ui.Call(f, "atbDate_OnButtonClick", null, null); }),
                 (f => f is ZendeLia.Calendar, f => Press(f, "toolStrip1", "btnOk")),
                 (f => f is frmOperatorLogAdd && ((Control)Ui.Field(f, "atbDate")).Text != "", f => Press(f, "statusBar_Main", "btnSave")),
-                (f => f is frmOperatorLog && Listed(f, "~NoteText", note), f => f.Close()))
-                .Concat(Open(main, "rbtnOperatorLog_ItemClick", (f => f is frmOperatorLog && Listed(f, "~NoteText", note), f => f.Close()))).ToList());
+                (f => f is frmOperatorLog && Listed(f, "~NoteText", rtf), f => f.Close()))
+                .Concat(Open(main, "rbtnOperatorLog_ItemClick", (f => f is frmOperatorLog && Listed(f, "~NoteText", rtf), f => f.Close()))).ToList());
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
         }
 
