@@ -1065,6 +1065,7 @@ namespace CyvaRix
                 Font f = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
                 if (e.Node.NodeFont != null)
                 {
+                    f.Dispose();
                     f = new Font(e.Node.NodeFont, FontStyle.Regular);
                 }
                 if (hasFocus || selected)
@@ -1086,6 +1087,7 @@ namespace CyvaRix
                 TextFormatFlags flags =  TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter;
 
                 TextRenderer.DrawText(e.Graphics, e.Node.Text, f, rect, foreColor, backColor, flags);
+                f.Dispose();
                 // The node has already been drawn here, so default drawing is turned off to keep
                 // the system from painting over it.
                 e.DrawDefault = false;
