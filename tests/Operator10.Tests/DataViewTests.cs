@@ -291,6 +291,30 @@ namespace Operator10.Tests
             Assert.Equal("5.500", shown.Trim());
         }
 
+        // Properties > column setup: a column row checked again as Edit checks it (the grid's VerifyDataRow, on a copy) passes
+        // with its own L:P, and is refused when given the L:P another column already shows.
+        [Fact]
+        public void ColumnSetupRefusesOnlyAnotherColumnsLocationParameter()
+        {
+            var db = MakeDatabase("dvcolcheck");
+            bool kept = false, doubled = true;
+            WithNewView(db, (main, grid) =>
+                Ui.Run(() => Click(main, "rbtnProperties_ItemClick"), ((Func<Form, bool>)(f => f is frmAllProperties), f =>
+                {
+                    ((TabControl)Ui.Field(f, "tabControl")).SelectedTab = (TabPage)Ui.Field(f, "tabPageColumnSetup");
+                    var columns = (ZendeLiaGrid)Ui.Field(f, "gridColumnSetup");
+                    for (int i = 0; i < 100 && (columns.Splits[0].Rows.Count == 0 || !columns.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    DataRow flow = columns.ZendeLia_BindingSource.List.Cast<DataRowView>().Select(r => r.Row).First(r => r["ParName"] as string == "Flow");
+                    DataRow edit = flow.Table.Clone().Rows.Add(flow.ItemArray);
+                    kept = columns.VerifyDataRow(edit, false, false, false);
+                    edit["ParName"] = "pH";
+                    doubled = columns.VerifyDataRow(edit, false, false, false);
+                    Ui.Click(f, "btnOK_Click");
+                })));
+            Assert.True(kept, "a column checked again with its own L:P is refused");
+            Assert.False(doubled, "a column given another column's L:P passes");
+        }
+
         /// <summary>Types a date into a date box as the keyboard does: each part, in the box's order, selected with Right and its digits typed.</summary>
         static void TypeDate(DateTimePicker box, DateTime date)
         {
