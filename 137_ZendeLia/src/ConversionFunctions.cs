@@ -200,7 +200,7 @@ public static class ConversionFunctions
 				string tableName = facility["Directory"].ToString().SqlSafe() + "_Formula";
 				if (!sql.TableExists(tableName))
 				{
-					databaseTables.CreateTableDef(sql, tableName, string.Empty, true);
+					databaseTables.CreateTableDef(sql, "Formula", facility["Directory"].ToString(), true);
 				}
 				sql.Execute("UPDATE \"" + tableName + "\" SET FormulaText = \'\' WHERE FormulaText = \'!Error: Missing value\'");
 				sql.Execute("UPDATE \"" + tableName + "\" SET Parsed = \'\' WHERE Parsed = \'!Error: Missing value\'");
