@@ -163,7 +163,10 @@ namespace ZendeLia
 					if (dt.ToJulian() == 0)
 						dt = ((int)e.ProposedValue).ToString().ToDateTime(false);
 					dt = new DateTime(dt.Year, dt.Month, 1);
-					e.ProposedValue = dt.ToYYYYMMDDHHMM();
+					if (e.Column.ExtendedProperties.ContainsKey("Format") && e.Column.ExtendedProperties["Format"].Equals("YYYYMMDD"))
+						e.ProposedValue = dt.ToYYYYMMDDHHMM().Substring(0, 8);
+					else
+						e.ProposedValue = dt.ToYYYYMMDDHHMM();
 					e.Row["~" + e.Column.ColumnName] = dt.ToStringHourly();
 					return;
 				}
