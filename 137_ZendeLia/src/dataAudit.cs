@@ -56,11 +56,11 @@ namespace ZendeLia
                 // MinValue means an open end of the range, so that bound is left out of the
                 // filter.
                 if (dt != System.DateTime.MinValue)
-                    sql += " AND DateTime >= '" + ((DateTime[])o)[0].ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    sql += " AND DateTime >= '" + ((DateTime[])o)[0].ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
 
                 dt = ((DateTime[])o)[1];
                 if (dt != System.DateTime.MinValue)
-                    sql += " AND DateTime < '" + ((DateTime[])o)[1].ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    sql += " AND DateTime < '" + ((DateTime[])o)[1].ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
             }
 
             sql += " ORDER BY DateTime DESC";
@@ -144,7 +144,7 @@ namespace ZendeLia
             sqlDefault = sql ?? new Sql();
             try
             {
-                strDateTime = System.DateTime.Now.ToString(@"yyyy/MM/dd HH:mm:ss");
+                strDateTime = System.DateTime.Now.ToString(@"yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
                 strFacID = "";
                 if (!string.IsNullOrEmpty(strData_Facility))
@@ -442,7 +442,7 @@ namespace ZendeLia
 
                     // Every seeded row shares this one timestamp, which is how a cancelled run
                     // finds and deletes them afterwards.
-                    string strDateTime = System.DateTime.Now.ToString(@"yyyy/MM/dd HH:mm:ss");
+                    string strDateTime = System.DateTime.Now.ToString(@"yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                     string strMachineName = ZendeLiaLicense.MachineName;
                     string strProgramName = new FileInfo(Application.ExecutablePath).Name;
                     string strProgress = SharedResources.Properties.Resources.msg_Progress_ProcessingOf;
