@@ -196,6 +196,12 @@ namespace ZendeLia
                     //move to Sunday of first of the next month
                     DateTime WedFirstOfNextMonth = WedFirstOfMonth.AddMonths(1);
                     DateTime FirstDayOfMonth4 = WedFirstOfNextMonth.AddDays(((int)WedFirstOfNextMonth.DayOfWeek > 3 ? 7 : 0) - (int)WedFirstOfNextMonth.DayOfWeek);
+                    //A date before this month's Sunday belongs to the previous month
+                    if (dt < FirstDayOfMonth3)
+                    {
+                        DateTime WedFirstOfPrevMonth = WedFirstOfMonth.AddMonths(-1);
+                        return WedFirstOfPrevMonth.AddDays(((int)WedFirstOfPrevMonth.DayOfWeek > 3 ? 7 : 0) - (int)WedFirstOfPrevMonth.DayOfWeek);
+                    }
                     //Use the later Sunday to make sure you've got the right month
                     return (dt < FirstDayOfMonth4) ? FirstDayOfMonth3 : FirstDayOfMonth4;
                 case MonthRule.FullWeek:
