@@ -396,7 +396,7 @@ namespace ZendeLia
 																// Binary columns are written as Base64, and import
 																// reverses this with Convert.FromBase64String for
 																// byte[] columns.
-																xmlw.WriteElementString(dc.ColumnName, Convert.ToBase64String((byte[])rdr[dc.ColumnName]));
+																xmlw.WriteElementString(dc.ColumnName, rdr[dc.ColumnName] is DBNull ? "" : Convert.ToBase64String((byte[])rdr[dc.ColumnName]));
 															}
 															else
 															{
