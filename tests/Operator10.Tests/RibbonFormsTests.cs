@@ -229,6 +229,28 @@ namespace Operator10.Tests
             finally { userVars.dbName = plant; }
         }
 
+        // A facility's export imported under the name of a facility the database has: the facility is not added (its
+        // "already exists" box), and the facility of that name stays.
+        [Fact]
+        public void FacilityImportUnderATakenNameKeepsThatFacility()
+        {
+            string plant = Database.Shared.DataDb, zip = System.IO.Path.Combine(Database.Folder, Unique("taken") + ".zip");
+            var db = Database.OnSta(() => new Database("takendb"));
+            try
+            {
+                Assert.True(Database.OnSta(() => FacilityImportExport.ExportFacility(db.Facility, zip, null)));
+                Assert.False(Database.OnSta(() =>
+                {
+                    bool imported = true;
+                    Ui.Run(() => imported = FacilityImportExport.ImportFacility(db.Facility, zip, null), (Ui.IsMessage, f => f.Close()));
+                    return imported;
+                }));
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                    Assert.Equal(1, sql.ReadInt("SELECT COUNT(*) FROM Facility WHERE FacName = @name", new SqlParams("@name", db.Facility, System.Data.SqlDbType.VarChar)));
+            }
+            finally { userVars.dbName = plant; }
+        }
+
         // Logged documents: a file picked in the open dialog is logged with its comment, copied into the database's
         // LoggedDocs folder under the storage path, and listed.
         [Fact]
