@@ -491,7 +491,7 @@ namespace ZendeLia
                                         {
                                             for (int j = 1; j < _dvColumns.Count; j++)
                                             {
-                                                TypedData valueTD = _dataList[j - 1].GetElementByDateTime(date);
+                                                TypedData valueTD = _dvColumns[j].DataArray.GetElementByDateTime(date);
                                                 if (valueTD == null)
                                                 {
                                                     gridRow[j] = null;
