@@ -782,6 +782,7 @@ namespace ZendeLia
                     // value, not the one just saved.
                     List<DVDataObject> undoBox = new List<DVDataObject> {new DVDataObject(e.Row, e.Col, _undoValue)};
                     _undoRedo.UndoStack.Push(undoBox);
+                    _undoRedo.RedoStack.Clear();
                     UpdateUndoRedoStatus();
                     RecalculateAllSummaries((_orientation == GridOrientation.Inverted ? e.Row : e.Col));
                 }
