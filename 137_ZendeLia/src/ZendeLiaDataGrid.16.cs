@@ -527,6 +527,7 @@ namespace ZendeLia
                             // One undo entry covers the whole paste. It is pushed before
                             // UpdateValues applies the new values.
                             _undoRedo.UndoStack.Push(undoRedoList);
+                            _undoRedo.RedoStack.Clear();
                         }
                         UpdateValues(dataList);
                         // Summaries are recalculated once per affected data column, which is why
@@ -586,6 +587,7 @@ namespace ZendeLia
                 if (undoRedoList.Count > 0)
                 {
                     _undoRedo.UndoStack.Push(undoRedoList);
+                    _undoRedo.RedoStack.Clear();
                 }
                 UpdateValues(dataList);
                 // Summaries are recalculated for every data column in the selection, including
