@@ -168,11 +168,11 @@ namespace ZendeLia
 
                         if (foundRow > -1) break;
                         // Mirrors the forward case. In columns left of the start the whole column
-                        // is scanned bottom to top, because the row cutoff only applies to the
-                        // starting column.
-                        if (new_col < Selection.c1)
+                        // is scanned bottom to top; in the starting column, the rows below the
+                        // selection.
+                        if (new_col <= Selection.c1)
                         {
-                            for (int new_row = Rows.Count - 1; new_row >= Rows.Fixed; new_row--)
+                            for (int new_row = Rows.Count - 1; new_row >= (new_col < Selection.c1 ? Rows.Fixed : Selection.r1 + 1); new_row--)
                             {
                                 if (!IsSummaryCell(new_row, new_col) &&
                                     new TypedData(this[new_row, new_col]) == findMe)
