@@ -147,6 +147,24 @@ namespace Operator10.Tests
         }
 
         [Fact]
+        public void RedoAfterUndoAndAFillDoesNotBringBackTheUndoneValue()
+        {
+            var db = MakeDatabase("dvredo");
+            WithNewView(db, (main, grid) =>
+            {
+                Enter(grid, 1, 1, "3");
+                Enter(grid, 2, 1, "4");
+                Click(main, "rbtnUndo_ItemClick");
+                grid.Select(1, 1, 2, 1);
+                Click(main, "rbtnFillBlock_ItemClick");
+                Ready(main);
+                Assert.Equal("1=3 2=3", Stored(db, "Flow"));
+                Click(main, "rbtnRedo_ItemClick");
+                Assert.Equal("1=3 2=3", Stored(db, "Flow"));
+            });
+        }
+
+        [Fact]
         public void CopyPasteBlockFillAndBlockSummaryWorkOnTheSelectedCells()
         {
             var db = MakeDatabase("dvblock");
