@@ -973,7 +973,6 @@ namespace ZendeLia
 								var IDConverterRept = new Dictionary<int, int>(); // report id refs
 								var IDConverterRepg = new Dictionary<int, int>(); // reportgroup id refs
 								var groupParents = new Dictionary<int, int>(); // new group id to old parent id
-								var sbRepGroupITemp = new StringBuilder();
 
 								do
 								{
@@ -2146,10 +2145,6 @@ namespace ZendeLia
 																IDConverterRepg.Add(repGroupID, newID);
 																groupParents.Add(newID, pGroupID);
 
-																if (sbRepGroupITemp.Length > 0)
-																	sbRepGroupITemp.Append(",");
-
-																sbRepGroupITemp.Append(newID);
 																#endregion
 																break;
 															case "ReportGroupLinks":

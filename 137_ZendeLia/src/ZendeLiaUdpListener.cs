@@ -39,7 +39,6 @@ namespace ZendeLia
 
 	 public event EventHandler<ListenerReceiveEventArgs> CallbackReceived;
 
-	 private IAsyncResult _currentResult;
 	 private UdpState _currentState;
 	 private IPEndPoint _endPoint;
 	 private UdpClient _udpClient;
@@ -165,7 +164,7 @@ namespace ZendeLia
 		// _currentState records the latest request before it is armed, so that a callback from an
 		// earlier Start can be told apart and ignored.
 		_currentState = state;
-		_currentResult = _udpClient.BeginReceive(ReceiveCallback, state);
+		_udpClient.BeginReceive(ReceiveCallback, state);
 	 }
 
 	 /// <summary>
