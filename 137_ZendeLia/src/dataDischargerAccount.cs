@@ -196,6 +196,19 @@ namespace ZendeLia
             }
         }
 
+        private bool CheckIfDuplicateOther(string name, string facDir, int id)
+        {
+            using (var sql = new Sql())
+            {
+                string select = "SELECT 1 FROM DischargerAccount WHERE FacDir = @facdir AND Name = @name AND ID <> @id";
+                var parameters = new SqlParams(new ZendeLiaSqlParam("@facdir", facDir, SqlDbType.VarChar, false),
+                    new ZendeLiaSqlParam("@name", name, SqlDbType.VarChar, false),
+                    new ZendeLiaSqlParam("@id", id, SqlDbType.Int, false));
+                var result = sql.ExecuteScalar(dataFacility.FacilitySql(select, facDir, sql), parameters);
+                return result != null;
+            }
+        }
+
         public bool CheckIfCanDelete(int dischargerAccountId)
         {
             using (var sql = new Sql())
@@ -217,9 +230,9 @@ namespace ZendeLia
 
             try
             {
-                // Runs for both add and edit, so saving an edit with the same name in the same
-                // facility stops here with a warning.
-                if (CheckIfDuplicate(name, facDir))
+                // Runs for both add and edit; an edit is compared only against other accounts in
+                // the same facility.
+                if (_mode == MultiEdit.Mode.editMode ? CheckIfDuplicateOther(name, facDir, _editModeRecordId) : CheckIfDuplicate(name, facDir))
                 {
                     ZendeLiaMessageBox.Show(
                         "A discharger account with the name " + name + " already exists in the selected facility.",
@@ -227,9 +240,9 @@ namespace ZendeLia
                     return false;
                 }
 
-                // The mode comes from the last grid_SelectionEdit call. In addSimilarMode neither
-                // branch runs, so the method returns false.
-                if (_mode == MultiEdit.Mode.addMode)
+                // The mode comes from the last grid_SelectionEdit call. addSimilarMode inserts a
+                // new row like addMode.
+                if (_mode == MultiEdit.Mode.addMode || _mode == MultiEdit.Mode.addSimilarMode)
                 {
                     using (var sqlConnection = new Sql())
                     {
