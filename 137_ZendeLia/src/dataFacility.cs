@@ -243,7 +243,6 @@ namespace ZendeLia
                 e.Row["Security"] = (int)dataUser.GetSecurityType(DBSecuritySection.DBAdmin);
                 e.Row["Type"] = (int)ZendeLiaLicense.AppSplit(false);
                 e.Row["HRType"] = (int)HRType.WholeHours;
-                e.Row["Security"] = SecurityType.Delete;
                 e.Success = true;
                 return;
             }
@@ -461,6 +460,8 @@ namespace ZendeLia
                     {
                         if (sql?.ConnectionOpen == true && (new DatabaseTables(null)).DropFacilityTables(sql, e.Row["Directory"] as string))
                             dbPath = sql.DbPath;
+                        if (sql?.ConnectionOpen == true)
+                            sql.Execute("DELETE FROM Facility WHERE Directory = @facDir", new SqlParams("@facDir", FacilityID));
                     }
                     // Only for Pervasive databases
                     if (!string.IsNullOrEmpty(dbPath) && userVars.providerType == DBProviderType.Pervasive)
