@@ -69,11 +69,10 @@ namespace ZendeLia
 
                 case dataStat.STAT_FUNCTION_VARIANCE_POP:
                 {
-                    // This is the mean of squares minus the square of the mean. Multiplying by n
-                    // gives the sum of squared deviations, not the variance divided by n. Example:
-                    // 1, 2, 3 gives (14/3 - 4)*3 = 2.
+                    // This is the mean of squares minus the square of the mean, which is the
+                    // population variance. Example: 1, 2, 3 gives 14/3 - 4 = 2/3.
                     TypedData tdVariancePop = tda0.SumSq()/tda0.CountNumeric() - tda0.Sum()/tda0.CountNumeric()*(tda0.Sum()/tda0.CountNumeric());
-                    if(tdVariancePop.IsNumeric()) return new TypedData(tdVariancePop.Value*tda0.CountNumeric().Value, tdVariancePop.Type);
+                    if(tdVariancePop.IsNumeric()) return new TypedData(tdVariancePop.Value, tdVariancePop.Type);
                     return TypedData.Blank;
                 }
 
@@ -107,7 +106,7 @@ namespace ZendeLia
                     TypedDataArray tdaArray0_1 = tda0.Clone();
                     tdaArray0_1.ApplyProducts(tda1);
                     TypedData tdCovariancePop = tdaArray0_1.Sum()/tda0.CountNumeric() - tda0.Sum()/tda0.CountNumeric()*(tda1.Sum()/tda0.CountNumeric());
-                    // As with population variance, this value is scaled by n, which gives the sum
+                    // Unlike the plain covariance, this value is scaled by n, which gives the sum
                     // of cross deviations.
                     if(tdCovariancePop.IsNumeric()) return new TypedData(tdCovariancePop.Value*tda0.CountNumeric().Value, tdCovariancePop.Type);
                     return TypedData.Blank;
