@@ -371,10 +371,10 @@ namespace ZendeLia
                                 // low temp used for interpolation
                                 LowTempLow = ctr.Temp;
                                 LowTempHigh = LowTemp * 10;
-                                // The temperature bracket is the rounded-down key and the key 5 C
+                                // The temperature bracket is the rounded-down key and the next key
                                 // above it. At the top it is forced to 200 and 250, so a
                                 // temperature above 25 C is extrapolated from the last pair.
-                                adjLowTempHigh = ctr.Temp + 50;
+                                adjLowTempHigh = (ctr.Temp <= 5) ? 50 : ctr.Temp + 50;
                                 if (adjLowTempHigh < 50) adjLowTempHigh = 50;
                                 if (adjLowTempHigh > 250)
                                 {
