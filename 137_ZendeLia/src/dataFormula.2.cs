@@ -170,10 +170,9 @@ namespace ZendeLia
         {
             if (sender is ToolStripItem)
             {
-                // New and Delete are turned off when the selected rows grant AddDeleteLP
-                // permission in the Formula section. The result of the check is inverted, so the
-                // shown code disables them when the check returns true.
-                grid.AttachedNavigator.NewItem.Enabled = !dataUserSecurity.HasPermissionFromGrid(grid.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(),
+                // New and Delete are turned on when the selected rows grant AddDeleteLP
+                // permission in the Formula section, and off otherwise.
+                grid.AttachedNavigator.NewItem.Enabled = dataUserSecurity.HasPermissionFromGrid(grid.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(),
                     LPSecurityType.AddDeleteLP, SecuritySection.Formula);
                 grid.AttachedNavigator.DelItem.Enabled = grid.AttachedNavigator.NewItem.Enabled;
             }
@@ -427,8 +426,8 @@ namespace ZendeLia
 
                 // The order is LP, then DataViewColumn, then the facility's own {FacDir}_Formula
                 // table. Each step runs only if the one before it succeeded. Earlier updates are
-                // not undone if a later one fails. The LP update has no FacDir filter.
-                blRet = blRet && sql.Execute("UPDATE LP SET FormulaName = @newName WHERE FormulaName = @oldName", prm);
+                // not undone if a later one fails.
+                blRet = blRet && sql.Execute("UPDATE LP SET FormulaName = @newName WHERE FacDir = @facDir AND FormulaName = @oldName", prm);
                 blRet = blRet && sql.Execute("UPDATE DataViewColumn SET FormulaText = @newName WHERE FacDir = @facDir AND FormulaText = @oldName", prm);
                 blRet = blRet && sql.Execute(String.Format("UPDATE {0}_Formula SET FormulaName = @newName WHERE FormulaName = @oldName", strFacDir), prm);
                 if (blRet)
