@@ -788,7 +788,7 @@ namespace ZendeLia
         TypedData oTD = new TypedDataArray(dataData.Range.Custom, oContext, false, false).FirstOrDefault();
 
         if (bAge)
-          return !oTD.IsBlank() && oTD.Source.HasDateTime ? new TypedData((double)(oTD.Source.DateTime - oContext.DateTime).Days) : TypedData.Blank;
+          return !oTD.IsBlank() && oTD.Source.HasDateTime ? new TypedData((double)(oContext.DateTime - oTD.Source.DateTime).Days) : TypedData.Blank;
         else
           return oTD;
       }
