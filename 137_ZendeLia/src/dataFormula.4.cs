@@ -470,9 +470,9 @@ namespace ZendeLia
                     while (localMonth > 12) { localMonth = localMonth - 12; localYear++; }
                     while (localMonth < 1) { localMonth = localMonth + 12; localYear--; }
 
-                    // The context's day is kept, so offsetting from the 31st into a shorter month
-                    // makes the DateTime constructor throw.
-                    localDateTime = new DateTime(localYear, localMonth, localDay);
+                    // The context's day is kept, but limited to the last day of a shorter month,
+                    // e.g. offsetting from the 31st into April gives the 30th.
+                    localDateTime = new DateTime(localYear, localMonth, Math.Min(localDay, DateTime.DaysInMonth(localYear, localMonth)));
                 }
                 else
                 {
@@ -500,7 +500,7 @@ namespace ZendeLia
                     while (localMonth > 12) { localMonth = localMonth - 12; localYear++; }
                     while (localMonth < 1) { localMonth = localMonth + 12; localYear--; }
 
-                    localDateTime = new DateTime(localYear, localMonth, localDay);
+                    localDateTime = new DateTime(localYear, localMonth, Math.Min(localDay, DateTime.DaysInMonth(localYear, localMonth)));
                 }
                 else
                 {
