@@ -573,6 +573,7 @@ namespace ZendeLia
 
 						var Context2 = new Context(newContext);
 
+						if(dataTable != null)
 						foreach(DataRow dataRow in dataTable.Rows)
 						{
 							Context2.LocName = dataRow["SectionName"] as string;
@@ -633,6 +634,7 @@ namespace ZendeLia
 
 						var Context2 = new Context(newContext);
 
+						if(dataTable != null)
 						foreach(DataRow dataRow in dataTable.Rows)
 						{
 							Context2.LocName = dataRow["SectionName"] as string;
