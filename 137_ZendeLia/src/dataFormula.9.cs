@@ -716,11 +716,11 @@ namespace ZendeLia
 						// significant figures gives Log10 = 3, so Decimal is 3 - 4 = -1, and the
 						// result is 1230. A negative Decimal means the same count with even-biased
 						// rounding.
-						return Rounded(Value, (Decimal - (System.Math.Truncate(System.Math.Log10(System.Math.Abs(Value))) + 1)), RoundingRuleType.Arithmetic);
+						return Rounded(Value, (Decimal - (System.Math.Floor(System.Math.Log10(System.Math.Abs(Value))) + 1)), RoundingRuleType.Arithmetic);
 					}
 					else
 					{
-						return Rounded(Value, -Decimal - (System.Math.Truncate(System.Math.Log10(System.Math.Abs(Value))) + 1), RoundingRuleType.Even_Biased);
+						return Rounded(Value, -Decimal - (System.Math.Floor(System.Math.Log10(System.Math.Abs(Value))) + 1), RoundingRuleType.Even_Biased);
 					}
 				}
 				default:
