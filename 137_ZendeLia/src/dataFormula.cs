@@ -717,9 +717,8 @@ namespace ZendeLia
                         return;
                     }
                     DataRowView drv = dlgPickList.c1TrueDBGrid1.ZendeLia_SingleCurrentSelectedRow;
-                    // Add permission is checked against the SamplingEvents section while delete
-                    // uses the Formula section.
-                    grid.AttachedNavigator.NewItem.Enabled = dataUserSecurity.HasPermissionFromGrid(grid.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(), SecurityType.AddEdit, SecuritySection.SamplingEvents);
+                    // Add and delete permissions are both checked against the Formula section.
+                    grid.AttachedNavigator.NewItem.Enabled = dataUserSecurity.HasPermissionFromGrid(grid.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(), SecurityType.AddEdit, SecuritySection.Formula);
                     grid.AttachedNavigator.DelItem.Enabled = dataUserSecurity.HasPermissionFromGrid(grid.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(), SecurityType.Delete, SecuritySection.Formula)
                         && !grid.ZendeLia_SelectedRows.Cast<DataRowView>().Any(r => (r["FormulaName"] as string).StartsWith("~"));
                     e.Response = grid.AttachedNavigator.DelItem.Enabled;
