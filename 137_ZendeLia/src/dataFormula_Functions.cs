@@ -618,7 +618,7 @@ namespace ZendeLia
                                     | (SplitFlag(ref intMaxType, (int)SpecialFlags.IncludeCount) ? (int)SpecialFlags.IncludeCount : 0);
 
                 // Split a copy of the LP into a context
-                Context ctxNew = SplitLPIntoContext(Parameters[0], Parameters[1], MonthRangeIntoContext(Parameters[2], Parameters[6], Parameters[4], Convert.ToString(intMaxType), Parameters[5], Context));
+                Context ctxNew = SplitLPIntoContext(Parameters[0], Parameters[1], MonthRangeIntoContext(Parameters[2], Parameters[6], Parameters[4], Convert.ToString(intMaxType), Convert.ToString(intSpecFlags), Context));
 
                 // Handle forward averaging flag
                 ContextApplyFwa(ctxNew);
@@ -1355,13 +1355,13 @@ namespace ZendeLia
                 TypedData RHS = GetValue(Parameters[1], Context);
 
                 // Check neither are blank
-                if (!LHS.IsBlank() && !RHS.IsBlank() && RHS != 0d)
+                if (!LHS.IsBlank() && !RHS.IsBlank() && RHS != 0d && RHS.ToInt32() != 0)
                 {
                     // Work out the modulus
                     int ModResult;
                     // Both operands are cut to Int32. The remainder takes the sign of the left
                     // side, for example -7 mod 3 gives -1.
-                    Math.DivRem(GetValue(Parameters[0], Context).ToInt32(), GetValue(Parameters[1], Context).ToInt32(), out ModResult);
+                    Math.DivRem(LHS.ToInt32(), RHS.ToInt32(), out ModResult);
                     return new TypedData((double)ModResult);
                 }
             }
