@@ -411,8 +411,8 @@ namespace ZendeLia
 								{
 									dtTable.LoadDataRow(new object[] { Context.FacName, dr["LocName"], "~TONS_A", Date, fMetric ? dSPARTONS / dSiteArea / D247 : dSPARTONS / dSiteArea }, LoadOption.OverwriteChanges);
 									dtTable.LoadDataRow(new object[] { Context.FacName, dr["LocName"], "~MTONS_H", Date, fMetric ? dSPARTONS * D453 * 2 / dSiteArea : dSPARTONS * D453 * 2 / dSiteArea * D247 }, LoadOption.OverwriteChanges);
-									dtTable.LoadDataRow(new object[] { Context.FacName, dr["LocName"], "~A_NITRO", Date, fMetric ? dNitrogen / dSiteArea / D247 : dNitrogen / dSiteArea }, LoadOption.OverwriteChanges);
-									dtTable.LoadDataRow(new object[] { Context.FacName, dr["LocName"], "~H_NITRO", Date, fMetric ? dNitrogen / dSiteArea * DLbToKg : dNitrogen / dSiteArea * D247 * DLbToKg }, LoadOption.OverwriteChanges);
+									dtTable.LoadDataRow(new object[] { Context.FacName, dr["LocName"], "~A_NITRO", Date, fMetric ? dNitrogen / DLbToKg / dSiteArea / D247 : dNitrogen / dSiteArea }, LoadOption.OverwriteChanges);
+									dtTable.LoadDataRow(new object[] { Context.FacName, dr["LocName"], "~H_NITRO", Date, fMetric ? dNitrogen / dSiteArea : dNitrogen / dSiteArea * D247 * DLbToKg }, LoadOption.OverwriteChanges);
 								}
 
 								foreach (DataRow subitem in PARAMETER_LIST.Rows)
