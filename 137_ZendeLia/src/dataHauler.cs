@@ -172,6 +172,20 @@ namespace ZendeLia
             }
         }
 
+        private bool CheckIfDuplicateOther(string name, string facDir, int id)
+        {
+            using (Sql _sql = new Sql())
+            {
+                string script = "SELECT 1 FROM Hauler WHERE FacDir = @facdir AND Name = @name AND ID <> @id";
+
+                var param = new SqlParams(new ZendeLiaSqlParam("@facdir", facDir, SqlDbType.VarChar)
+                                        , new ZendeLiaSqlParam("@name", name, SqlDbType.VarChar)
+                                        , new ZendeLiaSqlParam("@id", id, SqlDbType.Int));
+
+                return _sql.ExecuteScalar(dataFacility.FacilitySql(script, facDir, _sql), param) != null;
+            }
+        }
+
         /// <summary>
         /// True only when no DischargeLoadInfo row references this hauler ID.
         /// </summary>
@@ -197,9 +211,10 @@ namespace ZendeLia
             bool result = false;
             try
             {
-                // The duplicate test runs in edit mode too, so saving an edit that keeps the same
-                // name returns false.
-                bool isDuplicateName = CheckIfDuplicate(name, facDir);
+                // In edit mode the record being edited is left out of the duplicate test.
+                bool isDuplicateName = (_mode == MultiEdit.Mode.editMode)
+                    ? CheckIfDuplicateOther(name, facDir, _editModeRecordId)
+                    : CheckIfDuplicate(name, facDir);
                 if (isDuplicateName)
                 {
                     ZendeLiaMessageBox.Show("A Hauler with the name " + name + " already exists in the selected facility."
