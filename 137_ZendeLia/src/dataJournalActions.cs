@@ -125,12 +125,15 @@ namespace ZendeLia
 
 
                 // The raw date column is copied into a TypedDateTime column and then dropped. The
-                // patch is meant to run only on a table that still has "~ActionDate", because
-                // running it again would fail when it tries to add ActionDate a second time.
-                dt.Columns.Add("ActionDate", typeof(TypedDateTime));
-                foreach (DataRow r in dt.Rows)
-                    r["ActionDate"] = new TypedDateTime(r["~ActionDate"]);
-                dt.Columns.Remove("~ActionDate");
+                // copy runs only while the table still has "~ActionDate", so running the patch
+                // again leaves the date column as it is.
+                if (dt.Columns.Contains("~ActionDate"))
+                {
+                    dt.Columns.Add("ActionDate", typeof(TypedDateTime));
+                    foreach (DataRow r in dt.Rows)
+                        r["ActionDate"] = new TypedDateTime(r["~ActionDate"]);
+                    dt.Columns.Remove("~ActionDate");
+                }
 
             }
 
