@@ -207,6 +207,10 @@ namespace ZendeLia
         /// <returns>Returns true when the updating of the row was successful, false otherwise.</returns>
         public bool UpdateItem(DataColumnChangeEventArgs e)
         {
+            // Only the template name is stored from the grid; other columns come from joins.
+            if (e.Column.ColumnName != "TemplateName")
+                return false;
+
             using (Sql sql = new Sql())
             {
                 if (sql != null && sql.ConnectionOpen)
@@ -515,7 +519,7 @@ namespace ZendeLia
                             // file then stays unchanged.
                             if (ll.Core.LlRTFEditObject(pRTF, grid.FindForm() != null ? grid.FindForm().Handle : IntPtr.Zero, IntPtr.Zero, LlProject.List, true) >= 0)
                             {
-                                string s = ll.Core.LlRTFGetText(pRTF, LlRTFTextMode.Rtf, LlRTFContentMode.Evaluated);
+                                string s = ll.Core.LlRTFGetText(pRTF, LlRTFTextMode.Rtf, LlRTFContentMode.Raw);
                                 // Empty designer output is not written, so the existing template
                                 // is never truncated.
                                 if (!string.IsNullOrEmpty(s))
