@@ -1357,10 +1357,10 @@ namespace ZendeLia
 					/* Control Systems stuff */
 					if (!string.IsNullOrEmpty(strFacName))
 					{
-						// This statement compares FacName with @facDir, the directory value, not
-						// the facility name used in Rename.
-						strSql = "UPDATE \"Interface\" SET LocName = '', ParName = '' WHERE FacName = @facDir AND LocName = @locName";
-						retVal = retVal && sql.Execute(strSql, prms);
+						// This statement compares FacName with @facName, the facility name, as in
+						// Rename.
+						strSql = "UPDATE \"Interface\" SET LocName = '', ParName = '' WHERE FacName = @facName AND LocName = @locName";
+						retVal = retVal && sql.Execute(strSql, new SqlParams(new ZendeLiaSqlParam("@facName", strFacName), new ZendeLiaSqlParam("@locName", strLocName)));
 					}
 
 					/* ZendeLia data table */
