@@ -273,8 +273,8 @@ namespace ZendeLia
 				return;
 			}
 
-			// The duplicate check goes by the row's OpcDdeGroupID key, not by GroupName.
-			if (ItemExists(new object[] { e.Row["OpcDdeGroupID"] }))
+			// The duplicate check goes by the row's GroupName.
+			if (ItemExists(e.Row["GroupName"].ToString()))
 			{
 				if (e.ShowError)
 				{
