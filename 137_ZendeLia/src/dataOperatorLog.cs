@@ -107,7 +107,10 @@ namespace ZendeLia
 			grid.AliasColumnHeaders();
 			grid.LoadLayout();
 
-			grid.AttachedNavigator.AddPrintItem("mnuPrintDetail", PrivateResources.GetResourceString("|Print [0]|.dataOperatorLog_Text[0]| Detail"), "OperatorLogDetail", 0);
+			if (grid.AttachedNavigator != null)
+			{
+				grid.AttachedNavigator.AddPrintItem("mnuPrintDetail", PrivateResources.GetResourceString("|Print [0]|.dataOperatorLog_Text[0]| Detail"), "OperatorLogDetail", 0);
+			}
 
 			// The append button is only added when the grid has a navigator.
 			if (grid.AttachedNavigator != null) { AddAppendButton(); }
