@@ -418,7 +418,7 @@ namespace ZendeLia
                         string strSampPointSql = grd.DataClass.sqlContent(null);
                         using (Sql sql = new Sql())
                         {
-                            if (sql != null && sql.ConnectionOpen) dtQueried = sql.ReadDataTable(strSampPointSql + " AND " + strLocNamesWithPrefix, new SqlParams(locParams.ToArray()));
+                            if (sql != null && sql.ConnectionOpen) dtQueried = sql.ReadDataTable(strSampPointSql + " AND (" + strLocNamesWithPrefix + ")", new SqlParams(locParams.ToArray()));
                         }
                         ArrayList dvAdd = new ArrayList();
                         foreach (DataRow r in dtQueried.Rows)
@@ -457,7 +457,7 @@ namespace ZendeLia
                     }
                 }
             }
-            else if (e.Mode == MultiEdit.Mode.addSimilarMode)
+            if (e.Mode == MultiEdit.Mode.addSimilarMode)
             {
                 // Add Similar is turned off for the association grid.
                 e.Response = false;
