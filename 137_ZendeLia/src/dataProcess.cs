@@ -252,7 +252,7 @@ namespace ZendeLia
 						ZendeLiaMessageBox.Show(string.Format(Resources.err_AlreadyExists, Text), null, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}
 				}
-				else if (((SecurityType)(e.Row["Security"])).ContainsFlag(SecurityType.AddEdit)) {
+				else if (!((SecurityType)(e.Row["Security"])).ContainsFlag(SecurityType.AddEdit)) {
 					if (e.ShowError) {
 						ZendeLiaMessageBox.Show(string.Format(Resources.err_Permission, Text), null, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}
