@@ -69,7 +69,7 @@ namespace ZendeLia
 								SQL += " SET " + e.Column.ColumnName + " = '" + StringEx.SqlSafe(e.ProposedValue as string) + "'";
 								break;
 							default:
-								SQL += " SET " + e.Column.ColumnName + " = " + e.ProposedValue;
+								SQL += " SET " + e.Column.ColumnName + " = " + (e.ProposedValue == null || e.ProposedValue is DBNull ? "NULL" : e.ProposedValue is bool ? ((bool)e.ProposedValue ? "1" : "0") : e.ProposedValue.ToString());
 								break;
 						}
 						switch (UoG)
