@@ -305,7 +305,7 @@ namespace ZendeLia
                     );
                     // The newest history row at or before the given minute decides the status.
                     // Sort DESC picks the latest change among rows with the same time.
-                    string sqlCmd = dataFacility.FacilitySql("SELECT TOP 1 InService FROM {0}SectionHist WHERE ProcessName = @processName AND SectionName = @sectionName AND DateTime <= @dateTime ORDER BY Sort DESC", strNameOrDirectory, sql);
+                    string sqlCmd = dataFacility.FacilitySql("SELECT TOP 1 InService FROM {0}SectionHist WHERE ProcessName = @processName AND SectionName = @sectionName AND DateTime <= @dateTime ORDER BY DateTime DESC, Sort DESC", strNameOrDirectory, sql);
                     DataTable dt = sqlToUse.ReadDataTable(sqlCmd, Params);
                     if (dt.Rows.Count == 1)
                         inService = (bool)dt.Rows[0]["InService"];
