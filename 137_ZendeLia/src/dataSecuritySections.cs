@@ -733,6 +733,10 @@ namespace ZendeLia
                                             case "DBAdmin":
                                             case "AuditTrail":
                                             case "FileUtilities":
+                                            case "LockedData":
+                                            case "Import":
+                                            case "Backup":
+                                            case "Calculate":
                                                 switch ((int)((DataRowView)grabArray[0])[settinglabel])
                                                 {
                                                     case 0:
@@ -744,6 +748,7 @@ namespace ZendeLia
                                                 }
                                                 break;
                                             case "Dashboard":
+                                            case "Operator10Notes":
                                                 switch ((int)((DataRowView)grabArray[0])[settinglabel])
                                                 {
                                                     case 0:
@@ -1055,11 +1060,10 @@ namespace ZendeLia
                                             else
                                             {
                                                 strCmd = "UPDATE LPSecurity SET \"Level\" = @value WHERE FacDir = @facDir AND UserName = @userName AND LocName = @locName AND ParName = @parName";
-                                                // The UPDATE branch reads the facility directory
-                                                // from the selected user's FacName rather than the
-                                                // edited row's, and the value stays in prms for the
-                                                // next loop pass.
-                                                prms["@facDir"].Value = dataFacility.FacilityDir(SelectedRows.Row["FacName"] as string, sql);
+                                                // The UPDATE branch uses the same facility
+                                                // directory as the SELECT, taken from the edited
+                                                // row's FacName.
+                                                prms["@facDir"].Value = facDir;
                                                 ret = sql.Execute(strCmd, prms);
                                             }
                                         }
@@ -1167,7 +1171,7 @@ namespace ZendeLia
         }
 
         /// <summary>
-        /// Writes every section of the group grid in one UPDATE per selected group. It does nothing
+        /// Writes every section of the group grid that holds a level in one UPDATE per selected group. It does nothing
         /// for other sections or when DataHasChanged is false.
         /// </summary>
         public void ApplyChanges()
@@ -1190,6 +1194,9 @@ namespace ZendeLia
                 case SectionType.Group:
                     foreach (DataRow item in curtbl.Rows)
                     {
+                        var dbValue = StringToDBvalue(item["SectionID"].ToString(), item["SecuritySetting"].ToString());
+                        if (dbValue == -1)
+                            continue;
                         if (!onceThrough)
                         {
                             strCmd += ", ";
@@ -1200,12 +1207,15 @@ namespace ZendeLia
                         }
                         var inString = "@d" + ctr;
                         // Builds "UPDATE {0} SET A = @d0, B = @d1 ..." with one parameter per grid
-                        // row. For example, 3 rows give @d0..@d2 plus @groupID. The {0} is filled
-                        // with the table name below.
+                        // row that holds a level. For example, 3 such rows give @d0..@d2 plus
+                        // @groupID. The {0} is filled with the table name below.
                         strCmd += item["SectionID"] + " = " + inString;
-                        prms.Add(inString, StringToDBvalue(item["SectionID"].ToString(), item["SecuritySetting"].ToString()), SqlDbType.Int, false);
+                        prms.Add(inString, dbValue, SqlDbType.Int, false);
                         ctr++;
                     }
+
+                    if (ctr == 0)
+                        break;
 
                     using (var sql = new Sql())
                     {
