@@ -83,22 +83,22 @@ namespace ZendeLia
         }
 
         /// <summary>
-        /// Before an owner is removed, this clears the owner link from every location whose Detail
-        /// text matches the owner name. The Detail is overwritten with 30 zero bytes rather than
-        /// being set to null. It returns false when the update fails. If no connection opens, no
-        /// update runs and the method still returns true.
+        /// Before an owner is removed, this clears the owner from every site whose Detail holds the
+        /// owner name (from character 11, after the site type and area), as unlinking a site does:
+        /// the site keeps its type and area. It returns false when an update fails. If no
+        /// connection opens, no site is read and the method still returns true.
         /// </summary>
         public override bool CascadeDelete(string strNameOrDirectory, DataRow Row)
         {
             bool flag = true;
-            using (ZendeLia.Sql sql = new ZendeLia.Sql())
+            dataLocation sites = new dataLocation(strNameOrDirectory, dataLocation.LocType.BioSite);
+            DataTable table = sites.FetchPatchedData();
+            foreach (DataRow site in table.Rows)
             {
-                if ((sql != null) && sql.ConnectionOpen)
+                if (Row["OwnerName"].Equals(site["SiteOwner"]))
                 {
-                    // The owner name is passed as the LIKE pattern itself, with no wildcards
-                    // added. Only a Detail whose first 17 characters match the name is cleared.
-                    string command = dataFacility.FacilitySql("UPDATE {0}Location SET Detail = CAST(0 AS Binary(30)) WHERE CAST(Detail as CHAR(17)) LIKE @ownerName", strNameOrDirectory, sql);
-                    flag &= sql.Execute(command, new SqlParams("@ownerName", Row["OwnerName"], SqlDbType.VarChar));
+                    site["SiteOwner"] = string.Empty;
+                    flag &= sites.UpdateItem(strNameOrDirectory, new DataColumnChangeEventArgs(site, table.Columns["SiteOwner"], string.Empty), sites.ObjectFromStructure(site), "Detail");
                 }
             }
             return flag;
@@ -498,7 +498,7 @@ namespace ZendeLia
                         {
                             if ((sql2 != null) && sql2.ConnectionOpen)
                             {
-                                table = sql2.ReadDataTable(sql + " AND " + str);
+                                table = sql2.ReadDataTable(sql + " AND (" + str + ")");
                             }
                         }
                         ArrayList list2 = new ArrayList();
