@@ -97,7 +97,7 @@ namespace ZendeLia
                 string str = (e.Column.DataColumn.Value as string).Replace("-:,\t".ToCharArray(), new char[0]).Trim();
                 if (!(e.Column.DataColumn.Value as string).Equals(str))
                 {
-                    e.OldValue = str;
+                    e.Column.DataColumn.Value = str;
                 }
             }
         }
