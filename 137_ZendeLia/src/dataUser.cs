@@ -299,7 +299,7 @@ namespace ZendeLia
                             strSQL = "DELETE FROM UserSecurity WHERE UserName = @userName";
                             SQLcon.Execute(strSQL, parameters);
 
-                            strSQL = "DELETE FROM \"User\" WHERE UserName = @userName";
+                            strSQL = "DELETE FROM LPSecurity WHERE UserName = @userName";
                             SQLcon.Execute(strSQL, parameters);
                         }
                         catch
