@@ -970,6 +970,9 @@ namespace ZendeLia
             {
                 if (sql != null && sql.ConnectionOpen)
                 {
+                    // A disabled or unknown user has no access to any section.
+                    if (!sql.ReadBoolean("SELECT Enabled FROM \"User\" WHERE UserName = @userName", new SqlParams("@userName", strUserName, SqlDbType.VarChar)))
+                        return SecurityType.NoAccess;
                     foreach (DataRow row in sql.ReadDataTable("SELECT Directory FROM Facility").Rows)
                     {
                         string str = row["Directory"] as string;
