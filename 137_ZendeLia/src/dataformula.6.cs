@@ -409,11 +409,11 @@ namespace ZendeLia
                             string TempSqlCondition = null;
                             if (bLast)
                             {
-                                // When both limits are numeric, the lower-limit condition replaces
-                                // the upper-limit one.
+                                // When both limits are numeric, the end condition follows the
+                                // limit that the event is beyond.
                                 if (TempTypedData.IsNumeric())
                                     TempSqlCondition = " AND Value <= " + TempTypedData.ToStringFull();
-                                if (TempTypedData2.IsNumeric())
+                                if (TempTypedData2.IsNumeric() && !(TempTypedData.IsNumeric() && TimeOutTempTypedData > TempTypedData))
                                     TempSqlCondition = " AND Value >= " + TempTypedData2.ToStringFull();
                             }
                             tContext.SqlString = "SELECT TOP 1 Value, Type, DateTime FROM \"{0}Data\" WHERE LocName = '" + tContext.LocName.SqlSafe() + "' AND ParName = '" + tContext.ParName.SqlSafe() + "' AND Type IN (0,2,4,5,6,8) AND RIGHT(DateTime,4) <> '0000' AND DateTime > '" + DateTimeEx.ToYYYYMMDDHHMM(TimeOutTempTypedData.Source.DateTime) + "'" + TempSqlCondition + " ORDER BY DateTime";
@@ -564,7 +564,7 @@ namespace ZendeLia
                         if (TempTypedDataMax.IsNumber() && TempItem > TempTypedDataMax || TempTypedDataMin.IsNumber() && TempItem < TempTypedDataMin)
                         {
                             if (iResultsNear != i1Day) continue;
-                            if (bAlertMax && TempItem > TempTypedDataMax || bAlertMin && TempItem < TempTypedDataMin)
+                            if (bAlertMax && TempItem > TempTypedData || bAlertMin && TempItem < TempTypedData)
                                 TempTypedData = TempItem;
                             if (bAlertMaximum)
                                 TempTypedDataArrayNew.Add(TempItem);
@@ -635,7 +635,7 @@ namespace ZendeLia
                         string TempSqlCondition = null;
                         if (TempTypedDataMax.IsNumeric())
                             TempSqlCondition = " AND Value <= " + TempTypedDataMax.ToStringFull();
-                        if (TempTypedDataMin.IsNumeric())
+                        if (TempTypedDataMin.IsNumeric() && !((TempTypedDataLast ?? TempTypedDataFirst) > TempTypedDataMax))
                             TempSqlCondition = " AND Value >= " + TempTypedDataMin.ToStringFull();
                         // Alert mode looks past the day for the first reading back within the
                         // limits, to measure the length of this last event.
@@ -673,7 +673,7 @@ namespace ZendeLia
                             // range, updating the max, min or average as it goes.
                             while (!TempTypedDataEvent.IsBlank() && (TempTypedDataEvent > TempTypedDataMax || TempTypedDataEvent < TempTypedDataMin))
                             {
-                                if (bAlertMax && TempTypedDataEvent > TempTypedDataMax || bAlertMin && TempTypedDataEvent < TempTypedDataMin)
+                                if (bAlertMax && TempTypedDataEvent > TempTypedData || bAlertMin && TempTypedDataEvent < TempTypedData)
                                     TempTypedData = TempTypedDataEvent;
                                 if (bAlertMaximum)
                                     TempTypedDataArrayNew.Add(TempTypedDataEvent);
