@@ -75,28 +75,7 @@ namespace ZendeLia
             // through the properties before the form was shown.
             if (!string.IsNullOrEmpty(_facName) && !string.IsNullOrEmpty(_locName) && !string.IsNullOrEmpty(_parName))
             {
-                using (Sql Conn = new Sql())
-                {
-                    if (Conn != null && Conn.ConnectionOpen)
-                    {
-                        string sqlcmd = "SELECT LowerLimit, UpperLimit FROM LP WHERE FacDir = @facDir AND LocName = @locName AND ParName = @parName";
-                        SqlParams sqlParams = new SqlParams(
-                            new ZendeLiaSqlParam("@facDir", dataFacility.FacilityDir(_facName, Conn), SqlDbType.VarChar),
-                            new ZendeLiaSqlParam("@locName", _locName, SqlDbType.VarChar),
-                            new ZendeLiaSqlParam("@parName", _parName, SqlDbType.VarChar));
-
-                        DataTable LimitTable = Conn.ReadDataTable(sqlcmd, sqlParams);
-                        if (LimitTable.Rows.Count > 0)
-                        {
-                            // A DBNull column leaves that limit Blank, and a Blank limit is never
-                            // checked in ValidateEnteredValue.
-                            if (!(LimitTable.Rows[0]["LowerLimit"] is System.DBNull))
-                                lowerLimit = new TypedData(LimitTable.Rows[0]["LowerLimit"]);
-                            if (!(LimitTable.Rows[0]["UpperLimit"] is System.DBNull))
-                                upperLimit = new TypedData(LimitTable.Rows[0]["UpperLimit"]);
-                        }
-                    }
-                }
+                LoadLimits();
 
                 atbFacLocPar.Text = $"{_facName}:{_locName}:{_parName}";
             }
@@ -213,10 +192,41 @@ namespace ZendeLia
                 
                 atbFacLocPar.Text = $"{_facName}:{_locName}:{_parName}";
 
-                // Choosing a new LP switches the hourly controls to match its Hourly column, but
-                // _hourlyData and the cached limits are left unchanged.
+                LoadLimits();
+
+                // Choosing a new LP switches _hourlyData and the hourly controls to match its
+                // Hourly column, and reloads the cached limits.
+                _hourlyData = (bool)LPRecord["Hourly"];
                 lblTime.Visible = lblTime.Enabled = (bool)LPRecord["Hourly"]; 
                 txtTime.Visible = txtTime.Enabled = txtTime.TabStop = (bool)LPRecord["Hourly"];
+            }
+        }
+
+        private void LoadLimits()
+        {
+            lowerLimit = TypedData.Blank;
+            upperLimit = TypedData.Blank;
+            using (Sql Conn = new Sql())
+            {
+                if (Conn != null && Conn.ConnectionOpen)
+                {
+                    string sqlcmd = "SELECT LowerLimit, UpperLimit FROM LP WHERE FacDir = @facDir AND LocName = @locName AND ParName = @parName";
+                    SqlParams sqlParams = new SqlParams(
+                        new ZendeLiaSqlParam("@facDir", dataFacility.FacilityDir(_facName, Conn), SqlDbType.VarChar),
+                        new ZendeLiaSqlParam("@locName", _locName, SqlDbType.VarChar),
+                        new ZendeLiaSqlParam("@parName", _parName, SqlDbType.VarChar));
+
+                    DataTable LimitTable = Conn.ReadDataTable(sqlcmd, sqlParams);
+                    if (LimitTable.Rows.Count > 0)
+                    {
+                        // A DBNull column leaves that limit Blank, and a Blank limit is never
+                        // checked in ValidateEnteredValue.
+                        if (!(LimitTable.Rows[0]["LowerLimit"] is System.DBNull))
+                            lowerLimit = new TypedData(LimitTable.Rows[0]["LowerLimit"]);
+                        if (!(LimitTable.Rows[0]["UpperLimit"] is System.DBNull))
+                            upperLimit = new TypedData(LimitTable.Rows[0]["UpperLimit"]);
+                    }
+                }
             }
         }
 
