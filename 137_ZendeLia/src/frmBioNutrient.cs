@@ -138,9 +138,13 @@ namespace ZendeLia
                         blnSuccess = (blnSuccess && cnSql.Execute(sSql, sqlParams));
                     }
                 }
+                else
+                {
+                    blnSuccess = false;
+                }
             }
 
-            // blnSuccess starts true, so it turns false only when Execute returns false.
+            // blnSuccess starts true, so it turns false only when the connection does not open or Execute returns false.
             if (blnSuccess)
             {
                 DialogResult = DialogResult.OK;
