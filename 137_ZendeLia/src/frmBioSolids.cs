@@ -277,7 +277,8 @@ namespace ZendeLia
                 {
                     if (sql != null && sql.ConnectionOpen)
                     {
-                        string query = dataFacility.FacilitySql("SELECT TOP 1 * FROM {0}Nitrogen WHERE LocName = @locName", StringEx.SqlSafe(_facName), sql);
+                        string tableName = dataFacility.FacilityDir(txtFacility.Text, sql);
+                        string query = string.Format("SELECT TOP 1 * FROM {0}_Nitrogen WHERE LocName = @locName", tableName);
                         System.Data.DataTable data = sql.ReadDataTable(query, new SqlParams("@locName", _locName, System.Data.SqlDbType.VarChar));
                         if (data != null && data.Rows.Count > 0)
                         {
