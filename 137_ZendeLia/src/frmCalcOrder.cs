@@ -304,11 +304,12 @@ namespace ZendeLia
 
                     // Nothing is committed until every row of both passes has been written.
                     Sql.CommitTransaction();
+                    return true;
                 }
             }
 
-            // This also returns true when no connection could be opened and nothing was written.
-            return true;
+            // This returns false when no connection could be opened and nothing was written.
+            return false;
         }
         #endregion
     }
