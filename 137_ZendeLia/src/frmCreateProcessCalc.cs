@@ -110,6 +110,8 @@ namespace ZendeLia
 			else
 			{
 				ZendeLiaMessageBox.Show(this, "An empty or otherwise invalid Process Name was sent.\n\nCannot continue without a valid Process Name.", "Cannot Continue", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				DialogResult = DialogResult.Abort;
+				Close();
 			}
 			userVars.ReadOptions();
 		}
@@ -708,7 +710,7 @@ namespace ZendeLia
 									int ptr = newParameterName.IndexOf(':');
 									if (ptr >= 0)
 									{
-										newLocationName = newParameterName;
+										newLocationName = newParameterName.Substring(0, ptr);
 										newParameterName = newParameterName.Substring(ptr + 1);
 									}
 
@@ -762,7 +764,7 @@ namespace ZendeLia
 									ptr = reservedParameterName.IndexOf(':');
 									if (ptr >= 0)
 									{
-										valLocationName = reservedParameterName;
+										valLocationName = reservedParameterName.Substring(0, ptr);
 										reservedParameterName = reservedParameterName.Substring(ptr + 1);
 									}
 
