@@ -312,7 +312,7 @@ namespace ZendeLia
 			if( userVars.providerType != _keycodeMembers.ProviderType )
 			{
 				atbDestServer.Text = userVars.serverName;
-				ValidateServer( atbDestPath.Text );
+				ValidateServer( atbDestServer.Text );
 			}
 
 			lblDestLicenseData.Text = _newKC;
