@@ -211,25 +211,30 @@ namespace ZendeLia
             // do nothing.
             if (cmbTableName.Items.Count == 0)
             {
-                // Build the toolStrip items
-                btnRebuild.Name = "btnRebuild";
-                btnRebuild.Image = ZendeLiaImaging.GetOffice2013Image16("CustomizeGrid");
-                btnRebuild.ImageAlign = ContentAlignment.MiddleLeft;
-                btnRebuild.Alignment = ToolStripItemAlignment.Right;
-                btnRebuild.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
-                btnRebuild.Text = "Rebuild";
-                btnRebuild.Click += new EventHandler(_btnRebuild_Click);
-                toolStripRebuild.Items.Add(btnRebuild);
+                // Buttons, handlers and bindings are set up only on the first pass.
+                bool firstInit = cmbTableName.DataBindings.Count == 0;
+                if (firstInit)
+                {
+                    // Build the toolStrip items
+                    btnRebuild.Name = "btnRebuild";
+                    btnRebuild.Image = ZendeLiaImaging.GetOffice2013Image16("CustomizeGrid");
+                    btnRebuild.ImageAlign = ContentAlignment.MiddleLeft;
+                    btnRebuild.Alignment = ToolStripItemAlignment.Right;
+                    btnRebuild.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+                    btnRebuild.Text = "Rebuild";
+                    btnRebuild.Click += new EventHandler(_btnRebuild_Click);
+                    toolStripRebuild.Items.Add(btnRebuild);
 
-                btnRebuildProps.Name = "btnRebuildProps";
-                btnRebuildProps.Image = ZendeLiaImaging.GetOffice2013Image16("Properties");
-                btnRebuildProps.ImageAlign = ContentAlignment.MiddleLeft;
-                btnRebuildProps.Alignment = ToolStripItemAlignment.Right;
-                btnRebuildProps.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
-                btnRebuildProps.Padding = new Padding(0, 0, 10, 0);
-                btnRebuildProps.Text = "Properties";
-                btnRebuildProps.Click += new EventHandler(_btnRebuildProps_Click);
-                toolStripRebuild.Items.Add(btnRebuildProps);
+                    btnRebuildProps.Name = "btnRebuildProps";
+                    btnRebuildProps.Image = ZendeLiaImaging.GetOffice2013Image16("Properties");
+                    btnRebuildProps.ImageAlign = ContentAlignment.MiddleLeft;
+                    btnRebuildProps.Alignment = ToolStripItemAlignment.Right;
+                    btnRebuildProps.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+                    btnRebuildProps.Padding = new Padding(0, 0, 10, 0);
+                    btnRebuildProps.Text = "Properties";
+                    btnRebuildProps.Click += new EventHandler(_btnRebuildProps_Click);
+                    toolStripRebuild.Items.Add(btnRebuildProps);
+                }
 
                 toolStripRebuild.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
 
@@ -275,16 +280,19 @@ namespace ZendeLia
                 }
 
                 // Bind enabled
-                cmbTableName.DataBindings.Add("Enabled", rdoTableName, "Checked");
-                chkReplace.DataBindings.Add("Enabled", rdoTableName, "Checked");
-                txtSource.DataBindings.Add("Enabled", rdoFileNames, "Checked");
-                btnSource.DataBindings.Add("Enabled", rdoFileNames, "Checked");
-                txtDestination.DataBindings.Add("Enabled", rdoFileNames, "Checked");
-                btnDestination.DataBindings.Add("Enabled", rdoFileNames, "Checked");
-                cmbRebuildIndex.DataBindings.Add("Enabled", rdoRebuildIndexed, "Checked");
-                cmbReconstructIndex.DataBindings.Add("Enabled", rdoReconstructIndexed, "Checked");
-                txtStart.DataBindings.Add("Enabled", rdoReconstructRange, "Checked");
-                txtEnd.DataBindings.Add("Enabled", rdoReconstructRange, "Checked");
+                if (firstInit)
+                {
+                    cmbTableName.DataBindings.Add("Enabled", rdoTableName, "Checked");
+                    chkReplace.DataBindings.Add("Enabled", rdoTableName, "Checked");
+                    txtSource.DataBindings.Add("Enabled", rdoFileNames, "Checked");
+                    btnSource.DataBindings.Add("Enabled", rdoFileNames, "Checked");
+                    txtDestination.DataBindings.Add("Enabled", rdoFileNames, "Checked");
+                    btnDestination.DataBindings.Add("Enabled", rdoFileNames, "Checked");
+                    cmbRebuildIndex.DataBindings.Add("Enabled", rdoRebuildIndexed, "Checked");
+                    cmbReconstructIndex.DataBindings.Add("Enabled", rdoReconstructIndexed, "Checked");
+                    txtStart.DataBindings.Add("Enabled", rdoReconstructRange, "Checked");
+                    txtEnd.DataBindings.Add("Enabled", rdoReconstructRange, "Checked");
+                }
             }
         }
         #endregion
