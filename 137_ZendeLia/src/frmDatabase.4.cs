@@ -78,7 +78,7 @@ namespace ZendeLia
                             // DbVersion is truncated to an integer before it is compared with the
                             // release major. For example, 7.9 compares as 7 and passes against a
                             // major of 7.
-                            bool isValidDatabase = ((DbInfo.DbVersion > 0) && (Convert.ToInt32(DbInfo.DbVersion)
+                            bool isValidDatabase = ((DbInfo.DbVersion > 0) && ((int)DbInfo.DbVersion
                                                      <= ZendeLiaLicense.ActualReleaseMajor));
                          
                             // The app and license versions are compared both ways. At most one of
