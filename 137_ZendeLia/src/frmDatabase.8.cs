@@ -801,7 +801,7 @@ namespace ZendeLia
 							foreach (DataRow row in mw.ReadDataTable("SELECT FileName FROM LoggedDocs").Rows)
 							{
 								var x = Path.Combine(tempDir, "LoggedDocs", row["FileName"] as string);
-								if (IsInsideFolder(x, Path.Combine(tempDir, "LoggedDocs")) && File.Exists(x)) { File.Copy(x, Path.Combine(loggedDoc.FullName, Path.GetFileName(x))); }
+								if (IsInsideFolder(x, Path.Combine(tempDir, "LoggedDocs")) && File.Exists(x)) { File.Copy(x, Path.Combine(loggedDoc.FullName, Path.GetFileName(x)), true); }
 							}
 						}
 
@@ -810,7 +810,7 @@ namespace ZendeLia
 							foreach (DataRow row in mw.ReadDataTable("SELECT Document FROM JournalActions").Rows)
 							{
 								var x = Path.Combine(tempDir, "JournalDocs", ((row["Document"] as string) + ".rtf"));
-								if (IsInsideFolder(x, Path.Combine(tempDir, "JournalDocs")) && File.Exists(x)) { File.Copy(x, Path.Combine(journalDoc.FullName, Path.GetFileName(x))); }
+								if (IsInsideFolder(x, Path.Combine(tempDir, "JournalDocs")) && File.Exists(x)) { File.Copy(x, Path.Combine(journalDoc.FullName, Path.GetFileName(x)), true); }
 							}
 						}
 
@@ -819,7 +819,7 @@ namespace ZendeLia
 							foreach (DataRow row in mw.ReadDataTable("SELECT TemplateFile FROM JournalTemplates").Rows)
 							{
 								var x = Path.Combine(tempDir, "JournalDocs", ((row["TemplateFile"] as string) + ".rtf"));
-								if (IsInsideFolder(x, Path.Combine(tempDir, "JournalDocs")) && File.Exists(x)) { File.Copy(x, Path.Combine(journalDoc.FullName, Path.GetFileName(x))); }
+								if (IsInsideFolder(x, Path.Combine(tempDir, "JournalDocs")) && File.Exists(x)) { File.Copy(x, Path.Combine(journalDoc.FullName, Path.GetFileName(x)), true); }
 							}
 						}
 
@@ -828,7 +828,7 @@ namespace ZendeLia
 							foreach (DataRow row in mw.ReadDataTable("SELECT ChartID FROM Charts").Rows)
 							{
 								var x = Path.Combine(tempDir, "Charts", ("Chart" + row["ChartID"] + ".cht"));
-								if (File.Exists(x)) { File.Copy(x, Path.Combine(chartsDir.FullName, Path.GetFileName(x))); }
+								if (File.Exists(x)) { File.Copy(x, Path.Combine(chartsDir.FullName, Path.GetFileName(x)), true); }
 							}
 						}
 					}
