@@ -92,7 +92,7 @@ namespace ZendeLia {
                                 dataFacility reFac = new dataFacility(_renameFacName);
 
                                 if (reFac.Rename(renameSql, _renameFacName, this.atbItemName.Text, this.txtNewName.Text)) {
-                                    _renameFacName = dataFacility.FacilityName(_renameFacName, renameSql);  // Update the property in case user renames it multiple times
+                                    _renameFacName = dataFacility.FacilityName(_renameFacDir, renameSql);  // Update the property in case user renames it multiple times
                                     this.SetStatus();
 
                                     this.toolStripRename.ZendeLia_StatusText = this.toolStripRename.ZendeLia_StatusText +
@@ -159,6 +159,7 @@ namespace ZendeLia {
                                         // With no database path there is nowhere to move the
                                         // directory, so the rename fails.
                                         if (!String.IsNullOrEmpty(tempDbPath)) {
+                                            dataPath = tempDbPath;
                                             try {
                                                 Directory.Move(Path.Combine(tempDbPath, oldDir), Path.Combine(tempDbPath, newDir));
                                             }
@@ -321,7 +322,9 @@ namespace ZendeLia {
                                                     using (ZendeLiaChart chart = new ZendeLiaChart((int)row["ChartID"], renameSql)) {
                                                         chart.NoUI = true;
                                                         chart.CreateControl();
-                                                        chart.FacDir = newDir;
+                                                        if (StringEx.EqualsNoCase(chart.FacDir, oldDir)) {
+                                                            chart.FacDir = newDir;
+                                                        }
 
                                                         foreach (ZendeLiaSeries series in chart.Series) {
                                                             // Only series that pointed at the old directory are
@@ -352,8 +355,8 @@ namespace ZendeLia {
                             } else {
                                 renameSql.RollbackTransaction();
 
-                                // dataPath is set only on the storage-path branch, so a Pervasive
-                                // directory is not moved back here. The move runs only when the
+                                // dataPath holds the folder of the facility directory on either
+                                // branch, so the directory is moved back here. The move runs only when the
                                 // new folder exists and the old one does not, so a directory
                                 // already restored above is not moved twice.
                                 if (!String.IsNullOrEmpty(dataPath) && Directory.Exists(Path.Combine(dataPath, newDir)) && !Directory.Exists(Path.Combine(dataPath, oldDir))) {
@@ -363,6 +366,7 @@ namespace ZendeLia {
                         }
 
                         if (renamed) {
+                            if (StringEx.EqualsNoCase(_renameFacDir, "DATA_" + StringEx.SqlSafe(this.atbItemName.Text).ToUpper())) { _renameFacDir = "DATA_" + StringEx.SqlSafe(this.txtNewName.Text).ToUpper(); }
                             using (Sql p = new Sql(_serverName, _dbName, true)) {
                                 if ((p != null) && p.ConnectionOpen) {
                                     _renameFacName = dataFacility.FacilityName(_renameFacDir, p);
@@ -483,7 +487,7 @@ namespace ZendeLia {
 
                                 // Two lookups: the old location must exist and the new name must
                                 // not, which blocks duplicate location names.
-                                this.btnRename.Enabled = (clSqlconn.ReadObject(locSql, new SqlParams("@locName", itemName[1], SqlDbType.VarChar)) != null &&
+                                this.btnRename.Enabled = (itemName.Length == 2 && clSqlconn.ReadObject(locSql, new SqlParams("@locName", itemName[1], SqlDbType.VarChar)) != null &&
                                                           clSqlconn.ReadObject(locSql, new SqlParams("@locName", this.txtNewName.Text, SqlDbType.VarChar)) == null);
                             }
                         }
@@ -495,6 +499,9 @@ namespace ZendeLia {
                         using (Sql lpSqlconn = new Sql(_serverName, _dbName, true)) {
                             if ((lpSqlconn != null) && lpSqlconn.ConnectionOpen) {
                                 string[] itemName = this.atbItemName.Text.Split(new char[] { ':' });
+                                if (itemName.Length != 3) {
+                                    break;
+                                }
                                 string lpSql = "SELECT 1 FROM LP WHERE FacDir = @facDir AND LocName = @locName AND ParName = @parName";
                                 SqlParams lpParams = new SqlParams(new ZendeLiaSqlParam("@facDir", this._renameFacDir, SqlDbType.VarChar), new ZendeLiaSqlParam("@locName", itemName[1], SqlDbType.VarChar), new ZendeLiaSqlParam("@parName", itemName[2], SqlDbType.VarChar));
 
