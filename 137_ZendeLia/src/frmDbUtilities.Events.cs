@@ -298,7 +298,14 @@ namespace ZendeLia
             // than its parent. For example, "C:\Data" becomes "C:\Data\" and comes back as
             // "C:\Data". For a drive root such as "C:\", GetDirectoryName returns null, so the
             // root comes back unchanged below.
-            TmpPath = Path.GetDirectoryName(TmpPath);
+            try
+            {
+                TmpPath = Path.GetDirectoryName(TmpPath);
+            }
+            catch (ArgumentException)
+            {
+                return DirPath;
+            }
             // The existence check uses the caller's text, not the trimmed form. Anything that does
             // not exist is returned exactly as typed, so the validator can still flag it as "Does
             // not exist".
