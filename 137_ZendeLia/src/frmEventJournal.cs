@@ -300,7 +300,7 @@ namespace ZendeLia
 		private void gridActions_RefreshFetchData(object sender, RefreshEventArgs e)
 		{
 			// With no event selected, no argument is set for the action refresh.
-			if (gridEvents.ZendeLia_SelectedRows.Count > 0)
+			if (e.Argument == null && gridEvents.ZendeLia_SelectedRows.Count > 0)
 			{
 				DataRowView dataRow = (DataRowView)gridEvents.ZendeLia_SelectedRows[0];
 				e.Argument = dataRow["EventID"];
@@ -385,7 +385,7 @@ namespace ZendeLia
 				// Items are drawn in black while the list is dropped down, so a red ForeColor for
 				// an unknown status only affects the closed box.
 				var clr = box.DroppedDown ? Color.Black : box.ForeColor;
-				var txt = box.Items[e.Index].ToString();
+				var txt = (e.Index >= 0) ? box.Items[e.Index].ToString() : "";
 
 				e.DrawBackground();
 
@@ -523,8 +523,8 @@ namespace ZendeLia
 											string s = "UPDATE JournalActions SET DocumentType = @docType, Template = @templateName, Document = @fileName WHERE ActionID = @actionID";
 											SqlParams p = new SqlParams(
 												new ZendeLiaSqlParam("@docType", (int)JournalDocumentType.Action, SqlDbType.Int),
-												new ZendeLiaSqlParam("@templateName", newFile, SqlDbType.VarChar),
-												new ZendeLiaSqlParam("@fileName", atbDocument.Text, SqlDbType.VarChar),
+												new ZendeLiaSqlParam("@templateName", atbDocument.Text, SqlDbType.VarChar),
+												new ZendeLiaSqlParam("@fileName", newFile, SqlDbType.VarChar),
 												new ZendeLiaSqlParam("@actionID", dataRow["ActionID"], SqlDbType.Int)
 												);
 
