@@ -118,11 +118,12 @@ namespace ZendeLia
         private void bgWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             _taskRunning = true;
+            string[] args = (string[])e.Argument;
 
             if (Importing)
-                _taskSuccess = FacilityImportExport.ImportFacility(txtFacilityName.InnerBox.Text, txtFileName.InnerBox.Text, this);
+                _taskSuccess = FacilityImportExport.ImportFacility(args[0], args[1], this);
             else
-                _taskSuccess = FacilityImportExport.ExportFacility(txtFacilityName.InnerBox.Text, txtFileName.InnerBox.Text, this);
+                _taskSuccess = FacilityImportExport.ExportFacility(args[0], args[1], this);
 
             _taskRunning = false;
         }
@@ -239,7 +240,7 @@ namespace ZendeLia
 
             btnCancel.Visible = true;
             btnCancel.Enabled = true;
-            bgWorker.RunWorkerAsync();
+            bgWorker.RunWorkerAsync(new string[] { txtFacilityName.InnerBox.Text, txtFileName.InnerBox.Text });
 
         }
         private void txtFileName_OnButtonClick(object sender, EventArgs e)
