@@ -623,7 +623,7 @@ namespace ZendeLia
                 }
                 // Set adding permissions on tags
                 gridFormulaList.AttachedNavigator.NewItem.Enabled =
-                    dataUserSecurity.HasPermissionFromGrid(gridFormulaList.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(), SecurityType.AddEdit, SecuritySection.SamplingEvents);
+                    dataUserSecurity.HasPermissionFromGrid(gridFormulaList.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(), SecurityType.AddEdit, SecuritySection.Formula);
 
                 gridFormulaList.AttachedNavigator.DelItem.Enabled =
                     dataUserSecurity.HasPermissionFromGrid(gridFormulaList.ZendeLia_SelectedRows.Cast<DataRowView>().ToList(), SecurityType.Delete, SecuritySection.Formula) &&
