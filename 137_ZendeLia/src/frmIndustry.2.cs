@@ -511,6 +511,8 @@ namespace ZendeLia
                             strSQL
                             , new SqlParams("@industryName", dataRow["IndustryName"], SqlDbType.VarChar));
                     }
+                    else
+                        return;
                 }
 
                 DataTable dt = (DataTable)this.gridLabor.ZendeLia_BindingSource.DataSource;
