@@ -109,6 +109,7 @@ namespace ZendeLia {
                                 sqlstr = dataFacility.FacilitySql(
                                     @"INSERT INTO {0}PreInd2 (Type, IndustryName, Text1, Double1) " +
                                     @"VALUES (3, @industryName, @text1, @double1)", row["FacName"] as string, sql);
+                                parms = new SqlParams("@industryName", row["IndustryName"], SqlDbType.VarChar);
                                 parms.Add("@text1", newRow["Text1"], SqlDbType.VarChar);
                                 parms.Add("@double1", newRow["Double1"] is DBNull ? TypedData.Blank.Value : newRow["Double1"], SqlDbType.Float);
                                 sql.Execute(sqlstr, parms);
@@ -354,6 +355,7 @@ namespace ZendeLia {
                                 sqlstr = dataFacility.FacilitySql(
                                     @"INSERT INTO {0}PreInd2 (Type, IndustryName, Text1, Double1) " +
                                     @"VALUES (4, @industryName, @text1, @double1)", row["FacName"] as string, sql);
+                                parms = new SqlParams("@industryName", row["IndustryName"], SqlDbType.VarChar);
                                 parms.Add("@text1", newRow["Text1"], SqlDbType.VarChar);
                                 parms.Add("@double1", newRow["Double1"] is DBNull ? TypedData.Blank.Value : (double)newRow["Double1"], SqlDbType.Float);
                                 sql.Execute(sqlstr, parms);
