@@ -577,10 +577,13 @@ namespace ZendeLia
                                     locPar.Add(new ZendeLiaSqlParam("@applicationEntry", 0, SqlDbType.Int));
 
                                     var createSql = "INSERT INTO LP (FacDir, LocName, ParName, Description, Units, ParDecimal, Protected, Hourly, HourlyType, Formula, FormulaName, LowerLimit, UpperLimit, ApplicationEntry) VALUES (@facDir, @locName, @parName, @description, @units, @parDecimal, @protected, @hourly, @hourlyType, @formula, @formulaName, @lowerLimit, @upperLimit, @applicationEntry);";
-                                    sql.Execute(createSql, locPar);
+                                    if (!sql.Execute(createSql, locPar))
+                                        noErrors = false;
                                 }
                                 catch
-                                { }
+                                {
+                                    noErrors = false;
+                                }
                             }
                         }
                     }
@@ -737,6 +740,7 @@ namespace ZendeLia
                 }
             }
 
+            gridParametersView.RefreshData();
             UpdateMainText();
         }
 
@@ -795,6 +799,7 @@ namespace ZendeLia
                 }
             }
 
+            gridParametersView.RefreshData();
             UpdateMainText();
         }
 
