@@ -288,6 +288,7 @@ namespace ZendeLia
             
             this.Controls.Add(this.txtManualServerEntry);
             this.Controls.SetChildIndex(this.txtManualServerEntry, 0);
+            this.Controls.SetChildIndex(this.c1TrueDBGrid1, 0);
 
             this.DoubleBuffered = true;
             this.KeyPreview = true;
