@@ -136,7 +136,7 @@ namespace ZendeLia
             pbCollate.Image = SharedResources.Properties.Resources.Collate_16x;
             
             // set initial visibility on design-time From/To print elements
-            SetFromToEnabled(false);
+            SetFromToEnabled(rdoPrintRangePages.Checked);
 
             // setup list of printers
             string defaultPrinter = null;
@@ -406,6 +406,7 @@ namespace ZendeLia
                 // without a PDF.
                 chkbxEmailPDF.Enabled = false;
                 chkbxEmailPDF.Checked = false;
+                _jobInfo.EmailPDF = false;
             }
             _jobInfo.SaveToPDF = chkbxSaveToPDF.Checked;
         }
@@ -439,7 +440,7 @@ namespace ZendeLia
         private void nupdnCopies_KeyDown(object sender, KeyEventArgs e)
         {
             // only allow numeric characters
-            e.SuppressKeyPress = !Char.IsDigit((Char)e.KeyValue);
+            e.SuppressKeyPress = !_acceptableKeys.Contains(e.KeyCode);
         }
 
         private void chkbxLandscape_Click(object sender, EventArgs e)
