@@ -372,7 +372,7 @@ namespace ZendeLia
                 if (listBox_Sections.Items.Count > 1)
                 {
                     listBox_Sections.SelectedIndex = origIdx < listBox_Sections.Items.Count - 1 ? origIdx + 1 : 
-                                                                                                  listBox_Sections.Items.Count - 1;
+                                                                                                  origIdx - 1;
                 }
                 _sectionList.RemoveAt(origIdx);
                 listBox_Sections.Items.RemoveAt(origIdx);
