@@ -328,8 +328,9 @@ namespace ZendeLia
 
 			using (Sql sql = new Sql())
 			{
-				// When the connection is not open nothing is written and err stays false, so the
-				// method returns true even though nothing was saved.
+				// When the connection is not open nothing is written and err is set, so the
+				// method returns false.
+				err = sql == null || !sql.ConnectionOpen;
 				if (sql != null && sql.ConnectionOpen)
 				{
 					string subString;
@@ -583,7 +584,7 @@ namespace ZendeLia
 		////---------------------------------------------------------//
 		private void atbFacility_Validated(object sender, EventArgs e)
 		{
-			string originalText = atbFacility.Text;
+			string originalText = _facName;
 
 			// Validates entered facility
 			if (!string.IsNullOrEmpty(atbFacility.Text) && !FacilityIsValid(atbFacility.Text))
@@ -603,7 +604,7 @@ namespace ZendeLia
 				_facName = atbFacility.Text;
 
 				_secType = dataUserSecurity.GetSecurityType(_facName, SecuritySection.ProcessSetup);
-				_isDirty = !originalText.Equals(_facName);
+				_isDirty |= !string.Equals(originalText, _facName);
 				ChangeControlsEnabled();
 				if (cmbProcessType.Enabled && (int)_secType < 3)
 				{
