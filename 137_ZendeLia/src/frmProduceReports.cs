@@ -387,6 +387,8 @@ namespace ZendeLia
                 else
                 {
                     ErrorHandler.WriteError(string.Format("Produce Reports - failed to get instance of '{0}' for report '{1}'", report.GroupItem.ReportEditor, report.GroupItem.ReportName));
+                    _reports.RemoveAt(i);
+                    i--;
                 }
             }
 
@@ -1252,6 +1254,8 @@ namespace ZendeLia
                         // starts. Once the fetch has begun, it always runs to completion.
                         if (bw.CancellationPending)
                         {
+                            flexGrid.InvokeEx(g =>
+                            {
                             for (int i = flexGrid.Rows.Fixed; i < flexGrid.Rows.Count; i++)
                             {
                                 if (flexGrid.Rows[i].UserData.Equals(id))
@@ -1260,6 +1264,7 @@ namespace ZendeLia
                                     flexGrid.SetCellStyle(i, flexGrid.Cols.IndexOf("FetchStatus"), _styleRed);
                                 }
                             }
+                            });
                         }
                         else
                         {
@@ -1277,6 +1282,8 @@ namespace ZendeLia
                                 item.ReportMap.FacName = item.ReportDLL.AssignedFacility;
                             }
 
+                            flexGrid.InvokeEx(g =>
+                            {
                             for (int i = flexGrid.Rows.Fixed; i < flexGrid.Rows.Count; i++)
                             {
                                 if (flexGrid.Rows[i].UserData.Equals(id))
@@ -1296,10 +1303,7 @@ namespace ZendeLia
                                         {
                                             if (c.Row.Index.Equals(i)) //Verify button column
                                             {
-                                                // Enabling the hosted button is marshalled to the
-                                                // grid's thread through InvokeEx, because this code
-                                                // runs on a worker thread.
-                                                flexGrid.InvokeEx(x => c.Control.Enabled = true);
+                                                c.Control.Enabled = true;
                                             }
                                         }
 
@@ -1310,6 +1314,7 @@ namespace ZendeLia
                                     }
                                 }
                             }
+                            });
 
                             // Result is true whenever the fetch ran, even if it found no data. The
                             // grid status shows the actual outcome.
