@@ -175,13 +175,14 @@ namespace ZendeLia
 				{
 					ZendeLiaMessageBox.Show(this, "Please do not include an extension in the file name."
 						, "Invalid Name", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					statusBar_Main.Items["btnSave"].Enabled = false;
 					txtFileName.Focus();
 					txtFileName.SelectAll();
 					return;
 				}
-
-				ValidateForm();
 			}
+
+			ValidateForm();
 		}
 
 		private void atbFilePath_Validated(object sender, EventArgs e)
@@ -193,6 +194,7 @@ namespace ZendeLia
 				if (!Directory.Exists(atbFilePath.Text))
 				{
 					ZendeLiaMessageBox.Show(this, "Path does not exist.", "Invalid Path", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					statusBar_Main.Items["btnSave"].Enabled = false;
 					atbFilePath.Focus();
 					atbFilePath.InnerBox.SelectAll();
 					return;
@@ -208,9 +210,9 @@ namespace ZendeLia
 					atbFilePath.InnerBox.SelectAll();
 					return;
 				}
-
-				ValidateForm();
 			}
+
+			ValidateForm();
 		}
 
 		private void atbFilePath_OnButtonClick(object sender, EventArgs e)
@@ -455,10 +457,16 @@ namespace ZendeLia
 							}
 						}
 					}
+					else
+					{
+						ZendeLiaMessageBox.Show(this, "Could not connect to the database. The schedule was not saved."
+							, "Save Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						return;
+					}
 				}
 			}
 
-			// The form closes with OK even if the database connection could not be opened.
+			// The form closes with OK once the settings have been stored.
 			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}
