@@ -73,6 +73,10 @@ namespace ZendeLia {
                 this.txtCalculateText.Text = null;
                 this.txtImportText.Text = null;
                 this.txtSyncText.Text = null;
+                this.lblBackupLastRun.Text = null;
+                this.lblCalculateLastRun.Text = null;
+                this.lblImportLastRun.Text = null;
+                this.lblSyncLastRun.Text = null;
                 DataRowView drv = (DataRowView)this.gridServerDB.ZendeLia_SelectedRows[0];
                 String strServer = drv["ServerName"] as String;
                 String strDbName = drv["DbName"] as String;
