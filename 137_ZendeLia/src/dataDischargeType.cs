@@ -160,6 +160,20 @@ namespace ZendeLia
             }
         }
 
+        private bool CheckIfDuplicateOther(string name, string facDir, int id)
+        {
+            using (Sql _sql = new Sql())
+            {
+                string script = "SELECT 1 FROM DischargeType WHERE FacDir = @facdir AND Name = @name AND ID <> @id";
+
+                var param = new SqlParams(new ZendeLiaSqlParam("@facdir", facDir, SqlDbType.VarChar)
+                                        , new ZendeLiaSqlParam("@name", name, SqlDbType.VarChar)
+                                        , new ZendeLiaSqlParam("@id", id, SqlDbType.Int));
+
+                return _sql.ExecuteScalar(dataFacility.FacilitySql(script, facDir, _sql), param) != null;
+            }
+        }
+
         /// <summary>
         /// True when no DischargeLoadInfo row points at this ID, so deleting it would leave no load
         /// record without its type.
@@ -186,9 +200,10 @@ namespace ZendeLia
             bool result = false;
             try
             {
-                // In edit mode, saving with the unchanged name finds the record itself and is
-                // refused as a duplicate.
-                bool isDuplicateName = CheckIfDuplicate(name, facDir);
+                // In edit mode the record being edited is left out of the duplicate test.
+                bool isDuplicateName = (_mode == MultiEdit.Mode.editMode)
+                    ? CheckIfDuplicateOther(name, facDir, _editModeRecordId)
+                    : CheckIfDuplicate(name, facDir);
                 if (isDuplicateName)
                 {
                     ZendeLiaMessageBox.Show("A discharge type with the name " + name + " already exists in the selected facility."
