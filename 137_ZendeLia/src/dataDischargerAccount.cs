@@ -111,8 +111,8 @@ namespace ZendeLia
                 switch (strColName)
                 {
                     case "FacName":
-                        // FacDir is updated from the row's current FacName value.
-                        e.Row["FacDir"] = dataFacility.FacilityDir(e.Row["FacName"] as string);
+                        // FacDir is updated from the proposed FacName value.
+                        e.Row["FacDir"] = dataFacility.FacilityDir(e.ProposedValue as string);
                         return;
 
                     case "Name":
