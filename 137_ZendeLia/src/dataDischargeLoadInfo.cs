@@ -658,7 +658,7 @@ namespace ZendeLia
                 if (!(columnName == "OperatorName") && !(columnName == "Driver")) return;
             } else
             {
-                e.Row["FacDir"] = dataFacility.FacilityDir(e.Row["FacName"] as string);
+                e.Row["FacDir"] = dataFacility.FacilityDir(e.ProposedValue as string);
                 return;
             }
             var newVal = e.ProposedValue.ToString();
