@@ -577,10 +577,10 @@ namespace ZendeLia
                                     }
                                 }
 
-                                // FacDir is always derived again from the FacName just set, and
+                                // FacDir is always derived again from the proposed FacName, and
                                 // falls back to "" so that later queries never receive a null
                                 // directory.
-                                e.Row["FacDir"] = dataFacility.FacilityDir(e.Row["FacName"] as string) ?? ""; // this is to make sure we don't pass in a null FacDir
+                                e.Row["FacDir"] = dataFacility.FacilityDir(e.ProposedValue as string) ?? ""; // this is to make sure we don't pass in a null FacDir
                                 break;
                             case "FormulaName":
                                 if (!e.IsNullOrEmpty())
