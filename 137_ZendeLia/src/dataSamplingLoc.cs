@@ -684,7 +684,7 @@ namespace ZendeLia
         switch (e.Column.ColumnName)
         {
           case "FacName":
-            e.Row["FacDir"] = dataFacility.FacilityDir(e.Row["FacName"] as string);
+            e.Row["FacDir"] = dataFacility.FacilityDir(e.ProposedValue as string);
             break;
 
           case "LocName":
