@@ -466,7 +466,7 @@ namespace ZendeLia
 					}
 				}
 			}
-			else if (e.Mode == MultiEdit.Mode.addSimilarMode)
+			if (e.Mode == MultiEdit.Mode.addSimilarMode)
 			{
 				e.Response = false;
 			}
