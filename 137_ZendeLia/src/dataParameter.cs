@@ -347,7 +347,7 @@ namespace ZendeLia
                         (sender as ZendeLiaGrid).DataClass.AddItemsIncomplete(dtToAdd);
                     }
                 }
-                return;
+                if (e.Mode != MultiEdit.Mode.addSimilarMode) return;
             }
             // Adding "similar" entries is not supported for parameters.
             if (e.Mode == MultiEdit.Mode.addSimilarMode)
