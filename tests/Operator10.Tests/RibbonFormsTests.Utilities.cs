@@ -182,6 +182,28 @@ namespace Operator10.Tests
             Assert.Equal(remarks, saved);
         }
 
+        // Biosolids > Owners > Delete (dataSiteOwner.DeleteItem, as the list's delete runs it): the owner's site loses its owner
+        // and keeps its area; the site of an owner whose name begins the same keeps its owner.
+        [Fact]
+        public void DeletingASiteOwnerUnlinksOnlyItsSites()
+        {
+            string owner = Unique("Ames"), other = owner + "x";
+            var sites = Database.OnSta(() =>
+            {
+                foreach (var name in new[] { owner, other })
+                {
+                    using (var sql = new Sql(Database.Server, Database.Shared.DataDb, false))
+                        Assert.True(sql.Execute("INSERT INTO \"" + Database.Shared.FacDir + "_SiteOwner\" (OwnerName) VALUES (@owner)", new SqlParams("@owner", name, SqlDbType.VarChar)));
+                    AddLocation("Site" + name.Substring(4), dataLocation.LocType.BioSite, row => { row["SiteOwner"] = name; row["SiteArea"] = 12.5; });
+                }
+                var owners = new dataSiteOwner(Database.Shared.Facility);
+                Assert.True(owners.DeleteItem(Database.Shared.Facility, owners.FetchPatchedData().Rows.Cast<DataRow>().First(r => (string)r["OwnerName"] == owner)));
+                return new dataLocation(Database.Shared.Facility, dataLocation.LocType.BioSite).FetchPatchedData().Rows.Cast<DataRow>().ToDictionary(r => (string)r["LocName"]);
+            });
+            Assert.Equal(("", 12.5), ((string)sites["Site" + owner.Substring(4)]["SiteOwner"], (double)sites["Site" + owner.Substring(4)]["SiteArea"]));
+            Assert.Equal(other, sites["Site" + other.Substring(4)]["SiteOwner"]);
+        }
+
         // Support > License asks for a new keycode (none is accepted here); Check for Updates runs the update check
         // forced, which tells when the update information (Options UpdateUrl) can't be read.
         [Fact]

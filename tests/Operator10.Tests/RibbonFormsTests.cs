@@ -341,7 +341,7 @@ namespace Operator10.Tests
         }
 
         /// <summary>A location of the facility, saved as the location add window saves it (VerifyDataRow with Save).</summary>
-        static string AddLocation(string name, dataLocation.LocType type = dataLocation.LocType.Location)
+        static string AddLocation(string name, dataLocation.LocType type = dataLocation.LocType.Location, Action<System.Data.DataRow> fill = null)
         {
             var data = new dataLocation(Database.Shared.Facility, type);
             var row = data.GetSchemaPatched().NewRow();
@@ -349,6 +349,7 @@ namespace Operator10.Tests
             data.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
             row["FacName"] = Database.Shared.Facility;
             row["LocName"] = name;
+            fill?.Invoke(row);
             var save = new RowEventArgs(row, true, false, false, false);
             data.grid_ZendeLia_VerifyDataRow(null, save);
             Assert.True(save.Success);
