@@ -29,7 +29,8 @@ namespace Operator10.Tests
         }, steps);
 
         // Setup > Locations: two locations are deleted from the list, one with a sampling event under it (its SamplingLoc,
-        // SamplingPar, SamplingMPar and SamplingMulti rows go too); neither is listed on reopen nor left in the database.
+        // SamplingPar, SamplingMPar and SamplingMulti rows go too) and an OPC/DDE link on it (the link's location is cleared);
+        // neither is listed on reopen nor left in the database.
         [Fact]
         public void TwoLocationsAreDeletedFromTheListWithTheirSamplingEvents()
         {
@@ -43,6 +44,7 @@ namespace Operator10.Tests
                 par = sql.ReadInt(GlobalVars.IdentitySQL);
                 Assert.True(sql.Execute("INSERT INTO SamplingMulti (IDRef, Type) VALUES (@id, 0)", new SqlParams("@id", par, SqlDbType.Int)));
                 Assert.True(sql.Execute("INSERT INTO SamplingMPar (IDRef, Value, Type, Include, Comments) VALUES (@id, 1.5, 0, 1, '')", new SqlParams("@id", par, SqlDbType.Int)));
+                Assert.True(sql.Execute("INSERT INTO \"Interface\" (LinkName, FacName, LocName, ParName) VALUES ('Outfall flow', @fac, @loc, 'Flow')", new SqlParams(new ZendeLiaSqlParam("@fac", Database.Shared.Facility), new ZendeLiaSqlParam("@loc", sampled))));
             }
             var seen = OnMain(main => Open(main, "rbtnLocations_ItemClick",
                 (f => f is frmPickList && Listed(f, "LocName", plain) && Listed(f, "LocName", sampled), f => Delete(f, ("LocName", plain))), (Ui.IsMessage, Yes),
@@ -58,6 +60,7 @@ namespace Operator10.Tests
             Assert.Equal(0, Count("SELECT COUNT(*) FROM SamplingLoc WHERE ID = @id", ("@id", loc)));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM SamplingPar WHERE ID = @id", ("@id", par)));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM SamplingMulti WHERE IDRef = @id", ("@id", par)) + Count("SELECT COUNT(*) FROM SamplingMPar WHERE IDRef = @id", ("@id", par)));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM \"Interface\" WHERE LocName = @sampled", ("@sampled", sampled)));
         }
 
         /// <summary>The L:P window lists the L:P (or, with no parameter named, a row of the location).</summary>
