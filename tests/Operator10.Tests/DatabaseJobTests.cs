@@ -55,5 +55,32 @@ namespace Operator10.Tests
                 userVars.dbName = dbName;
             }
         }
+
+        // DB Utilities > Rename a formula (frmDbUtilities: dataFormula.Rename): the facility's L:Ps follow the new name,
+        // another facility's L:Ps linked to its own formula of the same name keep theirs.
+        [Fact]
+        public void AFormulaRenameRelinksTheLpsOfItsFacilityOnly()
+        {
+            string dbName = userVars.dbName;
+            try
+            {
+                var db = new Database("formularename");
+                Assert.True(new dataFacility().AddItem("Other Plant"));
+                string otherDir = dataFacility.FacilityDir("Other Plant");
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                {
+                    foreach (var facDir in new[] { db.FacDir, otherDir })
+                        Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Formula, FormulaName) VALUES (@facDir, 'Plant', 'Total', 1, 'Total')",
+                            new SqlParams("@facDir", facDir, SqlDbType.VarChar)));
+                    Assert.True(new dataFormula(db.Facility).Rename(sql, db.FacDir, "Total", "Plant Total"));
+                    Assert.Equal("Plant Total", sql.ReadString("SELECT FormulaName FROM LP WHERE FacDir = @facDir", new SqlParams("@facDir", db.FacDir, SqlDbType.VarChar)));
+                    Assert.Equal("Total", sql.ReadString("SELECT FormulaName FROM LP WHERE FacDir = @facDir", new SqlParams("@facDir", otherDir, SqlDbType.VarChar)));
+                }
+            }
+            finally
+            {
+                userVars.dbName = dbName;
+            }
+        }
     }
 }
