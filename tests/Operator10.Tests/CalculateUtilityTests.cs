@@ -98,6 +98,15 @@ namespace Operator10.Tests
             Assert.True(marshalled);
         }
 
+        // M_STAT/D_STAT statistic 6, the population variance: 1, 2, 3 give 2/3, where the sample variance (statistic 4) gives 1.
+        [Fact]
+        public void PopulationVarianceIsTheMeanSquaredDeviation()
+        {
+            var values = new TypedDataArray(new[] { new TypedData(1), new TypedData(2), new TypedData(3) });
+            Assert.Equal(1, dataFormula.Stat(values, null, dataStat.STAT_FUNCTION_VARIANCE).Value, 9);
+            Assert.Equal(2.0 / 3, dataFormula.Stat(values, null, dataStat.STAT_FUNCTION_VARIANCE_POP).Value, 9);
+        }
+
         [Theory]
         [InlineData(new[] { "localhost" }, "Usage: CalculateUtility")]
         [InlineData(new[] { "localhost,plant,me", "Weekly 3", "Main Plant" }, "Unknown calculation \"Weekly 3\".")]
