@@ -87,6 +87,22 @@ namespace Operator10.Tests
             Assert.Equal($"{Ago10}=-1 {Today}=-0.75", Values(db, "Diff AB"));
         }
 
+        // V_DLYM over hourly readings above 10: the first event (02:00 12, 03:00 15, 04:00 11) has its maximum 15, and the
+        // longest event runs from 22:00 into the next day until 03:00 (11 at 02:00 is still above): 5 hours.
+        [Fact]
+        public void DailyViolationEventsGiveTheirMaximumAndLength()
+        {
+            var db = MakeDatabase("calcvdlym");
+            DateTime day = DateTime.Today.AddDays(-20);
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+                foreach (var (at, value) in new[] { (1, 5.0), (2, 12.0), (3, 15.0), (4, 11.0), (5, 6.0), (22, 12.0), (23, 15.0), (26, 11.0), (27, 6.0) })
+                    Assert.True(sql.Execute($"INSERT INTO \"{db.FacDir}_Data\" (\"Type\", LocName, ParName, \"DateTime\", Value) VALUES (0, 'Plant', 'Flow A', @dateTime, @value)",
+                        new SqlParams(new ZendeLiaSqlParam("@dateTime", day.AddHours(at).ToString("yyyyMMddHHmm"), SqlDbType.VarChar, false), new ZendeLiaSqlParam("@value", value, SqlDbType.Float, false))));
+            var context = new dataFormula.Context(db.Facility, "Plant", "Flow A", day, TypedData.GenericMethod.Default);
+            Assert.Equal(15, dataFormula.GetValue("V_DLYM(LP(~,~),0,260,10,2)", context).Value);   // event 1, type 4: max
+            Assert.Equal(5, dataFormula.GetValue("V_DLYM(LP(~,~),0,3,10,2)", context).Value);      // event 0, type 3: longest
+        }
+
         // The calculation's progress window starts its job once it is shown, so the job's updates are made on the window's
         // thread. Started before, the job set its status beside the UI thread laying the window out, and CalculateUtility
         // died now and then by SIGSEGV in libgdiplus (text measured on both threads), storing nothing.
