@@ -314,9 +314,9 @@ namespace ZendeLia
 			if (e.Column.DataColumn.DataField == "GroupName")
 			{
 				// A GroupName typed with spaces at either end is stored trimmed. When trimming
-				// changed it, OldValue is set to the trimmed text.
+				// changed it, the cell's value is set to the trimmed text.
 				string v = (e.Column.DataColumn.Value as string).Trim();
-				if (!(e.Column.DataColumn.Value as string).Equals(v)) e.OldValue = v;
+				if (!(e.Column.DataColumn.Value as string).Equals(v)) e.Column.DataColumn.Value = v;
 			}
 		}
 
