@@ -224,7 +224,7 @@ namespace ZendeLia
 
         /// <summary>
         /// Strips '-', ':', ',' and tab from a typed name and trims it, so "pH-1:" becomes "pH1".
-        /// The cleaned text is passed on through OldValue only when it differs from the typed text.
+        /// The cleaned text replaces the cell's value only when it differs from the typed text.
         /// </summary>
         public override void grid_ZendeLia_BeforeColUpdate(object sender, C1.Win.C1TrueDBGrid.BeforeColUpdateEventArgs e)
         {
@@ -233,7 +233,7 @@ namespace ZendeLia
                 case "ParName":
                     string parName = StringEx.Replace(e.Column.DataColumn.Value as string, "-:,\t".ToCharArray(), new char[0]).Trim();
                     if (!(e.Column.DataColumn.Value as string).Equals(parName))
-                        e.OldValue = parName;
+                        e.Column.DataColumn.Value = parName;
                     break;
             }
         }
