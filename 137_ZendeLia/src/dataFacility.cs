@@ -499,7 +499,7 @@ namespace ZendeLia
 
         /// <summary>
         /// Removes '-', ':', ',' and tab characters from a typed facility name and trims it. The
-        /// cleaned text is placed in OldValue only when it differs from the entry.
+        /// cleaned text replaces the cell's value only when it differs from the entry.
         /// </summary>
         public override void grid_ZendeLia_BeforeColUpdate(object sender, C1.Win.C1TrueDBGrid.BeforeColUpdateEventArgs e)
         {
@@ -508,7 +508,7 @@ namespace ZendeLia
             {
                 string val = StringEx.Replace(e.Column.DataColumn.Value as string, "-:,\t".ToCharArray()).Trim();
                 if (!(e.Column.DataColumn.Value as string).Equals(val))
-                    e.OldValue = val;
+                    e.Column.DataColumn.Value = val;
             }
         }
 
