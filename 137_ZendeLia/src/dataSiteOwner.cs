@@ -220,12 +220,10 @@ namespace ZendeLia
             if (e.Column.DataColumn.DataField == "OwnerName")
             {
                 // Strips "-", ":", ",", and tab characters from owner names and trims the result.
-                // Because the cleaned text is placed in e.OldValue, this relies on the grid's own
-                // handling of that field.
                 string str = (e.Column.DataColumn.Value as string).Replace("-:,\t".ToCharArray(), new char[0]).Trim();
                 if (!(e.Column.DataColumn.Value as string).Equals(str))
                 {
-                    e.OldValue = str;
+                    e.Column.DataColumn.Value = str;
                 }
             }
         }
