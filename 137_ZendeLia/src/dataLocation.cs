@@ -831,7 +831,7 @@ namespace ZendeLia
 				string str = StringEx.Replace((e.Column.DataColumn.Value as string), "-:,\t".ToCharArray(), new char[] { }).Trim();
 
 				if (!(e.Column.DataColumn.Value as string).Equals(str))
-					e.OldValue = str;
+					e.Column.DataColumn.Value = str;
 			}
 		}
 
