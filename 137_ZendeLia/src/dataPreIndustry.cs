@@ -261,9 +261,9 @@ namespace ZendeLia
             {
                 case "IndustryName":
                     // Removes dashes, colons, commas and tabs, then trims. When this changes the
-                    // typed name, the cleaned name is placed in e.OldValue.
+                    // typed name, the cleaned name becomes the cell's value.
                     string strIndustryName = StringEx.Replace(e.Column.DataColumn.Value as string, "-:,\t".ToCharArray(), new char[0]).Trim();
-                    if (!(e.Column.DataColumn.Value as string).Equals(strIndustryName)) e.OldValue = strIndustryName;
+                    if (!(e.Column.DataColumn.Value as string).Equals(strIndustryName)) e.Column.DataColumn.Value = strIndustryName;
                     break;
             }
         }
