@@ -318,9 +318,8 @@ namespace ZendeLia
                     string new_value = StringEx.Replace(e.Column.DataColumn.Value as string, "-:,\t".ToCharArray()).Trim();
                     if (!(e.Column.DataColumn.Value as string).Equals(new_value))
                     {
-                        // The grid takes the cleaned name through OldValue here; the cell keeps
-                        // the cleaned text instead of what was typed.
-                        e.OldValue = new_value;     // Actually, this is supposed to be new value
+                        // The cell keeps the cleaned text instead of what was typed.
+                        e.Column.DataColumn.Value = new_value;
                     }
                     break;
                 case "FormulaText":
