@@ -1743,9 +1743,7 @@ namespace ZendeLia
                             string newVal = StringEx.Replace(e.Column.DataColumn.Value as string, ("-:,\t").ToCharArray(), new char[0]).Trim();
                             if (!(e.Column.DataColumn.Value as string).Equals(newVal))
                             {
-                                // The cleaned value is handed back through OldValue rather than
-                                // the cell itself.
-                                e.OldValue = newVal;
+                                e.Column.DataColumn.Value = newVal;
                             }
                             break;
                         case "ParName":
