@@ -43,6 +43,31 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "frmPickList", "frmAddJournalEventType", "frmPickList", "frmPickList" }, seen);
         }
 
+        // Pretreatment > Event journal templates: a template's site cell edited in the list is not saved as the template's
+        // name; only an edited name renames it.
+        [Fact]
+        public void JournalTemplateKeepsItsNameWhenAnotherCellIsEdited()
+        {
+            string name = Unique("Notice");
+            using (var sql = new Sql(Database.Server, Database.Shared.DataDb, false))
+                Assert.True(sql.Execute("INSERT INTO JournalTemplates (FacDir, TemplateName, TemplateFile) VALUES (@dir, @name, 'tpl')",
+                    new SqlParams(new ZendeLiaSqlParam("@dir", Database.Shared.FacDir, SqlDbType.VarChar), new ZendeLiaSqlParam("@name", name, SqlDbType.VarChar))));
+            var seen = Ribbon("rbtnEventJournalTemplates_ItemClick", (f => f is frmPickList && Listed(f, "TemplateName", name), f =>
+            {
+                var grid = Grid(f);
+                var cell = grid.Splits[0].DisplayColumns.Cast<C1.Win.C1TrueDBGrid.C1DisplayColumn>().First(c => c.DataColumn.DataField == "FacName");
+                grid.Row = grid.ZendeLia_BindingSource.Find("TemplateName", name);
+                grid.Col = grid.Splits[0].DisplayColumns.IndexOf(cell);
+                grid.EditActive = true;
+                cell.DataColumn.Text = "Other Plant";
+                grid.EditActive = false;
+                f.Close();
+            }));
+            Assert.Equal(new[] { "frmPickList" }, seen);
+            using (var sql = new Sql(Database.Server, Database.Shared.DataDb, false))
+                Assert.Equal(1, sql.ReadInt("SELECT COUNT(*) FROM JournalTemplates WHERE TemplateName = @name", new SqlParams("@name", name, SqlDbType.VarChar)));
+        }
+
         /// <summary>The window's field, where a user finds it: drawn on the window, and on top at its middle.</summary>
         static T At<T>(Form f, string name) where T : Control
         {
