@@ -25,13 +25,13 @@ namespace Operator10.Tests
             return name;
         });
 
-        /// <summary>The industry picked in the industry list and its Labor page chosen in the tree.</summary>
-        static void OpenLabor(Form f, string industry)
+        /// <summary>The industry picked in the industry list and its Labor page (or another node's page) chosen in the tree.</summary>
+        static void OpenLabor(Form f, string industry, string node = "nodeLabor")
         {
             var grid = (ZendeLiaGrid)Ui.Field(f, "gridIndustry");
             grid.Select(grid.ZendeLia_BindingSource.List.Cast<DataRowView>().ToList().FindIndex(r => r["IndustryName"] as string == industry));
             var tree = (TreeView)Ui.Field(f, "tree_Detail");
-            tree.SelectedNode = tree.Nodes.Find("nodeLabor", true)[0];
+            tree.SelectedNode = tree.Nodes.Find(node, true)[0];
         }
 
         /// <summary>The labor list holds the schedules, each with its day columns (the stored day flags decoded), and no Text2.</summary>
@@ -71,6 +71,30 @@ namespace Operator10.Tests
                     (f => f is frmIndustry && ended && IndustryListed(f, industry), f => OpenLabor(f, industry)),
                     (f => f is frmIndustry && LaborListed(f, ("Day", 1), ("Weekend", 6)), f => f.Close()))).ToList()));
             Assert.Equal(new[] { "frmIndustry", "frmIndustry", "MultiEdit", "frmIndustry", "MultiEdit", "frmIndustry", "frmIndustry", "frmIndustry" }, seen);
+        }
+
+        // Pretreatment > Industries, an industry with two water usage entries: the second entry's amount is changed in the
+        // list; both entries stay stored, each with its own use and amount.
+        [Fact]
+        public void IndustryWaterUsageEditKeepsEveryEntry()
+        {
+            string industry = AddIndustry(Unique("Dyer"));
+            using (var sql = new Sql(Database.Server, Database.Shared.DataDb, false))
+                foreach (var (use, amount) in new[] { ("Rinse", 1.5), ("Cooling", 2.0) })
+                    Assert.True(sql.Execute("INSERT INTO \"" + Database.Shared.FacDir + "_PreInd2\" (Type, IndustryName, Text1, Double1) VALUES (4, @name, @use, @amount)",
+                        new SqlParams(new ZendeLiaSqlParam("@name", industry), new ZendeLiaSqlParam("@use", use), new ZendeLiaSqlParam("@amount", amount, SqlDbType.Float))));
+            Func<Form, ZendeLiaGrid> usage = f => (ZendeLiaGrid)Ui.Field(f, "gridWaterUsage");
+            bool ended = false;
+            Action opened = () => { ended = false; ((ZendeLiaGrid)Ui.Field(frmIndustry.Instance, "gridIndustry")).ZendeLia_AfterBusy += (s, e) => ended = true; };
+            var seen = OnPre(() => OnMain(main => Open(main, "rbtnPreIndustries_ItemClick", opened,
+                (f => f is frmIndustry && ended && IndustryListed(f, industry), f => OpenLabor(f, industry, "nodeWaterUsage")),
+                (f => f is frmIndustry && ListedIn(usage(f), "Text1", "Rinse") && ListedIn(usage(f), "Text1", "Cooling"),
+                    f => ((DataTable)usage(f).ZendeLia_BindingSource.DataSource).Select("Text1 = 'Cooling'")[0]["Double1"] = 3.5),
+                (f => f is frmIndustry, f => f.Close()))));
+            Assert.Equal(new[] { "frmIndustry", "frmIndustry", "frmIndustry" }, seen);
+            string stored = "SELECT COUNT(*) FROM \"" + Database.Shared.FacDir + "_PreInd2\" WHERE Type = 4 AND IndustryName = @name AND Text1 = @use AND Double1 = ";
+            Assert.Equal(1, Count(stored + "1.5", ("@name", industry), ("@use", "Rinse")));
+            Assert.Equal(1, Count(stored + "3.5", ("@name", industry), ("@use", "Cooling")));
         }
     }
 }
