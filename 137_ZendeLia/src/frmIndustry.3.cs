@@ -407,6 +407,7 @@ namespace ZendeLia
                             foreach (DataRow dr in ((DataTable)gridProduct.ZendeLia_SelectedBindingSource.DataSource).Rows)
                             {
                                 sqlCommand = dataFacility.FacilitySql("INSERT INTO {0}PreInd2 (Type, IndustryName, Text1, Text2, Double1) VALUES (0, @industryName, @text1, @text2, @double1)", drSelected["FacName"] as string, sql);
+                                sqlParams = new SqlParams("@industryName", drSelected["IndustryName"], SqlDbType.VarChar);
                                 sqlParams.Add("@text1", dr["Text1"], SqlDbType.VarChar, false);
                                 sqlParams.Add("@text2", dr["Text2"], SqlDbType.VarChar, false);
                                 // A row with no amount is stored as 0.0.
@@ -568,6 +569,7 @@ namespace ZendeLia
                         {
                             foreach (DataRow dr in ((DataTable)gridMaterial.ZendeLia_SelectedBindingSource.DataSource).Rows)
                             {
+                                sqlParams = new SqlParams("@industryName", drSelected["IndustryName"], SqlDbType.VarChar);
                                 sqlParams.Add("@text1", dr["Text1"], SqlDbType.VarChar, false);
                                 sqlParams.Add("@text2", dr["Text2"], SqlDbType.VarChar, false);
                                 // A missing amount on the other rows is stored as the blank value,
