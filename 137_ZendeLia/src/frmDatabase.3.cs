@@ -34,7 +34,7 @@ namespace ZendeLia
                ZendeLiaServerTree.GetDBInfo(zendeLiaServerTree.SelectedServer, dbName);
             //Perform required version checking
             bool isValidDBVersion =
-                dbInfo.DbVersion > 0 && (Convert.ToInt32(dbInfo.DbVersion) <=
+                dbInfo.DbVersion > 0 && ((int)dbInfo.DbVersion <=
                                                              ZendeLiaLicense.ActualReleaseMajor);
 
             // The license passes only under the same range rule as the database version, and only
