@@ -685,7 +685,7 @@ namespace ZendeLia
             // A version of 0 or below counts as invalid, and so does a database newer than the
             // running major release. For example, with release 10, versions 1 to 10 are eligible
             // and 11 is not.
-            bool eligibleVersion = dbInfo.DbVersion > 0 && (!(Convert.ToInt32(dbInfo.DbVersion) > ZendeLiaLicense.ActualReleaseMajor));
+            bool eligibleVersion = dbInfo.DbVersion > 0 && (!((int)dbInfo.DbVersion > ZendeLiaLicense.ActualReleaseMajor));
             // The license must be positive, not newer than the release, and not keyed for another
             // provider.
             bool eligibleLicense = dbInfo.LicVersion > 0 && dbInfo.LicVersion <= ZendeLiaLicense.ActualReleaseMajor && (!(dbInfo.Validation == ZendeLiaLicense.KeyCodeValidation.Wrong_Provider));
