@@ -254,6 +254,34 @@ namespace Operator10.Tests
             Assert.StartsWith("Number of Reports:", status);
         }
 
+        // Produce (frmProduceReports) of two reports, the first of them made by a plug-in no longer in rpt_dll: the grid
+        // lists the other one only, and unticking its row deselects that report.
+        [Fact]
+        public void AReportWhosePlugInIsGoneLeavesTheRowsToTheirReports()
+        {
+            bool selected = true;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = Database.Shared.DataDb;
+                int gone = NewReport(r => r.ReportSource.SelectSingleNode("CyvaRix/Properties/Editor").InnerText = "rptRemoved.dll"), id = NewReport();
+                try
+                {
+                    using (var produce = new frmProduceReports(new[] { gone, id }))
+                        Ui.Run(() => produce.ShowDialog(), (f => f is frmProduceReports, f =>
+                        {
+                            var grid = (C1.Win.C1FlexGrid.C1FlexGrid)Ui.Field(f, "flexGrid");
+                            grid[1, "Selected"] = false;
+                            Ui.Call(f, "flexGrid_AfterEdit", grid, new C1.Win.C1FlexGrid.RowColEventArgs(1, grid.Cols.IndexOf("Selected")));
+                            selected = ((List<ReportPrintItem>)Ui.Field(f, "_reports")).Single(r => r.ReportID == id).GroupItem.Selected;
+                            f.Close();
+                        }));
+                }
+                finally { using (var sql = new Sql()) sql.Execute("DELETE FROM Reports WHERE ReportID = @id", new SqlParams("@id", gone, SqlDbType.Int)); }
+                return 0;
+            });
+            Assert.False(selected);
+        }
+
         // Export (frmProduceReports): the Michigan Daily DMR with a column on a location whose daily values were
         // entered is fetched and exported; the report's export data, through its XSLT resource, is written to the
         // facility's export folder under the report's file name, holding the entered values and settings.
