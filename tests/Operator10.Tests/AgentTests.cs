@@ -186,6 +186,25 @@ namespace Operator10.Tests
             Assert.Equal(4, f.RunWhenDue);
         }
 
+        // The backup dialog over the saved schedule: its file name cleared, Save turns off, so no schedule is stored without a name.
+        [Fact]
+        public void ABackupScheduleWithoutANameCannotBeSaved()
+        {
+            bool before, after;
+            using (var frm = new frmScheduleBackup(AgentFixture.Server, f.Db.DataDb))
+            {
+                frm.Show();
+                var save = ((ToolStrip)Ui.Field(frm, "statusBar_Main")).Items["btnSave"];
+                Ui.Call(frm, "ValidateForm");
+                before = save.Enabled;
+                ((TextBox)Ui.Field(frm, "txtFileName")).Text = "";
+                Ui.Click(frm, "txtFileName_Validated");
+                after = save.Enabled;
+            }
+            Assert.True(before);
+            Assert.False(after);
+        }
+
         [Fact]
         public void BackupScheduleWritesTheZip()
         {
