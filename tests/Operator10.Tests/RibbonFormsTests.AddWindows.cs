@@ -150,14 +150,19 @@ namespace Operator10.Tests
                 ("@fac", db.Facility), ("@loc", Database.Loc), ("@par", Database.Par)));
         }
 
-        /// <summary>A process of the facility with one section, entered through their data classes.</summary>
+        /// <summary>A process of the facility with one section, entered through their data classes (the process as its list
+        /// saves one: the empty row's defaults, then Save).</summary>
         static (string Process, string Section) AddProcessSection() => Database.OnSta(() =>
         {
             string fac = Database.Shared.Facility, process = Unique("Aeration"), section = Unique("Basin");
             var processes = new dataProcess(fac);
             DataRow row = processes.GetSchemaPatched().NewRow();
+            DataTableEx.MakeEmpty(row);
+            processes.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
             row["ProcessName"] = process;
-            Assert.True(processes.AddItem(row));
+            var save = new RowEventArgs(row, true, false, false, false);
+            processes.grid_ZendeLia_VerifyDataRow(null, save);
+            Assert.True(save.Success);
             var sections = new dataSection(fac, process);
             row = sections.GetSchemaPatched().NewRow();
             row["ProcessName"] = process;
