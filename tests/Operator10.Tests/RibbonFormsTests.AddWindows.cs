@@ -208,6 +208,8 @@ namespace Operator10.Tests
             Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
             Assert.Equal(2, Count(dataFacility.FacilitySql("SELECT COUNT(*) FROM \"{0}SectionHist\" WHERE ProcessName = @process AND SectionName = @section", fac, null),
                 ("@process", process), ("@section", section)));
+            // Tomorrow the newest change (today's, in service) decides, not the one entered last (15 January, out of service).
+            Assert.True(Database.OnSta(() => dataSection.SectionIsInService(fac, process, section, DateTime.Today.AddDays(1))));
         }
 
         /// <summary>Opens a tab of the security window and presses New on its list's navigator.</summary>
