@@ -43,6 +43,30 @@ namespace Operator10.Tests
             Assert.Equal("Cannot save - data lock enforced.", status);
         }
 
+        // Add data, the L:P picked in the dialog's own picker: an hourly L:P's value is stored at the hour entered.
+        [Fact]
+        public void AddDataStoresAPickedHourlyLPsValueAtItsHour()
+        {
+            string fac = Database.Shared.Facility, loc = Database.OnSta(() => AddLocation(Unique("Basin"))), par = Database.OnSta(() => AddParameter(Unique("DO"), "mg/L"));
+            using (var sql = new Sql(Database.Server, userVars.dbName, false))
+                Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units, Hourly, HourlyType) VALUES (@dir, @loc, @par, @par, 'mg/L', 1, 1)",
+                    new SqlParams(new ZendeLiaSqlParam("@dir", Database.Shared.FacDir, System.Data.SqlDbType.VarChar), new ZendeLiaSqlParam("@loc", loc, System.Data.SqlDbType.VarChar),
+                        new ZendeLiaSqlParam("@par", par, System.Data.SqlDbType.VarChar))));
+            OnMain(main => Ui.Run(() => { using (var add = new frmAddData(false, false) { FacName = fac }) FormEx.ShowDialog(add, main, null); },
+                (f => f is frmAddData, f => Ui.Call(f, "atbFacLocPar_OnButtonClick", null, EventArgs.Empty)),
+                (Picker<dataLP>, f => Choose(f, r => r["LocName"] as string == loc && r["ParName"] as string == par)),
+                (f => f is frmAddData && ((Control)Ui.Field(f, "atbFacLocPar")).Text.EndsWith(par), f =>
+                {
+                    ((Control)Ui.Field(f, "atbDate")).Text = Database.Month.ToString(userVars.dateFormat);
+                    ((Control)Ui.Field(f, "txtTime")).Text = "10:00";
+                    ((Control)Ui.Field(f, "txtValue")).Text = "6.5";
+                    Press(f, "statusBar_Main", "btnApply");
+                    f.Close();
+                })).ToList());
+            Assert.Equal(1, Count(dataFacility.FacilitySql("SELECT COUNT(*) FROM \"{0}Data\" WHERE LocName = @loc AND ParName = @par AND \"DateTime\" = @date", fac, null),
+                ("@loc", loc), ("@par", par), ("@date", Database.Month.ToString("yyyyMMdd1000"))));
+        }
+
         // Tools > Calculator, CT page: the required CT of free chlorine at 10 C, pH 7, 1.0 mg/L and 0.5 log is the CT
         // table's row (the regression agrees), and each other disinfectant gives its CT.
         [Fact]
