@@ -56,6 +56,8 @@ namespace C1.Win.C1TrueDBGrid
         readonly ComboBox combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Visible = false };
         C1DisplayColumn editCol;       // column being edited, null when no editor is open
         bool editFilter;               // the editor sits in the filter bar
+        C1DataColumn updating;         // column whose BeforeColUpdate runs: its Value is the value to be written, which the handler may change
+        internal object UpdateValue;
         string editStart;
         int row, col, firstRow, hOffset, rowHeight;
         int resizeCol = -1, resizeStartX, resizeStartW, downCol = -1;
@@ -638,6 +640,7 @@ namespace C1.Win.C1TrueDBGrid
 
         #region editing
         internal bool IsEditing(C1DataColumn dc) => editCol != null && !editFilter && editCol.DataColumn == dc;
+        internal bool IsUpdating(C1DataColumn dc) => updating != null && updating == dc;
         internal string EditorText { get => combo.Visible ? combo.Text : editor.Text; set { if (combo.Visible) combo.Text = value; else editor.Text = value; } }
         public string SelectedText { get => editor.SelectedText; set => editor.SelectedText = value; }
         public int SelectionStart { get => editor.SelectionStart; set => editor.SelectionStart = value; }
@@ -718,13 +721,14 @@ namespace C1.Win.C1TrueDBGrid
                 if (data < 0 && AddNewMode == AddNewModeEnum.AddNewPending) { rowsDirty = true; data = RowBookmark(row); }
                 var bu = new BeforeColUpdateEventArgs(ci, dc, ReadCell(data, dc.DataColumn));
                 editCol = dc; editor.Text = text;    // the handler reads Column.DataColumn.Text
+                updating = dc.DataColumn; UpdateValue = dc.DataColumn.ValueItems.Stored(text);
                 OnBeforeColUpdate(bu);
-                editCol = null;
+                editCol = null; updating = null;
                 if (!bu.Cancel)
                 {
                     try
                     {
-                        WriteCell(data, dc.DataColumn, dc.DataColumn.ValueItems.Stored(text));
+                        WriteCell(data, dc.DataColumn, UpdateValue);
                         OnAfterColUpdate(new ColEventArgs(ci, dc));
                     }
                     catch (Exception ex) { OnError(new ErrorEventArgs(ex)); }

@@ -109,11 +109,11 @@ namespace C1.Win.C1TrueDBGrid
         public int DataWidth { get; set; }
         public ValueItems ValueItems { get; } = new ValueItems();
 
-        /// <summary>Value of this column in the current row.</summary>
+        /// <summary>Value of this column in the current row; during its BeforeColUpdate, the value about to be written.</summary>
         public object Value
         {
-            get => Grid == null ? null : CellValue(Grid.Row);
-            set => Grid?.WriteCell(Grid.Row, this, value);
+            get => Grid == null ? null : Grid.IsUpdating(this) ? Grid.UpdateValue : CellValue(Grid.Row);
+            set { if (Grid != null && Grid.IsUpdating(this)) Grid.UpdateValue = value; else Grid?.WriteCell(Grid.Row, this, value); }
         }
         /// <summary>Text of the current cell, the editor's text while it is being edited.</summary>
         public string Text
