@@ -26,6 +26,8 @@ namespace Operator10.Tests
             public Main(string facName) : base(null, null)
             {
                 frmSplashScreen.CloseForm();
+                // Where a program's only main window opens: Mono cascades each new window of a process 22 pixels further.
+                StartPosition = FormStartPosition.Manual;
                 typeof(frmOperator10).GetField("_FacName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, facName);
             }
             protected override void OnLoad(EventArgs e) { }
