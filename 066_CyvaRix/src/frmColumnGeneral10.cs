@@ -1,68 +1,119 @@
-namespace CyvaRix {
-    partial class frmColumnGeneral10 {
-        private System.ComponentModel.IContainer components = null;
+using System;
+using System.Xml;
+using System.Windows.Forms;
+using crComboLL20;
+using ZendeLia;
 
-        private System.Windows.Forms.Label lblColumn;
-        private ZendeLia.ZendeLiaTextBox atbLocationParameter;
-        private System.Windows.Forms.Label lblLocationParameter;
-        private System.Windows.Forms.Button btnReset;
-        protected override void Dispose(bool disposing) {
-            if (disposing && (components != null)) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+namespace CyvaRix
+{
+    public partial class frmColumnGeneral10 : baseReportDialog
+    {
+        FLP _flp = new FLP();
+
+        public frmColumnGeneral10()
+        {
+            this.InitializeComponent();
+
+            atbLocationParameter.TextChanged += OnUpdate;
         }
 
         /// <summary>
-        /// Same layout as the other column pages, but with no extra options.
+        /// Fills the page from the C10 node only; this column has no entries in GeneralInformation.
         /// </summary>
-        private void InitializeComponent() {
-            this.lblColumn = new System.Windows.Forms.Label();
-            this.atbLocationParameter = new ZendeLia.ZendeLiaTextBox();
-            this.lblLocationParameter = new System.Windows.Forms.Label();
-            this.btnReset = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            this.lblColumn.AutoSize = true;
-            this.lblColumn.Location = new System.Drawing.Point(12, 9);
-            this.lblColumn.Name = "lblColumn";
-            this.lblColumn.Size = new System.Drawing.Size(55, 13);
-            this.lblColumn.TabIndex = 0;
-            this.lblColumn.Text = "Parameter";
-            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
-            this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
-            this.atbLocationParameter.Name = "atbLocationParameter";
-            this.atbLocationParameter.ReadOnly = true;
-            this.atbLocationParameter.Size = new System.Drawing.Size(340, 20);
-            this.atbLocationParameter.TabIndex = 1;
-            this.atbLocationParameter.OnButtonClick += new System.EventHandler(this.atbLocationParameter_OnButtonClick);
-            this.lblLocationParameter.AutoSize = true;
-            this.lblLocationParameter.Location = new System.Drawing.Point(12, 75);
-            this.lblLocationParameter.Name = "lblLocationParameter";
-            this.lblLocationParameter.Size = new System.Drawing.Size(137, 13);
-            this.lblLocationParameter.TabIndex = 1;
-            this.lblLocationParameter.Text = "Facility:Location Parameter:";
-            this.btnReset.Location = new System.Drawing.Point(305, 37);
-            this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new System.Drawing.Size(55, 23);
-            this.btnReset.TabIndex = 4;
-            this.btnReset.Text = "Reset";
-            this.btnReset.UseVisualStyleBackColor = true;
-            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(372, 535);
-            this.ControlBox = false;
-            this.Controls.Add(this.btnReset);
-            this.Controls.Add(this.lblLocationParameter);
-            this.Controls.Add(this.atbLocationParameter);
-            this.Controls.Add(this.lblColumn);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "frmColumnGeneral10";
-            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
-            this.Text = "frmColumnGeneral10";
-            this.ResumeLayout(false);
-            this.PerformLayout();
+        public override void LoadData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                // Keeps OnUpdate from marking the page dirty while loaded values are put in.
+                IsLoadingData = true;
+
+                lblColumn.Text = "Rainfall, Inches";
+
+                XmlNode xn = null;
+
+                xn = ReportSource.SelectSingleNode("CyvaRix/Data/C10");
+                if (xn != null)
+                {
+                    _flp = new FLP(
+                        xn.SelectNodeTextOrReportError("FacName"),
+                        xn.SelectNodeTextOrReportError("LocName"),
+                        xn.SelectNodeTextOrReportError("ParName"));
+
+                    atbLocationParameter.Text = _flp.ToString();
+                }
+
+                IsLoadingData = false;
+            }
+        }
+
+        /// <summary>
+        /// Writes the three FLP names back into nodes that already exist in C10; missing nodes are
+        /// skipped.
+        /// </summary>
+        public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                XmlNode xn = ReportSource.SelectSingleNode("CyvaRix/Data/C10");
+                if (xn != null)
+                {
+                    XmlNode xn1 = null;
+
+                    xn1 = xn.SelectSingleNode("FacName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.FacName;
+                    }
+                    xn1 = xn.SelectSingleNode("LocName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.LocName;
+                    }
+                    xn1 = xn.SelectSingleNode("ParName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.ParName;
+                    }
+                }
+            }
+
+            return ReportSource;
+        }
+
+        /// <summary>
+        /// A reset changes the text, which marks the page dirty unless a load is in progress.
+        /// </summary>
+        public override void Clear()
+        {
+            _flp = new FLP();
+            atbLocationParameter.Text = null;
+        }
+
+        private void atbLocationParameter_OnButtonClick(object sender, EventArgs e)
+        {
+            FLP flp;
+            // A null result from GetFLP means the pick was cancelled, and the current choice
+            // stays.
+            flp = this.GetFLP(_flp);
+            if (flp != null)
+            {
+                _flp = flp;
+                atbLocationParameter.Text = _flp.ToString();
+            }
+        }
+
+        private void btnReset_Click(object sender, EventArgs e)
+        {
+            this.Clear();
+        }
+
+        private void OnUpdate(object sender, EventArgs e)
+        {
+            if (!this.IsLoadingData)
+            {
+                IsDirty = true;
+            }
         }
     }
+
 }

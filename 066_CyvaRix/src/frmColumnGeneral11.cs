@@ -1,103 +1,155 @@
-namespace CyvaRix {
-    partial class frmColumnGeneral11 {
-        private System.ComponentModel.IContainer components = null;
+using System;
+using System.Xml;
+using System.Windows.Forms;
+using crComboLL20;
+using ZendeLia;
 
-        private System.Windows.Forms.Label lblColumn;
-        private ZendeLia.ZendeLiaTextBox atbLocationParameter;
-        private System.Windows.Forms.Label lblLocationParameter;
-        private System.Windows.Forms.Button btnReset;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.RadioButton rdoDegreesC;
-        private System.Windows.Forms.RadioButton rdoDegreesF;
-        protected override void Dispose(bool disposing) {
-            if (disposing && (components != null)) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+namespace CyvaRix
+{
+    public partial class frmColumnGeneral11 : baseReportDialog
+    {
+        FLP _flp = new FLP();
+
+        public frmColumnGeneral11()
+        {
+            this.InitializeComponent();
+
+            atbLocationParameter.TextChanged += OnUpdate;
+            rdoDegreesF.CheckedChanged += OnUpdate;
+            rdoDegreesC.CheckedChanged += OnUpdate;
         }
 
         /// <summary>
-        /// Controls are created first and laid out inside SuspendLayout/ResumeLayout so the page is
-        /// arranged once, not after each property set.
+        /// Fills the page from the C11 node and the shared GeneralInformation node; a missing node
+        /// leaves that part of the page as it was.
         /// </summary>
-        private void InitializeComponent() {
-            this.lblColumn = new System.Windows.Forms.Label();
-            this.atbLocationParameter = new ZendeLia.ZendeLiaTextBox();
-            this.lblLocationParameter = new System.Windows.Forms.Label();
-            this.btnReset = new System.Windows.Forms.Button();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.rdoDegreesC = new System.Windows.Forms.RadioButton();
-            this.rdoDegreesF = new System.Windows.Forms.RadioButton();
-            this.groupBox2.SuspendLayout();
-            this.SuspendLayout();
-            this.lblColumn.AutoSize = true;
-            this.lblColumn.Location = new System.Drawing.Point(12, 9);
-            this.lblColumn.Name = "lblColumn";
-            this.lblColumn.Size = new System.Drawing.Size(55, 13);
-            this.lblColumn.TabIndex = 0;
-            this.lblColumn.Text = "Parameter";
-            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
-            this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
-            this.atbLocationParameter.Name = "atbLocationParameter";
-            this.atbLocationParameter.ReadOnly = true;
-            this.atbLocationParameter.Size = new System.Drawing.Size(340, 20);
-            this.atbLocationParameter.TabIndex = 1;
-            this.atbLocationParameter.OnButtonClick += new System.EventHandler(this.atbLocationParameter_OnButtonClick);
-            this.lblLocationParameter.AutoSize = true;
-            this.lblLocationParameter.Location = new System.Drawing.Point(12, 75);
-            this.lblLocationParameter.Name = "lblLocationParameter";
-            this.lblLocationParameter.Size = new System.Drawing.Size(137, 13);
-            this.lblLocationParameter.TabIndex = 1;
-            this.lblLocationParameter.Text = "Facility:Location Parameter:";
-            this.btnReset.Location = new System.Drawing.Point(305, 37);
-            this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new System.Drawing.Size(55, 23);
-            this.btnReset.TabIndex = 4;
-            this.btnReset.Text = "Reset";
-            this.btnReset.UseVisualStyleBackColor = true;
-            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
-            this.groupBox2.Controls.Add(this.rdoDegreesC);
-            this.groupBox2.Controls.Add(this.rdoDegreesF);
-            this.groupBox2.Location = new System.Drawing.Point(15, 137);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(160, 70);
-            this.groupBox2.TabIndex = 2;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Degrees";
-            this.rdoDegreesC.AutoSize = true;
-            this.rdoDegreesC.Location = new System.Drawing.Point(15, 42);
-            this.rdoDegreesC.Name = "rdoDegreesC";
-            this.rdoDegreesC.Size = new System.Drawing.Size(32, 17);
-            this.rdoDegreesC.TabIndex = 2;
-            this.rdoDegreesC.TabStop = true;
-            this.rdoDegreesC.Text = "C";
-            this.rdoDegreesC.UseVisualStyleBackColor = true;
-            this.rdoDegreesF.AutoSize = true;
-            this.rdoDegreesF.Location = new System.Drawing.Point(15, 19);
-            this.rdoDegreesF.Name = "rdoDegreesF";
-            this.rdoDegreesF.Size = new System.Drawing.Size(31, 17);
-            this.rdoDegreesF.TabIndex = 1;
-            this.rdoDegreesF.TabStop = true;
-            this.rdoDegreesF.Text = "F";
-            this.rdoDegreesF.UseVisualStyleBackColor = true;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(372, 535);
-            this.ControlBox = false;
-            this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.btnReset);
-            this.Controls.Add(this.lblLocationParameter);
-            this.Controls.Add(this.atbLocationParameter);
-            this.Controls.Add(this.lblColumn);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "frmColumnGeneral11";
-            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
-            this.Text = "frmColumnGeneral11";
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+        public override void LoadData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                // Set for the whole load so OnUpdate does not mark the page dirty for values that
+                // came from the file.
+                IsLoadingData = true;
+
+                lblColumn.Text = "Water Temp. Degrees";
+
+                XmlNode xn = null;
+
+                xn = ReportSource.SelectSingleNode("CyvaRix/Data/C11");
+                if (xn != null)
+                {
+                    // The page keeps its own FLP; UpdateData writes from _flp, not from the text
+                    // box.
+                    _flp = new FLP(
+                        xn.SelectNodeTextOrReportError("FacName"),
+                        xn.SelectNodeTextOrReportError("LocName"),
+                        xn.SelectNodeTextOrReportError("ParName"));
+
+                    atbLocationParameter.Text = _flp.ToString();
+                }
+
+                xn = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation");
+                if (xn != null)
+                {
+                    string sValue = null;
+
+                    // DegreesFC holds "0" for Fahrenheit and "1" for Celsius; any other value
+                    // leaves both buttons unchecked.
+                    sValue = xn.SelectNodeTextOrReportError("DegreesFC");
+                    rdoDegreesF.Checked = string.Compare(sValue, "0", true) == 0 ? true : false;
+                    rdoDegreesC.Checked = string.Compare(sValue, "1", true) == 0 ? true : false;
+                }
+
+                IsLoadingData = false;
+            }
+        }
+
+        /// <summary>
+        /// Writes only into nodes that already exist; missing nodes are not created, so those
+        /// choices are dropped.
+        /// </summary>
+        public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                XmlNode xn = ReportSource.SelectSingleNode("CyvaRix/Data/C11");
+                if (xn != null)
+                {
+                    XmlNode xn1 = null;
+
+                    xn1 = xn.SelectSingleNode("FacName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.FacName;
+                    }
+                    xn1 = xn.SelectSingleNode("LocName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.LocName;
+                    }
+                    xn1 = xn.SelectSingleNode("ParName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.ParName;
+                    }
+                }
+
+                xn = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation");
+                if (xn != null)
+                {
+                    XmlNode xnDegreesFC = xn.SelectSingleNode("DegreesFC");
+                    if (xnDegreesFC != null)
+                    {
+                        // Any state other than Celsius checked, including neither button checked,
+                        // is saved as "0".
+                        xnDegreesFC.InnerText = rdoDegreesC.Checked ? "1" : "0";
+                    }
+                }
+            }
+
+            return ReportSource;
+        }
+
+        /// <summary>
+        /// Resets to no facility, location or parameter and to Fahrenheit; these changes raise
+        /// OnUpdate, so the page is marked dirty.
+        /// </summary>
+        public override void Clear()
+        {
+            _flp = new FLP();
+            atbLocationParameter.Text = null;
+            rdoDegreesF.Checked = true;
+            rdoDegreesC.Checked = false;
+        }
+
+        private void atbLocationParameter_OnButtonClick(object sender, EventArgs e)
+        {
+            FLP flp;
+            // GetFLP is given the current choice, and a null result is treated as cancel, which
+            // keeps the current choice.
+            flp = this.GetFLP(_flp);
+            if (flp != null)
+            {
+                _flp = flp;
+                atbLocationParameter.Text = _flp.ToString();
+            }
+        }
+
+        private void btnReset_Click(object sender, EventArgs e)
+        {
+            this.Clear();
+        }
+
+        /// <summary>
+        /// One handler for every input on the page; changes made during LoadData are ignored.
+        /// </summary>
+        private void OnUpdate(object sender, EventArgs e)
+        {
+            if (!this.IsLoadingData)
+            {
+                IsDirty = true;
+            }
         }
     }
+
 }

@@ -1,65 +1,120 @@
-namespace CyvaRix {
-    partial class frmColumnGeneral8 {
-        private System.ComponentModel.IContainer components = null;
+using System;
+using System.Xml;
+using System.Windows.Forms;
+using crComboLL20;
+using ZendeLia;
 
-        private System.Windows.Forms.Label lblColumn;
-        private ZendeLia.ZendeLiaTextBox atbLocationParameter;
-        private System.Windows.Forms.Label lblLocationParameter;
-        private System.Windows.Forms.Button btnReset;
-        protected override void Dispose(bool disposing) {
-            if (disposing && (components != null)) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+namespace CyvaRix
+{
+    public partial class frmColumnGeneral8 : baseReportDialog
+    {
+        FLP _flp = new FLP();
+
+        public frmColumnGeneral8()
+        {
+            this.InitializeComponent();
+
+            atbLocationParameter.TextChanged += OnUpdate;
         }
 
-        private void InitializeComponent() {
-            this.lblColumn = new System.Windows.Forms.Label();
-            this.atbLocationParameter = new ZendeLia.ZendeLiaTextBox();
-            this.lblLocationParameter = new System.Windows.Forms.Label();
-            this.btnReset = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            this.lblColumn.AutoSize = true;
-            this.lblColumn.Location = new System.Drawing.Point(12, 9);
-            this.lblColumn.Name = "lblColumn";
-            this.lblColumn.Size = new System.Drawing.Size(55, 13);
-            this.lblColumn.TabIndex = 0;
-            this.lblColumn.Text = "Parameter";
-            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
-            this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
-            this.atbLocationParameter.Name = "atbLocationParameter";
-            this.atbLocationParameter.ReadOnly = true;
-            this.atbLocationParameter.Size = new System.Drawing.Size(340, 20);
-            this.atbLocationParameter.TabIndex = 1;
-            this.atbLocationParameter.OnButtonClick += new System.EventHandler(this.atbLocationParameter_OnButtonClick);
-            this.lblLocationParameter.AutoSize = true;
-            this.lblLocationParameter.Location = new System.Drawing.Point(12, 75);
-            this.lblLocationParameter.Name = "lblLocationParameter";
-            this.lblLocationParameter.Size = new System.Drawing.Size(137, 13);
-            this.lblLocationParameter.TabIndex = 1;
-            this.lblLocationParameter.Text = "Facility:Location Parameter:";
-            this.btnReset.Location = new System.Drawing.Point(305, 37);
-            this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new System.Drawing.Size(55, 23);
-            this.btnReset.TabIndex = 4;
-            this.btnReset.Text = "Reset";
-            this.btnReset.UseVisualStyleBackColor = true;
-            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(372, 535);
-            this.ControlBox = false;
-            this.Controls.Add(this.btnReset);
-            this.Controls.Add(this.lblLocationParameter);
-            this.Controls.Add(this.atbLocationParameter);
-            this.Controls.Add(this.lblColumn);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "frmColumnGeneral8";
-            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
-            this.Text = "frmColumnGeneral8";
-            this.ResumeLayout(false);
-            this.PerformLayout();
+        /// <summary>
+        /// Fills the page from the C8 node only; the column label is fixed here, overriding the
+        /// designer text.
+        /// </summary>
+        public override void LoadData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                // Stops the TextChanged handler from setting IsDirty while the loaded value is
+                // shown.
+                IsLoadingData = true;
+
+                lblColumn.Text = "[User Defined], Tap";
+
+                XmlNode xn = null;
+
+                xn = ReportSource.SelectSingleNode("CyvaRix/Data/C8");
+                if (xn != null)
+                {
+                    _flp = new FLP(
+                        xn.SelectNodeTextOrReportError("FacName"),
+                        xn.SelectNodeTextOrReportError("LocName"),
+                        xn.SelectNodeTextOrReportError("ParName"));
+
+                    atbLocationParameter.Text = _flp.ToString();
+                }
+
+                IsLoadingData = false;
+            }
+        }
+
+        /// <summary>
+        /// Copies _flp into the FacName, LocName and ParName nodes under C8; any node that is
+        /// missing is left out.
+        /// </summary>
+        public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                XmlNode xn = ReportSource.SelectSingleNode("CyvaRix/Data/C8");
+                if (xn != null)
+                {
+                    XmlNode xn1 = null;
+
+                    xn1 = xn.SelectSingleNode("FacName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.FacName;
+                    }
+                    xn1 = xn.SelectSingleNode("LocName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.LocName;
+                    }
+                    xn1 = xn.SelectSingleNode("ParName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.ParName;
+                    }
+                }
+            }
+
+            return ReportSource;
+        }
+
+        /// <summary>
+        /// Clearing the text fires TextChanged, so a reset marks the page dirty.
+        /// </summary>
+        public override void Clear()
+        {
+            _flp = new FLP();
+            atbLocationParameter.Text = null;
+        }
+
+        private void atbLocationParameter_OnButtonClick(object sender, EventArgs e)
+        {
+            FLP flp;
+            // If GetFLP returns null, the current selection stays unchanged.
+            flp = this.GetFLP(_flp);
+            if (flp != null)
+            {
+                _flp = flp;
+                atbLocationParameter.Text = _flp.ToString();
+            }
+        }
+
+        private void btnReset_Click(object sender, EventArgs e)
+        {
+            this.Clear();
+        }
+
+        private void OnUpdate(object sender, EventArgs e)
+        {
+            if (!this.IsLoadingData)
+            {
+                IsDirty = true;
+            }
         }
     }
+
 }

@@ -1,137 +1,159 @@
-namespace CyvaRix {
-    partial class frmColumnGeneral9 {
-        private System.ComponentModel.IContainer components = null;
+using System;
+using System.Xml;
+using System.Windows.Forms;
+using crComboLL20;
+using ZendeLia;
 
-        private System.Windows.Forms.Label lblColumn;
-        private ZendeLia.ZendeLiaTextBox atbLocationParameter;
-        private System.Windows.Forms.Label lblLocationParameter;
-        private System.Windows.Forms.Button btnReset;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.RadioButton rdoTotal;
-        private System.Windows.Forms.RadioButton rdoFree;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.RadioButton rdoYes;
-        private System.Windows.Forms.RadioButton rdoNo;
-        protected override void Dispose(bool disposing) {
-            if (disposing && (components != null)) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+namespace CyvaRix
+{
+    public partial class frmColumnGeneral9 : baseReportDialog
+    {
+        FLP _flp = new FLP();
+
+        public frmColumnGeneral9()
+        {
+            this.InitializeComponent();
+
+            atbLocationParameter.TextChanged += OnUpdate;
+            rdoFree.CheckedChanged += OnUpdate;
+            rdoTotal.CheckedChanged += OnUpdate;
+            rdoNo.CheckedChanged += OnUpdate;
+            rdoYes.CheckedChanged += OnUpdate;
         }
 
         /// <summary>
-        /// The two group boxes hold separate radio pairs, so Free/Total and No/Yes are each
-        /// exclusive only within their own box.
+        /// Fills the page from C9 and from the ChlorFreeTotal and DisChlor entries of
+        /// GeneralInformation.
         /// </summary>
-        private void InitializeComponent() {
-            this.lblColumn = new System.Windows.Forms.Label();
-            this.atbLocationParameter = new ZendeLia.ZendeLiaTextBox();
-            this.lblLocationParameter = new System.Windows.Forms.Label();
-            this.btnReset = new System.Windows.Forms.Button();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.rdoTotal = new System.Windows.Forms.RadioButton();
-            this.rdoFree = new System.Windows.Forms.RadioButton();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.rdoYes = new System.Windows.Forms.RadioButton();
-            this.rdoNo = new System.Windows.Forms.RadioButton();
-            this.groupBox1.SuspendLayout();
-            this.groupBox2.SuspendLayout();
-            this.SuspendLayout();
-            this.lblColumn.AutoSize = true;
-            this.lblColumn.Location = new System.Drawing.Point(12, 9);
-            this.lblColumn.Name = "lblColumn";
-            this.lblColumn.Size = new System.Drawing.Size(55, 13);
-            this.lblColumn.TabIndex = 0;
-            this.lblColumn.Text = "Parameter";
-            atbLocationParameter.ZendeLia_Mode = ZendeLia.ZendeLiaTextBoxMode.Modal;
-            this.atbLocationParameter.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.atbLocationParameter.Location = new System.Drawing.Point(20, 91);
-            this.atbLocationParameter.Name = "atbLocationParameter";
-            this.atbLocationParameter.ReadOnly = true;
-            this.atbLocationParameter.Size = new System.Drawing.Size(340, 20);
-            this.atbLocationParameter.TabIndex = 1;
-            this.atbLocationParameter.OnButtonClick += new System.EventHandler(this.atbLocationParameter_OnButtonClick);
-            this.lblLocationParameter.AutoSize = true;
-            this.lblLocationParameter.Location = new System.Drawing.Point(12, 75);
-            this.lblLocationParameter.Name = "lblLocationParameter";
-            this.lblLocationParameter.Size = new System.Drawing.Size(137, 13);
-            this.lblLocationParameter.TabIndex = 1;
-            this.lblLocationParameter.Text = "Facility:Location Parameter:";
-            this.btnReset.Location = new System.Drawing.Point(305, 37);
-            this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new System.Drawing.Size(55, 23);
-            this.btnReset.TabIndex = 4;
-            this.btnReset.Text = "Reset";
-            this.btnReset.UseVisualStyleBackColor = true;
-            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
-            this.groupBox1.Controls.Add(this.rdoTotal);
-            this.groupBox1.Controls.Add(this.rdoFree);
-            this.groupBox1.Location = new System.Drawing.Point(15, 137);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(100, 70);
-            this.groupBox1.TabIndex = 2;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Chlorine";
-            this.rdoTotal.AutoSize = true;
-            this.rdoTotal.Location = new System.Drawing.Point(15, 42);
-            this.rdoTotal.Name = "rdoTotal";
-            this.rdoTotal.Size = new System.Drawing.Size(49, 17);
-            this.rdoTotal.TabIndex = 2;
-            this.rdoTotal.TabStop = true;
-            this.rdoTotal.Text = "Total";
-            this.rdoTotal.UseVisualStyleBackColor = true;
-            this.rdoFree.AutoSize = true;
-            this.rdoFree.Location = new System.Drawing.Point(15, 19);
-            this.rdoFree.Name = "rdoFree";
-            this.rdoFree.Size = new System.Drawing.Size(46, 17);
-            this.rdoFree.TabIndex = 1;
-            this.rdoFree.TabStop = true;
-            this.rdoFree.Text = "Free";
-            this.rdoFree.UseVisualStyleBackColor = true;
-            this.groupBox2.Controls.Add(this.rdoYes);
-            this.groupBox2.Controls.Add(this.rdoNo);
-            this.groupBox2.Location = new System.Drawing.Point(15, 233);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(160, 70);
-            this.groupBox2.TabIndex = 3;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Disinfectant Chloramines?";
-            this.rdoYes.AutoSize = true;
-            this.rdoYes.Location = new System.Drawing.Point(15, 42);
-            this.rdoYes.Name = "rdoYes";
-            this.rdoYes.Size = new System.Drawing.Size(43, 17);
-            this.rdoYes.TabIndex = 2;
-            this.rdoYes.TabStop = true;
-            this.rdoYes.Text = "Yes";
-            this.rdoYes.UseVisualStyleBackColor = true;
-            this.rdoNo.AutoSize = true;
-            this.rdoNo.Location = new System.Drawing.Point(15, 19);
-            this.rdoNo.Name = "rdoNo";
-            this.rdoNo.Size = new System.Drawing.Size(39, 17);
-            this.rdoNo.TabIndex = 1;
-            this.rdoNo.TabStop = true;
-            this.rdoNo.Text = "No";
-            this.rdoNo.UseVisualStyleBackColor = true;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(372, 535);
-            this.ControlBox = false;
-            this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.groupBox1);
-            this.Controls.Add(this.btnReset);
-            this.Controls.Add(this.lblLocationParameter);
-            this.Controls.Add(this.atbLocationParameter);
-            this.Controls.Add(this.lblColumn);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "frmColumnGeneral9";
-            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
-            this.Text = "frmColumnGeneral9";
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+        public override void LoadData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                // While this is set, the five handlers wired in the constructor do not mark the
+                // page dirty.
+                IsLoadingData = true;
+
+                lblColumn.Text = "Lowest Daily Chlorine Residual";
+
+                XmlNode xn = null;
+
+                xn = ReportSource.SelectSingleNode("CyvaRix/Data/C9");
+                if (xn != null)
+                {
+                    _flp = new FLP(
+                        xn.SelectNodeTextOrReportError("FacName"),
+                        xn.SelectNodeTextOrReportError("LocName"),
+                        xn.SelectNodeTextOrReportError("ParName"));
+
+                    atbLocationParameter.Text = _flp.ToString();
+                }
+
+                xn = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation");
+                if (xn != null)
+                {
+                    string sValue = null;
+
+                    // ChlorFreeTotal: "0" means Free and "1" means Total; any other value leaves
+                    // both unchecked.
+                    sValue = xn.SelectNodeTextOrReportError("ChlorFreeTotal");
+                    rdoFree.Checked = string.Compare(sValue, "0", true) == 0 ? true : false;
+                    rdoTotal.Checked = string.Compare(sValue, "1", true) == 0 ? true : false;
+                    // DisChlor: "0" means No and "1" means Yes; any other value leaves both
+                    // unchecked.
+                    sValue = xn.SelectNodeTextOrReportError("DisChlor");
+                    rdoNo.Checked = string.Compare(sValue, "0", true) == 0 ? true : false;
+                    rdoYes.Checked = string.Compare(sValue, "1", true) == 0 ? true : false;
+                }
+
+                IsLoadingData = false;
+            }
+        }
+
+        public override XmlDocument UpdateData(XmlDocument ReportSource, int ItemID)
+        {
+            if (ReportSource != null)
+            {
+                XmlNode xn = ReportSource.SelectSingleNode("CyvaRix/Data/C9");
+                if (xn != null)
+                {
+                    XmlNode xn1 = null;
+
+                    xn1 = xn.SelectSingleNode("FacName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.FacName;
+                    }
+                    xn1 = xn.SelectSingleNode("LocName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.LocName;
+                    }
+                    xn1 = xn.SelectSingleNode("ParName");
+                    if (xn1 != null)
+                    {
+                        xn1.InnerText = _flp.ParName;
+                    }
+                }
+
+                xn = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation");
+                if (xn != null)
+                {
+                    XmlNode xnChlorFreeTotal = xn.SelectSingleNode("ChlorFreeTotal");
+                    if (xnChlorFreeTotal != null)
+                    {
+                        // Saved as "1" only when Total is checked; otherwise "0".
+                        xnChlorFreeTotal.InnerText = rdoTotal.Checked ? "1" : "0";
+                    }
+                    XmlNode xnDisChlor = xn.SelectSingleNode("DisChlor");
+                    if (xnDisChlor != null)
+                    {
+                        // Saved as "1" only when Yes is checked, so having neither checked saves
+                        // as No.
+                        xnDisChlor.InnerText = rdoYes.Checked ? "1" : "0";
+                    }
+                }
+            }
+
+            return ReportSource;
+        }
+
+        /// <summary>
+        /// Defaults are Free and No, with no facility, location or parameter picked.
+        /// </summary>
+        public override void Clear()
+        {
+            _flp = new FLP();
+            atbLocationParameter.Text = null;
+            rdoFree.Checked = true;
+            rdoTotal.Checked = false;
+            rdoNo.Checked = true;
+            rdoYes.Checked = false;
+        }
+
+        private void atbLocationParameter_OnButtonClick(object sender, EventArgs e)
+        {
+            FLP flp;
+            // A null result from GetFLP is a cancel, and _flp is kept.
+            flp = this.GetFLP(_flp);
+            if (flp != null)
+            {
+                _flp = flp;
+                atbLocationParameter.Text = _flp.ToString();
+            }
+        }
+
+        private void btnReset_Click(object sender, EventArgs e)
+        {
+            this.Clear();
+        }
+
+        private void OnUpdate(object sender, EventArgs e)
+        {
+            if (!this.IsLoadingData)
+            {
+                IsDirty = true;
+            }
         }
     }
+
 }
