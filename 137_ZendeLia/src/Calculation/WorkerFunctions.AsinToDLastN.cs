@@ -467,7 +467,7 @@ namespace ZendeLia.Calculation
                     string[] fac_loc = func.Parameters[0].Expression.Split(new char[] { ':' });    // Convert from FromUnits:ToUnits
                     if (fac_loc.Length == 2)
                     {
-                        double convertedVal = (double)valToConvert;
+                        double convertedVal = valToConvert;
                         int fromCode = dataFormula.StandardUnits(fac_loc[0], ref convertedVal);
                         // The IsStdUnits code marks an unknown unit, and everything below is
                         // skipped, leaving Blank.
