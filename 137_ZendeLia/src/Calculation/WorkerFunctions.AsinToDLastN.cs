@@ -464,17 +464,17 @@ namespace ZendeLia.Calculation
                     double valToConvert = td2.IsNumeric() ? td2.ToDouble() : 1.0;
                     // The first parameter's expression text must be "From:To". Any other number of
                     // parts leaves the result Blank.
-                    string[] fac_loc = func.Parameters[0].Expression.Split(new char[] { ':' });    // Convert from FromUnits:ToUnits
-                    if (fac_loc.Length == 2)
+                    string[] units = func.Parameters[0].Expression.Split(new char[] { ':' });    // Convert from FromUnits:ToUnits
+                    if (units.Length == 2)
                     {
                         double convertedVal = valToConvert;
-                        int fromCode = dataFormula.StandardUnits(fac_loc[0], ref convertedVal);
+                        int fromCode = dataFormula.StandardUnits(units[0], ref convertedVal);
                         // The IsStdUnits code marks an unknown unit, and everything below is
                         // skipped, leaving Blank.
                         if (fromCode != dataConversion.StandardUnit_None)        // IsStdUnits is an error
                         {
                             if (fromCode == dataConversion.StandardUnit_Temperature ||
-                                (fromCode == dataConversion.StandardUnit_Time && fac_loc[0].Equals("HHMM")))
+                                (fromCode == dataConversion.StandardUnit_Time && units[0].Equals("HHMM")))
                             {
                                 // For time units, a non-numeric argument is re-looked-up with 0.0.
                                 // The lookup then yields the time offset itself rather than a
@@ -482,7 +482,7 @@ namespace ZendeLia.Calculation
                                 if (!td2.IsNumeric())   // User has passed a Time reference
                                 {
                                     convertedVal = 0.0;     // Set convert to add zero
-                                    fromCode = dataFormula.StandardUnits(fac_loc[0], ref convertedVal);
+                                    fromCode = dataFormula.StandardUnits(units[0], ref convertedVal);
                                 }
                             }
 
@@ -490,24 +490,24 @@ namespace ZendeLia.Calculation
                             {
                                 // The leading ':' marks the target as a time form for the second
                                 // StandardUnits lookup. The HHMM checks below rely on that prefix.
-                                fac_loc[1] = ":" + fac_loc[1];
+                                units[1] = ":" + units[1];
                                 valToConvert = convertedVal;
                             }
-                            else if (fromCode == dataConversion.StandardUnit_Time && (fac_loc[1].Equals("HHMM") || fac_loc[1].Equals("HH.MM")))
+                            else if (fromCode == dataConversion.StandardUnit_Time && (units[1].Equals("HHMM") || units[1].Equals("HH.MM")))
                             {
-                                fac_loc[1] = ":" + fac_loc[1];
+                                units[1] = ":" + units[1];
                                 // HHMM:HHMM is 1:1, no conversion
-                                if (!fac_loc[0].Equals("HHMM") && !fac_loc[0].Equals("HH.MM"))
+                                if (!units[0].Equals("HHMM") && !units[0].Equals("HH.MM"))
                                     convertedVal = convertedVal * valToConvert;
                             }
-                            else if (fromCode == dataConversion.StandardUnit_Time && (fac_loc[0].Equals("HHMM") || fac_loc[0].Equals("HH.MM")))
+                            else if (fromCode == dataConversion.StandardUnit_Time && (units[0].Equals("HHMM") || units[0].Equals("HH.MM")))
                                 convertedVal = valToConvert;
                             else if (td2 != 0)               // NOT equal to zero
                                 convertedVal = convertedVal * valToConvert;
 
                             // The target lookup overwrites valToConvert with the target factor.
                             // The result is source factor / target factor.
-                            int toCode = dataFormula.StandardUnits(fac_loc[1], ref valToConvert);
+                            int toCode = dataFormula.StandardUnits(units[1], ref valToConvert);
                             if (toCode != dataConversion.StandardUnit_None)
                             {
                                 if (toCode == fromCode)
@@ -519,7 +519,7 @@ namespace ZendeLia.Calculation
                                             break;
 
                                         case dataConversion.StandardUnit_Time:
-                                            if (fac_loc[1].Equals(":HHMM") || fac_loc[1].Equals(":HH.MM"))
+                                            if (units[1].Equals(":HHMM") || units[1].Equals(":HH.MM"))
                                             {
                                                 temp = new TypedData(valToConvert, TypedData.DataType.Data);
                                                 break;
