@@ -538,13 +538,13 @@ namespace ZendeLia.Calculation
                                     // and divides on the weight-to-volume path. Both paths must
                                     // keep the same value so the two conversions stay inverses.
                                     temp = new TypedData(
-                                                                   ((convertedVal / valToConvert) * 8.345404367990593),
+                                                                   ((convertedVal / valToConvert) * dataFormula.LB_GAL),
                                                                    td2.Type);
                                 }
                                 else if (fromCode == dataConversion.StandardUnit_Weight && toCode == dataConversion.StandardUnit_Volumetric)
                                 {
                                     temp = new TypedData(
-                                                                    (convertedVal / valToConvert / 8.345404367990593),
+                                                                    (convertedVal / valToConvert / dataFormula.LB_GAL),
                                                                     td2.Type);
                                 }
                                 else if (fromCode == dataConversion.StandardUnit_Plain)
