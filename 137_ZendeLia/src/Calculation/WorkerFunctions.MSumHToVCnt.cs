@@ -624,7 +624,7 @@ namespace ZendeLia.Calculation
                     if (param.IsNumeric())
                     {
                         // The divisor converts degrees to radians (180 / pi).
-                        double num = Math.Cos(param.Value / 57.29577951308232);
+                        double num = Math.Cos(param.Value / dataFormula.rad);
                         if (num != 0.0)
                         {
                             num = 1.0 / num;
@@ -699,7 +699,7 @@ namespace ZendeLia.Calculation
                     TypedData param = func.Parameters[0].Value(dt);
                     if (param.IsNumeric())
                     {
-                        double num = Math.Sin(param.Value / 57.29577951308232);
+                        double num = Math.Sin(param.Value / dataFormula.rad);
                         // Rounding noise below 1E-12, such as sin(180), is flushed to exact zero.
                         if (Math.Abs(num) < 1E-12)
                         {
@@ -812,7 +812,7 @@ namespace ZendeLia.Calculation
                     TypedData param = func.Parameters[0].Value(dt);
                     if (param.IsNumeric())
                     {
-                        double num = Math.Tan(param.Value / 57.29577951308232);
+                        double num = Math.Tan(param.Value / dataFormula.rad);
                         if (Math.Abs(num) < 1E-12)
                         {
                             num = 0.0;
