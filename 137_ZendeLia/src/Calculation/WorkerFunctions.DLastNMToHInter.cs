@@ -225,7 +225,7 @@ namespace ZendeLia.Calculation
                     switch (parameters[4].Value(domainDate).ToInt32())
                     {
                         case 1:
-                            num1 *= 0.45387290167865707;
+                            num1 *= dataFormula.DLbToKg;
                             break;
                         case 2:
                             num1 *= 453.87290167865706;

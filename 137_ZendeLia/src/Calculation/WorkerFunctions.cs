@@ -454,7 +454,7 @@ namespace ZendeLia.Calculation
 											{
 												TypedData tLoad = new TypedData(tAccLoad);
 												if (metric)
-													tLoad *= 0.45387290167865707; // Kg
+													tLoad *= dataFormula.DLbToKg; // Kg
 												if (dataData.UpdateItem(tLP1.flp.facdir, tLP1.flp.location,
 													tCurrParName, date, tLoad))
 													tAccVol = false;	//  ~L
@@ -595,7 +595,7 @@ namespace ZendeLia.Calculation
 														// removal then uses that value.
 														TypedData tTrueAccLoad = tAccLoad - tFlowLB;
 														if (metric)
-															tTrueAccLoad *= 0.45387290167865707;
+															tTrueAccLoad *= dataFormula.DLbToKg;
 														if (dataData.UpdateItem(tLP1.flp.facdir, tLP1.flp.location,
 															tCurrParName, date, tTrueAccLoad))
 															tAccVdsL = false;	//  ~R
@@ -605,7 +605,7 @@ namespace ZendeLia.Calculation
 													{
 														TypedData tMasLBDay = tFlowLB;
 														if (metric)
-															tMasLBDay *= 0.45387290167865707;
+															tMasLBDay *= dataFormula.DLbToKg;
 														if (dataData.UpdateItem(tLP1.flp.facdir, tLP1.flp.location,
 															tCurrParName, date, tMasLBDay))
 															tAccMont = false;	//  ~X
@@ -616,7 +616,7 @@ namespace ZendeLia.Calculation
 														TypedData tKgDay = tFlowLB;
 														// "~K" is always converted to kilograms, whatever
 														// the Metric option.
-														tKgDay *= 0.45387290167865707;
+														tKgDay *= dataFormula.DLbToKg;
 														if (dataData.UpdateItem(tLP1.flp.facdir, tLP1.flp.location,
 															tCurrParName, date, tKgDay))
 															tAccUnits = false;	// ~K
