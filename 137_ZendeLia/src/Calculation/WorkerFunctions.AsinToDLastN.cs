@@ -915,7 +915,7 @@ namespace ZendeLia.Calculation
                     TypedData tdCRZero = TypedData.Blank;
 
                     // Interpolate
-                    TypedData td2null, td1null;
+                    TypedData td2null;
                     // If the next stored reading is not at the context time, the value at the
                     // context time is interpolated between the previous and next readings. For
                     // example, 100 at day 1 and 110 at day 3 give 105 for day 2.
