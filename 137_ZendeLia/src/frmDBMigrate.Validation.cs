@@ -21,40 +21,40 @@ namespace ZendeLia
 		{
 			if (string.IsNullOrEmpty(errorProvider.GetError(atbDestServer)))
 			{
-				int num = flexGrid.Cols.IndexOf("Status");
+				int statusCol = flexGrid.Cols.IndexOf("Status");
 				for (int i = flexGrid.Rows.Fixed; i < flexGrid.Rows.Count; i++)
 				{
 					// Only editable rows get a name status; fixed rows keep their status, but the
 					// folder check below still applies to them.
 					if (flexGrid.Rows[i].AllowEditing)
 					{
-						string text = flexGrid[i, "DestName"] as string;
-						if (!IsValidDBName(text))
+						string destName = flexGrid[i, "DestName"] as string;
+						if (!IsValidDBName(destName))
 						{
-							flexGrid[i, num] = DBStatus.InvalidDBName;
-							flexGrid.SetCellImage(i, num, _imgList.Images["Error"]);
+							flexGrid[i, statusCol] = DBStatus.InvalidDBName;
+							flexGrid.SetCellImage(i, statusCol, _imgList.Images["Error"]);
 						}
-						else if (_destDbList.Contains(text.ToLower()))
+						else if (_destDbList.Contains(destName.ToLower()))
 						{
-							flexGrid[i, num] = DBStatus.AlreadyExists;
-							flexGrid.SetCellImage(i, num, _imgList.Images["Warning"]);
+							flexGrid[i, statusCol] = DBStatus.AlreadyExists;
+							flexGrid.SetCellImage(i, statusCol, _imgList.Images["Warning"]);
 						}
 						else
 						{
-							flexGrid[i, num] = DBStatus.Valid;
-							flexGrid.SetCellImage(i, num, _imgList.Images["OK"]);
+							flexGrid[i, statusCol] = DBStatus.Valid;
+							flexGrid.SetCellImage(i, statusCol, _imgList.Images["OK"]);
 						}
 					}
 					// Runs after the name checks and overrides them, so an existing folder wins
 					// even over Valid or InvalidDBName.
-					string text2 = flexGrid[i, "DestName"] as string;
-					if (!string.IsNullOrEmpty(text2) && Directory.Exists(Path.Combine(atbDestPath.Text, text2)))
+					string folderName = flexGrid[i, "DestName"] as string;
+					if (!string.IsNullOrEmpty(folderName) && Directory.Exists(Path.Combine(atbDestPath.Text, folderName)))
 					{
-						flexGrid.SetCellImage(i, num, _imgList.Images["Warning"]);
+						flexGrid.SetCellImage(i, statusCol, _imgList.Images["Warning"]);
 						flexGrid[i, "Status"] = DBStatus.DirectoryExists;
 						// The cell is invalidated because the status and image were replaced after
 						// the first pass.
-						flexGrid.Invalidate(i, num);
+						flexGrid.Invalidate(i, statusCol);
 					}
 				}
 				flexGrid.Refresh();
@@ -195,9 +195,9 @@ namespace ZendeLia
 				{
 					// A path with no share gives an empty string, and then the path is kept as
 					// typed and flagged as not shared.
-					string text = new Uri(SelectedPath).FindUncShare(this);
-					bool flag = !string.IsNullOrEmpty(text);
-					result = (flag ? text : SelectedPath);
+					string sharePath = new Uri(SelectedPath).FindUncShare(this);
+					bool isShared = !string.IsNullOrEmpty(sharePath);
+					result = (isShared ? sharePath : SelectedPath);
 					if (!Directory.Exists(result))
 					{
 						errorProvider.SetError(atbDestPath, "Path does not exist");
@@ -219,7 +219,7 @@ namespace ZendeLia
 							{
 								errorProvider.SetError(atbDestPath, "Directory is not empty");
 							}
-							else if (!flag)
+							else if (!isShared)
 							{
 								// Not being shared goes to errorProvider2, which VerifyReadiness
 								// does not read, so it does not block Start.
@@ -263,11 +263,11 @@ namespace ZendeLia
 
 		private void btnStart_Click(object sender, EventArgs e)
 		{
-			List<Row> list = flexGrid.Rows.Cast<Row>().Where((Row r) => r.Index >= flexGrid.Rows.Fixed && r.AllowEditing).ToList();
-			int num = list.Count();
-			int num2 = list.Where((Row r) => (bool)r["Selected"]).Count();
-			string text = $"You have selected {num2} out of {num} databases that could be migrated.\n\nWarning:  Databases not migrated will be inaccessible once the process is complete.";
-			if (ZendeLiaMessageBox.Show(this, "Click 'Yes' to continue, or 'No' to cancel the migration process.", text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+			List<Row> migratableRows = flexGrid.Rows.Cast<Row>().Where((Row r) => r.Index >= flexGrid.Rows.Fixed && r.AllowEditing).ToList();
+			int migratableCount = migratableRows.Count();
+			int selectedCount = migratableRows.Where((Row r) => (bool)r["Selected"]).Count();
+			string selectionSummary = $"You have selected {selectedCount} out of {migratableCount} databases that could be migrated.\n\nWarning:  Databases not migrated will be inaccessible once the process is complete.";
+			if (ZendeLiaMessageBox.Show(this, "Click 'Yes' to continue, or 'No' to cancel the migration process.", selectionSummary, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 			{
 				return;
 			}
