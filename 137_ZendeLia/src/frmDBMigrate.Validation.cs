@@ -240,7 +240,6 @@ namespace ZendeLia
 
 		private void VerifyReadiness()
 		{
-			ToolStripButton toolStripButton = btnStart;
 			bool enabled;
 			// Start needs both fields filled, no errors, at least one editable row selected, and a
 			// destination name on every selected row.
@@ -258,7 +257,7 @@ namespace ZendeLia
 			{
 				enabled = false;
 			}
-			toolStripButton.Enabled = enabled;
+			btnStart.Enabled = enabled;
 		}
 
 		private void btnStart_Click(object sender, EventArgs e)
