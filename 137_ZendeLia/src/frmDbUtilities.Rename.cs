@@ -505,14 +505,14 @@ namespace ZendeLia {
                                 string lpSql = "SELECT 1 FROM LP WHERE FacDir = @facDir AND LocName = @locName AND ParName = @parName";
                                 SqlParams lpParams = new SqlParams(new ZendeLiaSqlParam("@facDir", this._renameFacDir, SqlDbType.VarChar), new ZendeLiaSqlParam("@locName", itemName[1], SqlDbType.VarChar), new ZendeLiaSqlParam("@parName", itemName[2], SqlDbType.VarChar));
 
-                                object object1 = lpSqlconn.ReadObject(lpSql, lpParams);
+                                object currentParMatch = lpSqlconn.ReadObject(lpSql, lpParams);
                                 // The same parameters are reused with only @parName changed, so
                                 // the second lookup checks the new name in the same facility and
                                 // location.
                                 lpParams["@parName"].Value = this.txtNewName.Text;
-                                object object2 = lpSqlconn.ReadObject(lpSql, lpParams);
+                                object newParMatch = lpSqlconn.ReadObject(lpSql, lpParams);
 
-                                this.btnRename.Enabled = (object1 != null && object2 == null);
+                                this.btnRename.Enabled = (currentParMatch != null && newParMatch == null);
                             }
                         }
                     }
