@@ -3717,9 +3717,9 @@ namespace ZendeLia
 
                 if (this.success && this.sql.TableExists("UserInfo"))
                 {
-                    foreach (DataRow overDr in this.sql.ReadDataTable("SELECT \"UserName\" FROM \"User\"").Rows)
+                    foreach (DataRow userRow in this.sql.ReadDataTable("SELECT \"UserName\" FROM \"User\"").Rows)
                     {
-                        string userName = overDr["UserName"] as string;
+                        string userName = userRow["UserName"] as string;
 
                         if (!String.IsNullOrEmpty(userName))
                         {
