@@ -736,7 +736,7 @@ namespace ZendeLia
             // numbering starts from FromPage.
             _gridRenderer = new PrintDocumentGridRenderer(this);
             _gridRenderer.Options = PrintParameters.PrintGridFlags;
-            _currentPage = (Int32)_printProperties.Document.PrinterSettings.FromPage;
+            _currentPage = _printProperties.Document.PrinterSettings.FromPage;
             _previewing = e.PrintAction == PrintAction.PrintToPreview;
         }
         void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
@@ -786,7 +786,7 @@ namespace ZendeLia
             }
 
             // Size the page
-            float sizePercent = (float)((double)_printProperties.SizePercent / 100.0);
+            float sizePercent = (float)(_printProperties.SizePercent / 100.0);
             e.Graphics.ScaleTransform(sizePercent, sizePercent);
 
             // In preview, the drawing is shifted by the printable offset to match the offset a
