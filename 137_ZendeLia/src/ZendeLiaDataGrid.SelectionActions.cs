@@ -32,25 +32,25 @@ namespace ZendeLia
             // The outer loop walks data columns. In Inverted orientation the data columns run down
             // the grid rows, so the selection's row range picks them; otherwise its column range
             // does.
-            int num1 = this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Selection.r1 : this.Selection.c1;
-            while (num1 <= (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Selection.r2 : this.Selection.c2))
+            int columnIndex = this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Selection.r1 : this.Selection.c1;
+            while (columnIndex <= (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Selection.r2 : this.Selection.c2))
             {
                 if (this._readColumnHeaders)
-                    promptBuilder.AppendText(this._dvColumns[num1].Caption);
+                    promptBuilder.AppendText(this._dvColumns[columnIndex].Caption);
                 // The inner loop walks the date axis, which is the grid's columns when Inverted
                 // and its rows otherwise.
-                int num2 = this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Selection.c1 : this.Selection.r1;
-                while (num2 <= (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Selection.c2 : this.Selection.r2))
+                int dateIndex = this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Selection.c1 : this.Selection.r1;
+                while (dateIndex <= (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Selection.c2 : this.Selection.r2))
                 {
                     // Speak only cells that hold data: skip fixed header cells, anything past the
                     // last data-entry cell on the date axis, and hidden dates.
-                    if ((this._orientation != ZendeLiaDataGrid.GridOrientation.Inverted || num2 >= this.Cols.Fixed && num2 <= this.LastDataEntryCell.ColumnNumber) && ((this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted || num2 >= this.Rows.Fixed && num2 <= this.LastDataEntryCell.RowNumber) && (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted && this.Cols[num2].Visible || this._orientation != ZendeLiaDataGrid.GridOrientation.Inverted && this.Rows[num2].Visible)))
+                    if ((this._orientation != ZendeLiaDataGrid.GridOrientation.Inverted || dateIndex >= this.Cols.Fixed && dateIndex <= this.LastDataEntryCell.ColumnNumber) && ((this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted || dateIndex >= this.Rows.Fixed && dateIndex <= this.LastDataEntryCell.RowNumber) && (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted && this.Cols[dateIndex].Visible || this._orientation != ZendeLiaDataGrid.GridOrientation.Inverted && this.Rows[dateIndex].Visible)))
                     {
                         // Each date-axis row or column carries its RowAttributes in UserData. The
                         // value is read from the column's data array by that date, not from the
                         // cell text.
-                        DateTime dateTime = (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Cols[num2].UserData as RowAttributes : this.Rows[num2].UserData as RowAttributes).RowDateTime;
-                        DVColumn dvColumn = this._dvColumns[num1];
+                        DateTime dateTime = (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Cols[dateIndex].UserData as RowAttributes : this.Rows[dateIndex].UserData as RowAttributes).RowDateTime;
+                        DVColumn dvColumn = this._dvColumns[columnIndex];
                         TypedData elementByDateTime = dvColumn.DataArray.GetElementByDateTime(dateTime);
                         string s = this.ApplyDisplayFormat(elementByDateTime, dvColumn);
                         if (this._readDates)
@@ -99,9 +99,9 @@ namespace ZendeLia
                         // together.
                         promptBuilder.AppendBreak();
                     }
-                    ++num2;
+                    ++dateIndex;
                 }
-                ++num1;
+                ++columnIndex;
             }
             promptBuilder.EndStyle();
             promptBuilder.EndVoice();
@@ -243,8 +243,8 @@ namespace ZendeLia
         public void EditQuickNote()
         {
             // Only the top-left cell of the selection is edited.
-            int num = this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Selection.r1 : this.Selection.c1;
-            DVColumn dvColumn = this._dvColumns[num];
+            int columnIndex = this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Selection.r1 : this.Selection.c1;
+            DVColumn dvColumn = this._dvColumns[columnIndex];
             DateTime dateTime = (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Cols[this.Selection.c1].UserData as RowAttributes : this.Rows[this.Selection.r1].UserData as RowAttributes).RowDateTime;
             TypedData elementByDateTime = dvColumn.DataArray.GetElementByDateTime(dateTime);
             string noteText = (string) null;
@@ -310,9 +310,9 @@ namespace ZendeLia
 
         public void BlockSummary()
         {
-            string str1 = "";
-            string str2 = "";
-            string text = "";
+            string facName = "";
+            string locName = "";
+            string parName = "";
             int maxDecimal = 0;
             TypedDataArray typedDataArray = new TypedDataArray();
             // Loops run over grid coordinates, so in Inverted orientation index2, the grid row,
@@ -324,18 +324,18 @@ namespace ZendeLia
                     DVColumn dvColumn = this._dvColumns[this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? index2 : index1];
                     // Each name keeps the first value seen and becomes "<multiple>" once a
                     // different value appears.
-                    if (string.IsNullOrEmpty(str1))
-                        str1 = dvColumn.FacName;
-                    else if (!str1.Equals(dvColumn.FacName))
-                        str1 = "<multiple>";
-                    if (string.IsNullOrEmpty(str2))
-                        str2 = dvColumn.LocName;
-                    else if (!str2.Equals(dvColumn.LocName))
-                        str2 = "<multiple>";
-                    if (string.IsNullOrEmpty(text))
-                        text = dvColumn.ParName;
-                    else if (!text.Equals(dvColumn.ParName))
-                        text = "<multiple>";
+                    if (string.IsNullOrEmpty(facName))
+                        facName = dvColumn.FacName;
+                    else if (!facName.Equals(dvColumn.FacName))
+                        facName = "<multiple>";
+                    if (string.IsNullOrEmpty(locName))
+                        locName = dvColumn.LocName;
+                    else if (!locName.Equals(dvColumn.LocName))
+                        locName = "<multiple>";
+                    if (string.IsNullOrEmpty(parName))
+                        parName = dvColumn.ParName;
+                    else if (!parName.Equals(dvColumn.ParName))
+                        parName = "<multiple>";
                     // The summary uses the largest decimal count among the selected columns.
                     maxDecimal = Math.Max(maxDecimal, this._dvColumns[this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? index2 : index1].Decimal);
                     DateTime dateTime = (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted ? this.Cols[index1].UserData as RowAttributes : this.Rows[index2].UserData as RowAttributes).RowDateTime;
@@ -351,7 +351,7 @@ namespace ZendeLia
                     }
                 }
             }
-            using (frmBlockSummary frmBlockSummary = new frmBlockSummary(str1, str2, text, maxDecimal, typedDataArray))
+            using (frmBlockSummary frmBlockSummary = new frmBlockSummary(facName, locName, parName, maxDecimal, typedDataArray))
                 FormEx.ShowDialog((Form) frmBlockSummary, this.FindForm(), null);
         }
 
