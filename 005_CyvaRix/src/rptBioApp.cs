@@ -652,7 +652,7 @@ namespace CyvaRix
                 case 6:
                     // Cubic feet use the factor 27 × 7.4805 gallons together with 8.34 lb per
                     // gallon and the given factor, then divide by 2000.
-                    appliedTons = applied * specGravity * 27 * 7.480519481704589 * 8.34 / 2000;
+                    appliedTons = applied * specGravity * 27 * dataFormula.CUFT_GAL * 8.34 / 2000;
                     break;
             }
 

@@ -597,7 +597,7 @@ namespace CyvaRix
                     tdResult = applied * specGravity / 0.45359 / 2000;
                     break;
                 case (int)dataBioApp.BioApplicationType.CubicYards:
-                    tdResult = applied * specGravity * 27 * 7.480519481704589d * 8.34d / 2000;
+                    tdResult = applied * specGravity * 27 * dataFormula.CUFT_GAL * 8.34d / 2000;
                     break;
                 default:
                     break;

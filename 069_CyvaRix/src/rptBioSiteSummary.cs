@@ -716,7 +716,7 @@ namespace CyvaRix
                     // A cubic yard is 27 cubic feet, and a cubic foot is about 7.4805 gallons. At
                     // a specific gravity of 1, 1 yd³ is about 202 gal, or about 1684 lb, or about
                     // 0.842 short tons.
-                    oTons = applied * specGravity * 27 * 7.480519481704589 * 8.34 / 2000;
+                    oTons = applied * specGravity * 27 * dataFormula.CUFT_GAL * 8.34 / 2000;
                     break;
             }
             return oTons;
