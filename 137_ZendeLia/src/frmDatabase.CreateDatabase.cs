@@ -428,8 +428,8 @@ namespace ZendeLia
     /// </summary>
     private void CallCreateFacilityForm(string Database)
     {
-      string compara = userVars.serverName;
-      string compardb = userVars.dbName;
+      string savedServerName = userVars.serverName;
+      string savedDbName = userVars.dbName;
       userVars.serverName = zendeLiaServerTree.SelectedServer;
       userVars.dbName = Database;
 
@@ -511,8 +511,8 @@ namespace ZendeLia
 
       // These lines are skipped when an exception escapes, which leaves the shared variables
       // pointing at the new database.
-      userVars.serverName = compara;
-      userVars.dbName = compardb;
+      userVars.serverName = savedServerName;
+      userVars.dbName = savedDbName;
     }
 
     #endregion
