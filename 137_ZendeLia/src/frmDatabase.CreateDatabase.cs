@@ -134,12 +134,12 @@ namespace ZendeLia
           List<string> dbList = Sql.GetDatabaseNamesList(SelectedServer, DatabaseType.AnyData);
           // Name matching ignores case. "Water Sample" is tried first, then "Water Sample1",
           // "Water Sample2" and so on, until a free name is found.
-          bool flag = dbList.Contains(baseName, false);
+          bool nameTaken = dbList.Contains(baseName, false);
           int count = 1;
-          while (flag)
+          while (nameTaken)
           {
             actualName = baseName + count.ToString();
-            flag = dbList.Contains(actualName, false);
+            nameTaken = dbList.Contains(actualName, false);
             count++;
           }
 
