@@ -173,11 +173,11 @@ namespace ZendeLia
             if (!string.IsNullOrEmpty(sLicName))
             {
               string dbPath = "";
-              using (Sql sql2 = new Sql(SelectedServer, sLicName))
+              using (Sql licenseSql = new Sql(SelectedServer, sLicName))
               {
-                if (sql2 != null && sql2.ConnectionOpen)
+                if (licenseSql != null && licenseSql.ConnectionOpen)
                 {
-                  dbPath = sql2.ReadString("SELECT StoragePath FROM License");
+                  dbPath = licenseSql.ReadString("SELECT StoragePath FROM License");
                 }
               }
 
