@@ -630,7 +630,7 @@ namespace ZendeLia
       bool auditing = false;
       bool metric = false;
 
-      bool b = false;
+      bool confirmed = false;
       frmCreateDatabase frmCreateDB = new frmCreateDatabase(zendeLiaServerTree.SelectedServer, _isNewDBFromBackup);
       if (FormEx.ShowDialog(frmCreateDB, this, null) == DialogResult.OK)
       {
@@ -638,13 +638,13 @@ namespace ZendeLia
         License = frmCreateDB.LicenseName;
         auditing = frmCreateDB.Auditing;
         metric = frmCreateDB.Metric;
-        b = true;
+        confirmed = true;
       }
       // The dialog is disposed before its values are used further on, so they are copied out
       // first.
       frmCreateDB.Dispose();
 
-      if (b && !string.IsNullOrEmpty(Database) && !string.IsNullOrEmpty(License))
+      if (confirmed && !string.IsNullOrEmpty(Database) && !string.IsNullOrEmpty(License))
       {
         Cursor.Current = Cursors.WaitCursor;
 
