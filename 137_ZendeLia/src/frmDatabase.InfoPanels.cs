@@ -482,11 +482,11 @@ namespace ZendeLia
                             // Storage path details are read from a second connection to the
                             // database named after the license, not from the selected database. If
                             // that connection fails, all four document paths show blank.
-                            using (Sql sql2 = new Sql(this.zendeLiaServerTree.SelectedServer, DbInfo.LicName, false))
+                            using (Sql licenseSql = new Sql(this.zendeLiaServerTree.SelectedServer, DbInfo.LicName, false))
                             {
-                                if ((sql2 != null) && sql2.ConnectionOpen)
+                                if ((licenseSql != null) && licenseSql.ConnectionOpen)
                                 {
-                                    strHold = sql2.ReadString("SELECT StoragePath FROM \"License\"");
+                                    strHold = licenseSql.ReadString("SELECT StoragePath FROM \"License\"");
                                 }
                             }
 
