@@ -424,14 +424,14 @@ namespace ZendeLia
                     {
                         // The database name is captured before the node is added, because adding
                         // and reselecting nodes can change the tree's current selection.
-                        string oldDbName1 = zendeLiaServerTree.SelectedDatabase;
+                        string selectedDbName = zendeLiaServerTree.SelectedDatabase;
                         TreeNode node = zendeLiaServerTree.AddFacilityNode(zendeLiaServerTree.SelectedNode,
                                             impForm.NewFacName);
                         // Collapsing everything and then expanding only the new node's parent
                         // leaves the imported facility visible as the single open branch.
                         zendeLiaServerTree.CollapseAll();
                         node.Parent.Expand();
-                        zendeLiaServerTree.SelectFacility(oldDbName1, impForm.NewFacName);
+                        zendeLiaServerTree.SelectFacility(selectedDbName, impForm.NewFacName);
                     }
                 }
                 userVars.serverName = oldServerName;
