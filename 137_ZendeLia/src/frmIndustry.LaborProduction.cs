@@ -159,11 +159,11 @@ namespace ZendeLia
                         {
                             // Validation and saving use only the first selected industry, even
                             // when several are selected.
-                            string faccilityName = ((DataRow)((DataRowView)gridIndustry.ZendeLia_SelectedRows[0]).Row)["FacName"] as string;
+                            string facilityName = ((DataRow)((DataRowView)gridIndustry.ZendeLia_SelectedRows[0]).Row)["FacName"] as string;
                             string industryName = ((DataRow)((DataRowView)gridIndustry.ZendeLia_SelectedRows[0]).Row)["IndustryName"] as string;
                             // Schedule names must be unique per industry among Type 2 rows. The
                             // check runs against the database, not against the rows in the grid.
-                            string sqlCommand = dataFacility.FacilitySql("SELECT COUNT(*) FROM {0}PreInd2 WHERE Type = 2 AND IndustryName = @industryName AND Text1 = @text1", faccilityName, sql);
+                            string sqlCommand = dataFacility.FacilitySql("SELECT COUNT(*) FROM {0}PreInd2 WHERE Type = 2 AND IndustryName = @industryName AND Text1 = @text1", facilityName, sql);
                             SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@industryName", (object)industryName, SqlDbType.VarChar, false),
                                                                 new ZendeLiaSqlParam("@text1", e.Row["Text1"], SqlDbType.VarChar, false));
                             int recordCount = sql.ReadInt(sqlCommand, sqlParams);
@@ -265,8 +265,8 @@ namespace ZendeLia
             {
                 string statusMsg = "Add new or edit existing Labor entries for '{0}' in facility '{1}' by selecting single or multiple entries.";
                 string industryName = ((DataRowView)this.gridIndustry.ZendeLia_SelectedRows[0])["IndustryName"] as string;
-                string faccilityName = ((DataRowView)this.gridIndustry.ZendeLia_SelectedRows[0])["FacName"] as string;
-                this.statusBar_Labor.ZendeLia_StatusText = string.Format(statusMsg, industryName, faccilityName);
+                string facilityName = ((DataRowView)this.gridIndustry.ZendeLia_SelectedRows[0])["FacName"] as string;
+                this.statusBar_Labor.ZendeLia_StatusText = string.Format(statusMsg, industryName, facilityName);
             }
             else
             {
@@ -717,8 +717,8 @@ namespace ZendeLia
             {
                 string statusMsg = "Add new or edit existing Products and Raw Materials entries for '{0}' in facility '{1}' by selecting single or multiple entries.";
                 string industryName = ((DataRowView)this.gridIndustry.ZendeLia_SelectedRows[0])["IndustryName"] as string;
-                string faccilityName = ((DataRowView)this.gridIndustry.ZendeLia_SelectedRows[0])["FacName"] as string;
-                this.statusBar_Production.ZendeLia_StatusText = string.Format(statusMsg, industryName, faccilityName);
+                string facilityName = ((DataRowView)this.gridIndustry.ZendeLia_SelectedRows[0])["FacName"] as string;
+                this.statusBar_Production.ZendeLia_StatusText = string.Format(statusMsg, industryName, facilityName);
             }
             else
             {
@@ -749,8 +749,8 @@ namespace ZendeLia
                 {
                     string statusMsg = "Add new or edit existing {0} entries for '{1}' in facility '{2}' by selecting single or multiple entries.";
                     string industryName = ((DataRowView)this.gridIndustry.ZendeLia_SelectedRows[0])["IndustryName"] as string;
-                    string faccilityName = ((DataRowView)this.gridIndustry.ZendeLia_SelectedRows[0])["FacName"] as string;
-                    this.statusBar_WaterSupply.ZendeLia_StatusText = string.Format(statusMsg, nodeType, industryName, faccilityName);
+                    string facilityName = ((DataRowView)this.gridIndustry.ZendeLia_SelectedRows[0])["FacName"] as string;
+                    this.statusBar_WaterSupply.ZendeLia_StatusText = string.Format(statusMsg, nodeType, industryName, facilityName);
                 }
                 else
                 {
