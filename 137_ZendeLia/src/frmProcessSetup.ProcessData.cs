@@ -241,7 +241,7 @@ namespace ZendeLia
 		/// </summary>
 		private string PromptForLocation(bool AllowFacChange = false)
 		{
-			string retunString = "";
+			string returnString = "";
 			dataLocation da;
 			da = new dataLocation(_facName) { AllowFacChange = AllowFacChange };
 			DataRow row = da.GetSelectedItem(this, _facName);
@@ -250,10 +250,10 @@ namespace ZendeLia
 				string name = row["LocName"] as string;
 				if (!String.IsNullOrEmpty(name))
 				{
-					retunString = name;
+					returnString = name;
 				}
 			}
-			return retunString;
+			return returnString;
 		}
 
 		/// <summary>
