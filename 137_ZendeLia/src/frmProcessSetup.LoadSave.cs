@@ -152,7 +152,7 @@ namespace ZendeLia
 				_secType = dataUserSecurity.GetSecurityType(_facName, SecuritySection.ProcessSetup);
 
 				// Checks security
-				if ((int)_secType >= 3)
+				if ((int)_secType >= (int)SecurityType.AddEdit)
 				{
 					errorProvider.SetError(atbFacility, null);
 				}
@@ -606,7 +606,7 @@ namespace ZendeLia
 				_secType = dataUserSecurity.GetSecurityType(_facName, SecuritySection.ProcessSetup);
 				_isDirty |= !string.Equals(originalText, _facName);
 				ChangeControlsEnabled();
-				if (cmbProcessType.Enabled && (int)_secType < 3)
+				if (cmbProcessType.Enabled && (int)_secType < (int)SecurityType.AddEdit)
 				{
 					errorProvider.SetError(atbFacility, "Insufficient rights to Facility");
 				}
