@@ -574,7 +574,7 @@ namespace ZendeLia
 				// A database below the required schema version can still be opened, but
 				// properties, reset and all facility edits stay off until it is brought up to
 				// date.
-				bool flag5 = e.DBInfo.DbVersion < (double)SharedResources.Properties.Resources.RequiredDbVersion;
+				bool flag5 = e.DBInfo.DbVersion < SharedResources.Properties.Resources.RequiredDbVersion;
 				if (!zendeLiaServerTree.DatabaseIsSelected && e.Node != null)
 				{
 					dataUserSecurity.HasFacilityPermission(zendeLiaServerTree.SelectedServer, zendeLiaServerTree.SelectedDatabase, e.Node.Text);
