@@ -22,8 +22,8 @@ namespace ZendeLia
         {
             // AllowNone lets the picker return a row for "no facility", so the selected FacName
             // can be null or empty.
-            dataBaseClass tmpDataĆlass = new dataFacility(_facName) { AllowNone = true };
-            DataRow selectedRow = (DataRow)tmpDataĆlass.GetSelectedItem(this, null);
+            dataBaseClass facilityData = new dataFacility(_facName) { AllowNone = true };
+            DataRow selectedRow = (DataRow)facilityData.GetSelectedItem(this, null);
 
             if (selectedRow != null)
             {
