@@ -23,7 +23,7 @@ namespace ZendeLia
             // AllowNone lets the picker return a row for "no facility", so the selected FacName
             // can be null or empty.
             dataBaseClass facilityData = new dataFacility(_facName) { AllowNone = true };
-            DataRow selectedRow = (DataRow)facilityData.GetSelectedItem(this, null);
+            DataRow selectedRow = facilityData.GetSelectedItem(this, null);
 
             if (selectedRow != null)
             {
