@@ -472,7 +472,7 @@ namespace ZendeLia {
             // The grid must be attached before `InitGrid` runs.
             ddvc.grid = gridColumnSetup;
             ddvc.InitGrid(true);
-            ((dataDataViewColumn) (object) gridColumnSetup.DataClass).DataViewType = _dvType;
+            ((dataDataViewColumn) gridColumnSetup.DataClass).DataViewType = _dvType;
             SetMainInfoText();
             // The info texts are set after the grid and values are in place.
             SetDVPropertiesInfoText();
