@@ -36,7 +36,7 @@ namespace ZendeLia
                 // forward.
                 if (e.Button.IsLeft)
                 {
-                    switch ((DataViewType)dataView.zendeLiaDataGrid.DataViewType)
+                    switch (dataView.zendeLiaDataGrid.DataViewType)
                     {
                         case DataViewType.Hourly:
                             switch ((DVHourlyRange)dataView.zendeLiaDataGrid.DVDisplayRangeIndex)
@@ -150,7 +150,7 @@ namespace ZendeLia
                 {
                     // These cases mirror the backward steps with the opposite sign. Custom ranges
                     // return before any dates or refresh are touched, so the grid keeps its range.
-                    switch ((DataViewType)dataView.zendeLiaDataGrid.DataViewType)
+                    switch (dataView.zendeLiaDataGrid.DataViewType)
                     {
                         case DataViewType.Hourly:
                             switch ((DVHourlyRange)dataView.zendeLiaDataGrid.DVDisplayRangeIndex)
