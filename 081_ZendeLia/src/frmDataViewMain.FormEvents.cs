@@ -668,7 +668,7 @@ namespace ZendeLia
                     if (regKeyMRU != null)
                     {
                         //  DataView window state
-                        int ushow = -1;
+                        int showCmd = -1;
 
                         switch (this.WindowState)
                         {
@@ -678,17 +678,17 @@ namespace ZendeLia
                                     // window is maximized, the last normal bounds recorded by
                                     // OnResize are saved, so the next start restores to that size.
                                     _restoreBounds = this.Bounds;
-                                    ushow = 1;
+                                    showCmd = 1;
                                     break;
                                 }
                             case FormWindowState.Minimized:
                                 {   //  minimized
-                                    ushow = 6;
+                                    showCmd = 6;
                                     break;
                                 }
                             case FormWindowState.Maximized:
                                 {   //  maximized
-                                    ushow = 3;
+                                    showCmd = 3;
                                     break;
                                 }
                         }
@@ -698,7 +698,7 @@ namespace ZendeLia
                         // reads exactly those indexes, so the field order must stay the same here
                         // and there. For example, bounds at 140,23 sized 1491x874 are stored as
                         // "...,140,23,1631,897".
-                        string value = $"-1,{ushow:D},{-1:D},{-1:D},{-1:D},{-1:D},{_restoreBounds.Left:D},{_restoreBounds.Top:D},{_restoreBounds.Right:D},{_restoreBounds.Bottom:D}";
+                        string value = $"-1,{showCmd:D},{-1:D},{-1:D},{-1:D},{-1:D},{_restoreBounds.Left:D},{_restoreBounds.Top:D},{_restoreBounds.Right:D},{_restoreBounds.Bottom:D}";
                         regKeyMRU.SetValue("DVWindowPosition", value, RegistryValueKind.String);
                     }
                 }
