@@ -569,16 +569,16 @@ namespace ZendeLia
 			
 			// Restore customized control states.
 
-			object o2 = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ChartsQAT");
+			object savedSetting = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ChartsQAT");
 			// The quick access toolbar layout is stored as a string in the facility user data and
 			// loaded back through a stream, the reverse of what FormClosing does.
-			if(o2 is string && !string.IsNullOrEmpty(o2 as string))
+			if(savedSetting is string && !string.IsNullOrEmpty(savedSetting as string))
 			{
 				using(MemoryStream ms = new MemoryStream())
 				{
 					using(StreamWriter sw = new StreamWriter(ms))
 					{
-						sw.Write(o2 as string);
+						sw.Write(savedSetting as string);
 						sw.Flush();
 						// The stream is rewound after the flush so that RestoreLayoutFromStream
 						// reads from the start.
@@ -588,16 +588,16 @@ namespace ZendeLia
 				}
 			}
 
-			o2 = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ChartsQATPosition");
-			if(o2 is int)
+			savedSetting = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ChartsQATPosition");
+			if(savedSetting is int)
 			{
-				ribbon.ToolbarLocation = (RibbonQuickAccessToolbarLocation)((int)o2);
+				ribbon.ToolbarLocation = (RibbonQuickAccessToolbarLocation)((int)savedSetting);
 			}
 
-			o2 = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ChartsRibbonMinimized");
-			if(o2 is bool)
+			savedSetting = dataUserInfo.GetItemData(dataUserInfo.Category.System, "ChartsRibbonMinimized");
+			if(savedSetting is bool)
 			{
-				ribbon.Minimized = (bool)o2;
+				ribbon.Minimized = (bool)savedSetting;
 			}
 			
 			// Style extra controls.
