@@ -450,9 +450,9 @@ namespace ZendeLia
             // cleared yet.
             frmChart activeChild = (ActiveMdiChild != null && _mdiChildren.Count > 0) ? (frmChart)ActiveMdiChild : null;
             string facDir = (activeChild != null) ? activeChild.Chart.FacDir : "";
-            int moduleSecurity = String.IsNullOrEmpty(facDir) ? 7 : (int)dataUserSecurity.GetSecurityType(facDir, SecuritySection.Charts);
+            int moduleSecurity = String.IsNullOrEmpty(facDir) ? (int)SecurityType.Delete : (int)dataUserSecurity.GetSecurityType(facDir, SecuritySection.Charts);
             rbtnOpen.Enabled = true;
-            bool hasEditPrivs = (moduleSecurity >= 3);
+            bool hasEditPrivs = (moduleSecurity >= (int)SecurityType.AddEdit);
             bool hasActiveFormAndEditPrivs = (activeChild != null && hasEditPrivs);
             rbtnNew.Enabled = true;
             rbtnProperties.Enabled = hasActiveFormAndEditPrivs;
