@@ -875,7 +875,7 @@ namespace ZendeLia
 			{
 				NewChart();
 			}
-			else if(m.Msg == 0x0112 && m.WParam == new IntPtr(0xF060))		// WM_SYSCOMMAND, SC_CLOSE
+			else if(m.Msg == NativeMethods.WM_SYSCOMMAND && m.WParam == new IntPtr(0xF060))		// WM_SYSCOMMAND, SC_CLOSE
 			{
 				// This prevents a fatal exception that may occur if we exit the app
 				// while minimized.
