@@ -457,8 +457,7 @@ namespace ZendeLia
                                 // 06:30:00.
                                 DateTime tempTime = DateTime.Today;
                                 tempTime = tempTime.AddMinutes(endOfDay);
-                                TimeSpan xraTime = new TimeSpan(tempTime.Hour, tempTime.Minute, tempTime.Second);
-                                return xraTime;
+                                return new TimeSpan(tempTime.Hour, tempTime.Minute, tempTime.Second);
                             }
                         }
                     }
