@@ -807,9 +807,9 @@ private bool isOPCCoreComponentsInstalled()
   {
     // The presence of the OpcEnum AppID in the registry is taken to mean the OPC core components
     // are installed.
-    var opcppc = Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Classes\\AppID\\OpcEnum.EXE", "AppID", null);
+    var opcEnumAppId = Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Classes\\AppID\\OpcEnum.EXE", "AppID", null);
 
-    if (opcppc != null)
+    if (opcEnumAppId != null)
     {
       return true;
     }
