@@ -346,7 +346,7 @@ namespace ZendeLia
 			// Another DDE server process with either name blocks a second one from starting in
 			// this process.
 			Process[] processes = Process.GetProcesses();
-			for (int i = 0; i < (int)processes.Length; i++)
+			for (int i = 0; i < processes.Length; i++)
 			{
 				Process process = processes[i];
 				if ((StringEx.EqualsNoCase(process.ProcessName, "op10_dde") || StringEx.EqualsNoCase(process.ProcessName, "OpcDde")))
