@@ -147,9 +147,8 @@ namespace ZendeLia
 											zendeLiaListLabel.Core.LlPreviewDeleteFiles(labelPath, "");
 										}
 									}
-									catch (Exception exception1)
+									catch (Exception exception)
 									{
-										Exception exception = exception1;
 										// Cancel, licence and missing-entry-point failures end
 										// printing silently; any other error is reported with the
 										// label path in forward slashes.
@@ -301,9 +300,8 @@ namespace ZendeLia
 					FileName = string.Format("{0}\\{1}", Path.GetDirectoryName(Application.ExecutablePath), fileName)
 				});
 			}
-			catch (Win32Exception win32Exception1)
+			catch (Win32Exception win32Exception)
 			{
-				Win32Exception win32Exception = win32Exception1;
 				int nativeErrorCode = win32Exception.NativeErrorCode;
 				// Native codes handled: 2 means the file was not found, 5 means access was denied,
 				// and 0x483 means no application is associated with the file type.
@@ -328,9 +326,8 @@ namespace ZendeLia
 					ErrorHandler.Show("Installation Failed", string.Format("Failed to install {0}:\n\n{1}", fileName, win32Exception.Message), win32Exception);
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				ErrorHandler.WriteError(string.Format("Failed to install {0}:  {1}", fileName, exception.Message));
 				ErrorHandler.Show("Installation Failed", string.Format("Failed to install {0}:\n\n{1}", fileName, exception.Message), exception);
 			}
