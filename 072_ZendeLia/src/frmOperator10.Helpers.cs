@@ -66,10 +66,9 @@ namespace ZendeLia
 										zendeLiaListLabel.Core.LlPrintSetOptionString(LlPrintOptionString.Export, "PRV");
 										zendeLiaListLabel.Core.LlPrintOptionsDialogTitle(base.Handle, "Output Options", "Set output options for the selected reports");
 										string outputDevice = zendeLiaListLabel.Core.LlPrintGetOptionString(LlPrintOptionString.Export);
-										DataRow[] rowArrays = Rows;
-										for (int i = 0; i < rowArrays.Length; i++)
+										for (int i = 0; i < Rows.Length; i++)
 										{
-											DataRow row = rowArrays[i];
+											DataRow row = Rows[i];
 											switch (Section)
 											{
 												case PrintLabelsSection.Facility:
