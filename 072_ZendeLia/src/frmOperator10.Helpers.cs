@@ -242,11 +242,11 @@ namespace ZendeLia
 
 		public void SetControlsEnabled(bool Enable)
 		{
-			frmDashboard frmDashboard = this._childForms.OfType<frmDashboard>().FirstOrDefault<frmDashboard>();
+			frmDashboard dashboard = this._childForms.OfType<frmDashboard>().FirstOrDefault<frmDashboard>();
 			// Commands are enabled only when Enable is true and a dashboard is among the tracked
 			// children.
-			this.rbtnAddViewPage.Enabled = (!Enable ? false : frmDashboard != null);
-			ZendeLiaViewPage currentPage = (frmDashboard != null ? frmDashboard.GetCurrentPage() : null);
+			this.rbtnAddViewPage.Enabled = (!Enable ? false : dashboard != null);
+			ZendeLiaViewPage currentPage = (dashboard != null ? dashboard.GetCurrentPage() : null);
 			if (currentPage != null)
 			{
 				this.rmenuAddContainer.Enabled = Enable;
@@ -258,7 +258,7 @@ namespace ZendeLia
 				this.rmenuAddContainer.Enabled = false;
 				this.rbtnPageOptions.Enabled = false;
 			}
-			this.rbtnSave.Enabled = (!Enable ? false : frmDashboard != null);
+			this.rbtnSave.Enabled = (!Enable ? false : dashboard != null);
 		}
 
 		public void SetServerDBFacStatusLabel()
