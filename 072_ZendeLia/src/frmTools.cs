@@ -506,12 +506,10 @@ namespace ZendeLia
                 {
                     if (MyRegistry_UserRoot != null)
                     {
-                        object tmp;
                         // "#N/A" is used as the missing-value placeholder whenever DDENA has never
                         // been stored. GetValue returns that default instead of null, so the
                         // ToString call below cannot throw for an absent value.
-                        tmp = MyRegistry_UserRoot.GetValue("DDENA", "#N/A");
-                        this.ddeNA = tmp.ToString();
+                        this.ddeNA = MyRegistry_UserRoot.GetValue("DDENA", "#N/A").ToString();
                     }
                 }
             }
