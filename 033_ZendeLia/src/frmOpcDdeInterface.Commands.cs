@@ -497,8 +497,7 @@ namespace ZendeLia
 			var url = Resources.app_support_portal_url;
 			try
 			{
-				var stinfo = new ProcessStartInfo(url);
-				Process.Start(stinfo);
+				Process.Start(new ProcessStartInfo(url));
 			}
 			catch (Exception ex)
 			{
@@ -514,8 +513,7 @@ namespace ZendeLia
 			var url = Resources.app_contact_us_url;
 			try
 			{
-				var stinfo = new ProcessStartInfo(url);
-				Process.Start(stinfo);
+				Process.Start(new ProcessStartInfo(url));
 			}
 			catch (Exception ex)
 			{
@@ -531,8 +529,7 @@ namespace ZendeLia
 			var url = Resources.app_website_url;
 			try
 			{
-				var stinfo = new ProcessStartInfo(url);
-				Process.Start(stinfo);
+				Process.Start(new ProcessStartInfo(url));
 			}
 			catch (Exception ex)
 			{
