@@ -23,7 +23,7 @@ namespace ZendeLia
             if (isOPCCoreComponentsInstalled())
             {
                 // The {0} in this folder is a placeholder for the facility app name. It is filled
-                // in at 79 and 80, once op10.dat has been read, so both paths built from it still
+                // in below, once op10.dat has been read, so both paths built from it still
                 // hold the placeholder until then.
                 string appDataDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ZendeLia", "Operator10", "{0}", "OpcDde");
 
@@ -31,7 +31,7 @@ namespace ZendeLia
                 _binFilePath = Path.Combine(appDataDir, "opcdde.bin");
                 string facTypAppName = "";
                 // This is the fallback title. If op10.dat holds a value that none of the switch
-                // cases match, this title and the WAS facility type set at 56 stay in force.
+                // cases match, this title and the WAS facility type set below stay in force.
                 AppName = string.Format(_appName, "Alrerio");
 
                 #region determine facility through op10.dat
@@ -125,7 +125,7 @@ namespace ZendeLia
                         #region Retrieve server and database
 
                         // Server defaults to localhost but Database defaults to empty. A user with
-                        // no stored database is therefore always asked at 127.
+                        // no stored database is therefore always asked for them.
                         object regData = key.GetValue("Server", "localhost"); //default to localhost
                         if (regData is string)
                             userVars.serverName = (string)regData;
@@ -149,7 +149,7 @@ namespace ZendeLia
                                 {
                                     // _forceClose makes FormClosing skip the password and confirm
                                     // prompts. The blank names then send the code through the
-                                    // failure branch at 180.
+                                    // failure branch below.
                                     _forceClose = true;
                                     Close();
                                 }
