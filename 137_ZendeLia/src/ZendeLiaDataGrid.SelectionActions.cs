@@ -140,9 +140,9 @@ namespace ZendeLia
                     return;
                 if (this._orientation == ZendeLiaDataGrid.GridOrientation.Inverted)
                 {
-                    for (int index1 = this.Selection.c1; index1 <= this.Selection.c2; ++index1)
+                    for (int dateIndex = this.Selection.c1; dateIndex <= this.Selection.c2; ++dateIndex)
                     {
-                        RowAttributes userData = this.Cols[index1].UserData as RowAttributes;
+                        RowAttributes userData = this.Cols[dateIndex].UserData as RowAttributes;
                         // Table views print only rows that fall on a period boundary. 1440 /
                         // _periods is the number of minutes per period, so 24 periods gives 60 and
                         // only minute 0 passes, while 96 periods gives 15 and minutes 0, 15, 30
@@ -150,14 +150,14 @@ namespace ZendeLia
                         // row.
                         if (this._dvType != DataViewType.Hourly || userData.RowDateTime.Minute % (1440 / this._periods) == 0)
                         {
-                            for (int index2 = this.Selection.r1; index2 <= this.Selection.r2; ++index2)
+                            for (int columnIndex = this.Selection.r1; columnIndex <= this.Selection.r2; ++columnIndex)
                             {
                                 if (AsDataNotes)
                                 {
                                     // Notes are looked up only by the exact row date.
-                                    if (this._dvColumns[index2].NotesArray.ContainsKey(userData.RowDateTime))
+                                    if (this._dvColumns[columnIndex].NotesArray.ContainsKey(userData.RowDateTime))
                                     {
-                                        string s = userData.RowDateTime.ToString() + " (" + this._dvColumns[index2].FacName + ":" + this._dvColumns[index2].LocName + ":" + this._dvColumns[index2].ParName + ")\n   " + this._dvColumns[index2].NotesArray[userData.RowDateTime];
+                                        string s = userData.RowDateTime.ToString() + " (" + this._dvColumns[columnIndex].FacName + ":" + this._dvColumns[columnIndex].LocName + ":" + this._dvColumns[columnIndex].ParName + ")\n   " + this._dvColumns[columnIndex].NotesArray[userData.RowDateTime];
                                         // Line breaks are normalised to "\n" and trimmed before
                                         // the note is printed as one wide text line, followed by a
                                         // blank spacer line.
@@ -178,18 +178,18 @@ namespace ZendeLia
                                     // is printed instead of a date. Table views print date and
                                     // time; other views print the date only.
                                     string col1 = userData.RowDateTime.Equals(new DateTime()) ? userData.SummaryType.ToString() : (this._dvType == DataViewType.Hourly ? userData.RowDateTime.ToString() : userData.RowDateTime.ToShortDateString());
-                                    string col2 = this._dvColumns[index2].Caption;
+                                    string col2 = this._dvColumns[columnIndex].Caption;
                                     // Line breaks and tabs in the caption become spaces, so the
                                     // caption fits on one print line.
-                                    string col2_1 = col2.Replace(Environment.NewLine, " ").Replace("\t", " ");
-                                    TypedData elementByDateTime = this._dvColumns[index2].DataArray.GetElementByDateTime(userData.RowDateTime);
+                                    string captionLine = col2.Replace(Environment.NewLine, " ").Replace("\t", " ");
+                                    TypedData elementByDateTime = this._dvColumns[columnIndex].DataArray.GetElementByDateTime(userData.RowDateTime);
                                     // Inverted printing reads the stored data element. A missing
                                     // or empty value prints as "--".
                                     string str = elementByDateTime == null ? (string) null : elementByDateTime.ToString();
                                     if (string.IsNullOrEmpty(str))
                                         str = "--";
                                     zendeLiaLlPrint.SetWidths(2.0, 4.0, 1.5, -1.0, -1.0, -1.0, -1.0, -1.0, -1.0, -1.0);
-                                    zendeLiaLlPrint.AddLine(col1, col2_1, str, (string) null, (string) null, (string) null, (string) null, (string) null, (string) null, (string) null);
+                                    zendeLiaLlPrint.AddLine(col1, captionLine, str, (string) null, (string) null, (string) null, (string) null, (string) null, (string) null, (string) null);
                                 }
                             }
                         }
@@ -197,20 +197,20 @@ namespace ZendeLia
                 }
                 else
                 {
-                    for (int index3 = this.Selection.r1; index3 <= this.Selection.r2; ++index3)
+                    for (int dateIndex = this.Selection.r1; dateIndex <= this.Selection.r2; ++dateIndex)
                     {
-                        RowAttributes userData = this.Rows[index3].UserData as RowAttributes;
+                        RowAttributes userData = this.Rows[dateIndex].UserData as RowAttributes;
                         if (this._dvType != DataViewType.Hourly || userData.RowDateTime.Minute % (1440 / this._periods) == 0)
                         {
-                            for (int index4 = this.Selection.c1; index4 <= this.Selection.c2; ++index4)
+                            for (int columnIndex = this.Selection.c1; columnIndex <= this.Selection.c2; ++columnIndex)
                             {
                                 if (AsDataNotes)
                                 {
-                                    if (this._dvColumns[index4].NotesArray.ContainsKey(userData.RowDateTime))
+                                    if (this._dvColumns[columnIndex].NotesArray.ContainsKey(userData.RowDateTime))
                                     {
-                                        string str1 = this._dvType == DataViewType.Hourly ? userData.RowDateTime.ToString() : userData.RowDateTime.ToShortDateString();
-                                        string str2 = str1 + " (" + this._dvColumns[index4].FacName + ":" + this._dvColumns[index4].LocName + ":" + this._dvColumns[index4].ParName + ")\n   " + this._dvColumns[index4].NotesArray[userData.RowDateTime];
-                                        string lines = str2.Replace(Environment.NewLine, "\n").Trim();
+                                        string dateText = this._dvType == DataViewType.Hourly ? userData.RowDateTime.ToString() : userData.RowDateTime.ToShortDateString();
+                                        string noteText = dateText + " (" + this._dvColumns[columnIndex].FacName + ":" + this._dvColumns[columnIndex].LocName + ":" + this._dvColumns[columnIndex].ParName + ")\n   " + this._dvColumns[columnIndex].NotesArray[userData.RowDateTime];
+                                        string lines = noteText.Replace(Environment.NewLine, "\n").Trim();
                                         if (!string.IsNullOrEmpty(lines))
                                         {
                                             zendeLiaLlPrint.SetWidths(7.5, -1.0, -1.0, -1.0, -1.0, -1.0, -1.0, -1.0, -1.0, -1.0);
@@ -222,15 +222,15 @@ namespace ZendeLia
                                 else
                                 {
                                     string col1 = userData.RowDateTime.Equals(new DateTime()) ? userData.SummaryType.ToString() : (this._dvType == DataViewType.Hourly ? userData.RowDateTime.ToString() : userData.RowDateTime.ToShortDateString());
-                                    string col2 = this._dvColumns[index4].Caption;
-                                    string col2_1 = col2.Replace(Environment.NewLine, " ").Replace("\t", " ");
+                                    string col2 = this._dvColumns[columnIndex].Caption;
+                                    string captionLine = col2.Replace(Environment.NewLine, " ").Replace("\t", " ");
                                     string str = "--";
                                     // Normal orientation prints the displayed cell text instead. A
                                     // cell that does not hold a non-empty string prints as "--".
-                                    if (!string.IsNullOrEmpty(this[index3, index4] as string))
-                                        str = this[index3, index4].ToString();
+                                    if (!string.IsNullOrEmpty(this[dateIndex, columnIndex] as string))
+                                        str = this[dateIndex, columnIndex].ToString();
                                     zendeLiaLlPrint.SetWidths(2.0, 4.0, 1.5, -1.0, -1.0, -1.0, -1.0, -1.0, -1.0, -1.0);
-                                    zendeLiaLlPrint.AddLine(col1, col2_1, str, (string) null, (string) null, (string) null, (string) null, (string) null, (string) null, (string) null);
+                                    zendeLiaLlPrint.AddLine(col1, captionLine, str, (string) null, (string) null, (string) null, (string) null, (string) null, (string) null, (string) null);
                                 }
                             }
                         }
