@@ -449,7 +449,7 @@ namespace ZendeLia
                 // that were not frozen are then also dropped from the frozen count.
                 if (Index <= this.Rows.Frozen)
                 {
-                    int num = 0;
+                    int notFrozenCount = 0;
                     for (int index = Index; index <= this.Rows.Frozen; ++index)
                     {
                         if (this.Rows[index].UserData != null && this.Rows[index].UserData is int)
@@ -464,9 +464,9 @@ namespace ZendeLia
                             --index;
                         }
                         else
-                            ++num;
+                            ++notFrozenCount;
                     }
-                    this.Rows.Frozen -= num;
+                    this.Rows.Frozen -= notFrozenCount;
                     return;
                 }
             }
@@ -485,7 +485,7 @@ namespace ZendeLia
                 }
                 if (Index <= this.Cols.Frozen)
                 {
-                    int num = 0;
+                    int notFrozenCount = 0;
                     for (int index = Index; index <= this.Cols.Frozen; ++index)
                     {
                         if (this.Cols[index].UserData != null && this.Cols[index].UserData is int)
@@ -500,9 +500,9 @@ namespace ZendeLia
                             --index;
                         }
                         else
-                            ++num;
+                            ++notFrozenCount;
                     }
-                    this.Cols.Frozen -= num;
+                    this.Cols.Frozen -= notFrozenCount;
                 }
             }
         }
