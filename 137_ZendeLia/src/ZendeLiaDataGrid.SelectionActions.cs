@@ -547,42 +547,42 @@ namespace ZendeLia
             {
                 // In Inverted orientation each data column is a grid row, and its dates are the
                 // grid columns.
-                for (int index1 = this.Rows.Fixed; index1 < this.Rows.Count; ++index1)
+                for (int columnIndex = this.Rows.Fixed; columnIndex < this.Rows.Count; ++columnIndex)
                 {
                     XmlElement xmlElement = xmlDocument.CreateElement("Column");
-                    xmlElement.SetAttribute("Index", this._dvColumns[index1].Index.ToString());
-                    xmlElement.SetAttribute("Hourly", this._dvColumns[index1].IsHourly ? "True" : "False");
+                    xmlElement.SetAttribute("Index", this._dvColumns[columnIndex].Index.ToString());
+                    xmlElement.SetAttribute("Hourly", this._dvColumns[columnIndex].IsHourly ? "True" : "False");
                     element = xmlDocument.CreateElement("Facility");
-                    element.InnerText = this._dvColumns[index1].FacName;
+                    element.InnerText = this._dvColumns[columnIndex].FacName;
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("Location");
-                    element.InnerText = this._dvColumns[index1].LocName;
+                    element.InnerText = this._dvColumns[columnIndex].LocName;
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("Parameter");
-                    element.InnerText = this._dvColumns[index1].ParName;
+                    element.InnerText = this._dvColumns[columnIndex].ParName;
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("Decimal");
-                    element.InnerText = this._dvColumns[index1].Decimal.ToString();
+                    element.InnerText = this._dvColumns[columnIndex].Decimal.ToString();
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("FormulaName");
-                    element.InnerText = this._dvColumns[index1].FormulaName;
+                    element.InnerText = this._dvColumns[columnIndex].FormulaName;
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("UpperLimit");
-                    element.InnerText = new TypedData(this._dvColumns[index1].UpperLimit).ToString();
+                    element.InnerText = new TypedData(this._dvColumns[columnIndex].UpperLimit).ToString();
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("LowerLimit");
-                    element.InnerText = new TypedData(this._dvColumns[index1].LowerLimit).ToString();
+                    element.InnerText = new TypedData(this._dvColumns[columnIndex].LowerLimit).ToString();
                     xmlElement.AppendChild((XmlNode)element);
-                    for (int index2 = this.Cols.Fixed; index2 < this.Cols.Count; ++index2)
+                    for (int dateIndex = this.Cols.Fixed; dateIndex < this.Cols.Count; ++dateIndex)
                     {
                         // Summary rows or columns are left out of the export, so only dated values
                         // are written. A cell that does not hold a string is written with empty
                         // text.
-                        if (!((RowAttributes)this.Cols[index2].UserData).IsSummary)
+                        if (!((RowAttributes)this.Cols[dateIndex].UserData).IsSummary)
                         {
                             XmlElement child = xmlDocument.CreateElement("Row");
-                            child.SetAttribute("DateTime", ((RowAttributes)this.Cols[index2].UserData).RowDateTime.ToString());
-                            child.InnerText = this[index1, index2] as string;
+                            child.SetAttribute("DateTime", ((RowAttributes)this.Cols[dateIndex].UserData).RowDateTime.ToString());
+                            child.InnerText = this[columnIndex, dateIndex] as string;
                             xmlElement.AppendChild((XmlNode)child);
                         }
                     }
@@ -591,39 +591,39 @@ namespace ZendeLia
             }
             else
             {
-                for (int index1 = this.Cols.Fixed; index1 < this.Cols.Count; ++index1)
+                for (int columnIndex = this.Cols.Fixed; columnIndex < this.Cols.Count; ++columnIndex)
                 {
                     XmlElement xmlElement = xmlDocument.CreateElement("Column");
-                    xmlElement.SetAttribute("Index", this._dvColumns[index1].Index.ToString());
-                    xmlElement.SetAttribute("Hourly", this._dvColumns[index1].IsHourly ? "True" : "False");
+                    xmlElement.SetAttribute("Index", this._dvColumns[columnIndex].Index.ToString());
+                    xmlElement.SetAttribute("Hourly", this._dvColumns[columnIndex].IsHourly ? "True" : "False");
                     element = xmlDocument.CreateElement("Facility");
-                    element.InnerText = this._dvColumns[index1].FacName;
+                    element.InnerText = this._dvColumns[columnIndex].FacName;
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("Location");
-                    element.InnerText = this._dvColumns[index1].LocName;
+                    element.InnerText = this._dvColumns[columnIndex].LocName;
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("Parameter");
-                    element.InnerText = this._dvColumns[index1].ParName;
+                    element.InnerText = this._dvColumns[columnIndex].ParName;
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("Decimal");
-                    element.InnerText = this._dvColumns[index1].Decimal.ToString();
+                    element.InnerText = this._dvColumns[columnIndex].Decimal.ToString();
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("FormulaName");
-                    element.InnerText = this._dvColumns[index1].FormulaName;
+                    element.InnerText = this._dvColumns[columnIndex].FormulaName;
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("UpperLimit");
-                    element.InnerText = new TypedData(this._dvColumns[index1].UpperLimit).ToString();
+                    element.InnerText = new TypedData(this._dvColumns[columnIndex].UpperLimit).ToString();
                     xmlElement.AppendChild((XmlNode)element);
                     element = xmlDocument.CreateElement("LowerLimit");
-                    element.InnerText = new TypedData(this._dvColumns[index1].LowerLimit).ToString();
+                    element.InnerText = new TypedData(this._dvColumns[columnIndex].LowerLimit).ToString();
                     xmlElement.AppendChild((XmlNode)element);
-                    for (int index2 = this.Rows.Fixed; index2 < this.Rows.Count; ++index2)
+                    for (int dateIndex = this.Rows.Fixed; dateIndex < this.Rows.Count; ++dateIndex)
                     {
-                        if (!((RowAttributes)this.Rows[index2].UserData).IsSummary)
+                        if (!((RowAttributes)this.Rows[dateIndex].UserData).IsSummary)
                         {
                             XmlElement child = xmlDocument.CreateElement("Row");
-                            child.SetAttribute("DateTime", ((RowAttributes)this.Rows[index2].UserData).RowDateTime.ToString());
-                            child.InnerText = this[index2, index1] as string;
+                            child.SetAttribute("DateTime", ((RowAttributes)this.Rows[dateIndex].UserData).RowDateTime.ToString());
+                            child.InnerText = this[dateIndex, columnIndex] as string;
                             xmlElement.AppendChild((XmlNode)child);
                         }
                     }
