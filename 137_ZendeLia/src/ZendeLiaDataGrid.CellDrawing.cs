@@ -54,19 +54,20 @@ namespace ZendeLia
                     graphics = e.Graphics;
                 }
                 graphics.SmoothingMode = SmoothingMode.AntiAlias;
-                // item is the DVColumn for the cell. num is the index across the header axis (the
-                // fixed part), and num2 is the index along the DVColumn axis. In Standard, num is
-                // the row and num2 is the column. In Inverted, the two are swapped.
+                // item is the DVColumn for the cell. bandIndex is the index across the header axis
+                // (the fixed part), and columnIndex is the index along the DVColumn axis. In
+                // Standard, bandIndex is the row and columnIndex is the column. In Inverted, the two
+                // are swapped.
                 DVColumn item = _dvColumns[(_orientation == GridOrientation.Inverted ? e.Row : e.Col)];
-                int num = (_orientation == GridOrientation.Inverted ? e.Col : e.Row);
-                int num2 = (_orientation == GridOrientation.Inverted ? e.Row : e.Col);
+                int bandIndex = (_orientation == GridOrientation.Inverted ? e.Col : e.Row);
+                int columnIndex = (_orientation == GridOrientation.Inverted ? e.Row : e.Col);
                 // A cell of zero width or height is skipped. With no size, the gradient brush and
                 // the string layout below have nothing to work with.
                 if (e.Bounds.Width > 0 && e.Bounds.Height > 0)
                 {
                     // Header path: a cell in the fixed band, or any cell of the first DVColumn
-                    // (num2 == 0), which acts as the info or date column.
-                    if ((num >= 0 && num < (_orientation == GridOrientation.Inverted ? Cols.Fixed : Rows.Fixed)) || num2 == 0)
+                    // (columnIndex == 0), which acts as the info or date column.
+                    if ((bandIndex >= 0 && bandIndex < (_orientation == GridOrientation.Inverted ? Cols.Fixed : Rows.Fixed)) || columnIndex == 0)
                     {
                         // color is the text colour, color2 and color3 are the gradient start and
                         // end, and color4 is the border. They are filled in by exactly one branch
@@ -83,12 +84,12 @@ namespace ZendeLia
                             // RowAttributes is read from UserData without a null check, so every
                             // data row (Standard) or data column (Inverted) needs a RowAttributes
                             // attached before painting.
-                            var flag = ((_orientation == GridOrientation.Normal) && ((RowAttributes)Rows[e.Row].UserData).IsHighlighted) ||
+                            var isHighlighted = ((_orientation == GridOrientation.Normal) && ((RowAttributes)Rows[e.Row].UserData).IsHighlighted) ||
                                        ((_orientation == GridOrientation.Inverted) && ((RowAttributes)Cols[e.Col].UserData).IsHighlighted);
-                            var flag3 = false;
+                            var isDragHeader = false;
                             // When group headers are on, band index 0 is the group header line,
                             // painted with the group caption and its own font and colours.
-                            if (_usingGroupHeader && num == 0)
+                            if (_usingGroupHeader && bandIndex == 0)
                             {
                                 font = ((_groupHeaderFont == null) ? Styles.Fixed.Font : _groupHeaderFont);
                                 color = ((_groupHeaderForeColor == Color.Empty) ? Styles.Fixed.ForeColor : _groupHeaderForeColor);
@@ -104,7 +105,7 @@ namespace ZendeLia
                                 }
                                 stringFormat.LineAlignment = StringAlignment.Near;
                                 stringFormat.Trimming = StringTrimming.EllipsisCharacter;
-                                if (num2 == 0)
+                                if (columnIndex == 0)
                                 {
                                     // Monochrome printing uses a white fill and a black border, so
                                     // headers print without colour. The same rule is repeated in
@@ -135,7 +136,7 @@ namespace ZendeLia
                                     color4 = DVColorScheme.GroupHeaderBorder;
                                 }
                             }
-                            else if (num < (_orientation == GridOrientation.Inverted ? Cols.Fixed : Rows.Fixed))
+                            else if (bandIndex < (_orientation == GridOrientation.Inverted ? Cols.Fixed : Rows.Fixed))
                             {
                                 font = ((_captionFont == null) ? Styles.Fixed.Font : _captionFont);
                                 color = ((_captionForeColor == Color.Empty) ? Styles.Fixed.ForeColor : _captionForeColor);
@@ -145,7 +146,7 @@ namespace ZendeLia
                                 text = item.Caption;
                                 // The info/legend corner cell uses the info-cell font and colour
                                 // rather than the caption font, except in monochrome print.
-                                if (num2 == 0)
+                                if (columnIndex == 0)
                                 {
                                     if (_printProperties.IsPrinting && !_printProperties.PrintColor)
                                     {
@@ -167,14 +168,14 @@ namespace ZendeLia
                                     color2 = DVColorScheme.DraggingHeader.Lighten(1.4f);
                                     color3 = DVColorScheme.DraggingHeader;
                                     color4 = DVColorScheme.DraggingHeaderBorder;
-                                    flag3 = true;
+                                    isDragHeader = true;
                                 }
                                 else if (_isDragging && (_orientation == GridOrientation.Inverted ? (e.Col < Cols.Fixed && e.Row == _dragIndex) : (e.Row < Rows.Fixed && e.Col == _dragIndex)))
                                 {
                                     color2 = DVColorScheme.DraggingHeaderHover.Lighten(1.4f);
                                     color3 = DVColorScheme.DraggingHeaderHover;
                                     color4 = DVColorScheme.DraggingHeaderBorder;
-                                    flag3 = true;
+                                    isDragHeader = true;
                                 }
                                 else if ((_orientation == GridOrientation.Inverted && Selection.ContainsRow(e.Row)) || (_orientation == GridOrientation.Normal && Selection.ContainsCol(e.Col)))
                                 {
@@ -236,8 +237,8 @@ namespace ZendeLia
                                         color4 = DVColorScheme.HighlightedBorder;
                                     }
                                 }
-                                else if (num == (_orientation == GridOrientation.Inverted ? MouseCol : MouseRow) &&
-                                         (num2 == (_orientation == GridOrientation.Inverted ? MouseRow : MouseCol) && !_printProperties.IsPrinting &&
+                                else if (bandIndex == (_orientation == GridOrientation.Inverted ? MouseCol : MouseRow) &&
+                                         (columnIndex == (_orientation == GridOrientation.Inverted ? MouseRow : MouseCol) && !_printProperties.IsPrinting &&
                                           _resizeIndex == -1 && ContextMenu == null))
                                 {
                                     color2 = ((item.BackColor == Color.Empty) ? DVColorScheme.StandardHeader.Lighten(0.8f) : item.BackColor.Lighten(0.8f));
@@ -279,21 +280,21 @@ namespace ZendeLia
                                     color2 = DVColorScheme.DraggingHeader.Lighten(1.4f);
                                     color3 = DVColorScheme.DraggingHeader;
                                     color4 = DVColorScheme.DraggingHeaderBorder;
-                                    flag3 = true;
+                                    isDragHeader = true;
                                 }
                                 else if (_isDragging && (_orientation == GridOrientation.Inverted ? (e.Col < Cols.Fixed && e.Row == _dragIndex) : (e.Row < Rows.Fixed && e.Col == _dragIndex)))
                                 {
                                     color2 = DVColorScheme.DraggingHeaderHover.Lighten(1.4f);
                                     color3 = DVColorScheme.DraggingHeaderHover;
                                     color4 = DVColorScheme.DraggingHeaderBorder;
-                                    flag3 = true;
+                                    isDragHeader = true;
                                 }
                                 else if ((_orientation == GridOrientation.Inverted && Selection.ContainsCol(e.Col)) || (_orientation == GridOrientation.Normal && Selection.ContainsRow(e.Row)))
                                 {
                                     if (!_printProperties.IsPrinting)
                                     {
-                                        if (num == (_orientation == GridOrientation.Inverted ? mouseCol : mouseRow) &&
-                                            num2 == (_orientation == GridOrientation.Inverted ? mouseRow : mouseCol))
+                                        if (bandIndex == (_orientation == GridOrientation.Inverted ? mouseCol : mouseRow) &&
+                                            columnIndex == (_orientation == GridOrientation.Inverted ? mouseRow : mouseCol))
                                         {
                                             color2 = DVColorScheme.SelectedHover.Lighten(1.4f);
                                             color3 = DVColorScheme.SelectedHover;
@@ -319,9 +320,9 @@ namespace ZendeLia
                                         color4 = DVColorScheme.StandardHeaderBorder;
                                     }
                                 }
-                                else if (flag && !_printProperties.IsPrinting)
+                                else if (isHighlighted && !_printProperties.IsPrinting)
                                 {
-                                    if (num == (_orientation == GridOrientation.Inverted ? MouseCol : MouseRow) && num2 == (_orientation == GridOrientation.Inverted ? MouseRow : MouseCol))
+                                    if (bandIndex == (_orientation == GridOrientation.Inverted ? MouseCol : MouseRow) && columnIndex == (_orientation == GridOrientation.Inverted ? MouseRow : MouseCol))
                                     {
                                         color2 = DVColorScheme.Highlighted.Lighten(1.8f);
                                         color3 = DVColorScheme.Highlighted.Lighten(1.4f);
@@ -335,7 +336,7 @@ namespace ZendeLia
                                     }
                                 }
                                 else if (_resizeIndex == -1 &&
-                                         (num == (_orientation == GridOrientation.Inverted ? MouseCol : MouseRow) && num2 == (_orientation == GridOrientation.Inverted ? MouseRow : MouseCol) &&
+                                         (bandIndex == (_orientation == GridOrientation.Inverted ? MouseCol : MouseRow) && columnIndex == (_orientation == GridOrientation.Inverted ? MouseRow : MouseCol) &&
                                           !_printProperties.IsPrinting))
                                 {
                                     color2 = DVColorScheme.SelectedHover.Lighten(1.4f);
@@ -367,7 +368,7 @@ namespace ZendeLia
                                 // Standard layout reserves an 18-pixel strip at the bottom of each
                                 // caption for the indicator icons, painted slightly lighter than
                                 // the gradient start.
-                                if (_orientation == GridOrientation.Normal && (!_usingGroupHeader || (_usingGroupHeader && num > 0)) && num2 > 0)
+                                if (_orientation == GridOrientation.Normal && (!_usingGroupHeader || (_usingGroupHeader && bandIndex > 0)) && columnIndex > 0)
                                 {
                                     using (var solidBrush = new SolidBrush(color2.Lighten(1.2f)))
                                     {
@@ -378,17 +379,17 @@ namespace ZendeLia
                                 // DVColumn. It is at most 33 pixels wide and 20 high, and is
                                 // anchored bottom-left (Standard) or bottom-right (Inverted). For
                                 // a 25-pixel-wide cell it is 24 pixels wide.
-                                if (num2 == 0 && (!_usingGroupHeader || (_usingGroupHeader && num > 0)) && num < (_orientation == GridOrientation.Inverted ? Cols.Fixed : Rows.Fixed))
+                                if (columnIndex == 0 && (!_usingGroupHeader || (_usingGroupHeader && bandIndex > 0)) && bandIndex < (_orientation == GridOrientation.Inverted ? Cols.Fixed : Rows.Fixed))
                                 {
-                                    var num3 = Math.Min(33, e.Bounds.Width - 1);
+                                    var buttonWidth = Math.Min(33, e.Bounds.Width - 1);
                                     Rectangle rectangle;
                                     if (_orientation == GridOrientation.Inverted)
                                     {
-                                        rectangle = new Rectangle(e.Bounds.Right - num3, e.Bounds.Bottom - 20, num3, 20);
+                                        rectangle = new Rectangle(e.Bounds.Right - buttonWidth, e.Bounds.Bottom - 20, buttonWidth, 20);
                                     }
                                     else
                                     {
-                                        rectangle = new Rectangle(e.Bounds.Left, e.Bounds.Bottom - 20, num3, 20);
+                                        rectangle = new Rectangle(e.Bounds.Left, e.Bounds.Bottom - 20, buttonWidth, 20);
                                     }
                                     // The last painted button rectangle is stored in _legendRect,
                                     // so the value reflects the most recent paint.
@@ -396,14 +397,14 @@ namespace ZendeLia
                                     ControlPaint.DrawButton(graphics, rectangle, _showLegend ? ButtonState.Pushed : ButtonState.Normal);
                                     // The icon is shifted by one pixel while the button is pushed,
                                     // to mimic the pressed look.
-                                    var num4 = rectangle.X + (_showLegend ? 4 : 3);
-                                    var num5 = rectangle.Y + (_showLegend ? 2 : 1);
+                                    var iconX = rectangle.X + (_showLegend ? 4 : 3);
+                                    var iconY = rectangle.Y + (_showLegend ? 2 : 1);
                                     // The info icon is drawn only if it clears the 12-pixel arrow
                                     // area. For example, with a 33-pixel button at X = 0, 3 + 16 =
                                     // 19 < 21, so it is drawn; with a 24-pixel button it is not.
-                                    if (num4 + 16 < rectangle.Right - 12)
+                                    if (iconX + 16 < rectangle.Right - 12)
                                     {
-                                        graphics.DrawImage(ZendeLiaImaging.GetOffice2013Image16("Info"), num4, num5);
+                                        graphics.DrawImage(ZendeLiaImaging.GetOffice2013Image16("Info"), iconX, iconY);
                                     }
                                     // Small down-pointing triangle, 8 pixels wide and 5 high, near
                                     // the right edge of the button.
@@ -421,48 +422,48 @@ namespace ZendeLia
                             // Text height excludes the icon strip only for Standard caption cells
                             // that carry one. Cells with no strip (group header, info column, date
                             // cells, or icons hidden) use nearly the full height.
-                            var num6 = e.Bounds.Height;
+                            var textHeight = e.Bounds.Height;
                             if (_orientation == GridOrientation.Inverted)
                             {
-                                num6 = e.Bounds.Height - 1;
+                                textHeight = e.Bounds.Height - 1;
                             }
                             else if ((_hideColumnIcons) ||
-                                     ((_usingGroupHeader) && (num == 0 || (num > 0 && num < Rows.Fixed && num2 == 0)) || (!_usingGroupHeader) && num == 0 && num2 == 0 ||
-                                      (num >= Rows.Fixed && num2 == 0)))
+                                     ((_usingGroupHeader) && (bandIndex == 0 || (bandIndex > 0 && bandIndex < Rows.Fixed && columnIndex == 0)) || (!_usingGroupHeader) && bandIndex == 0 && columnIndex == 0 ||
+                                      (bandIndex >= Rows.Fixed && columnIndex == 0)))
                             {
-                                num6 = e.Bounds.Height - 1;
+                                textHeight = e.Bounds.Height - 1;
                             }
                             else
                             {
-                                num6 = e.Bounds.Height - 18;
+                                textHeight = e.Bounds.Height - 18;
                             }
-                            var layoutRectangle = new RectangleF(e.Bounds.X + 1, e.Bounds.Y, e.Bounds.Width - 2, num6);
-                            var num7 = layoutRectangle.X + layoutRectangle.Width / 2f;
-                            var num8 = layoutRectangle.Y + layoutRectangle.Height / 2f;
+                            var layoutRectangle = new RectangleF(e.Bounds.X + 1, e.Bounds.Y, e.Bounds.Width - 2, textHeight);
+                            var centerX = layoutRectangle.X + layoutRectangle.Width / 2f;
+                            var centerY = layoutRectangle.Y + layoutRectangle.Height / 2f;
                             // The transform is applied symmetrically around the text centre and
                             // then undone, because graphics may be shared with the grid's further
                             // painting.
-                            if (_orientation == GridOrientation.Inverted && _usingGroupHeader && num == 0)
+                            if (_orientation == GridOrientation.Inverted && _usingGroupHeader && bandIndex == 0)
                             {
-                                graphics.TranslateTransform(num7, num8);
+                                graphics.TranslateTransform(centerX, centerY);
                                 graphics.RotateTransform(180f);
-                                graphics.TranslateTransform(-num7, -num8);
+                                graphics.TranslateTransform(-centerX, -centerY);
                             }
                             using (var brush = new SolidBrush(color))
                             {
                                 graphics.DrawString(text, font, brush, layoutRectangle, stringFormat);
                             }
-                            if (_orientation == GridOrientation.Inverted && _usingGroupHeader && num == 0)
+                            if (_orientation == GridOrientation.Inverted && _usingGroupHeader && bandIndex == 0)
                             {
-                                graphics.TranslateTransform(num7, num8);
+                                graphics.TranslateTransform(centerX, centerY);
                                 graphics.RotateTransform(180f);
-                                graphics.TranslateTransform(-num7, -num8);
+                                graphics.TranslateTransform(-centerX, -centerY);
                             }
                             if (!_hideColumnIcons)
                             {
                                 // Indicators go on the last fixed band only (the caption next to
                                 // the data), and only when there is room for a 16-pixel icon.
-                                if (num == (_orientation == GridOrientation.Inverted ? Cols.Fixed - 1 : Rows.Fixed - 1) && num2 > 0)
+                                if (bandIndex == (_orientation == GridOrientation.Inverted ? Cols.Fixed - 1 : Rows.Fixed - 1) && columnIndex > 0)
                                 {
                                     if (e.Bounds.Height > 16)
                                     {
@@ -523,16 +524,16 @@ namespace ZendeLia
                                         }
                                         if (imageList.Count > 0)
                                         {
-                                            var num9 = 0;
+                                            var iconsWidth = 0;
                                             // Icons are 16 pixels wide with a 1-pixel gap. Three
                                             // icons need 3*16 + 2 = 50 pixels.
-                                            num9 = imageList.Count * 16 + (imageList.Count - 1);
-                                            if (num9 > 0)
+                                            iconsWidth = imageList.Count * 16 + (imageList.Count - 1);
+                                            if (iconsWidth > 0)
                                             {
                                                 // The icons are composed into one bitmap and then
                                                 // drawn in a single call, right-aligned in Inverted
                                                 // layout and left-aligned in Standard.
-                                                using (var bitmap = new Bitmap(num9, 16, graphics))
+                                                using (var bitmap = new Bitmap(iconsWidth, 16, graphics))
                                                 {
                                                     using (var graphics2 = Graphics.FromImage(bitmap))
                                                     {
@@ -541,7 +542,7 @@ namespace ZendeLia
                                                             graphics2.DrawImage(imageList[i], i * 16 + i, 0, 16, 16);
                                                         }
                                                     }
-                                                    graphics.DrawImage(bitmap, (_orientation == GridOrientation.Inverted) ? (e.Bounds.Right - num9) : (e.Bounds.X + 1), e.Bounds.Bottom - bitmap.Height - 1);
+                                                    graphics.DrawImage(bitmap, (_orientation == GridOrientation.Inverted) ? (e.Bounds.Right - iconsWidth) : (e.Bounds.X + 1), e.Bounds.Bottom - bitmap.Height - 1);
                                                 }
                                             }
                                             // Images from GetImage are disposed here, so each call
@@ -557,26 +558,26 @@ namespace ZendeLia
                             // The drop arrow is drawn on the target header only, never on the
                             // dragged column itself, and not on group headers. The single "&" is a
                             // non-short-circuit AND with the same result.
-                            if ((ContextMenu == null) & flag3 && ((!_usingGroupHeader || (_usingGroupHeader && num2 > 0)) && _dragIndex != num2))
+                            if ((ContextMenu == null) & isDragHeader && ((!_usingGroupHeader || (_usingGroupHeader && columnIndex > 0)) && _dragIndex != columnIndex))
                             {
                                 Image image2 = null;
                                 if (_orientation == GridOrientation.Inverted)
                                 {
                                     // The arrow shows which side of the target the column will
-                                    // land on: left of the dragged column when num2 < _dragIndex,
+                                    // land on: left of the dragged column when columnIndex < _dragIndex,
                                     // right of it otherwise. In Inverted layout a separate image
                                     // is used for the earlier side.
-                                    image2 = (num2 < _dragIndex ? Resources.ColumnDropRight2_16x : Resources.ColumnDropRight_16x);
+                                    image2 = (columnIndex < _dragIndex ? Resources.ColumnDropRight2_16x : Resources.ColumnDropRight_16x);
                                 }
                                 else
                                 {
-                                    image2 = (num2 < _dragIndex ? Resources.ColumnDropLeft_16x : Resources.ColumnDropRight_16x);
+                                    image2 = (columnIndex < _dragIndex ? Resources.ColumnDropLeft_16x : Resources.ColumnDropRight_16x);
                                 }
-                                if (_orientation == GridOrientation.Inverted || num2 > _dragIndex)
+                                if (_orientation == GridOrientation.Inverted || columnIndex > _dragIndex)
                                 {
                                     graphics.DrawImage(image2, e.Bounds.Right - image2.Width - 1, e.Bounds.Bottom - image2.Height - 1);
                                 }
-                                else if (num2 < _dragIndex)
+                                else if (columnIndex < _dragIndex)
                                 {
                                     graphics.DrawImage(image2, e.Bounds.X + 1, e.Bounds.Bottom - image2.Height - 1);
                                 }
@@ -595,7 +596,7 @@ namespace ZendeLia
                         // Data cell path. color5 starts as the normal data text colour and turns
                         // to the over-limit colour when a limit is exceeded.
                         var color5 = _dataForeColor;
-                        var flag4 = false;
+                        var showLimitIcon = false;
                         Image image3 = null;
                         DateTime dateTime = default(DateTime);
                         TypedData value = null;
@@ -705,10 +706,10 @@ namespace ZendeLia
                                     {
                                         image3 = null;
                                     }
-                                    flag4 = !_hideLimitCellIcon && image3 != null;
+                                    showLimitIcon = !_hideLimitCellIcon && image3 != null;
                                     // WorksheetOnly printing leaves data cells empty (no arrow and
                                     // no text), so only fills and grid lines print.
-                                    if ((!_printProperties.IsPrinting || (_printProperties.IsPrinting && !_printProperties.WorksheetOnly)) && flag4)
+                                    if ((!_printProperties.IsPrinting || (_printProperties.IsPrinting && !_printProperties.WorksheetOnly)) && showLimitIcon)
                                     {
                                         graphics.DrawImage(image3, e.Bounds.X + 1, e.Bounds.Y + (e.Bounds.Height / 2 - image3.Height / 2));
                                     }
@@ -727,7 +728,7 @@ namespace ZendeLia
                                 // justification leave it in place.
                                 case DVColumn.JustificationEnum.Left:
                                     stringFormat2.Alignment = StringAlignment.Near;
-                                    if (flag4)
+                                    if (showLimitIcon)
                                     {
                                         layoutRectangle2.Offset(image3.Width, 0f);
                                     }
@@ -747,8 +748,8 @@ namespace ZendeLia
                                 {
                                     // If the display format yields an empty string, the grid's own
                                     // text is used instead.
-                                    var text2 = ApplyDisplayFormat(value, item);
-                                    s = (string.IsNullOrEmpty(text2) ? e.Text : text2);
+                                    var formattedText = ApplyDisplayFormat(value, item);
+                                    s = (string.IsNullOrEmpty(formattedText) ? e.Text : formattedText);
                                 }
                                 else
                                 {
