@@ -99,12 +99,12 @@ namespace ZendeLia
                     {
                         // The total page count is taken from the grid renderer, so it depends on
                         // pagination already being computed when this runs.
-                        string str = string.Format("Page {0} of {1}", _currentPage, _gridRenderer.PageCount);
-                        var num = marginBounds.Width / 3;
+                        string pageText = string.Format("Page {0} of {1}", _currentPage, _gridRenderer.PageCount);
+                        var thirdWidth = marginBounds.Width / 3;
                         // The page number's box height is set from the text measured at a third of
                         // the printable width, so the rectangle fits before it is drawn.
-                        _printProperties.Footer2Rect.Height = (int)graphics.MeasureString(str, _printProperties.Footer2Font, num, format).Height;
-                        graphics.DrawString(str, _printProperties.Footer2Font, font, _printProperties.Footer2Rect, format);
+                        _printProperties.Footer2Rect.Height = (int)graphics.MeasureString(pageText, _printProperties.Footer2Font, thirdWidth, format).Height;
+                        graphics.DrawString(pageText, _printProperties.Footer2Font, font, _printProperties.Footer2Rect, format);
                     }
                 }
 
