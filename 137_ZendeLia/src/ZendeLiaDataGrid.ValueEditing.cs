@@ -28,19 +28,19 @@ namespace ZendeLia
 
                     //		Draw the header
                     format.Alignment = StringAlignment.Near;
-                    using (SolidBrush font = new SolidBrush(_printProperties.HeaderLeftForeColor))
+                    using (SolidBrush brush = new SolidBrush(_printProperties.HeaderLeftForeColor))
                     {
-                        graphics.DrawString(_printProperties.HeaderLeft, _printProperties.HeaderLeftFont, font, _printProperties.HeaderLeftRect, format);
+                        graphics.DrawString(_printProperties.HeaderLeft, _printProperties.HeaderLeftFont, brush, _printProperties.HeaderLeftRect, format);
                     }
                     format.Alignment = StringAlignment.Center;
-                    using (SolidBrush font = new SolidBrush(_printProperties.HeaderCenterForeColor))
+                    using (SolidBrush brush = new SolidBrush(_printProperties.HeaderCenterForeColor))
                     {
-                        graphics.DrawString(_printProperties.HeaderCenter, _printProperties.HeaderCenterFont, font, _printProperties.HeaderCenterRect, format);
+                        graphics.DrawString(_printProperties.HeaderCenter, _printProperties.HeaderCenterFont, brush, _printProperties.HeaderCenterRect, format);
                     }
                     format.Alignment = StringAlignment.Far;
-                    using (SolidBrush font = new SolidBrush(_printProperties.HeaderRightForeColor))
+                    using (SolidBrush brush = new SolidBrush(_printProperties.HeaderRightForeColor))
                     {
-                        graphics.DrawString(_printProperties.HeaderRight, _printProperties.HeaderRightFont, font, _printProperties.HeaderRightRect, format);
+                        graphics.DrawString(_printProperties.HeaderRight, _printProperties.HeaderRightFont, brush, _printProperties.HeaderRightRect, format);
                     }
                 }
 
@@ -51,9 +51,9 @@ namespace ZendeLia
                         format.Alignment = StringAlignment.Near;
                         if (_printProperties.HeaderFirstPageOnly == false || (_printProperties.HeaderFirstPageOnly && _currentPage == 1))
                         {
-                            using (SolidBrush font = new SolidBrush(_printProperties.DateDisplayForeColor))
+                            using (SolidBrush brush = new SolidBrush(_printProperties.DateDisplayForeColor))
                             {
-                                graphics.DrawString(_printProperties.Header2Range, _printProperties.DateDisplayFont, font, _printProperties.Header2RangeRect, format);
+                                graphics.DrawString(_printProperties.Header2Range, _printProperties.DateDisplayFont, brush, _printProperties.Header2RangeRect, format);
                             }
                         }
                     }
@@ -63,21 +63,21 @@ namespace ZendeLia
                 if (_printProperties.FooterLastPageOnly == false || (_printProperties.FooterLastPageOnly && isLastPage))
                 {
                     format.Alignment = StringAlignment.Near;
-                    using (SolidBrush font = new SolidBrush(_printProperties.FooterLeftForeColor))
+                    using (SolidBrush brush = new SolidBrush(_printProperties.FooterLeftForeColor))
                     {
-                        graphics.DrawString(_printProperties.FooterLeft, _printProperties.FooterLeftFont, font, _printProperties.FooterLeftRect, format);
+                        graphics.DrawString(_printProperties.FooterLeft, _printProperties.FooterLeftFont, brush, _printProperties.FooterLeftRect, format);
                     }
 
                     format.Alignment = StringAlignment.Center;
-                    using (SolidBrush font = new SolidBrush(_printProperties.FooterCenterForeColor))
+                    using (SolidBrush brush = new SolidBrush(_printProperties.FooterCenterForeColor))
                     {
-                        graphics.DrawString(_printProperties.FooterCenter, _printProperties.FooterCenterFont, font, _printProperties.FooterCenterRect, format);
+                        graphics.DrawString(_printProperties.FooterCenter, _printProperties.FooterCenterFont, brush, _printProperties.FooterCenterRect, format);
                     }
 
                     format.Alignment = StringAlignment.Far;
-                    using (SolidBrush font = new SolidBrush(_printProperties.FooterRightForeColor))
+                    using (SolidBrush brush = new SolidBrush(_printProperties.FooterRightForeColor))
                     {
-                        graphics.DrawString(_printProperties.FooterRight, _printProperties.FooterRightFont, font, _printProperties.FooterRightRect, format);
+                        graphics.DrawString(_printProperties.FooterRight, _printProperties.FooterRightFont, brush, _printProperties.FooterRightRect, format);
                     }
                 }
 
@@ -85,9 +85,9 @@ namespace ZendeLia
                 if (_printProperties.IncludePrintDate)
                 {
                     format.Alignment = StringAlignment.Far;
-                    using (SolidBrush font = new SolidBrush(_printProperties.Header2ForeColor))
+                    using (SolidBrush brush = new SolidBrush(_printProperties.Header2ForeColor))
                     {
-                        graphics.DrawString(_printProperties.Header2Date, _printProperties.Header2Font, font, _printProperties.Header2DateRect, format);
+                        graphics.DrawString(_printProperties.Header2Date, _printProperties.Header2Font, brush, _printProperties.Header2DateRect, format);
                     }
                 }
 
@@ -95,7 +95,7 @@ namespace ZendeLia
                 if (_printProperties.IncludePageNumber)
                 {
                     format.Alignment = StringAlignment.Far;
-                    using (SolidBrush font = new SolidBrush(_printProperties.Footer2ForeColor))
+                    using (SolidBrush brush = new SolidBrush(_printProperties.Footer2ForeColor))
                     {
                         // The total page count is taken from the grid renderer, so it depends on
                         // pagination already being computed when this runs.
@@ -104,7 +104,7 @@ namespace ZendeLia
                         // The page number's box height is set from the text measured at a third of
                         // the printable width, so the rectangle fits before it is drawn.
                         _printProperties.Footer2Rect.Height = (int)graphics.MeasureString(pageText, _printProperties.Footer2Font, thirdWidth, format).Height;
-                        graphics.DrawString(pageText, _printProperties.Footer2Font, font, _printProperties.Footer2Rect, format);
+                        graphics.DrawString(pageText, _printProperties.Footer2Font, brush, _printProperties.Footer2Rect, format);
                     }
                 }
 
