@@ -262,12 +262,12 @@ namespace ZendeLia
                                     if (table.Rows.Count == 1)
                                     {
                                         object item = table.Rows[0]["LocType"];
-                                        int num;
+                                        int intValue;
                                         // Each value is parsed or type-checked, so a DBNull leaves
                                         // the column's existing value in place instead of
                                         // throwing.
-                                        if (int.TryParse(item.ToString(), out num))
-                                            column.LocType = (dataLocation.LocType)num;
+                                        if (int.TryParse(item.ToString(), out intValue))
+                                            column.LocType = (dataLocation.LocType)intValue;
                                         item = table.Rows[0]["Formula"];
                                         if (item is bool)
                                             column.CalcFormula = (bool)item;
@@ -289,8 +289,8 @@ namespace ZendeLia
                                         {
                                             column.IsHourly = false;
                                             item = table.Rows[0]["HourlyType"];
-                                            if (int.TryParse(item.ToString(), out num))
-                                                column.UseAsType = (dataLP.UseAsType)num;
+                                            if (int.TryParse(item.ToString(), out intValue))
+                                                column.UseAsType = (dataLP.UseAsType)intValue;
                                         }
                                         else
                                         {
@@ -298,19 +298,19 @@ namespace ZendeLia
                                             if (item is bool)
                                                 column.IsHourly = (bool)item;
                                             item = table.Rows[0]["HourlyType"];
-                                            if (int.TryParse(item.ToString(), out num))
-                                                column.HourlyType = (dataLP.HourlyType)num;
+                                            if (int.TryParse(item.ToString(), out intValue))
+                                                column.HourlyType = (dataLP.HourlyType)intValue;
                                         }
                                         item = table.Rows[0]["LowerLimit"];
                                         // Limits are set only when not blank, so a missing limit
                                         // keeps the column's existing default.
-                                        TypedData data2 = new TypedData(item);
-                                        if (!data2.IsBlank())
-                                            column.LowerLimit = data2.Value;
+                                        TypedData limitValue = new TypedData(item);
+                                        if (!limitValue.IsBlank())
+                                            column.LowerLimit = limitValue.Value;
                                         item = table.Rows[0]["UpperLimit"];
-                                        data2 = new TypedData(item);
-                                        if (!data2.IsBlank())
-                                            column.UpperLimit = data2.Value;
+                                        limitValue = new TypedData(item);
+                                        if (!limitValue.IsBlank())
+                                            column.UpperLimit = limitValue.Value;
                                     }
 
                                     // Get the lock date
