@@ -252,12 +252,12 @@ namespace ZendeLia
         {
             if (dt.Columns.Count > 0)
             {
-                ((DataColumn)(dt.Columns["FacName"])).ReadOnly = false;
-                ((DataColumn)(dt.Columns["Parsed"])).ReadOnly = false;
-                ((DataColumn)(dt.Columns["AssocLPCount"])).ReadOnly = false;
-                ((DataColumn)(dt.Columns["AssocLP"])).ReadOnly = false;
-                ((DataColumn)(dt.Columns["FormulaText"])).ReadOnly = false;
-                ((DataColumn)(dt.Columns["FormulaText"])).MaxLength = 1535;
+                dt.Columns["FacName"].ReadOnly = false;
+                dt.Columns["Parsed"].ReadOnly = false;
+                dt.Columns["AssocLPCount"].ReadOnly = false;
+                dt.Columns["AssocLP"].ReadOnly = false;
+                dt.Columns["FormulaText"].ReadOnly = false;
+                dt.Columns["FormulaText"].MaxLength = 1535;
 
                 // Orderable tables swap the raw "~Sort" column for a typed "Sort" column. The old
                 // column is dropped only after every row is copied, since each copy reads from it.
