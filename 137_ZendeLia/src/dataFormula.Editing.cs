@@ -192,10 +192,10 @@ namespace ZendeLia
                 dataLP dl = new dataLP(((dataLocation)g.DataClass).FacName);
                 DataRow[] rows = dl.GetSelectedItems();
                 // DataTable that will contain the rows that are being added (LocName, ParName, and FacName will be the columns added)
-                DataTable removedValues = new DataTable();
-                removedValues.Columns.Add("FacName").MaxLength = 30;
-                removedValues.Columns.Add("LocName").MaxLength = 16;
-                removedValues.Columns.Add("ParName").MaxLength = 16;
+                DataTable addedRows = new DataTable();
+                addedRows.Columns.Add("FacName").MaxLength = 30;
+                addedRows.Columns.Add("LocName").MaxLength = 16;
+                addedRows.Columns.Add("ParName").MaxLength = 16;
                 DataColumn[] key = new DataColumn[3] { ((DataTable)g.ZendeLia_BindingSource.DataSource).Columns["FacName"],
                     ((DataTable)g.ZendeLia_BindingSource.DataSource).Columns["LocName"],
                     ((DataTable)g.ZendeLia_BindingSource.DataSource).Columns["ParName"] };
@@ -222,11 +222,11 @@ namespace ZendeLia
                                 ((DataTable)g.ZendeLia_BindingSource.DataSource).ImportRow(row);
 
                                 // Remember the added row so that it can be selected afterwards
-                                DataRow dr = removedValues.NewRow();
+                                DataRow dr = addedRows.NewRow();
                                 dr["FacName"] = row["FacName"] as string;
                                 dr["LocName"] = row["LocName"] as string;
                                 dr["ParName"] = row["ParName"] as string;
-                                removedValues.Rows.Add(dr);
+                                addedRows.Rows.Add(dr);
                             }
                         }
                     }
@@ -235,15 +235,15 @@ namespace ZendeLia
                         foreach (DataRow row in rows)
                         {
                             ((DataTable)g.ZendeLia_BindingSource.DataSource).ImportRow(row);
-                            DataRow dr = removedValues.NewRow();
+                            DataRow dr = addedRows.NewRow();
                             dr["FacName"] = row["FacName"] as string;
                             dr["LocName"] = row["LocName"] as string;
                             dr["ParName"] = row["ParName"] as string;
-                            removedValues.Rows.Add(dr);
+                            addedRows.Rows.Add(dr);
                         }
                     }
 
-                    g.SelectMultiple(removedValues);
+                    g.SelectMultiple(addedRows);
                 }
             }
         }
