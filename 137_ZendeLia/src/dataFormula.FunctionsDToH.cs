@@ -443,7 +443,7 @@ namespace ZendeLia
                 DateTime localDateTime = GetValue(localParameters[0], Context).ToInt32().ToDateTime();
                 // A value that converts to the default DateTime is treated as Blank instead of a
                 // date.
-                return localDateTime.Equals(default(DateTime)) ? (TypedData)TypedData.Blank : new TypedData(DateTimeEx.ToJulian(localDateTime), TypedData.DataType.Date);
+                return localDateTime.Equals(default(DateTime)) ? TypedData.Blank : new TypedData(DateTimeEx.ToJulian(localDateTime), TypedData.DataType.Date);
             }
             //If 2 Variables, ( MO, VAL ) or to add a single month if there is only the month parameter regardless of it being 0 or 1 (String Format = DATE(19XX, 20XX))
             else if (localParameters.Count == 2)
@@ -485,7 +485,7 @@ namespace ZendeLia
                     localDateTime = new DateTime(localYear, localMonth, localDay);
                 }
 
-                return localDateTime.Equals(default(DateTime)) ? (TypedData)TypedData.Blank : new TypedData(DateTimeEx.ToJulian(localDateTime), TypedData.DataType.Date);
+                return localDateTime.Equals(default(DateTime)) ? TypedData.Blank : new TypedData(DateTimeEx.ToJulian(localDateTime), TypedData.DataType.Date);
             }
             else if (localParameters.Count == 4)
             {
@@ -711,7 +711,7 @@ namespace ZendeLia
                 TypedData localB = GetValue(localParameters[1], Context);
 
                 // Both arguments are always evaluated; the second wins unless it is Blank.
-                return localB.IsBlank() ? (TypedData)localA : localB;
+                return localB.IsBlank() ? localA : localB;
             }
             else
             {
@@ -843,7 +843,7 @@ namespace ZendeLia
                 else { localContext.DateTime = Int32Ex.ToDateTime(localData.ToInt32()); }
 
                 // An unparsable date gives Blank without evaluating the formula.
-                return localContext.DateTime.Equals(default(DateTime)) ? (TypedData)TypedData.Blank : GetValue(localParameters[1], localContext);
+                return localContext.DateTime.Equals(default(DateTime)) ? TypedData.Blank : GetValue(localParameters[1], localContext);
             }
             else
             {
