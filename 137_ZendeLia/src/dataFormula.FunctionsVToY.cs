@@ -868,7 +868,7 @@ namespace ZendeLia
             if (list.Count == 4)
             {
                 int iCalcMethod = -1;
-                int iData = (int)(GetValue(list[3], Context).ToInt32());
+                int iData = GetValue(list[3], Context).ToInt32();
 
                 int item = 0;
                 int loadLimit = 0;
