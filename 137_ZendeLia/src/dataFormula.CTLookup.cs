@@ -210,26 +210,26 @@ namespace ZendeLia
                         case 11:
                             if (Interpolated)
                             {
-                                result = Array_Interpolate(LowTemp, LI, CT_V_Chloramine, 26, 4);
+                                result = Array_Interpolate(LowTemp, LI, CT_V_Chloramine, CT_V_Chloramine_X, CT_V_Chloramine_Y);
                                 break;
                             }
-                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_V_Chloramine, 26, 4, true);
+                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_V_Chloramine, CT_V_Chloramine_X, CT_V_Chloramine_Y, true);
                             break;
                         case 10:
                             if (Interpolated)
                             {
-                                result = Array_Interpolate(LowTemp, LI, CT_V_Ozone, 26, 4);
+                                result = Array_Interpolate(LowTemp, LI, CT_V_Ozone, CT_V_Ozone_X, CT_V_Ozone_Y);
                                 break;
                             }
-                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_V_Ozone, 26, 4, true);
+                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_V_Ozone, CT_V_Ozone_X, CT_V_Ozone_Y, true);
                             break;
                         case 9:
                             if (Interpolated)
                             {
-                                result = Array_Interpolate(LowTemp, LI, CT_V_ChlorineDioxide, 26, 4);
+                                result = Array_Interpolate(LowTemp, LI, CT_V_ChlorineDioxide, CT_V_ChlorineDioxide_X, CT_V_ChlorineDioxide_Y);
                                 break;
                             }
-                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_V_ChlorineDioxide, 26, 4, true);
+                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_V_ChlorineDioxide, CT_V_ChlorineDioxide_X, CT_V_ChlorineDioxide_Y, true);
                             break;
                         case 8:
                             if (Interpolated)
@@ -240,12 +240,12 @@ namespace ZendeLia
                                 // table.
                                 if (HighpH <= 9.0)
                                 {
-                                    result = Array_Interpolate(LowTemp, LI, CT_V_Chlorine, 27, 4);
+                                    result = Array_Interpolate(LowTemp, LI, CT_V_Chlorine, CT_V_Chlorine_X, CT_V_Chlorine_Y);
                                 }
                                 else
                                 {
-                                    double d1 = Array_Interpolate(LowTemp, LI, CT_V_Chlorine, 27, 4);
-                                    double d2 = Array_Interpolate(LowTemp, LI, CT_V_Chlorine10, 27, 4);
+                                    double d1 = Array_Interpolate(LowTemp, LI, CT_V_Chlorine, CT_V_Chlorine_X, CT_V_Chlorine_Y);
+                                    double d2 = Array_Interpolate(LowTemp, LI, CT_V_Chlorine10, CT_V_Chlorine10_X, CT_V_Chlorine10_Y);
 
                                     result = Interpolate(9.0, 10.0, d1, d2, HighpH);
                                 }
@@ -254,32 +254,32 @@ namespace ZendeLia
                             // Without interpolation, any pH above 9 after ShiftLimit uses the pH
                             // 10 table. The first column is not forced here, so a temperature
                             // below the first chlorine header returns Blank.
-                            if (ShiftLimit(HighpH, false) <= 9.0) result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_V_Chlorine, 27, 4, false);
-                            else result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_V_Chlorine10, 27, 4, false);
+                            if (ShiftLimit(HighpH, false) <= 9.0) result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_V_Chlorine, CT_V_Chlorine_X, CT_V_Chlorine_Y, false);
+                            else result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_V_Chlorine10, CT_V_Chlorine10_X, CT_V_Chlorine10_Y, false);
                             break;
                         case 3:
                             if (Interpolated)
                             {
-                                result = Array_Interpolate(LowTemp, LI, CT_G_Chloramine, 26, 7);
+                                result = Array_Interpolate(LowTemp, LI, CT_G_Chloramine, CT_G_Chloramine_X, CT_G_Chloramine_Y);
                                 break;
                             }
-                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_G_Chloramine, 26, 7, true);
+                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_G_Chloramine, CT_G_Chloramine_X, CT_G_Chloramine_Y, true);
                             break;
                         case 2:
                             if (Interpolated)
                             {
-                                result = Array_Interpolate(LowTemp, LI, CT_G_Ozone, 26, 7);
+                                result = Array_Interpolate(LowTemp, LI, CT_G_Ozone, CT_G_Ozone_X, CT_G_Ozone_Y);
                                 break;
                             }
-                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_G_Ozone, 26, 7, true);
+                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_G_Ozone, CT_G_Ozone_X, CT_G_Ozone_Y, true);
                             break;
                         case 1:
                             if (Interpolated)
                             {
-                                result = Array_Interpolate(LowTemp, LI, CT_G_ChlorineDioxide, 26, 7);
+                                result = Array_Interpolate(LowTemp, LI, CT_G_ChlorineDioxide, CT_G_ChlorineDioxide_X, CT_G_ChlorineDioxide_Y);
                                 break;
                             }
-                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_G_ChlorineDioxide, 26, 7, true);
+                            result = Array_FindCT(ShiftLimit(LowTemp, true), ShiftLimit(LI, false), CT_G_ChlorineDioxide, CT_G_ChlorineDioxide_X, CT_G_ChlorineDioxide_Y, true);
                             break;
                         default:
                             double twd, hpHd, ld, LId;
