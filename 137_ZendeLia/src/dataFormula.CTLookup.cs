@@ -338,7 +338,7 @@ namespace ZendeLia
                                 double LowDisHigh, LowDisLow,
                                        HighpHLow, HighpHHigh,
                                        LowTempLow, LowTempHigh,
-                                       adjLowDisLow, adjLowDisHigh,
+                                       adjLowDisLow, adjHighpHLow,
                                        adjLowTempHigh;
                                 // low dis used for interpolation
                                 LowDisLow = ctr.Cl;
@@ -357,14 +357,13 @@ namespace ZendeLia
                                 // high pH used for interpolation
                                 HighpHLow = ctr.pH;
                                 // The pH bracket is the rounded pH and the key 0.5 below it, with
-                                // 65 and 60 at the bottom. The variable named adjLowDisHigh holds
-                                // this lower pH key, not a residual.
+                                // 65 and 60 at the bottom.
                                 HighpHHigh = HighpH * 10;
-                                adjLowDisHigh = ctr.pH - 5;
-                                if (adjLowDisHigh < 60)
+                                adjHighpHLow = ctr.pH - 5;
+                                if (adjHighpHLow < 60)
                                 {
                                     HighpHLow = 65;
-                                    adjLowDisHigh = 60;
+                                    adjHighpHLow = 60;
                                 }
                                 double resultE = TypedData.Blank.Value, adjResultE = TypedData.Blank.Value;
 
@@ -399,17 +398,17 @@ namespace ZendeLia
                                 resultE = Interpolate(LowDisLow, adjLowDisLow, resultC, adjResultC, LowDisHigh);
 
                                 ctr.Temp = (int)LowTempLow;
-                                ctr.pH = (int)adjLowDisHigh;
+                                ctr.pH = (int)adjHighpHLow;
                                 ctr.Cl = (int)LowDisLow;
                                 if (getCTValue(ref ctr)) resultC = ctr.CT;
                                 ctr.Temp = (int)LowTempLow;
-                                ctr.pH = (int)adjLowDisHigh;
+                                ctr.pH = (int)adjHighpHLow;
                                 ctr.Cl = (int)adjLowDisLow;
                                 if (getCTValue(ref ctr)) adjResultC = ctr.CT;
 
                                 adjResultE = Interpolate(LowDisLow, adjLowDisLow, resultC, adjResultC, LowDisHigh);
 
-                                resultH = Interpolate(HighpHLow, adjLowDisHigh, resultE, adjResultE, HighpHHigh);
+                                resultH = Interpolate(HighpHLow, adjHighpHLow, resultE, adjResultE, HighpHHigh);
 
                                 ctr.Temp = (int)adjLowTempHigh;
                                 ctr.pH = (int)HighpHLow;
@@ -423,17 +422,17 @@ namespace ZendeLia
                                 resultE = Interpolate(LowDisLow, adjLowDisLow, resultC, adjResultC, LowDisHigh);
 
                                 ctr.Temp = (int)adjLowTempHigh;
-                                ctr.pH = (int)adjLowDisHigh;
+                                ctr.pH = (int)adjHighpHLow;
                                 ctr.Cl = (int)LowDisLow;
                                 if (getCTValue(ref ctr)) resultC = ctr.CT;
                                 ctr.Temp = (int)adjLowTempHigh;
-                                ctr.pH = (int)adjLowDisHigh;
+                                ctr.pH = (int)adjHighpHLow;
                                 ctr.Cl = (int)adjLowDisLow;
                                 if (getCTValue(ref ctr)) adjResultC = ctr.CT;
 
                                 adjResultE = Interpolate(LowDisLow, adjLowDisLow, resultC, adjResultC, LowDisHigh);
 
-                                adjResultH = Interpolate(HighpHLow, adjLowDisHigh, resultE, adjResultE, HighpHHigh);
+                                adjResultH = Interpolate(HighpHLow, adjHighpHLow, resultE, adjResultE, HighpHHigh);
 
 
                                 // ctr.LI still holds the rounded-up LI key. If the input is
@@ -474,16 +473,16 @@ namespace ZendeLia
                                     resultE = Interpolate(LowDisLow, adjLowDisLow, resultC, adjResultC, LowDisHigh);
 
                                     ctr.Temp = (int)LowTempLow;
-                                    ctr.pH = (int)adjLowDisHigh;
+                                    ctr.pH = (int)adjHighpHLow;
                                     ctr.Cl = (int)LowDisLow;
                                     if (getCTValue(ref ctr)) resultC = ctr.CT;
                                     ctr.Temp = (int)LowTempLow;
-                                    ctr.pH = (int)adjLowDisHigh;
+                                    ctr.pH = (int)adjHighpHLow;
                                     ctr.Cl = (int)adjLowDisLow;
                                     if (getCTValue(ref ctr)) adjResultC = ctr.CT;
 
                                     adjResultE = Interpolate(LowDisLow, adjLowDisLow, resultC, adjResultC, LowDisHigh);
-                                    resultH = Interpolate(HighpHLow, adjLowDisHigh, resultE, adjResultE, HighpHHigh);
+                                    resultH = Interpolate(HighpHLow, adjHighpHLow, resultE, adjResultE, HighpHHigh);
 
                                     ctr.Temp = (int)adjLowTempHigh;
                                     ctr.pH = (int)HighpHLow;
@@ -497,16 +496,16 @@ namespace ZendeLia
                                     resultE = Interpolate(LowDisLow, adjLowDisLow, resultC, adjResultC, LowDisHigh);
 
                                     ctr.Temp = (int)adjLowTempHigh;
-                                    ctr.pH = (int)adjLowDisHigh;
+                                    ctr.pH = (int)adjHighpHLow;
                                     ctr.Cl = (int)LowDisLow;
                                     if (getCTValue(ref ctr)) resultC = ctr.CT;
                                     ctr.Temp = (int)adjLowTempHigh;
-                                    ctr.pH = (int)adjLowDisHigh;
+                                    ctr.pH = (int)adjHighpHLow;
                                     ctr.Cl = (int)adjLowDisLow;
                                     if (getCTValue(ref ctr)) adjResultC = ctr.CT;
 
                                     adjResultE = Interpolate(LowDisLow, adjLowDisLow, resultC, adjResultC, LowDisHigh);
-                                    adjResultH = Interpolate(HighpHLow, adjLowDisHigh, resultE, adjResultE, HighpHHigh);
+                                    adjResultH = Interpolate(HighpHLow, adjHighpHLow, resultE, adjResultE, HighpHHigh);
 
                                     adjResultUL = Interpolate(LowTempLow, adjLowTempHigh, resultH, adjResultH, LowTempHigh);
 
