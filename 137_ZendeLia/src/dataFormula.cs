@@ -178,11 +178,11 @@ namespace ZendeLia
                     // Stock rows start two above the current highest Sort and step by 2, keeping
                     // an odd gap between them; e.g. MAX(Sort)=10 gives stock rows 12, 14, 16. With
                     // no facility rows ISNULL makes the first one 2.
-                    int q = sql.ReadInt(dataFacility.FacilitySql("SELECT ISNULL(MAX(Sort),0)+2 FROM \"" + TableName + "\"", FacName, sql));
+                    int nextSort = sql.ReadInt(dataFacility.FacilitySql("SELECT ISNULL(MAX(Sort),0)+2 FROM \"" + TableName + "\"", FacName, sql));
                     foreach (DataRow row in dtItems.Rows)
                     {
                         DataRow rNew = dt.NewRow();
-                        rNew["Sort"] = q;
+                        rNew["Sort"] = nextSort;
                         // An empty FacName, empty FormulaText and Security 0x0001 mark appended
                         // rows as shown but not editable, since grid_FetchCellProperties locks any
                         // row without the AddEdit flag.
@@ -194,18 +194,18 @@ namespace ZendeLia
                         rNew["AssocLPCount"] = 0;
                         rNew["Security"] = 0x0001;
                         dt.Rows.Add(rNew);
-                        q += 2;
+                        nextSort += 2;
                     }
                 }
                 // Chart formula names and texts are read from two parallel arrays indexed by the
                 // same i, so both must keep the same length and order.
                 if (IncludedType == IncludeFormulaType.GraphStockFormulas)
                 {
-                    int q = sql.ReadInt(dataFacility.FacilitySql("SELECT ISNULL(MAX(Sort),0)+2 FROM \"" + TableName + "\"", FacName, sql));
+                    int nextSort = sql.ReadInt(dataFacility.FacilitySql("SELECT ISNULL(MAX(Sort),0)+2 FROM \"" + TableName + "\"", FacName, sql));
                     for (int i = 0; i < GlobalVars.ChartStockFormulaNames.Length; i++)
                     {
                         DataRow rNew = dt.NewRow();
-                        rNew["Sort"] = q;
+                        rNew["Sort"] = nextSort;
                         rNew["FacName"] = "";
                         rNew["FormulaName"] = GlobalVars.ChartStockFormulaNames[i];
                         rNew["FormulaText"] = "";
@@ -214,7 +214,7 @@ namespace ZendeLia
                         rNew["AssocLPCount"] = 0;
                         rNew["Security"] = 0x0001;
                         dt.Rows.Add(rNew);
-                        q += 2;
+                        nextSort += 2;
                     }
                 }
             }
