@@ -388,10 +388,10 @@ namespace ZendeLia
                 {
                     if (grid.ZendeLia_SelectedRows.Count > 0)
                     {
-                        string FacDir = (grid.ZendeLia_SelectedRows[0] as DataRowView)["FacName"] as string;
+                        string facName = (grid.ZendeLia_SelectedRows[0] as DataRowView)["FacName"] as string;
                         // The calc order button follows Calculate permission of the first selected
                         // row's facility only.
-                        grid.AttachedNavigator.Items["btnCalcOrder"].Enabled = (dataUserSecurity.GetSecurityType(FacDir, SecuritySection.Calculate) >= SecurityType.AddEdit);
+                        grid.AttachedNavigator.Items["btnCalcOrder"].Enabled = (dataUserSecurity.GetSecurityType(facName, SecuritySection.Calculate) >= SecurityType.AddEdit);
                     }
                     else
                         grid.AttachedNavigator.Items["btnCalcOrder"].Enabled = false;
