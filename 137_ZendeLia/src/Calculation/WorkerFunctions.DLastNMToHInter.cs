@@ -11,12 +11,12 @@ namespace ZendeLia.Calculation
         private static void wD_LASTNM(Function func)
         {
             func.funcState = Function.State.Evaluated;
-            Dictionary<string, TypedData> dictionary = func.Formula.Data;
+            Dictionary<string, TypedData> data = func.Formula.Data;
             List<Parameter> parameters = func.Parameters;
 
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 5)
                 {
                     dataFormula.Context context = func.Context[domainDate];
@@ -30,11 +30,11 @@ namespace ZendeLia.Calculation
                     // must be zero, so only midnight-stamped entries count. The stamp must be no
                     // later than the context time. A key shorter than 12 characters, or with a
                     // non-digit tail, makes Parse or Substring throw.
-                    func.TDAKeys = ((from x in dictionary.Keys
+                    func.TDAKeys = ((from x in data.Keys
                                      where x.Contains(LPstr)
                                            && int.Parse(x.Substring(x.Length - 4, 4)) == 0
                                            && long.Parse(x.Substring(x.Length - 12, 12)) <= long.Parse(tStart)
-                                           && AllowedTypes.Contains((int)dictionary[x].Type)
+                                           && AllowedTypes.Contains((int)data[x].Type)
                                      orderby x.Substring(x.Length - 12, 12) descending
                                      select x).Take(parameters[3].Value(domainDate).ToInt32())).ToList();
 
@@ -61,30 +61,30 @@ namespace ZendeLia.Calculation
                         }
                         // Both branches compute the median the same way. They differ only in the
                         // Disposition and AssociatedContext set on the shared context just above.
-                        typedData = new TypedDataArray(dataData.Range.Custom, context, true, true, func).Median();
+                        result = new TypedDataArray(dataData.Range.Custom, context, true, true, func).Median();
                     }
                     else
                     {
-                        typedData = (new TypedDataArray(dataData.Range.Custom, context, true, true, func).Median());
+                        result = (new TypedDataArray(dataData.Range.Custom, context, true, true, func).Median());
                     }
                 }
                 else
                 {
-                    typedData = (TypedData.Blank);
+                    result = (TypedData.Blank);
                 }
-                func.Value.Add(domainDate, typedData);
+                func.Value.Add(domainDate, result);
             }
         }
 
         private static void wD_LASTNN(Function func)
         {
             func.funcState = Function.State.Evaluated;
-            var dictionary = func.Formula.Data;
+            var data = func.Formula.Data;
             var parameters = func.Parameters;
 
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 6)
                 {
                     dataFormula.Context context = func.Context[domainDate];
@@ -96,11 +96,11 @@ namespace ZendeLia.Calculation
                     // Same latest-N midnight key selection as D_LASTNM. Parameter 3 is the sample
                     // count, parameter 4 picks the position within those samples, and parameter 5
                     // switches loading mode.
-                    func.TDAKeys = ((from x in dictionary.Keys
+                    func.TDAKeys = ((from x in data.Keys
                                      where x.Contains(LPstr)
                                            && int.Parse(x.Substring(x.Length - 4, 4)) == 0
                                            && long.Parse(x.Substring(x.Length - 12, 12)) <= long.Parse(tStart)
-                                           && AllowedTypes.Contains((int)dictionary[x].Type)
+                                           && AllowedTypes.Contains((int)data[x].Type)
                                      orderby x.Substring(x.Length - 12, 12) descending
                                      select x).Take(parameters[3].Value(domainDate).ToInt32()).ToList());
 
@@ -119,31 +119,31 @@ namespace ZendeLia.Calculation
                                 context.AssociatedContext.Multiplier *= VarFlow;
                             }
                         }
-                        typedData = new TypedDataArray(dataData.Range.Custom, context, true, true, func).Nth(parameters[4].Value(domainDate).ToInt32());
+                        result = new TypedDataArray(dataData.Range.Custom, context, true, true, func).Nth(parameters[4].Value(domainDate).ToInt32());
                     }
                     else
                     {
-                        typedData = (new TypedDataArray(dataData.Range.Custom, context, true, true, func).Nth(parameters[4].Value(domainDate).ToInt32()));
+                        result = (new TypedDataArray(dataData.Range.Custom, context, true, true, func).Nth(parameters[4].Value(domainDate).ToInt32()));
                     }
 
                 }
                 else
                 {
-                    typedData = (TypedData.Blank);
+                    result = (TypedData.Blank);
                 }
-                func.Value.Add(domainDate, typedData);
+                func.Value.Add(domainDate, result);
             }
         }
 
         private static void wD_LASTNP(Function func)
         {
             func.funcState = Function.State.Evaluated;
-            var dictionary = func.Formula.Data;
+            var data = func.Formula.Data;
             var parameters = func.Parameters;
 
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 6)
                 {
                     dataFormula.Context context = func.Context[domainDate];
@@ -154,11 +154,11 @@ namespace ZendeLia.Calculation
 
                     // Same latest-N midnight key selection as D_LASTNM. Parameter 4 is passed as a
                     // double percentile, and parameter 5 switches loading mode.
-                    func.TDAKeys = ((from x in dictionary.Keys
+                    func.TDAKeys = ((from x in data.Keys
                                      where x.Contains(LPstr)
                                            && int.Parse(x.Substring(x.Length - 4, 4)) == 0
                                            && long.Parse(x.Substring(x.Length - 12, 12)) <= long.Parse(tStart)
-                                           && AllowedTypes.Contains((int)dictionary[x].Type)
+                                           && AllowedTypes.Contains((int)data[x].Type)
                                      orderby x.Substring(x.Length - 12, 12) descending
                                      select x).Take(parameters[3].Value(domainDate).ToInt32()).ToList());
 
@@ -177,19 +177,19 @@ namespace ZendeLia.Calculation
                                 context.AssociatedContext.Multiplier *= VarFlow;
                             }
                         }
-                        typedData = new TypedDataArray(dataData.Range.Custom, context, true, true, func).Percentile(parameters[4].Value(domainDate).ToDouble());
+                        result = new TypedDataArray(dataData.Range.Custom, context, true, true, func).Percentile(parameters[4].Value(domainDate).ToDouble());
                     }
                     else
                     {
-                        typedData = (new TypedDataArray(dataData.Range.Custom, context, true, true, func).Percentile(parameters[4].Value(domainDate).ToDouble()));
+                        result = (new TypedDataArray(dataData.Range.Custom, context, true, true, func).Percentile(parameters[4].Value(domainDate).ToDouble()));
                     }
 
                 }
                 else
                 {
-                    typedData = (TypedData.Blank);
+                    result = (TypedData.Blank);
                 }
-                func.Value.Add(domainDate, typedData);
+                func.Value.Add(domainDate, result);
             }
         }
 
@@ -200,48 +200,48 @@ namespace ZendeLia.Calculation
             // The flow context comes from a copy of the first domain date's context only, so every
             // date uses the same facility and location for flow. The companion context from
             // loading mode is preferred when present.
-            dataFormula.Context context1 = new dataFormula.Context(func.Context[func.Formula.DomainDates[0]]);
-            dataFormula.Context context2;
-            if (context1.AssociatedContext != null)
-                context2 = context1.AssociatedContext;
+            dataFormula.Context firstContext = new dataFormula.Context(func.Context[func.Formula.DomainDates[0]]);
+            dataFormula.Context flowContext;
+            if (firstContext.AssociatedContext != null)
+                flowContext = firstContext.AssociatedContext;
             else
-                context2 = context1;
+                flowContext = firstContext;
             // Flow is evaluated once for all dates, at each context's DateTime rather than at the
             // domain date. This avoids running one flow formula per date.
-            Formula formula = new Formula("D_FLOW(LP(~,~),0,0)", func.Formula.DateRange.BeginDate, func.Formula.DateRange.EndDate, context2);
+            Formula formula = new Formula("D_FLOW(LP(~,~),0,0)", func.Formula.DateRange.BeginDate, func.Formula.DateRange.EndDate, flowContext);
             formula.DomainDates.Clear();
             foreach (DateTime domainDate in func.Formula.DomainDates)
                 formula.DomainDates.Add(func.Context[domainDate].DateTime);
             formula.Run();
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (parameters.Count == 5)
                 {
-                    dataFormula.Context context3 = func.Context[domainDate];
-                    double num1 = 1.0;
+                    dataFormula.Context context = func.Context[domainDate];
+                    double factor = 1.0;
                     // Unit code 1 or 2 scales by a fixed factor. Any other code leaves the factor
                     // at 1.0.
                     switch (parameters[4].Value(domainDate).ToInt32())
                     {
                         case 1:
-                            num1 *= dataFormula.DLbToKg;
+                            factor *= dataFormula.DLbToKg;
                             break;
                         case 2:
-                            num1 *= 453.87290167865706;
+                            factor *= 453.87290167865706;
                             break;
                     }
-                    TypedData typedData1 = formula.Value(context3.DateTime);
-                    double num2;
+                    TypedData flow = formula.Value(context.DateTime);
+                    double concentration;
                     // The concentration factor applies only when LPConc reports one. Example: unit
                     // code 0 and concentration 2 give flow × parameter 0 × 8.34 × 2.
-                    if (dataFormula.LPConc(context3, out num2))
-                        num1 *= num2;
-                    typedData = (typedData1 * parameters[0].Value(context3.DateTime) * 8.34 * num1);
+                    if (dataFormula.LPConc(context, out concentration))
+                        factor *= concentration;
+                    result = (flow * parameters[0].Value(context.DateTime) * 8.34 * factor);
                 }
                 else
-                    typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                    result = TypedData.Blank;
+                func.Value.Add(domainDate, result);
             }
         }
 
@@ -250,7 +250,7 @@ namespace ZendeLia.Calculation
             func.funcState = Function.State.Evaluated;
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 4)
                 {
                     // The day offset in parameter 1 is cast to int, so 1.9 shifts by one day. The
@@ -261,11 +261,11 @@ namespace ZendeLia.Calculation
                     TypedData currentValue = typedData1;
                     TypedData formula = func.Parameters[2].Value(domainDate);
                     TypedData mf = func.Parameters[3].Value(domainDate);
-                    typedData = dataFormula.MeterReading(previousValue, currentValue, formula, mf);
+                    result = dataFormula.MeterReading(previousValue, currentValue, formula, mf);
                 }
                 else
-                    typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                    result = TypedData.Blank;
+                func.Value.Add(domainDate, result);
             }
         }
 
@@ -274,7 +274,7 @@ namespace ZendeLia.Calculation
             // Finished is set before evaluation, and results go into the first function in the
             // list rather than into func itself.
             func.Formula.Finished = true;
-            Function function = func.Formula.FunctionList[0];
+            Function firstFunction = func.Formula.FunctionList[0];
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
                 // The formula's single context object is reused and its DateTime changed on every
@@ -284,8 +284,8 @@ namespace ZendeLia.Calculation
                 TypedData td = dataFormula.GetValue(func.Formula.Expression, context, false, false, false);
                 // Dates that already hold a value keep it. Adding them again would throw on the
                 // duplicate key.
-                if (!function.Value.Keys.Contains(domainDate))
-                    function.Value.Add(domainDate, td);
+                if (!firstFunction.Value.Keys.Contains(domainDate))
+                    firstFunction.Value.Add(domainDate, td);
             }
         }
 
@@ -307,17 +307,17 @@ namespace ZendeLia.Calculation
             func.funcState = Function.State.Evaluated;
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 1)
                 {
-                    TypedData typedData1 = func.Parameters[0].Value(domainDate);
+                    TypedData offset = func.Parameters[0].Value(domainDate);
                     // A blank, non-numeric or zero offset gives the day of the unshifted date. The
                     // offset is truncated to whole days, so -1.5 shifts back one day.
-                    typedData = typedData1.IsNumeric() && typedData1.Value != new double() ? new TypedData((double)domainDate.AddDays((double)(int)typedData1.Value).Day) : new TypedData((double)domainDate.Day);
+                    result = offset.IsNumeric() && offset.Value != new double() ? new TypedData((double)domainDate.AddDays((double)(int)offset.Value).Day) : new TypedData((double)domainDate.Day);
                 }
                 else
-                    typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                    result = TypedData.Blank;
+                func.Value.Add(domainDate, result);
             }
         }
 
@@ -326,17 +326,17 @@ namespace ZendeLia.Calculation
             func.funcState = Function.State.Evaluated;
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 1)
                 {
-                    TypedData typedData1 = func.Parameters[0].Value(domainDate);
+                    TypedData offset = func.Parameters[0].Value(domainDate);
                     // DayOfWeek numbers Sunday as 0, so adding 1 maps Sunday to 1 and Saturday to
                     // 7.
-                    typedData = typedData1.IsNumeric() && typedData1.Value != new double() ? new TypedData((double)((int)domainDate.AddDays((double)(int)typedData1.Value).DayOfWeek + 1)) : new TypedData((double)((int)domainDate.DayOfWeek + 1));
+                    result = offset.IsNumeric() && offset.Value != new double() ? new TypedData((double)((int)domainDate.AddDays((double)(int)offset.Value).DayOfWeek + 1)) : new TypedData((double)((int)domainDate.DayOfWeek + 1));
                 }
                 else
-                    typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                    result = TypedData.Blank;
+                func.Value.Add(domainDate, result);
             }
         }
 
@@ -345,16 +345,16 @@ namespace ZendeLia.Calculation
             func.funcState = Function.State.Evaluated;
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 1)
                 {
-                    TypedData typedData1 = func.Parameters[0].Value(domainDate);
+                    TypedData offset = func.Parameters[0].Value(domainDate);
                     // Shifting can cross a year boundary: Dec 31 with offset 1 gives day 1.
-                    typedData = typedData1.IsNumeric() && typedData1.Value != new double() ? new TypedData((double)domainDate.AddDays((double)(int)typedData1.Value).DayOfYear) : new TypedData((double)domainDate.DayOfYear);
+                    result = offset.IsNumeric() && offset.Value != new double() ? new TypedData((double)domainDate.AddDays((double)(int)offset.Value).DayOfYear) : new TypedData((double)domainDate.DayOfYear);
                 }
                 else
-                    typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                    result = TypedData.Blank;
+                func.Value.Add(domainDate, result);
             }
         }
 
@@ -364,23 +364,23 @@ namespace ZendeLia.Calculation
             List<Parameter> parameters = func.Parameters;
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData sum;
                 if (func.Parameters.Count == 8)
                 {
-                    int num = parameters[3].Value(domainDate).ToInt32();
-                    // SplitFlag can rewrite num through ref. Its result chooses period limits when
+                    int options = parameters[3].Value(domainDate).ToInt32();
+                    // SplitFlag can rewrite options through ref. Its result chooses period limits when
                     // true and date limits when false.
-                    bool flag = !dataFormula.SplitFlag(ref num, 4);
+                    bool aboveLimit = !dataFormula.SplitFlag(ref options, 4);
                     dataFormula.Context context = func.Context[domainDate];
                     TypedDataArray result = new TypedDataArray(dataData.Range.Unknown, context, false, true, func);
                     // Normalize runs before limiting so that the sum sees values already
                     // normalized by the context's data method.
                     result.Normalize(context.DataMethod);
-                    typedData = result.ToArrayLimit(parameters[6].Value(domainDate), flag ? TypedDataArray.LimitType.Max : TypedDataArray.LimitType.Min).Sum();
+                    sum = result.ToArrayLimit(parameters[6].Value(domainDate), aboveLimit ? TypedDataArray.LimitType.Max : TypedDataArray.LimitType.Min).Sum();
                 }
                 else
-                    typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                    sum = TypedData.Blank;
+                func.Value.Add(domainDate, sum);
             }
         }
 
@@ -389,16 +389,16 @@ namespace ZendeLia.Calculation
             func.funcState = Function.State.Evaluated;
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 2)
                 {
-                    TypedData typedData1 = func.Parameters[0].Value(domainDate);
-                    TypedData typedData2 = func.Parameters[1].Value(domainDate);
-                    typedData = new TypedData(typedData1 == typedData2);
+                    TypedData left = func.Parameters[0].Value(domainDate);
+                    TypedData right = func.Parameters[1].Value(domainDate);
+                    result = new TypedData(left == right);
                 }
                 else
-                    typedData = new TypedData(0.0);
-                func.Value.Add(domainDate, typedData);
+                    result = new TypedData(0.0);
+                func.Value.Add(domainDate, result);
             }
         }
 
@@ -406,17 +406,17 @@ namespace ZendeLia.Calculation
         {
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 1)
                 {
-                    TypedData typedData1 = func.Parameters[0].Value(domainDate);
+                    TypedData exponent = func.Parameters[0].Value(domainDate);
                     // Inputs at or above ln(double.MaxValue), about 709.78, would overflow Exp, so
                     // they give blank. Negative inputs pass and approach 0.
-                    typedData = typedData1.IsNumeric() && typedData1.Value < Math.Log(double.MaxValue) ? new TypedData(Math.Exp(typedData1.Value), typedData1.Type) : TypedData.Blank;
+                    result = exponent.IsNumeric() && exponent.Value < Math.Log(double.MaxValue) ? new TypedData(Math.Exp(exponent.Value), exponent.Type) : TypedData.Blank;
                 }
                 else
-                    typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                    result = TypedData.Blank;
+                func.Value.Add(domainDate, result);
             }
             func.funcState = Function.State.Evaluated;
         }
@@ -425,27 +425,27 @@ namespace ZendeLia.Calculation
         {
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 1)
                 {
-                    TypedData typedData1 = func.Parameters[0].Value(domainDate);
+                    TypedData input = func.Parameters[0].Value(domainDate);
                     // 170! (about 7.3e306) still fits in a double, while 171! would overflow; the
                     // bound is strictly below 170, so 169! is the largest computed. Fractional
                     // inputs stop at the whole part (4.5 gives 24), and values below 2, negatives
                     // included, give 1.
-                    if (typedData1.IsNumeric() && typedData1.Value < 170.0)
+                    if (input.IsNumeric() && input.Value < 170.0)
                     {
-                        double num = 1.0;
-                        for (double index = 2.0; index <= typedData1.Value; ++index)
-                            num *= index;
-                        typedData = new TypedData(num, typedData1.Type);
+                        double factorial = 1.0;
+                        for (double index = 2.0; index <= input.Value; ++index)
+                            factorial *= index;
+                        result = new TypedData(factorial, input.Type);
                     }
                     else
-                        typedData = TypedData.Blank;
+                        result = TypedData.Blank;
                 }
                 else
-                    typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                    result = TypedData.Blank;
+                func.Value.Add(domainDate, result);
             }
             func.funcState = Function.State.Evaluated;
         }
@@ -457,17 +457,17 @@ namespace ZendeLia.Calculation
             {
                 // Parameters are tried in order and the first non-blank wins. With no parameters,
                 // or all blank, the result is blank.
-                TypedData typedData = TypedData.Blank;
+                TypedData result = TypedData.Blank;
                 foreach (Parameter parameter in func.Parameters)
                 {
-                    TypedData typedData1 = parameter.Value(domainDate);
-                    if (!typedData1.IsBlank())
+                    TypedData value = parameter.Value(domainDate);
+                    if (!value.IsBlank())
                     {
-                        typedData = typedData1;
+                        result = value;
                         break;
                     }
                 }
-                func.Value.Add(domainDate, typedData);
+                func.Value.Add(domainDate, result);
             }
         }
 
@@ -475,17 +475,17 @@ namespace ZendeLia.Calculation
         {
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 1)
                 {
-                    TypedData typedData1 = func.Parameters[0].Value(domainDate);
+                    TypedData input = func.Parameters[0].Value(domainDate);
                     // Truncate works toward zero, so the fraction keeps the input's sign: -2.75
                     // gives -0.75.
-                    typedData = typedData1.IsNumeric() ? new TypedData(typedData1.Value - Math.Truncate(typedData1.Value), typedData1.Type) : TypedData.Blank;
+                    result = input.IsNumeric() ? new TypedData(input.Value - Math.Truncate(input.Value), input.Type) : TypedData.Blank;
                 }
                 else
-                    typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                    result = TypedData.Blank;
+                func.Value.Add(domainDate, result);
             }
             func.funcState = Function.State.Evaluated;
         }
@@ -495,16 +495,16 @@ namespace ZendeLia.Calculation
             func.funcState = Function.State.Evaluated;
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Parameters.Count == 2)
                 {
-                    TypedData typedData1 = func.Parameters[0].Value(domainDate);
-                    TypedData typedData2 = func.Parameters[1].Value(domainDate);
-                    typedData = new TypedData(typedData1 > typedData2);
+                    TypedData left = func.Parameters[0].Value(domainDate);
+                    TypedData right = func.Parameters[1].Value(domainDate);
+                    result = new TypedData(left > right);
                 }
                 else
-                    typedData = new TypedData(0.0);
-                func.Value.Add(domainDate, typedData);
+                    result = new TypedData(0.0);
+                func.Value.Add(domainDate, result);
             }
         }
 
@@ -513,24 +513,24 @@ namespace ZendeLia.Calculation
             func.funcState = Function.State.Evaluated;
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (func.Context.ContainsKey(domainDate))
                 {
                     TypedDataArray tda = new TypedDataArray(dataData.Range.Hourly, func.Context[domainDate], true, true, func);
-                    typedData = tda.Avg();
+                    result = tda.Avg();
                     // Any TNTC item marks the average. A blank or TNTC average becomes the TNTC
                     // code. A numeric average keeps its value but gains the greater-than flag.
                     // Without TNTC, the type is recast by the context's data method.
                     if (tda.Any(x => x.IsTNTC()))
                     {
-                        if (typedData.IsBlank() || typedData.IsTNTC()) typedData = new TypedData("TNTC", TypedData.DataType.AlphaCode);
-                        else typedData = new TypedData(typedData.Value, (typedData.Type.ToResultType() | TypedData.ResultType.GreaterThan).ToDataType());
+                        if (result.IsBlank() || result.IsTNTC()) result = new TypedData("TNTC", TypedData.DataType.AlphaCode);
+                        else result = new TypedData(result.Value, (result.Type.ToResultType() | TypedData.ResultType.GreaterThan).ToDataType());
                     }
-                    else typedData = new TypedData(typedData.Value, typedData.Type.ToResultType().ToDataType(func.Context[domainDate].DataMethod));
+                    else result = new TypedData(result.Value, result.Type.ToResultType().ToDataType(func.Context[domainDate].DataMethod));
                 }
 
-                else typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                else result = TypedData.Blank;
+                func.Value.Add(domainDate, result);
             }
         }
 
@@ -544,96 +544,96 @@ namespace ZendeLia.Calculation
             }
             else
             {
-                Formula formula1 = new Formula(func.Parameters[1].Expression, func.Formula.DateRange.BeginDate, func.Formula.DateRange.Intervals[0].EndDate, func.Context[func.Formula.DateRange.BeginDate]);
-                formula1.DomainDates.Clear();
-                Dictionary<DateTime, List<dataFormula.Context>> dictionary = new Dictionary<DateTime, List<dataFormula.Context>>();
+                Formula stepFormula = new Formula(func.Parameters[1].Expression, func.Formula.DateRange.BeginDate, func.Formula.DateRange.Intervals[0].EndDate, func.Context[func.Formula.DateRange.BeginDate]);
+                stepFormula.DomainDates.Clear();
+                Dictionary<DateTime, List<dataFormula.Context>> subContexts = new Dictionary<DateTime, List<dataFormula.Context>>();
                 foreach (DateTime domainDate in func.Formula.DomainDates)
                 {
-                    dictionary[domainDate] = new List<dataFormula.Context>();
+                    subContexts[domainDate] = new List<dataFormula.Context>();
                     List<Parameter> parameters = func.Parameters;
-                    dataFormula.Context context1 = func.Context[domainDate];
-                    int num1 = -1;
+                    dataFormula.Context dateContext = func.Context[domainDate];
+                    int stepMinutes = -1;
                     // Interval code 0 takes every hourly source timestamp. Codes 1 to 6 step by
                     // 60, 30, 15, 10, 5 or 1 minutes. Any other code leaves -1, which adds no
                     // sub-contexts for that date.
                     switch (parameters[3].Value(domainDate).ToInt32())
                     {
                         case 0:
-                            num1 = 0;
+                            stepMinutes = 0;
                             break;
                         case 1:
-                            num1 = 60;
+                            stepMinutes = 60;
                             break;
                         case 2:
-                            num1 = 30;
+                            stepMinutes = 30;
                             break;
                         case 3:
-                            num1 = 15;
+                            stepMinutes = 15;
                             break;
                         case 4:
-                            num1 = 10;
+                            stepMinutes = 10;
                             break;
                         case 5:
-                            num1 = 5;
+                            stepMinutes = 5;
                             break;
                         case 6:
-                            num1 = 1;
+                            stepMinutes = 1;
                             break;
                     }
                     // Each sub-context keeps the original window width. Example: a 60-minute
                     // window gives PriorTo = DateTime + 60 minutes for every step.
-                    TimeSpan timeSpan = context1.PriorTo - context1.DateTime;
+                    TimeSpan timeSpan = dateContext.PriorTo - dateContext.DateTime;
                     int totalMinutes = (int)timeSpan.TotalMinutes;
-                    dataFormula.Context context2 = new dataFormula.Context(context1);
-                    if (num1 == 0)
+                    dataFormula.Context stepContext = new dataFormula.Context(dateContext);
+                    if (stepMinutes == 0)
                     {
-                        foreach (TypedData typedData in new TypedDataArray(dataData.Range.Hourly, context1, true, true, func))
+                        foreach (TypedData hourlyValue in new TypedDataArray(dataData.Range.Hourly, dateContext, true, true, func))
                         {
-                            if (typedData.Source.HasDateTime)
+                            if (hourlyValue.Source.HasDateTime)
                             {
-                                context2.DateTime = typedData.Source.DateTime;
-                                context2.PriorTo = typedData.Source.DateTime.AddMinutes((double)totalMinutes);
-                                dictionary[domainDate].Add(new dataFormula.Context(context2));
+                                stepContext.DateTime = hourlyValue.Source.DateTime;
+                                stepContext.PriorTo = hourlyValue.Source.DateTime.AddMinutes((double)totalMinutes);
+                                subContexts[domainDate].Add(new dataFormula.Context(stepContext));
                             }
                         }
                     }
-                    else if (num1 > 0)
+                    else if (stepMinutes > 0)
                     {
                         // Stepping starts one minute before the end of the first step. Example: a
                         // 60-minute step from 00:00 yields 00:59, 01:59 and so on, while still
                         // before PriorTo.
-                        context2.DateTime = context2.DateTime.AddMinutes((double)(num1 - 1));
-                        while (context2.DateTime < context1.PriorTo)
+                        stepContext.DateTime = stepContext.DateTime.AddMinutes((double)(stepMinutes - 1));
+                        while (stepContext.DateTime < dateContext.PriorTo)
                         {
-                            context2.PriorTo = context2.DateTime.AddMinutes((double)totalMinutes);
-                            dictionary[domainDate].Add(new dataFormula.Context(context2));
-                            context2.DateTime = context2.DateTime.AddMinutes((double)num1);
+                            stepContext.PriorTo = stepContext.DateTime.AddMinutes((double)totalMinutes);
+                            subContexts[domainDate].Add(new dataFormula.Context(stepContext));
+                            stepContext.DateTime = stepContext.DateTime.AddMinutes((double)stepMinutes);
                         }
                     }
                 }
                 foreach (DateTime domainDate in func.Formula.DomainDates)
                 {
-                    foreach (dataFormula.Context context in dictionary[domainDate])
-                        formula1.DomainDates.Add(context.DateTime);
+                    foreach (dataFormula.Context context in subContexts[domainDate])
+                        stepFormula.DomainDates.Add(context.DateTime);
                 }
                 // The expression runs once over every sub-context time of all dates together.
-                formula1.Run();
-                TypedDataArray typedDataArray = new TypedDataArray();
+                stepFormula.Run();
+                TypedDataArray stepValues = new TypedDataArray();
                 // Values are gathered in the same date order and sub-context order as the
                 // DomainDates were filled, so the running index below lines up with each date's
                 // own sub-contexts.
                 foreach (DateTime domainDate in func.Formula.DomainDates)
                 {
-                    foreach (dataFormula.Context context in dictionary[domainDate])
-                        typedDataArray.Add(formula1.Value(context.DateTime).WithSource(context.DataSource));
+                    foreach (dataFormula.Context context in subContexts[domainDate])
+                        stepValues.Add(stepFormula.Value(context.DateTime).WithSource(context.DataSource));
                 }
                 int index = 0;
                 foreach (DateTime domainDate in func.Formula.DomainDates)
                 {
                     TypedDataArray result = new TypedDataArray(func.Formula.Context);
-                    foreach (dataFormula.Context context in dictionary[domainDate])
+                    foreach (dataFormula.Context context in subContexts[domainDate])
                     {
-                        result.Add(typedDataArray[index]);
+                        result.Add(stepValues[index]);
                         ++index;
                     }
                     // Each date's values are saved over that date's window before anything is read
@@ -643,17 +643,17 @@ namespace ZendeLia.Calculation
                 // Domain dates are cut to midnight only after saving, then the saved values are
                 // re-read through H_VAL. Two contexts falling on the same day would add a
                 // duplicate key and throw.
-                for (int index1 = 0; index1 < func.Formula.DomainDates.Count; ++index1)
-                    func.Formula.DomainDates[index1] = func.Formula.DomainDates[index1].Date;
-                Formula formula2 = new Formula("H_VAL(LP(~,~),0)", func.Formula.DateRange.BeginDate, func.Formula.DateRange.EndDate, func.Formula.Context);
-                formula2.DomainDates.Clear();
+                for (int i = 0; i < func.Formula.DomainDates.Count; ++i)
+                    func.Formula.DomainDates[i] = func.Formula.DomainDates[i].Date;
+                Formula readBackFormula = new Formula("H_VAL(LP(~,~),0)", func.Formula.DateRange.BeginDate, func.Formula.DateRange.EndDate, func.Formula.Context);
+                readBackFormula.DomainDates.Clear();
                 foreach (DateTime domainDate in func.Formula.DomainDates)
-                    formula2.DomainDates.Add(func.Context[domainDate].DateTime.Date);
-                formula2.Run();
+                    readBackFormula.DomainDates.Add(func.Context[domainDate].DateTime.Date);
+                readBackFormula.Run();
                 foreach (DateTime domainDate in func.Formula.DomainDates)
                 {
-                    TypedData typedData = formula2.Value(func.Context[domainDate].DateTime.Date);
-                    func.Value.Add(func.Context[domainDate].DateTime.Date, typedData);
+                    TypedData value = readBackFormula.Value(func.Context[domainDate].DateTime.Date);
+                    func.Value.Add(func.Context[domainDate].DateTime.Date, value);
                 }
             }
         }
@@ -675,9 +675,9 @@ namespace ZendeLia.Calculation
                     func.ParametersToList(domainDate);
                     TypedDataArray source = new TypedDataArray(dataData.Range.Hourly, context, true, true, func);
                     TypedDataArray operand = new TypedDataArray(dataData.Range.Hourly, context.AssociatedContext, true, true, func);
-                    int num = parameters[3].Value(domainDate).ToInt32();
+                    int functionCode = parameters[3].Value(domainDate).ToInt32();
                     // An undefined function code falls back to Add rather than failing.
-                    TypedDataArray.FuncType functionType = Enum.IsDefined(typeof(TypedDataArray.FuncType), (object)num) ? (TypedDataArray.FuncType)num : TypedDataArray.FuncType.Add;
+                    TypedDataArray.FuncType functionType = Enum.IsDefined(typeof(TypedDataArray.FuncType), (object)functionCode) ? (TypedDataArray.FuncType)functionCode : TypedDataArray.FuncType.Add;
                     source.ApplyFunction((object)operand, functionType);
                     // A failed save is reported but does not stop the loop. The read-back below
                     // then returns whatever is stored.
@@ -693,8 +693,8 @@ namespace ZendeLia.Calculation
                 formula.Run();
                 foreach (DateTime domainDate in func.Formula.DomainDates)
                 {
-                    TypedData typedData = formula.Value(func.Context[domainDate].DateTime);
-                    func.Value.Add(domainDate, typedData);
+                    TypedData value = formula.Value(func.Context[domainDate].DateTime);
+                    func.Value.Add(domainDate, value);
                 }
             }
         }
@@ -703,9 +703,9 @@ namespace ZendeLia.Calculation
         {
             func.funcState = Function.State.Evaluated;
             var parameters = func.Parameters;
-            string str1 = parameters[0].LP.ToFuncString();
+            string lpFuncString = parameters[0].LP.ToFuncString();
             FLP formulaFlp = func.Formula.formulaFLP;
-            dataFormula.Context context1 = new dataFormula.Context(formulaFlp.facility, formulaFlp.location, formulaFlp.parameter, func.Formula.DateRange.BeginDate, TypedData.GenericMethod.Preserve);
+            dataFormula.Context formulaContext = new dataFormula.Context(formulaFlp.facility, formulaFlp.location, formulaFlp.parameter, func.Formula.DateRange.BeginDate, TypedData.GenericMethod.Preserve);
             if (parameters.Count != 5)
             {
                 foreach (DateTime domainDate in func.Formula.DomainDates)
@@ -718,16 +718,16 @@ namespace ZendeLia.Calculation
                     if (parameters.Count == 5)
                     {
                         func.ParametersToList(domainDate);
-                        context1.DateTime = domainDate;
-                        dataFormula.Context context2 = func.Context[domainDate];
-                        TypedDataArray tda = new TypedDataArray(dataData.Range.Hourly, context2, true, true, func);
-                        int num = parameters[3].Value(domainDate).ToInt32();
-                        TypedDataArray.FuncType functionType = Enum.IsDefined(typeof(TypedDataArray.FuncType), (object)num) ? (TypedDataArray.FuncType)num : TypedDataArray.FuncType.Add;
+                        formulaContext.DateTime = domainDate;
+                        dataFormula.Context context = func.Context[domainDate];
+                        TypedDataArray tda = new TypedDataArray(dataData.Range.Hourly, context, true, true, func);
+                        int functionCode = parameters[3].Value(domainDate).ToInt32();
+                        TypedDataArray.FuncType functionType = Enum.IsDefined(typeof(TypedDataArray.FuncType), (object)functionCode) ? (TypedDataArray.FuncType)functionCode : TypedDataArray.FuncType.Add;
                         // Parameter 2 is applied as a single operand to every hourly item. H_COMB
                         // instead combines with a second hourly series.
                         tda.ApplyFunction((object)parameters[2].Value(domainDate), functionType);
-                        if (!tda.SaveItems(context1.DataSource, context2.DateTime, context2.PriorTo))
-                            ErrorHandler.Show(string.Format(Resources.err_DeleteFailed, Resources.grd_Default_Result), context1.DataSource.ToString());
+                        if (!tda.SaveItems(formulaContext.DataSource, context.DateTime, context.PriorTo))
+                            ErrorHandler.Show(string.Format(Resources.err_DeleteFailed, Resources.grd_Default_Result), formulaContext.DataSource.ToString());
                     }
                 }
                 // Values are read back through H_VAL after all saves, so the results reflect what
@@ -739,8 +739,8 @@ namespace ZendeLia.Calculation
                 f.Run();
                 foreach (DateTime domainDate in func.Formula.DomainDates)
                 {
-                    TypedData typedData = f.Value(func.Context[domainDate].DateTime);
-                    func.Value.Add(domainDate, typedData);
+                    TypedData value = f.Value(func.Context[domainDate].DateTime);
+                    func.Value.Add(domainDate, value);
                 }
             }
         }
@@ -749,65 +749,65 @@ namespace ZendeLia.Calculation
         {
             func.funcState = Function.State.Evaluated;
             var parameters = func.Parameters;
-            string str1 = parameters[0].LP.ToFuncString();
+            string lpFuncString = parameters[0].LP.ToFuncString();
             FLP formulaFlp = func.Formula.formulaFLP;
-            dataFormula.Context context1 = new dataFormula.Context(formulaFlp.facility, formulaFlp.location, formulaFlp.parameter, func.Formula.DateRange.BeginDate, TypedData.GenericMethod.Preserve);
-            Dictionary<string, TypedData> dictionary = func.Formula.Data;
+            dataFormula.Context formulaContext = new dataFormula.Context(formulaFlp.facility, formulaFlp.location, formulaFlp.parameter, func.Formula.DateRange.BeginDate, TypedData.GenericMethod.Preserve);
+            Dictionary<string, TypedData> data = func.Formula.Data;
             foreach (DateTime domainDate in func.Formula.DomainDates)
             {
-                TypedData typedData;
+                TypedData result;
                 if (parameters.Count == 3)
                 {
                     func.ParametersToList(domainDate);
-                    dataFormula.Context context2 = func.Context[domainDate];
+                    dataFormula.Context context = func.Context[domainDate];
 
-                    string LPstr = context2.FacName.ToUpper() + "-" + context2.LocName.ToUpper() + "-" + context2.ParName.ToUpper() + "-";
-                    string datestr = context2.DateTime.ToYYYYMMDDHHMM();
+                    string LPstr = context.FacName.ToUpper() + "-" + context.LocName.ToUpper() + "-" + context.ParName.ToUpper() + "-";
+                    string datestr = context.DateTime.ToYYYYMMDDHHMM();
                     int[] AllowedTypes = { (int)TypedData.DataType.Data, (int)TypedData.DataType.LessThan, (int)TypedData.DataType.GreaterThan, (int)TypedData.DataType.NonDetect, (int)TypedData.DataType.Time, (int)TypedData.DataType.Date };
 
                     // Looks for the nearest later neighbour: the first key at or after the
                     // requested time whose last four digits are not zero. So midnight-stamped
                     // entries, which the D_LAST functions use, are left out here.
-                    func.TDAKeys = ((from x in dictionary.Keys
+                    func.TDAKeys = ((from x in data.Keys
                                      where x.Contains(LPstr)
                                            && int.Parse(x.Substring(x.Length - 4, 4)) != 0
                                            && long.Parse(x.Substring(x.Length - 12, 12)) >= long.Parse(datestr)
-                                           && AllowedTypes.Contains((int)dictionary[x].Type)
+                                           && AllowedTypes.Contains((int)data[x].Type)
                                      orderby x.Substring(x.Length - 12, 12)
                                      select x).Take(1)).ToList();
 
                     // TDAKeys is replaced just above, so this Custom-range array has to be built
                     // before TDAKeys is reassigned for the earlier neighbour.
-                    TypedData typedData2 = new TypedDataArray(dataData.Range.Custom, context2, false, false, func).FirstOrDefault();
+                    TypedData laterNeighbour = new TypedDataArray(dataData.Range.Custom, context, false, false, func).FirstOrDefault();
 
-                    if (!typedData2.Source.HasDateTime)
-                        typedData = TypedData.Blank;
-                    else if (context2.DateTime != typedData2.Source.DateTime)
+                    if (!laterNeighbour.Source.HasDateTime)
+                        result = TypedData.Blank;
+                    else if (context.DateTime != laterNeighbour.Source.DateTime)
                     {
                         // Looks for the nearest earlier neighbour: strictly before the requested
                         // time, newest first, at most one key. The strict comparison keeps the
                         // later neighbour found above from being picked again.
-                        func.TDAKeys = ((from x in dictionary.Keys
+                        func.TDAKeys = ((from x in data.Keys
                                          where x.Contains(LPstr)
                                                && int.Parse(x.Substring(x.Length - 4, 4)) != 0
                                                && long.Parse(x.Substring(x.Length - 12, 12)) < long.Parse(datestr)
-                                               && AllowedTypes.Contains((int)dictionary[x].Type)
+                                               && AllowedTypes.Contains((int)data[x].Type)
                                          orderby x.Substring(x.Length - 12, 12) descending
                                          select x).Take(1)).ToList();
 
-                        TypedData typedData3 = new TypedDataArray(dataData.Range.Custom, context2, false, false, func).FirstOrDefault();
+                        TypedData earlierNeighbour = new TypedDataArray(dataData.Range.Custom, context, false, false, func).FirstOrDefault();
 
-                        if (!typedData3.Source.HasDateTime)
-                            typedData = TypedData.Blank;
+                        if (!earlierNeighbour.Source.HasDateTime)
+                            result = TypedData.Blank;
                         else
-                            typedData = new TypedData(dataFormula.Interpolate(typedData3.Source.DateTime.Ticks, typedData2.Source.DateTime.Ticks, typedData3.Value, typedData2.Value, context2.DateTime.Ticks), (typedData3.Type.ToResultType() | typedData2.Type.ToResultType()).ToDataType());
+                            result = new TypedData(dataFormula.Interpolate(earlierNeighbour.Source.DateTime.Ticks, laterNeighbour.Source.DateTime.Ticks, earlierNeighbour.Value, laterNeighbour.Value, context.DateTime.Ticks), (earlierNeighbour.Type.ToResultType() | laterNeighbour.Type.ToResultType()).ToDataType());
                     }
                     else
-                        typedData = typedData2;
+                        result = laterNeighbour;
                 }
                 else
-                    typedData = TypedData.Blank;
-                func.Value.Add(domainDate, typedData);
+                    result = TypedData.Blank;
+                func.Value.Add(domainDate, result);
             }
         }
     }
