@@ -256,9 +256,8 @@ namespace ZendeLia.Calculation
                     // The day offset in parameter 1 is cast to int, so 1.9 shifts by one day. The
                     // current value and the previous value are both taken at the same shifted
                     // date.
-                    TypedData typedData1 = func.Parameters[0].Value(domainDate.AddDays((double)(int)func.Parameters[1].Value(domainDate).Value));
+                    TypedData currentValue = func.Parameters[0].Value(domainDate.AddDays((double)(int)func.Parameters[1].Value(domainDate).Value));
                     TypedData previousValue = GetLastDValue(func.Parameters[0], domainDate.AddDays((double)(int)func.Parameters[1].Value(domainDate).Value));
-                    TypedData currentValue = typedData1;
                     TypedData formula = func.Parameters[2].Value(domainDate);
                     TypedData mf = func.Parameters[3].Value(domainDate);
                     result = dataFormula.MeterReading(previousValue, currentValue, formula, mf);
