@@ -314,10 +314,10 @@ namespace ZendeLia.Calculation
             // Built only to read its default DataMethod, which the fallback cases below mask.
             dataFormula.Context sevenDay = new dataFormula.Context(flp.facility, flp.location, flp.parameter, default(DateTime), TypedData.GenericMethod.Preserve);
             List<Parameter> parameters = func.Parameters;
-            Function function = parameters[0].function;
+            Function nestedFunction = parameters[0].function;
             foreach (DateTime dt in func.Formula.DomainDates)
             {
-                dataFormula.Context context = function.Context[dt];
+                dataFormula.Context context = nestedFunction.Context[dt];
                 // The method is rebuilt from None for each date, so bits chosen for an earlier
                 // date never carry over to a later one.
                 context.DataMethod = TypedData.GenericMethod.None;
@@ -422,8 +422,8 @@ namespace ZendeLia.Calculation
                 try
                 {
                     Type type = Type.GetType("ZendeLia.Calculation.WorkerFunctions");
-                    MethodInfo method = type.GetMethod("w" + function.Name, BindingFlags.NonPublic | BindingFlags.Static);
-                    method.Invoke(null, new object[] { function });
+                    MethodInfo method = type.GetMethod("w" + nestedFunction.Name, BindingFlags.NonPublic | BindingFlags.Static);
+                    method.Invoke(null, new object[] { nestedFunction });
                 }
                 catch (Exception)
                 {
@@ -533,12 +533,12 @@ namespace ZendeLia.Calculation
                     {
                         // A multiplier of zero leaves the range as 0 to 1 rather than always
                         // returning 0.
-                        double num = dataFormula.Rand.NextDouble();
+                        double randomValue = dataFormula.Rand.NextDouble();
                         if (param.Value != 0.0)
                         {
-                            num *= param.Value;
+                            randomValue *= param.Value;
                         }
-                        result = new TypedData(num, param.Type);
+                        result = new TypedData(randomValue, param.Type);
                     }
                     else
                     {
@@ -624,18 +624,18 @@ namespace ZendeLia.Calculation
                     if (param.IsNumeric())
                     {
                         // The divisor converts degrees to radians (180 / pi).
-                        double num = Math.Cos(param.Value / dataFormula.rad);
-                        if (num != 0.0)
+                        double secant = Math.Cos(param.Value / dataFormula.rad);
+                        if (secant != 0.0)
                         {
-                            num = 1.0 / num;
-                            result = new TypedData(num, param.Type);
+                            secant = 1.0 / secant;
+                            result = new TypedData(secant, param.Type);
                             // Results beyond 1E+12 in size are treated as infinite near 90 degrees
                             // and returned as Blank.
-                            if (Math.Abs(num) < 1E-12)
+                            if (Math.Abs(secant) < 1E-12)
                             {
                                 result = new TypedData(0.0, param.Type);
                             }
-                            else if (Math.Abs(num) > 1E+12)
+                            else if (Math.Abs(secant) > 1E+12)
                             {
                                 result = TypedData.Blank;
                             }
@@ -667,12 +667,12 @@ namespace ZendeLia.Calculation
                 {
                     // Only slots 0 to 9 exist. The value is stored per user as text under CalcVar
                     // plus the slot number.
-                    int var = func.Parameters[0].Value(dt).ToInt32();
+                    int slot = func.Parameters[0].Value(dt).ToInt32();
                     TypedData val = func.Parameters[1].Value(dt);
-                    if (var >= 0 && var < 10)
+                    if (slot >= 0 && slot < 10)
                     {
-                        object orig = dataUserInfo.GetItemData(dataUserInfo.Category.System, "CalcVar" + var, true);
-                        dataUserInfo.SetItemData(dataUserInfo.Category.System, "CalcVar" + var, val.ToStringFull(), true);
+                        object orig = dataUserInfo.GetItemData(dataUserInfo.Category.System, "CalcVar" + slot, true);
+                        dataUserInfo.SetItemData(dataUserInfo.Category.System, "CalcVar" + slot, val.ToStringFull(), true);
                         // Returns the slot's previous value, not the one just set.
                         result = new TypedData(orig);
                     }
@@ -699,13 +699,13 @@ namespace ZendeLia.Calculation
                     TypedData param = func.Parameters[0].Value(dt);
                     if (param.IsNumeric())
                     {
-                        double num = Math.Sin(param.Value / dataFormula.rad);
+                        double sine = Math.Sin(param.Value / dataFormula.rad);
                         // Rounding noise below 1E-12, such as sin(180), is flushed to exact zero.
-                        if (Math.Abs(num) < 1E-12)
+                        if (Math.Abs(sine) < 1E-12)
                         {
-                            num = 0.0;
+                            sine = 0.0;
                         }
-                        result = new TypedData(num, param.Type);
+                        result = new TypedData(sine, param.Type);
                     }
                     else
                     {
@@ -729,7 +729,7 @@ namespace ZendeLia.Calculation
                     TypedData param = func.Parameters[0].Value(dt);
                     if (param.IsNumeric())
                     {
-                        double num = Math.Sqrt(param.Value);
+                        double root = Math.Sqrt(param.Value);
                         // Negative input gives Blank instead of NaN.
                         if (param.Value >= 0.0)
                         {
@@ -812,20 +812,20 @@ namespace ZendeLia.Calculation
                     TypedData param = func.Parameters[0].Value(dt);
                     if (param.IsNumeric())
                     {
-                        double num = Math.Tan(param.Value / dataFormula.rad);
-                        if (Math.Abs(num) < 1E-12)
+                        double tangent = Math.Tan(param.Value / dataFormula.rad);
+                        if (Math.Abs(tangent) < 1E-12)
                         {
-                            num = 0.0;
+                            tangent = 0.0;
                         }
                         // Near 90 degrees the tangent blows up. Anything above 1E+12 in size is
                         // returned as Blank.
-                        if (Math.Abs(num) > 1E+12)
+                        if (Math.Abs(tangent) > 1E+12)
                         {
                             result = TypedData.Blank;
                         }
                         else
                         {
-                            result = new TypedData(num, param.Type);
+                            result = new TypedData(tangent, param.Type);
                         }
                     }
                     else
