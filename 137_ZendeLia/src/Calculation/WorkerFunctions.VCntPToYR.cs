@@ -491,16 +491,16 @@ namespace ZendeLia.Calculation
                             // The FWA adjustment has to run after the range and disposition are
                             // set, and before the array reads data.
                             dataFormula.ContextApplyFwa(context);
-                            TypedDataArray typedDataArray = new TypedDataArray(dataData.Range.Unknown, context, false, true, func);
+                            TypedDataArray weekData = new TypedDataArray(dataData.Range.Unknown, context, false, true, func);
                             if (occurance > 0)
                             {
-                                temp = typedDataArray.ElementAtOrDefault(occurance - 1);
+                                temp = weekData.ElementAtOrDefault(occurance - 1);
                             }
                             else
                             {
                                 // A weekday of 0 or below uses the configured average type. A
                                 // weekday of 1 to 7 uses the plain average.
-                                temp = ((weekday <= 0) ? typedDataArray.Avg(context.DataAvgType) : typedDataArray.Avg()); // Weekday value of 0 means none, 1-7 weekdays
+                                temp = ((weekday <= 0) ? weekData.Avg(context.DataAvgType) : weekData.Avg()); // Weekday value of 0 means none, 1-7 weekdays
                             }
                             break;
                     }
@@ -561,24 +561,24 @@ namespace ZendeLia.Calculation
                                 con.Disposition = dataFormula.Context.DispositionType.SevenDay;
                             }
                             dataFormula.ContextApplyFwa(con);
-                            TypedDataArray typedDataArray = new TypedDataArray(dataData.Range.Unknown, con, false, true, func);
+                            TypedDataArray weekData = new TypedDataArray(dataData.Range.Unknown, con, false, true, func);
                             if (output > 0)
                             {
                                 if (output == 34)
                                 {
-                                    TypedData td2 = typedDataArray.Max();
-                                    if (!td2.IsBlank())
+                                    TypedData maximum = weekData.Max();
+                                    if (!maximum.IsBlank())
                                     {
                                         // This finds the first element equal to the maximum, so
                                         // for tied values the earliest one in array order gives
                                         // the day offset.
-                                        TypedData firstOrDefault = typedDataArray.FirstOrDefault((TypedData i) => i.Value.Equals(td2.Value));
-                                        if (!firstOrDefault.IsBlank())
+                                        TypedData firstMatch = weekData.FirstOrDefault((TypedData i) => i.Value.Equals(maximum.Value));
+                                        if (!firstMatch.IsBlank())
                                         {
-                                            int num2 = typedDataArray.IndexOf(firstOrDefault);
-                                            if (num2 >= 0)
+                                            int matchIndex = weekData.IndexOf(firstMatch);
+                                            if (matchIndex >= 0)
                                             {
-                                                TimeSpan timeSpan = typedDataArray[num2].Source.DateTime - con.DateTime;
+                                                TimeSpan timeSpan = weekData[matchIndex].Source.DateTime - con.DateTime;
                                                 // Whole days are taken by casting TotalDays toward
                                                 // zero. For example, -2.5 days gives -2.
                                                 td = new TypedData((int)timeSpan.TotalDays);
@@ -588,12 +588,12 @@ namespace ZendeLia.Calculation
                                 }
                                 else
                                 {
-                                    td = typedDataArray.ElementAtOrDefault(output - 1);
+                                    td = weekData.ElementAtOrDefault(output - 1);
                                 }
                             }
                             else
                             {
-                                td = typedDataArray.Max();
+                                td = weekData.Max();
                             }
                             break;
                     }
@@ -643,23 +643,23 @@ namespace ZendeLia.Calculation
                                 con.Disposition = dataFormula.Context.DispositionType.SevenDay;
                             }
                             dataFormula.ContextApplyFwa(con);
-                            TypedDataArray typedDataArray = new TypedDataArray(dataData.Range.Unknown, con, false, true, func);
+                            TypedDataArray weekData = new TypedDataArray(dataData.Range.Unknown, con, false, true, func);
                             if (output > 0)
                             {
                                 if (output == 34)
                                 {
                                     // Same as wW_MAX case 34, but for the minimum. Tied values
                                     // resolve to the first match.
-                                    TypedData td2 = typedDataArray.Min();
-                                    if (!td2.IsBlank())
+                                    TypedData minimum = weekData.Min();
+                                    if (!minimum.IsBlank())
                                     {
-                                        TypedData firstOrDefault = typedDataArray.FirstOrDefault((TypedData i) => i.Value.Equals(td2.Value));
-                                        if (!firstOrDefault.IsBlank())
+                                        TypedData firstMatch = weekData.FirstOrDefault((TypedData i) => i.Value.Equals(minimum.Value));
+                                        if (!firstMatch.IsBlank())
                                         {
-                                            int num2 = typedDataArray.IndexOf(firstOrDefault);
-                                            if (num2 >= 0)
+                                            int matchIndex = weekData.IndexOf(firstMatch);
+                                            if (matchIndex >= 0)
                                             {
-                                                TimeSpan timeSpan = typedDataArray[num2].Source.DateTime - con.DateTime;
+                                                TimeSpan timeSpan = weekData[matchIndex].Source.DateTime - con.DateTime;
                                                 td = new TypedData((int)timeSpan.TotalDays);
                                             }
                                         }
@@ -667,12 +667,12 @@ namespace ZendeLia.Calculation
                                 }
                                 else
                                 {
-                                    td = typedDataArray.ElementAtOrDefault(output - 1);
+                                    td = weekData.ElementAtOrDefault(output - 1);
                                 }
                             }
                             else
                             {
-                                td = typedDataArray.Min();
+                                td = weekData.Min();
                             }
                             break;
                     }
@@ -741,19 +741,19 @@ namespace ZendeLia.Calculation
                     int ruleInput = func.Parameters[1].Value(dt).ToInt32();
                     // An undefined rule value falls back to MonthRule 0.
                     DateTimeEx.MonthRule monthRule = (DateTimeEx.MonthRule)(Enum.IsDefined(typeof(DateTimeEx.MonthRule), ruleInput) ? ruleInput : 0);
-                    int num = 0;
+                    int weekOfMonth = 0;
                     if (entryDays.IsNumeric() && entryDays.Value != 0)
                     {
-                        num = DateTimeEx.WeekOfMonth(dt.AddDays((int)entryDays.Value), monthRule);
+                        weekOfMonth = DateTimeEx.WeekOfMonth(dt.AddDays((int)entryDays.Value), monthRule);
                     }
                     else
                     {
-                        num = DateTimeEx.WeekOfMonth(dt, monthRule);
+                        weekOfMonth = DateTimeEx.WeekOfMonth(dt, monthRule);
                     }
                     // A week number of 0 is returned as Blank.
-                    if (num != 0)
+                    if (weekOfMonth != 0)
                     {
-                        temp = new TypedData(num);
+                        temp = new TypedData(weekOfMonth);
                     }
                     else
                     {
