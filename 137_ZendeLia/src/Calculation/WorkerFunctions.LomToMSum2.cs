@@ -436,8 +436,8 @@ namespace ZendeLia.Calculation
                     // The bits 4, 8 and 16 are taken from the flags part of the instance
                     // parameter. 4 and 8 together give 12, the time-of-day mode. Any other mix,
                     // such as 4|16 = 20, matches no case and leaves the result blank.
-                    int flag = (dataFormula.SplitFlag(ref instanceFlags, 4) ? 4 : 0) | (dataFormula.SplitFlag(ref instanceFlags, 8) ? 8 : 0) | (dataFormula.SplitFlag(ref instanceFlags, 16) ? 16 : 0);
-                    if (flag == 0)
+                    int locateMode = (dataFormula.SplitFlag(ref instanceFlags, 4) ? 4 : 0) | (dataFormula.SplitFlag(ref instanceFlags, 8) ? 8 : 0) | (dataFormula.SplitFlag(ref instanceFlags, 16) ? 16 : 0);
+                    if (locateMode == 0)
                     {
                         // Plain max when no locate flag is set. TNTC and below-detection handling
                         // depend on the context's special rules.
@@ -486,7 +486,7 @@ namespace ZendeLia.Calculation
                             // the date, the time or the count below are all read from this
                             // filtered array.
                             TypedDataArray fta = ta.ToArrayLimit(new TypedData(dataFormula.ShiftLimit(fmax.Value, false), fmax.Type), TypedDataArray.LimitType.Max);
-                            switch (flag)
+                            switch (locateMode)
                             {
                                 case 4: // Days from base date
                                     var fmt = fta.ElementAtOrDefault(instance);
@@ -550,8 +550,8 @@ namespace ZendeLia.Calculation
                     if (instance > 0) instance--; // Change ordinal to zero-based index
                     dataFormula.SplitInt32(func.Parameters[5].Value(day).ToInt32(), 256, ref method, ref methodFlags); // Located now and min limited at
                     TypedDataArray ta = new TypedDataArray(dataData.Range.Unknown, func.Context[day], false, true, func);
-                    int flag = (dataFormula.SplitFlag(ref instanceFlags, 4) ? 4 : 0) | (dataFormula.SplitFlag(ref instanceFlags, 8) ? 8 : 0) | (dataFormula.SplitFlag(ref instanceFlags, 16) ? 16 : 0);
-                    if (flag == 0)
+                    int locateMode = (dataFormula.SplitFlag(ref instanceFlags, 4) ? 4 : 0) | (dataFormula.SplitFlag(ref instanceFlags, 8) ? 8 : 0) | (dataFormula.SplitFlag(ref instanceFlags, 16) ? 16 : 0);
+                    if (locateMode == 0)
                     {
                         if (func.Context[day].SpecialRule.ContainsFlag(TypedDataArray.SpecialRuleType.Num_LTHalf))
                         {
@@ -609,7 +609,7 @@ namespace ZendeLia.Calculation
                         if (fmin.IsNumeric())
                         {
                             TypedDataArray fta = ta.ToArrayLimit(new TypedData(dataFormula.ShiftLimit(fmin.Value, false), fmin.Type), TypedDataArray.LimitType.Max);
-                            switch (flag)
+                            switch (locateMode)
                             {
                                 case 4: // Days from base date
                                     TypedData fmt = fta.ElementAtOrDefault(instance);
@@ -647,12 +647,12 @@ namespace ZendeLia.Calculation
                 {
                     dataFormula.Context context = func.Context[day];
                     {
-                        var withBlock = new TypedDataArray(dataData.Range.Unknown, context, false, true, func);
+                        var values = new TypedDataArray(dataData.Range.Unknown, context, false, true, func);
                         // TNTC values are converted to numbers before ranking, so they take a
                         // place in the order. If the selected value is still TNTC, it is reported
                         // as the TNTC alpha code.
-                        withBlock.ConvertTNTC(false);
-                        pct = withBlock.Nth(func.Parameters[6].Value(day).ToInt32());
+                        values.ConvertTNTC(false);
+                        pct = values.Nth(func.Parameters[6].Value(day).ToInt32());
                     }
                     if (pct.IsTNTC())
                     {
@@ -683,9 +683,9 @@ namespace ZendeLia.Calculation
                     dataFormula.SplitInt32(func.Parameters[3].Value(day).ToInt32(), 256, ref iPctDefault, ref iPctMethod);
                     dataFormula.Context context = func.Context[day];
                     {
-                        var withBlock = new TypedDataArray(dataData.Range.Unknown, context, false, true, func);
-                        withBlock.ConvertTNTC(false);
-                        pct = withBlock.Percentile(func.Parameters[6].Value(day).ToDouble(), iPctDefault);
+                        var values = new TypedDataArray(dataData.Range.Unknown, context, false, true, func);
+                        values.ConvertTNTC(false);
+                        pct = values.Percentile(func.Parameters[6].Value(day).ToDouble(), iPctDefault);
                     }
                     if (pct.IsTNTC())
                     {
