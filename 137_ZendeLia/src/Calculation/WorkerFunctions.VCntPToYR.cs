@@ -409,11 +409,11 @@ namespace ZendeLia.Calculation
                         td = func.Parameters[0].Value(dt).Normalize(func.Formula.Context.DataMethod);
                         break;
                     case 2:
-                        TypedData tdResult = func.Parameters[1].Value(dt);
+                        TypedData condition = func.Parameters[1].Value(dt);
                         // Any nonzero number counts as true. When the condition is true, the raw
                         // expression text of parameter 1 is returned, normalized, rather than its
                         // evaluated value.
-                        if (tdResult.IsNumeric() && tdResult.Value != 0)
+                        if (condition.IsNumeric() && condition.Value != 0)
                         {
                             td = new TypedData(func.Parameters[0].Expression).Normalize(func.Formula.Context.DataMethod);
                         }
@@ -694,12 +694,12 @@ namespace ZendeLia.Calculation
                 TypedData temp;
                 if (func.Parameters.Count == 1)
                 {
-                    TypedData tdResult = func.Parameters[0].Value(dt);
+                    TypedData monthOffset = func.Parameters[0].Value(dt);
                     // A nonzero offset shifts the first of the month by that many months.
-                    if (tdResult.IsNumeric() && tdResult.Value != 0)
+                    if (monthOffset.IsNumeric() && monthOffset.Value != 0)
                     {
                         DateTime date = DateTimeEx.FirstOfMonth(dt);
-                        date = date.AddMonths((int)tdResult.Value);
+                        date = date.AddMonths((int)monthOffset.Value);
                         // The day of the week is 1-based, with Sunday as 1 and Saturday as 7.
                         temp = new TypedData((int)((date.DayOfWeek) + 1));
                     }
@@ -1094,12 +1094,12 @@ namespace ZendeLia.Calculation
                 TypedData temp;
                 if (func.Parameters.Count == 1)
                 {
-                    TypedData tdResult = func.Parameters[0].Value(dt);
-                    if (tdResult.IsNumeric() && tdResult.Value != 0)
+                    TypedData yearOffset = func.Parameters[0].Value(dt);
+                    if (yearOffset.IsNumeric() && yearOffset.Value != 0)
                     {
                         // A nonzero numeric offset shifts the year. Zero or non-numeric input
                         // gives the date's own year.
-                        temp = new TypedData(dt.AddYears((int)tdResult.Value).Year);
+                        temp = new TypedData(dt.AddYears((int)yearOffset.Value).Year);
                     }
                     else
                     {
