@@ -400,25 +400,25 @@ namespace CyvaRix
 			// the v_avg violation formula at index 7.
 			if (StringArrayEx.Contains(ReportFormulaNames, FormulaNameOrText))
 			{
-				int num = 0;
+				int formulaIndex = 0;
 				string[] reportFormulaNames = ReportFormulaNames;
-				foreach (string text2 in reportFormulaNames)
+				foreach (string formulaName in reportFormulaNames)
 				{
-					if (text2.Equals(FormulaNameOrText))
+					if (formulaName.Equals(FormulaNameOrText))
 					{
-						// A Months value that does not parse leaves result at 0. The formula then
+						// A Months value that does not parse leaves monthsOffset at 0. The formula then
 						// gets "0" as its months offset rather than the raw text.
-						int.TryParse(Months, out var result);
+						int.TryParse(Months, out var monthsOffset);
 						switch (formulaType)
 						{
 						case ReportingFormula.FormulaType.Formula:
 							// StringEx.Replace pairs each ReportReplacableItems entry with the
 							// value at the same index. The order of this array must therefore
 							// match the order of the placeholder list exactly.
-							text = StringEx.Replace(ReportFormulas[num], ReportReplacableItems, new string[7]
+							text = StringEx.Replace(ReportFormulas[formulaIndex], ReportReplacableItems, new string[7]
 							{
 								Loading,
-								result.ToString(),
+								monthsOffset.ToString(),
 								IsFecal,
 								CalcType,
 								PermitLimit,
@@ -429,10 +429,10 @@ namespace CyvaRix
 						case ReportingFormula.FormulaType.Violation:
 							// The array given for violation formulas has six values. Only the
 							// placeholders up to %%SampleValue%% are paired with a value here.
-							text = StringEx.Replace(ReportViolations[num], ReportReplacableItems, new string[6]
+							text = StringEx.Replace(ReportViolations[formulaIndex], ReportReplacableItems, new string[6]
 							{
 								Loading,
-								result.ToString(),
+								monthsOffset.ToString(),
 								IsFecal,
 								CalcType,
 								PermitLimit,
@@ -442,7 +442,7 @@ namespace CyvaRix
 						}
 						break;
 					}
-					num++;
+					formulaIndex++;
 				}
 			}
 			// A custom formula is used only when the name is not a built-in one, or when the
@@ -501,63 +501,63 @@ namespace CyvaRix
 		{
 			// Every region is shifted down by 50 pixels from its original coordinates. The image
 			// itself is 400 by 300, as NavImageSize gives.
-			int num = 50;
+			int yOffset = 50;
 			Dictionary<string, Rectangle[]> dictionary = new Dictionary<string, Rectangle[]>();
 			dictionary.Add("frmGeneralInformation", new Rectangle[2]
 			{
-				RectangleFromPoints(new Point(26, 30 + num), new Point(163, 78 + num)),
-				RectangleFromPoints(new Point(284, 30 + num), new Point(369, 70 + num))
+				RectangleFromPoints(new Point(26, 30 + yOffset), new Point(163, 78 + yOffset)),
+				RectangleFromPoints(new Point(284, 30 + yOffset), new Point(369, 70 + yOffset))
 			});
 			dictionary.Add("frmReporting", new Rectangle[2]
 			{
-				RectangleFromPoints(new Point(163, 30 + num), new Point(284, 78 + num)),
-				RectangleFromPoints(new Point(26, 235 + num), new Point(327, 252 + num))
+				RectangleFromPoints(new Point(163, 30 + yOffset), new Point(284, 78 + yOffset)),
+				RectangleFromPoints(new Point(26, 235 + yOffset), new Point(327, 252 + yOffset))
 			});
 			dictionary.Add("frmRowSetup", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(26, 82 + num), new Point(87, 217 + num))
+				RectangleFromPoints(new Point(26, 82 + yOffset), new Point(87, 217 + yOffset))
 			});
 			dictionary.Add("frmLoading1", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(110, 82 + num), new Point(141, 217 + num))
+				RectangleFromPoints(new Point(110, 82 + yOffset), new Point(141, 217 + yOffset))
 			});
 			dictionary.Add("frmLoading2", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(141, 82 + num), new Point(172, 217 + num))
+				RectangleFromPoints(new Point(141, 82 + yOffset), new Point(172, 217 + yOffset))
 			});
 			dictionary.Add("frmUnits1", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(172, 82 + num), new Point(191, 217 + num))
+				RectangleFromPoints(new Point(172, 82 + yOffset), new Point(191, 217 + yOffset))
 			});
 			dictionary.Add("frmConcentration1", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(191, 82 + num), new Point(222, 217 + num))
+				RectangleFromPoints(new Point(191, 82 + yOffset), new Point(222, 217 + yOffset))
 			});
 			dictionary.Add("frmConcentration2", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(222, 82 + num), new Point(253, 217 + num))
+				RectangleFromPoints(new Point(222, 82 + yOffset), new Point(253, 217 + yOffset))
 			});
 			dictionary.Add("frmConcentration3", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(253, 82 + num), new Point(284, 217 + num))
+				RectangleFromPoints(new Point(253, 82 + yOffset), new Point(284, 217 + yOffset))
 			});
 			dictionary.Add("frmUnits2", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(284, 82 + num), new Point(303, 217 + num))
+				RectangleFromPoints(new Point(284, 82 + yOffset), new Point(303, 217 + yOffset))
 			});
 			dictionary.Add("frmFreqType", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(312, 82 + num), new Point(370, 217 + num))
+				RectangleFromPoints(new Point(312, 82 + yOffset), new Point(370, 217 + yOffset))
 			});
 			dictionary.Add("frmComments", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(25, 254 + num), new Point(370, 279 + num))
+				RectangleFromPoints(new Point(25, 254 + yOffset), new Point(370, 279 + yOffset))
 			});
 			// The general-properties region covers the whole image. When regions overlap, which
 			// page wins depends on how the caller searches this dictionary.
 			dictionary.Add("frmGeneralProperties", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(1, 1 + num), new Point(399, 299 + num))
+				RectangleFromPoints(new Point(1, 1 + yOffset), new Point(399, 299 + yOffset))
 			});
 			return dictionary;
 		}
@@ -736,40 +736,40 @@ namespace CyvaRix
 
 		public override XmlNode CreateNewFLPNode(FLP FLPToCreate)
 		{
-			XmlNode xmlNode = null;
+			XmlNode sectionNode = null;
 			// Returns null when there is no report source or no FLP, and also when any step
 			// throws. That includes a missing GeneralProperties node or missing default texts.
 			if (base.ReportSource != null && FLPToCreate != null)
 			{
 				try
 				{
-					XmlNode xmlNode2 = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
+					XmlNode generalProperties = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
 					// New sections take their default permit, sample and units text from
 					// GeneralProperties. Changing those defaults affects only sections created
 					// afterwards.
-					string innerText = xmlNode2.SelectNodeTextOrReportError("DefaultTextPermit");
-					string innerText2 = xmlNode2.SelectNodeTextOrReportError("DefaultTextSample");
-					string innerText3 = xmlNode2.SelectNodeTextOrReportError("DefaultTextUnits");
+					string defaultPermitText = generalProperties.SelectNodeTextOrReportError("DefaultTextPermit");
+					string defaultSampleText = generalProperties.SelectNodeTextOrReportError("DefaultTextSample");
+					string defaultUnitsText = generalProperties.SelectNodeTextOrReportError("DefaultTextUnits");
 					string facName = FLPToCreate.FacName;
 					string locName = FLPToCreate.LocName;
 					string parName = FLPToCreate.ParName;
 					// The FLP's decimal count seeds both Units1/Decimal and Units2/Decimal.
 					int decimalPlaces = FLPToCreate.Decimal;
-					xmlNode = base.ReportSource.CreateElement("Section");
+					sectionNode = base.ReportSource.CreateElement("Section");
 					XmlNode newChild = null;
 					XmlNode newChild2 = null;
 					newChild = base.ReportSource.CreateElement("FacName");
 					newChild.InnerText = facName;
-					xmlNode.AppendChild(newChild);
+					sectionNode.AppendChild(newChild);
 					newChild = base.ReportSource.CreateElement("LocName");
 					newChild.InnerText = locName;
-					xmlNode.AppendChild(newChild);
+					sectionNode.AppendChild(newChild);
 					newChild = base.ReportSource.CreateElement("ParName");
 					newChild.InnerText = parName;
-					xmlNode.AppendChild(newChild);
-					xmlNode.AppendChild(base.ReportSource.CreateElement("Header"));
-					xmlNode.AppendChild(base.ReportSource.CreateElement("ParameterCode"));
-					xmlNode.AppendChild(base.ReportSource.CreateElement("MonitoringSite"));
+					sectionNode.AppendChild(newChild);
+					sectionNode.AppendChild(base.ReportSource.CreateElement("Header"));
+					sectionNode.AppendChild(base.ReportSource.CreateElement("ParameterCode"));
+					sectionNode.AppendChild(base.ReportSource.CreateElement("MonitoringSite"));
 					// Loading1 and Loading2 have CalcType, and the concentration columns do not.
 					// GetFields and ConvertReport both rely on this exact element layout.
 					for (int i = 1; i <= 2; i++)
@@ -778,68 +778,68 @@ namespace CyvaRix
 						newChild.AppendChild(base.ReportSource.CreateElement("Formula"));
 						newChild.AppendChild(base.ReportSource.CreateElement("CalcType"));
 						newChild2 = base.ReportSource.CreateElement("Permit");
-						newChild2.InnerText = innerText;
+						newChild2.InnerText = defaultPermitText;
 						newChild.AppendChild(newChild2);
 						newChild.AppendChild(base.ReportSource.CreateElement("PermitText"));
 						newChild2 = base.ReportSource.CreateElement("NoDataText");
-						newChild2.InnerText = innerText2;
+						newChild2.InnerText = defaultSampleText;
 						newChild.AppendChild(newChild2);
 						newChild.AppendChild(base.ReportSource.CreateElement("LessThan"));
 						newChild.AppendChild(base.ReportSource.CreateElement("LessThanText"));
-						xmlNode.AppendChild(newChild);
+						sectionNode.AppendChild(newChild);
 					}
 					newChild = base.ReportSource.CreateElement("Units1");
 					newChild2 = base.ReportSource.CreateElement("Decimal");
 					newChild2.InnerText = decimalPlaces.ToString();
 					newChild.AppendChild(newChild2);
 					newChild2 = base.ReportSource.CreateElement("UnitsSample");
-					newChild2.InnerText = innerText3;
+					newChild2.InnerText = defaultUnitsText;
 					newChild.AppendChild(newChild2);
 					newChild2 = base.ReportSource.CreateElement("UnitsPermit");
-					newChild2.InnerText = innerText3;
+					newChild2.InnerText = defaultUnitsText;
 					newChild.AppendChild(newChild2);
 					newChild.AppendChild(base.ReportSource.CreateElement("Units1Text"));
-					xmlNode.AppendChild(newChild);
+					sectionNode.AppendChild(newChild);
 					for (int j = 1; j <= 3; j++)
 					{
 						newChild = base.ReportSource.CreateElement($"Concentration{j}");
 						newChild.AppendChild(base.ReportSource.CreateElement("Formula"));
 						newChild2 = base.ReportSource.CreateElement("Permit");
-						newChild2.InnerText = innerText;
+						newChild2.InnerText = defaultPermitText;
 						newChild.AppendChild(newChild2);
 						newChild.AppendChild(base.ReportSource.CreateElement("PermitText"));
 						newChild2 = base.ReportSource.CreateElement("NoDataText");
-						newChild2.InnerText = innerText2;
+						newChild2.InnerText = defaultSampleText;
 						newChild.AppendChild(newChild2);
 						newChild.AppendChild(base.ReportSource.CreateElement("LessThan"));
 						newChild.AppendChild(base.ReportSource.CreateElement("LessThanText"));
-						xmlNode.AppendChild(newChild);
+						sectionNode.AppendChild(newChild);
 					}
 					newChild = base.ReportSource.CreateElement("FreqType");
 					newChild.AppendChild(base.ReportSource.CreateElement("FreqSample"));
 					newChild.AppendChild(base.ReportSource.CreateElement("FreqPermit"));
 					newChild.AppendChild(base.ReportSource.CreateElement("TypeSample"));
 					newChild.AppendChild(base.ReportSource.CreateElement("TypePermit"));
-					xmlNode.AppendChild(newChild);
+					sectionNode.AppendChild(newChild);
 					newChild = base.ReportSource.CreateElement("Units2");
 					newChild2 = base.ReportSource.CreateElement("Decimal");
 					newChild2.InnerText = decimalPlaces.ToString();
 					newChild.AppendChild(newChild2);
 					newChild2 = base.ReportSource.CreateElement("UnitsSample");
-					newChild2.InnerText = innerText3;
+					newChild2.InnerText = defaultUnitsText;
 					newChild.AppendChild(newChild2);
 					newChild2 = base.ReportSource.CreateElement("UnitsPermit");
-					newChild2.InnerText = innerText3;
+					newChild2.InnerText = defaultUnitsText;
 					newChild.AppendChild(newChild2);
 					newChild.AppendChild(base.ReportSource.CreateElement("UnitsCode"));
-					xmlNode.AppendChild(newChild);
+					sectionNode.AppendChild(newChild);
 				}
 				catch
 				{
 					return null;
 				}
 			}
-			return xmlNode;
+			return sectionNode;
 		}
 
 		public override void DesignReport(IntPtr WindowHandle)
@@ -894,10 +894,10 @@ namespace CyvaRix
 					// A missing template is both logged with a timestamp and reported to the user.
 					// The designer is never opened in that case.
 					ErrorHandler.WriteError($"{DateTime.Now}\tCannot print report, template file not found: {path}");
-					string text = $"Cannot find the template file: {path}";
-					string text2 = "Cannot Print Report";
+					string message = $"Cannot find the template file: {path}";
+					string caption = "Cannot Print Report";
 					bool? iserror = default(bool?);
-					ErrorHandler.Show(text, text2, iserror);
+					ErrorHandler.Show(message, caption, iserror);
 				}
 			}
 		}
@@ -931,8 +931,8 @@ namespace CyvaRix
 					// with the rows added so far.
 					checked
 					{
-						int num = count - 1;
-						for (int i = 0; i <= num; i++)
+						int lastIndex = count - 1;
+						for (int i = 0; i <= lastIndex; i++)
 						{
 							reportMap.AddFieldsRow(GetFields(ReportDate, i));
 						}
@@ -991,11 +991,11 @@ namespace CyvaRix
 				lLDataItemCollection.Add(new LLDataItem("Comment", base.ReportSource.SelectSingleNode("CyvaRix/Data/Comments/Comment").InnerText));
 				// Sections reports the section count, with 1 when there are none, matching the one
 				// blank row that GetReportMap adds.
-				int num = base.ReportSource.SelectNodes("//CyvaRix/Data/Sections/Section").Count;
+				int sectionCount = base.ReportSource.SelectNodes("//CyvaRix/Data/Sections/Section").Count;
 				LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
 				string content = "Sections";
-				string itemData2 = (num != 0) ? num.ToString() : "1";
-				lLDataItemCollection2.Add(new LLDataItem(content, itemData2, LlFieldType.Boolean));
+				string sectionsText = (sectionCount != 0) ? sectionCount.ToString() : "1";
+				lLDataItemCollection2.Add(new LLDataItem(content, sectionsText, LlFieldType.Boolean));
 				return lLDataItemCollection;
 			}
 		}
@@ -1014,29 +1014,29 @@ namespace CyvaRix
 				// number above 1, and it is then multiplied by 256. For example, Months "3" gives
 				// 768 and Months "1" gives 0. A missing section, an empty value or text that does
 				// not parse also gives 0. This same value is reused later for DataCount.
-				if (int.TryParse((xmlNode == null) ? string.Empty : base.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/Months").InnerText, out var result) && result > 1)
+				if (int.TryParse((xmlNode == null) ? string.Empty : base.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting/Months").InnerText, out var monthsOffset) && monthsOffset > 1)
 				{
-					result *= 256;
+					monthsOffset *= 256;
 				}
 				else
 				{
-					result = 0;
+					monthsOffset = 0;
 				}
 				// An empty MaxFlow becomes "0" so that the formula text stays syntactically
 				// complete. The TMADF percentage formula wraps it in nonzero(), so it never
 				// divides by zero.
-				string text = ((xmlNode != null) ? base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/MaxFlow").InnerText : string.Empty);
-				if (string.IsNullOrEmpty(text))
+				string maxFlow = ((xmlNode != null) ? base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/MaxFlow").InnerText : string.Empty);
+				if (string.IsNullOrEmpty(maxFlow))
 				{
-					text = "0";
+					maxFlow = "0";
 				}
-				string text2 = ((xmlNode != null) ? xmlNode.SelectSingleNode("FacName").InnerText : string.Empty);
-				string text3 = ((xmlNode != null) ? xmlNode.SelectSingleNode("LocName").InnerText : string.Empty);
-				string text4 = ((xmlNode != null) ? xmlNode.SelectSingleNode("ParName").InnerText : string.Empty);
+				string facName = ((xmlNode != null) ? xmlNode.SelectSingleNode("FacName").InnerText : string.Empty);
+				string locName = ((xmlNode != null) ? xmlNode.SelectSingleNode("LocName").InnerText : string.Empty);
+				string parName = ((xmlNode != null) ? xmlNode.SelectSingleNode("ParName").InnerText : string.Empty);
 				// Sections whose facility, location and parameter do not form a valid combination
 				// still produce a full set of empty fields. This keeps every field name the
 				// template expects defined for that row.
-				if (!dataLP.IsValidLP(text2, text3, text4))
+				if (!dataLP.IsValidLP(facName, locName, parName))
 				{
 					lLDataItemCollection.Add(new LLDataItem("FacName", ""));
 					lLDataItemCollection.Add(new LLDataItem("LocName", ""));
@@ -1087,32 +1087,32 @@ namespace CyvaRix
 				}
 				else
 				{
-					lLDataItemCollection.Add(new LLDataItem("FacName", text2));
-					lLDataItemCollection.Add(new LLDataItem("LocName", text3));
-					lLDataItemCollection.Add(new LLDataItem("ParName", text4));
-					int.TryParse((xmlNode == null) ? "0" : xmlNode.SelectSingleNode("Units1/Decimal").InnerText, out var result2);
-					int.TryParse((xmlNode == null) ? "0" : xmlNode.SelectSingleNode("Units2/Decimal").InnerText, out var result3);
+					lLDataItemCollection.Add(new LLDataItem("FacName", facName));
+					lLDataItemCollection.Add(new LLDataItem("LocName", locName));
+					lLDataItemCollection.Add(new LLDataItem("ParName", parName));
+					int.TryParse((xmlNode == null) ? "0" : xmlNode.SelectSingleNode("Units1/Decimal").InnerText, out var units1Decimals);
+					int.TryParse((xmlNode == null) ? "0" : xmlNode.SelectSingleNode("Units2/Decimal").InnerText, out var units2Decimals);
 					lLDataItemCollection.Add(new LLDataItem("Header", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Header").InnerText));
 					lLDataItemCollection.Add(new LLDataItem("ParCode", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("ParameterCode").InnerText));
 					lLDataItemCollection.Add(new LLDataItem("MonSite", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("MonitoringSite").InnerText));
-					TypedData typedData = new TypedData(0.0);
+					TypedData exceedanceTotal = new TypedData(0.0);
 					bool lessThanTypeIsText;
 					TypedData.GenericMethod genericMethod = ReportHelpers.GetGenericMethod(base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/LessThanType").InnerText, out lessThanTypeIsText);
-					string text5 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading1/NoDataText").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C1.AltText1", text5));
-					string text6 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading1/LessThan").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C1.AltLT", text6));
-					string text7 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading1/LessThanText").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C1.AltText2", text7));
-					string text8 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading1/Permit").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C1.Permit", text8));
+					string noDataText = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading1/NoDataText").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C1.AltText1", noDataText));
+					string lessThan = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading1/LessThan").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C1.AltLT", lessThan));
+					string lessThanText = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading1/LessThanText").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C1.AltText2", lessThanText));
+					string permitLimit = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading1/Permit").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C1.Permit", permitLimit));
 					// The permit text is normalised through double parsing so that formulas see a
-					// plain number. When it does not parse, flag stays false, the permit
+					// plain number. When it does not parse, permitIsNumber stays false, the permit
 					// placeholder becomes null, and no exceedance is counted for this column.
-					bool flag = double.TryParse(text8, out var result4);
-					text8 = (flag ? result4.ToString() : null);
+					bool permitIsNumber = double.TryParse(permitLimit, out var permitValue);
+					permitLimit = (permitIsNumber ? permitValue.ToString() : null);
 					lLDataItemCollection.Add(new LLDataItem("C1.PermitText", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Loading1/PermitText").InnerText));
-					string text9 = string.Empty;
+					string loadingMarker = string.Empty;
 					if (xmlNode != null)
 					{
 						// CalcType codes 1, 2 and 3 map to the loading markers "##", "&&" and
@@ -1121,104 +1121,104 @@ namespace CyvaRix
 						switch (xmlNode.SelectSingleNode("Loading1/CalcType").InnerText)
 						{
 						case "1":
-							text9 = "##";
+							loadingMarker = "##";
 							break;
 						case "2":
-							text9 = "&&";
+							loadingMarker = "&&";
 							break;
 						case "3":
-							text9 = "@@";
+							loadingMarker = "@@";
 							break;
 						}
 					}
-					TypedData typedData2 = null;
-					bool isFecal = dataParameter.IsFecal(text4);
+					TypedData formulaValue = null;
+					bool isFecal = dataParameter.IsFecal(parName);
 					// The fecal-flag argument starts at 1 for a fecal parameter and 0 otherwise,
 					// and 1024 is always added. So a fecal parameter passes "1025" and any other
 					// passes "1024". All five columns reuse this value.
-					int num = (isFecal ? 1 : 0);
-					num += 1024;
-					string text10 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading1/Formula").InnerText : string.Empty);
-					string text12;
-					if (!string.IsNullOrEmpty(text10))
+					int fecalFlag = (isFecal ? 1 : 0);
+					fecalFlag += 1024;
+					string formulaName = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading1/Formula").InnerText : string.Empty);
+					string valueFormula;
+					if (!string.IsNullOrEmpty(formulaName))
 					{
 						// The five value columns share one pattern. Look up the column's formula,
 						// evaluate it against stored data for this facility, location and
 						// parameter, then choose the printed text. The order is blank first, then
 						// below the less-than threshold, then text-type less-than values, then the
 						// plain value. Any exceedance is added into the running total in
-						// typedData.
-						string text11 = GetFormula(ReportingFormula.FormulaType.Formula, text10, text2, text9, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
-						text12 = text11;
+						// exceedanceTotal.
+						string valueFormulaText = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, loadingMarker, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
+						valueFormula = valueFormulaText;
 					}
 					else
 					{
-						text12 = null;
+						valueFormula = null;
 					}
 					// All three of facility, location and parameter must be present to evaluate
 					// anything. If any one is missing, the sample cell is printed empty and not
 					// with the no-data text.
-					if (!string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(text3) && !string.IsNullOrEmpty(text4))
+					if (!string.IsNullOrEmpty(facName) && !string.IsNullOrEmpty(locName) && !string.IsNullOrEmpty(parName))
 					{
-						if (!string.IsNullOrEmpty(text12))
+						if (!string.IsNullOrEmpty(valueFormula))
 						{
-							typedData2 = dataFormula.GetValue(text12, new dataFormula.Context(text2, text3, text4, ReportDate, genericMethod), true, false);
+							formulaValue = dataFormula.GetValue(valueFormula, new dataFormula.Context(facName, locName, parName, ReportDate, genericMethod), true, false);
 							// Loading columns 1 and 2 use the Units1 decimal places.
-							typedData2.DecimalPlaces = result2;
-							if (typedData2.IsBlank())
+							formulaValue.DecimalPlaces = units1Decimals;
+							if (formulaValue.IsBlank())
 							{
 								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = text5;
+								string sample = noDataText;
 								lLDataItemCollection2.Add(new LLDataItem("C1.Sample", sample));
 							}
-							else if (typedData2 < new TypedData(text6))
+							else if (formulaValue < new TypedData(lessThan))
 							{
 								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = text7;
+								string sample = lessThanText;
 								lLDataItemCollection2.Add(new LLDataItem("C1.Sample", sample));
 							}
-							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.TextNote)
+							else if (lessThanTypeIsText && formulaValue.Type == TypedData.DataType.TextNote)
 							{
-								string text13 = typedData2.ToString();
+								string sampleText = formulaValue.ToString();
 								// In text mode a leading "~" marks a below-detection value. Every
 								// "~" in the string is turned into "<" for printing.
-								if (text13.StartsWith("~"))
+								if (sampleText.StartsWith("~"))
 								{
-									text13 = text13.Replace("~", "<");
+									sampleText = sampleText.Replace("~", "<");
 								}
-								lLDataItemCollection.Add(new LLDataItem("C1.Sample", text13));
+								lLDataItemCollection.Add(new LLDataItem("C1.Sample", sampleText));
 							}
 							else
 							{
-								lLDataItemCollection.Add(new LLDataItem("C1.Sample", typedData2.ToString()));
+								lLDataItemCollection.Add(new LLDataItem("C1.Sample", formulaValue.ToString()));
 							}
-							if (flag)
+							if (permitIsNumber)
 							{
 								// Built-in formulas get their exceedance from the matching
 								// violation formula, evaluated with the sample value substituted
 								// in. Custom formulas fall back to a simple check of value against
 								// permit limit, which counts 1 when exceeded.
-								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(text10)) != null)
+								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(formulaName)) != null)
 								{
-									string formulaText = GetFormula(ReportingFormula.FormulaType.Violation, text10, text2, text9, result.ToString(), num.ToString(), "0", text8, typedData2.ToString(), text);
-									TypedData typedData3 = dataFormula.GetValue(formulaText, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
+									string violationFormula = GetFormula(ReportingFormula.FormulaType.Violation, formulaName, facName, loadingMarker, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, formulaValue.ToString(), maxFlow);
+									TypedData exceedance = dataFormula.GetValue(violationFormula, new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
 									// A blank result from the violation formula is skipped so that
 									// it does not turn the exceedance total blank.
-									if (typedData3 != TypedData.Blank)
+									if (exceedance != TypedData.Blank)
 									{
-										typedData += typedData3;
+										exceedanceTotal += exceedance;
 									}
 								}
-								else if (typedData2.IsNumber() && typedData2.Value > result4)
+								else if (formulaValue.IsNumber() && formulaValue.Value > permitValue)
 								{
-									typedData += new TypedData(1.0);
+									exceedanceTotal += new TypedData(1.0);
 								}
 							}
 						}
 						else
 						{
 							LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-							string sample = text5;
+							string sample = noDataText;
 							lLDataItemCollection2.Add(new LLDataItem("C1.Sample", sample));
 						}
 					}
@@ -1226,96 +1226,96 @@ namespace CyvaRix
 					{
 						lLDataItemCollection.Add(new LLDataItem("C1.Sample", string.Empty));
 					}
-					text5 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/NoDataText").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C2.AltText1", text5));
-					text6 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/LessThan").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C2.AltLT", text6));
-					text7 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/LessThanText").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C2.AltText2", text7));
-					text8 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/Permit").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C2.Permit", text8));
-					flag = double.TryParse(text8, out result4);
-					text8 = (flag ? result4.ToString() : null);
+					noDataText = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/NoDataText").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C2.AltText1", noDataText));
+					lessThan = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/LessThan").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C2.AltLT", lessThan));
+					lessThanText = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/LessThanText").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C2.AltText2", lessThanText));
+					permitLimit = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/Permit").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C2.Permit", permitLimit));
+					permitIsNumber = double.TryParse(permitLimit, out permitValue);
+					permitLimit = (permitIsNumber ? permitValue.ToString() : null);
 					lLDataItemCollection.Add(new LLDataItem("C2.PermitText", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Loading2/PermitText").InnerText));
-					text9 = string.Empty;
+					loadingMarker = string.Empty;
 					if (xmlNode != null)
 					{
 						switch (xmlNode.SelectSingleNode("Loading2/CalcType").InnerText)
 						{
 						case "1":
-							text9 = "##";
+							loadingMarker = "##";
 							break;
 						case "2":
-							text9 = "&&";
+							loadingMarker = "&&";
 							break;
 						case "3":
-							text9 = "@@";
+							loadingMarker = "@@";
 							break;
 						}
 					}
-					typedData2 = null;
-					text10 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/Formula").InnerText : string.Empty);
-					if (!string.IsNullOrEmpty(text10))
+					formulaValue = null;
+					formulaName = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/Formula").InnerText : string.Empty);
+					if (!string.IsNullOrEmpty(formulaName))
 					{
-						string text11 = GetFormula(ReportingFormula.FormulaType.Formula, text10, text2, text9, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
-						text12 = text11;
+						string valueFormulaText = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, loadingMarker, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
+						valueFormula = valueFormulaText;
 					}
 					else
 					{
-						text12 = null;
+						valueFormula = null;
 					}
-					if (!string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(text3) && !string.IsNullOrEmpty(text4))
+					if (!string.IsNullOrEmpty(facName) && !string.IsNullOrEmpty(locName) && !string.IsNullOrEmpty(parName))
 					{
-						if (!string.IsNullOrEmpty(text12))
+						if (!string.IsNullOrEmpty(valueFormula))
 						{
-							typedData2 = dataFormula.GetValue(text12, new dataFormula.Context(text2, text3, text4, ReportDate, genericMethod), true, false);
-							typedData2.DecimalPlaces = result2;
-							if (typedData2.IsBlank())
+							formulaValue = dataFormula.GetValue(valueFormula, new dataFormula.Context(facName, locName, parName, ReportDate, genericMethod), true, false);
+							formulaValue.DecimalPlaces = units1Decimals;
+							if (formulaValue.IsBlank())
 							{
 								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = text5;
+								string sample = noDataText;
 								lLDataItemCollection2.Add(new LLDataItem("C2.Sample", sample));
 							}
-							else if (typedData2 < new TypedData(text6))
+							else if (formulaValue < new TypedData(lessThan))
 							{
 								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = text7;
+								string sample = lessThanText;
 								lLDataItemCollection2.Add(new LLDataItem("C2.Sample", sample));
 							}
-							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.TextNote)
+							else if (lessThanTypeIsText && formulaValue.Type == TypedData.DataType.TextNote)
 							{
-								string text13 = typedData2.ToString();
-								if (text13.StartsWith("~"))
+								string sampleText = formulaValue.ToString();
+								if (sampleText.StartsWith("~"))
 								{
-									text13 = text13.Replace("~", "<");
+									sampleText = sampleText.Replace("~", "<");
 								}
-								lLDataItemCollection.Add(new LLDataItem("C2.Sample", text13));
+								lLDataItemCollection.Add(new LLDataItem("C2.Sample", sampleText));
 							}
 							else
 							{
-								lLDataItemCollection.Add(new LLDataItem("C2.Sample", typedData2.ToString()));
+								lLDataItemCollection.Add(new LLDataItem("C2.Sample", formulaValue.ToString()));
 							}
-							if (flag)
+							if (permitIsNumber)
 							{
-								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(text10)) != null)
+								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(formulaName)) != null)
 								{
-									string formulaText2 = GetFormula(ReportingFormula.FormulaType.Violation, text10, text2, text9, result.ToString(), num.ToString(), "0", text8, typedData2.ToString(), text);
-									TypedData typedData4 = dataFormula.GetValue(formulaText2, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
-									if (typedData4 != TypedData.Blank)
+									string violationFormula = GetFormula(ReportingFormula.FormulaType.Violation, formulaName, facName, loadingMarker, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, formulaValue.ToString(), maxFlow);
+									TypedData exceedance = dataFormula.GetValue(violationFormula, new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
+									if (exceedance != TypedData.Blank)
 									{
-										typedData += typedData4;
+										exceedanceTotal += exceedance;
 									}
 								}
-								else if (typedData2.IsNumber() && typedData2.Value > result4)
+								else if (formulaValue.IsNumber() && formulaValue.Value > permitValue)
 								{
-									typedData += new TypedData(1.0);
+									exceedanceTotal += new TypedData(1.0);
 								}
 							}
 						}
 						else
 						{
 							LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-							string sample = text5;
+							string sample = noDataText;
 							lLDataItemCollection2.Add(new LLDataItem("C2.Sample", sample));
 						}
 					}
@@ -1325,84 +1325,84 @@ namespace CyvaRix
 					}
 					lLDataItemCollection.Add(new LLDataItem("Units1Sample", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Units1/UnitsSample").InnerText));
 					lLDataItemCollection.Add(new LLDataItem("Units1Permit", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Units1/UnitsPermit").InnerText));
-					text5 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration1/NoDataText").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C3.AltText1", text5));
-					text6 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration1/LessThan").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C3.AltLT", text6));
-					text7 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration1/LessThanText").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C3.AltText2", text7));
-					text8 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration1/Permit").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C3.Permit", text8));
-					flag = double.TryParse(text8, out result4);
-					text8 = (flag ? result4.ToString() : null);
+					noDataText = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration1/NoDataText").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C3.AltText1", noDataText));
+					lessThan = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration1/LessThan").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C3.AltLT", lessThan));
+					lessThanText = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration1/LessThanText").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C3.AltText2", lessThanText));
+					permitLimit = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration1/Permit").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C3.Permit", permitLimit));
+					permitIsNumber = double.TryParse(permitLimit, out permitValue);
+					permitLimit = (permitIsNumber ? permitValue.ToString() : null);
 					lLDataItemCollection.Add(new LLDataItem("C3.PermitText", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Concentration1/PermitText").InnerText));
-					typedData2 = null;
-					text10 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration1/Formula").InnerText : string.Empty);
-					if (!string.IsNullOrEmpty(text10))
+					formulaValue = null;
+					formulaName = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration1/Formula").InnerText : string.Empty);
+					if (!string.IsNullOrEmpty(formulaName))
 					{
 						// The concentration columns have no loading marker, so they pass null or
 						// empty in its place. This leaves %%LoadingFlag%% replaced by nothing.
-						string text11 = GetFormula(ReportingFormula.FormulaType.Formula, text10, text2, null, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
-						text12 = text11;
+						string valueFormulaText = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, null, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
+						valueFormula = valueFormulaText;
 					}
 					else
 					{
-						text12 = null;
+						valueFormula = null;
 					}
-					if (!string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(text3) && !string.IsNullOrEmpty(text4))
+					if (!string.IsNullOrEmpty(facName) && !string.IsNullOrEmpty(locName) && !string.IsNullOrEmpty(parName))
 					{
-						if (!string.IsNullOrEmpty(text12))
+						if (!string.IsNullOrEmpty(valueFormula))
 						{
-							typedData2 = dataFormula.GetValue(text12, new dataFormula.Context(text2, text3, text4, ReportDate, genericMethod), true, false);
+							formulaValue = dataFormula.GetValue(valueFormula, new dataFormula.Context(facName, locName, parName, ReportDate, genericMethod), true, false);
 							// Concentration columns 3 to 5 use the Units2 decimal places, not
 							// Units1.
-							typedData2.DecimalPlaces = result3;
-							if (typedData2.IsBlank())
+							formulaValue.DecimalPlaces = units2Decimals;
+							if (formulaValue.IsBlank())
 							{
 								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = text5;
+								string sample = noDataText;
 								lLDataItemCollection2.Add(new LLDataItem("C3.Sample", sample));
 							}
-							else if (typedData2 < new TypedData(text6))
+							else if (formulaValue < new TypedData(lessThan))
 							{
 								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = text7;
+								string sample = lessThanText;
 								lLDataItemCollection2.Add(new LLDataItem("C3.Sample", sample));
 							}
-							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.TextNote)
+							else if (lessThanTypeIsText && formulaValue.Type == TypedData.DataType.TextNote)
 							{
-								string text13 = typedData2.ToString();
-								if (text13.StartsWith("~"))
+								string sampleText = formulaValue.ToString();
+								if (sampleText.StartsWith("~"))
 								{
-									text13 = text13.Replace("~", "<");
+									sampleText = sampleText.Replace("~", "<");
 								}
-								lLDataItemCollection.Add(new LLDataItem("C3.Sample", text13));
+								lLDataItemCollection.Add(new LLDataItem("C3.Sample", sampleText));
 							}
 							else
 							{
-								lLDataItemCollection.Add(new LLDataItem("C3.Sample", typedData2.ToString()));
+								lLDataItemCollection.Add(new LLDataItem("C3.Sample", formulaValue.ToString()));
 							}
-							if (flag)
+							if (permitIsNumber)
 							{
-								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(text10)) != null)
+								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(formulaName)) != null)
 								{
-									string formulaText3 = GetFormula(ReportingFormula.FormulaType.Violation, text10, text2, null, result.ToString(), num.ToString(), "0", text8, typedData2.ToString(), text);
-									TypedData typedData5 = dataFormula.GetValue(formulaText3, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
-									if (typedData5 != TypedData.Blank)
+									string violationFormula = GetFormula(ReportingFormula.FormulaType.Violation, formulaName, facName, null, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, formulaValue.ToString(), maxFlow);
+									TypedData exceedance = dataFormula.GetValue(violationFormula, new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
+									if (exceedance != TypedData.Blank)
 									{
-										typedData += typedData5;
+										exceedanceTotal += exceedance;
 									}
 								}
-								else if (typedData2.IsNumber() && typedData2.Value > result4)
+								else if (formulaValue.IsNumber() && formulaValue.Value > permitValue)
 								{
-									typedData += new TypedData(1.0);
+									exceedanceTotal += new TypedData(1.0);
 								}
 							}
 						}
 						else
 						{
 							LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-							string sample = text5;
+							string sample = noDataText;
 							lLDataItemCollection2.Add(new LLDataItem("C3.Sample", sample));
 						}
 					}
@@ -1410,80 +1410,80 @@ namespace CyvaRix
 					{
 						lLDataItemCollection.Add(new LLDataItem("C3.Sample", string.Empty));
 					}
-					text5 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/NoDataText").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C4.AltText1", text5));
-					text6 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/LessThan").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C4.AltLT", text6));
-					text7 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/LessThanText").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C4.AltText2", text7));
-					text8 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/Permit").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C4.Permit", text8));
-					flag = double.TryParse(text8, out result4);
-					text8 = (flag ? result4.ToString() : null);
+					noDataText = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/NoDataText").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C4.AltText1", noDataText));
+					lessThan = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/LessThan").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C4.AltLT", lessThan));
+					lessThanText = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/LessThanText").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C4.AltText2", lessThanText));
+					permitLimit = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/Permit").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C4.Permit", permitLimit));
+					permitIsNumber = double.TryParse(permitLimit, out permitValue);
+					permitLimit = (permitIsNumber ? permitValue.ToString() : null);
 					lLDataItemCollection.Add(new LLDataItem("C4.PermitText", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Concentration2/PermitText").InnerText));
-					typedData2 = null;
-					text10 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/Formula").InnerText : string.Empty);
-					if (!string.IsNullOrEmpty(text10))
+					formulaValue = null;
+					formulaName = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/Formula").InnerText : string.Empty);
+					if (!string.IsNullOrEmpty(formulaName))
 					{
-						string text11 = GetFormula(ReportingFormula.FormulaType.Formula, text10, text2, string.Empty, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
-						text12 = text11;
+						string valueFormulaText = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, string.Empty, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
+						valueFormula = valueFormulaText;
 					}
 					else
 					{
-						text12 = null;
+						valueFormula = null;
 					}
-					if (!string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(text3) && !string.IsNullOrEmpty(text4))
+					if (!string.IsNullOrEmpty(facName) && !string.IsNullOrEmpty(locName) && !string.IsNullOrEmpty(parName))
 					{
-						if (!string.IsNullOrEmpty(text12))
+						if (!string.IsNullOrEmpty(valueFormula))
 						{
-							typedData2 = dataFormula.GetValue(text12, new dataFormula.Context(text2, text3, text4, ReportDate, genericMethod), true, false);
-							typedData2.DecimalPlaces = result3;
-							if (typedData2.IsBlank())
+							formulaValue = dataFormula.GetValue(valueFormula, new dataFormula.Context(facName, locName, parName, ReportDate, genericMethod), true, false);
+							formulaValue.DecimalPlaces = units2Decimals;
+							if (formulaValue.IsBlank())
 							{
 								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = text5;
+								string sample = noDataText;
 								lLDataItemCollection2.Add(new LLDataItem("C4.Sample", sample));
 							}
-							else if (typedData2 < new TypedData(text6))
+							else if (formulaValue < new TypedData(lessThan))
 							{
 								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = text7;
+								string sample = lessThanText;
 								lLDataItemCollection2.Add(new LLDataItem("C4.Sample", sample));
 							}
-							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.TextNote)
+							else if (lessThanTypeIsText && formulaValue.Type == TypedData.DataType.TextNote)
 							{
-								string text13 = typedData2.ToString();
-								if (text13.StartsWith("~"))
+								string sampleText = formulaValue.ToString();
+								if (sampleText.StartsWith("~"))
 								{
-									text13 = text13.Replace("~", "<");
+									sampleText = sampleText.Replace("~", "<");
 								}
-								lLDataItemCollection.Add(new LLDataItem("C4.Sample", text13));
+								lLDataItemCollection.Add(new LLDataItem("C4.Sample", sampleText));
 							}
 							else
 							{
-								lLDataItemCollection.Add(new LLDataItem("C4.Sample", typedData2.ToString()));
+								lLDataItemCollection.Add(new LLDataItem("C4.Sample", formulaValue.ToString()));
 							}
-							if (flag)
+							if (permitIsNumber)
 							{
-								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(text10)) != null)
+								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(formulaName)) != null)
 								{
-									string formulaText4 = GetFormula(ReportingFormula.FormulaType.Violation, text10, text2, null, result.ToString(), num.ToString(), "0", text8, typedData2.ToString(), text);
-									TypedData typedData6 = dataFormula.GetValue(formulaText4, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
-									if (typedData6 != TypedData.Blank)
+									string violationFormula = GetFormula(ReportingFormula.FormulaType.Violation, formulaName, facName, null, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, formulaValue.ToString(), maxFlow);
+									TypedData exceedance = dataFormula.GetValue(violationFormula, new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
+									if (exceedance != TypedData.Blank)
 									{
-										typedData += typedData6;
+										exceedanceTotal += exceedance;
 									}
 								}
-								else if (typedData2.IsNumber() && typedData2.Value > result4)
+								else if (formulaValue.IsNumber() && formulaValue.Value > permitValue)
 								{
-									typedData += new TypedData(1.0);
+									exceedanceTotal += new TypedData(1.0);
 								}
 							}
 						}
 						else
 						{
 							LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-							string sample = text5;
+							string sample = noDataText;
 							lLDataItemCollection2.Add(new LLDataItem("C4.Sample", sample));
 						}
 					}
@@ -1491,80 +1491,80 @@ namespace CyvaRix
 					{
 						lLDataItemCollection.Add(new LLDataItem("C4.Sample", string.Empty));
 					}
-					text5 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/NoDataText").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C5.AltText1", text5));
-					text6 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/LessThan").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C5.AltLT", text6));
-					text7 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/LessThanText").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C5.AltText2", text7));
-					text8 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/Permit").InnerText : string.Empty);
-					lLDataItemCollection.Add(new LLDataItem("C5.Permit", text8));
-					flag = double.TryParse(text8, out result4);
-					text8 = (flag ? result4.ToString() : null);
+					noDataText = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/NoDataText").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C5.AltText1", noDataText));
+					lessThan = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/LessThan").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C5.AltLT", lessThan));
+					lessThanText = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/LessThanText").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C5.AltText2", lessThanText));
+					permitLimit = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/Permit").InnerText : string.Empty);
+					lLDataItemCollection.Add(new LLDataItem("C5.Permit", permitLimit));
+					permitIsNumber = double.TryParse(permitLimit, out permitValue);
+					permitLimit = (permitIsNumber ? permitValue.ToString() : null);
 					lLDataItemCollection.Add(new LLDataItem("C5.PermitText", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Concentration3/PermitText").InnerText));
-					typedData2 = null;
-					text10 = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/Formula").InnerText : string.Empty);
-					if (!string.IsNullOrEmpty(text10))
+					formulaValue = null;
+					formulaName = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/Formula").InnerText : string.Empty);
+					if (!string.IsNullOrEmpty(formulaName))
 					{
-						string text11 = GetFormula(ReportingFormula.FormulaType.Formula, text10, text2, string.Empty, result.ToString(), num.ToString(), "0", text8, string.Empty, text);
-						text12 = text11;
+						string valueFormulaText = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, string.Empty, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
+						valueFormula = valueFormulaText;
 					}
 					else
 					{
-						text12 = null;
+						valueFormula = null;
 					}
-					if (!string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(text3) && !string.IsNullOrEmpty(text4))
+					if (!string.IsNullOrEmpty(facName) && !string.IsNullOrEmpty(locName) && !string.IsNullOrEmpty(parName))
 					{
-						if (!string.IsNullOrEmpty(text12))
+						if (!string.IsNullOrEmpty(valueFormula))
 						{
-							typedData2 = dataFormula.GetValue(text12, new dataFormula.Context(text2, text3, text4, ReportDate, genericMethod), true, false);
-							typedData2.DecimalPlaces = result3;
-							if (typedData2.IsBlank())
+							formulaValue = dataFormula.GetValue(valueFormula, new dataFormula.Context(facName, locName, parName, ReportDate, genericMethod), true, false);
+							formulaValue.DecimalPlaces = units2Decimals;
+							if (formulaValue.IsBlank())
 							{
 								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = text5;
+								string sample = noDataText;
 								lLDataItemCollection2.Add(new LLDataItem("C5.Sample", sample));
 							}
-							else if (typedData2 < new TypedData(text6))
+							else if (formulaValue < new TypedData(lessThan))
 							{
 								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = text7;
+								string sample = lessThanText;
 								lLDataItemCollection2.Add(new LLDataItem("C5.Sample", sample));
 							}
-							else if (lessThanTypeIsText && typedData2.Type == TypedData.DataType.TextNote)
+							else if (lessThanTypeIsText && formulaValue.Type == TypedData.DataType.TextNote)
 							{
-								string text13 = typedData2.ToString();
-								if (text13.StartsWith("~"))
+								string sampleText = formulaValue.ToString();
+								if (sampleText.StartsWith("~"))
 								{
-									text13 = text13.Replace("~", "<");
+									sampleText = sampleText.Replace("~", "<");
 								}
-								lLDataItemCollection.Add(new LLDataItem("C5.Sample", text13));
+								lLDataItemCollection.Add(new LLDataItem("C5.Sample", sampleText));
 							}
 							else
 							{
-								lLDataItemCollection.Add(new LLDataItem("C5.Sample", typedData2.ToString()));
+								lLDataItemCollection.Add(new LLDataItem("C5.Sample", formulaValue.ToString()));
 							}
-							if (flag)
+							if (permitIsNumber)
 							{
-								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(text10)) != null)
+								if (ReportFormulaNames.FirstOrDefault((string x) => x.Equals(formulaName)) != null)
 								{
-									string formulaText5 = GetFormula(ReportingFormula.FormulaType.Violation, text10, text2, null, result.ToString(), num.ToString(), "0", text8, typedData2.ToString(), text);
-									TypedData typedData7 = dataFormula.GetValue(formulaText5, new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
-									if (typedData7 != TypedData.Blank)
+									string violationFormula = GetFormula(ReportingFormula.FormulaType.Violation, formulaName, facName, null, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, formulaValue.ToString(), maxFlow);
+									TypedData exceedance = dataFormula.GetValue(violationFormula, new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
+									if (exceedance != TypedData.Blank)
 									{
-										typedData += typedData7;
+										exceedanceTotal += exceedance;
 									}
 								}
-								else if (typedData2.IsNumber() && typedData2.Value > result4)
+								else if (formulaValue.IsNumber() && formulaValue.Value > permitValue)
 								{
-									typedData += new TypedData(1.0);
+									exceedanceTotal += new TypedData(1.0);
 								}
 							}
 						}
 						else
 						{
 							LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-							string sample = text5;
+							string sample = noDataText;
 							lLDataItemCollection2.Add(new LLDataItem("C5.Sample", sample));
 						}
 					}
@@ -1576,33 +1576,33 @@ namespace CyvaRix
 					lLDataItemCollection.Add(new LLDataItem("Units2Permit", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Units2/UnitsPermit").InnerText));
 					LLDataItemCollection lLDataItemCollection3 = lLDataItemCollection;
 					string content = "Ex";
-					string itemData;
+					string exceedanceText;
 					// Ex stays empty when no column added anything. A computed total of 0 still
 					// prints as 0.
-					if (!typedData.IsBlank())
+					if (!exceedanceTotal.IsBlank())
 					{
-						itemData = typedData.ToString();
+						exceedanceText = exceedanceTotal.ToString();
 					}
 					else
 					{
-						string text13 = string.Empty;
-						itemData = text13;
+						string sampleText = string.Empty;
+						exceedanceText = sampleText;
 					}
-					lLDataItemCollection3.Add(new LLDataItem(content, itemData));
-					typedData2 = null;
-					if (!string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(text3) && !string.IsNullOrEmpty(text4))
+					lLDataItemCollection3.Add(new LLDataItem(content, exceedanceText));
+					formulaValue = null;
+					if (!string.IsNullOrEmpty(facName) && !string.IsNullOrEmpty(locName) && !string.IsNullOrEmpty(parName))
 					{
 						// Hourly parameters are counted with m_counth and all others with m_count.
 						// Both use the same months offset as the value formulas. The count then
 						// fills DataCount and replaces "~" in the frequency and type text.
-						typedData2 = dataFormula.GetValue("if(ishr(lp(~,~)),m_counth(lp(~,~)," + result + "),m_count(lp(~,~)," + result + "))", new dataFormula.Context(text2, text3, text4, ReportDate, TypedData.GenericMethod.Default), true, false);
+						formulaValue = dataFormula.GetValue("if(ishr(lp(~,~)),m_counth(lp(~,~)," + monthsOffset + "),m_count(lp(~,~)," + monthsOffset + "))", new dataFormula.Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default), true, false);
 					}
-					lLDataItemCollection.Add(new LLDataItem("DataCount", (typedData2 != null) ? typedData2.ToString() : string.Empty));
+					lLDataItemCollection.Add(new LLDataItem("DataCount", (formulaValue != null) ? formulaValue.ToString() : string.Empty));
 					// A "~" in the stored sample frequency or type is replaced by the data count.
 					// For example, "~/MONTH" with 12 values becomes "12/MONTH". The count becomes
 					// empty when it could not be computed.
-					lLDataItemCollection.Add(new LLDataItem("Freq", ((xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("FreqType/FreqSample").InnerText).Replace("~", (typedData2 == null) ? "" : typedData2.ToString())));
-					lLDataItemCollection.Add(new LLDataItem("Type", ((xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("FreqType/TypeSample").InnerText).Replace("~", (typedData2 == null) ? "" : typedData2.ToString())));
+					lLDataItemCollection.Add(new LLDataItem("Freq", ((xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("FreqType/FreqSample").InnerText).Replace("~", (formulaValue == null) ? "" : formulaValue.ToString())));
+					lLDataItemCollection.Add(new LLDataItem("Type", ((xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("FreqType/TypeSample").InnerText).Replace("~", (formulaValue == null) ? "" : formulaValue.ToString())));
 					lLDataItemCollection.Add(new LLDataItem("PermitFreq", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("FreqType/FreqPermit").InnerText));
 					lLDataItemCollection.Add(new LLDataItem("PermitType", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("FreqType/TypePermit").InnerText));
 				}
@@ -1613,218 +1613,218 @@ namespace CyvaRix
 		public override bool ConvertReport(string FacName, RptSrcRecColl OldReportSource)
 		{
 			bool result = true;
-			XmlNode xmlNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
-			if (xmlNode != null)
+			XmlNode groupNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties");
+			if (groupNode != null)
 			{
-				XmlNode xmlNode2 = xmlNode.SelectSingleNode("LessThanType");
+				XmlNode settingNode = groupNode.SelectSingleNode("LessThanType");
 				// Each setting is copied only when both the new node and the old record exist.
 				// Otherwise the default from GetNewReportSource stays.
-				if (xmlNode2 != null && OldReportSource.ContainsName("_LTType"))
+				if (settingNode != null && OldReportSource.ContainsName("_LTType"))
 				{
 					// The old less-than type text is copied as is. ReportHelpers.GetGenericMethod
 					// later reads it together with the text-mode flag.
-					xmlNode2.InnerText = OldReportSource.GetRecByName("_LTType").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("_LTType").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("PageSizePercent");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tPercent"))
+				settingNode = groupNode.SelectSingleNode("PageSizePercent");
+				if (settingNode != null && OldReportSource.ContainsName("tPercent"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tPercent").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tPercent").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("PageXOffset");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tOffsetX"))
+				settingNode = groupNode.SelectSingleNode("PageXOffset");
+				if (settingNode != null && OldReportSource.ContainsName("tOffsetX"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tOffsetX").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tOffsetX").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("PageYOffset");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tOffsetY"))
+				settingNode = groupNode.SelectSingleNode("PageYOffset");
+				if (settingNode != null && OldReportSource.ContainsName("tOffsetY"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tOffsetY").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tOffsetY").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("DefaultTextSample");
-				if (xmlNode2 != null && OldReportSource.ContainsName("_DefaultSample"))
+				settingNode = groupNode.SelectSingleNode("DefaultTextSample");
+				if (settingNode != null && OldReportSource.ContainsName("_DefaultSample"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("_DefaultSample").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("_DefaultSample").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("DefaultTextPermit");
-				if (xmlNode2 != null && OldReportSource.ContainsName("_DefaultPermit"))
+				settingNode = groupNode.SelectSingleNode("DefaultTextPermit");
+				if (settingNode != null && OldReportSource.ContainsName("_DefaultPermit"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("_DefaultPermit").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("_DefaultPermit").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("DefaultTextUnits");
-				if (xmlNode2 != null && OldReportSource.ContainsName("_DefaultUnits"))
+				settingNode = groupNode.SelectSingleNode("DefaultTextUnits");
+				if (settingNode != null && OldReportSource.ContainsName("_DefaultUnits"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("_DefaultUnits").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("_DefaultUnits").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("MaxFlow");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tMaxFlow"))
+				settingNode = groupNode.SelectSingleNode("MaxFlow");
+				if (settingNode != null && OldReportSource.ContainsName("tMaxFlow"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tMaxFlow").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tMaxFlow").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("MailTo");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tMailTo"))
+				settingNode = groupNode.SelectSingleNode("MailTo");
+				if (settingNode != null && OldReportSource.ContainsName("tMailTo"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tMailTo").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tMailTo").Value;
 				}
 			}
-			xmlNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation");
-			if (xmlNode != null)
+			groupNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation");
+			if (groupNode != null)
 			{
-				XmlNode xmlNode2 = xmlNode.SelectSingleNode("Name");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tName"))
+				XmlNode settingNode = groupNode.SelectSingleNode("Name");
+				if (settingNode != null && OldReportSource.ContainsName("tName"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tName").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tName").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("Address");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tAddress"))
+				settingNode = groupNode.SelectSingleNode("Address");
+				if (settingNode != null && OldReportSource.ContainsName("tAddress"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tAddress").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tAddress").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("Facility");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tFacility"))
+				settingNode = groupNode.SelectSingleNode("Facility");
+				if (settingNode != null && OldReportSource.ContainsName("tFacility"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tFacility").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tFacility").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("Location");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tLocation"))
+				settingNode = groupNode.SelectSingleNode("Location");
+				if (settingNode != null && OldReportSource.ContainsName("tLocation"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tLocation").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tLocation").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("County");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tCounty"))
+				settingNode = groupNode.SelectSingleNode("County");
+				if (settingNode != null && OldReportSource.ContainsName("tCounty"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tCounty").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tCounty").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("Office");
+				settingNode = groupNode.SelectSingleNode("Office");
 				// Old reports stored the district office through the template name. Only the
 				// generic template reads an explicit district, each regional template maps to a
 				// fixed Offices entry, and anything else gets the empty entry.
-				if (xmlNode2 != null && OldReportSource.ContainsName("tDefaultTemplate"))
+				if (settingNode != null && OldReportSource.ContainsName("tDefaultTemplate"))
 				{
-					string value = OldReportSource.GetRecByName("tDefaultTemplate").Value;
-					if (value.Equals("rpt_fl04e") && OldReportSource.ContainsName("tDistrict"))
+					string templateName = OldReportSource.GetRecByName("tDefaultTemplate").Value;
+					if (templateName.Equals("rpt_fl04e") && OldReportSource.ContainsName("tDistrict"))
 					{
-						xmlNode2.InnerText = OldReportSource.GetRecByName("tDistrict").Value;
+						settingNode.InnerText = OldReportSource.GetRecByName("tDistrict").Value;
 					}
-					else if (value.Equals("rpt_fl04c"))
+					else if (templateName.Equals("rpt_fl04c"))
 					{
-						xmlNode2.InnerText = Offices[1];
+						settingNode.InnerText = Offices[1];
 					}
-					else if (value.Equals("rpt_fl04ne"))
+					else if (templateName.Equals("rpt_fl04ne"))
 					{
-						xmlNode2.InnerText = Offices[2];
+						settingNode.InnerText = Offices[2];
 					}
-					else if (value.Equals("rpt_fl04nw"))
+					else if (templateName.Equals("rpt_fl04nw"))
 					{
-						xmlNode2.InnerText = Offices[3];
+						settingNode.InnerText = Offices[3];
 					}
-					else if (value.Equals("rpt_fl04"))
+					else if (templateName.Equals("rpt_fl04"))
 					{
-						xmlNode2.InnerText = Offices[4];
+						settingNode.InnerText = Offices[4];
 					}
-					else if (value.Equals("rpt_fl04se"))
+					else if (templateName.Equals("rpt_fl04se"))
 					{
-						xmlNode2.InnerText = Offices[5];
+						settingNode.InnerText = Offices[5];
 					}
-					else if (value.Equals("rpt_fl04sw"))
+					else if (templateName.Equals("rpt_fl04sw"))
 					{
-						xmlNode2.InnerText = Offices[6];
+						settingNode.InnerText = Offices[6];
 					}
 					else
 					{
-						xmlNode2.InnerText = Offices[0];
+						settingNode.InnerText = Offices[0];
 					}
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("ReportFrequency");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tReport"))
+				settingNode = groupNode.SelectSingleNode("ReportFrequency");
+				if (settingNode != null && OldReportSource.ContainsName("tReport"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tReport").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tReport").Value;
 				}
-				xmlNode2 = xmlNode.SelectSingleNode("Program");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tGroup"))
+				settingNode = groupNode.SelectSingleNode("Program");
+				if (settingNode != null && OldReportSource.ContainsName("tGroup"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tGroup").Value;
-				}
-			}
-			xmlNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting");
-			if (xmlNode != null)
-			{
-				XmlNode xmlNode2 = xmlNode.SelectSingleNode("NoDischarge");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tNoDischarge"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tNoDischarge").Value;
-				}
-				xmlNode2 = xmlNode.SelectSingleNode("PermitNumber");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tPermitNum"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tPermitNum").Value;
-				}
-				xmlNode2 = xmlNode.SelectSingleNode("Limit");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tLimit"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tLimit").Value;
-				}
-				xmlNode2 = xmlNode.SelectSingleNode("ClassSize");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tClassSize"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tClassSize").Value;
-				}
-				xmlNode2 = xmlNode.SelectSingleNode("MonGroup");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tMonGrpNum"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tMonGrpNum").Value;
-				}
-				xmlNode2 = xmlNode.SelectSingleNode("MonGroupDesc");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tMonGrpDesc"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tMonGrpDesc").Value;
-				}
-				xmlNode2 = xmlNode.SelectSingleNode("Months");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tMonths"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tMonths").Value;
-				}
-				xmlNode2 = xmlNode.SelectSingleNode("NameTitleOfficer");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tNameTitle"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tNameTitle").Value;
-				}
-				xmlNode2 = xmlNode.SelectSingleNode("Signature");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tSignature"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tSignature").Value;
-				}
-				xmlNode2 = xmlNode.SelectSingleNode("AreaCode");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tPhoneArea"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tPhoneArea").Value;
-				}
-				xmlNode2 = xmlNode.SelectSingleNode("Telephone");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tPhone"))
-				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tPhone").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tGroup").Value;
 				}
 			}
-			XmlNode xmlNode3 = base.ReportSource.SelectSingleNode("CyvaRix/Data/Sections");
-			if (xmlNode3 != null)
+			groupNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/Reporting");
+			if (groupNode != null)
 			{
-				string text = FacName;
+				XmlNode settingNode = groupNode.SelectSingleNode("NoDischarge");
+				if (settingNode != null && OldReportSource.ContainsName("tNoDischarge"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tNoDischarge").Value;
+				}
+				settingNode = groupNode.SelectSingleNode("PermitNumber");
+				if (settingNode != null && OldReportSource.ContainsName("tPermitNum"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tPermitNum").Value;
+				}
+				settingNode = groupNode.SelectSingleNode("Limit");
+				if (settingNode != null && OldReportSource.ContainsName("tLimit"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tLimit").Value;
+				}
+				settingNode = groupNode.SelectSingleNode("ClassSize");
+				if (settingNode != null && OldReportSource.ContainsName("tClassSize"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tClassSize").Value;
+				}
+				settingNode = groupNode.SelectSingleNode("MonGroup");
+				if (settingNode != null && OldReportSource.ContainsName("tMonGrpNum"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tMonGrpNum").Value;
+				}
+				settingNode = groupNode.SelectSingleNode("MonGroupDesc");
+				if (settingNode != null && OldReportSource.ContainsName("tMonGrpDesc"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tMonGrpDesc").Value;
+				}
+				settingNode = groupNode.SelectSingleNode("Months");
+				if (settingNode != null && OldReportSource.ContainsName("tMonths"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tMonths").Value;
+				}
+				settingNode = groupNode.SelectSingleNode("NameTitleOfficer");
+				if (settingNode != null && OldReportSource.ContainsName("tNameTitle"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tNameTitle").Value;
+				}
+				settingNode = groupNode.SelectSingleNode("Signature");
+				if (settingNode != null && OldReportSource.ContainsName("tSignature"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tSignature").Value;
+				}
+				settingNode = groupNode.SelectSingleNode("AreaCode");
+				if (settingNode != null && OldReportSource.ContainsName("tPhoneArea"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tPhoneArea").Value;
+				}
+				settingNode = groupNode.SelectSingleNode("Telephone");
+				if (settingNode != null && OldReportSource.ContainsName("tPhone"))
+				{
+					settingNode.InnerText = OldReportSource.GetRecByName("tPhone").Value;
+				}
+			}
+			XmlNode sectionsNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/Sections");
+			if (sectionsNode != null)
+			{
+				string facilityName = FacName;
 				// A missing or non-numeric section count gives 0, and no sections are converted.
-				int.TryParse(OldReportSource.GetRecByName("tSections").Value, out var result2);
+				int.TryParse(OldReportSource.GetRecByName("tSections").Value, out var sectionCount);
 				checked
 				{
-					for (int i = 1; i <= result2; i++)
+					for (int i = 1; i <= sectionCount; i++)
 					{
-						string text2 = "";
-						string text3 = "";
+						string locName = "";
+						string parName = "";
 						string key = $"_Location.{i:D3}";
 						if (OldReportSource.ContainsName(key))
 						{
-							text2 = OldReportSource.GetRecByName(key).Value;
+							locName = OldReportSource.GetRecByName(key).Value;
 						}
 						key = $"_Parameter.{i:D3}";
 						if (OldReportSource.ContainsName(key))
 						{
-							text3 = OldReportSource.GetRecByName(key).Value;
+							parName = OldReportSource.GetRecByName(key).Value;
 						}
 						FLP fLP = new FLP();
 						// When the old report lacks the names the list type needs, the FLP is left
@@ -1832,205 +1832,205 @@ namespace CyvaRix
 						switch (ListType)
 						{
 						case ReportListType.Facility:
-							if (!string.IsNullOrEmpty(text))
+							if (!string.IsNullOrEmpty(facilityName))
 							{
-								fLP = new FLP(text, "", "");
+								fLP = new FLP(facilityName, "", "");
 							}
 							break;
 						case ReportListType.Location:
-							if (!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(text2))
+							if (!string.IsNullOrEmpty(facilityName) && !string.IsNullOrEmpty(locName))
 							{
-								fLP = new FLP(text, text2, "");
+								fLP = new FLP(facilityName, locName, "");
 							}
 							break;
 						default:
-							if (!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(text3))
+							if (!string.IsNullOrEmpty(facilityName) && !string.IsNullOrEmpty(locName) && !string.IsNullOrEmpty(parName))
 							{
-								fLP = new FLP(text, text2, text3);
+								fLP = new FLP(facilityName, locName, parName);
 							}
 							break;
 						}
 						// This expects CreateNewFLPNode to succeed. A null return would throw on
 						// the next line and stop the conversion.
-						XmlNode xmlNode4 = CreateNewFLPNode(fLP);
-						XmlNode xmlNode5 = xmlNode4.SelectSingleNode("Header");
+						XmlNode sectionNode = CreateNewFLPNode(fLP);
+						XmlNode childNode = sectionNode.SelectSingleNode("Header");
 						key = $"tParameter.{i:D3}";
-						if (xmlNode5 != null && OldReportSource.ContainsName(key))
+						if (childNode != null && OldReportSource.ContainsName(key))
 						{
-							xmlNode5.InnerText = OldReportSource.GetRecByName(key).Value;
+							childNode.InnerText = OldReportSource.GetRecByName(key).Value;
 						}
-						xmlNode5 = xmlNode4.SelectSingleNode("ParameterCode");
+						childNode = sectionNode.SelectSingleNode("ParameterCode");
 						key = $"tParCode.{i:D3}";
-						if (xmlNode5 != null && OldReportSource.ContainsName(key))
+						if (childNode != null && OldReportSource.ContainsName(key))
 						{
-							xmlNode5.InnerText = OldReportSource.GetRecByName(key).Value;
+							childNode.InnerText = OldReportSource.GetRecByName(key).Value;
 						}
-						xmlNode5 = xmlNode4.SelectSingleNode("MonitoringSite");
+						childNode = sectionNode.SelectSingleNode("MonitoringSite");
 						key = $"tMonSite.{i:D3}";
-						if (xmlNode5 != null && OldReportSource.ContainsName(key))
+						if (childNode != null && OldReportSource.ContainsName(key))
 						{
-							xmlNode5.InnerText = OldReportSource.GetRecByName(key).Value;
+							childNode.InnerText = OldReportSource.GetRecByName(key).Value;
 						}
-						xmlNode5 = xmlNode4.SelectSingleNode("FreqType");
-						XmlNode xmlNode6 = xmlNode5.SelectSingleNode("FreqSample");
+						childNode = sectionNode.SelectSingleNode("FreqType");
+						XmlNode settingNode = childNode.SelectSingleNode("FreqSample");
 						key = $"tFreq.{i:D3}";
-						if (xmlNode6 != null && OldReportSource.ContainsName(key))
+						if (settingNode != null && OldReportSource.ContainsName(key))
 						{
-							xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+							settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 						}
-						xmlNode6 = xmlNode5.SelectSingleNode("TypeSample");
+						settingNode = childNode.SelectSingleNode("TypeSample");
 						key = $"tType.{i:D3}";
-						if (xmlNode6 != null && OldReportSource.ContainsName(key))
+						if (settingNode != null && OldReportSource.ContainsName(key))
 						{
-							xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+							settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 						}
-						xmlNode6 = xmlNode5.SelectSingleNode("FreqPermit");
+						settingNode = childNode.SelectSingleNode("FreqPermit");
 						key = $"tPermitFreq.{i:D3}";
-						if (xmlNode6 != null && OldReportSource.ContainsName(key))
+						if (settingNode != null && OldReportSource.ContainsName(key))
 						{
-							xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+							settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 						}
-						xmlNode6 = xmlNode5.SelectSingleNode("TypePermit");
+						settingNode = childNode.SelectSingleNode("TypePermit");
 						key = $"tPermitType.{i:D3}";
-						if (xmlNode6 != null && OldReportSource.ContainsName(key))
+						if (settingNode != null && OldReportSource.ContainsName(key))
 						{
-							xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+							settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 						}
 						for (int j = 1; j < 6; j++)
 						{
 							// Old columns 1 and 2 map to Loading1 and Loading2, and columns 3 to 5
 							// map to Concentration1 to Concentration3. For example, old column 4
 							// becomes Concentration2.
-							xmlNode5 = ((j >= 3) ? xmlNode4.SelectSingleNode($"Concentration{j - 2}") : xmlNode4.SelectSingleNode($"Loading{j}"));
+							childNode = ((j >= 3) ? sectionNode.SelectSingleNode($"Concentration{j - 2}") : sectionNode.SelectSingleNode($"Loading{j}"));
 							key = $"_C{j}.SampleIndex.{i:D3}";
-							if (OldReportSource.ContainsName(key) && int.TryParse(OldReportSource.GetRecByName(key).Value, out var result3))
+							if (OldReportSource.ContainsName(key) && int.TryParse(OldReportSource.GetRecByName(key).Value, out var sampleIndex))
 							{
-								xmlNode6 = xmlNode5.SelectSingleNode("Formula");
+								settingNode = childNode.SelectSingleNode("Formula");
 								// A positive old sample index is one-based into
 								// ReportFormulaNames, so index 8 gives "Average". Zero or a
 								// negative value means a custom formula text stored under the
 								// Sample key.
-								if (result3 > 0)
+								if (sampleIndex > 0)
 								{
-									if (xmlNode6 != null)
+									if (settingNode != null)
 									{
-										xmlNode6.InnerText = ReportFormulaNames[result3 - 1];
+										settingNode.InnerText = ReportFormulaNames[sampleIndex - 1];
 									}
 								}
 								else
 								{
 									key = $"_C{j}.Sample.{i:D3}";
-									if (OldReportSource.ContainsName(key) && xmlNode6 != null)
+									if (OldReportSource.ContainsName(key) && settingNode != null)
 									{
-										xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+										settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 									}
 								}
 							}
 							if (j < 3)
 							{
-								xmlNode6 = xmlNode5.SelectSingleNode("CalcType");
+								settingNode = childNode.SelectSingleNode("CalcType");
 								key = $"_C{j}.Loading.{i:D3}";
-								if (xmlNode6 != null && OldReportSource.ContainsName(key))
+								if (settingNode != null && OldReportSource.ContainsName(key))
 								{
-									string value2 = OldReportSource.GetRecByName(key).Value;
+									string loadingMarker = OldReportSource.GetRecByName(key).Value;
 									// This is the reverse of the CalcType mapping used by
 									// GetFields. Any other marker becomes 0, meaning no loading
 									// marker.
-									if (value2.Equals("##"))
+									if (loadingMarker.Equals("##"))
 									{
-										xmlNode6.InnerText = "1";
+										settingNode.InnerText = "1";
 									}
-									else if (value2.Equals("&&"))
+									else if (loadingMarker.Equals("&&"))
 									{
-										xmlNode6.InnerText = "2";
+										settingNode.InnerText = "2";
 									}
-									else if (value2.Equals("@@"))
+									else if (loadingMarker.Equals("@@"))
 									{
-										xmlNode6.InnerText = "3";
+										settingNode.InnerText = "3";
 									}
 									else
 									{
-										xmlNode6.InnerText = "0";
+										settingNode.InnerText = "0";
 									}
 								}
 							}
-							xmlNode6 = xmlNode5.SelectSingleNode("Permit");
+							settingNode = childNode.SelectSingleNode("Permit");
 							key = $"tC{j}.Permit.{i:D3}";
-							if (xmlNode6 != null && OldReportSource.ContainsName(key))
+							if (settingNode != null && OldReportSource.ContainsName(key))
 							{
-								xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+								settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 							}
-							xmlNode6 = xmlNode5.SelectSingleNode("PermitText");
+							settingNode = childNode.SelectSingleNode("PermitText");
 							key = $"tC{j}.PermitText.{i:D3}";
-							if (xmlNode6 != null && OldReportSource.ContainsName(key))
+							if (settingNode != null && OldReportSource.ContainsName(key))
 							{
-								xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+								settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 							}
-							xmlNode6 = xmlNode5.SelectSingleNode("NoDataText");
+							settingNode = childNode.SelectSingleNode("NoDataText");
 							key = $"_C{j}.AltText1.{i:D3}";
-							if (xmlNode6 != null && OldReportSource.ContainsName(key))
+							if (settingNode != null && OldReportSource.ContainsName(key))
 							{
-								xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+								settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 							}
-							xmlNode6 = xmlNode5.SelectSingleNode("LessThan");
+							settingNode = childNode.SelectSingleNode("LessThan");
 							key = $"_C{j}.AltLT.{i:D3}";
-							if (xmlNode6 != null && OldReportSource.ContainsName(key))
+							if (settingNode != null && OldReportSource.ContainsName(key))
 							{
-								xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+								settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 							}
-							xmlNode6 = xmlNode5.SelectSingleNode("LessThanText");
+							settingNode = childNode.SelectSingleNode("LessThanText");
 							key = $"_C{j}.AltText2.{i:D3}";
-							if (xmlNode6 != null && OldReportSource.ContainsName(key))
+							if (settingNode != null && OldReportSource.ContainsName(key))
 							{
-								xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+								settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 							}
 							if (j < 3)
 							{
-								xmlNode5 = xmlNode4.SelectSingleNode($"Units{j}");
-								xmlNode6 = xmlNode5.SelectSingleNode("UnitsSample");
+								childNode = sectionNode.SelectSingleNode($"Units{j}");
+								settingNode = childNode.SelectSingleNode("UnitsSample");
 								key = $"tUnits{j}.{i:D3}";
-								if (xmlNode6 != null && OldReportSource.ContainsName(key))
+								if (settingNode != null && OldReportSource.ContainsName(key))
 								{
-									xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+									settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 								}
-								xmlNode6 = xmlNode5.SelectSingleNode("UnitsPermit");
+								settingNode = childNode.SelectSingleNode("UnitsPermit");
 								key = $"tUnits{j}Text.{i:D3}";
-								if (xmlNode6 != null && OldReportSource.ContainsName(key))
+								if (settingNode != null && OldReportSource.ContainsName(key))
 								{
-									xmlNode6.InnerText = OldReportSource.GetRecByName(key).Value;
+									settingNode.InnerText = OldReportSource.GetRecByName(key).Value;
 								}
-								xmlNode6 = xmlNode5.SelectSingleNode("Decimal");
+								settingNode = childNode.SelectSingleNode("Decimal");
 								key = $"_Format{j}.{i:D3}";
-								if (xmlNode6 != null && OldReportSource.ContainsName(key))
+								if (settingNode != null && OldReportSource.ContainsName(key))
 								{
-									string value3 = OldReportSource.GetRecByName(key).Value;
-									if (!string.IsNullOrEmpty(value3))
+									string decimalFormat = OldReportSource.GetRecByName(key).Value;
+									if (!string.IsNullOrEmpty(decimalFormat))
 									{
 										// Only the digits of the old format string are kept as the
 										// decimal count, and an empty format gives "0". For
 										// example, a format like "F2" becomes "2".
-										xmlNode6.InnerText = StringEx.RemoveAllExcept(value3, "0123456789".ToCharArray());
+										settingNode.InnerText = StringEx.RemoveAllExcept(decimalFormat, "0123456789".ToCharArray());
 									}
 									else
 									{
-										xmlNode6.InnerText = "0";
+										settingNode.InnerText = "0";
 									}
 								}
 							}
 						}
 						// Converted sections are appended after any that are already present.
 						// Running the conversion twice would add them twice.
-						xmlNode3.AppendChild(xmlNode4);
+						sectionsNode.AppendChild(sectionNode);
 					}
 				}
 			}
-			xmlNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/Comments");
-			if (xmlNode != null)
+			groupNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/Comments");
+			if (groupNode != null)
 			{
-				XmlNode xmlNode2 = xmlNode.SelectSingleNode("Comment");
-				if (xmlNode2 != null && OldReportSource.ContainsName("tRemark"))
+				XmlNode settingNode = groupNode.SelectSingleNode("Comment");
+				if (settingNode != null && OldReportSource.ContainsName("tRemark"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tRemark").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tRemark").Value;
 				}
 			}
 			return result;
