@@ -992,10 +992,8 @@ namespace CyvaRix
 				// Sections reports the section count, with 1 when there are none, matching the one
 				// blank row that GetReportMap adds.
 				int sectionCount = base.ReportSource.SelectNodes("//CyvaRix/Data/Sections/Section").Count;
-				LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-				string content = "Sections";
 				string sectionsText = (sectionCount != 0) ? sectionCount.ToString() : "1";
-				lLDataItemCollection2.Add(new LLDataItem(content, sectionsText, LlFieldType.Boolean));
+				lLDataItemCollection.Add(new LLDataItem("Sections", sectionsText, LlFieldType.Boolean));
 				return lLDataItemCollection;
 			}
 		}
@@ -1148,8 +1146,7 @@ namespace CyvaRix
 						// below the less-than threshold, then text-type less-than values, then the
 						// plain value. Any exceedance is added into the running total in
 						// exceedanceTotal.
-						string valueFormulaText = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, loadingMarker, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
-						valueFormula = valueFormulaText;
+						valueFormula = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, loadingMarker, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
 					}
 					else
 					{
@@ -1167,15 +1164,11 @@ namespace CyvaRix
 							formulaValue.DecimalPlaces = units1Decimals;
 							if (formulaValue.IsBlank())
 							{
-								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = noDataText;
-								lLDataItemCollection2.Add(new LLDataItem("C1.Sample", sample));
+								lLDataItemCollection.Add(new LLDataItem("C1.Sample", noDataText));
 							}
 							else if (formulaValue < new TypedData(lessThan))
 							{
-								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = lessThanText;
-								lLDataItemCollection2.Add(new LLDataItem("C1.Sample", sample));
+								lLDataItemCollection.Add(new LLDataItem("C1.Sample", lessThanText));
 							}
 							else if (lessThanTypeIsText && formulaValue.Type == TypedData.DataType.TextNote)
 							{
@@ -1217,9 +1210,7 @@ namespace CyvaRix
 						}
 						else
 						{
-							LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-							string sample = noDataText;
-							lLDataItemCollection2.Add(new LLDataItem("C1.Sample", sample));
+							lLDataItemCollection.Add(new LLDataItem("C1.Sample", noDataText));
 						}
 					}
 					else
@@ -1257,8 +1248,7 @@ namespace CyvaRix
 					formulaName = ((xmlNode != null) ? xmlNode.SelectSingleNode("Loading2/Formula").InnerText : string.Empty);
 					if (!string.IsNullOrEmpty(formulaName))
 					{
-						string valueFormulaText = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, loadingMarker, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
-						valueFormula = valueFormulaText;
+						valueFormula = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, loadingMarker, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
 					}
 					else
 					{
@@ -1272,15 +1262,11 @@ namespace CyvaRix
 							formulaValue.DecimalPlaces = units1Decimals;
 							if (formulaValue.IsBlank())
 							{
-								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = noDataText;
-								lLDataItemCollection2.Add(new LLDataItem("C2.Sample", sample));
+								lLDataItemCollection.Add(new LLDataItem("C2.Sample", noDataText));
 							}
 							else if (formulaValue < new TypedData(lessThan))
 							{
-								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = lessThanText;
-								lLDataItemCollection2.Add(new LLDataItem("C2.Sample", sample));
+								lLDataItemCollection.Add(new LLDataItem("C2.Sample", lessThanText));
 							}
 							else if (lessThanTypeIsText && formulaValue.Type == TypedData.DataType.TextNote)
 							{
@@ -1314,9 +1300,7 @@ namespace CyvaRix
 						}
 						else
 						{
-							LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-							string sample = noDataText;
-							lLDataItemCollection2.Add(new LLDataItem("C2.Sample", sample));
+							lLDataItemCollection.Add(new LLDataItem("C2.Sample", noDataText));
 						}
 					}
 					else
@@ -1342,8 +1326,7 @@ namespace CyvaRix
 					{
 						// The concentration columns have no loading marker, so they pass null or
 						// empty in its place. This leaves %%LoadingFlag%% replaced by nothing.
-						string valueFormulaText = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, null, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
-						valueFormula = valueFormulaText;
+						valueFormula = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, null, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
 					}
 					else
 					{
@@ -1359,15 +1342,11 @@ namespace CyvaRix
 							formulaValue.DecimalPlaces = units2Decimals;
 							if (formulaValue.IsBlank())
 							{
-								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = noDataText;
-								lLDataItemCollection2.Add(new LLDataItem("C3.Sample", sample));
+								lLDataItemCollection.Add(new LLDataItem("C3.Sample", noDataText));
 							}
 							else if (formulaValue < new TypedData(lessThan))
 							{
-								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = lessThanText;
-								lLDataItemCollection2.Add(new LLDataItem("C3.Sample", sample));
+								lLDataItemCollection.Add(new LLDataItem("C3.Sample", lessThanText));
 							}
 							else if (lessThanTypeIsText && formulaValue.Type == TypedData.DataType.TextNote)
 							{
@@ -1401,9 +1380,7 @@ namespace CyvaRix
 						}
 						else
 						{
-							LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-							string sample = noDataText;
-							lLDataItemCollection2.Add(new LLDataItem("C3.Sample", sample));
+							lLDataItemCollection.Add(new LLDataItem("C3.Sample", noDataText));
 						}
 					}
 					else
@@ -1425,8 +1402,7 @@ namespace CyvaRix
 					formulaName = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration2/Formula").InnerText : string.Empty);
 					if (!string.IsNullOrEmpty(formulaName))
 					{
-						string valueFormulaText = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, string.Empty, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
-						valueFormula = valueFormulaText;
+						valueFormula = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, string.Empty, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
 					}
 					else
 					{
@@ -1440,15 +1416,11 @@ namespace CyvaRix
 							formulaValue.DecimalPlaces = units2Decimals;
 							if (formulaValue.IsBlank())
 							{
-								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = noDataText;
-								lLDataItemCollection2.Add(new LLDataItem("C4.Sample", sample));
+								lLDataItemCollection.Add(new LLDataItem("C4.Sample", noDataText));
 							}
 							else if (formulaValue < new TypedData(lessThan))
 							{
-								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = lessThanText;
-								lLDataItemCollection2.Add(new LLDataItem("C4.Sample", sample));
+								lLDataItemCollection.Add(new LLDataItem("C4.Sample", lessThanText));
 							}
 							else if (lessThanTypeIsText && formulaValue.Type == TypedData.DataType.TextNote)
 							{
@@ -1482,9 +1454,7 @@ namespace CyvaRix
 						}
 						else
 						{
-							LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-							string sample = noDataText;
-							lLDataItemCollection2.Add(new LLDataItem("C4.Sample", sample));
+							lLDataItemCollection.Add(new LLDataItem("C4.Sample", noDataText));
 						}
 					}
 					else
@@ -1506,8 +1476,7 @@ namespace CyvaRix
 					formulaName = ((xmlNode != null) ? xmlNode.SelectSingleNode("Concentration3/Formula").InnerText : string.Empty);
 					if (!string.IsNullOrEmpty(formulaName))
 					{
-						string valueFormulaText = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, string.Empty, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
-						valueFormula = valueFormulaText;
+						valueFormula = GetFormula(ReportingFormula.FormulaType.Formula, formulaName, facName, string.Empty, monthsOffset.ToString(), fecalFlag.ToString(), "0", permitLimit, string.Empty, maxFlow);
 					}
 					else
 					{
@@ -1521,15 +1490,11 @@ namespace CyvaRix
 							formulaValue.DecimalPlaces = units2Decimals;
 							if (formulaValue.IsBlank())
 							{
-								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = noDataText;
-								lLDataItemCollection2.Add(new LLDataItem("C5.Sample", sample));
+								lLDataItemCollection.Add(new LLDataItem("C5.Sample", noDataText));
 							}
 							else if (formulaValue < new TypedData(lessThan))
 							{
-								LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-								string sample = lessThanText;
-								lLDataItemCollection2.Add(new LLDataItem("C5.Sample", sample));
+								lLDataItemCollection.Add(new LLDataItem("C5.Sample", lessThanText));
 							}
 							else if (lessThanTypeIsText && formulaValue.Type == TypedData.DataType.TextNote)
 							{
@@ -1563,9 +1528,7 @@ namespace CyvaRix
 						}
 						else
 						{
-							LLDataItemCollection lLDataItemCollection2 = lLDataItemCollection;
-							string sample = noDataText;
-							lLDataItemCollection2.Add(new LLDataItem("C5.Sample", sample));
+							lLDataItemCollection.Add(new LLDataItem("C5.Sample", noDataText));
 						}
 					}
 					else
@@ -1574,8 +1537,6 @@ namespace CyvaRix
 					}
 					lLDataItemCollection.Add(new LLDataItem("Units2Sample", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Units2/UnitsSample").InnerText));
 					lLDataItemCollection.Add(new LLDataItem("Units2Permit", (xmlNode == null) ? string.Empty : xmlNode.SelectSingleNode("Units2/UnitsPermit").InnerText));
-					LLDataItemCollection lLDataItemCollection3 = lLDataItemCollection;
-					string content = "Ex";
 					string exceedanceText;
 					// Ex stays empty when no column added anything. A computed total of 0 still
 					// prints as 0.
@@ -1585,10 +1546,9 @@ namespace CyvaRix
 					}
 					else
 					{
-						string sampleText = string.Empty;
-						exceedanceText = sampleText;
+						exceedanceText = string.Empty;
 					}
-					lLDataItemCollection3.Add(new LLDataItem(content, exceedanceText));
+					lLDataItemCollection.Add(new LLDataItem("Ex", exceedanceText));
 					formulaValue = null;
 					if (!string.IsNullOrEmpty(facName) && !string.IsNullOrEmpty(locName) && !string.IsNullOrEmpty(parName))
 					{
