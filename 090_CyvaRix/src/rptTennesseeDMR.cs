@@ -1107,7 +1107,7 @@ namespace CyvaRix
                 flps.Add(new ZendeLia.LLDataItem("SeasonCode", flp == null ? String.Empty : flp.SelectSingleNode("SeasonCode").InnerText));
 
                 string strAltText1, strAltLT, strAltText2, strPermit, strPermitText, strFormula;
-                string NODICode, averageSelection, skipCount, results;
+                string NODICode, averageSelection, skipCount, valueFormula;
 
                 double d;
                 bool isNumber,
@@ -1183,11 +1183,11 @@ namespace CyvaRix
                 // A column with no formula has no result, so its sample shows the no-data text.
                 if (!String.IsNullOrEmpty(strFormula))
                 {
-                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
+                    valueFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
                 }
                 else
                 {
-                    results = null;
+                    valueFormula = null;
                 }
 
                 // The sample is computed only when the column has no NODI code and all three FLP
@@ -1195,9 +1195,9 @@ namespace CyvaRix
                 // blank.
                 if (String.IsNullOrEmpty(NODICode) && (!String.IsNullOrEmpty(facName) && !String.IsNullOrEmpty(locName) && !String.IsNullOrEmpty(parName)))
                 {
-                    if (!String.IsNullOrEmpty(results))
+                    if (!String.IsNullOrEmpty(valueFormula))
                     {
-                        El = dataFormula.GetValue(results, new dataFormula.Context(facName, locName, parName, ReportDate, secondary), true, false);
+                        El = dataFormula.GetValue(valueFormula, new dataFormula.Context(facName, locName, parName, ReportDate, secondary), true, false);
                         // Loading values are rounded to the Units1 decimal places.
                         El.DecimalPlaces = nDec1;
 
@@ -1239,10 +1239,10 @@ namespace CyvaRix
                             // value is above the permit.
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(strFormula)) != null)
                             {
-                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
+                                TypedData columnExceedances = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
                                 // A blank event result adds nothing to the total.
-                                if (temp != TypedData.Blank)
-                                    exceedances += temp;
+                                if (columnExceedances != TypedData.Blank)
+                                    exceedances += columnExceedances;
                             }
                             else
                             {
@@ -1313,18 +1313,18 @@ namespace CyvaRix
                 strFormula = flp == null ? String.Empty : flp.SelectSingleNode("Loading2/Formula").InnerText;
                 if (!String.IsNullOrEmpty(strFormula))
                 {
-                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
+                    valueFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
                 }
                 else
                 {
-                    results = null;
+                    valueFormula = null;
                 }
 
                 if (String.IsNullOrEmpty(NODICode) && (!String.IsNullOrEmpty(facName) && !String.IsNullOrEmpty(locName) && !String.IsNullOrEmpty(parName)))
                 {
-                    if (!String.IsNullOrEmpty(results))
+                    if (!String.IsNullOrEmpty(valueFormula))
                     {
-                        El = dataFormula.GetValue(results, new dataFormula.Context(facName, locName, parName, ReportDate, secondary), true, false);
+                        El = dataFormula.GetValue(valueFormula, new dataFormula.Context(facName, locName, parName, ReportDate, secondary), true, false);
                         El.DecimalPlaces = nDec1;
 
                         if (El.IsBlank())
@@ -1359,9 +1359,9 @@ namespace CyvaRix
                         {
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(strFormula)) != null)
                             {
-                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
-                                if (temp != TypedData.Blank)
-                                    exceedances += temp;
+                                TypedData columnExceedances = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, averageSelection, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
+                                if (columnExceedances != TypedData.Blank)
+                                    exceedances += columnExceedances;
                             }
                             else
                             {
@@ -1419,18 +1419,18 @@ namespace CyvaRix
                 strFormula = flp == null ? string.Empty : flp.SelectSingleNode("Concentration1/Formula").InnerText;
                 if (!String.IsNullOrEmpty(strFormula))
                 {
-                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
+                    valueFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
                 }
                 else
                 {
-                    results = null;
+                    valueFormula = null;
                 }
 
                 if (String.IsNullOrEmpty(NODICode) && (!String.IsNullOrEmpty(facName) && !String.IsNullOrEmpty(locName) && !String.IsNullOrEmpty(parName)))
                 {
-                    if (!String.IsNullOrEmpty(results))
+                    if (!String.IsNullOrEmpty(valueFormula))
                     {
-                        El = dataFormula.GetValue(results, new dataFormula.Context(facName, locName, parName, ReportDate, secondary), true, false);
+                        El = dataFormula.GetValue(valueFormula, new dataFormula.Context(facName, locName, parName, ReportDate, secondary), true, false);
                         El.DecimalPlaces = nDec2;
 
                         if (El.IsBlank())
@@ -1465,9 +1465,9 @@ namespace CyvaRix
                         {
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(strFormula)) != null)
                             {
-                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
-                                if (temp != TypedData.Blank)
-                                    exceedances += temp;
+                                TypedData columnExceedances = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
+                                if (columnExceedances != TypedData.Blank)
+                                    exceedances += columnExceedances;
                             }
                             else
                             {
@@ -1520,18 +1520,18 @@ namespace CyvaRix
                 strFormula = flp == null ? string.Empty : flp.SelectSingleNode("Concentration2/Formula").InnerText;
                 if (!String.IsNullOrEmpty(strFormula))
                 {
-                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, string.Empty, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
+                    valueFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, string.Empty, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
                 }
                 else
                 {
-                    results = null;
+                    valueFormula = null;
                 }
 
                 if (String.IsNullOrEmpty(NODICode) && (!String.IsNullOrEmpty(facName) && !String.IsNullOrEmpty(locName) && !String.IsNullOrEmpty(parName)))
                 {
-                    if (!String.IsNullOrEmpty(results))
+                    if (!String.IsNullOrEmpty(valueFormula))
                     {
-                        El = dataFormula.GetValue(results, new dataFormula.Context(facName, locName, parName, ReportDate, secondary), true, false);
+                        El = dataFormula.GetValue(valueFormula, new dataFormula.Context(facName, locName, parName, ReportDate, secondary), true, false);
                         El.DecimalPlaces = nDec2;
 
                         if (El.IsBlank())
@@ -1566,9 +1566,9 @@ namespace CyvaRix
                         {
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(strFormula)) != null)
                             {
-                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
-                                if (temp != TypedData.Blank)
-                                    exceedances += temp;
+                                TypedData columnExceedances = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
+                                if (columnExceedances != TypedData.Blank)
+                                    exceedances += columnExceedances;
                             }
                             else
                             {
@@ -1621,18 +1621,18 @@ namespace CyvaRix
                 strFormula = flp == null ? string.Empty : flp.SelectSingleNode("Concentration3/Formula").InnerText;
                 if (!String.IsNullOrEmpty(strFormula))
                 {
-                    results = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, string.Empty, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
+                    valueFormula = ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, string.Empty, reportMonth.ToString(), skipCount, "0", strPermit, String.Empty);
                 }
                 else
                 {
-                    results = null;
+                    valueFormula = null;
                 }
 
                 if (String.IsNullOrEmpty(NODICode) && (!String.IsNullOrEmpty(facName) && !String.IsNullOrEmpty(locName) && !String.IsNullOrEmpty(parName)))
                 {
-                    if (!String.IsNullOrEmpty(results))
+                    if (!String.IsNullOrEmpty(valueFormula))
                     {
-                        El = dataFormula.GetValue(results, new dataFormula.Context(facName, locName, parName, ReportDate, secondary), true, false);
+                        El = dataFormula.GetValue(valueFormula, new dataFormula.Context(facName, locName, parName, ReportDate, secondary), true, false);
                         El.DecimalPlaces = nDec2;
 
                         if (El.IsBlank())
@@ -1667,9 +1667,9 @@ namespace CyvaRix
                         {
                             if (ReportingFormula.ReportFormulaNames.FirstOrDefault(x => x.Equals(strFormula)) != null)
                             {
-                                TypedData temp = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
-                                if (temp != TypedData.Blank)
-                                    exceedances += temp;
+                                TypedData columnExceedances = ZendeLia.dataFormula.GetValue(ReportingFormula.GetFormula(ReportingFormula.FormulaType.Formula, strFormula, facName, null, reportMonth.ToString(), skipCount, "0", strPermit, El.ToString()), new dataFormula.Context(facName, locName, parName, ReportDate, SummaryMethod), true, false);
+                                if (columnExceedances != TypedData.Blank)
+                                    exceedances += columnExceedances;
                             }
                             else
                             {
@@ -1923,11 +1923,11 @@ namespace CyvaRix
                     Row = String.Format("tR{0}.Freq", i);
                     if (flpPage != null && OldReportSource.ContainsName(Row))
                     {
-                        string temp = OldReportSource.GetRecByName(Row).Value;
+                        string sampleFrequency = OldReportSource.GetRecByName(Row).Value;
                         // The legacy count token for this row becomes "~", which GetFields
                         // replaces with the sample count.
-                        temp = temp.Replace(String.Format("%%tR{0}.DataCount%%", i), "~");
-                        flpPage.InnerText = temp;
+                        sampleFrequency = sampleFrequency.Replace(String.Format("%%tR{0}.DataCount%%", i), "~");
+                        flpPage.InnerText = sampleFrequency;
                     }
 
                     // sample type
@@ -2035,12 +2035,12 @@ namespace CyvaRix
                             flpPage = SubSection.SelectSingleNode("Decimal");
                             if (flpPage != null && OldReportSource.ContainsName(Row))
                             {
-                                string temp = OldReportSource.GetRecByName(Row).Value;
-                                if (!String.IsNullOrEmpty(temp))
+                                string legacyFormat = OldReportSource.GetRecByName(Row).Value;
+                                if (!String.IsNullOrEmpty(legacyFormat))
                                 {
                                     // Only the digits of the legacy format are kept. An empty
                                     // format gives 0 decimal places.
-                                    flpPage.InnerText = StringEx.RemoveAllExcept(temp, "0123456789".ToCharArray());
+                                    flpPage.InnerText = StringEx.RemoveAllExcept(legacyFormat, "0123456789".ToCharArray());
                                 }
                                 else
                                 {
