@@ -86,77 +86,77 @@ namespace CyvaRix
 		/// </summary>
 		public override Dictionary<string, Rectangle[]> GetNavigationRegions()
 		{
-			int num = 50;
-			int num2 = 0;
+			int xOffset = 50;
+			int yOffset = 0;
 			Dictionary<string, Rectangle[]> dictionary = new Dictionary<string, Rectangle[]>();
 			dictionary.Add("frmGeneralInformation", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(10 + num, 17 + num2), new Point(295 + num, 37 + num2))
+				RectangleFromPoints(new Point(10 + xOffset, 17 + yOffset), new Point(295 + xOffset, 37 + yOffset))
 			});
 			dictionary.Add("frmCol1", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(14 + num, 47 + num2), new Point(33 + num, 355 + num2))
+				RectangleFromPoints(new Point(14 + xOffset, 47 + yOffset), new Point(33 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol2", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(33 + num, 47 + num2), new Point(51 + num, 355 + num2))
+				RectangleFromPoints(new Point(33 + xOffset, 47 + yOffset), new Point(51 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol3", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(51 + num, 47 + num2), new Point(70 + num, 355 + num2))
+				RectangleFromPoints(new Point(51 + xOffset, 47 + yOffset), new Point(70 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol4", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(70 + num, 47 + num2), new Point(89 + num, 355 + num2))
+				RectangleFromPoints(new Point(70 + xOffset, 47 + yOffset), new Point(89 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol5", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(89 + num, 47 + num2), new Point(108 + num, 355 + num2))
+				RectangleFromPoints(new Point(89 + xOffset, 47 + yOffset), new Point(108 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol6", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(108 + num, 47 + num2), new Point(126 + num, 355 + num2))
+				RectangleFromPoints(new Point(108 + xOffset, 47 + yOffset), new Point(126 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol7", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(126 + num, 47 + num2), new Point(145 + num, 355 + num2))
+				RectangleFromPoints(new Point(126 + xOffset, 47 + yOffset), new Point(145 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol8", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(145 + num, 47 + num2), new Point(163 + num, 355 + num2))
+				RectangleFromPoints(new Point(145 + xOffset, 47 + yOffset), new Point(163 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol9", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(163 + num, 47 + num2), new Point(182 + num, 355 + num2))
+				RectangleFromPoints(new Point(163 + xOffset, 47 + yOffset), new Point(182 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol10", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(182 + num, 47 + num2), new Point(200 + num, 355 + num2))
+				RectangleFromPoints(new Point(182 + xOffset, 47 + yOffset), new Point(200 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol11", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(200 + num, 47 + num2), new Point(220 + num, 355 + num2))
+				RectangleFromPoints(new Point(200 + xOffset, 47 + yOffset), new Point(220 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol12", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(220 + num, 47 + num2), new Point(238 + num, 355 + num2))
+				RectangleFromPoints(new Point(220 + xOffset, 47 + yOffset), new Point(238 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol13", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(238 + num, 47 + num2), new Point(257 + num, 355 + num2))
+				RectangleFromPoints(new Point(238 + xOffset, 47 + yOffset), new Point(257 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol14", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(257 + num, 47 + num2), new Point(275 + num, 355 + num2))
+				RectangleFromPoints(new Point(257 + xOffset, 47 + yOffset), new Point(275 + xOffset, 355 + yOffset))
 			});
 			dictionary.Add("frmCol15", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(275 + num, 47 + num2), new Point(293 + num, 355 + num2))
+				RectangleFromPoints(new Point(275 + xOffset, 47 + yOffset), new Point(293 + xOffset, 355 + yOffset))
 			});
 			// Covers the whole image and so overlaps every other region.
 			dictionary.Add("frmGeneralProperties", new Rectangle[1]
 			{
-				RectangleFromPoints(new Point(1 + num, 1 + num2), new Point(299 + num, 399 + num2))
+				RectangleFromPoints(new Point(1 + xOffset, 1 + yOffset), new Point(299 + xOffset, 399 + yOffset))
 			});
 			return dictionary;
 		}
@@ -169,7 +169,7 @@ namespace CyvaRix
 		public override string GetToolTip(XmlDocument ReportSource, string PageName, Point MousePosition)
 		{
 			string result = PageName;
-			int num = 0;
+			int columnNumber = 0;
 			switch (PageName)
 			{
 				case "frmGeneralProperties":
@@ -179,65 +179,65 @@ namespace CyvaRix
 					result = "General Information";
 					break;
 				case "frmCol1":
-					num = 1;
+					columnNumber = 1;
 					break;
 				case "frmCol2":
-					num = 2;
+					columnNumber = 2;
 					break;
 				case "frmCol3":
-					num = 3;
+					columnNumber = 3;
 					break;
 				case "frmCol4":
-					num = 4;
+					columnNumber = 4;
 					break;
 				case "frmCol5":
-					num = 5;
+					columnNumber = 5;
 					break;
 				case "frmCol6":
-					num = 6;
+					columnNumber = 6;
 					break;
 				case "frmCol7":
-					num = 7;
+					columnNumber = 7;
 					break;
 				case "frmCol8":
-					num = 8;
+					columnNumber = 8;
 					break;
 				case "frmCol9":
-					num = 9;
+					columnNumber = 9;
 					break;
 				case "frmCol10":
-					num = 10;
+					columnNumber = 10;
 					break;
 				case "frmCol11":
-					num = 11;
+					columnNumber = 11;
 					break;
 				case "frmCol12":
-					num = 12;
+					columnNumber = 12;
 					break;
 				case "frmCol13":
-					num = 13;
+					columnNumber = 13;
 					break;
 				case "frmCol14":
-					num = 14;
+					columnNumber = 14;
 					break;
 				case "frmCol15":
-					num = 15;
+					columnNumber = 15;
 					break;
 				case "CASEFORADDINGTEXT":
 					break;
 			}
-			if (ReportSource != null && num > 0)
+			if (ReportSource != null && columnNumber > 0)
 			{
-				XmlNode xmlNode = ReportSource.SelectSingleNode("CyvaRix/Data/Column" + num);
-				if (xmlNode != null)
+				XmlNode columnNode = ReportSource.SelectSingleNode("CyvaRix/Data/Column" + columnNumber);
+				if (columnNode != null)
 				{
 					result = "";
-					XmlNode xmlNode2 = xmlNode.SelectSingleNode("Header");
-					if (xmlNode2 != null && !string.IsNullOrWhiteSpace(xmlNode2.InnerText))
+					XmlNode headerNode = columnNode.SelectSingleNode("Header");
+					if (headerNode != null && !string.IsNullOrWhiteSpace(headerNode.InnerText))
 					{
 						// Line breaks in multi-line headers become spaces so the tooltip header
 						// fits on one line.
-						result = StringEx.Replace(xmlNode2.InnerText, new string[2]
+						result = StringEx.Replace(headerNode.InnerText, new string[2]
 						{
 							"\n",
 							"\r"
@@ -246,15 +246,15 @@ namespace CyvaRix
 							" "
 						}).Trim();
 					}
-					XmlNode node = xmlNode.SelectSingleNode("FacName");
-					XmlNode node2 = xmlNode.SelectSingleNode("LocName");
-					XmlNode node3 = xmlNode.SelectSingleNode("ParName");
-					if (node != null && node2 != null && node3 != null)
+					XmlNode facNode = columnNode.SelectSingleNode("FacName");
+					XmlNode locNode = columnNode.SelectSingleNode("LocName");
+					XmlNode parNode = columnNode.SelectSingleNode("ParName");
+					if (facNode != null && locNode != null && parNode != null)
 					{
-						string text = new FLP(node.InnerText, node2.InnerText, node3.InnerText).ToString();
-						if (!string.IsNullOrWhiteSpace(text))
+						string flpText = new FLP(facNode.InnerText, locNode.InnerText, parNode.InnerText).ToString();
+						if (!string.IsNullOrWhiteSpace(flpText))
 						{
-							result = result + "\n" + text;
+							result = result + "\n" + flpText;
 						}
 						else
 						{
@@ -493,12 +493,12 @@ namespace CyvaRix
 			for (int i = 1; i <= 15; i++)
 			{
 				tdaArrays[i - 1] = new TypedDataArray();
-				string innerText = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/FacName").InnerText;
-				string innerText2 = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/LocName").InnerText;
-				string innerText3 = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ParName").InnerText;
-				if (dataLP.IsValidLP(innerText, innerText2, innerText3))
+				string facName = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/FacName").InnerText;
+				string locName = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/LocName").InnerText;
+				string parName = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ParName").InnerText;
+				if (dataLP.IsValidLP(facName, locName, parName))
 				{
-					Context context = new Context(innerText, innerText2, innerText3, ReportDate, TypedData.GenericMethod.Default);
+					Context context = new Context(facName, locName, parName, ReportDate, TypedData.GenericMethod.Default);
 					// The cutoff is the first day of the next month. A March report gets PriorTo
 					// of April 1, so every day of March is included.
 					context.PriorTo = DateTimeEx.LastOfMonth(ReportDate).AddDays(1.0);
@@ -516,42 +516,42 @@ namespace CyvaRix
 		public override LLDataItemCollection GetVariables(DateTime ReportDate, DateTime PrintDate)
 		{
 			LLDataItemCollection lLDataItemCollection = new LLDataItemCollection(LLDataItemCollectionType.Variables);
-			DateTime dateTime = new DateTime(ReportDate.Year, ReportDate.Month, 1);
-			lLDataItemCollection.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(dateTime).Substring(0, 8), LlFieldType.Date_yyyyMMdd));
+			DateTime firstOfMonth = new DateTime(ReportDate.Year, ReportDate.Month, 1);
+			lLDataItemCollection.Add(new LLDataItem("ReportDate", DateTimeEx.ToYYYYMMDDHHMM(firstOfMonth).Substring(0, 8), LlFieldType.Date_yyyyMMdd));
 			lLDataItemCollection.Add(new LLDataItem("PrintDate", DateTimeEx.ToYYYYMMDDHHMM(PrintDate).Substring(0, 8), LlFieldType.Date_yyyyMMdd));
 			lLDataItemCollection.Add(new LLDataItem("PermitNumber", XmlNodeEx.SelectNodeTextOrReportError(base.ReportSource, "CyvaRix/Data/GeneralInformation/PermitNumber")));
 			lLDataItemCollection.Add(new LLDataItem("DischargeNumber", XmlNodeEx.SelectNodeTextOrReportError(base.ReportSource, "CyvaRix/Data/GeneralInformation/DischargeNumber")));
 			lLDataItemCollection.Add(new LLDataItem("FacilityName", XmlNodeEx.SelectNodeTextOrReportError(base.ReportSource, "CyvaRix/Data/GeneralInformation/FacilityName")));
 			lLDataItemCollection.Add(new LLDataItem("County", XmlNodeEx.SelectNodeTextOrReportError(base.ReportSource, "CyvaRix/Data/GeneralInformation/County")));
-			TypedData typedData = null;
+			TypedData statistic = null;
 			for (int i = 1; i <= 15; i++)
 			{
-				string innerText = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/FacName").InnerText;
-				string innerText2 = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/LocName").InnerText;
-				string innerText3 = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ParName").InnerText;
+				string facName = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/FacName").InnerText;
+				string locName = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/LocName").InnerText;
+				string parName = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ParName").InnerText;
 				lLDataItemCollection.Add(new LLDataItem($"C{i}.ParamCode", base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ParamCode").InnerText));
 				lLDataItemCollection.Add(new LLDataItem($"C{i}.Header", base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/Header").InnerText));
 				lLDataItemCollection.Add(new LLDataItem($"C{i}.Units", base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/Units").InnerText));
 				lLDataItemCollection.Add(new LLDataItem($"C{i}.SamType", base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/SampType").InnerText));
-				if (dataLP.IsValidLP(innerText, innerText2, innerText3))
+				if (dataLP.IsValidLP(facName, locName, parName))
 				{
 					if (base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ShowAvg").InnerText.Equals("1"))
 					{
 						// Fecal parameters use a different last formula argument. The same switch
 						// is made for Max and Min below.
 						string formula = "M_AVG(LP(~,~),0,0,0,0)";
-						if (dataParameter.IsFecal(innerText3))
+						if (dataParameter.IsFecal(parName))
 						{
 							formula = "M_AVG(LP(~,~),0,0,0,1)";
 						}
 						TypedData.GenericMethod genericMethod = ReportHelpers.GetGenericMethod("0x0FFF001D");
-						typedData = dataFormula.GetValue(formula, new Context(innerText, innerText2, innerText3, ReportDate, genericMethod), true, false);
-						if (typedData != null)
+						statistic = dataFormula.GetValue(formula, new Context(facName, locName, parName, ReportDate, genericMethod), true, false);
+						if (statistic != null)
 						{
-							typedData.DecimalPlaces = GetDecimalsForColumn(i);
+							statistic.DecimalPlaces = GetDecimalsForColumn(i);
 						}
 						// A null or blank result becomes an empty string, never a printed zero.
-						lLDataItemCollection.Add(new LLDataItem($"C{i}.Avg", (typedData == null) ? string.Empty : (typedData.IsBlank() ? string.Empty : typedData.ToString())));
+						lLDataItemCollection.Add(new LLDataItem($"C{i}.Avg", (statistic == null) ? string.Empty : (statistic.IsBlank() ? string.Empty : statistic.ToString())));
 					}
 					else
 					{
@@ -559,18 +559,18 @@ namespace CyvaRix
 					}
 					if (base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ShowMax").InnerText.Equals("1"))
 					{
-						string formula2 = "M_MAX(LP(~,~),0,0,0,0)";
-						if (dataParameter.IsFecal(innerText3))
+						string formula = "M_MAX(LP(~,~),0,0,0,0)";
+						if (dataParameter.IsFecal(parName))
 						{
-							formula2 = "M_MAX(LP(~,~),0,0,0,1)";
+							formula = "M_MAX(LP(~,~),0,0,0,1)";
 						}
-						TypedData.GenericMethod genericMethod2 = ReportHelpers.GetGenericMethod("0x0FFF001D");
-						typedData = dataFormula.GetValue(formula2, new Context(innerText, innerText2, innerText3, ReportDate, genericMethod2), true, false);
-						if (typedData != null)
+						TypedData.GenericMethod genericMethod = ReportHelpers.GetGenericMethod("0x0FFF001D");
+						statistic = dataFormula.GetValue(formula, new Context(facName, locName, parName, ReportDate, genericMethod), true, false);
+						if (statistic != null)
 						{
-							typedData.DecimalPlaces = GetDecimalsForColumn(i);
+							statistic.DecimalPlaces = GetDecimalsForColumn(i);
 						}
-						lLDataItemCollection.Add(new LLDataItem($"C{i}.Max", (typedData == null) ? string.Empty : (typedData.IsBlank() ? string.Empty : typedData.ToString())));
+						lLDataItemCollection.Add(new LLDataItem($"C{i}.Max", (statistic == null) ? string.Empty : (statistic.IsBlank() ? string.Empty : statistic.ToString())));
 					}
 					else
 					{
@@ -578,18 +578,18 @@ namespace CyvaRix
 					}
 					if (base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}/ShowMin").InnerText.Equals("1"))
 					{
-						string formula3 = "M_MIN(LP(~,~),0,0,0,0)";
-						if (dataParameter.IsFecal(innerText3))
+						string formula = "M_MIN(LP(~,~),0,0,0,0)";
+						if (dataParameter.IsFecal(parName))
 						{
-							formula3 = "M_MIN(LP(~,~),0,0,0,1)";
+							formula = "M_MIN(LP(~,~),0,0,0,1)";
 						}
-						TypedData.GenericMethod genericMethod3 = ReportHelpers.GetGenericMethod("0x0FFF001D");
-						typedData = dataFormula.GetValue(formula3, new Context(innerText, innerText2, innerText3, ReportDate, genericMethod3), true, false);
-						if (typedData != null)
+						TypedData.GenericMethod genericMethod = ReportHelpers.GetGenericMethod("0x0FFF001D");
+						statistic = dataFormula.GetValue(formula, new Context(facName, locName, parName, ReportDate, genericMethod), true, false);
+						if (statistic != null)
 						{
-							typedData.DecimalPlaces = GetDecimalsForColumn(i);
+							statistic.DecimalPlaces = GetDecimalsForColumn(i);
 						}
-						lLDataItemCollection.Add(new LLDataItem($"C{i}.Min", (typedData == null) ? string.Empty : (typedData.IsBlank() ? string.Empty : typedData.ToString())));
+						lLDataItemCollection.Add(new LLDataItem($"C{i}.Min", (statistic == null) ? string.Empty : (statistic.IsBlank() ? string.Empty : statistic.ToString())));
 					}
 					else
 					{
@@ -637,31 +637,31 @@ namespace CyvaRix
 					{
 						// Matches on day number only. This relies on LoadDataArrays having loaded
 						// just the report month.
-						TypedData typedData = tdaArrays[k - 1].FirstOrDefault((TypedData x) => x.Source.DateTime.Day.Equals(Position));
-						if (typedData != null)
+						TypedData dailyValue = tdaArrays[k - 1].FirstOrDefault((TypedData x) => x.Source.DateTime.Day.Equals(Position));
+						if (dailyValue != null)
 						{
-							string text = "";
-							switch (typedData.Type)
+							string dailyText = "";
+							switch (dailyValue.Type)
 							{
 								// String values go out unchanged, with no decimal formatting and
 								// no prefix.
 								case TypedData.DataType.TextNote:
-									lLDataItemCollection.Add(new LLDataItem($"C{k}.Daily", typedData.ToString()));
+									lLDataItemCollection.Add(new LLDataItem($"C{k}.Daily", dailyValue.ToString()));
 									continue;
 								case TypedData.DataType.LessThan:
-									text = "<";
+									dailyText = "<";
 									break;
 								case TypedData.DataType.GreaterThan:
-									text = ">";
+									dailyText = ">";
 									break;
 							}
 							// The value is copied into a new TypedData so the column's decimal
 							// places can be applied. The "<" or ">" qualifier is kept only as the
 							// text prefix set above.
-							TypedData typedData2 = new TypedData(typedData.Value);
-							typedData2.DecimalPlaces = GetDecimalsForColumn(k);
-							text += ((!typedData2.IsBlank()) ? typedData2.ToString() : string.Empty);
-							lLDataItemCollection.Add(new LLDataItem($"C{k}.Daily", text));
+							TypedData roundedValue = new TypedData(dailyValue.Value);
+							roundedValue.DecimalPlaces = GetDecimalsForColumn(k);
+							dailyText += ((!roundedValue.IsBlank()) ? roundedValue.ToString() : string.Empty);
+							lLDataItemCollection.Add(new LLDataItem($"C{k}.Daily", dailyText));
 						}
 						else
 						{
@@ -683,18 +683,18 @@ namespace CyvaRix
 		/// </summary>
 		private int GetDecimalsForColumn(int Column)
 		{
-			int result = 0;
-			XmlNode xmlNode = null;
-			xmlNode = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{Column}/Decimal");
-			if (xmlNode != null)
+			int decimals = 0;
+			XmlNode decimalNode = null;
+			decimalNode = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{Column}/Decimal");
+			if (decimalNode != null)
 			{
-				int.TryParse(xmlNode.InnerText, out result);
+				int.TryParse(decimalNode.InnerText, out decimals);
 			}
-			if (result < 0)
+			if (decimals < 0)
 			{
-				result = 0;
+				decimals = 0;
 			}
-			return result;
+			return decimals;
 		}
 
 		/// <summary>
@@ -705,45 +705,45 @@ namespace CyvaRix
 		public override bool ConvertReport(string FacName, RptSrcRecColl OldReportSource)
 		{
 			bool result = true;
-			XmlNode xmlNode;
-			if ((xmlNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties")) != null)
+			XmlNode groupNode;
+			if ((groupNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties")) != null)
 			{
-				XmlNode xmlNode2;
-				if ((xmlNode2 = xmlNode.SelectSingleNode("LessThanType")) != null && OldReportSource.ContainsName("_LTType"))
+				XmlNode settingNode;
+				if ((settingNode = groupNode.SelectSingleNode("LessThanType")) != null && OldReportSource.ContainsName("_LTType"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("_LTType").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("_LTType").Value;
 				}
-				if ((xmlNode2 = xmlNode.SelectSingleNode("PageSizePercent")) != null && OldReportSource.ContainsName("tPercent"))
+				if ((settingNode = groupNode.SelectSingleNode("PageSizePercent")) != null && OldReportSource.ContainsName("tPercent"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tPercent").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tPercent").Value;
 				}
-				if ((xmlNode2 = xmlNode.SelectSingleNode("PageXOffset")) != null && OldReportSource.ContainsName("tOffsetX"))
+				if ((settingNode = groupNode.SelectSingleNode("PageXOffset")) != null && OldReportSource.ContainsName("tOffsetX"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tOffsetX").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tOffsetX").Value;
 				}
-				if ((xmlNode2 = xmlNode.SelectSingleNode("PageYOffset")) != null && OldReportSource.ContainsName("tOffsetY"))
+				if ((settingNode = groupNode.SelectSingleNode("PageYOffset")) != null && OldReportSource.ContainsName("tOffsetY"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tOffsetY").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tOffsetY").Value;
 				}
 			}
-			if ((xmlNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation")) != null)
+			if ((groupNode = base.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation")) != null)
 			{
-				XmlNode xmlNode2;
-				if ((xmlNode2 = xmlNode.SelectSingleNode("PermitNumber")) != null && OldReportSource.ContainsName("tNPDESNo"))
+				XmlNode settingNode;
+				if ((settingNode = groupNode.SelectSingleNode("PermitNumber")) != null && OldReportSource.ContainsName("tNPDESNo"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tNPDESNo").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tNPDESNo").Value;
 				}
-				if ((xmlNode2 = xmlNode.SelectSingleNode("DischargeNumber")) != null && OldReportSource.ContainsName("tDischargeNo"))
+				if ((settingNode = groupNode.SelectSingleNode("DischargeNumber")) != null && OldReportSource.ContainsName("tDischargeNo"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tDischargeNo").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tDischargeNo").Value;
 				}
-				if ((xmlNode2 = xmlNode.SelectSingleNode("FacilityName")) != null && OldReportSource.ContainsName("tFacility"))
+				if ((settingNode = groupNode.SelectSingleNode("FacilityName")) != null && OldReportSource.ContainsName("tFacility"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tFacility").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tFacility").Value;
 				}
-				if ((xmlNode2 = xmlNode.SelectSingleNode("County")) != null && OldReportSource.ContainsName("tCounty"))
+				if ((settingNode = groupNode.SelectSingleNode("County")) != null && OldReportSource.ContainsName("tCounty"))
 				{
-					xmlNode2.InnerText = OldReportSource.GetRecByName("tCounty").Value;
+					settingNode.InnerText = OldReportSource.GetRecByName("tCounty").Value;
 				}
 			}
 			// Old records are numbered one higher than the new columns. New Column3 reads
@@ -751,40 +751,40 @@ namespace CyvaRix
 			// _C3.Format.
 			for (int i = 1; i <= 15; i++)
 			{
-				if ((xmlNode = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}")) != null)
+				if ((groupNode = base.ReportSource.SelectSingleNode($"CyvaRix/Data/Column{i}")) != null)
 				{
-					XmlNode xmlNode2 = xmlNode.SelectSingleNode("FacName");
+					XmlNode settingNode = groupNode.SelectSingleNode("FacName");
 					string name = $"_C{i + 1}.Parameter";
-					if (xmlNode2 != null && OldReportSource.ContainsName(name))
+					if (settingNode != null && OldReportSource.ContainsName(name))
 					{
-						xmlNode2.InnerText = FacName;
+						settingNode.InnerText = FacName;
 					}
-					xmlNode2 = xmlNode.SelectSingleNode("LocName");
+					settingNode = groupNode.SelectSingleNode("LocName");
 					name = $"_C{i + 1}.Location";
-					if (xmlNode2 != null && OldReportSource.ContainsName(name))
+					if (settingNode != null && OldReportSource.ContainsName(name))
 					{
-						xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+						settingNode.InnerText = OldReportSource.GetRecByName(name).Value;
 					}
-					xmlNode2 = xmlNode.SelectSingleNode("ParName");
+					settingNode = groupNode.SelectSingleNode("ParName");
 					name = $"_C{i + 1}.Parameter";
-					if (xmlNode2 != null && OldReportSource.ContainsName(name))
+					if (settingNode != null && OldReportSource.ContainsName(name))
 					{
-						xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+						settingNode.InnerText = OldReportSource.GetRecByName(name).Value;
 					}
-					xmlNode2 = xmlNode.SelectSingleNode("Decimal");
+					settingNode = groupNode.SelectSingleNode("Decimal");
 					name = $"_C{i}.Format";
-					if (xmlNode2 != null && OldReportSource.ContainsName(name))
+					if (settingNode != null && OldReportSource.ContainsName(name))
 					{
-						string value = OldReportSource.GetRecByName(name).Value;
+						string legacyFormat = OldReportSource.GetRecByName(name).Value;
 						// Only the digits of the old format string are kept, and the result goes
 						// into Decimal. An empty old format sets Decimal to "0".
-						if (!string.IsNullOrEmpty(value))
+						if (!string.IsNullOrEmpty(legacyFormat))
 						{
-							xmlNode2.InnerText = StringEx.RemoveAllExcept(value, "0123456789".ToCharArray());
+							settingNode.InnerText = StringEx.RemoveAllExcept(legacyFormat, "0123456789".ToCharArray());
 						}
 						else
 						{
-							xmlNode2.InnerText = "0";
+							settingNode.InnerText = "0";
 						}
 					}
 					// Columns 1 and 2 get no statistics flags from old records. Columns 3 to 7
@@ -795,42 +795,42 @@ namespace CyvaRix
 					{
 						if (i > 7)
 						{
-							xmlNode2 = xmlNode.SelectSingleNode("Header");
+							settingNode = groupNode.SelectSingleNode("Header");
 							name = $"_C{i + 1}.Parameter";
-							if (xmlNode2 != null && OldReportSource.ContainsName(name))
+							if (settingNode != null && OldReportSource.ContainsName(name))
 							{
-								xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+								settingNode.InnerText = OldReportSource.GetRecByName(name).Value;
 							}
-							xmlNode2 = xmlNode.SelectSingleNode("ParamCode");
+							settingNode = groupNode.SelectSingleNode("ParamCode");
 							name = $"_C{i + 1}.ParCode";
-							if (xmlNode2 != null && OldReportSource.ContainsName(name))
+							if (settingNode != null && OldReportSource.ContainsName(name))
 							{
-								xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+								settingNode.InnerText = OldReportSource.GetRecByName(name).Value;
 							}
-							xmlNode2 = xmlNode.SelectSingleNode("Units");
+							settingNode = groupNode.SelectSingleNode("Units");
 							name = $"_C{i + 1}.Units";
-							if (xmlNode2 != null && OldReportSource.ContainsName(name))
+							if (settingNode != null && OldReportSource.ContainsName(name))
 							{
-								xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+								settingNode.InnerText = OldReportSource.GetRecByName(name).Value;
 							}
 						}
-						xmlNode2 = xmlNode.SelectSingleNode("ShowAvg");
+						settingNode = groupNode.SelectSingleNode("ShowAvg");
 						name = $"_C{i + 1}.ShowAvg";
-						if (xmlNode2 != null && OldReportSource.ContainsName(name))
+						if (settingNode != null && OldReportSource.ContainsName(name))
 						{
-							xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+							settingNode.InnerText = OldReportSource.GetRecByName(name).Value;
 						}
-						xmlNode2 = xmlNode.SelectSingleNode("ShowMax");
+						settingNode = groupNode.SelectSingleNode("ShowMax");
 						name = $"_C{i + 1}.ShowMax";
-						if (xmlNode2 != null && OldReportSource.ContainsName(name))
+						if (settingNode != null && OldReportSource.ContainsName(name))
 						{
-							xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+							settingNode.InnerText = OldReportSource.GetRecByName(name).Value;
 						}
-						xmlNode2 = xmlNode.SelectSingleNode("ShowMin");
+						settingNode = groupNode.SelectSingleNode("ShowMin");
 						name = $"_C{i + 1}.ShowMin";
-						if (xmlNode2 != null && OldReportSource.ContainsName(name))
+						if (settingNode != null && OldReportSource.ContainsName(name))
 						{
-							xmlNode2.InnerText = OldReportSource.GetRecByName(name).Value;
+							settingNode.InnerText = OldReportSource.GetRecByName(name).Value;
 						}
 					}
 				}
