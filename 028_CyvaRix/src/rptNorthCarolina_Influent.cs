@@ -281,112 +281,112 @@ namespace CyvaRix
 		public override XmlDocument GetNewReportSource()
 		{
 			XmlDocument xmlDocument = new XmlDocument();
-			XmlElement appendChild = (XmlElement)xmlDocument.AppendChild(xmlDocument.CreateElement("CyvaRix"));
-			XmlElement xmlElement = (XmlElement)appendChild.AppendChild(xmlDocument.CreateElement("Properties"));
-			XmlElement xmlElement2 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("ReportType"));
-			xmlElement2.InnerText = ReportDesc;
-			xmlElement2 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("ReleaseNumber"));
-			xmlElement2.InnerText = ReleaseNum.ToString();
-			xmlElement2 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("Editor"));
-			xmlElement2.InnerText = ReportEditor;
-			xmlElement2 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("Template"));
-			xmlElement2.InnerText = "rptNorthCarolina_Influent.lst";
-			xmlElement = (XmlElement)appendChild.AppendChild(xmlDocument.CreateElement("Data"));
-			XmlElement xmlElement3 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("GeneralProperties"));
-			xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("LessThanType"));
-			xmlElement2.InnerText = "0xFFFFFF3F";
-			xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("PageSizePercent"));
-			xmlElement2.InnerText = "100";
-			xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("PageXOffset"));
-			xmlElement2.InnerText = "0";
-			xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("PageYOffset"));
-			xmlElement2.InnerText = "0";
-			xmlElement3 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement("GeneralInformation"));
-			xmlElement3.AppendChild(xmlDocument.CreateElement("PermitNumber"));
-			xmlElement3.AppendChild(xmlDocument.CreateElement("DischargeNumber"));
-			xmlElement3.AppendChild(xmlDocument.CreateElement("FacilityName"));
-			xmlElement3.AppendChild(xmlDocument.CreateElement("County"));
+			XmlElement rootElement = (XmlElement)xmlDocument.AppendChild(xmlDocument.CreateElement("CyvaRix"));
+			XmlElement partElement = (XmlElement)rootElement.AppendChild(xmlDocument.CreateElement("Properties"));
+			XmlElement valueElement = (XmlElement)partElement.AppendChild(xmlDocument.CreateElement("ReportType"));
+			valueElement.InnerText = ReportDesc;
+			valueElement = (XmlElement)partElement.AppendChild(xmlDocument.CreateElement("ReleaseNumber"));
+			valueElement.InnerText = ReleaseNum.ToString();
+			valueElement = (XmlElement)partElement.AppendChild(xmlDocument.CreateElement("Editor"));
+			valueElement.InnerText = ReportEditor;
+			valueElement = (XmlElement)partElement.AppendChild(xmlDocument.CreateElement("Template"));
+			valueElement.InnerText = "rptNorthCarolina_Influent.lst";
+			partElement = (XmlElement)rootElement.AppendChild(xmlDocument.CreateElement("Data"));
+			XmlElement groupElement = (XmlElement)partElement.AppendChild(xmlDocument.CreateElement("GeneralProperties"));
+			valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("LessThanType"));
+			valueElement.InnerText = "0xFFFFFF3F";
+			valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("PageSizePercent"));
+			valueElement.InnerText = "100";
+			valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("PageXOffset"));
+			valueElement.InnerText = "0";
+			valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("PageYOffset"));
+			valueElement.InnerText = "0";
+			groupElement = (XmlElement)partElement.AppendChild(xmlDocument.CreateElement("GeneralInformation"));
+			groupElement.AppendChild(xmlDocument.CreateElement("PermitNumber"));
+			groupElement.AppendChild(xmlDocument.CreateElement("DischargeNumber"));
+			groupElement.AppendChild(xmlDocument.CreateElement("FacilityName"));
+			groupElement.AppendChild(xmlDocument.CreateElement("County"));
 			for (int i = 1; i <= 15; i++)
 			{
-				xmlElement3 = (XmlElement)xmlElement.AppendChild(xmlDocument.CreateElement($"Column{i}"));
-				xmlElement3.AppendChild(xmlDocument.CreateElement("FacName"));
-				xmlElement3.AppendChild(xmlDocument.CreateElement("LocName"));
-				xmlElement3.AppendChild(xmlDocument.CreateElement("ParName"));
-				xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Decimal"));
+				groupElement = (XmlElement)partElement.AppendChild(xmlDocument.CreateElement($"Column{i}"));
+				groupElement.AppendChild(xmlDocument.CreateElement("FacName"));
+				groupElement.AppendChild(xmlDocument.CreateElement("LocName"));
+				groupElement.AppendChild(xmlDocument.CreateElement("ParName"));
+				valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Decimal"));
 				// Left empty so GetDecimalsForColumn reads 0 places until the user sets one.
-				xmlElement2.InnerText = "";
+				valueElement.InnerText = "";
 				switch (i)
 				{
 					default:
-						xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
-						xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
-						xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
+						groupElement.AppendChild(xmlDocument.CreateElement("Header"));
+						groupElement.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						groupElement.AppendChild(xmlDocument.CreateElement("Units"));
 						break;
 					case 1:
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
-						xmlElement2.InnerText = "Time 2400 Clock";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
-						xmlElement2.InnerText = "HRS";
-						xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Header"));
+						valueElement.InnerText = "Time 2400 Clock";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Units"));
+						valueElement.InnerText = "HRS";
+						groupElement.AppendChild(xmlDocument.CreateElement("ParamCode"));
 						break;
 					case 2:
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
-						xmlElement2.InnerText = "Composite Time";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
-						xmlElement2.InnerText = "HRS";
-						xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Header"));
+						valueElement.InnerText = "Composite Time";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Units"));
+						valueElement.InnerText = "HRS";
+						groupElement.AppendChild(xmlDocument.CreateElement("ParamCode"));
 						break;
 					case 3:
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
-						xmlElement2.InnerText = "pH";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
-						xmlElement2.InnerText = "00400";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
-						xmlElement2.InnerText = "UNITS";
-						xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Header"));
+						valueElement.InnerText = "pH";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						valueElement.InnerText = "00400";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Units"));
+						valueElement.InnerText = "UNITS";
+						groupElement.AppendChild(xmlDocument.CreateElement("ParamCode"));
 						break;
 					case 4:
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Header"));
 						// Header line breaks are kept as they are for the printed column heading.
-						xmlElement2.InnerText = "Temperature\r\n°Celsius";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
-						xmlElement2.InnerText = "00010";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
-						xmlElement2.InnerText = "°C";
+						valueElement.InnerText = "Temperature\r\n°Celsius";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						valueElement.InnerText = "00010";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Units"));
+						valueElement.InnerText = "°C";
 						break;
 					case 5:
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
-						xmlElement2.InnerText = "BOD5, 20 °C";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
-						xmlElement2.InnerText = "00310";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
-						xmlElement2.InnerText = "mg/L";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Header"));
+						valueElement.InnerText = "BOD5, 20 °C";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						valueElement.InnerText = "00310";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Units"));
+						valueElement.InnerText = "mg/L";
 						break;
 					case 6:
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
-						xmlElement2.InnerText = "Ammonia\r\nNitrogen as N";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
-						xmlElement2.InnerText = "00610";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
-						xmlElement2.InnerText = "mg/L";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Header"));
+						valueElement.InnerText = "Ammonia\r\nNitrogen as N";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						valueElement.InnerText = "00610";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Units"));
+						valueElement.InnerText = "mg/L";
 						break;
 					case 7:
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Header"));
-						xmlElement2.InnerText = "Total\r\nSuspended\r\nSolids";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ParamCode"));
-						xmlElement2.InnerText = "00530";
-						xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("Units"));
-						xmlElement2.InnerText = "mg/L";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Header"));
+						valueElement.InnerText = "Total\r\nSuspended\r\nSolids";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("ParamCode"));
+						valueElement.InnerText = "00530";
+						valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("Units"));
+						valueElement.InnerText = "mg/L";
 						break;
 				}
-				xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ShowAvg"));
-				xmlElement2.InnerText = "0";
-				xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ShowMax"));
-				xmlElement2.InnerText = "0";
-				xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("ShowMin"));
-				xmlElement2.InnerText = "0";
-				xmlElement2 = (XmlElement)xmlElement3.AppendChild(xmlDocument.CreateElement("SampType"));
-				xmlElement2.InnerText = "0";
+				valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("ShowAvg"));
+				valueElement.InnerText = "0";
+				valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("ShowMax"));
+				valueElement.InnerText = "0";
+				valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("ShowMin"));
+				valueElement.InnerText = "0";
+				valueElement = (XmlElement)groupElement.AppendChild(xmlDocument.CreateElement("SampType"));
+				valueElement.InnerText = "0";
 			}
 			return xmlDocument;
 		}
