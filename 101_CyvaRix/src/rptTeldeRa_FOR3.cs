@@ -440,14 +440,14 @@ namespace CyvaRix
             {
                 // A day with no flow produces no loadings. The concentration columns for that day
                 // are skipped completely.
-                TypedData dblFlow = TypedData.Blank;
+                TypedData flow = TypedData.Blank;
                 if (this.tdaArrays[0].Count > 0)
                 {
-                    dblFlow = this.tdaArrays[0].FirstOrDefault(x => x.Source.DateTime.Day == day);
+                    flow = this.tdaArrays[0].FirstOrDefault(x => x.Source.DateTime.Day == day);
                 }
 
                 // Only process if FLOW is OK
-                if (dblFlow != null && !dblFlow.IsBlank())
+                if (flow != null && !flow.IsBlank())
                 {
                     // The four loadings come from the even columns 2, 4, 6 and 8, which are the
                     // effluent columns by their tooltips. tdaLoadings[i - 1] pairs loading 0 with
@@ -455,27 +455,27 @@ namespace CyvaRix
                     for (int i = 1; i <= 4; i++)
                     {
                         int col = i * 2;
-                        TypedData dblPlus = TypedData.Blank;
+                        TypedData concentration = TypedData.Blank;
 
                         if (this.tdaArrays[col].Count > 0)
                         {
-                            dblPlus = this.tdaArrays[col].FirstOrDefault(x => x.Source.DateTime.Day == day);
+                            concentration = this.tdaArrays[col].FirstOrDefault(x => x.Source.DateTime.Day == day);
 
-                            if (dblPlus != null)
+                            if (concentration != null)
                             {
-                                if (!dblPlus.IsBlank())
+                                if (!concentration.IsBlank())
                                 {
                                     // Loading is flow multiplied by concentration multiplied by
                                     // 8.34. For example, a flow of 1.5 and a concentration of 20
                                     // give 1.5 × 20 × 8.34 = 250.2. The result carries the decimal
                                     // places of its concentration column.
-                                    TypedData dblLoading = new TypedData(dblFlow * dblPlus * 8.34);
-                                    dblLoading.DecimalPlaces = GetDecimalsForColumn(col);
+                                    TypedData loading = new TypedData(flow * concentration * 8.34);
+                                    loading.DecimalPlaces = GetDecimalsForColumn(col);
 
                                     // Loadings are stored without a date and only for days that
                                     // have both values. They therefore serve only the monthly
                                     // average and cannot be matched back to a particular day.
-                                    tdaLoadings[i - 1].Add(dblLoading);
+                                    tdaLoadings[i - 1].Add(loading);
                                 }
                             }
                         }
@@ -508,11 +508,11 @@ namespace CyvaRix
                 if (dataLP.IsValidLP(strFacName, strLocName, strParName))
                 {
                     // get the average of the data array
-                    var array = this.tdaArrays[c];
+                    var columnData = this.tdaArrays[c];
 
-                    if (array != null)
+                    if (columnData != null)
                     {
-                        dataAvg = array.Avg();
+                        dataAvg = columnData.Avg();
                         dataAvg.DecimalPlaces = GetDecimalsForColumn(c);
 
                         vars.Add(new LLDataItem($"C{c}.Avg", (dataAvg.IsBlank()) ? string.Empty : dataAvg.ToString()));
@@ -538,11 +538,11 @@ namespace CyvaRix
                     if (dataLP.IsValidLP(strFacName, strLocName, strParName))
                     {
                         // get the average of the loading array
-                        var array = this.tdaLoadings[(c / 2) - 1];
+                        var loadingData = this.tdaLoadings[(c / 2) - 1];
 
-                        if (array != null)
+                        if (loadingData != null)
                         {
-                            dataAvg = array.Avg();
+                            dataAvg = loadingData.Avg();
                             dataAvg.DecimalPlaces = GetDecimalsForColumn(c);
 
                             vars.Add(new LLDataItem($"C{c}.AvgQtyLd", (dataAvg.IsBlank()) ? string.Empty : dataAvg.ToString()));
@@ -595,11 +595,11 @@ namespace CyvaRix
                 // iterate the data row
                 for (int i = 1; i <= 15; i++)
                 {
-                    var array = this.tdaArrays[i];
-                    if (array != null)
+                    var columnData = this.tdaArrays[i];
+                    if (columnData != null)
                     {
                         // scan the data array for a record that would go in this position
-                        var data = array.FirstOrDefault(x => x.Source.DateTime.Day.Equals(Position));
+                        var data = columnData.FirstOrDefault(x => x.Source.DateTime.Day.Equals(Position));
                         if (data != null)
                         {
                             // This sets DecimalPlaces on the record stored in tdaArrays itself,
