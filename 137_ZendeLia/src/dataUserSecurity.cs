@@ -350,11 +350,11 @@ namespace ZendeLia
 
         private DataRow CopyUserFacRow(DataTable dt, object[] obj, DataRow r, bool isFromFac)
         {
-            DataRow dataRow = dt.NewRow();
+            DataRow newRow = dt.NewRow();
             if (isFromFac)
             {
-                dataRow["FacDir"] = r["Directory"];
-                dataRow["FacName"] = r["FacName"];
+                newRow["FacDir"] = r["Directory"];
+                newRow["FacName"] = r["FacName"];
                 if (obj != null)
                 {
                     // A template whose values are all DBNull is treated as absent, which gives a
@@ -364,17 +364,17 @@ namespace ZendeLia
                         return item is DBNull;
                     }))
                     {
-                        dataRow["UserName"] = obj[0];
-                        dataRow["GroupID"] = obj[1];
-                        return dataRow;
+                        newRow["UserName"] = obj[0];
+                        newRow["GroupID"] = obj[1];
+                        return newRow;
                     }
                 }
-                dataRow["UserName"] = (object)"";
-                dataRow["GroupID"] = 0;
+                newRow["UserName"] = (object)"";
+                newRow["GroupID"] = 0;
             }
             else
             {
-                dataRow["UserName"] = r["UserName"];
+                newRow["UserName"] = r["UserName"];
                 if (obj != null)
                 {
                     if (!obj.All(delegate (object item)
@@ -382,17 +382,17 @@ namespace ZendeLia
                         return item is DBNull;
                     }))
                     {
-                        dataRow["FacDir"] = obj[0];
-                        dataRow["GroupID"] = obj[1];
-                        dataRow["FacName"] = obj[2];
-                        return dataRow;
+                        newRow["FacDir"] = obj[0];
+                        newRow["GroupID"] = obj[1];
+                        newRow["FacName"] = obj[2];
+                        return newRow;
                     }
                 }
-                dataRow["FacDir"] = (object)"";
-                dataRow["GroupID"] = 0;
-                dataRow["FacName"] = (object)"";
+                newRow["FacDir"] = (object)"";
+                newRow["GroupID"] = 0;
+                newRow["FacName"] = (object)"";
             }
-            return dataRow;
+            return newRow;
         }
 
         public override bool UpdateItem(string strNameOrDirectory, DataColumnChangeEventArgs e, object o, string oName, string strTableName, string[] strTableKey)
@@ -412,14 +412,14 @@ namespace ZendeLia
                                 // The column name is placed straight into the SQL text. This
                                 // branch only handles the key and password columns, so the name is
                                 // always one of those three.
-                                string text = string.Format("UPDATE UserSecurity SET {0} = @value WHERE FacDir = @facDir AND UserName = @userName", e.Column.ColumnName);
+                                string commandText = string.Format("UPDATE UserSecurity SET {0} = @value WHERE FacDir = @facDir AND UserName = @userName", e.Column.ColumnName);
                                 SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam[3]
                                 {
                                 new ZendeLiaSqlParam("@value", e.ProposedValue as string, SqlDbType.VarChar, false),
                                 new ZendeLiaSqlParam("@facDir", currentFac, SqlDbType.VarChar, false),
                                 new ZendeLiaSqlParam("@userName", currentUser, SqlDbType.VarChar, false)
                                 });
-                                return sql.Execute(text, sqlParams);
+                                return sql.Execute(commandText, sqlParams);
                             }
                         }
                         break;
@@ -433,14 +433,14 @@ namespace ZendeLia
                         {
                             if (sql != null && sql.ConnectionOpen)
                             {
-                                string text = string.Format("UPDATE UserSecurity SET {0} = @value WHERE FacDir = @facDir AND UserName = @userName", e.Column.ColumnName);
+                                string commandText = string.Format("UPDATE UserSecurity SET {0} = @value WHERE FacDir = @facDir AND UserName = @userName", e.Column.ColumnName);
                                 SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam[3]
                                 {
                                 new ZendeLiaSqlParam("@value", e.ProposedValue.ToString(), SqlDbType.VarChar, false),
                                 new ZendeLiaSqlParam("@facDir", e.Row["FacDir"], SqlDbType.VarChar, false),
                                 new ZendeLiaSqlParam("@userName", e.Row["UserName"], SqlDbType.VarChar, false)
                                 });
-                                return sql.Execute(text, sqlParams);
+                                return sql.Execute(commandText, sqlParams);
                             }
                         }
                         break;
@@ -488,23 +488,23 @@ namespace ZendeLia
                     {
                         // The typed facility name is resolved to an existing facility through the
                         // pick list, ignoring the current user's permissions.
-                        DataRow dataRow = new dataFacility(null) { IgnorePermission = true }.FindExistingItem(e.Row["FacName"].ToString(), new object[1] { e.ProposedValue }, true);
-                        if (dataRow != null)
+                        DataRow facRow = new dataFacility(null) { IgnorePermission = true }.FindExistingItem(e.Row["FacName"].ToString(), new object[1] { e.ProposedValue }, true);
+                        if (facRow != null)
                         {
                             // A match under a different spelling or name replaces the proposed
                             // value with the stored name. The directory and name are then pushed
                             // onto the current row and the group is reset to 0.
-                            if (!((string)dataRow["FacName"]).Equals(e.ProposedValue.ToString()))
+                            if (!((string)facRow["FacName"]).Equals(e.ProposedValue.ToString()))
                             {
                                 DataRowView dataRowView = (DataRowView)((BindingSource)((BaseGrid.Frame)(C1TrueDBGrid)sender).DataSource).Current;
                                 MultiEdit form = (MultiEdit)((C1TrueDBGrid)sender).FindForm();
-                                UserFac_Combine((C1TrueDBGrid)sender, form, new DataRow[1] { dataRow }, true);
-                                e.ProposedValue = dataRow["FacName"];
+                                UserFac_Combine((C1TrueDBGrid)sender, form, new DataRow[1] { facRow }, true);
+                                e.ProposedValue = facRow["FacName"];
                                 // The row's pending changes are accepted before the current view
                                 // is rewritten, so the rewrite is the only edit left pending.
                                 e.Row.AcceptChanges();
-                                dataRowView["FacDir"] = (dataRow["Directory"] as string);
-                                dataRowView["FacName"] = (dataRow["FacName"] as string);
+                                dataRowView["FacDir"] = (facRow["Directory"] as string);
+                                dataRowView["FacName"] = (facRow["FacName"] as string);
                                 dataRowView["GroupID"] = 0;
                                 return;
                             }
@@ -517,17 +517,17 @@ namespace ZendeLia
                 else if (str == "UserName" && !e.IsNullOrEmpty())
                 {
                     // Unlike the facility lookup, this one honours the user's permissions.
-                    DataRow dataRow = new dataUser().FindExistingItem(e.Row["UserName"] as string, new object[1] { e.ProposedValue }, true);
-                    if (dataRow != null)
+                    DataRow userRow = new dataUser().FindExistingItem(e.Row["UserName"] as string, new object[1] { e.ProposedValue }, true);
+                    if (userRow != null)
                     {
-                        if (!((string)dataRow["UserName"]).Equals(e.ProposedValue.ToString()))
+                        if (!((string)userRow["UserName"]).Equals(e.ProposedValue.ToString()))
                         {
                             DataRowView dataRowView = (DataRowView)((BindingSource)((BaseGrid.Frame)(C1TrueDBGrid)sender).DataSource).Current;
                             MultiEdit form = (MultiEdit)((C1TrueDBGrid)sender).FindForm();
-                            UserFac_Combine((C1TrueDBGrid)sender, form, new DataRow[1] { dataRow }, false);
-                            e.ProposedValue = dataRow["UserName"];
+                            UserFac_Combine((C1TrueDBGrid)sender, form, new DataRow[1] { userRow }, false);
+                            e.ProposedValue = userRow["UserName"];
                             e.Row.AcceptChanges();
-                            dataRowView["UserName"] = (dataRow["UserName"] as string);
+                            dataRowView["UserName"] = (userRow["UserName"] as string);
                             dataRowView["GroupID"] = 0;
                         }
                     }
@@ -597,10 +597,10 @@ namespace ZendeLia
                     {
                         if (sql != null && sql.ConnectionOpen)
                         {
-                            string text1 = "UPDATE UserSecurity SET ";
+                            string commandText = "UPDATE UserSecurity SET ";
                             SqlParams sqlParams = new SqlParams();
                             int length = 0;
-                            bool flag = true;
+                            bool isFirst = true;
                             foreach (DataColumn column in dataTable.Columns)
                             {
                                 string columnName = column.ColumnName;
@@ -611,27 +611,27 @@ namespace ZendeLia
                                 // names.
                                 if (str == null || str != "GroupID" && str != "GroupName" && (str != "GroupDescription" && str != "GroupDepartment") && (str != "Position" && str != "Department" && (str != "Region" && str != "FacDir")) && str != "Description")
                                 {
-                                    if (!flag)
+                                    if (!isFirst)
                                     {
-                                        text1 += ", ";
+                                        commandText += ", ";
                                     }
                                     else
-                                        flag = false;
+                                        isFirst = false;
                                     // Parameters are numbered @d0, @d1 and so on, one for each
                                     // copied column, in the order the columns appear in the group
                                     // table.
                                     string varName = "@d" + length.ToString();
-                                    text1 = text1 + column.ColumnName + " = " + varName;
+                                    commandText = commandText + column.ColumnName + " = " + varName;
                                     // Each copied group value is cast to int. A non-integer or
                                     // DBNull value in a copied column throws here.
                                     sqlParams.Add(varName, (int)dataTable.Rows[0][column.ColumnName], SqlDbType.Int, false);
                                     ++length;
                                 }
                             }
-                            text1 += " WHERE FacDir = @facDir AND UserName = @userName";
+                            commandText += " WHERE FacDir = @facDir AND UserName = @userName";
                             sqlParams.Add("@facDir", e.Row["FacDir"], SqlDbType.VarChar, false);
                             sqlParams.Add("@userName", e.Row["UserName"], SqlDbType.VarChar, false);
-                            sql.Execute(text1, sqlParams);
+                            sql.Execute(commandText, sqlParams);
                         }
                     }
                 }
@@ -821,7 +821,7 @@ namespace ZendeLia
                 if (!e.Save || !AddItem(e.Row))
                     return;
                 string text = "UPDATE  \"UserSecurity\" SET ";
-                bool flag = true;
+                bool isFirst = true;
                 using (Sql sql = new Sql())
                 {
                     if (sql != null && sql.ConnectionOpen)
@@ -836,8 +836,8 @@ namespace ZendeLia
                                 string columnName = column.ColumnName;
                                 if (columnName != null && (columnName != "GroupID" && columnName != "GroupName") && columnName != "GroupDescription")
                                 {
-                                    if (flag)
-                                        flag = false;
+                                    if (isFirst)
+                                        isFirst = false;
                                     else
                                         text += ", ";
                                     text = text + column.ColumnName + " = " + ((int)groupTable.Rows[0][column]).ToString();
@@ -864,8 +864,8 @@ namespace ZendeLia
                                     // from the template.
                                     if (columnName != null && columnName != "GroupID" && (columnName != "FacDir" && columnName != "UserName") && columnName != "UserPassword")
                                     {
-                                        if (flag)
-                                            flag = false;
+                                        if (isFirst)
+                                            isFirst = false;
                                         else
                                             text += ", ";
                                         text = text + column.ColumnName + " = " + ((int)similarTable.Rows[0][column]).ToString();
@@ -882,8 +882,8 @@ namespace ZendeLia
                                 // Each remaining enum name has to exist as a UserSecurity column.
                                 if (!name.Equals("Bio_Limits") && !name.Equals("None"))
                                 {
-                                    if (flag)
-                                        flag = false;
+                                    if (isFirst)
+                                        isFirst = false;
                                     else
                                         text += ", ";
                                     text = text + name + " = 0";
@@ -940,12 +940,12 @@ namespace ZendeLia
                         new ZendeLiaSqlParam("@facDir", facilityDir, SqlDbType.VarChar, false),
                         new ZendeLiaSqlParam("@userName", strUserName, SqlDbType.VarChar, false)
                     });
-                    int num = sql.ReadInt(commandText2, sqlParams);
+                    int level = sql.ReadInt(commandText2, sqlParams);
 
                     // ReadInt can return a negative number. When it does, the level falls back to
                     // 7 if the current database is a sample, and to 0 otherwise. Any value of zero
                     // or more is cast to SecurityType unchanged.
-                    return (SecurityType)(num >= 0 ? num : dataDbName.IsSample(userVars.dbName) ? 7 : 0);
+                    return (SecurityType)(level >= 0 ? level : dataDbName.IsSample(userVars.dbName) ? 7 : 0);
                 }
             }
             return SecurityType.NoAccess;
