@@ -256,11 +256,11 @@ namespace ZendeLia
                 dataUser dataUser = new dataUser();
                 if (sender is ZendeLiaGrid)
                 {
-                    string str = current["UserName"].ToString();
+                    string userName = current["UserName"].ToString();
                     // An empty current name opens the user picker with no preselection.
-                    DataRow selectedItem = dataUser.GetSelectedItem(((C1TrueDBGrid)sender).FindForm(), string.IsNullOrEmpty(str) ? (object[])null : new object[1]
+                    DataRow selectedItem = dataUser.GetSelectedItem(((C1TrueDBGrid)sender).FindForm(), string.IsNullOrEmpty(userName) ? (object[])null : new object[1]
                     {
-                (object) str
+                (object) userName
                     });
                     if (selectedItem == null)
                         return;
@@ -975,11 +975,11 @@ namespace ZendeLia
                         return SecurityType.NoAccess;
                     foreach (DataRow row in sql.ReadDataTable("SELECT Directory FROM Facility").Rows)
                     {
-                        string str = row["Directory"] as string;
+                        string facDir = row["Directory"] as string;
                         // The section name is placed straight into the SQL text, so every
                         // SecuritySection name has to match a UserSecurity column.
                         string commandText = "SELECT " + ((object)Section).ToString() + " FROM UserSecurity WHERE FacDir = @facDir AND UserName = @userName";
-                        SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@facDir", str, SqlDbType.VarChar), new ZendeLiaSqlParam("@userName", strUserName, SqlDbType.VarChar));
+                        SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@facDir", facDir, SqlDbType.VarChar), new ZendeLiaSqlParam("@userName", strUserName, SqlDbType.VarChar));
                         // The result is the highest numeric level across all facilities. For
                         // example, per-facility values 0, 3 and 1 give 3. With no facilities, or
                         // no open connection, the result stays NoAccess.
