@@ -480,9 +480,9 @@ namespace ZendeLia
             // Detached rows, such as new rows still being built in the grid, skip lookup and
             // normalisation.
             if (e.Row.RowState == DataRowState.Detached)
-                return; string columnName = e.Column.ColumnName; string str = columnName; if (str != null)
+                return; string columnName = e.Column.ColumnName; if (columnName != null)
             {
-                if (str == "FacName")
+                if (columnName == "FacName")
                 {
                     if (!e.IsNullOrEmpty())
                     {
@@ -514,7 +514,7 @@ namespace ZendeLia
                     }
                 }
 
-                else if (str == "UserName" && !e.IsNullOrEmpty())
+                else if (columnName == "UserName" && !e.IsNullOrEmpty())
                 {
                     // Unlike the facility lookup, this one honours the user's permissions.
                     DataRow userRow = new dataUser().FindExistingItem(e.Row["UserName"] as string, new object[1] { e.ProposedValue }, true);
@@ -604,12 +604,11 @@ namespace ZendeLia
                             foreach (DataColumn column in dataTable.Columns)
                             {
                                 string columnName = column.ColumnName;
-                                string str = columnName;
                                 // Group identity, descriptive and key columns are skipped. Every
                                 // other SecurityGroup column is written to the UserSecurity column
                                 // of the same name, so the two tables have to share those column
                                 // names.
-                                if (str == null || str != "GroupID" && str != "GroupName" && (str != "GroupDescription" && str != "GroupDepartment") && (str != "Position" && str != "Department" && (str != "Region" && str != "FacDir")) && str != "Description")
+                                if (columnName == null || columnName != "GroupID" && columnName != "GroupName" && (columnName != "GroupDescription" && columnName != "GroupDepartment") && (columnName != "Position" && columnName != "Department" && (columnName != "Region" && columnName != "FacDir")) && columnName != "Description")
                                 {
                                     if (!isFirst)
                                     {
