@@ -350,12 +350,12 @@ namespace ZendeLia {
                                 if (ddmmyy[1] == string.Empty) ddmmyy[1] = "0";
                                 if (ddmmyy[2] == string.Empty) ddmmyy[2] = "0";
                                 string dateFormate = userVars.dateFormat.ToLower();
-                                int index1 = dateFormate.IndexOf('y');
-                                int index2 = dateFormate.IndexOf('m');
-                                int index3 = dateFormate.IndexOf('d');
-                                if (index3 < index2 && index2 < index1)
+                                int yearIndex = dateFormate.IndexOf('y');
+                                int monthIndex = dateFormate.IndexOf('m');
+                                int dayIndex = dateFormate.IndexOf('d');
+                                if (dayIndex < monthIndex && monthIndex < yearIndex)
                                     return new DateTime(int.Parse(ddmmyy[2]).IncludeCentury(), int.Parse(ddmmyy[1]), int.Parse(ddmmyy[0]), 0, 0, 0, Hourly ? 1 : 0);
-                                else if (index1 < index2 && index2 < index3)
+                                else if (yearIndex < monthIndex && monthIndex < dayIndex)
                                     return new DateTime(int.Parse(ddmmyy[0]).IncludeCentury(), int.Parse(ddmmyy[1]), int.Parse(ddmmyy[2]), 0, 0, 0, Hourly ? 1 : 0);
                                 else
                                     return new DateTime(int.Parse(ddmmyy[2]).IncludeCentury(), int.Parse(ddmmyy[0]), int.Parse(ddmmyy[1]), 0, 0, 0, Hourly ? 1 : 0);
