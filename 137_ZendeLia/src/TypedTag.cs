@@ -361,23 +361,23 @@ namespace ZendeLia
             typedTag.Show(r.TopLeft(), null);
 
             // set filter text
-            string text;
+            string filterText;
             if (typedTag.tagChecked.IsBlank())
             {
-                text = "(Blank)";
+                filterText = "(Blank)";
             }
             else if (typedTag == typedTag.tagChecked)
             {
-                text = System.String.Empty;
+                filterText = System.String.Empty;
             }
             else
             {
-                text = typedTag.tagChecked.ToString();
+                filterText = typedTag.tagChecked.ToString();
             }
             // Only writes the filter when it changes, avoiding a needless re-filter.
-            if (!text.Equals(dc.DataColumn.FilterText))
+            if (!filterText.Equals(dc.DataColumn.FilterText))
             {
-                dc.DataColumn.FilterText = text;
+                dc.DataColumn.FilterText = filterText;
             }
         }
 
