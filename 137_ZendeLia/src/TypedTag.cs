@@ -547,7 +547,7 @@ namespace ZendeLia
             if (!grid.FilterActive && dc.ExtendedProperties.ContainsKey("TypedTag"))
             {
                 // Drops any typed tag not in the column's allowed list, keeping the typed order.
-                TypedTag t = (TypedTag)new TypedTag(e.Column.DataColumn.Value).Intersect((TypedTag)dc.ExtendedProperties["TypedTag"]);
+                TypedTag t = new TypedTag(e.Column.DataColumn.Value).Intersect((TypedTag)dc.ExtendedProperties["TypedTag"]);
                 // The cell value may be a TypedTag or a string; the value is rewritten only when
                 // trimming changed it.
                 if (!t.ToString().Equals(Convert.ToString(e.Column.DataColumn.Value)))
