@@ -418,8 +418,8 @@ namespace ZendeLia
 					{
 						restart = false;
 						int printResult = -998;
-						int index = 0;
-						int index2 = 0;
+						int rowIndex = 0;
+						int groupIndex = 0;
 						// -998 is the paging code from LlPrint/LlPrintFields; the loop re-defines
 						// variables and repeats the row for as long as the report asks for a new
 						// page.
@@ -440,9 +440,9 @@ namespace ZendeLia
 							{
 								// The loop restarts at the saved indexes, so after a page break
 								// the row that did not fit is sent again instead of being skipped.
-								for (int i = index2; i < map.Fields.Count; i++)
+								for (int i = groupIndex; i < map.Fields.Count; i++)
 								{
-									for (int j = index; j < map.Fields[i].Count; j++)
+									for (int j = rowIndex; j < map.Fields[i].Count; j++)
 									{
 										LLDataItemCollection fields = map.Fields[i][j];
 										DefineFields(fields);
@@ -453,14 +453,14 @@ namespace ZendeLia
 										}
 										// The inner index is reset when the outer index moves
 										// on, so each later group begins at its first row.
-										index++;
+										rowIndex++;
 									}
 									if (printResult == -998)
 									{
 										break;
 									}
-									index2++;
-									index = 0;
+									groupIndex++;
+									rowIndex = 0;
 								}
 								if (map.FillToFooter)
 								{
@@ -487,7 +487,7 @@ namespace ZendeLia
 				{
 					try
 					{
-						int index3 = 0;
+						int groupIndex = 0;
 						bool repeat = true;
 						while (repeat)
 						{
@@ -518,9 +518,9 @@ namespace ZendeLia
 									DefineVariables(map);
 									break;
 								case LLPrintCommandType.PrintChartFields:
-									foreach (LLDataItemCollection chartField2 in map.ChartFields)
+									foreach (LLDataItemCollection chartField in map.ChartFields)
 									{
-										PrintChartFields(chartField2);
+										PrintChartFields(chartField);
 									}
 									break;
 								case LLPrintCommandType.PrintVariables:
@@ -529,9 +529,9 @@ namespace ZendeLia
 								// Each PageBreak command moves to the next field group, so there
 								// must be at least as many groups as breaks plus one.
 								case LLPrintCommandType.PrintFields:
-									foreach (LLDataItemCollection fields2 in map.Fields[index3])
+									foreach (LLDataItemCollection fields in map.Fields[groupIndex])
 									{
-										DefineFields(fields2);
+										DefineFields(fields);
 										while (_listLabel.Core.LlPrintFields() == -998)
 										{
 											DefineVariables(map);
@@ -554,7 +554,7 @@ namespace ZendeLia
 									_listLabel.Core.LlPrintEnd(0);
 									break;
 								case LLPrintCommandType.PageBreak:
-									index3++;
+									groupIndex++;
 									break;
 								case LLPrintCommandType.StartJob:
 									break;
