@@ -312,10 +312,10 @@ namespace ZendeLia
 						if (c.ReadInt(sql, new SqlParams("@schedType", 0, SqlDbType.Int)) > 0)
 						{
 							sql = "SELECT LinkSchedule FROM Schedules WHERE SchedType = @schedType";
-							object obj = c.DeserializeObject(sql, new SqlParams("@schedType", 0, SqlDbType.Int));
-							if (obj != null && obj is byte[])
+							object storedSchedule = c.DeserializeObject(sql, new SqlParams("@schedType", 0, SqlDbType.Int));
+							if (storedSchedule != null && storedSchedule is byte[])
 							{
-								byte[] data = (byte[])obj;
+								byte[] data = (byte[])storedSchedule;
 								using (FileStream fs = new FileStream(sTempFile, FileMode.Create, FileAccess.ReadWrite))
 								{
 									fs.Write(data, 0, data.Length);
@@ -505,10 +505,10 @@ namespace ZendeLia
 					if (sql.ReadInt(q, new SqlParams("@schedType", 0, SqlDbType.Int)) > 0)
 					{
 						q = "SELECT LinkData FROM Schedules WHERE SchedType = @schedType";
-						object obj = sql.DeserializeObject(q, new SqlParams("@schedType", 0, SqlDbType.Int));
-						if (obj != null && obj is Dictionary<string, string>)
+						object storedValue = sql.DeserializeObject(q, new SqlParams("@schedType", 0, SqlDbType.Int));
+						if (storedValue != null && storedValue is Dictionary<string, string>)
 						{
-							Dictionary<string, string> linkData = (Dictionary<string, string>)obj;
+							Dictionary<string, string> linkData = (Dictionary<string, string>)storedValue;
 
 							txtFileName.Text = linkData.ContainsKey("ZipName") ? linkData["ZipName"] : null;
 							// A missing or empty stored name falls back to the current user's
@@ -561,8 +561,8 @@ namespace ZendeLia
 						}
 
 						q = "SELECT LinkSchedule FROM Schedules WHERE SchedType = @schedType";
-						obj = sql.DeserializeObject(q, new SqlParams("@schedType", 0, SqlDbType.Int));
-						if (obj != null && obj is byte[])
+						storedValue = sql.DeserializeObject(q, new SqlParams("@schedType", 0, SqlDbType.Int));
+						if (storedValue != null && storedValue is byte[])
 						{
 							using (ScheduledTasks sTasks = new ScheduledTasks())
 							{
@@ -571,7 +571,7 @@ namespace ZendeLia
 								string sTempFile = Path.Combine(Path.GetTempPath(), "OP10BackupSched.job");
 								File.Delete(sTempFile);
 
-								byte[] data = (byte[])obj;
+								byte[] data = (byte[])storedValue;
 								using (FileStream fs = new FileStream(sTempFile, FileMode.Create, FileAccess.ReadWrite))
 								{
 									fs.Write(data, 0, data.Length);
