@@ -315,8 +315,8 @@ namespace ZendeLia
             }
             else
             {
-              string text = string.Format(Resources.err_Database, Resources.dataOpcDde_Text);
-              ZendeLiaMessageBox.Show(grid.FindForm(), text, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
+              string message = string.Format(Resources.err_Database, Resources.dataOpcDde_Text);
+              ZendeLiaMessageBox.Show(grid.FindForm(), message, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
               ((grid.DataSource as BindingSource).DataSource as DataTable).RejectChanges();
             }
 
@@ -334,8 +334,8 @@ namespace ZendeLia
           // row's changes are rejected and an error is shown.
           if (DeleteItem(e.Row) == false)
           {
-            string text = string.Format(Resources.err_DeleteFailed, Resources.dataOpcDde_Text);
-            ZendeLiaMessageBox.Show(grid.FindForm(), text, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            string message = string.Format(Resources.err_DeleteFailed, Resources.dataOpcDde_Text);
+            ZendeLiaMessageBox.Show(grid.FindForm(), message, null, MessageBoxButtons.OK, MessageBoxIcon.Error);
             e.Row.RejectChanges();
           }
           else
