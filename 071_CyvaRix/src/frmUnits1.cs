@@ -47,12 +47,12 @@ namespace CyvaRix
                     xmlNodes = xmlNodes.SelectSingleNode("Units1");
                     if (xmlNodes != null)
                     {
-                        int num;
+                        int decimalPlaces;
                         // A missing or non-numeric Decimal falls back to 0. A value above the
                         // spinner's Maximum of 10 is limited to it.
-                        if (int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(xmlNodes, "Decimal"), out num))
+                        if (int.TryParse(XmlNodeEx.SelectNodeTextOrReportError(xmlNodes, "Decimal"), out decimalPlaces))
                         {
-                            this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, num));
+                            this.nupdnDecimal.Value = Math.Max(this.nupdnDecimal.Minimum, Math.Min(this.nupdnDecimal.Maximum, decimalPlaces));
                         }
                         else
                         {
