@@ -59,8 +59,7 @@ namespace CyvaRix
         // mark it dirty.
         this.IsLoadingData = true;
 
-        string text = string.Format("Parameter, Row {0}", ItemID + 1);
-        this.lblRow.Text = text;
+        this.lblRow.Text = string.Format("Parameter, Row {0}", ItemID + 1);
 
         // XPath positions are 1-based while ItemID is 0-based, so row 0 reads Section[1].
         string xpath = "CyvaRix/Data/Sections/Section[" + (ItemID + 1).ToString() + "]";
