@@ -277,17 +277,17 @@ namespace CyvaRix
                 {
                     if (sql != null && sql.ConnectionOpen)
                     {
-                        object obj = sql.DeserializeObject("SELECT ReportSource FROM Reports WHERE ReportID = @id",
+                        object storedXml = sql.DeserializeObject("SELECT ReportSource FROM Reports WHERE ReportID = @id",
                                                             new SqlParams("@id", _reportID, SqlDbType.Int));
                         // If the query returns anything but a string, or the XML fails to load,
                         // _reportSource keeps whatever it held before. A first failure leaves it
                         // null, so nothing is written.
-                        if (obj is String)
+                        if (storedXml is String)
                         {
                             try
                             {
                                 XmlDocument source = new XmlDocument();
-                                source.LoadXml(obj as String);
+                                source.LoadXml(storedXml as String);
                                 if (source != null)
                                 {
                                     _reportSource = source;
