@@ -4103,17 +4103,17 @@ namespace ZendeLia
                 // Variables run to Col21 here, one more than the fields, which stop at Col20.
                 for (int i = 0; i <= job.MaxCols; i++)
                 {
-                    string num = (i + 1).ToString("D2");
-                    ll.Variables.Add(string.Format("Col{0}.Width", num), 0.25);
-                    ll.Variables.Add(string.Format("Col{0}.Caption", num), string.Format("Col{0}.Caption", num));
+                    string colNum = (i + 1).ToString("D2");
+                    ll.Variables.Add(string.Format("Col{0}.Width", colNum), 0.25);
+                    ll.Variables.Add(string.Format("Col{0}.Caption", colNum), string.Format("Col{0}.Caption", colNum));
                 }
                 if (job.PageLayouts2 != null)
                 {
                     for (int i = 0; i <= job.MaxCols; i++)
                     {
-                        string num = (i + 1).ToString("D2");
-                        ll.Variables.Add(string.Format("Dtl.Col{0}.Width", num), 0.25);
-                        ll.Variables.Add(string.Format("Dtl.Col{0}.Caption", num), string.Format("Dtl.Col{0}.Caption", num));
+                        string colNum = (i + 1).ToString("D2");
+                        ll.Variables.Add(string.Format("Dtl.Col{0}.Width", colNum), 0.25);
+                        ll.Variables.Add(string.Format("Dtl.Col{0}.Caption", colNum), string.Format("Dtl.Col{0}.Caption", colNum));
                     }
                 }
             }
@@ -4125,36 +4125,36 @@ namespace ZendeLia
                 if (!job.IsDefineVariablesCalledByFields) layout = 0;
                 for (int i = 0; i <= job.MaxCols; i++)
                 {
-                    string num = (i + 1).ToString("D2");
+                    string colNum = (i + 1).ToString("D2");
                     if (i < job.PageLayouts[layout].Columns.Count)
                     {
                         double width = job.PageLayouts[layout].Columns[i].Width * job.TargetInchesPerScreenPixel;
                         if (width > job.PrintWidth) width = job.PrintWidth;
-                        ll.Variables.Add(string.Format("Col{0}.Width", num), width);
-                        ll.Variables.Add(string.Format("Col{0}.Caption", num), job.PageLayouts[layout].Columns[i].Name);
+                        ll.Variables.Add(string.Format("Col{0}.Width", colNum), width);
+                        ll.Variables.Add(string.Format("Col{0}.Caption", colNum), job.PageLayouts[layout].Columns[i].Name);
                     }
                     else
                     {
-                        ll.Variables.Add(string.Format("Col{0}.Width", num), 0.0);
-                        ll.Variables.Add(string.Format("Col{0}.Caption", num), string.Format("Col{0}.Caption", num));
+                        ll.Variables.Add(string.Format("Col{0}.Width", colNum), 0.0);
+                        ll.Variables.Add(string.Format("Col{0}.Caption", colNum), string.Format("Col{0}.Caption", colNum));
                     }
                 }
                 if (job.PageLayouts2 != null)
                 {
                     for (int i = 0; i <= job.MaxCols; i++)
                     {
-                        string num = (i + 1).ToString("D2");
+                        string colNum = (i + 1).ToString("D2");
                         if (i < job.PageLayouts2[layout].Columns.Count)
                         {
                             double width = job.PageLayouts2[layout].Columns[i].Width * job.TargetInchesPerScreenPixel;
                             if (width > job.PrintWidth - 0.5) width = job.PrintWidth - 0.5;
-                            ll.Variables.Add(string.Format("Dtl.Col{0}.Width", num), width);
-                            ll.Variables.Add(string.Format("Dtl.Col{0}.Caption", num), job.PageLayouts2[layout].Columns[i].Name);
+                            ll.Variables.Add(string.Format("Dtl.Col{0}.Width", colNum), width);
+                            ll.Variables.Add(string.Format("Dtl.Col{0}.Caption", colNum), job.PageLayouts2[layout].Columns[i].Name);
                         }
                         else
                         {
-                            ll.Variables.Add(string.Format("Dtl.Col{0}.Width", num), 0.0);
-                            ll.Variables.Add(string.Format("Dtl.Col{0}.Caption", num), string.Format("Dtl.Col{0}.Caption", num));
+                            ll.Variables.Add(string.Format("Dtl.Col{0}.Width", colNum), 0.0);
+                            ll.Variables.Add(string.Format("Dtl.Col{0}.Caption", colNum), string.Format("Dtl.Col{0}.Caption", colNum));
                         }
                     }
                 }
@@ -4170,16 +4170,16 @@ namespace ZendeLia
                 ll.Fields.Add("__ID", "0");
                 for (int i = 0; i < job.MaxCols; i++)
                 {
-                    string num = (i + 1).ToString("D2");
-                    ll.Fields.Add(string.Format("Col{0}.Value", num), string.Format("Col{0}.Value", num));
+                    string colNum = (i + 1).ToString("D2");
+                    ll.Fields.Add(string.Format("Col{0}.Value", colNum), string.Format("Col{0}.Value", colNum));
                 }
                 if (job.PageLayouts2 != null)
                 {
                     ll.Fields.Add("Dtl.__Visible", true);
                     for (int i = 0; i < job.MaxCols; i++)
                     {
-                        string num = (i + 1).ToString("D2");
-                        ll.Fields.Add(string.Format("Dtl.Col{0}.Value", num), string.Format("Dtl.Col{0}.Value", num));
+                        string colNum = (i + 1).ToString("D2");
+                        ll.Fields.Add(string.Format("Dtl.Col{0}.Value", colNum), string.Format("Dtl.Col{0}.Value", colNum));
                     }
                 }
             }
@@ -4241,7 +4241,7 @@ namespace ZendeLia
                     }
                     for (int i = 0; i < job.MaxCols; i++)
                     {
-                        string num = (i + 1).ToString("D2");
+                        string colNum = (i + 1).ToString("D2");
                         if (i < job.PageLayouts[job.PageLayoutNum].Columns.Count)
                         {
                             string dataField = job.PageLayouts[job.PageLayoutNum].Columns[i].DataColumn.DataField;
@@ -4251,28 +4251,28 @@ namespace ZendeLia
                             {
                                 if (table.Columns.Contains(dataField))
                                 {
-                                    ll.Fields.Add(string.Format("Col{0}.Value", num), dataRow[dataField].ToString());
+                                    ll.Fields.Add(string.Format("Col{0}.Value", colNum), dataRow[dataField].ToString());
                                 }
                                 else
                                 {
-                                    ll.Fields.Add(string.Format("Col{0}.Value", num), "");
+                                    ll.Fields.Add(string.Format("Col{0}.Value", colNum), "");
                                 }
                             }
                             else
                             {
-                                ll.Fields.Add(string.Format("Col{0}.Value", num), job.PageLayouts[job.PageLayoutNum].Columns[i].DataColumn.CellText(this.DSRow(job.RowNum)));
+                                ll.Fields.Add(string.Format("Col{0}.Value", colNum), job.PageLayouts[job.PageLayoutNum].Columns[i].DataColumn.CellText(this.DSRow(job.RowNum)));
                             }
                         }
                         else
                         {
-                            ll.Fields.Add(string.Format("Col{0}.Value", num), "");
+                            ll.Fields.Add(string.Format("Col{0}.Value", colNum), "");
                         }
                     }
                     if (job.PageLayouts2 != null)
                     {
                         for (int i = 0; i < job.MaxCols; i++)
                         {
-                            string num = (i + 1).ToString("D2");
+                            string colNum = (i + 1).ToString("D2");
                             if (i < job.PageLayouts2[job.PageLayoutNum].Columns.Count)
                             {
                                 string dataField = "Dtl." + job.PageLayouts2[job.PageLayoutNum].Columns[i].DataColumn.DataField;
@@ -4280,21 +4280,21 @@ namespace ZendeLia
                                 {
                                     if (table.Columns.Contains(dataField))
                                     {
-                                        ll.Fields.Add(string.Format("Dtl.Col{0}.Value", num), dataRow[dataField].ToString());
+                                        ll.Fields.Add(string.Format("Dtl.Col{0}.Value", colNum), dataRow[dataField].ToString());
                                     }
                                     else
                                     {
-                                        ll.Fields.Add(string.Format("Dtl.Col{0}.Value", num), "");
+                                        ll.Fields.Add(string.Format("Dtl.Col{0}.Value", colNum), "");
                                     }
                                 }
                                 else
                                 {
-                                    ll.Fields.Add(string.Format("Dtl.Col{0}.Value", num), job.PageLayouts2[job.PageLayoutNum].Columns[i].DataColumn.CellText(PrintDetail.DSRow(job.RowNum)));
+                                    ll.Fields.Add(string.Format("Dtl.Col{0}.Value", colNum), job.PageLayouts2[job.PageLayoutNum].Columns[i].DataColumn.CellText(PrintDetail.DSRow(job.RowNum)));
                                 }
                             }
                             else
                             {
-                                ll.Fields.Add(string.Format("Dtl.Col{0}.Value", num), "");
+                                ll.Fields.Add(string.Format("Dtl.Col{0}.Value", colNum), "");
                             }
                         }
                     }
