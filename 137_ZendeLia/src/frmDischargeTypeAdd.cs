@@ -103,13 +103,12 @@ namespace ZendeLia
 
         private void atbFacility_OnButtonClick(object sender, EventArgs e)
         {
-            // The old error is cleared first so a "No permission" from an earlier pick does not
-            // outlive a new choice. If the picker returns no row, the error stays cleared and
-            // Verify is not rerun.
-            errorProvider.SetError(atbFacility, null);
+            // The old error is cleared on a new choice so a "No permission" from an earlier pick
+            // does not outlive it. If the picker returns no row, the facility and its error stay.
             DataRow dataRow = new dataFacility(null).GetSelectedItem(this);
             if (dataRow != null)
             {
+                errorProvider.SetError(atbFacility, null);
                 _facDir = dataRow["Directory"] as string;
                 atbFacility.Text = dataRow["FacName"] as string;
                 // A right below add level sets an error on the facility box, and Verify reads that
