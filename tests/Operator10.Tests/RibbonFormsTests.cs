@@ -159,6 +159,32 @@ namespace Operator10.Tests
             Assert.Equal("A discharge type with the name " + name + " already exists in the selected facility.", box);
         }
 
+        // Septic hauling > Discharge types > New: a facility where the user may only view hauling is picked, then the
+        // facility picker is opened again and cancelled; that facility stays chosen, so a typed name leaves Save disabled.
+        // Its own database, as the facility added there is listed by every facility picker.
+        [Fact]
+        public void DischargeTypeCannotBeSavedForAFacilityWithoutAddRights()
+        {
+            string plant = Database.Shared.DataDb, lagoon = Unique("Lagoon");
+            var db = Database.OnSta(() => new Database("haulingdb"));
+            try
+            {
+                Assert.True(Database.OnSta(() => new dataFacility().AddItem(lagoon)));
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                    Assert.True(sql.Execute("UPDATE UserSecurity SET Septic_Hauling = 1 WHERE FacDir = @dir", new SqlParams("@dir", dataFacility.FacilityDir(lagoon), System.Data.SqlDbType.VarChar)));
+                bool? canSave = null;
+                Action<Form> pick = f => Ui.Call(f, "atbFacility_OnButtonClick", null, null);
+                Func<Form, bool> add = f => f is frmDischargeTypeAdd && !Application.OpenForms.Cast<Form>().Any(Picker<dataFacility>);
+                var seen = OnMain(main => Open(main, "rbtnDischargeType_ItemClick", (f => f is frmDischargeType, New), (f => f is frmDischargeTypeAdd, pick),
+                    (Picker<dataFacility>, f => Choose(f, r => r["FacName"] as string == lagoon)), (add, pick), (Picker<dataFacility>, f => f.Close()),
+                    (add, f => { ((Control)Ui.Field(f, "txtName")).Text = Unique("Grease trap"); canSave = ((ToolStripItem)Ui.Field(f, "btnSave")).Enabled; f.Close(); }),
+                    (f => f is frmDischargeType, f => f.Close())));
+                Assert.Equal(new[] { "frmDischargeType", "frmDischargeTypeAdd", "frmPickList", "frmDischargeTypeAdd", "frmPickList", "frmDischargeTypeAdd", "frmDischargeType" }, seen);
+                Assert.False(canSave, "Save is enabled for a facility without add rights");
+            }
+            finally { userVars.dbName = plant; }
+        }
+
         // Septic hauling > Discharger accounts: an account with its address is saved and listed on reopen.
         [Fact]
         public void DischargerAccountIsSavedAndListedOnReopen()
