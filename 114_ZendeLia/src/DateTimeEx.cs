@@ -337,7 +337,7 @@ namespace ZendeLia
                 case MonthRule.FullWeek:
                 case MonthRule.FirstOfMonthFourWeek:
                     DateTime startdate = dt.FirstOfMonth(monthRule);
-                    if (!startdate.Equals(default(DateTime)))
+                    if (!startdate.Equals(default(DateTime)) && dt >= startdate)
                         return (dt - startdate).Days / 7 + 1;
                     else
                         return 0;
