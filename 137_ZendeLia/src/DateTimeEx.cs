@@ -440,7 +440,7 @@ namespace ZendeLia
                     {
                         var firstOfMonth = FirstOfMonth(dt, monthRule);
                         // Returns 0 when the rule gives no month start.
-                        return (!firstOfMonth.Equals(default(DateTime)) ? ((dt - firstOfMonth).Days / 7) + 1 : 0);
+                        return (!firstOfMonth.Equals(default(DateTime)) && dt >= firstOfMonth ? ((dt - firstOfMonth).Days / 7) + 1 : 0);
                     }
             }
             return 0;
