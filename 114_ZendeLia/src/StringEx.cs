@@ -485,9 +485,9 @@ namespace ZendeLia
                     var tempList = new System.Collections.Generic.List<string>();
                     for (int j = i; j < split.Length; j++)
                     {
-                        if (split[j].EndsWith(@""""))
+                        if (split[j].EndsWith(@"""") && (j > i || split[j].Length > 1))
                         {
-                            if (split[j].StartsWith(@""""))
+                            if (split[j].StartsWith(@"""") && split[j].Length > 1)
                             {
                                 tempList.Add(split[j].Substring(1, split[j].Length - 2));
                             }
