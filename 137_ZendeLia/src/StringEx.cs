@@ -571,8 +571,8 @@ namespace ZendeLia {
                     List<string> quotedString = new List<string>();
 
                     for (int quoted = i; quoted < parsedString.Length; quoted++) {
-                        if (parsedString[quoted].EndsWith("\"")) {
-                            if (parsedString[quoted].StartsWith("\""))
+                        if (parsedString[quoted].EndsWith("\"") && (quoted > i || parsedString[quoted].Length > 1)) {
+                            if (parsedString[quoted].StartsWith("\"") && parsedString[quoted].Length > 1)
                                 quotedString.Add(parsedString[quoted].Substring(1, parsedString[quoted].Length - 2));
                             else
                                 quotedString.Add(parsedString[quoted].Substring(0, parsedString[quoted].Length - 1));
