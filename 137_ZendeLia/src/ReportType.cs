@@ -185,11 +185,7 @@ namespace ZendeLia
         Pennsylvania_SDWAS_Summary = 45,
         Pennsylvania_SurfaceWater = 46,
         Pennsylvania_DailyWithdrawal = 47,
-        /// <summary>
-        /// Pennsylvania_DMR and Bellanex_SWTR_Fluoride_MOR both equal 77, so the two cannot be
-        /// told apart by value.
-        /// </summary>
-        Pennsylvania_DMR = 77,
+        Pennsylvania_DMR = 79,
 
         SouthCarolina_DMR = 73,
 
@@ -201,9 +197,6 @@ namespace ZendeLia
         Virginia_DMR = 49,
         Bellanex_SWTR_Fluoride_MOR = 77,
         Bellanex_SWTR_Submittal = 78,
-        /// <summary>
-        /// 79 is not used in this range.
-        /// </summary>
         Bellanex_SWTR_PlantMonthly = 80,
         Bellanex_SWTR_Disinfection = 81,
         Bellanex_SWTR_Summary = 82,
