@@ -17,6 +17,7 @@ namespace ZendeLia
         public static string WebSafe(this string theString)
         {
             string retString = theString;
+            retString = retString.Replace("%", "%25");
             retString = retString.Replace("\\", "\\\\");
             retString = retString.Replace(",", "%2C");     //this one really doesn't belong here.
             retString = retString.Replace("#", "%23");
@@ -24,7 +25,6 @@ namespace ZendeLia
             retString = retString.Replace("&", "%26");
             retString = retString.Replace("?", "%3F");
             retString = retString.Replace("~", "%7E");
-            retString = retString.Replace("%", "%25");
             return retString;
         }
         /// <summary>
