@@ -25,14 +25,14 @@ namespace ZendeLia {
         /// <param name="theString"></param>
         /// <returns></returns>
         public static string WebSafe(this string theString) {
-            return theString.Replace("\\", @"\\")
+            return theString.Replace("%", "%25")
+                            .Replace("\\", @"\\")
                             .Replace(",", "%2C")
                             .Replace("#", "%23")
                             .Replace("+", "%2B")
                             .Replace("&", "%26")
                             .Replace("?", "%3F")
-                            .Replace("~", "%7E")
-                            .Replace("%", "%25");
+                            .Replace("~", "%7E");
         }
 
         /// <summary>
