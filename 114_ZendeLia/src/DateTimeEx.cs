@@ -454,7 +454,7 @@ namespace ZendeLia
         }
         public static DateTime FirstOfWeek(this DateTime dt, DayOfWeek WeekStartDay)
         {
-            int DayDelta = (0 - ((int)dt.DayOfWeek - (int)WeekStartDay));
+            int DayDelta = (0 - ((int)dt.DayOfWeek - (int)WeekStartDay + 7) % 7);
             return dt.AddDays(DayDelta);
         }
     }
