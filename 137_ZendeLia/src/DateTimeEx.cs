@@ -538,9 +538,8 @@ namespace ZendeLia
         /// <param name="WeekStartDay">First day of the week.</param>
         public static DateTime FirstOfWeek(this DateTime dt, DayOfWeek WeekStartDay)
         {
-            // When dt's weekday comes before WeekStartDay, the offset is positive and the result
-            // is later than dt.
-            int i = (0 - ((int)dt.DayOfWeek - (int)WeekStartDay));
+            // When dt's weekday comes before WeekStartDay, the week began on that day a week earlier.
+            int i = (0 - ((int)dt.DayOfWeek - (int)WeekStartDay + 7) % 7);
 
             return dt.AddDays(i);
         }
