@@ -103,6 +103,16 @@ namespace Operator10.Tests
             Assert.Equal(5, dataFormula.GetValue("V_DLYM(LP(~,~),0,3,10,2)", context).Value);      // event 0, type 3: longest
         }
 
+        // WOM(x,6), the full-week rule: the month's weeks begin on its first Sunday, so 1 December 2026, a Tuesday before
+        // Sunday the 6th, is in no week of the month (Blank), and the 6th begins week 1.
+        [Fact]
+        public void AFullWeekMonthHasNoWeekBeforeItsFirstSunday()
+        {
+            var context = new dataFormula.Context(null, null, null, new DateTime(2026, 12, 1), TypedData.GenericMethod.Default);
+            Assert.True(dataFormula.GetValue("WOM(0,6)", context).IsBlank());
+            Assert.Equal(1, dataFormula.GetValue("WOM(5,6)", context).Value);
+        }
+
         // The calculation's progress window starts its job once it is shown, so the job's updates are made on the window's
         // thread. Started before, the job set its status beside the UI thread laying the window out, and CalculateUtility
         // died now and then by SIGSEGV in libgdiplus (text measured on both threads), storing nothing.

@@ -370,6 +370,21 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "frmQuickDV", "frmCalendar" }, seen);
         }
 
+        // A view's current week holds today whichever day its week starts: starting on tomorrow's weekday, it began six days ago.
+        [Fact]
+        public void TheCurrentWeekHoldsTodayWhenTheWeekStartsTomorrow()
+        {
+            var range = Database.OnSta(() =>
+            {
+                using (var grid = new ZendeLiaDataGrid(false) { DVDisplayRangeIndex = (int)DVDailyRange.OneWeek, FirstDayOfWeek = DateTime.Today.AddDays(1).DayOfWeek })
+                {
+                    grid.GetDateRange(true, out DateTime start, out DateTime end);
+                    return new[] { start, end };
+                }
+            });
+            Assert.Equal(new[] { DateTime.Today.AddDays(-6), DateTime.Today }, range);
+        }
+
         [Fact]
         public void AValueOverTheColumnsLimitGetsTheGridsMessage()
         {
