@@ -240,6 +240,8 @@ namespace ZendeLia
       else
       {
         string sTool = atbCustomTool1.Text;
+        // A box loaded or rewritten in the stored "name,path" form is checked by its path.
+        if (!Path.IsPathRooted(sTool) && Path.IsPathRooted(sTool.Substring(sTool.IndexOf(',') + 1))) sTool = sTool.Substring(sTool.IndexOf(',') + 1);
 
         if (Path.IsPathRooted(sTool))
         {
@@ -289,6 +291,7 @@ namespace ZendeLia
       else
       {
         string sTool = atbCustomTool2.Text;
+        if (!Path.IsPathRooted(sTool) && Path.IsPathRooted(sTool.Substring(sTool.IndexOf(',') + 1))) sTool = sTool.Substring(sTool.IndexOf(',') + 1);
 
         if (Path.IsPathRooted(sTool))
         {
@@ -333,6 +336,7 @@ namespace ZendeLia
       else
       {
         string sTool = atbCustomTool3.Text;
+        if (!Path.IsPathRooted(sTool) && Path.IsPathRooted(sTool.Substring(sTool.IndexOf(',') + 1))) sTool = sTool.Substring(sTool.IndexOf(',') + 1);
 
         if (Path.IsPathRooted(sTool))
         {
@@ -377,6 +381,7 @@ namespace ZendeLia
       else
       {
         string sTool = atbCustomTool4.Text;
+        if (!Path.IsPathRooted(sTool) && Path.IsPathRooted(sTool.Substring(sTool.IndexOf(',') + 1))) sTool = sTool.Substring(sTool.IndexOf(',') + 1);
 
         if (Path.IsPathRooted(sTool))
         {
