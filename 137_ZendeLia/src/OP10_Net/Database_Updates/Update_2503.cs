@@ -2,6 +2,7 @@ using ZendeLia;
 using ZendeLia.Calculation;
 using ZendeLia.SharedResources.Properties;
 using System;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
 
@@ -73,10 +74,12 @@ namespace ZendeLia.OP10_Net.Database_Updates
                 {
                     try
                     {
-                        // This keeps only the rows whose UserName occurs exactly once. Every copy
-                        // of a repeated name is dropped, not just the extras. If "bob" appears
-                        // twice, both rows are gone after the table is refilled.
+                        // This keeps the rows whose UserName occurs exactly once, and one row of
+                        // each repeated name. If "bob" appears twice, one of his rows is kept
+                        // after the table is refilled.
                         this._sql.Execute(@"SELECT u1.* INTO ""#temptable"" FROM ""User"" u1 WHERE u1.""UserName"" IN (SELECT u2.""UserName"" FROM ""User"" u2 GROUP BY u2.UserName HAVING COUNT(*) = 1)"); // Can't use @ in Btrieve, can only use single "" around the whole table name, including user ""data""
+                        foreach (DataRow row in this._sql.ReadDataTable(@"SELECT ""UserName"" FROM ""User"" GROUP BY ""UserName"" HAVING COUNT(*) > 1").Rows)
+                            this._sql.Execute(@"INSERT INTO ""#temptable"" SELECT TOP 1 * FROM ""User"" WHERE ""UserName"" = @name", new SqlParams("@name", row["UserName"], SqlDbType.VarChar));
                         // The table is emptied and then refilled from the temp copy. If the insert
                         // fails after this delete, the User table stays empty, and the failure is
                         // only logged.
@@ -253,8 +256,7 @@ namespace ZendeLia.OP10_Net.Database_Updates
                     {
                         // ROW_NUMBER numbers the rows inside each UserName group in no fixed
                         // order, and every row after the first is deleted. Exactly one arbitrary
-                        // row per name survives. This differs from the Btrieve path, which drops
-                        // every copy of a repeated name.
+                        // row per name survives, as on the Btrieve path.
                         this._sql.Execute(@"WITH CTE AS (
                                           SELECT UserName,
                                           ROW_NUMBER() OVER (PARTITION BY UserName ORDER BY (SELECT NULL)) AS RowNum
