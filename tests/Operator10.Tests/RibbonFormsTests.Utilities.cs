@@ -222,5 +222,30 @@ namespace Operator10.Tests
             }
             finally { using (var key = Registry.CurrentUser.CreateSubKey(options)) key.DeleteValue("UpdateUrl", false); }
         }
+
+        // File > Options: a custom tool given by its full path is saved and shown as "name,path"; its box, entered and left
+        // again (as closing the window leaves it), keeps the tool with no message, and it is shown so on reopen.
+        [Fact]
+        public void CustomToolIsKeptWhenItsBoxIsLeftAgain()
+        {
+            const string mru = @"Software\ZendeLiaSoftware\Operator10_WAS\MRU_";
+            string tool = typeof(frmOperator10).Assembly.Location, shown = null;
+            Func<Form, bool> options = f => f.GetType() == typeof(frmOperator10).Assembly.GetType("ZendeLia.frmOptions");
+            try
+            {
+                var seen = OnMain(main => Open(main, "bsbtnOptions_ItemClick", (options, f =>
+                {
+                    var box = (Control)Ui.Field(f, "atbCustomTool1");
+                    box.Focus();
+                    box.Text = tool;
+                    ((Control)Ui.Field(f, "chkbxCheckForUpdates")).Focus();
+                    box.Focus();
+                    f.Close();
+                })).Concat(Open(main, "bsbtnOptions_ItemClick", (options, f => { shown = ((Control)Ui.Field(f, "atbCustomTool1")).Text; f.Close(); }))).ToList());
+                Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+                Assert.Equal(Path.GetFileName(tool) + "," + tool, shown);
+            }
+            finally { using (var key = Registry.CurrentUser.CreateSubKey(mru)) key.DeleteValue("Tools1", false); }
+        }
     }
 }
