@@ -275,8 +275,8 @@ namespace ZendeLia
 
     private void atbCustomTool1_OnButtonClick(object sender, System.EventArgs e)
     {
-      // A cancelled dialog returns null, which empties the box.
-      atbCustomTool1.Text = BrowseForCustomTool(1);
+      // A cancelled dialog returns null, which leaves the box as it was.
+      atbCustomTool1.Text = BrowseForCustomTool(1) ?? atbCustomTool1.Text;
     }
 
     /// <summary>
@@ -321,7 +321,7 @@ namespace ZendeLia
 
     private void atbCustomTool2_OnButtonClick(object sender, System.EventArgs e)
     {
-      atbCustomTool2.Text = BrowseForCustomTool(2);
+      atbCustomTool2.Text = BrowseForCustomTool(2) ?? atbCustomTool2.Text;
     }
 
     /// <summary>
@@ -366,7 +366,7 @@ namespace ZendeLia
 
     private void atbCustomTool3_OnButtonClick(object sender, System.EventArgs e)
     {
-      atbCustomTool3.Text = BrowseForCustomTool(3);
+      atbCustomTool3.Text = BrowseForCustomTool(3) ?? atbCustomTool3.Text;
     }
 
     /// <summary>
@@ -411,7 +411,7 @@ namespace ZendeLia
 
     private void atbCustomTool4_OnButtonClick(object sender, System.EventArgs e)
     {
-      atbCustomTool4.Text = BrowseForCustomTool(4);
+      atbCustomTool4.Text = BrowseForCustomTool(4) ?? atbCustomTool4.Text;
     }
 
 
