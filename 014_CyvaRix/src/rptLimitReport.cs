@@ -909,7 +909,7 @@ namespace CyvaRix
                                             iCurrentDay = 1;
                                             iCurrentMonth++;
                                             FirstDayOfMonth = DateTimeEx.FirstOfMonth(FirstDayOfMonth);
-                                            FirstDayOfMonth.AddMonths(1);
+                                            FirstDayOfMonth = FirstDayOfMonth.AddMonths(1);
                                             LastDay = DateTimeEx.LastOfMonth(FirstDayOfMonth);
                                             iLastDayOfMonth = LastDay.Day;
                                         }
