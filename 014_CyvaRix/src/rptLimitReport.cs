@@ -889,15 +889,17 @@ namespace CyvaRix
                                             }
                                             else if (iCurrentMonth < dtPrevious.Month)
                                             {
-                                                iCount = 0;
                                                 // When the readings move into a later month, the
-                                                // rest of the current month is filled with zero
-                                                // counts. The loop stops one day before the month's
-                                                // last day.
-                                                for (int iDay = 1; iDay < iLastDayOfMonth; iDay++)
+                                                // current day is recorded with its count and the
+                                                // rest of the current month with zero counts.
+                                                for (int iDay = iCurrentDay; iDay <= iLastDayOfMonth; iDay++)
                                                 {
                                                     DateTime tReq = new DateTime(ReportDate.Year, iCurrentMonth, iDay);
-                                                    dicReqSamp.Add(tReq, iCount);
+                                                    if (iCount < iRequiredSamples)
+                                                    {
+                                                        dicReqSamp.Add(tReq, iCount);
+                                                    }
+                                                    iCount = 0;
                                                 }
                                                 bForceNextMonth = true;
                                             }
