@@ -313,5 +313,35 @@ namespace Operator10.Tests
             }
             return false;
         }
+
+        // The limit report over two months (frmGeneralProperties' Months) of an hourly L:P read at 6 and 18 o'clock, with
+        // frmLimits' 2 samples "per day (hourly data)": 10 April, read at 6 only, is the one day short, with its 1 sample.
+        [Fact]
+        public void TheLimitReportNamesTheDayShortOfHourlySamplesInItsSecondMonth()
+        {
+            var db = Database.Shared.EnterMonth();
+            ErrorHandler.LastErrorDateTime = DateTime.MinValue;
+            string text = Database.OnSta(() =>
+            {
+                EnterLP(db, Database.Loc, "Total Chlorine", "mg/l", Chlorine, 4, 6, 18);
+                for (int d = 1; d <= 30; d++)
+                    foreach (int h in d == 10 ? new[] { 6 } : new[] { 6, 18 })
+                        Assert.True(dataData.UpdateItem(db.Facility, Database.Loc, "Total Chlorine", Database.Month.AddMonths(1).AddDays(d - 1).AddHours(h).AddMilliseconds(1), new TypedData(Chlorine(d))));
+                var report = baseReport.GetReportInstance("rptLimitReport.dll");
+                report.AssignedFacility = db.Facility;
+                report.Init(int.MinValue);
+                report.CreateNewFLPNode(new FLP());
+                report.AddFLPToReportSource(new FLP(db.Facility, Database.Loc, "Total Chlorine"), -1);
+                report.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/Months").InnerText = "2";
+                report.ReportSource.SelectSingleNode("CyvaRix/Data/Sections/Section/RequiredSamples").InnerText = "2";
+                report.ReportSource.SelectSingleNode("CyvaRix/Data/Sections/Section/SamplePeriods").InnerText = "per day (hourly data)";
+                report.SaveReportSource();
+                ReportMap map = null;
+                Assert.Empty(Ui.Run(() => map = report.GetReportMap(Database.Month, DateTime.Today)));
+                Assert.NotEmpty(map.Variables);
+                return Preview(map, print => Assert.Empty(Ui.Run(print)));
+            });
+            Assert.Equal(new[] { "1 on 20260410" }, text.Split('\n').Where(l => l.Contains("CustomEx = ** | Ex = ")).Select(l => Printed(l, "Ex") + " on " + Printed(l, "ExDate")));
+        }
     }
 }
