@@ -291,17 +291,6 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                             // With the default GMean type, zeros are neither multiplied in nor
                             // counted. AtlasSigma multiplies and counts zeros, and AtlasSigmaLp1
                             // counts them without multiplying.
-                            if (tdValue >= 0)
-                            {
-                              if (tdValue > 0 || userVars.GMeanType == GMeanType.UseZero)
-                              {
-                                summary *= tdValue;
-                              }
-
-                              if (tdValue > 0 || userVars.GMeanType == GMeanType.UseZero || userVars.GMeanType == GMeanType.ZeroAsOne)
-                                summaryCount += 1;
-                            }
-
                             // Perform multiply only if: not 0 unless using Atlas Sigma.
                             // Avoid double overflow by checking to ensure division will have value less
                             // then the maximum double value.
