@@ -199,7 +199,7 @@ namespace ZendeLia
                         while (true)
                         {
                             // Room for 100 string pointers per RemoteNext call; the loop ends when
-                            // a call returns none.
+                            // a call returns none or fails.
                             IntPtr pBrowseElememt = Marshal.AllocCoTaskMem(IntPtr.Size * 100);
                             try
                             {
@@ -233,6 +233,7 @@ namespace ZendeLia
                             catch (Exception err)
                             {
                                 ErrorHandler.WriteError("Error in ZendeLiaOpcDde Interface:GetTagsList:\n" + err);
+                                break;
                             }
                             finally
                             {
