@@ -150,13 +150,13 @@ namespace ZendeLia
                         string processName = Path.GetFileName(System.Reflection.Assembly.GetEntryAssembly().Location);
                         if (processName.EqualsNoCase("operator10agent.exe"))
                         {
-                            success = success && StartImport(logFile, dataFiles, notesFiles);
+                            success = StartImport(logFile, dataFiles, notesFiles) && success;
                         }
                         else
                         {
                             ZendeLiaProgress.ShowDialog((IWin32Window)null, (Icon)null, delegate(ZendeLiaProgress progress)
                             {
-                                success = success && StartImport(logFile, dataFiles, notesFiles, progress);
+                                success = StartImport(logFile, dataFiles, notesFiles, progress) && success;
                             });
                         }
                     }
