@@ -235,6 +235,32 @@ namespace Operator10.Tests
         }
 
         [Fact]
+        public void ASyncFileThatFailsLeavesTheImportFolderToBeImported()
+        {
+            // The sync file can't be renamed to its "~" name, which an interrupted import left behind.
+            string sync = Path.Combine(f.ImportFolder, "sync");
+            DateTime day = f.Yesterday.AddDays(-2);
+            File.WriteAllText(Path.Combine(sync, "mobile.imp"), "");
+            File.WriteAllText(Path.Combine(sync, "mobile.im~"), "");
+            File.WriteAllText(Path.Combine(f.ImportFolder, "later.imp"),
+                day.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "\t" + f.Db.FacDir.Substring(5) + "\tINFL\tPH\t7.1\r\n");
+            try
+            {
+                // ImportUtility with no file named imports the database's folders, through Op10Import as the schedule does.
+                var psi = new ProcessStartInfo(Path.Combine(Path.GetDirectoryName(typeof(Operator10Agent).Assembly.Location), "ImportUtility.exe"),
+                    "\"" + AgentFixture.Server + "," + f.Db.DataDb + "\" \"\"") { UseShellExecute = false };
+                using (var import = Process.Start(psi))
+                    Assert.True(import.WaitForExit(60000), "ImportUtility did not end");
+            }
+            finally
+            {
+                File.Delete(Path.Combine(sync, "mobile.imp"));
+                File.Delete(Path.Combine(sync, "mobile.im~"));
+            }
+            Assert.Equal(7.1, Convert.ToDouble(f.Value("PH", day)));
+        }
+
+        [Fact]
         public void SyncScheduleUploadsTheLpsAndDownloadsValues()
         {
             var meta = f.Sync.Bodies("/sync/meta").First();

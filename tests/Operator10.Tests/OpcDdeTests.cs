@@ -147,7 +147,7 @@ namespace Operator10.Tests
             finally { grid.RefreshFetchData -= fetched; grid.ZendeLia_AfterBusy -= end; }
         }
 
-        void AddLink(string name, bool opc, string service, string topic, string item, bool due = true)
+        void AddLink(string name, bool opc, string service, string topic, string item, bool due = true, OPCDDESummary? summary = null)
         {
             Ui.Run(() => Ui.Call(form, "rbtnAddLink_ItemClick", null, null),
                 (f => f is frmLinkSetup, f =>
@@ -160,6 +160,11 @@ namespace Operator10.Tests
                     ((TextBox)Ui.Field(f, "txtService")).Text = service;
                     ((TextBox)Ui.Field(f, "txtTopic")).Text = topic;
                     ((TextBox)Ui.Field(f, "txtItem")).Text = item;
+                    if (summary != null)
+                    {
+                        ((ComboBox)Ui.Field(f, "cmbSaveDataType1")).SelectedItem = OPCDDESaveType.Summary;
+                        ((ComboBox)Ui.Field(f, "cmbSaveDataType2")).SelectedItem = summary.Value;
+                    }
                     Ui.Click(f, "btnSchedule_Click");
                     Ui.Click(f, "btnSave_Click");
                 }),
@@ -259,6 +264,22 @@ namespace Operator10.Tests
                 using (var sql = new Sql(Database.Server, db.DataDb, false))
                     Pump(() => (value = sql.ReadObject($"SELECT Value FROM {db.FacDir}_Data WHERE LocName = 'Effluent' AND ParName = 'Flow'")) is double);
                 Assert.Equal(4.25, value);
+            });
+        }
+
+        [Fact]
+        public void AGeometricMeanLinkTakesEachSampleOnce()
+        {
+            lock (OpcRcw.Da.OpcMemoryServer.Items)
+                OpcRcw.Da.OpcMemoryServer.Items["Plant.Flow"] = 4.0;
+            Run(() =>
+            {
+                AddLink("Effluent flow", true, "", MemoryServer, "Plant.Flow", summary: OPCDDESummary.DailyGMean);
+                DataTable link = null;
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                    Pump(() => (link = sql.ReadDataTable("SELECT HourlySum, HourlyCount FROM OpcDdeLinks WHERE LastAttempt IS NOT NULL")).Rows.Count == 1);
+                Assert.Equal(4.0, Convert.ToDouble(link.Rows[0]["HourlySum"]));
+                Assert.Equal(1, Convert.ToInt32(link.Rows[0]["HourlyCount"]));
             });
         }
 
