@@ -223,10 +223,10 @@ namespace Operator10.Tests
             finally { using (var key = Registry.CurrentUser.CreateSubKey(options)) key.DeleteValue("UpdateUrl", false); }
         }
 
-        // File > Options: a custom tool given by its full path is saved and shown as "name,path"; its box, entered and left
-        // again (as closing the window leaves it), keeps the tool with no message, and it is shown so on reopen.
+        // File > Options: a custom tool given by its full path is saved and shown as "name,path"; its box, entered again, its
+        // browse cancelled and left (as closing the window leaves it), keeps the tool with no message, as shown on reopen.
         [Fact]
-        public void CustomToolIsKeptWhenItsBoxIsLeftAgain()
+        public void CustomToolIsKeptWhenItsBoxIsLeftAgainAndItsBrowseCancelled()
         {
             const string mru = @"Software\ZendeLiaSoftware\Operator10_WAS\MRU_";
             string tool = typeof(frmOperator10).Assembly.Location, shown = null;
@@ -240,33 +240,10 @@ namespace Operator10.Tests
                     box.Text = tool;
                     ((Control)Ui.Field(f, "chkbxCheckForUpdates")).Focus();
                     box.Focus();
-                    f.Close();
-                })).Concat(Open(main, "bsbtnOptions_ItemClick", (options, f => { shown = ((Control)Ui.Field(f, "atbCustomTool1")).Text; f.Close(); }))).ToList());
-                Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
-                Assert.Equal(Path.GetFileName(tool) + "," + tool, shown);
-            }
-            finally { using (var key = Registry.CurrentUser.CreateSubKey(mru)) key.DeleteValue("Tools1", false); }
-        }
-
-        // File > Options: a custom tool's browse, cancelled, leaves the tool in its box and stored, as shown on reopen.
-        [Fact]
-        public void CustomToolIsKeptWhenItsBrowseIsCancelled()
-        {
-            const string mru = @"Software\ZendeLiaSoftware\Operator10_WAS\MRU_";
-            string tool = typeof(frmOperator10).Assembly.Location, shown = null;
-            Func<Form, bool> options = f => f.GetType() == typeof(frmOperator10).Assembly.GetType("ZendeLia.frmOptions");
-            try
-            {
-                OnMain(main => Open(main, "bsbtnOptions_ItemClick", (options, f =>
-                {
-                    var box = (Control)Ui.Field(f, "atbCustomTool1");
-                    box.Focus();
-                    box.Text = tool;
-                    ((Control)Ui.Field(f, "chkbxCheckForUpdates")).Focus();
-                    box.Focus();
                     Ui.Call(f, "atbCustomTool1_OnButtonClick", f, EventArgs.Empty);
                 }), (f => f.GetType().Name == "DialogForm" && f.Text == "Select a file to be saved as a Custom Tool", f => f.Close()), (options, f => f.Close()))
                     .Concat(Open(main, "bsbtnOptions_ItemClick", (options, f => { shown = ((Control)Ui.Field(f, "atbCustomTool1")).Text; f.Close(); }))).ToList());
+                Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
                 Assert.Equal(Path.GetFileName(tool) + "," + tool, shown);
             }
             finally { using (var key = Registry.CurrentUser.CreateSubKey(mru)) key.DeleteValue("Tools1", false); }
