@@ -106,9 +106,7 @@ namespace ZendeLia
                     TypedDataArray tdaArray0_1 = tda0.Clone();
                     tdaArray0_1.ApplyProducts(tda1);
                     TypedData tdCovariancePop = tdaArray0_1.Sum()/tda0.CountNumeric() - tda0.Sum()/tda0.CountNumeric()*(tda1.Sum()/tda0.CountNumeric());
-                    // Unlike the plain covariance, this value is scaled by n, which gives the sum
-                    // of cross deviations.
-                    if(tdCovariancePop.IsNumeric()) return new TypedData(tdCovariancePop.Value*tda0.CountNumeric().Value, tdCovariancePop.Type);
+                    if(tdCovariancePop.IsNumeric()) return new TypedData(tdCovariancePop.Value, tdCovariancePop.Type);
                     return TypedData.Blank;
                 }
 
