@@ -731,7 +731,7 @@ namespace ZendeLia
             // treated as an exponent. Its sign becomes a substitute, so "1E-5" is not read as a
             // subtraction of 5. The sign is restored at the end.
             index = level.IndexOf('E');
-            while ((index >= 1) && (index < (hereThree - 1)))
+            while ((index >= 1) && (index < (hereThree - 2)))
             {
                 if ((level.Substring(index - 1, 1).IndexOfAny(".0123456789".ToCharArray()) == 0) &&
                     (level.Substring(index + 2, 1).IndexOfAny(".0123456789".ToCharArray()) == 0))
