@@ -67,7 +67,7 @@ namespace ZendeLia {
         public static string XmlSafe(this string theString) {
             if (string.IsNullOrEmpty(theString)) return "";
 
-            string pattern = @"[^\x09\x0A\x0D\x20-\xD7FF\xE000-\xFFFD\x10000-x10FFFF]";
+            string pattern = @"[^\x09\x0A\x0D\x20-\uD7FF\uE000-\uFFFD\uD800-\uDFFF]|[\uD800-\uDBFF](?![\uDC00-\uDFFF])|(?<![\uD800-\uDBFF])[\uDC00-\uDFFF]";
             return Regex.Replace(theString, pattern, string.Empty, RegexOptions.Compiled);
         }
 
