@@ -75,9 +75,9 @@ namespace ZendeLia
             {
                 Extension = "." + Extension;
             }
-            // Milliseconds since the day offset, e.g. one day later plus 1 second gives
-            // 86,401,000.
-            int intMSJToday = ((DateTimeEx.ToJulian(DateTime.Today) - 2451545) * 86400000) + (int)DateTime.Now.TimeOfDay.TotalMilliseconds;
+            // Seconds since the day offset, e.g. one day later plus 1 second gives 86,401; six
+            // base-36 characters hold them until 2068.
+            int intMSJToday = ((DateTimeEx.ToJulian(DateTime.Today) - 2451545) * 86400) + (int)DateTime.Now.TimeOfDay.TotalSeconds;
             string Part1 = Int32Ex.Itoa(intMSJToday, 36);
             // Pads to exactly 6 base-36 characters, e.g. "a1" becomes "0000a1".
             Part1 = "000000" + Part1;
