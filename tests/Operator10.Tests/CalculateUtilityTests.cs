@@ -133,6 +133,26 @@ namespace Operator10.Tests
             Assert.Equal(2.0 / 3, dataFormula.Stat(values, null, dataStat.STAT_FUNCTION_VARIANCE_POP).Value, 9);
         }
 
+        // M_STAT/D_STAT statistic 10, the population covariance: X 1, 2, 3 with Y 2, 4, 6 give 28/3 - 2*4 = 4/3, not n times it.
+        [Fact]
+        public void PopulationCovarianceIsTheMeanProductOfDeviations()
+        {
+            // Paired by day, as M_STAT reads the two series.
+            Func<double, int, TypedData> on = (value, day) => { var td = new TypedData(value); td.SetSource(null, null, null, Database.Month.AddDays(day)); return td; };
+            var x = new TypedDataArray(new[] { on(1, 0), on(2, 1), on(3, 2) });
+            var y = new TypedDataArray(new[] { on(2, 0), on(4, 1), on(6, 2) });
+            Assert.Equal(4.0 / 3, dataFormula.Stat(x, y, dataStat.STAT_FUNCTION_COVARIANCE_POP).Value, 9);
+        }
+
+        // A formula that ends in a name whose last two characters are a digit and an E (a pump "PUMP1E") parses; the
+        // exponent check read one character past the end of the formula.
+        [Fact]
+        public void AFormulaEndingInADigitAndAnEParses()
+        {
+            Assert.True(dataFormula.TryParse("2*PUMP1E", false, int.MaxValue, out string parsed), parsed);
+            Assert.Equal("MUL(2,PUMP1E)", parsed);
+        }
+
         [Theory]
         [InlineData(new[] { "localhost" }, "Usage: CalculateUtility")]
         [InlineData(new[] { "localhost,plant,me", "Weekly 3", "Main Plant" }, "Unknown calculation \"Weekly 3\".")]

@@ -82,5 +82,28 @@ namespace Operator10.Tests
                 userVars.dbName = dbName;
             }
         }
+
+        // The XML backup (Sql.BackupDatabaseXML) writes each text value through XmlSafe: it drops control characters,
+        // and keeps every character XML allows, a dash, a micro sign or a CJK name among them.
+        [Fact]
+        public void XmlSafeKeepsTextXmlAllows()
+        {
+            Assert.Equal("Tank \u2013 5 \u00B5g/L \u6C34", "Tank \u2013 5 \u00B5g/L \u6C34\u0001".XmlSafe());
+        }
+
+        // A new database's folder check (frmCreateDatabase) names its test file by GetUniqueFileName: the first six
+        // characters count, in base 36, the seconds since 1 January 2000, so names sort by the time they were made.
+        [Fact]
+        public void AUniqueFileNameStartsWithTheTimeItWasMade()
+        {
+            var epoch = new DateTime(2000, 1, 1);
+            long before = (long)(DateTime.Now - epoch).TotalSeconds;
+            string name = ZendeLiaFile.GetUniqueFileName(null, ".tmp");
+            long after = (long)(DateTime.Now - epoch).TotalSeconds;
+            long counted = 0;
+            foreach (char c in name.Substring(0, 6))
+                counted = counted * 36 + "0123456789abcdefghijklmnopqrstuvwxyz".IndexOf(c);
+            Assert.InRange(counted, before, after);
+        }
     }
 }
