@@ -431,7 +431,10 @@ namespace ZendeLia {
                         case "": break;
                         case "p":
                         case "pm":
-                        case "p.m.": hrs += 12; break;
+                        case "p.m.": if (hrs != 12) hrs += 12; break;
+                        case "a":
+                        case "am":
+                        case "a.m.": if (hrs == 12) hrs = 0; break;
                         default: isPM = false; break;
                     }
                     if (isPM) {
