@@ -271,7 +271,12 @@ namespace ZendeLia
                         case "p":
                         case "pm":
                         case "p.m.":
-                            hh += 12;
+                            if (hh != 12) hh += 12;
+                            break;
+                        case "a":
+                        case "am":
+                        case "a.m.":
+                            if (hh == 12) hh = 0;
                             break;
                         default:
                             done = false;
