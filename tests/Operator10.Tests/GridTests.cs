@@ -90,5 +90,22 @@ namespace Operator10.Tests
             });
             Assert.Equal(2, fetches);
         }
+
+        // A time cell (DataColumnChangeEventArgsEx.AsTime) typed in the short form with am or pm keeps its hour:
+        // "930am" is 9:30 (not 930 minutes, 15:30) and "1230pm" is 12:30 (not 00:30).
+        [Fact]
+        public void ATimeTypedWithAmOrPmKeepsItsHour()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Time", typeof(double));
+            table.Columns.Add("~Time", typeof(string));
+            DataRow row = table.NewRow();
+            foreach (var typed in new[] { Tuple.Create("930am", 9 * 60 + 30.0), Tuple.Create("1230pm", 12 * 60 + 30.0), Tuple.Create("930pm", 21 * 60 + 30.0) })
+            {
+                var e = new DataColumnChangeEventArgs(row, table.Columns["Time"], typed.Item1);
+                e.AsTime();
+                Assert.Equal(typed.Item2, e.ProposedValue);
+            }
+        }
     }
 }
