@@ -17,9 +17,8 @@ namespace CyvaRix
         /// as QLType, so reordering or inserting entries changes the meaning of saved reports.
         /// Index 0 is treated as "no QL value" by the row dialog.
         /// </summary>
-        public static readonly string[] QLTypes = {"< (Error If >=)",
-											"* (Error If >)",
-                                            "{ (Error If <=)"};
+        public static readonly string[] QLTypes = {"Non-QL Parameter",
+											"Treat <QL as Half QL"};
 
 		/// <summary>
 		/// Static constructor.
