@@ -655,9 +655,9 @@ namespace CyvaRix
                      // a TRC limit of 14 or 12.
                      snc1.TRCLimit = snc1.Limit.IsBlank() ? TypedData.Blank : snc1.IsConventional ? new TypedData(snc1.Limit * 1.4) : new TypedData(snc1.Limit * 1.2);
                      snc1.LowLimit = dr["LowLimit"] != DBNull.Value ? new TypedData(dr["LowLimit"]) : TypedData.Blank;
-                     // The low TRC limit uses the same multipliers as the high one, so a low limit
-                     // of 5 gives 7 for conventional parameters or 6 otherwise.
-                     snc1.TRCLowLimit = snc1.LowLimit.IsBlank() ? TypedData.Blank : snc1.IsConventional ? new TypedData(snc1.LowLimit * 1.4) : new TypedData(snc1.LowLimit * 1.2);
+                     // The low TRC limit divides by the same multipliers, so a low limit of 6
+                     // gives about 4.29 for conventional parameters or 5 otherwise.
+                     snc1.TRCLowLimit = snc1.LowLimit.IsBlank() ? TypedData.Blank : snc1.IsConventional ? new TypedData(snc1.LowLimit / 1.4) : new TypedData(snc1.LowLimit / 1.2);
                      snc1.MonLimit = dr["MonthLimit"] != DBNull.Value ? new TypedData(dr["MonthLimit"]) : TypedData.Blank;
                      // The monthly TRC limit follows the same rule; a monthly limit of 2.5 gives
                      // 3.5 for conventional parameters or 3 otherwise.
@@ -806,7 +806,7 @@ namespace CyvaRix
                                        snc2.Ex = td.ToString();
                                        snc2.ExCount = exCount;
                                        snc2.Date = snc2.ExDate;
-                                       snc2.IsTRC = td > snc1.TRCLowLimit;
+                                       snc2.IsTRC = td < snc1.TRCLowLimit;
                                        parameterResult.Add(snc2);
                                     }
                                  }
