@@ -624,10 +624,10 @@ namespace CyvaRix
                 }
 
                 r.MonthRange = lastPoint;
-                // Offset is months minus MonthRange times the pass number. Example: with months =
-                // 3 and a Jan 1 report date, findDate starts at Mar 1. A limit effective Feb 15
-                // steps findDate back to Feb 1, so MonthRange = 2 and Offset = 3 - 2*1 = 1.
-                r.Offset = months - (lastPoint * adv);
+                // Offset is the number of months from the report date to findDate. Example: with
+                // months = 3 and a Jan 1 report date, findDate starts at Mar 1. A limit effective
+                // Feb 15 steps findDate back to Feb 1, so MonthRange = 2 and Offset = 1.
+                r.Offset = (findDate.Year - ReportDate.Year) * 12 + findDate.Month - ReportDate.Month;
                 samples.Add(r);
 
                 // Stops once the span's first month has been covered. The step back afterwards
