@@ -860,6 +860,7 @@ namespace CyvaRix
                                         {
                                             dtPrevious = dt.Source.DateTime;
                                             bFirst = false;
+                                            continue;
                                         }
                                         if ((dtPrevious.Day == iCurrentDay) && (dtPrevious.Month == iCurrentMonth))
                                         {
