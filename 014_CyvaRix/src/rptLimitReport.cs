@@ -1009,8 +1009,8 @@ namespace CyvaRix
                                 break;
                             case "per six months":
                                 // A six-month check needs a span of at least six months. Periods
-                                // are six months from iPreviousMonth, and iPreviousMonth never
-                                // moves forward.
+                                // are six months from iPreviousMonth, and a reading outside one
+                                // starts a new period at that reading's month.
                                 if (iMonths >= 6)
                                 {
                                     int iPreviousMonth = LastDayOfMonth.Month;
@@ -1028,6 +1028,7 @@ namespace CyvaRix
                                         }
                                         else
                                         {
+                                            iPreviousMonth = dt.Source.DateTime.Month;
                                             if (iCount < iRequiredSamples)
                                             {
                                                 dicReqSamp.Add(dtPrevious, iCount);
