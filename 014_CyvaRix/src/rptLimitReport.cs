@@ -888,14 +888,14 @@ namespace CyvaRix
                                                     iCount = 0;
                                                 }
                                             }
-                                            else if (iCurrentMonth < dtPrevious.Month)
+                                            else if (FirstDayOfMonth < dtPrevious)
                                             {
                                                 // When the readings move into a later month, the
                                                 // current day is recorded with its count and the
                                                 // rest of the current month with zero counts.
                                                 for (int iDay = iCurrentDay; iDay <= iLastDayOfMonth; iDay++)
                                                 {
-                                                    DateTime tReq = new DateTime(ReportDate.Year, iCurrentMonth, iDay);
+                                                    DateTime tReq = new DateTime(FirstDayOfMonth.Year, iCurrentMonth, iDay);
                                                     if (iCount < iRequiredSamples)
                                                     {
                                                         dicReqSamp.Add(tReq, iCount);
@@ -910,7 +910,7 @@ namespace CyvaRix
                                         {
                                             bForceNextMonth = false;
                                             iCurrentDay = 1;
-                                            iCurrentMonth++;
+                                            iCurrentMonth = iCurrentMonth % 12 + 1;
                                             FirstDayOfMonth = DateTimeEx.FirstOfMonth(FirstDayOfMonth);
                                             FirstDayOfMonth = FirstDayOfMonth.AddMonths(1);
                                             LastDay = DateTimeEx.LastOfMonth(FirstDayOfMonth);
