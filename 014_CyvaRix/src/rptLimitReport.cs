@@ -986,7 +986,7 @@ namespace CyvaRix
                                         // A quarter is the three months starting at
                                         // iPreviousMonth. A reading outside it starts a new
                                         // quarter at that reading's month.
-                                        if ((dt.Source.DateTime.Month == iPreviousMonth) || (dt.Source.DateTime.Month == (iPreviousMonth + 1)) || (dt.Source.DateTime.Month == (iPreviousMonth + 2)))
+                                        if ((dt.Source.DateTime.Month - iPreviousMonth + 12) % 12 < 3)
                                         {
                                             iCount++;
                                         }
@@ -1021,8 +1021,7 @@ namespace CyvaRix
                                             dtPrevious = dt.Source.DateTime;
                                             bFirst = false;
                                         }
-                                        if ((dt.Source.DateTime.Month == iPreviousMonth) || (dt.Source.DateTime.Month == (iPreviousMonth + 1)) || (dt.Source.DateTime.Month == (iPreviousMonth + 2))
-                                            || (dt.Source.DateTime.Month == (iPreviousMonth + 3)) || (dt.Source.DateTime.Month == (iPreviousMonth + 4)) || (dt.Source.DateTime.Month == (iPreviousMonth + 5)))
+                                        if ((dt.Source.DateTime.Month - iPreviousMonth + 12) % 12 < 6)
                                         {
                                             iCount++;
                                         }
