@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using Xunit;
 using ZendeLia;
 
@@ -23,6 +24,24 @@ namespace Operator10.Tests
                 Assert.Contains("ExDate = " + week + " | Decimal = 0 | Offset = 0 | Count =  | Ex = 1 | ExCount = 3", text);
             Assert.DoesNotContain("ExDate = 20260308", text);
             Assert.DoesNotContain("ExDate = 20260329", text);
+        });
+
+        // The same two-a-week limit entered twice, effective 1 January and 1 April, over three months from March: the
+        // newer limit counts April and May (no samples), the older one March, with its 5 samples.
+        [Fact]
+        public void TheSamplingReportCountsEachMonthUnderTheLimitThenInForce() => OnSamples("presampling2", fac =>
+        {
+            foreach (int month in new[] { 1, 4 })
+                EnterLimit(fac, Point, Par, dataPreLimit.LimitType.PreLimit, r => { r["SamplingFrequency"] = 2; r["SamplingPeriod"] = dataPreLimit.SamplingPeriod.Weekly; r["EffectiveDate"] = new TypedDate(new DateTime(2026, month, 1)); });
+
+            string text = Print("rptPRESampling.dll", fac, report =>
+            {
+                report.AddFLPToReportSource(new FLP(fac, Point, ""), -1);
+                report.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/Months").InnerText = "3";
+            });
+            var rows = text.Split('\n').Where(l => l.StartsWith("[Row] ")).Select(l => l.Substring(6).Trim().Split(new[] { " | " }, StringSplitOptions.None)
+                .Select(f => f.Split(new[] { " = " }, 2, StringSplitOptions.None)).ToDictionary(f => f[0], f => f[1])).ToList();
+            Assert.Equal(new[] { "20260101 0 5", "20260401 1 0" }, rows.Where(r => r["IsViolation"] == "0").Select(r => string.Join(" ", r["EffDate"], r["Offset"], r["Count"])));
         });
     }
 }
