@@ -343,5 +343,71 @@ namespace Operator10.Tests
             });
             Assert.Equal(new[] { "1 on 20260410" }, text.Split('\n').Where(l => l.Contains("CustomEx = ** | Ex = ")).Select(l => Printed(l, "Ex") + " on " + Printed(l, "ExDate")));
         }
+
+        // The hourly check of one month, May, whose first day is read at 6 only: that day is short, with its 1 sample.
+        [Fact]
+        public void TheLimitReportNamesItsFirstDayShortOfHourlySamples() =>
+            Assert.Equal(new[] { "1 on 20260501" }, ShortPeriods("Residual Day", true, Hours(new DateTime(2026, 5, 1), 31, 1), new DateTime(2026, 5, 1), 1, 2, "per day (hourly data)"));
+
+        // The hourly check of December and January: 10 January, read at 6 only, is the one day short, with its 1 sample.
+        [Fact]
+        public void TheLimitReportNamesTheDayShortOfHourlySamplesAfterTheYearEnd() =>
+            Assert.Equal(new[] { "1 on 20260110" }, ShortPeriods("Residual Year", true, Hours(new DateTime(2025, 12, 1), 31, 0).Concat(Hours(new DateTime(2026, 1, 1), 31, 10)),
+                new DateTime(2025, 12, 1), 2, 2, "per day (hourly data)"));
+
+        // Three samples a quarter over six months from April: April to June holds 2 (5 April and 5 May), short, named
+        // by its last sample; July to September, the last quarter, is not whole.
+        [Fact]
+        public void TheLimitReportNamesTheQuarterShortOfSamples() =>
+            Assert.Equal(new[] { "2 on 20260505" }, ShortPeriods("Residual Quarter", false, new[] { 4, 5, 7, 8 }.Select(m => new DateTime(2026, m, 5)),
+                new DateTime(2026, 4, 1), 6, 3, "per quarter"));
+
+        // Two samples a half year over twelve months from April: April to September holds 1 (5 April), short; October
+        // to March, the last, is not whole.
+        [Fact]
+        public void TheLimitReportNamesTheHalfYearShortOfSamples() =>
+            Assert.Equal(new[] { "1 on 20260405" }, ShortPeriods("Residual Half", false, new[] { 4, 10, 11, 12 }.Select(m => new DateTime(2026, m, 5)),
+                new DateTime(2026, 4, 1), 12, 2, "per six months"));
+
+        // Four samples a quarter over six months from November: November to January holds 3, short, named by 5 January;
+        // February to April, the last quarter, is not whole.
+        [Fact]
+        public void TheLimitReportNamesTheQuarterShortOfSamplesAcrossTheYearEnd() =>
+            Assert.Equal(new[] { "3 on 20270105" }, ShortPeriods("Residual Winter", false, new[] { 11, 12, 13, 14, 15 }.Select(m => new DateTime(2026, 11, 5).AddMonths(m - 11)),
+                new DateTime(2026, 11, 1), 6, 4, "per quarter"));
+
+        // Readings at 6 and 18 o'clock on `days` days from `first`, the day `shortDay` at 6 only.
+        static IEnumerable<DateTime> Hours(DateTime first, int days, int shortDay) =>
+            Enumerable.Range(1, days).SelectMany(d => (d == shortDay ? new[] { 6 } : new[] { 6, 18 }).Select(h => first.AddDays(d - 1).AddHours(h).AddMilliseconds(1)));
+
+        // The limit report over `months` months from `month` (frmGeneralProperties' Months) of an L:P of its own, hourly or
+        // daily, holding `readings`, with frmLimits' `required` samples `period`: each period it names short, as "count on date".
+        static string[] ShortPeriods(string par, bool hourly, IEnumerable<DateTime> readings, DateTime month, int months, int required, string period)
+        {
+            var db = Database.Shared.EnterMonth();
+            ErrorHandler.LastErrorDateTime = DateTime.MinValue;
+            string text = Database.OnSta(() =>
+            {
+                if (hourly)
+                    EnterLP(db, Database.Loc, par, "mg/l", Chlorine, 4, 6, 18);
+                else
+                    EnterLP(db, Database.Loc, par, "mg/l", Chlorine);
+                foreach (DateTime t in readings)
+                    Assert.True(dataData.UpdateItem(db.Facility, Database.Loc, par, t, new TypedData(1.0)));
+                var report = baseReport.GetReportInstance("rptLimitReport.dll");
+                report.AssignedFacility = db.Facility;
+                report.Init(int.MinValue);
+                report.CreateNewFLPNode(new FLP());
+                report.AddFLPToReportSource(new FLP(db.Facility, Database.Loc, par), -1);
+                report.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/Months").InnerText = months.ToString();
+                report.ReportSource.SelectSingleNode("CyvaRix/Data/Sections/Section/RequiredSamples").InnerText = required.ToString();
+                report.ReportSource.SelectSingleNode("CyvaRix/Data/Sections/Section/SamplePeriods").InnerText = period;
+                report.SaveReportSource();
+                ReportMap map = null;
+                Assert.Empty(Ui.Run(() => map = report.GetReportMap(month, DateTime.Today)));
+                return Preview(map, print => Assert.Empty(Ui.Run(print)));
+            });
+            return text.Split('\n').Where(l => l.Contains("CustomEx = ** | Ex = ")).Select(l => Printed(l, "Ex") + " on " + Printed(l, "ExDate")).ToArray();
+        }
     }
 }
