@@ -519,6 +519,9 @@ private void bgw_DoWork(object sender, DoWorkEventArgs e)
                       _opcDdeLog.WriteLogEntry(message, groupID);
                     }
                   }
+
+                  // The run time is the task's, not this trigger's: the link is collected once a cycle.
+                  break;
                 }
               }
             }
