@@ -147,7 +147,7 @@ namespace Operator10.Tests
             finally { grid.RefreshFetchData -= fetched; grid.ZendeLia_AfterBusy -= end; }
         }
 
-        void AddLink(string name, bool opc, string service, string topic, string item, bool due = true, OPCDDESummary? summary = null)
+        void AddLink(string name, bool opc, string service, string topic, string item, bool due = true, OPCDDESummary? summary = null, int runs = 1)
         {
             Ui.Run(() => Ui.Call(form, "rbtnAddLink_ItemClick", null, null),
                 (f => f is frmLinkSetup, f =>
@@ -170,8 +170,11 @@ namespace Operator10.Tests
                 }),
                 (f => f.GetType().Name == "ScheduleDialog", f =>
                 {
-                    Find<DateTimePicker>(f, p => true).Value = due ? DateTime.Now.AddMinutes(-5) : DateTime.Now.AddDays(1);
-                    Find<Button>(f, b => b.Text == "Add").PerformClick();
+                    for (int i = 1; i <= runs; i++)
+                    {
+                        Find<DateTimePicker>(f, p => true).Value = due ? DateTime.Now.AddMinutes(-5 * i) : DateTime.Now.AddDays(i);
+                        Find<Button>(f, b => b.Text == "Add").PerformClick();
+                    }
                     f.DialogResult = DialogResult.OK;
                 }));
         }
@@ -280,6 +283,23 @@ namespace Operator10.Tests
                     Pump(() => (link = sql.ReadDataTable("SELECT HourlySum, HourlyCount FROM OpcDdeLinks WHERE LastAttempt IS NOT NULL")).Rows.Count == 1);
                 Assert.Equal(4.0, Convert.ToDouble(link.Rows[0]["HourlySum"]));
                 Assert.Equal(1, Convert.ToInt32(link.Rows[0]["HourlyCount"]));
+            });
+        }
+
+        // A schedule with two daily runs, both past: the poll collects the link once, not once for each run.
+        [Fact]
+        public void ALinkWithTwoDueRunsIsCollectedOnceInACycle()
+        {
+            lock (OpcRcw.Da.OpcMemoryServer.Items)
+                OpcRcw.Da.OpcMemoryServer.Items["Plant.Flow"] = 4.0;
+            Run(() =>
+            {
+                form.LogData = true;
+                AddLink("Two runs", true, "", MemoryServer, "Plant.Flow", runs: 2);
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                    Pump(() => sql.ReadDataTable("SELECT LinkName FROM OpcDdeLinks WHERE LastAttempt IS NOT NULL").Rows.Count == 1);
+                Pump(() => !(bool)Ui.Field(form, "_busyPolling"));
+                Assert.Single(NewLog().Split('\n').Where(l => l.Contains("saved for link 'Two runs'")));
             });
         }
 
