@@ -747,7 +747,7 @@ private bool ValidatePassword()
 {
   if (File.Exists(_binFilePath))
   {
-    using (FileStream fs = new FileStream(_binFilePath, FileMode.Open, FileAccess.Read))
+    using (FileStream fs = new FileStream(_binFilePath, FileMode.Open, FileAccess.Read, FileShare.Read | FileShare.Delete))
     {
       if (fs.Length > 0)
       {
