@@ -871,7 +871,7 @@ namespace ZendeLia
 										// Loop through chart ranges, getting data
 										// -----------------------------------
 
-										for (DateTime date = _startDate.ToDateTime(false); date <= _endDate.ToDateTime(false); date = (DataType == ChartContainerDataType.Daily) ? date.AddDays(1) : date.AddMinutes(1))
+										for (DateTime date = _startDate.ToDateTime(false); date <= _endDate.ToDateTime(false); date = (DataType == ChartContainerDataType.Daily) ? date.AddDays(1) : date.AddHours(1))
 										{
 											series.X.Add(date);
 
