@@ -45,6 +45,31 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "Page 1: Chart" }, added);
         }
 
+        // A data chart container's hourly chart of one custom day: a point for each hour, the day's value at its midnight.
+        [Fact]
+        public void HourlyChartOfADayHasAPointForEachHour()
+        {
+            var db = Database.Shared.EnterMonth();
+            var (count, first) = OnMain(main =>
+            {
+                using (var chart = new frmChartContainer(new System.Drawing.Size(300, 300), ContainerType.Data))
+                {
+                    chart.SelectedLPFacility = db.Facility;
+                    chart.SelectedLPLocation = Database.Loc;
+                    chart.SelectedLPParameter = Database.Par;
+                    chart.DataType = ChartContainerDataType.Hourly;
+                    chart.DateRange = (int)ChartContainerHourlyRange.Custom;
+                    chart.StartDate = Database.Month.AddDays(1).ToString("yyyyMMdd") + "0000";
+                    chart.EndDate = Database.Month.AddDays(1).ToString("yyyyMMdd") + "2359";
+                    Ui.Call(chart, "DrawChart");
+                    var series = ((C1.Win.C1Chart.C1Chart)Ui.Field(chart, "_c1Chart")).ChartGroups.Group0.ChartData.SeriesList[0];
+                    return (series.X.Length, series.Y[0]);
+                }
+            });
+            Assert.Equal(24, count);
+            Assert.Equal(Database.Value(2), first);
+        }
+
         // Dashboard > Save on a new view asks its name; Save > Save As... asks another, refuses the one in use, and
         // saves the view again as a new view under the name given. Both are in the database with their pages and containers.
         [Fact]
