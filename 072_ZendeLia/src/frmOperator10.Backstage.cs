@@ -410,14 +410,12 @@ namespace ZendeLia
                 default: file = "WAS_InstallLog.log";  break;
             }
             file = Path.Combine(Application.StartupPath, file);
-            // This file check and creation sit outside the try block, so an IO error here is not
-            // caught by this handler.
-            if (!File.Exists(file))
-            {
-                File.CreateText(file).Close();
-            }
             try
             {
+                if (!File.Exists(file))
+                {
+                    File.CreateText(file).Close();
+                }
                 ribbon.HideApplicationButtonContentControl();
                 Process.Start(file);
             }
