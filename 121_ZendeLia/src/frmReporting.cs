@@ -1002,15 +1002,13 @@ namespace ZendeLia
             }
             string file = Path.Combine(Application.StartupPath, strFile);
 
-            // The install log is created outside the try, so a failure here is not reported
-            // through the error dialog below.
-            if (!File.Exists(file))
-            {
-                File.CreateText(file).Close();
-            }
-
             try
             {
+                if (!File.Exists(file))
+                {
+                    File.CreateText(file).Close();
+                }
+
                 ribbon.HideApplicationButtonContentControl();
                 Process.Start(file);
             }
