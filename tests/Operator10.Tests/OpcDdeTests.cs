@@ -299,7 +299,7 @@ namespace Operator10.Tests
                 using (var sql = new Sql(Database.Server, db.DataDb, false))
                     Pump(() => sql.ReadDataTable("SELECT LinkName FROM OpcDdeLinks WHERE LastAttempt IS NOT NULL").Rows.Count == 1);
                 Pump(() => !(bool)Ui.Field(form, "_busyPolling"));
-                Assert.Single(NewLog().Split('\n').Where(l => l.Contains("saved for link 'Two runs'")));
+                Assert.Single(NewLog().Split('\n'), l => l.Contains("saved for link 'Two runs'"));
             });
         }
 
