@@ -425,6 +425,7 @@ namespace ZendeLia
                         if (progress != null && !progress.Continue && log != null)
                         {
                             log.WriteLine(DateTime.Now + "\tImport of Operator10 data stopped manually.");
+                            success = false;
                         }
                     }
                 }
