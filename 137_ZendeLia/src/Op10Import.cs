@@ -578,6 +578,7 @@ namespace ZendeLia
                         if (progress != null && !progress.Continue && log != null)
                         {
                             log.WriteLine(DateTime.Now + "\tImport of Operator10 Notes stopped manually.");
+                            success = false;
                         }
                     }
                 }
@@ -592,19 +593,22 @@ namespace ZendeLia
             }
 
             // Rename the file to .no!
-            try
+            if (success)
             {
-                File.Delete(finalFile);
-                File.Move(importFile, finalFile);
-
-                if (log != null)
+                try
                 {
-                    log.WriteLine(DateTime.Now + "\tImport file '" + importFile + "' renamed to '" + finalFile + "'.");
+                    File.Delete(finalFile);
+                    File.Move(importFile, finalFile);
+
+                    if (log != null)
+                    {
+                        log.WriteLine(DateTime.Now + "\tImport file '" + importFile + "' renamed to '" + finalFile + "'.");
+                    }
                 }
-            }
-            catch (IOException)
-            {
-                success = false;
+                catch (IOException)
+                {
+                    success = false;
+                }
             }
 
             return success;
