@@ -99,6 +99,74 @@ namespace Operator10.Tests
             finally { userVars.dbName = plant; }
         }
 
+        // Tools > Import: ImportUtility (here in a domain of its own, whose entry it is, as in its own process), cancelled (Yes)
+        // partway through a long data or notes file of the database's import folder: the import fails and the file keeps its
+        // in-progress name (.im~, .impnot~), not the finished one (.im!, .impnot!), with the lines after the cancel left out.
+        [Theory]
+        [InlineData("imp", "7.5", "\"{0}_Data\"")]
+        [InlineData("impnote", "Sampler cleaned", "DataNotes")]
+        public void ImportCancelledPartwayLeavesTheFileUnfinished(string ext, string value, string table)
+        {
+            string plant = Database.Shared.DataDb, folder = Path.Combine(Database.Folder, "cancelled" + ext);
+            var db = Database.OnSta(() => new Database("cancel" + ext));
+            try
+            {
+                Directory.CreateDirectory(folder);
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                {
+                    Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description) VALUES (@dir, 'INFL', 'PH', 'PH')",
+                        new SqlParams("@dir", db.FacDir, SqlDbType.VarChar)));
+                    Assert.True(Sql.SetOption(sql, "ImportPath", folder) && Sql.SetOption(sql, "DataPortSyncPath", Path.Combine(folder, "sync")));
+                }
+            }
+            finally { userVars.dbName = plant; }
+            string fac = db.FacDir.Substring(5);
+            File.WriteAllLines(Path.Combine(folder, "long." + ext), Enumerable.Range(1, 3000).Select(d =>
+                DateTime.Today.AddDays(-d).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + $"\t{fac}\tINFL\tPH\t{value}"));
+            var domain = AppDomain.CreateDomain("ImportUtility", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.SetData("args", new[] { Database.Server + "," + db.DataDb, "" });
+            Database.OnSta(() => { domain.DoCallBack(ImportDomain.CancelImport); return 0; });
+            var seen = (string[])domain.GetData("seen");
+            int exit = (int)domain.GetData("exit");
+            AppDomain.Unload(domain);
+            Assert.Equal("ZendeLiaProgress", seen[0]);
+            Assert.Equal(2, seen.Length);
+            Assert.Equal(1, exit);
+            string stem = Path.Combine(folder, "long." + ext.Substring(0, ext.Length - 1));
+            Assert.False(File.Exists(stem + "!"));
+            Assert.True(File.Exists(stem + "~"));
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+                Assert.InRange(sql.ReadInt("SELECT COUNT(*) FROM " + string.Format(table, db.FacDir)), 1, 2999);
+        }
+
+        /// <summary>
+        /// What runs in the domain made for ImportUtility: ImportUtility's Main on the domain's arguments, its progress window
+        /// cancelled. A class without static state, as this class's (the UI thread, Database's folder) would be made again there.
+        /// </summary>
+        static class ImportDomain
+        {
+            public static void CancelImport()
+            {
+                int exit = -1;
+                List<string> seen;
+                // xunit's exceptions do not cross domains: a failed run comes back as its message.
+                try
+                {
+                    seen = Ui.Run(() => exit = AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Path.GetDirectoryName(typeof(Op10Import).Assembly.Location), "ImportUtility.exe"),
+                        (string[])AppDomain.CurrentDomain.GetData("args")),
+                        (f => f is ZendeLiaProgress, f =>
+                        {
+                            // Once lines are in, as a user waits for the bar to move.
+                            for (int i = 0; i < 500 && ((ProgressBar)Ui.Field(f, "progressBar")).Value == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                            Ui.Click(f, "btnCancel_Click");
+                        }), (Ui.IsMessage, f => f.DialogResult = DialogResult.Yes));
+                }
+                catch (Exception ex) { throw new Exception(ex.Message); }
+                AppDomain.CurrentDomain.SetData("seen", seen.ToArray());
+                AppDomain.CurrentDomain.SetData("exit", exit);
+            }
+        }
+
         // Tools > Setup schedules: the form opens (the agent reported offline, as Mono lists no services) and saves
         // a calculate schedule of the database the agent's checklist names.
         [Fact]
