@@ -491,7 +491,7 @@ namespace ZendeLia
 															mwdata.Execute("ALTER TABLE [LP] ADD PERIOD FOR SYSTEM_TIME (LastUpdated, SysEndTime)");
 														}
 													}
-													else if (!element.Equals("Alpha") && !element.Equals("LP"))
+													else
 													{
 														if (isIdentity)
 															cmd = string.Format("SET IDENTITY_INSERT [{0}] ON;", tableName);
