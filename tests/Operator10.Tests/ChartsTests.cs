@@ -102,14 +102,14 @@ namespace Operator10.Tests
         static System.Collections.Generic.IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
 
         /// <summary>Answers the program's save dialog (Mono's file dialog) with a path.</summary>
-        static void SaveTo(Form dialog, string path)
+        internal static void SaveTo(Form dialog, string path)
         {
             var all = Controls(dialog).ToList();
             all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
         }
 
-        static bool IsFileDialog(Form f) => f.GetType().Name == "DialogForm";
+        internal static bool IsFileDialog(Form f) => f.GetType().Name == "DialogForm";
 
         // Started as its own process with no keycode, the start ends at the licence message; after OK it quits cleanly.
         [Fact]

@@ -40,6 +40,28 @@ namespace Operator10.Tests
                 Assert.Equal("Aeration basin", sql.ReadString($"SELECT Description FROM \"{db.FacDir}_Location\" WHERE LocName = @loc", new SqlParams("@loc", "Basin", SqlDbType.VarChar)));
         }
 
+        // The list's Print > Export > grid CSV item asks for the file (a file dialog needs a filter of "text|pattern" pairs; the
+        // resource's plain name made the dialog throw) and writes the selected rows there.
+        [Fact]
+        public void TheLocationListExportsItsSelectedRowsToTheChosenCsvFile()
+        {
+            var db = DataViewTests.MakeDatabase("gridcsv");
+            string csv = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            var seen = Database.OnSta(() => Ui.Run(() => new dataLocation(db.Facility, dataLocation.LocType.Location).ShowItems(null),
+                (f => f is frmPickList, f =>
+                {
+                    var grid = ((frmPickList)f).c1TrueDBGrid1;
+                    for (int i = 0; i < 100 && (grid.Splits[0].Rows.Count == 0 || !grid.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    grid.SelectedRows.Add(0);
+                    var export = ((frmPickList)f).zendeLiaBindingNavigator1.Print.DropDownItems.OfType<ToolStripMenuItem>().Single(m => m.DropDown.Items.Count > 0);
+                    export.DropDown.Items[0].PerformClick();
+                    f.Close();
+                }),
+                (ChartsTests.IsFileDialog, f => ChartsTests.SaveTo(f, csv))));
+            Assert.Equal(new[] { "frmPickList", "DialogForm" }, seen);
+            Assert.Contains("\"Basin\"", System.IO.File.ReadAllText(csv));
+        }
+
         // A worker started while a window loads (as a list's refresh starts in its Load) does the window's work through
         // InvokeEx on the window's thread: Mono knows that thread only after Load, and a worker once ran it on its own.
         [Fact]
