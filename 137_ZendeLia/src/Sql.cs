@@ -815,7 +815,7 @@ namespace ZendeLia
                             List<string> journalDocsList = new List<string>();
                             List<string> chartsList = new List<string>();
 
-                            string backupFile = $"{workingDir}\\Operator10Backup.xml";
+                            string backupFile = Path.Combine(workingDir, "Operator10Backup.xml");
                             var settings = new XmlWriterSettings()
                             {
                                 OmitXmlDeclaration = false,
