@@ -279,52 +279,24 @@ namespace Operator10.Tests
             finally { userVars.dbName = plant; }
         }
 
-        // Backstage > Open database > New from backup: a backup zip as the XML backup writes one (Sql.BackupDatabaseXML: the
-        // BackupInfo table and the tables' schema, BackupInfo, then the rows by its WriteGenericXmlElement) of a database with an
-        // L:P and an alpha code, restored into a new database named in the create window: the new database holds both.
+        // Backstage > Open database > Create backup's transfer backup (Sql.BackupDatabaseXML) of a database with an L:P and an
+        // alpha code, then New from backup: the zip picked in its open dialog is restored into a new database named in the
+        // create window, which holds both.
         [Fact]
         public void ABackupIsRestoredWithItsLpsAndAlphaCodes()
         {
-            string plant = Database.Shared.DataDb, name = "RESTORED", code = Unique("FZ").Replace(" ", ""), zip = System.IO.Path.Combine(Database.Folder, "restore.zip");
+            string plant = Database.Shared.DataDb, name = "RESTORED", code = Unique("FZ").Replace(" ", ""), zip;
             var db = Database.OnSta(() => new Database("backupdb"));
             try
             {
-                var backup = new System.Data.DataSet("Backup");
-                var info = backup.Tables.Add("BackupInfo");
-                foreach (var column in new[] { "AppType", "DbVersion", "FacilityList" }) info.Columns.Add(column);
                 using (var sql = new Sql(Database.Server, db.DataDb, false))
                 {
                     Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units) VALUES (@dir, 'INFL', 'PH', 'Influent pH', 'SU')",
                         new SqlParams("@dir", db.FacDir, System.Data.SqlDbType.VarChar)));
                     Assert.True(sql.Execute("INSERT INTO Alpha (AlphaName, Description) VALUES (@code, 'Sampler frozen')", new SqlParams("@code", code, System.Data.SqlDbType.VarChar)));
-                    foreach (var table in new[] { "Options", "Facility", "LP", "Alpha" })
-                    {
-                        var t = sql.ReadDataTable($"SELECT * FROM \"{table}\"", true);
-                        t.TableName = table;
-                        backup.Tables.Add(t);
-                    }
-                    string folder = System.IO.Path.Combine(Database.Folder, "backupxml");
-                    System.IO.Directory.CreateDirectory(folder);
-                    using (var writer = System.Xml.XmlWriter.Create(System.IO.Path.Combine(folder, "Operator10Backup.xml"), new System.Xml.XmlWriterSettings { Indent = true }))
-                    {
-                        writer.WriteStartElement("Backup");
-                        backup.WriteXmlSchema(writer);
-                        writer.WriteStartElement("BackupInfo");
-                        writer.WriteElementString("AppType", ZendeLiaLicense.AppSplit(false).GetDescription());
-                        writer.WriteElementString("DbVersion", ZendeLia.SharedResources.Properties.Resources.RequiredDbVersion.ToString());
-                        writer.WriteElementString("FacilityList", db.FacDir);
-                        writer.WriteEndElement();
-                        foreach (System.Data.DataTable t in backup.Tables)
-                            if (t.TableName != "BackupInfo") Sql.WriteGenericXmlElement(t, sql, writer);
-                        writer.WriteEndElement();
-                    }
-                    using (var archive = new Ionic.Zip.ZipFile())
-                    {
-                        archive.AddDirectory(folder);
-                        archive.Comment = "Operator10 XML Database Backup";
-                        archive.Save(zip);
-                    }
                 }
+                Assert.True(Database.OnSta(() => Sql.BackupDatabaseXML(Database.Server, db.DataDb, Database.Folder, null, false)));
+                zip = System.IO.Path.Combine(Database.Folder, $"{db.DataDb}_{DateTime.Today:yyyyMMdd}.zip");
             }
             finally { userVars.dbName = plant; }
 
@@ -335,16 +307,15 @@ namespace Operator10.Tests
                 return Open(main, "bsbtnOpenDatabase_ItemClick",
                     (f => f is frmDatabase && InTree(f, Database.Shared.Facility), f =>
                     {
-                        // New from backup's steps after its open dialog (rbtnNewDBFromBackup_ItemClick), which Mono refuses
-                        // the file filter of the placeholder resources: the new database, then the restore into it.
                         Tree(f).SelectDatabase(plant);
-                        typeof(frmDatabase).GetField("_isNewDBFromBackup", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, true);
-                        var created = new object[3];
-                        Assert.True((bool)Ui.Call(f, "CreateDatabase", created));
-                        string path = "";
-                        new PervasiveDti().GetDbPath(Tree(f).SelectedServer, name, ref path);
-                        Ui.Call(f, "ProcessDatabaseBackup", zip, Tree(f).SelectedServer, created[0], path, TypedData.Blank.Value, created[1]);
+                        Ui.Call(f, "rbtnNewDBFromBackup_ItemClick", null, null);
                         f.Close();
+                    }),
+                    (f => f.GetType().Name == "DialogForm", f =>
+                    {
+                        var dialog = Ui.Field(f, "owner");
+                        ((ComboBox)Ui.Field(dialog, "fileNameComboBox")).Text = zip;
+                        Ui.Call(dialog, "OnClickOpenSaveButton", null, EventArgs.Empty);
                     }),
                     (f => f is frmCreateDatabase, f =>
                     {
@@ -354,7 +325,7 @@ namespace Operator10.Tests
                         Ui.Call(f, "tsbtnOK_Click", null, EventArgs.Empty);
                     }));
             });
-            Assert.Equal(new[] { "frmDatabase", "frmCreateDatabase" }, seen);
+            Assert.Equal(new[] { "frmDatabase", "DialogForm", "frmCreateDatabase" }, seen);
             using (var sql = new Sql(Database.Server, name, false))
             {
                 Assert.Equal("Influent pH", sql.ReadString("SELECT Description FROM LP WHERE LocName = 'INFL' AND ParName = 'PH'"));
