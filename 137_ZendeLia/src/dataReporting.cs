@@ -373,8 +373,8 @@ namespace ZendeLia
 
                                 //use the editor as a report instance
                                 baseReport Rpt = baseReport.GetReportInstance(((DataRowView)grid.ZendeLia_SelectedRows[index])["Editor"] as string);
-                                // When no editor instance can be made, an empty row is still added
-                                // and its slot in newReportIDs stays 0.
+                                // When no editor instance can be made, no row is added and its slot
+                                // in newReportIDs stays 0.
                                 if(Rpt != null)
                                 {
                                     //set the datarow properties to the old values
@@ -405,8 +405,8 @@ namespace ZendeLia
                                     dr["TemplateLastModified"] = ((DataRowView)grid.ZendeLia_SelectedRows[index])["TemplateLastModified"] as string;
 
                                     newReportIDs[index] = Rpt.ReportID;
+                                    dt.Rows.Add(dr);
                                 }
-                                dt.Rows.Add(dr);
                             }
                             ((DataTable)grid.ZendeLia_SelectedBindingSource.DataSource).Merge(dt);
 
