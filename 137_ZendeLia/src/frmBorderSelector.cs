@@ -76,16 +76,16 @@ namespace ZendeLia
             // before the corner values are loaded: when rounding is off it zeroes all four
             // spinners and the field's roundings.
             chkRounding_Click(chkRounding, new EventArgs());
+            chkAllCorners.Checked = (_patternTextBox.BorderTopLeftRounding == _patternTextBox.BorderTopRightRounding &&
+                                     _patternTextBox.BorderTopLeftRounding == _patternTextBox.BorderBottomLeftRounding &&
+                                     _patternTextBox.BorderTopLeftRounding == _patternTextBox.BorderBottomRightRounding);
             // Setting these values raises ValueChanged, which writes each corner back to the
-            // field. With all corners equal, the top-left handler also copies its value to the
-            // other three.
+            // field. The checkbox is restored first, so the top-left handler copies its value to
+            // the other three only when all corners are equal.
             nupdnTopLeft.Value = _patternTextBox.BorderTopLeftRounding;
             nupdnTopRight.Value = _patternTextBox.BorderTopRightRounding;
             nupdnBottomLeft.Value = _patternTextBox.BorderBottomLeftRounding;
             nupdnBottomRight.Value = _patternTextBox.BorderBottomRightRounding;
-            chkAllCorners.Checked = (_patternTextBox.BorderTopLeftRounding == _patternTextBox.BorderTopRightRounding &&
-                                     _patternTextBox.BorderTopLeftRounding == _patternTextBox.BorderBottomLeftRounding &&
-                                     _patternTextBox.BorderTopLeftRounding == _patternTextBox.BorderBottomRightRounding);
             // Enables or disables the three other corner spinners to match the restored checkbox
             // state. When all corners are the same, the copy from top-left changes nothing.
             chkAllCorners_Click(chkAllCorners, new EventArgs());
