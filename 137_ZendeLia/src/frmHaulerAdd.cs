@@ -119,15 +119,14 @@ namespace ZendeLia {
 		/// old values and any error.
 		/// </summary>
 		private void atbFacility_OnButtonClick(object sender, EventArgs e) {
-			// Clear any errors currently showing.
-			errorProvider.SetError(atbFacility, null);
-
 			dataFacility fac = new dataFacility();
 			DataRow drSelected = fac.GetSelectedItem(this);
 
-			// The old error is already cleared above, so a facility with Change or higher rights
-			// leaves none and Save can re-enable.
+			// The old error is cleared only for a new pick, so a facility with Change or higher
+			// rights leaves none and Save can re-enable.
 			if (drSelected != null) {
+				// Clear any errors currently showing.
+				errorProvider.SetError(atbFacility, null);
 				_facDir = drSelected["Directory"] as string;
 				atbFacility.Text = drSelected["FacName"] as string;
 
