@@ -146,15 +146,15 @@ namespace ZendeLia
 
         private void atbFacility_OnButtonClick( object sender, System.EventArgs e )
         {
-            // The old permission error is cleared first, so a facility picked after a refused one
-            // can be saved.
-            errorProvider.SetError( atbFacility, null );
             DataRow row = new dataFacility().GetSelectedItem( this );
 
             // A cancelled picker returns null and leaves the current facility and error state as
             // they were.
             if( row != null )
             {
+                // The old permission error is cleared first, so a facility picked after a refused
+                // one can be saved.
+                errorProvider.SetError( atbFacility, null );
                 _facDir = row["Directory"] as string;
                 atbFacility.Text = row["FacName"] as string;
 
