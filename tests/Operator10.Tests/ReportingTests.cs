@@ -282,6 +282,41 @@ namespace Operator10.Tests
             Assert.False(selected);
         }
 
+        // Report list (frmReportList): the navigator's "add similar" on two selected reports, the first made by a plug-in no
+        // longer in rpt_dll, is confirmed; the other one is copied, its copy listed and selected.
+        [Fact]
+        public void DuplicatingReportsCopiesTheOnesWhosePlugInIsThere()
+        {
+            var db = Database.Shared;
+            int gone = 0, id = 0;
+            string question = null;
+            List<DataRowView> copies = null;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                gone = NewReport(r => r.ReportSource.SelectSingleNode("CyvaRix/Properties/Editor").InnerText = "rptRemoved.dll");
+                id = NewReport(r => r.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralInformation/PermitNumber").InnerText = "FL0077777");
+                try
+                {
+                    using (var list = new frmReportList(db.Facility))
+                        Ui.Run(() => list.ShowDialog(), (f => f is frmReportList && Rows(f).Any(r => (int)r["ReportID"] == gone) && Rows(f).Any(r => (int)r["ReportID"] == id), f =>
+                        {
+                            var grid = (ZendeLiaGrid)Ui.Field(f, "grid");
+                            grid.SelectMultiple(new[] { Rows(f).FindIndex(r => (int)r["ReportID"] == gone), Rows(f).FindIndex(r => (int)r["ReportID"] == id) });
+                            var add = (ToolStripSplitButton)((ToolStrip)Ui.Field(f, "bindingNavReport")).Items["zendeLiaBindingNewItem"];
+                            add.DropDownItems["AddSimilar"].PerformClick();
+                            copies = grid.SelectedRows.Cast<int>().Where(i => i >= 0).Select(i => Rows(f)[i]).ToList();
+                        }), (Ui.IsMessage, f => { question = Ui.MessageText(f); f.DialogResult = DialogResult.Yes; }), (f => f is frmReportList, f => f.Close()));
+                }
+                finally { using (var sql = new Sql()) sql.Execute("DELETE FROM Reports WHERE ReportID = @id", new SqlParams("@id", gone, SqlDbType.Int)); }
+                return 0;
+            });
+            Assert.Equal("Duplicate Reports: This will create copies of the 2 selected report(s). Do you want to continue?", question);
+            var copy = Assert.Single(copies);
+            Assert.NotEqual(id, (int)copy["ReportID"]);
+            Assert.Equal("FL0077777", Database.OnSta(() => Setting((int)copy["ReportID"], "CyvaRix/Data/GeneralInformation/PermitNumber")));
+        }
+
         // Export (frmProduceReports): the Michigan Daily DMR with a column on a location whose daily values were
         // entered is fetched and exported; the report's export data, through its XSLT resource, is written to the
         // facility's export folder under the report's file name, holding the entered values and settings.
