@@ -302,5 +302,26 @@ namespace Operator10.Tests
                 Assert.Null(main.ActiveMdiChild);
             });
         }
+
+        // A chart style field's border picker (frmBorderSelector, which ZendeLiaPatternTextbox's button opens), loaded for a
+        // border whose corners are rounded 3, 5, 7 and 9: it shows each corner's rounding and the field keeps them. Its Load
+        // is run as showing it runs it (Mono draws no ComboBoxRenderer button without visual styles, so the field's button
+        // cannot paint here).
+        [Fact]
+        public void TheBorderPickerKeepsEachCornersRounding()
+        {
+            int[] kept = Database.OnSta(() =>
+            {
+                var field = new ZendeLiaPatternTextbox { ToolWindowType = ToolWindowType.BorderSelector, BorderType = C1.Win.C1Chart.BorderStyleEnum.Solid,
+                    BorderTopLeftRounding = 3, BorderTopRightRounding = 5, BorderBottomLeftRounding = 7, BorderBottomRightRounding = 9 };
+                using (var picker = new frmBorderSelector(field))
+                {
+                    Ui.Call(picker, "frmBorderSelector_Load", picker, EventArgs.Empty);
+                    return new[] { field.BorderTopLeftRounding, field.BorderTopRightRounding, field.BorderBottomLeftRounding, field.BorderBottomRightRounding }
+                        .Concat(new[] { "nupdnTopLeft", "nupdnTopRight", "nupdnBottomLeft", "nupdnBottomRight" }.Select(n => (int)((NumericUpDown)Ui.Field(picker, n)).Value)).ToArray();
+                }
+            });
+            Assert.Equal(new[] { 3, 5, 7, 9, 3, 5, 7, 9 }, kept);
+        }
     }
 }
