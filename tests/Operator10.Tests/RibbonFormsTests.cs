@@ -159,30 +159,76 @@ namespace Operator10.Tests
             Assert.Equal("A discharge type with the name " + name + " already exists in the selected facility.", box);
         }
 
-        // Septic hauling > Discharge types > New: a facility where the user may only view hauling is picked, then the
-        // facility picker is opened again and cancelled; that facility stays chosen, so a typed name leaves Save disabled.
-        // Its own database, as the facility added there is listed by every facility picker.
-        [Fact]
-        public void DischargeTypeCannotBeSavedForAFacilityWithoutAddRights()
+        /// <summary>An add window (TAdd) once its facility picker has closed.</summary>
+        static bool Added<TAdd>(Form f) where TAdd : Form => f is TAdd && !Application.OpenForms.Cast<Form>().Any(Picker<dataFacility>);
+
+        /// <summary>
+        /// In a database of its own (the facility added there is listed by every facility picker), a facility where the user
+        /// may only view the section is picked in the add window the list opens, then the facility picker is opened again and
+        /// cancelled; the steps that follow fill the window and close it. Returns the windows seen.
+        /// </summary>
+        static List<string> PickAFacilityWithoutAddRightsThenCancel<TAdd>(string dataDb, string section, string handler, (Func<Form, bool>, Action<Form>) openAdd,
+            params (Func<Form, bool>, Action<Form>)[] then) where TAdd : Form
         {
             string plant = Database.Shared.DataDb, lagoon = Unique("Lagoon");
-            var db = Database.OnSta(() => new Database("haulingdb"));
+            var db = Database.OnSta(() => new Database(dataDb));
             try
             {
                 Assert.True(Database.OnSta(() => new dataFacility().AddItem(lagoon)));
                 using (var sql = new Sql(Database.Server, db.DataDb, false))
-                    Assert.True(sql.Execute("UPDATE UserSecurity SET Septic_Hauling = 1 WHERE FacDir = @dir", new SqlParams("@dir", dataFacility.FacilityDir(lagoon), System.Data.SqlDbType.VarChar)));
-                bool? canSave = null;
+                    Assert.True(sql.Execute("UPDATE UserSecurity SET " + section + " = 1 WHERE FacDir = @dir", new SqlParams("@dir", dataFacility.FacilityDir(lagoon), System.Data.SqlDbType.VarChar)));
                 Action<Form> pick = f => Ui.Call(f, "atbFacility_OnButtonClick", null, null);
-                Func<Form, bool> add = f => f is frmDischargeTypeAdd && !Application.OpenForms.Cast<Form>().Any(Picker<dataFacility>);
-                var seen = OnMain(main => Open(main, "rbtnDischargeType_ItemClick", (f => f is frmDischargeType, New), (f => f is frmDischargeTypeAdd, pick),
-                    (Picker<dataFacility>, f => Choose(f, r => r["FacName"] as string == lagoon)), (add, pick), (Picker<dataFacility>, f => f.Close()),
-                    (add, f => { ((Control)Ui.Field(f, "txtName")).Text = Unique("Grease trap"); canSave = ((ToolStripItem)Ui.Field(f, "btnSave")).Enabled; f.Close(); }),
-                    (f => f is frmDischargeType, f => f.Close())));
-                Assert.Equal(new[] { "frmDischargeType", "frmDischargeTypeAdd", "frmPickList", "frmDischargeTypeAdd", "frmPickList", "frmDischargeTypeAdd", "frmDischargeType" }, seen);
-                Assert.False(canSave, "Save is enabled for a facility without add rights");
+                var steps = new (Func<Form, bool>, Action<Form>)[] { openAdd, (f => f is TAdd, pick), (Picker<dataFacility>, f => Choose(f, r => r["FacName"] as string == lagoon)),
+                    (Added<TAdd>, pick), (Picker<dataFacility>, f => f.Close()) };
+                return OnMain(main => Open(main, handler, steps.Concat(then).ToArray()));
             }
             finally { userVars.dbName = plant; }
+        }
+
+        // Septic hauling > Discharge types > New: a facility where the user may only view hauling is picked, then the
+        // facility picker is opened again and cancelled; that facility stays chosen, so a typed name leaves Save disabled.
+        [Fact]
+        public void DischargeTypeCannotBeSavedForAFacilityWithoutAddRights()
+        {
+            bool? canSave = null;
+            var seen = PickAFacilityWithoutAddRightsThenCancel<frmDischargeTypeAdd>("haulingdb", "Septic_Hauling", "rbtnDischargeType_ItemClick", (f => f is frmDischargeType, New),
+                (Added<frmDischargeTypeAdd>, f => { ((Control)Ui.Field(f, "txtName")).Text = Unique("Grease trap"); canSave = ((ToolStripItem)Ui.Field(f, "btnSave")).Enabled; f.Close(); }),
+                (f => f is frmDischargeType, f => f.Close()));
+            Assert.Equal(new[] { "frmDischargeType", "frmDischargeTypeAdd", "frmPickList", "frmDischargeTypeAdd", "frmPickList", "frmDischargeTypeAdd", "frmDischargeType" }, seen);
+            Assert.False(canSave, "Save is enabled for a facility without add rights");
+        }
+
+        // Septic hauling > Haulers > New: the same, with a typed name and address.
+        [Fact]
+        public void HaulerCannotBeSavedForAFacilityWithoutAddRights()
+        {
+            bool? canSave = null;
+            var seen = PickAFacilityWithoutAddRightsThenCancel<frmHaulerAdd>("haulerdb", "Septic_Hauling", "rbtnHauler_ItemClick", (f => f is frmHauler, f => Press(f, "navHauler", "zendeLiaBindingNewItem")),
+                (Added<frmHaulerAdd>, f =>
+                {
+                    ((Control)Ui.Field(f, "txtName")).Text = Unique("Valley Septic");
+                    ((Control)Ui.Field(f, "txtAddress")).Text = "1 Mill Road";
+                    canSave = ((ToolStripItem)Ui.Field(f, "btnSave")).Enabled;
+                    f.Close();
+                }),
+                (f => f is frmHauler, f => f.Close()));
+            Assert.Equal(new[] { "frmHauler", "frmHaulerAdd", "frmPickList", "frmHaulerAdd", "frmPickList", "frmHaulerAdd", "frmHauler" }, seen);
+            Assert.False(canSave, "Save is enabled for a facility without add rights");
+        }
+
+        // Notes > Operator log > New: the same where the user may only view notes, with a typed note and its date.
+        [Fact]
+        public void OperatorLogEntryCannotBeSavedForAFacilityWithoutAddRights()
+        {
+            bool? canSave = null;
+            var seen = PickAFacilityWithoutAddRightsThenCancel<frmOperatorLogAdd>("notesdb", "Operator10Notes", "rbtnOperatorLog_ItemClick",
+                (f => f is frmOperatorLog, f => Press(f, "zendeLiaBindingNavigator1", "zendeLiaBindingNewItem")),
+                (Added<frmOperatorLogAdd>, f => { ((TextBox)Ui.Field(f, "txtNote")).Text = "Clarifier 2 skimmed"; Ui.Call(f, "atbDate_OnButtonClick", null, null); }),
+                (f => f is ZendeLia.Calendar, f => Press(f, "toolStrip1", "btnOk")),
+                (f => f is frmOperatorLogAdd && ((Control)Ui.Field(f, "atbDate")).Text != "", f => { canSave = ((ToolStripItem)Ui.Field(f, "btnSave")).Enabled; f.Close(); }),
+                (f => f is frmOperatorLog, f => f.Close()));
+            Assert.Equal(new[] { "frmOperatorLog", "frmOperatorLogAdd", "frmPickList", "frmOperatorLogAdd", "frmPickList", "frmOperatorLogAdd", "Calendar", "frmOperatorLogAdd", "frmOperatorLog" }, seen);
+            Assert.False(canSave, "Save is enabled for a facility without add rights");
         }
 
         // Septic hauling > Discharger accounts: an account with its address is saved and listed on reopen.
