@@ -404,11 +404,12 @@ namespace Operator10.Tests
         static void Pick(Form f, string box, string name) { var c = (ComboBox)Ui.Field(f, box); c.SelectedIndex = c.FindStringExact(name); }
 
         // Septic hauling > New load: a load of a hauler, account and type (each added by its data class) is saved
-        // with its gallons and listed in Septic hauling. Its own database: the lists would fill the form of the test above.
+        // with its gallons and EC and listed in Septic hauling; the list's Edit opens it with them. Its own database: the lists
+        // would fill the form of the test above.
         [Fact]
         public void SepticLoadIsSavedAndListed()
         {
-            string plant = Database.Shared.DataDb, hauler = Unique("Hauler"), account = Unique("Account"), type = Unique("Grease");
+            string plant = Database.Shared.DataDb, hauler = Unique("Hauler"), account = Unique("Account"), type = Unique("Grease"), shown = null;
             var db = Database.OnSta(() => new Database("septicdb"));
             try
             {
@@ -420,10 +421,17 @@ namespace Operator10.Tests
                     {
                         Pick(f, "cmbHauler", hauler); Pick(f, "cmbDischarger", account); Pick(f, "cmbDischargeType", type);
                         ((TextBox)Ui.Field(f, "txtGallons")).Text = "1500";
+                        ((TextBox)Ui.Field(f, "txtEc")).Text = "12";
                         ((Button)f.AcceptButton).PerformClick();
-                    })).Concat(Open(main, "rbtnSepticHauling_ItemClick", (f => f is frmSepticHauling && Listed(f, "Hauler", hauler) && Listed(f, "Gallons", "1500"), f => f.Close()))).ToList();
+                    })).Concat(Open(main, "rbtnSepticHauling_ItemClick", (f => f is frmSepticHauling && Listed(f, "Hauler", hauler) && Listed(f, "Gallons", "1500"), f =>
+                    {
+                        Grid(f).SelectMultiple(new[] { Grid(f).ZendeLia_BindingSource.List.Cast<System.Data.DataRowView>().ToList().FindIndex(r => (string)r["Hauler"] == hauler) });
+                        Press(f, "zendeLiaBindingNavigator1", "zendeLiaBindingEditItem");
+                    }), (f => f is frmSepticHaulingAdd, f => { shown = ((TextBox)Ui.Field(f, "txtGallons")).Text + " " + ((TextBox)Ui.Field(f, "txtEc")).Text; f.Close(); }),
+                    (f => f is frmSepticHauling, f => f.Close()))).ToList();
                 });
-                Assert.Equal(new[] { "frmSepticHaulingAdd", "frmSepticHauling" }, seen);
+                Assert.Equal(new[] { "frmSepticHaulingAdd", "frmSepticHauling", "frmSepticHaulingAdd", "frmSepticHauling" }, seen);
+                Assert.Equal("1500 12", shown);
             }
             finally { userVars.dbName = plant; }
         }
