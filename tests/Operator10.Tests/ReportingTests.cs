@@ -186,7 +186,10 @@ namespace Operator10.Tests
                 int id = NewReport(editor: "rptFiveYearForecast.dll");
                 var reports = new ReportCollection();
                 reports.Add(new ReportItem(id, db.Facility, "Five Year Forecast", "", "rptFiveYearForecast.dll"));
-                using (var setup = new frmSetupFrame(db.Facility, reports))
+                // Placed where it is made: shown without an owner (the program centres it on its owner within the screen), this
+                // wide frame would be cascaded by Mono 22 pixels further for each window the process placed by default, and its
+                // right edge, where the button is drawn, would leave the screen after a dozen of them.
+                using (var setup = new frmSetupFrame(db.Facility, reports) { StartPosition = FormStartPosition.Manual })
                     Ui.Run(() => setup.ShowDialog(), (f => f is frmSetupFrame, f =>
                     {
                         var tabs = (TabControl)Ui.Field(f, "tabPages");
