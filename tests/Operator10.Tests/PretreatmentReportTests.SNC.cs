@@ -25,8 +25,7 @@ namespace Operator10.Tests
                     report.AddFLPToReportSource(new FLP(fac, Point, ""), -1);
                     report.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/CJP").InnerText = cjp ? "1" : "0";
                 });
-                var rows = text.Split('\n').Where(l => l.StartsWith("[Row] ")).Select(l => l.Substring(6).Trim().Split(new[] { " | " }, StringSplitOptions.None)
-                    .Select(f => f.Split(new[] { " = " }, 2, StringSplitOptions.None)).ToDictionary(f => f[0], f => f[1])).ToList();
+                var rows = Rows(text);
                 // Per line type: one row per month without an exceedance (April to August), one per exceedance in March.
                 Assert.Equal(9 + 6 + 6, rows.Count);
                 Assert.All(rows, r => Assert.Equal("Acme Plating|5|1|6|1.44|0.833333333333333|1.56", string.Join("|", r["Industry"], r["DailyCount"], r["MonthAvgCount"], r["TotalMonthCount"], r["TRCLimit"], r["TRCLowLimit"], r["TRCMonLimit"])));
@@ -46,8 +45,7 @@ namespace Operator10.Tests
                 EnterLimit(fac, Point, Par, dataPreLimit.LimitType.PreLimit, r => { r["Limit"] = 1.2; r["LowLimit"] = 1.0; r["MonthLimit"] = 1.3; r["EffectiveDate"] = new TypedDate(new DateTime(2026, month, 1)); });
 
             string text = Print("rptPRESNC.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, Point, ""), -1));
-            var rows = text.Split('\n').Where(l => l.StartsWith("[Row] ")).Select(l => l.Substring(6).Trim().Split(new[] { " | " }, StringSplitOptions.None)
-                .Select(f => f.Split(new[] { " = " }, 2, StringSplitOptions.None)).ToDictionary(f => f[0], f => f[1])).ToList();
+            var rows = Rows(text);
             Assert.Equal(9 + 6 + 6, rows.Count);
             // Per line type, April to August without an exceedance, each under the limit then in force.
             Assert.Equal(new[] { "0", "1", "2" }.SelectMany(t => new[] { "1 20260101", "2 20260501", "3 20260501", "4 20260701", "5 20260701" }.Select(m => t + " " + m)),
@@ -62,8 +60,7 @@ namespace Operator10.Tests
             EnterLimit(fac, Point, Par, dataPreLimit.LimitType.PreLimit, r => { r["LowLimit"] = 1.2; });
 
             string text = Print("rptPRESNC.dll", fac, report => report.AddFLPToReportSource(new FLP(fac, Point, ""), -1));
-            var rows = text.Split('\n').Where(l => l.StartsWith("[Row] ")).Select(l => l.Substring(6).Trim().Split(new[] { " | " }, StringSplitOptions.None)
-                .Select(f => f.Split(new[] { " = " }, 2, StringSplitOptions.None)).ToDictionary(f => f[0], f => f[1])).ToList();
+            var rows = Rows(text);
             Assert.Equal(new[] { "1 20260301 0.9 1 1 True 1" },
                 rows.Where(r => r["IsViolation"] == "True").Select(r => string.Join(" ", r["LineType"], r["ExDate"], r["Ex"], r["ExCount"], r["TRCCount"], r["IsTRC"], r["TRCLowLimit"])));
         });

@@ -39,8 +39,7 @@ namespace Operator10.Tests
                 report.AddFLPToReportSource(new FLP(fac, Point, ""), -1);
                 report.ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/Months").InnerText = "3";
             });
-            var rows = text.Split('\n').Where(l => l.StartsWith("[Row] ")).Select(l => l.Substring(6).Trim().Split(new[] { " | " }, StringSplitOptions.None)
-                .Select(f => f.Split(new[] { " = " }, 2, StringSplitOptions.None)).ToDictionary(f => f[0], f => f[1])).ToList();
+            var rows = Rows(text);
             Assert.Equal(new[] { "20260101 0 5", "20260401 1 0" }, rows.Where(r => r["IsViolation"] == "0").Select(r => string.Join(" ", r["EffDate"], r["Offset"], r["Count"])));
         });
     }

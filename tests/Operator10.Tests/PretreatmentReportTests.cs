@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using Xunit;
 using ZendeLia;
 
@@ -126,5 +127,10 @@ namespace Operator10.Tests
             report.SaveReportSource();
             return ReportPluginTests.Preview(report.GetReportMap(Database.Month, DateTime.Today), print => print());
         }
+
+        // The rows of a printed text, each field by its name.
+        static System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>> Rows(string text) =>
+            text.Split('\n').Where(l => l.StartsWith("[Row] ")).Select(l => l.Substring(6).Trim().Split(new[] { " | " }, StringSplitOptions.None)
+                .Select(f => f.Split(new[] { " = " }, 2, StringSplitOptions.None)).ToDictionary(f => f[0], f => f[1])).ToList();
     }
 }
