@@ -559,7 +559,7 @@ namespace ZendeLia
             }
             else
             {
-                return theString.SubStringSafe(StartIndex, theString.Substring(StartIndex).Length);
+                return theString.SubStringSafe(StartIndex, theString.Length - StartIndex);
             }
         }
         /// <summary>
