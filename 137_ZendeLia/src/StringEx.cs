@@ -618,7 +618,7 @@ namespace ZendeLia {
             if (string.IsNullOrEmpty(theString) || StartIndex < 0)
                 return string.Empty;
             else
-                return theString.SubStringSafe(StartIndex, theString.Substring(StartIndex).Length);
+                return theString.SubStringSafe(StartIndex, theString.Length - StartIndex);
         }
         /// <summary>
         /// AFTER error, most Microsoft object will attempt "additional actions", which creates exceptions despite "finally" closing the connection
