@@ -391,7 +391,7 @@ namespace ZendeLia {
             int daysFromMonths = (dt.Day - DateTime.Now.Day);
 
             if (Math.Abs(monthsTotal) > 0)
-                return string.Format("{0}{1}m{2}{3}", monthsTotal < 0 ? string.Empty : "+", monthsTotal, daysFromMonths < 0 ? string.Empty : "+", daysFromMonths);
+                return string.Format("{0}{1}m+{2}", monthsTotal < 0 ? string.Empty : "+", monthsTotal, dt.Day);
             else
                 return string.Format("{0}{1}", daysFromMonths < 0 ? string.Empty : "+", daysFromMonths);
         }
