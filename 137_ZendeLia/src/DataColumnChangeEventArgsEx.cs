@@ -401,7 +401,7 @@ namespace ZendeLia
 			else if (e.Column.DataType.UnderlyingSystemType == typeof(string))
 				return "'" + StringEx.SqlSafe(e.ProposedValue.ToString()) + "'";
 			else if (e.Column.DataType.UnderlyingSystemType == typeof(DateTime))
-				return "'" + StringEx.SqlSafe(e.ProposedValue.ToString()) + "'";
+				return "'" + Convert.ToDateTime(e.ProposedValue).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
 			else if (e.Column.DataType.UnderlyingSystemType == typeof(bool))
 				return (bool)e.ProposedValue ? "1" : "0";
 			else if (e.Column.DataType.UnderlyingSystemType == typeof(double))
