@@ -20,7 +20,7 @@ namespace CyvaRix
         /// <summary>
         /// Running count of exceedance and missing-sample rows. GetReportFields adds to it and
         /// GetVariables publishes it as ExTotal, so the fields must be built before the variables
-        /// are read. Only DesignReport sets it back to zero.
+        /// are read. DesignReport and GetReportMap set it back to zero.
         /// </summary>
         private int _exTotal;
 
@@ -425,6 +425,7 @@ namespace CyvaRix
                     map.SetLSTPath(sPath);
                     // Fields are built before the variables so that ExTotal in GetVariables
                     // includes this run's exceedances. Changing this order makes ExTotal stale.
+                    _exTotal = 0;
                     List<LLDataItemCollection> FieldList = GetReportFields(ReportDate);
                     map.AddVariables(GetVariables(ReportDate, PrintDate));
                     if (FieldList.Count > 0)
