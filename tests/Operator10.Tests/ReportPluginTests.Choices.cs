@@ -376,6 +376,29 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "3 on 20270105" }, ShortPeriods("Residual Winter", false, new[] { 11, 12, 13, 14, 15 }.Select(m => new DateTime(2026, 11, 5).AddMonths(m - 11)),
                 new DateTime(2026, 11, 1), 6, 4, "per quarter"));
 
+        // The limit report of SetUpChoices (8 samples a week) fetched twice on one plug-in, as Produce Reports fetches again
+        // on the report it holds: the second print's ExTotal counts its own four short weeks, not the first fetch's too.
+        [Fact]
+        public void TheLimitReportCountsItsExceedancesOncePerFetch()
+        {
+            var db = Database.Shared.EnterMonth();
+            ErrorHandler.LastErrorDateTime = DateTime.MinValue;
+            string text = Database.OnSta(() =>
+            {
+                var report = baseReport.GetReportInstance("rptLimitReport.dll");
+                report.AssignedFacility = db.Facility;
+                report.Init(int.MinValue);
+                report.CreateNewFLPNode(new FLP());
+                report.AddFLPToReportSource(new FLP(db.Facility, Database.Loc, Database.Par), -1);
+                SetUpChoices("rptLimitReport.dll", report, db);
+                report.SaveReportSource();
+                ReportMap map = null;
+                Assert.Empty(Ui.Run(() => { report.GetReportMap(Database.Month, DateTime.Today); map = report.GetReportMap(Database.Month, DateTime.Today); }));
+                return Preview(map, print => Assert.Empty(Ui.Run(print)));
+            });
+            Assert.Equal(4, Printed(text, "ExTotal"));
+        }
+
         // Readings at 6 and 18 o'clock on `days` days from `first`, the day `shortDay` at 6 only.
         static IEnumerable<DateTime> Hours(DateTime first, int days, int shortDay) =>
             Enumerable.Range(1, days).SelectMany(d => (d == shortDay ? new[] { 6 } : new[] { 6, 18 }).Select(h => first.AddDays(d - 1).AddHours(h).AddMilliseconds(1)));
