@@ -462,12 +462,11 @@ namespace CyvaRix
             string sMonths = ReportSource.SelectSingleNode("CyvaRix/Data/GeneralProperties/Months").InnerText;
             int iMonths = 1;
             // If parsing fails, TryParse sets iMonths to 0, not 1. EndDate then becomes the end of
-            // the report month.
+            // the month before the report month, as in GetReportFields.
             Int32.TryParse(sMonths, out iMonths);
-            // EndDate is the last day of the month that is Months months after the report month.
-            // For example, a report month of March with Months = 3 gives June 30. GetReportFields
-            // uses Months - 1 instead, which gives May 31.
-            DateTime LastMonth = DateTimeEx.LastOfMonth(LastDayOfMonth.AddMonths(iMonths));
+            // EndDate is the last day of the data window GetReportFields reads. For example, a
+            // report month of March with Months = 3 gives May 31.
+            DateTime LastMonth = DateTimeEx.LastOfMonth(LastDayOfMonth.AddMonths(iMonths - 1));
 
             // ToYYYYMMDDHHMM is cut to its first eight characters, the date part, because the
             // field type is Date_YMD.
