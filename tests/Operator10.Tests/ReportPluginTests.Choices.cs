@@ -260,8 +260,10 @@ namespace Operator10.Tests
                     Assert.Equal(days.Min(), Printed(text, "MonFreeMin"));
                     return true;
                 case "rptLimitReport.dll":
-                    // Its maximum, and each whole week of March (Sunday to Saturday) short of the 8 samples, with its 7 days.
+                    // Its maximum, and each whole week of March (Sunday to Saturday) short of the 8 samples, with its 7 days;
+                    // its end date the last day of its one month (frmGeneralProperties' Months), the last its rows read.
                     Assert.Contains("Description = Maximum | ShowBegin = 0 | Sample = " + days.Max(), text);
+                    Assert.Equal(20260331, Printed(text, "EndDate"));
                     Assert.Equal(new[] { "20260307", "20260314", "20260321", "20260328" }, text.Split('\n').Where(l => l.Contains("CustomEx = ** | Ex = 7 |")).Select(l => Printed(l, "ExDate").ToString()));
                     return true;
                 case "rptBioApp.dll":
