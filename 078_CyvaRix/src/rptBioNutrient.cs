@@ -377,6 +377,7 @@ namespace CyvaRix
                 catch (Exception e)
                 {
                     ErrorHandler.WriteError(String.Format("Error in rptBioLimit::GetReportMap() - {0}", e.ToString()));
+                    Map = null;
                 }
             }
 
