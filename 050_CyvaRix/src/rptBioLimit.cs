@@ -307,8 +307,8 @@ namespace CyvaRix
 
         /// <summary>
         /// Builds the printable data set. ReportDate is moved to the first of its month (today's
-        /// month when unset), and PrintDate defaults to today. Any failure is only logged, so the
-        /// caller still receives the map with whatever was added before the error.
+        /// month when unset), and PrintDate defaults to today. Any failure is logged and no map is
+        /// returned, so the caller shows the fetch as failed.
         /// </summary>
         public override ReportMap GetReportMap(DateTime ReportDate, DateTime PrintDate)
         {
@@ -386,6 +386,7 @@ namespace CyvaRix
                 catch (Exception e)
                 {
                     ZendeLia.ErrorHandler.WriteError(String.Format("Error in rptBioLimit::GetReportMap() - {0}", e.ToString()));
+                    retval = null;
                 }
             }
             return retval;
