@@ -72,6 +72,34 @@ namespace Operator10.Tests
             return null;
         }
 
+        // A biosolids limit report whose section's location is not a biosolids site (a plain location): Produce Reports'
+        // fetch of it shows Failed, not OK for a report with none of its rows.
+        [Theory, InlineData("rptBioLimit.dll"), InlineData("rptBioNutrient.dll")]
+        public void ABiosolidsLimitReportOnALocationNotASiteFailsItsFetch(string dll)
+        {
+            var db = Database.Shared.EnterMonth();
+            ErrorHandler.LastErrorDateTime = DateTime.MinValue;
+            object status = null;
+            Database.OnSta(() =>
+            {
+                userVars.dbName = db.DataDb;
+                var report = baseReport.GetReportInstance(dll);
+                report.AssignedFacility = db.Facility;
+                report.Init(int.MinValue);
+                report.AddFLPToReportSource(new FLP(db.Facility, Database.Loc, Database.Par), -1);
+                report.SaveReportSource();
+                using (var produce = new frmProduceReports(new[] { report.ReportID }))
+                    Ui.Run(() => produce.ShowDialog(), (f => f is frmProduceReports, f => Ui.Click(f, "btnFetchData_Click")),
+                        (f => f is frmProduceReports && ((Button)Ui.Field(f, "btnFetchData")).Enabled, f =>
+                        {
+                            status = ((C1.Win.C1FlexGrid.C1FlexGrid)Ui.Field(f, "flexGrid")).Rows[1]["FetchStatus"];
+                            f.Close();
+                        }));
+                return 0;
+            });
+            Assert.Equal("Failed", status);
+        }
+
         /// <summary>Points a report's node (FacName, LocName) at a location, as its setup page's picker writes it.</summary>
         static void Point(baseReport report, string node, string facName, string locName)
         {
