@@ -382,6 +382,13 @@ namespace ZendeLia
 
 		private void CloseForm()
 		{
+			// Called at the end of the backup thread; the box and the close run on the form's thread.
+			if (InvokeRequired)
+			{
+				Invoke(new MethodInvoker(CloseForm));
+				return;
+			}
+
 			// Success is judged by the backup completing and the target file existing. Errors are reported by the
 			// backup thread itself.
 			if (Environment.UserInteractive && _succeeded && File.Exists(_fileName))
