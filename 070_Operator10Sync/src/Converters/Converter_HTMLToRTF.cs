@@ -187,17 +187,24 @@ namespace Operator10Sync.Converters
                         case "table":
                             rtfBuilder.Append(@"\trowd ");
                             ParseHtml(element, rtfBuilder);
-                            rtfBuilder.Append(@"\intbl \cell ");
+                            rtfBuilder.Append(@"\pard ");
                             break;
                         case "tr":
                             rtfBuilder.Append(@"\trowd ");
-                            ParseHtml(element, rtfBuilder);
+                            // Each cell gets an equal share of the default text width (8640 twips).
+                            int cells = element.Children.Count(c => c.TagName.ToLower() == "td" || c.TagName.ToLower() == "th");
+                            for (int i = 1; i <= cells; i++)
+                            {
+                                rtfBuilder.Append(@"\cellx" + (8640 * i / cells));
+                            }
                             rtfBuilder.Append(@"\intbl ");
+                            ParseHtml(element, rtfBuilder);
+                            rtfBuilder.Append(@"\row ");
                             break;
                         case "td":
                         case "th":
-                            rtfBuilder.Append(@"\cell ");
                             ParseHtml(element, rtfBuilder);
+                            rtfBuilder.Append(@"\cell ");
                             break;
                         case "img":
                             // Images are replaced by a text placeholder; the source is not
