@@ -295,6 +295,36 @@ namespace Operator10.Tests
             }
         }
 
+        // A log note the mobile side wrote with a table is stored as RTF whose rows an RTF reader keeps apart.
+        [Fact]
+        public void DownloadedLogNoteKeepsItsTableRows()
+        {
+            using (var server = new SyncServer.Server(f.FacilityID))
+            {
+                using (var wc = new System.Net.WebClient())
+                    wc.UploadString(server.BaseAddress + "/operatorlog/upload", "{\"FacilityID\":" + f.FacilityID + ",\"Records\":[{\"LogDateTime\":\"" + f.Yesterday.ToString("s") +
+                        "\",\"UserName\":\"mobile\",\"NoteText\":\"<table><tr><td>C1</td><td>skimmed</td></tr><tr><td>C2</td><td>drained</td></tr></table>\"}]}");
+                AgentFixture.EditConfig(doc => doc.SelectSingleNode("/ZendeLia/Operator10Agent/SyncSettings/APIBase").InnerText = server.BaseAddress);
+                try
+                {
+                    f.SetLastRun((int)SchedulerVars.ScheduleType.Sync, DateTime.Now.AddDays(-1));
+                    new Operator10Scheduler(SchedulerVars.SchedulerChecklist).CheckSchedules(null);
+                }
+                finally
+                {
+                    AgentFixture.EditConfig(doc => doc.SelectSingleNode("/ZendeLia/Operator10Agent/SyncSettings/APIBase").InnerText = f.Sync.BaseAddress);
+                }
+            }
+            using (var sql = new Sql(AgentFixture.Server, f.Db.DataDb, false))
+            using (var reader = new RichTextBox())
+            {
+                reader.Rtf = (string)sql.ExecuteScalar("SELECT NoteText FROM OperatorLog WHERE UserName = 'mobile'");
+                var lines = reader.Text.Split('\n');
+                Assert.Contains(lines, l => l.Contains("C1") && l.Contains("skimmed") && !l.Contains("C2"));
+                Assert.Contains(lines, l => l.Contains("C2") && l.Contains("drained") && !l.Contains("C1"));
+            }
+        }
+
         [Fact]
         public void ServiceStartedAsTheReadmeSaysImportsAndWritesTheBackupZipInOnePass()
         {
