@@ -205,11 +205,11 @@ namespace ZendeLia
             //normalize OPC without Node
             index = level.IndexOf("OPC(");
             // Restores original case for the OPC( argument up to its closing parenthesis. When it
-            // is unbalanced, level.Length - index is used as the end.
+            // is unbalanced, the end of the text is used as the end.
             if (index >= 0)
             {
                 hereOne = FindClosingParenthesis(level, index + 3);
-                if (hereOne < 0) hereOne = level.Length - index;
+                if (hereOne < 0) hereOne = level.Length;
                 index += 4;
                 level = level.Substring(0, index) + theString.Substring(index, hereOne - index) +
                     level.Substring(hereOne);

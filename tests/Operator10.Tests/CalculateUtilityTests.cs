@@ -153,6 +153,16 @@ namespace Operator10.Tests
             Assert.Equal("MUL(2,PUMP1E)", parsed);
         }
 
+        // A formula whose last call lacks its closing parenthesis is a parse error, not an exception from the pass that
+        // keeps the call's argument in its own case.
+        [Theory]
+        [InlineData("A+B+OPC(x")]
+        public void ACallLeftOpenAtTheEndIsAParseError(string formula)
+        {
+            Assert.False(dataFormula.TryParse(formula, false, int.MaxValue, out string parsed));
+            Assert.Equal(ZendeLia.SharedResources.Properties.Resources.err_Parse_LeftParenthesis, parsed);
+        }
+
         [Theory]
         [InlineData(new[] { "localhost" }, "Usage: CalculateUtility")]
         [InlineData(new[] { "localhost,plant,me", "Weekly 3", "Main Plant" }, "Unknown calculation \"Weekly 3\".")]
