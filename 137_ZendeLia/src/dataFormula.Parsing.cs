@@ -222,9 +222,9 @@ namespace ZendeLia
             if (index >= 0)
             {
                 hereOne = FindClosingParenthesis(level, index + 5);
-                if (hereOne < 0) hereOne = level.Length - index;
+                if (hereOne < 0) hereOne = level.Length;
                 hereOne = level.LastIndexOf(",", hereOne);
-                if (hereOne < 0) hereOne = level.Length - index;
+                if (hereOne < 0) hereOne = level.Length;
                 index += 6;
                 level = level.Substring(0, index) + theString.Substring(index, hereOne - index) +
                     level.Substring(hereOne);
@@ -239,7 +239,7 @@ namespace ZendeLia
                 if ((index <= 0) || ((level[index - 1] != '_') && (level[index - 1] != 'D')))
                 {
                     hereOne = FindClosingParenthesis(level, index + 3);
-                    if (hereOne < 0) hereOne = level.Length - index;
+                    if (hereOne < 0) hereOne = level.Length;
                     index += 4;
                     level = level.Substring(0, index) + theString.Substring(index, hereOne - index) +
                         level.Substring(hereOne);
@@ -265,7 +265,7 @@ namespace ZendeLia
                 else
                 {
                     hereOne = FindClosingParenthesis(level, index + 5);
-                    if (hereOne < 0) hereOne = level.Length - index;
+                    if (hereOne < 0) hereOne = level.Length;
                     index += 6;
                     newString = theString.Substring(index, hereOne - index);
                     level = level.Substring(0, index) + newString + level.Substring(hereOne);
@@ -285,7 +285,7 @@ namespace ZendeLia
                 else
                 {
                     hereOne = FindClosingParenthesis(level, index + 4);
-                    if (hereOne < 0) hereOne = level.Length - index;
+                    if (hereOne < 0) hereOne = level.Length;
                     index += 5;
                     hereTwo = level.IndexOf(',', index);
                     if ((hereTwo >= 0) && (hereTwo < hereOne)) hereOne = hereTwo;

@@ -157,6 +157,10 @@ namespace Operator10.Tests
         // keeps the call's argument in its own case.
         [Theory]
         [InlineData("A+B+OPC(x")]
+        [InlineData("A+B+OPC_W(x")]
+        [InlineData("A+B+VAL(x")]
+        [InlineData("A+B+ALPHA(x")]
+        [InlineData("A+B+NOTE(x")]
         public void ACallLeftOpenAtTheEndIsAParseError(string formula)
         {
             Assert.False(dataFormula.TryParse(formula, false, int.MaxValue, out string parsed));
