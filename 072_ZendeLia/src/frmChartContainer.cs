@@ -610,7 +610,7 @@ namespace ZendeLia
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.LastOfMonth(DateTime.Today));
 								break;
 							case ChartContainerMonthlyRange.PreviousYear:
-								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfMonth(DateTime.Today.AddYears(-1)));
+								_startDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.FirstOfYear(DateTime.Today.AddYears(-1)));
 								_endDate = DateTimeEx.ToYYYYMMDDHHMM(DateTimeEx.LastOfYear(DateTime.Today.AddYears(-1)));
 								break;
 							case ChartContainerMonthlyRange.Previous2Years:

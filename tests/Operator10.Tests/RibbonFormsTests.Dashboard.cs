@@ -70,6 +70,28 @@ namespace Operator10.Tests
             Assert.Equal(Database.Value(2), first);
         }
 
+        // A data chart container's monthly chart of the previous year: a point for each month, from January.
+        [Fact]
+        public void MonthlyChartOfThePreviousYearHasAPointForEachMonth()
+        {
+            var db = Database.Shared.EnterMonth();
+            var count = OnMain(main =>
+            {
+                using (var chart = new frmChartContainer(new System.Drawing.Size(300, 300), ContainerType.Data))
+                {
+                    chart.SelectedLPFacility = db.Facility;
+                    chart.SelectedLPLocation = Database.Loc;
+                    chart.SelectedLPParameter = Database.Par;
+                    chart.DataType = ChartContainerDataType.MonthAvg;
+                    chart.DateRange = (int)ChartContainerMonthlyRange.PreviousYear;
+                    Ui.Call(chart, "DrawChart");
+                    var series = ((C1.Win.C1Chart.C1Chart)Ui.Field(chart, "_c1Chart")).ChartGroups.Group0.ChartData.SeriesList[0];
+                    return series.X.Length;
+                }
+            });
+            Assert.Equal(12, count);
+        }
+
         // Dashboard > Save on a new view asks its name; Save > Save As... asks another, refuses the one in use, and
         // saves the view again as a new view under the name given. Both are in the database with their pages and containers.
         [Fact]
