@@ -124,9 +124,10 @@ namespace ZendeLia
             }
             catch (Exception err)
             {
-                // Start failures are logged rather than thrown, so the service reports itself as
-                // started even when no timers are running.
+                // Start failures are logged and thrown, so the service does not report itself as
+                // started with no timers running.
                 eventLog.WriteEntry(string.Format("Error starting Scheduler timer:  {0}", err.Message), EventLogEntryType.Error);
+                throw;
             }
         }
 

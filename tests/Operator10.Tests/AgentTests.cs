@@ -380,5 +380,31 @@ namespace Operator10.Tests
                 Assert.Contains(Directory.GetFiles(evDir, "*.log", SearchOption.AllDirectories), e => File.ReadAllText(e).Contains("Operator10Agent started."));
             }
         }
+
+        // A config.xml cut short, as a write that failed leaves it: the service started as the README says fails its start and
+        // ends, not one logged as started that never checks a schedule.
+        [Fact]
+        public void ServiceWithAConfigCutShortFailsToStart()
+        {
+            string evDir = Path.Combine(f.Root, "eventlog-cut"), lockFile = Path.Combine(f.Root, "agent-cut.lock"), kept = File.ReadAllText(SchedulerVars.ConfigFilePath);
+            File.WriteAllText(SchedulerVars.ConfigFilePath, kept.Substring(0, kept.Length / 2));
+            string outDir = Path.GetDirectoryName(typeof(Operator10Agent).Assembly.Location);
+            var psi = new ProcessStartInfo("xvfb-run", "-a -s \"-screen 0 1280x1024x24 -noreset\" mono-service --no-daemon -d:" + Path.GetFileName(outDir) + " -l:" + lockFile + " Operator10Agent.exe") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(outDir) };
+            psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + evDir;
+            psi.EnvironmentVariables.Remove("DISPLAY");
+            Process agent = Process.Start(psi);
+            try
+            {
+                Assert.True(agent.WaitForExit(30000), "the service runs on");
+            }
+            finally
+            {
+                if (!agent.HasExited && File.Exists(lockFile))
+                    Process.Start("kill", File.ReadAllText(lockFile).Trim()).WaitForExit();
+                File.Delete(lockFile);
+                File.WriteAllText(SchedulerVars.ConfigFilePath, kept);
+            }
+            Assert.DoesNotContain(Directory.GetFiles(evDir, "*.log", SearchOption.AllDirectories), e => File.ReadAllText(e).Contains("Operator10Agent started."));
+        }
     }
 }
