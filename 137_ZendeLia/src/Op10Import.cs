@@ -188,7 +188,9 @@ namespace ZendeLia
                 progress.Title = "Operator10® Import";
             }
 
-            using (StreamWriter stream = new StreamWriter(LogFile, true, Encoding.ASCII))
+            // Where the log's folder is missing (an import folder that can't be made), the files
+            // are imported without a log.
+            using (StreamWriter stream = Directory.Exists(Path.GetDirectoryName(LogFile)) ? new StreamWriter(LogFile, true, Encoding.ASCII) : StreamWriter.Null)
             {
                 if (stream != null)
                 {

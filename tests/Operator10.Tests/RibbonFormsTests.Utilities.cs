@@ -99,6 +99,37 @@ namespace Operator10.Tests
             finally { userVars.dbName = plant; }
         }
 
+        // Tools > Import > Browse with the import folder, which keeps Import.log, set to a file's path (a folder that can't be
+        // made): ImportUtility imports the picked file without its log, not dying on the log it can't open.
+        [Fact]
+        public void BrowsedFileIsImportedWhereTheImportFolderCannotBeMade()
+        {
+            string plant = Database.Shared.DataDb, folder = Path.Combine(Database.Folder, "nolog"), notFolder = Path.Combine(folder, "readme.txt"), file = Path.Combine(folder, "ph.imp");
+            var db = Database.OnSta(() => new Database("nologdb"));
+            try
+            {
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(notFolder, "");
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                {
+                    Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description) VALUES (@dir, 'INFL', 'PH', 'PH')",
+                        new SqlParams("@dir", db.FacDir, SqlDbType.VarChar)));
+                    Assert.True(Sql.SetOption(sql, "ImportPath", notFolder) && Sql.SetOption(sql, "DataPortSyncPath", Path.Combine(folder, "sync")));
+                }
+            }
+            finally { userVars.dbName = plant; }
+            File.WriteAllText(file, DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + $"\t{db.FacDir.Substring(5)}\tINFL\tPH\t7.5\r\n");
+            var psi = new System.Diagnostics.ProcessStartInfo(Path.Combine(Path.GetDirectoryName(typeof(Op10Import).Assembly.Location), "ImportUtility.exe"),
+                "\"" + Database.Server + "," + db.DataDb + "\" \"\" \"" + file + "\"") { UseShellExecute = false };
+            using (var import = System.Diagnostics.Process.Start(psi))
+            {
+                Assert.True(import.WaitForExit(60000), "ImportUtility did not end");
+                Assert.Equal(0, import.ExitCode);
+            }
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+                Assert.Equal(7.5, Convert.ToDouble(sql.ExecuteScalar($"SELECT Value FROM \"{db.FacDir}_Data\" WHERE ParName = 'PH'")));
+        }
+
         // Tools > Import: ImportUtility (here in a domain of its own, whose entry it is, as in its own process), cancelled (Yes)
         // partway through a long data or notes file of the database's import folder: the import fails and the file keeps its
         // in-progress name (.im~, .impnot~), not the finished one (.im!, .impnot!), with the lines after the cancel left out.
