@@ -164,10 +164,14 @@ namespace ZendeLia
                 catch // thrown if the ImportPath isn't valid
                 {
                     success = false;
-                    using (StreamWriter stream = new StreamWriter(logFile, true, Encoding.ASCII))
+                    // A folder that isn't there can't hold the log.
+                    if (Directory.Exists(Path.GetDirectoryName(logFile)))
                     {
-                        stream.WriteLine();
-                        stream.WriteLine(DateTime.Now + "Import path is invalid:\t" + userVars.Storage.GetImportPath());
+                        using (StreamWriter stream = new StreamWriter(logFile, true, Encoding.ASCII))
+                        {
+                            stream.WriteLine();
+                            stream.WriteLine(DateTime.Now + "Import path is invalid:\t" + userVars.Storage.GetImportPath());
+                        }
                     }
                 }
             }
