@@ -25,7 +25,7 @@ namespace ZendeLia
         /// Imports first from the sync folder and then from the import folder. A failure in the
         /// sync pass still lets the import folder run. Returns false if any file failed in either
         /// pass, or if the import-folder pass hit an exception. An exception in the sync pass is
-        /// logged but does not clear success.
+        /// logged where the sync folder is there, but does not clear success.
         /// </summary>
         public static bool DoImport(List<string> filesToImport)
         {
@@ -74,10 +74,14 @@ namespace ZendeLia
                 }
                 catch // thrown if the ImportPath isn't valid
                 {
-                    using (StreamWriter stream = new StreamWriter(logFile, true, Encoding.ASCII))
+                    // A folder that isn't there can't hold the log.
+                    if (Directory.Exists(strSyncDir))
                     {
-                        stream.WriteLine();
-                        stream.WriteLine(DateTime.Now + "Import path is invalid:\t" + strSyncDir);
+                        using (StreamWriter stream = new StreamWriter(logFile, true, Encoding.ASCII))
+                        {
+                            stream.WriteLine();
+                            stream.WriteLine(DateTime.Now + "Import path is invalid:\t" + strSyncDir);
+                        }
                     }
                 }
             }
