@@ -346,6 +346,7 @@ namespace ZendeLia
                     dataTable.Rows.Add(row);
                 }
             }
+            frm.dtSelect = dataTable;
         }
 
         private DataRow CopyUserFacRow(DataTable dt, object[] obj, DataRow r, bool isFromFac)

@@ -298,6 +298,35 @@ namespace Operator10.Tests
             finally { userVars.dbName = plant; }
         }
 
+        // File > Security > Users > New: a user, then two facilities picked together in the facility picker; OK stores a
+        // UserSecurity row for the user at each facility. Its own database, as the test above.
+        [Fact]
+        public void UserIsGivenTwoFacilitiesPickedTogether()
+        {
+            string plant = Database.Shared.DataDb;
+            var db = Database.OnSta(() => new Database("twofacdb"));
+            try
+            {
+                string user = AddUser(Unique("Clerk")), lagoon = Unique("Lagoon");
+                Assert.True(Database.OnSta(() => new dataFacility().AddItem(lagoon)));
+                Func<Form, ZendeLiaGrid> users = f => ((frmUserSecurity)f).gridUserSecurityList;
+                var seen = OnMain(main => Open(main, "bsbtnSecurity_ItemClick",
+                    (f => f is frmUserSecurity && ListedIn(users(f), "UserName", ZendeLiaLicense.UserName) && Settled(users(f)), f => NewOnTab(f, "tabUserSecurityList", users(f))),
+                    (f => f is MultiEdit, f => { PressCell(f, "UserName"); PressCell(f, "FacName"); Save(f); }),
+                    (Picker<dataUser>, f => Choose(f, r => r["UserName"] as string == user)),
+                    (f => Picker<dataFacility>(f) && ((frmPickList)f).c1TrueDBGrid1.ZendeLia_BindingSource?.List?.Count == 2, f =>
+                    {
+                        ((frmPickList)f).c1TrueDBGrid1.SelectMultiple(new[] { 0, 1 });
+                        ((frmPickList)f).OK_Click(f, EventArgs.Empty);
+                    }),
+                    (f => f is frmUserSecurity && Closed<MultiEdit>() && ListedIn(users(f), "UserName", user), f => f.Close())).ToList());
+                Assert.DoesNotContain(seen, s => s.StartsWith("unexpected"));
+                Assert.Equal(2, Count("SELECT COUNT(*) FROM UserSecurity WHERE UserName = @user AND FacDir IN (@a, @b)",
+                    ("@user", user), ("@a", db.FacDir), ("@b", dataFacility.FacilityDir(lagoon))));
+            }
+            finally { userVars.dbName = plant; }
+        }
+
         /// <summary>Clicks the item of the drop-down menu a cell's button opened (Mono lists every tool strip in ToolStripManager's toolstrips).</summary>
         static void PickDropDown(string text)
         {
