@@ -63,6 +63,7 @@ namespace ZendeLia
 					string printSettings = Path.Combine(pszTempPath, "~LLPrint.lsp");
 					// lastPage is the index of the last report, not a page number.
 					int lastPage = ReportMaps.Count - 1;
+					int printedPages = 0;
 					IntPtr windowHandle = IntPtr.Zero;
 					DateTime reportDate = default(DateTime);
 					List<DocumentRecord> _documents = new List<DocumentRecord>();
@@ -191,6 +192,7 @@ namespace ZendeLia
 								if (appendHandle != IntPtr.Zero)
 								{
 									string pszFileName2 = LlCore.LlStgsysGetFilename(appendHandle, 0, 0);
+									int pageCount = LlCore.LlStgsysGetPageCount(appendHandle);
 									LlCore.LlStgsysAppend(prevHandle, appendHandle);
 									// The combined storage is closed after every append and
 									// reopened only if more reports follow, so it is never left
@@ -204,10 +206,10 @@ namespace ZendeLia
 									{
 										if (bPrint)
 										{
-											// The page range i+1..i+1 prints one page per report.
-											// This assumes each report's appended storage adds
-											// exactly one page.
-											LlCore.LlStgsysStoragePrint(prevFileName, pszTempPath, defaultPrinter2, null, i + 1, i + 1, 1, LlStgsysPrintFlag.LL_STGSYSPRINT_USETEMPPRINTERINFO, "Operator10 Report", windowHandle);
+											// The pages this report appended follow those of the
+											// reports appended before it.
+											LlCore.LlStgsysStoragePrint(prevFileName, pszTempPath, defaultPrinter2, null, printedPages + 1, printedPages + pageCount, 1, LlStgsysPrintFlag.LL_STGSYSPRINT_USETEMPPRINTERINFO, "Operator10 Report", windowHandle);
+											printedPages += pageCount;
 										}
 									}
 									else

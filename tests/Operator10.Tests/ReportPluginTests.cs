@@ -64,6 +64,38 @@ namespace Operator10.Tests
                 Assert.Contains("Cell = " + cell, text);
         }
 
+        // Two reports sent to the printer (PRN in the output dialog), the first of which prints nothing, its template
+        // missing: the printer gets the pages the second report added, whatever the first added.
+        [Fact]
+        public void AReportAfterOneThatPrintedNothingReachesThePrinter()
+        {
+            _ = Database.Shared;
+            var before = Directory.GetFiles(Path.GetTempPath(), "~LL*.prn");
+            var seen = Database.OnSta(() =>
+            {
+                using (var owner = new Form())
+                {
+                    var maps = new[] { "rptMissing.lst", "rptAlabamaDMR.lst" }.Select(lst =>
+                    {
+                        var map = new ReportMap(lst);
+                        map.SetLSTPath(Path.Combine(Out, "lst", lst));
+                        var variables = new LLDataItemCollection(LLDataItemCollectionType.Variables);
+                        variables.Add(new LLDataItem("Title", lst));
+                        map.AddVariables(variables);
+                        map.SetWindowHandle(owner.Handle);
+                        return map;
+                    }).ToList();
+                    return Ui.Run(() => { using (var engine = new ReportPrintEngine()) engine.PrintReports(maps); },
+                        (f => f.Text == "Output Options", f => { f.Controls.OfType<ComboBox>().Single().SelectedItem = "PRN"; f.DialogResult = DialogResult.OK; }),
+                        (Ui.IsMessage, f => f.Close()));
+                }
+            });
+            Assert.Contains(seen, s => s.Contains("Cannot find the template file"));
+            string file = Directory.GetFiles(Path.GetTempPath(), "~LL*.prn").Except(before).Single(), printed = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.Contains("Title = rptAlabamaDMR.lst", printed);
+        }
+
         // Plug-ins whose verify forms (NotVerified) or export (NotExported) this test can't run, with the reason.
         static readonly Dictionary<string, string> NotVerified = "rptKentuckyMOR_Page10ChloriteChlorine.dll rptKentuckyMOR_SummarySheet.dll".Split(' ').ToDictionary(r => r, r =>
             "its verify form reads its ReportSource in Shown, which frmReportVerify's LoadFromReportMap fills after StripVerifyForms sets Visible; Mono raises Shown right there (.NET queues it), so the form finds an empty source"),

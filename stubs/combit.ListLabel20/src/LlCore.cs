@@ -271,6 +271,9 @@ namespace combit.ListLabel20
 
         public static void LlStgsysStorageClose(IntPtr storage) { _storages.Remove(storage); }
 
+        // Nothing is paged: a storage's pages are its jobs, as printing takes them.
+        public static int LlStgsysGetPageCount(IntPtr storage) { return Regex.Matches(File.ReadAllText(_storages[storage]), @"^\[Job\] ", RegexOptions.Multiline).Count; }
+
         public static void LlStgsysConvert(IntPtr storage, string targetFile, string format) { File.Copy(_storages[storage], targetFile, true); }
 
         public static void LlGetDefaultPrinter(ref string printer) { printer = new PrinterSettings().PrinterName; }
