@@ -210,7 +210,7 @@ namespace ZendeLia
 					currentTable.TableName = "_Section";
 					ds.Tables.Add(currentTable);
 
-					q = "SELECT FacDir, ParName, Value, Type FROM BioAppLP";
+					q = "SELECT ID, FacDir, ParName, Value, Type FROM BioAppLP";
 
 					currentTable = sql.ReadDataTable(q);
 
@@ -960,6 +960,8 @@ namespace ZendeLia
 
 								// for DataNotes import
 								string locName = null;
+								// for BioAppLP import: each application's old Sort to the new one chosen for it
+								var IDConverterBioApp = new Dictionary<string, int>();
 
 								#region iterate xml
 
@@ -1081,6 +1083,9 @@ namespace ZendeLia
 																		// gets 6.
 																		int nextSortValue = sql.ReadInt(String.Format("SELECT COALESCE(MAX(\"Sort\"),0)+2 FROM \"{0}{1}\"", facDir, currentTable));
 																		insertParams.Add(pName, nextSortValue, SqlDbType.SmallInt);
+																		// BioAppLP rows find their application by its new Sort.
+																		if (currentTable.Equals("_BioApp"))
+																			IDConverterBioApp[colValue] = nextSortValue;
 																	}
 																	else
 																	{
@@ -1946,6 +1951,47 @@ namespace ZendeLia
 																	);
 
 																sql.Execute(q, sp5);
+
+																#endregion
+																break;
+															case "BioAppLP":
+																#region BioAppLP Table
+
+																// A value whose application was not imported is
+																// dropped.
+																ele = rec.Element("ID");
+
+																if (ele == null || !IDConverterBioApp.ContainsKey(ele.Value))
+																	continue;
+
+																double bioValue = 0.0;
+																short bioType = 0;
+																var bioId = IDConverterBioApp[ele.Value];
+
+																ele = rec.Element("ParName");
+																parName = ele == null ? null : ele.Value;
+
+																ele = rec.Element("Value");
+
+																if (ele != null)
+																	Double.TryParse(ele.Value, out bioValue);
+
+																ele = rec.Element("Type");
+
+																if (ele != null)
+																	Int16.TryParse(ele.Value, out bioType);
+
+																q = "INSERT INTO BioAppLP (ID, FacDir, ParName, Value, Type) VALUES (@id, @facDir, @parName, @value, @type)";
+
+																var spBio = new SqlParams(
+																	new ZendeLiaSqlParam("@id", bioId, SqlDbType.Int),
+																	new ZendeLiaSqlParam("@facDir", facDir, SqlDbType.VarChar),
+																	new ZendeLiaSqlParam("@parName", parName, SqlDbType.VarChar),
+																	new ZendeLiaSqlParam("@value", bioValue, SqlDbType.Float),
+																	new ZendeLiaSqlParam("@type", bioType, SqlDbType.SmallInt)
+																	);
+
+																sql.Execute(q, spBio);
 
 																#endregion
 																break;

@@ -325,6 +325,34 @@ namespace Operator10.Tests
             finally { userVars.dbName = plant; }
         }
 
+        // A facility's biosolids application (Sort 6, the two before it deleted) with a value entered for it (BioAppLP, under
+        // that Sort), exported and imported under a new name: the new facility holds the value under its imported application.
+        [Fact]
+        public void FacilityImportKeepsTheValuesOfItsBiosolidsApplications()
+        {
+            string plant = Database.Shared.DataDb, name = Unique("Imported"), zip = System.IO.Path.Combine(Database.Folder, Unique("bioapp") + ".zip");
+            var db = Database.OnSta(() => new Database("bioappdb"));
+            try
+            {
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                {
+                    Assert.True(sql.Execute("INSERT INTO \"" + db.FacDir + "_BioApp\" (Sort, \"Date\", BioSiteName) VALUES (6, '202603100000', 'Field 1')"));
+                    Assert.True(sql.Execute("INSERT INTO BioAppLP (ID, FacDir, ParName, Value, Type) VALUES (6, @dir, 'Nitrogen', 42.5, 0)", new SqlParams("@dir", db.FacDir, System.Data.SqlDbType.VarChar)));
+                }
+                Assert.True(Database.OnSta(() => FacilityImportExport.ExportFacility(db.Facility, zip, null)));
+                bool imported = false;
+                Assert.Empty(Database.OnSta(() => Ui.Run(() => imported = FacilityImportExport.ImportFacility(name, zip, null))));
+                Assert.True(imported);
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                {
+                    string dir = dataFacility.FacilityDir(name, sql);
+                    Assert.Equal(1, sql.ReadInt("SELECT COUNT(*) FROM BioAppLP AS t1 INNER JOIN \"" + dir + "_BioApp\" AS t2 ON t1.ID = t2.Sort WHERE t1.FacDir = @dir AND t1.ParName = 'Nitrogen' AND t1.Value = 42.5 AND t2.BioSiteName = 'Field 1'",
+                        new SqlParams("@dir", dir, System.Data.SqlDbType.VarChar)));
+                }
+            }
+            finally { userVars.dbName = plant; }
+        }
+
         // Backstage > Open database > Create backup's transfer backup (Sql.BackupDatabaseXML) of a database with an L:P and an
         // alpha code, then New from backup: the zip picked in its open dialog is restored into a new database named in the
         // create window, which holds both.
