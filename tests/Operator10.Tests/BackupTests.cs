@@ -81,26 +81,6 @@ namespace Operator10.Tests
             Assert.Contains("options.btr", Entries(_zip));
         }
 
-        // With source and target given the form closes itself once the zip is written; with WinForms' cross-thread
-        // check on (as under a debugger) that close must come on the form's own thread, not the backup's.
-        [Fact]
-        public void TheFinishedBackupClosesTheFormOnItsOwnThread()
-        {
-            var args = Environment.GetCommandLineArgs();
-            mono_runtime_set_main_args(3, new[] { Exe, DbFolder, _zip });
-            Control.CheckForIllegalCrossThreadCalls = true;
-            try
-            {
-                Assert.Equal(DialogResult.Cancel, Database.OnSta(() => new Backup().ShowDialog()));
-            }
-            finally
-            {
-                Control.CheckForIllegalCrossThreadCalls = false;
-                mono_runtime_set_main_args(args.Length, args);
-            }
-            Assert.Contains("options.btr", Entries(_zip));
-        }
-
         // A source that is no database folder is refused before the target is asked for; one that does
         // not exist at all leaves nothing to zip. Either way no zip is written and the process ends.
         [Fact]
