@@ -273,22 +273,28 @@ namespace Operator10.Tests
             Assert.Equal(4.5, Convert.ToDouble(f.Value("DO", f.Yesterday)));
         }
 
+        // The sync schedule, due, run once against the server given; the agent then points at the fixture's server again.
+        void SyncWith(SyncServer.Server server)
+        {
+            AgentFixture.EditConfig(doc => doc.SelectSingleNode("/ZendeLia/Operator10Agent/SyncSettings/APIBase").InnerText = server.BaseAddress);
+            try
+            {
+                f.SetLastRun((int)SchedulerVars.ScheduleType.Sync, DateTime.Now.AddDays(-1));
+                new Operator10Scheduler(SchedulerVars.SchedulerChecklist).CheckSchedules(null);
+            }
+            finally
+            {
+                AgentFixture.EditConfig(doc => doc.SelectSingleNode("/ZendeLia/Operator10Agent/SyncSettings/APIBase").InnerText = f.Sync.BaseAddress);
+            }
+        }
+
         [Fact]
         public void RefusingServerGetsTheFailureReport()
         {
             using (var server = new SyncServer.Server(f.FacilityID))
             {
                 server.Refused.Add("/data/download");
-                AgentFixture.EditConfig(doc => doc.SelectSingleNode("/ZendeLia/Operator10Agent/SyncSettings/APIBase").InnerText = server.BaseAddress);
-                try
-                {
-                    f.SetLastRun((int)SchedulerVars.ScheduleType.Sync, DateTime.Now.AddDays(-1));
-                    new Operator10Scheduler(SchedulerVars.SchedulerChecklist).CheckSchedules(null);
-                }
-                finally
-                {
-                    AgentFixture.EditConfig(doc => doc.SelectSingleNode("/ZendeLia/Operator10Agent/SyncSettings/APIBase").InnerText = f.Sync.BaseAddress);
-                }
+                SyncWith(server);
                 var failure = server.Bodies("/report/failure").Single();
                 Assert.Equal("A-100", (string)failure["AccountNumber"]);
                 Assert.Equal(new DateTime(2020, 1, 1), (DateTime)failure["RevertTo"]);
@@ -304,16 +310,7 @@ namespace Operator10.Tests
                 using (var wc = new System.Net.WebClient())
                     wc.UploadString(server.BaseAddress + "/operatorlog/upload", "{\"FacilityID\":" + f.FacilityID + ",\"Records\":[{\"LogDateTime\":\"" + f.Yesterday.ToString("s") +
                         "\",\"UserName\":\"mobile\",\"NoteText\":\"<table><tr><td>C1</td><td>skimmed</td></tr><tr><td>C2</td><td>drained</td></tr></table>\"}]}");
-                AgentFixture.EditConfig(doc => doc.SelectSingleNode("/ZendeLia/Operator10Agent/SyncSettings/APIBase").InnerText = server.BaseAddress);
-                try
-                {
-                    f.SetLastRun((int)SchedulerVars.ScheduleType.Sync, DateTime.Now.AddDays(-1));
-                    new Operator10Scheduler(SchedulerVars.SchedulerChecklist).CheckSchedules(null);
-                }
-                finally
-                {
-                    AgentFixture.EditConfig(doc => doc.SelectSingleNode("/ZendeLia/Operator10Agent/SyncSettings/APIBase").InnerText = f.Sync.BaseAddress);
-                }
+                SyncWith(server);
             }
             using (var sql = new Sql(AgentFixture.Server, f.Db.DataDb, false))
             using (var reader = new RichTextBox())

@@ -45,51 +45,46 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "Page 1: Chart" }, added);
         }
 
-        // A data chart container's hourly chart of one custom day: a point for each hour, the day's value at its midnight.
-        [Fact]
-        public void HourlyChartOfADayHasAPointForEachHour()
+        // A data chart container drawn for the shared month's LP with the data type and range given (a custom range with its
+        // start and end): the chart's first series.
+        static C1.Win.C1Chart.ChartDataSeries DrawnSeries(ChartContainerDataType type, int range, string start = null, string end = null)
         {
             var db = Database.Shared.EnterMonth();
-            var (count, first) = OnMain(main =>
+            return OnMain(main =>
             {
                 using (var chart = new frmChartContainer(new System.Drawing.Size(300, 300), ContainerType.Data))
                 {
                     chart.SelectedLPFacility = db.Facility;
                     chart.SelectedLPLocation = Database.Loc;
                     chart.SelectedLPParameter = Database.Par;
-                    chart.DataType = ChartContainerDataType.Hourly;
-                    chart.DateRange = (int)ChartContainerHourlyRange.Custom;
-                    chart.StartDate = Database.Month.AddDays(1).ToString("yyyyMMdd") + "0000";
-                    chart.EndDate = Database.Month.AddDays(1).ToString("yyyyMMdd") + "2359";
+                    chart.DataType = type;
+                    chart.DateRange = range;
+                    if (start != null)
+                    {
+                        chart.StartDate = start;
+                        chart.EndDate = end;
+                    }
                     Ui.Call(chart, "DrawChart");
-                    var series = ((C1.Win.C1Chart.C1Chart)Ui.Field(chart, "_c1Chart")).ChartGroups.Group0.ChartData.SeriesList[0];
-                    return (series.X.Length, series.Y[0]);
+                    return ((C1.Win.C1Chart.C1Chart)Ui.Field(chart, "_c1Chart")).ChartGroups.Group0.ChartData.SeriesList[0];
                 }
             });
-            Assert.Equal(24, count);
-            Assert.Equal(Database.Value(2), first);
+        }
+
+        // A data chart container's hourly chart of one custom day: a point for each hour, the day's value at its midnight.
+        [Fact]
+        public void HourlyChartOfADayHasAPointForEachHour()
+        {
+            string day = Database.Month.AddDays(1).ToString("yyyyMMdd");
+            var series = DrawnSeries(ChartContainerDataType.Hourly, (int)ChartContainerHourlyRange.Custom, day + "0000", day + "2359");
+            Assert.Equal(24, series.X.Length);
+            Assert.Equal(Database.Value(2), series.Y[0]);
         }
 
         // A data chart container's monthly chart of the previous year: a point for each month, from January.
         [Fact]
         public void MonthlyChartOfThePreviousYearHasAPointForEachMonth()
         {
-            var db = Database.Shared.EnterMonth();
-            var count = OnMain(main =>
-            {
-                using (var chart = new frmChartContainer(new System.Drawing.Size(300, 300), ContainerType.Data))
-                {
-                    chart.SelectedLPFacility = db.Facility;
-                    chart.SelectedLPLocation = Database.Loc;
-                    chart.SelectedLPParameter = Database.Par;
-                    chart.DataType = ChartContainerDataType.MonthAvg;
-                    chart.DateRange = (int)ChartContainerMonthlyRange.PreviousYear;
-                    Ui.Call(chart, "DrawChart");
-                    var series = ((C1.Win.C1Chart.C1Chart)Ui.Field(chart, "_c1Chart")).ChartGroups.Group0.ChartData.SeriesList[0];
-                    return series.X.Length;
-                }
-            });
-            Assert.Equal(12, count);
+            Assert.Equal(12, DrawnSeries(ChartContainerDataType.MonthAvg, (int)ChartContainerMonthlyRange.PreviousYear).X.Length);
         }
 
         // Dashboard > Save on a new view asks its name; Save > Save As... asks another, refuses the one in use, and
