@@ -120,7 +120,7 @@ namespace ZendeLia
                     if (int.TryParse(theString.Substring(6, 2), out TempInt))	//day
                     {
                         int LastDay;										//last day that exists for month in year
-                        if ((Year > 0) && (Year < DateTime.MaxValue.Year) ||
+                        if ((Year > 0) && (Year < DateTime.MaxValue.Year) && (Month > 0) ||
                             (Minute > 0) && (Month < 12))
                         {
                             //with invalid date in 9999, result is always 

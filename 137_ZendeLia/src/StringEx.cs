@@ -158,7 +158,7 @@ namespace ZendeLia {
                 if (int.TryParse(theString.Substring(0, 4), out TryParseInt32)) year = TryParseInt32.ValidateRange(DateTime.MinValue.Year, DateTime.MaxValue.Year);
                 if (int.TryParse(theString.Substring(4, 2), out TryParseInt32)) month = TryParseInt32.ValidateRange(1, 12);
                 if (int.TryParse(theString.Substring(6, 2), out TryParseInt32)) day = TryParseInt32.ValidateRange(1,
-                                                            year > 0 && year < DateTime.MaxValue.Year ? new DateTime(year, month, 1).AddMonths(1).AddDays(-1).Day : 31);
+                                                            year > 0 && year < DateTime.MaxValue.Year && month > 0 ? new DateTime(year, month, 1).AddMonths(1).AddDays(-1).Day : 31);
                 if (int.TryParse(theString.Substring(8, 2), out TryParseInt32)) hours = TryParseInt32.ValidateRange(0, 24);
                 if (int.TryParse(theString.Substring(10, 2), out TryParseInt32)) mins = TryParseInt32.ValidateRange(0, 59);
                 if (year > 0 && month > 0 && day > 0) {
