@@ -56,7 +56,8 @@ namespace ZendeLia
         {
             // Each step runs only while every earlier step has succeeded. The order matters: the
             // tables and columns made in ModifyAndCreateTables are used by the later steps, and
-            // reports are converted last because HotSpots and charts are looked up by name and ID.
+            // HotSpots are updated last because their links are looked up in the tables that the
+            // chart and report conversions fill.
             bool bResult = true;
             string strSql = "";
             _logFile.WriteHeader("Begin release 24.00 database update for '" + _sql.DatabaseName + "'");
@@ -71,12 +72,6 @@ namespace ZendeLia
                 if (_progress != null)
                     _progress.Status = string.Format(_strProgress, ZendeLia.SharedResources.Properties.Resources.RequiredDbVersion) + "\nStep:  24.00\nModifying License table structure...";
                 bResult = bResult && CreateStorageDirectories();
-            }
-            if (bResult)
-            {
-                if (_progress != null)
-                    _progress.Status = string.Format(_strProgress, ZendeLia.SharedResources.Properties.Resources.RequiredDbVersion) + "\nStep:  24.00\nUpdate HotSpots table structure...";
-                bResult = bResult && UpdateHotSpotsTable();
             }
             if (bResult)
             {
@@ -234,6 +229,12 @@ namespace ZendeLia
                 if (_progress != null)
                     _progress.Status = string.Format(_strProgress, ZendeLia.SharedResources.Properties.Resources.RequiredDbVersion) + "\nStep:  24.00\nReport conversion...verify status";
                 bResult = bResult && LegacyReports();
+            }
+            if (bResult)
+            {
+                if (_progress != null)
+                    _progress.Status = string.Format(_strProgress, ZendeLia.SharedResources.Properties.Resources.RequiredDbVersion) + "\nStep:  24.00\nUpdate HotSpots table structure...";
+                bResult = bResult && UpdateHotSpotsTable();
             }
 
             if (bResult)
@@ -1058,14 +1059,12 @@ namespace ZendeLia
                             strSql = "SELECT DataViewID FROM DataView WHERE DVName = @dvName";
                             linkID = _sql.ReadInt(strSql, new SqlParams("@dvName", link, SqlDbType.NText));
                             break;
-                        // Charts was just recreated and is filled by LegacyCharts, which runs
-                        // after this step, so chart links can resolve to 0 here.
+                        // Charts is filled by LegacyCharts, which runs before this step but
+                        // converts no legacy charts, so chart links resolve to 0 here.
                         case HotSpotType.Chart:
                             strSql = "SELECT ChartID FROM Charts WHERE ChartName = @chartName";
                             linkID = _sql.ReadInt(strSql, new SqlParams("@chartName", link, SqlDbType.NText));
                             break;
-                        // ReportGroups is also empty at this point, since LegacyReports fills it
-                        // later, so ReportSet links can resolve to 0 as well.
                         case HotSpotType.ReportSet:
                             strSql = "SELECT GroupID FROM ReportGroups WHERE FacDir = @facDir AND GroupName = @groupName";
                             par = new SqlParams(new ZendeLiaSqlParam("@facDir", tempFac, SqlDbType.NText), new ZendeLiaSqlParam("@groupName", link, SqlDbType.NText));
