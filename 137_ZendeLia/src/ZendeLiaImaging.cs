@@ -1193,9 +1193,9 @@ namespace ZendeLia
                 try
                 {
                     MemoryStream ms = new MemoryStream();
-                    // RawFormat keeps the original encoding. For an image created in memory this
-                    // can fail, and null is then returned.
-                    image.Save(ms, image.RawFormat);
+                    // RawFormat keeps the original encoding. An image created in memory has a
+                    // RawFormat with no encoder, so it is saved as PNG.
+                    image.Save(ms, ImageCodecInfo.GetImageEncoders().Any(c => c.FormatID == image.RawFormat.Guid) ? image.RawFormat : ImageFormat.Png);
 
                     return ms.ToArray();
                 }
