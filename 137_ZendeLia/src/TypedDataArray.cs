@@ -333,9 +333,9 @@ namespace ZendeLia
                         if (!String.IsNullOrEmpty(Formula))
                         {
                             // Exact evaluates one day and sets PriorTo to the next day. Other
-                            // ranges evaluate once per whole day between the bounds, so 1 Mar to 8
-                            // Mar gives seven evaluations.
-                            int Range = (DataRange == dataData.Range.Exact) ? 1 : (int)(Context.PriorTo - Context.DateTime).Days;
+                            // ranges evaluate once per day begun between the bounds, so 1 Mar to 8
+                            // Mar gives seven evaluations and a one-hour range gives one.
+                            int Range = (DataRange == dataData.Range.Exact) ? 1 : (int)Math.Ceiling((Context.PriorTo - Context.DateTime).TotalDays);
                             Context.PriorTo = (DataRange == dataData.Range.Exact) ? Context.DateTime.AddDays(1) : Context.PriorTo;
                             for (int i = 0; i < Range; i++)
                             {

@@ -103,6 +103,18 @@ namespace Operator10.Tests
             Assert.Equal(5, dataFormula.GetValue("V_DLYM(LP(~,~),0,3,10,2)", context).Value);      // event 0, type 3: longest
         }
 
+        // A calc LP kept by SETF is evaluated over one hour of a day (hour 5) as over the whole day, both by the
+        // calculation's own H_AVG and by H_SUM: a range shorter than a day counted no day, so the LP gave Blank.
+        [Fact]
+        public void ACalcLPIsEvaluatedOverASingleHour()
+        {
+            var db = MakeDatabase("calchourlp");
+            var context = new dataFormula.Context(db.Facility, "Plant", "Flow A", DateTime.Today, TypedData.GenericMethod.Default);
+            Assert.Equal(1, dataFormula.GetValue("SETF(1,ADD(2,3))", context).Value);
+            Assert.Equal(5, dataFormula.GetValue("H_AVG(LP(~CALC_LP,~~1),0,5)", context).Value);
+            Assert.Equal(5, dataFormula.GetValue("H_SUM(LP(~CALC_LP,~~1),0,5)", context).Value);
+        }
+
         // WOM(x,6), the full-week rule: the month's weeks begin on its first Sunday, so 1 December 2026, a Tuesday before
         // Sunday the 6th, is in no week of the month (Blank), and the 6th begins week 1.
         [Fact]

@@ -193,10 +193,10 @@ namespace ZendeLia.Calculation
                 }
                 if (!string.IsNullOrEmpty(LP))
                 {
-                    // For Exact only one day is evaluated. Otherwise this is the whole-day count
-                    // between DateTime and PriorTo. The break on PriorTo below still stops a
-                    // partial last day.
-                    int nDays = (DataRange == dataData.Range.Exact) ? 1 : (Context.PriorTo - Context.DateTime).Days;
+                    // For Exact only one day is evaluated. Otherwise every day begun between
+                    // DateTime and PriorTo counts, so a window shorter than a day (one hour) or a
+                    // partial last day is still evaluated from its start.
+                    int nDays = (DataRange == dataData.Range.Exact) ? 1 : (int)Math.Ceiling((Context.PriorTo - Context.DateTime).TotalDays);
                     for (int nDay = 0; nDay < nDays; nDay++)
                     {
                         dataFormula.Context Context1 = new dataFormula.Context(Context);
