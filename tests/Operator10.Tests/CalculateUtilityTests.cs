@@ -115,6 +115,17 @@ namespace Operator10.Tests
             Assert.Equal(5, dataFormula.GetValue("H_SUM(LP(~CALC_LP,~~1),0,5)", context).Value);
         }
 
+        // A calc LP read on its date by the calculation's own ADD, from a context that gives only the date as a report
+        // gives it: the loop stopped at the unset end date before evaluating the LP, so it gave Blank.
+        [Fact]
+        public void ACalcLPReadOnItsDateNeedsNoEndDate()
+        {
+            var db = MakeDatabase("calcexactlp");
+            var context = new dataFormula.Context(db.Facility, "Plant", "Flow A", DateTime.Today, TypedData.GenericMethod.Default);
+            Assert.Equal(1, dataFormula.GetValue("SETF(1,ADD(2,3))", context).Value);
+            Assert.Equal(6, dataFormula.GetValue("ADD(LP(~CALC_LP,~~1),1)", context).Value);
+        }
+
         // WOM(x,6), the full-week rule: the month's weeks begin on its first Sunday, so 1 December 2026, a Tuesday before
         // Sunday the 6th, is in no week of the month (Blank), and the 6th begins week 1.
         [Fact]

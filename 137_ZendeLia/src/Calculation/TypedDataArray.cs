@@ -201,7 +201,7 @@ namespace ZendeLia.Calculation
                     {
                         dataFormula.Context Context1 = new dataFormula.Context(Context);
                         Context1.DateTime = Context.DateTime.AddDays(nDay);
-                        if (Context1.DateTime >= Context.PriorTo)
+                        if (DataRange != dataData.Range.Exact && Context1.DateTime >= Context.PriorTo)
                         {
                             break;
                         }
