@@ -87,6 +87,32 @@ namespace Operator10.Tests
             Assert.Equal($"{Ago10}=-1 {Today}=-0.75", Values(db, "Diff AB"));
         }
 
+        // H_METER(...,0) saves the hours it counts under its own Location:Parameter: at a location named "Smith's Well"
+        // they were saved under "Smith''s Well", the name as escaped for SQL text.
+        [Fact]
+        public void MeterHoursAreSavedUnderTheLocationsOwnName()
+        {
+            var db = MakeDatabase("calcmeter");
+            string well = "Smith's Well", day = DateTime.Today.ToString("yyyyMMdd");
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+            {
+                Assert.True(sql.Execute($"INSERT INTO \"{db.FacDir}_Location\" (Sort, LocName, InService, LocType, Description) VALUES (4, @loc, 1, 1, @loc)",
+                    new SqlParams("@loc", well, SqlDbType.VarChar)));
+                Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units, ParDecimal, Formula, FormulaName) VALUES (@facDir, @loc, 'Pumped', 'Pumped', 'gal', 0, 1, 'Meter')",
+                    new SqlParams(new ZendeLiaSqlParam("@facDir", db.FacDir, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@loc", well, SqlDbType.VarChar, false))));
+                // Meter readings: the last one of yesterday, then three of today.
+                foreach (var (at, value) in new[] { (DateTime.Today.AddDays(-1).ToString("yyyyMMdd") + "2300", 50.0), (day + "0100", 100.0), (day + "0200", 150.0), (day + "0300", 210.0) })
+                    Assert.True(sql.Execute($"INSERT INTO \"{db.FacDir}_Data\" (\"Type\", LocName, ParName, \"DateTime\", Value) VALUES (0, 'Plant', 'Flow A', @dateTime, @value)",
+                        new SqlParams(new ZendeLiaSqlParam("@dateTime", at, SqlDbType.VarChar, false), new ZendeLiaSqlParam("@value", value, SqlDbType.Float, false))));
+            }
+            Assert.True(new dataFormula(db.Facility).AddItem(db.Facility, "Meter", "H_METER([Plant:Flow A],0,0,1,0)", ""));
+            Run($"\"{Database.Server},{db.DataDb},{ZendeLiaLicense.UserName}\" \"Formula 0\" \"{db.Facility},Meter\"");
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+                Assert.Equal(new[] { $"{well} {day}0100=50", $"{well} {day}0200=50", $"{well} {day}0300=60" },
+                    sql.ReadDataTable($"SELECT LocName, \"DateTime\", Value FROM \"{db.FacDir}_Data\" WHERE ParName = 'Pumped' AND RIGHT(\"DateTime\", 4) <> '0000' ORDER BY \"DateTime\"")
+                        .Rows.Cast<DataRow>().Select(r => $"{r["LocName"]} {r["DateTime"]}={r["Value"]}"));
+        }
+
         // V_DLYM over hourly readings above 10: the first event (02:00 12, 03:00 15, 04:00 11) has its maximum 15, and the
         // longest event runs from 22:00 into the next day until 03:00 (11 at 02:00 is still above): 5 hours.
         [Fact]

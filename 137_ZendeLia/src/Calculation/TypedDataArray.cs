@@ -448,8 +448,8 @@ namespace ZendeLia.Calculation
 
                 if (Source != null)
                 {
-                    cmdDelete.Parameters["@locName"].Value = Source.LocName.SqlSafe();
-                    cmdDelete.Parameters["@parName"].Value = Source.ParName.SqlSafe();
+                    cmdDelete.Parameters["@locName"].Value = Source.LocName;
+                    cmdDelete.Parameters["@parName"].Value = Source.ParName;
                 }
                 cmdDelete.Parameters["@dateBegin"].Value = DeleteDateTime.ToYYYYMMDDHHMM();
                 cmdDelete.Parameters["@dateEnd"].Value = DeletePriorTo.ToYYYYMMDDHHMM();
@@ -504,8 +504,8 @@ namespace ZendeLia.Calculation
                             if (Source != null)
                             {
                                 cmdInsert.Parameters["@type"].Value = (uint)td.Type;
-                                cmdInsert.Parameters["@locName"].Value = Source.LocName.SqlSafe();
-                                cmdInsert.Parameters["@parName"].Value = Source.ParName.SqlSafe();
+                                cmdInsert.Parameters["@locName"].Value = Source.LocName;
+                                cmdInsert.Parameters["@parName"].Value = Source.ParName;
                                 cmdInsert.Parameters["@dateTime"].Value = td.Source.DateTime.ToYYYYMMDDHHMM();
                                 cmdInsert.Parameters["@value"].Value = td.Value;
                                 bOK = false;
@@ -526,8 +526,8 @@ namespace ZendeLia.Calculation
                                 {
 
                                     cmdInsert.Parameters["@type"].Value = (uint)td.Type;
-                                    cmdInsert.Parameters["@locName"].Value = td.Source.LocName.SqlSafe();
-                                    cmdInsert.Parameters["@parName"].Value = td.Source.ParName.SqlSafe();
+                                    cmdInsert.Parameters["@locName"].Value = td.Source.LocName;
+                                    cmdInsert.Parameters["@parName"].Value = td.Source.ParName;
                                     cmdInsert.Parameters["@dateTime"].Value = td.Source.DateTime.ToYYYYMMDDHHMM();
                                     cmdInsert.Parameters["@value"].Value = td.Value;
 
