@@ -421,8 +421,8 @@ namespace ZendeLia
             {
                 string strFacDir = dataFacility.FacilityDir(strNameOrDirectory, sql);
                 SqlParams prm = new SqlParams(new ZendeLiaSqlParam("@facDir", strFacDir, SqlDbType.VarChar, false),
-                    new ZendeLiaSqlParam("@oldName", StringEx.SqlSafe(oldName), SqlDbType.VarChar, false),
-                    new ZendeLiaSqlParam("@newName", StringEx.SqlSafe(newName), SqlDbType.VarChar, false));
+                    new ZendeLiaSqlParam("@oldName", oldName, SqlDbType.VarChar, false),
+                    new ZendeLiaSqlParam("@newName", newName, SqlDbType.VarChar, false));
 
                 // The order is LP, then DataViewColumn, then the facility's own {FacDir}_Formula
                 // table. Each step runs only if the one before it succeeded. Earlier updates are

@@ -83,6 +83,29 @@ namespace Operator10.Tests
             }
         }
 
+        // A formula renamed to a name holding a semicolon keeps that name: the names went to the UPDATEs as parameters after
+        // SqlSafe, which doubles ' { } ; for SQL text, so the L:P was relinked to "Total;; East".
+        [Fact]
+        public void AFormulaRenameKeepsASemicolonInTheNewName()
+        {
+            string dbName = userVars.dbName;
+            try
+            {
+                var db = new Database("formulasemicolon");
+                var facDir = new SqlParams("@facDir", db.FacDir, SqlDbType.VarChar);
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                {
+                    Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Formula, FormulaName) VALUES (@facDir, 'Plant', 'Total', 1, 'Total')", facDir));
+                    Assert.True(new dataFormula(db.Facility).Rename(sql, db.FacDir, "Total", "Total; East"));
+                    Assert.Equal("Total; East", sql.ReadString("SELECT FormulaName FROM LP WHERE FacDir = @facDir", facDir));
+                }
+            }
+            finally
+            {
+                userVars.dbName = dbName;
+            }
+        }
+
         // The XML backup (Sql.BackupDatabaseXML) writes each text value through XmlSafe: it drops control characters,
         // and keeps every character XML allows, a dash, a micro sign or a CJK name among them.
         [Fact]
