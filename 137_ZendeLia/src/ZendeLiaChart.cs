@@ -966,11 +966,11 @@ namespace ZendeLia
                             {
                                 if (data.Rows.Count > 0)
                                 {
-                                    // The in-memory Select quotes values with SqlSafe because
+                                    // The in-memory Select doubles each quote in the values because
                                     // DataTable filter expressions use single-quoted literals.
                                     // Results are sorted by DateTime so the array is in date
                                     // order.
-                                    foreach (DataRow dr in data.Select("FacDir = '" + StringEx.SqlSafe(ss.FacDir) + "' AND LocName = '" + StringEx.SqlSafe(ss.LocName) + "' AND ParName = '" + StringEx.SqlSafe(ss.ParName) + "'", "DateTime"))
+                                    foreach (DataRow dr in data.Select("FacDir = '" + ss.FacDir.Replace("'", "''") + "' AND LocName = '" + ss.LocName.Replace("'", "''") + "' AND ParName = '" + ss.ParName.Replace("'", "''") + "'", "DateTime"))
                                     {
                                         // Only numeric values are kept. ItemExists drops
                                         // duplicates, which the UNION with the full first table
@@ -993,7 +993,7 @@ namespace ZendeLia
 
                                 if (noteData.Rows.Count > 0)
                                 {
-                                    foreach (DataRow dr in noteData.Select("FacDir = '" + StringEx.SqlSafe(ss.FacDir) + "' AND LocName = '" + StringEx.SqlSafe(ss.LocName) + "' AND ParName = '" + StringEx.SqlSafe(ss.ParName) + "'", "DataDateTime"))
+                                    foreach (DataRow dr in noteData.Select("FacDir = '" + ss.FacDir.Replace("'", "''") + "' AND LocName = '" + ss.LocName.Replace("'", "''") + "' AND ParName = '" + ss.ParName.Replace("'", "''") + "'", "DataDateTime"))
                                     {
                                         DateTime argument = StringEx.ToDateTime(dr["DataDateTime"] as string);
 

@@ -153,6 +153,19 @@ namespace Operator10.Tests
             });
         }
 
+        // A chart of a parameter named with a semicolon plots its values: each series took its rows from those read by a
+        // filter that quoted the name with SqlSafe, which doubles ' { } ; for SQL text, so "FLOW;EAST" matched none.
+        [Fact]
+        public void AChartOfAParameterNamedWithASemicolonPlotsItsValues()
+        {
+            var d = Db();
+            using (var sql = new Sql(Database.Server, d.DataDb, false))
+                Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units) VALUES (@dir, 'INFL', 'FLOW;EAST', 'East flow', 'u')",
+                    new SqlParams("@dir", d.FacDir, SqlDbType.VarChar)));
+            Assert.True(dataData.UpdateItem(d.FacDir, "INFL", "FLOW;EAST", Month, new TypedData("5")));
+            WithMain(main => Assert.Equal(new[] { 5.0 }, Values(NewChart(main, 1, "FLOW;EAST"))));
+        }
+
         // Rename (frmRenameChart): a name another chart has is refused with its message and OK stays
         // unanswered; a free name ends the dialog with OK and the new name.
         [Fact]
