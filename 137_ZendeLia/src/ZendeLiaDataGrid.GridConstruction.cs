@@ -189,7 +189,7 @@ namespace ZendeLia
                                                 // ParName and sorted by DateTime. Each qualifying
                                                 // column therefore gets only its own readings, in
                                                 // time order.
-                                                foreach (DataRow r in dtData.Select(String.Format("FacDir = '{0}' AND LocName = '{1}' AND ParName = '{2}'", dvc.FacDir.SqlSafe(), dvc.LocName.SqlSafe(), dvc.ParName.SqlSafe()), "DateTime"))
+                                                foreach (DataRow r in dtData.Select(String.Format("FacDir = '{0}' AND LocName = '{1}' AND ParName = '{2}'", dvc.FacDir.Replace("'", "''"), dvc.LocName.Replace("'", "''"), dvc.ParName.Replace("'", "''")), "DateTime"))
                                                 {
                                                     // The Value column must read back as double and the
                                                     // Type column as short. Any other database type
@@ -217,7 +217,7 @@ namespace ZendeLia
                                             // Add string representation for notes to grid
                                             if (dtNotes.Rows.Count > 0)
                                             {
-                                                foreach (DataRow r in dtNotes.Select(String.Format("FacDir = '{0}' AND LocName = '{1}' AND ParName = '{2}'", dvc.FacDir.SqlSafe(), dvc.LocName.SqlSafe(), dvc.ParName.SqlSafe()), "DataDateTime"))
+                                                foreach (DataRow r in dtNotes.Select(String.Format("FacDir = '{0}' AND LocName = '{1}' AND ParName = '{2}'", dvc.FacDir.Replace("'", "''"), dvc.LocName.Replace("'", "''"), dvc.ParName.Replace("'", "''")), "DataDateTime"))
                                                 {
                                                     DateTime x = StringEx.ToDateTime(r["DataDateTime"] as string, true);
                                                     // When several notes share a timestamp, only the
@@ -419,7 +419,7 @@ namespace ZendeLia
                                             if (dtData.Rows.Count > 0)
                                             {
                                                 TypedDataArray arrayData = new TypedDataArray();
-                                                foreach (DataRow r in dtData.Select(String.Format("FacDir = '{0}' AND LocName = '{1}' AND ParName = '{2}'", dvc.FacDir.SqlSafe(), dvc.LocName.SqlSafe(), dvc.ParName.SqlSafe()), "DateTime"))
+                                                foreach (DataRow r in dtData.Select(String.Format("FacDir = '{0}' AND LocName = '{1}' AND ParName = '{2}'", dvc.FacDir.Replace("'", "''"), dvc.LocName.Replace("'", "''"), dvc.ParName.Replace("'", "''")), "DateTime"))
                                                 {
                                                     TypedData x = new TypedData((double)r["Value"], (TypedData.DataType)(short)r["Type"]);
                                                     // Unlike the hourly view, this parses the timestamp
@@ -446,7 +446,7 @@ namespace ZendeLia
                                             // Add string representation for notes to grid
                                             if (dtNotes.Rows.Count > 0)
                                             {
-                                                foreach (DataRow r in dtNotes.Select(String.Format("FacDir = '{0}' AND LocName = '{1}' AND ParName = '{2}'", dvc.FacDir.SqlSafe(), dvc.LocName.SqlSafe(), dvc.ParName.SqlSafe()), "DataDateTime"))
+                                                foreach (DataRow r in dtNotes.Select(String.Format("FacDir = '{0}' AND LocName = '{1}' AND ParName = '{2}'", dvc.FacDir.Replace("'", "''"), dvc.LocName.Replace("'", "''"), dvc.ParName.Replace("'", "''")), "DataDateTime"))
                                                 {
                                                     DateTime x = StringEx.ToDateTime(r["DataDateTime"] as string);
                                                     if (!dvc.NotesArray.ContainsKey(x))

@@ -146,6 +146,21 @@ namespace Operator10.Tests
             Assert.Equal(new[] { "frmQuickDV" }, seen);
         }
 
+        // A parameter named with a semicolon shows its stored value: each column took its rows from those read by a filter
+        // that quoted the names with SqlSafe, which doubles ' { } ; for SQL text, so "Cl2;Free" matched none.
+        [Fact]
+        public void AParameterNamedWithASemicolonShowsItsValues()
+        {
+            var db = MakeDatabase("dvsemicolon");
+            using (var sql = new Sql(Database.Server, db.DataDb, false))
+                Assert.True(sql.Execute("INSERT INTO LP (FacDir, LocName, ParName, Description, Units, ParDecimal) VALUES (@facDir, 'Basin', 'Cl2;Free', 'Free chlorine', 'mg/l', 2)",
+                    new SqlParams("@facDir", db.FacDir, SqlDbType.VarChar)));
+            Assert.True(dataData.UpdateItem(db.Facility, "Basin", "Cl2;Free", First, new TypedData(5)));
+            object shown = null;
+            WithNewView(db, (main, grid) => shown = grid[1, grid.DVColumns.Cast<DVColumn>().ToList().FindIndex(c => c.ParName == "Cl2;Free")]);
+            Assert.Equal("5", shown);
+        }
+
         [Fact]
         public void RedoAfterUndoAndAFillDoesNotBringBackTheUndoneValue()
         {
