@@ -532,15 +532,15 @@ namespace ZendeLia
                                 StringBuilder sbPar = new StringBuilder(255);
 
                                 if (NativeMethods.GetPrivateProfileString("Options", "GMeanType", "", sbRet, 255, uriInstallDir.LocalPath + "op10.cfg") > 0)
-                                    Sql.SetOption(sql, "GMeanType", StringEx.SqlSafe(sbRet.ToString()));
+                                    Sql.SetOption(sql, "GMeanType", sbRet.ToString());
 
                                 sbRet = new StringBuilder(255);
                                 if (NativeMethods.GetPrivateProfileString("Options", "StDevType", "", sbRet, 255, uriInstallDir.LocalPath + "op10.cfg") > 0)
-                                    Sql.SetOption(sql, "StDevType", StringEx.SqlSafe(sbRet.ToString()));
+                                    Sql.SetOption(sql, "StDevType", sbRet.ToString());
 
                                 sbRet = new StringBuilder(255);
                                 if (NativeMethods.GetPrivateProfileString("Options", "RoundingRule", "", sbRet, 255, uriInstallDir.LocalPath + "op10.cfg") > 0)
-                                    Sql.SetOption(sql, "RoundingRule", StringEx.SqlSafe(sbRet.ToString()));
+                                    Sql.SetOption(sql, "RoundingRule", sbRet.ToString());
 
                                 sbRet = new StringBuilder(255);
                                 string strTmp = string.Empty;
@@ -557,7 +557,7 @@ namespace ZendeLia
                                 }
 
                                 if (strTmp.EndsWith(","))
-                                    Sql.SetOption(sql, @"FecalParNames", StringEx.SqlSafe(strTmp.Substring(0, strTmp.Length - 1)));
+                                    Sql.SetOption(sql, @"FecalParNames", strTmp.Substring(0, strTmp.Length - 1));
 
                                 if (_Cancelled) return false;
 
@@ -579,7 +579,7 @@ namespace ZendeLia
                                     sbPar = new StringBuilder(255);
                                 }
                                 if (strTmp != string.Empty)
-                                    Sql.SetOption(sql, "FlowParNames", StringEx.SqlSafe(strTmp.Substring(0, strTmp.Length - 1)));
+                                    Sql.SetOption(sql, "FlowParNames", strTmp.Substring(0, strTmp.Length - 1));
 
                                 if (_Cancelled) return false;
 
@@ -598,7 +598,7 @@ namespace ZendeLia
                                     sbPar = new StringBuilder(255);
                                 }
                                 if (strTmp != string.Empty)
-                                    Sql.SetOption(sql, "ConUnits", StringEx.SqlSafe(strTmp.Substring(0, strTmp.Length - 1)));
+                                    Sql.SetOption(sql, "ConUnits", strTmp.Substring(0, strTmp.Length - 1));
 
                                 if (_Cancelled) return false;
 
@@ -617,7 +617,7 @@ namespace ZendeLia
                                     sbPar = new StringBuilder(255);
                                 }
                                 if (strTmp != string.Empty)
-                                    Sql.SetOption(sql, "BioUnits", StringEx.SqlSafe(strTmp.Substring(0, strTmp.Length - 1)));
+                                    Sql.SetOption(sql, "BioUnits", strTmp.Substring(0, strTmp.Length - 1));
                             }
 
                             // Metric and Auditing are written again after the ini-derived options,

@@ -58,7 +58,7 @@ namespace Operator10.Tests
         {
             var shared = Database.Shared;
             File.WriteAllText(Path.Combine(Directory.CreateDirectory(_legacy).FullName, "COMPANY.BTR"), "");
-            File.WriteAllText(Path.Combine(_legacy, "op10.cfg"), "[Options]\nGMeanType=2\n");
+            File.WriteAllText(Path.Combine(_legacy, "op10.cfg"), "[Options]\nGMeanType=2\n[Fecals]\n1=E.Coli;MPN\n");
             DataFile("facility.btr", "FacName, Directory, Address1, Address2, Address3, City, State, Zip, Country, Type, Sort, BackupType, CalcType, CalcRange, ReportState, ID",
                 "'Old Plant', 'data1', '', '', '', 'Springfield', '', '', '', 0, 0, 0, 0, 0, '', 1");
             DataFile("data1/location.btr", "Sort, LocName, InService, LocType, Description, Notes, Detail, reserved1",
@@ -83,6 +83,8 @@ namespace Operator10.Tests
                     .Select(r => $"{r["LocName"]}:{r["ParName"]} {r["Units"]} [{r["LowerLimit"]}, {r["UpperLimit"]}] '{r["FormulaName"]}'");
                 Assert.Equal(new[] { "EFFL:BOD mg/l [2.5, 30] ''" }, lp);
                 Assert.Equal("2", Sql.GetOptionString("GMeanType", sql));
+                // A listed name keeps its semicolon (SqlSafe, which doubles it for SQL text, doubled it in the option).
+                Assert.Equal("E.Coli;MPN", Sql.GetOptionString("FecalParNames", sql));
             }
         }
 
