@@ -582,7 +582,7 @@ namespace CyvaRix
                         // Detail rows have a Type code: 0 product, 1 material, 2 labour, 3 water
                         // supply, 4 water usage and 5 discharge. Text1, Text2 and Double1 mean
                         // different things for each type.
-                        prIndData = cmd.ReadDataTable(dataFacility.FacilitySql(string.Format("SELECT Type, Text1, Text2, Double1 FROM \"{{0}}PreInd2\" WHERE IndustryName = '{0}' ORDER BY Text1", ipr.Industry.SqlSafe()), ipr.Facility.SqlSafe(), cmd));
+                        prIndData = cmd.ReadDataTable(dataFacility.FacilitySql(string.Format("SELECT Type, Text1, Text2, Double1 FROM \"{{0}}PreInd2\" WHERE IndustryName = '{0}' ORDER BY Text1", ipr.Industry.SqlSafe()), ipr.Facility, cmd));
                     }
 
                     if (incContact)

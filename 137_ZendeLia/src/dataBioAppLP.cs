@@ -88,7 +88,7 @@ namespace ZendeLia
         public override string sqlContent(object o)
         {
             // The query is filtered to one sort key and to parameters flagged for application
-            // entry; the facility name is escaped before being substituted for {0}, and {1} is
+            // entry; the facility name is looked up for the directory put in {0}, and {1} is
             // passed null.
             return dataFacility.FacilitySql("SELECT "
                 + " Sort, '{1}' AS BioSiteName, t1.ParName, ParDecimal, "
@@ -101,7 +101,7 @@ namespace ZendeLia
                 + " WHERE Sort = " + _rowSort.ToString()
                 + " AND ApplicationEntry <> 0"
                 + " AND t1.FacDir = '{0}'",
-                 StringEx.SqlSafe(_rowFacName), null);
+                 _rowFacName, null);
         }
 
         /// <summary>

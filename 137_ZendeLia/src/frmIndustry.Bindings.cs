@@ -504,7 +504,7 @@ namespace ZendeLia
                         // name is passed as a parameter. Type = 2 picks the labor rows, and it
                         // matches the "PreIndType2" layout ID set below.
                         string strSQL = dataFacility.FacilitySql("SELECT Text1, Text2, Double1 FROM \"{0}PreInd2\" WHERE Type = 2 AND IndustryName = @industryName ORDER BY Text1"
-                            , (dataRow["FacName"] as string).SqlSafe()
+                            , dataRow["FacName"] as string
                             , sql);
 
                         this.gridLabor.ZendeLia_BindingSource.DataSource = sql.ReadDataTable(

@@ -513,7 +513,7 @@ namespace ZendeLia
                                 string sqlCommand = "INSERT INTO {0}PreInd2 (Type, IndustryName, Text1, Text2, Double1) VALUES(0, @industryName, @text1, @text2, @double1)";
                                 // Success follows the INSERT result, so a failed write rejects the
                                 // row in the grid.
-                                e.Success = sql.Execute(dataFacility.FacilitySql(sqlCommand, StringEx.SqlSafe(drIndustry["FacName"] as string), sql), sqlParams);
+                                e.Success = sql.Execute(dataFacility.FacilitySql(sqlCommand, drIndustry["FacName"] as string, sql), sqlParams);
                                 e.Row["Double1"] = doubleValue;
                             }
                         }
@@ -650,9 +650,9 @@ namespace ZendeLia
                             {
                                 DataRow drIndustry = ((DataRow)((DataRowView)gridIndustry.ZendeLia_SelectedRows[0]).Row);
                                 double doubleValue = (e.Row["Double1"] is DBNull) ? 0.0 : (double)e.Row["Double1"];
-                                // The facility name becomes part of the table name, so it goes
-                                // through StringEx.SqlSafe before FacilitySql.
-                                string sqlCommand = dataFacility.FacilitySql("INSERT INTO {0}PreInd2 (Type, IndustryName, Text1, Text2, Double1) VALUES(1, @industryName, @text1, @text2, @double1)", StringEx.SqlSafe(drIndustry["FacName"] as string), sql);
+                                // The facility name gives FacilitySql the directory that becomes
+                                // part of the table name.
+                                string sqlCommand = dataFacility.FacilitySql("INSERT INTO {0}PreInd2 (Type, IndustryName, Text1, Text2, Double1) VALUES(1, @industryName, @text1, @text2, @double1)", drIndustry["FacName"] as string, sql);
                                 SqlParams sqlParams = new SqlParams(new ZendeLiaSqlParam("@industryName", drIndustry["IndustryName"], SqlDbType.VarChar, false),
                                                                      new ZendeLiaSqlParam("@text1", e.Row["Text1"], SqlDbType.VarChar, false),
                                                                      new ZendeLiaSqlParam("@text2", e.Row["Text2"], SqlDbType.VarChar, false),

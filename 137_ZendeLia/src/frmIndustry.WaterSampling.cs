@@ -63,7 +63,7 @@ namespace ZendeLia {
                         double doubleVal = e.Row["Double1"] is DBNull ? 0D : (double)e.Row["Double1"];
                         string sqlstr = dataFacility.FacilitySql(
                             @"INSERT INTO {0}PreInd2 (Type, IndustryName, Text1, Double1) " +
-                            @"VALUES(3, @industryName, @text1, @double1)", StringEx.SqlSafe(row["FacName"] as string), sql);
+                            @"VALUES(3, @industryName, @text1, @double1)", row["FacName"] as string, sql);
 
                         SqlParams parms = new SqlParams(new[] {
                             new ZendeLiaSqlParam("@industryName", row["IndustryName"], SqlDbType.VarChar),
@@ -310,7 +310,7 @@ namespace ZendeLia {
                         double doubleVal = e.Row["Double1"] is DBNull ? 0D : (double)e.Row["Double1"];
                         string sqlstr = dataFacility.FacilitySql(
                             @"INSERT INTO {0}PreInd2 (Type, IndustryName, Text1, Double1) " +
-                            @"VALUES(4, @industryName, @text1, @double1)", StringEx.SqlSafe(row["FacName"] as string), sql);
+                            @"VALUES(4, @industryName, @text1, @double1)", row["FacName"] as string, sql);
 
                         SqlParams parms = new SqlParams(new[] {
                             new ZendeLiaSqlParam("@industryName", row["IndustryName"], SqlDbType.VarChar),

@@ -9,14 +9,14 @@ namespace Operator10.Tests
 {
     public partial class RibbonFormsTests
     {
-        /// <summary>An industry of the facility, saved as the industry add window saves it (the empty row's defaults, then Save).</summary>
-        static string AddIndustry(string name) => Database.OnSta(() =>
+        /// <summary>An industry of the facility (or the one named), saved as the industry add window saves it (the empty row's defaults, then Save).</summary>
+        static string AddIndustry(string name, string facility = null) => Database.OnSta(() =>
         {
-            var data = new dataPreIndustry(Database.Shared.Facility);
+            var data = new dataPreIndustry(facility ?? Database.Shared.Facility);
             var row = data.GetSchemaPatched().NewRow();
             DataTableEx.MakeEmpty(row);
             data.grid_ZendeLia_VerifyDataRow(null, new RowEventArgs(row, false, true, false, false));
-            row["FacName"] = Database.Shared.Facility;
+            row["FacName"] = facility ?? Database.Shared.Facility;
             row["IndustryName"] = name;
             row["FullName"] = name + " Co.";
             var save = new RowEventArgs(row, true, false, false, false);
@@ -71,6 +71,25 @@ namespace Operator10.Tests
                     (f => f is frmIndustry && ended && IndustryListed(f, industry), f => OpenLabor(f, industry)),
                     (f => f is frmIndustry && LaborListed(f, ("Day", 1), ("Weekend", 6)), f => f.Close()))).ToList()));
             Assert.Equal(new[] { "frmIndustry", "frmIndustry", "MultiEdit", "frmIndustry", "MultiEdit", "frmIndustry", "frmIndustry", "frmIndustry" }, seen);
+        }
+
+        // Pretreatment > Industries on a facility named with a semicolon, an industry's Labor page lists its schedule: the page
+        // named its facility to FacilitySql after SqlSafe, which doubles ' { } ; for SQL text, so the facility was not found.
+        [Fact]
+        public void IndustryLaborOfAFacilityNamedWithASemicolonIsListed()
+        {
+            string plant = Database.Shared.DataDb, fac = Unique("Plant;East");
+            Assert.True(Database.OnSta(() => new dataFacility().AddItem(fac)));
+            string industry = AddIndustry(Unique("Tanner"), fac);
+            using (var sql = new Sql(Database.Server, plant, false))
+                Assert.True(sql.Execute("INSERT INTO \"" + dataFacility.FacilityDir(fac, sql) + "_PreInd2\" (Type, IndustryName, Text1, Text2, Double1) VALUES (2, @name, 'Day', '1000000', 2.5)",
+                    new SqlParams("@name", industry, SqlDbType.VarChar)));
+            bool ended = false;
+            Action opened = () => { ended = false; ((ZendeLiaGrid)Ui.Field(frmIndustry.Instance, "gridIndustry")).ZendeLia_AfterBusy += (s, e) => ended = true; };
+            var seen = OnPre(() => OnMain(main => Open(main, "rbtnPreIndustries_ItemClick", opened,
+                (f => f is frmIndustry && ended && IndustryListed(f, industry), f => OpenLabor(f, industry)),
+                (f => f is frmIndustry && LaborListed(f, ("Day", 1)), f => f.Close())), fac));
+            Assert.Equal(new[] { "frmIndustry", "frmIndustry" }, seen);
         }
 
         // Pretreatment > Industries, an industry with two water usage entries: the second entry's amount is changed in the

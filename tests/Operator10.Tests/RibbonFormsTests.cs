@@ -50,14 +50,14 @@ namespace Operator10.Tests
             return control;
         }
 
-        /// <summary>Runs a job on the UI thread with a shown main window.</summary>
-        static T OnMain<T>(Func<Main, T> job)
+        /// <summary>Runs a job on the UI thread with a shown main window (on the shared facility, or the one named).</summary>
+        static T OnMain<T>(Func<Main, T> job, string facName = null)
         {
             T result = default(T);
             Exception error = null;
             ui.Invoke((Action)(() =>
             {
-                try { using (var main = new Main(Database.Shared.Facility)) { main.Show(); result = job(main); } }
+                try { using (var main = new Main(facName ?? Database.Shared.Facility)) { main.Show(); result = job(main); } }
                 catch (Exception ex) { error = ex; }
             }));
             if (error != null) throw new Exception(error.Message, error);
