@@ -94,7 +94,7 @@ namespace ZendeLia
         /// </summary>
         public static object GetItemData(Category category, string strItemName, bool Shared)
         {
-            return GetItemData(category, strItemName, Shared ? dataUserInfo.SharedName : StringEx.SqlSafe(ZendeLiaLicense.UserName));
+            return GetItemData(category, strItemName, Shared ? dataUserInfo.SharedName : ZendeLiaLicense.UserName);
         }
 
         /// <summary>

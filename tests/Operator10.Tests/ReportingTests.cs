@@ -520,6 +520,21 @@ namespace Operator10.Tests
 
         static string BoxText(Form box) => All<Control>(box).First(c => c.Name == "txt_Body").Text;
 
+        // The facility a user last picked for the tiles (CyvaRixTileControl saves it, Main above too) reads back for a user
+        // named with a quote: it was looked up under the name after SqlSafe ("O''Neil"), and nothing was found.
+        [Fact]
+        public void TheTilesFacilityReadsBackForAUserNamedWithAQuote()
+        {
+            userVars.dbName = Database.Shared.DataDb;
+            ZendeLiaLicense.UserName = "O'Neil";
+            try
+            {
+                Assert.True(dataUserInfo.SetItemData(dataUserInfo.Category.System, "FacName", Database.Shared.Facility));
+                Assert.Equal(Database.Shared.Facility, dataUserInfo.GetItemData(dataUserInfo.Category.System, "FacName"));
+            }
+            finally { ZendeLiaLicense.UserName = null; }
+        }
+
         // Tiles (frmReporting): a folder is added (frmTileProperties) and becomes the selected panel, a report
         // set is added to it, and the folder's properties open with its name and save a new description.
         [Fact]
