@@ -1052,8 +1052,7 @@ namespace ZendeLia
 
         public static void ShowError(string strFacDirOrName)
         {
-            // The facility name is passed through SqlSafe before it is put into the message.
-            string str = StringEx.SqlSafe(dataFacility.FacilityName(strFacDirOrName, null));
+            string str = dataFacility.FacilityName(strFacDirOrName, null);
             ZendeLiaMessageBox.Show(string.Format(Resources.err_Security, (object)str, ZendeLiaLicense.UserName, PrivateResources.GetString("enm_DBAdminType_NoAccess")), (string)null, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
