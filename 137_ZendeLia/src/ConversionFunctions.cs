@@ -910,10 +910,9 @@ public static class ConversionFunctions
 									new ZendeLiaSqlParam("@description", location.Rows[0]["Description"], SqlDbType.VarChar, false)
 								});
 								sql.Execute("INSERT INTO \"StandardLoc\" VALUES (@newLocName, @description)", sqlParams);
-								// lastLocName is compared with the raw LocName above but stored
-								// here after SqlSafe. For names with quotes, the two differ, and
-								// the location would be processed again.
-								lastLocName = oldLP["LocName"].ToString().SqlSafe();
+								// lastLocName keeps the LocName compared above, so the location's
+								// later rows reuse the new location.
+								lastLocName = oldLP["LocName"].ToString();
 								foreach (DataTable reportSource in reportSources)
 								{
 									if (reportSource.Rows.Count > 0)
@@ -933,7 +932,7 @@ public static class ConversionFunctions
 										{
 											foreach (DataRow rptSrcRow in sql.ReadDataTable("SELECT * FROM \"" + facility["Directory"].ToString().SqlSafe() + "_RptSrc\" WHERE ReportSource = \'" + sourceRow["ReportSource"].ToString().SqlSafe() + "\' AND Name LIKE \'_Location.%\'").Rows)
 											{
-												string value = rptSrcRow["Value"].ToString().SqlSafe();
+												string value = rptSrcRow["Value"].ToString();
 												if (lastLocName == value)
 												{
 													// The last three characters of the field name are
