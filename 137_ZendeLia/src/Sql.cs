@@ -2009,7 +2009,7 @@ namespace ZendeLia
                         }
                         else
                         {
-                            selectQuery = "SELECT FacName, Directory FROM Facility as t1 INNER JOIN UserSecurity as t2 ON t1.Directory = t2.FacDir WHERE t2.UserName = '" + StringEx.SqlSafe(ZendeLiaLicense.UserName) + "' ORDER BY FacName";
+                            selectQuery = "SELECT FacName, Directory FROM Facility as t1 INNER JOIN UserSecurity as t2 ON t1.Directory = t2.FacDir WHERE t2.UserName = '" + ZendeLiaLicense.UserName.Replace("'", "''") + "' ORDER BY FacName";
                         }
 
                         DataTable tempFacilities = new DataTable();

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Xunit;
 using ZendeLia;
 
@@ -52,6 +53,29 @@ namespace Operator10.Tests
             }
             finally
             {
+                userVars.dbName = dbName;
+            }
+        }
+
+        // A user whose name holds a brace (a Windows name may) gets the locations of the facilities they have rights to in a
+        // list of every facility's (a location list with no facility chosen): those facilities were looked up with the user
+        // name after SqlSafe, which doubles the brace for SQL text, in a query that nothing undid it in.
+        [Fact]
+        public void AUserNamedWithABraceGetsTheLocationsOfEveryFacility()
+        {
+            string dbName = userVars.dbName;
+            try
+            {
+                var db = new Database("braceuser").EnterMonth();
+                // The facility's rights handed to the user "Ops{2}", who then lists the locations.
+                using (var sql = new Sql(Database.Server, db.DataDb, false))
+                    Assert.True(sql.Execute("UPDATE UserSecurity SET UserName = @user", new SqlParams("@user", "Ops{2}", SqlDbType.VarChar)));
+                ZendeLiaLicense.UserName = "Ops{2}";
+                Assert.Equal(new[] { Database.Loc }, new dataLocation(null).FetchRawData().Rows.Cast<DataRow>().Select(r => (string)r["LocName"]));
+            }
+            finally
+            {
+                ZendeLiaLicense.UserName = null;
                 userVars.dbName = dbName;
             }
         }
